@@ -1,0 +1,22 @@
+using ZalreZa.Helpers;
+using ZalreZa.OData.Company.Models;
+using Microsoft.EntityFrameworkCore.Internal;
+using System;
+using System.Linq.Expressions;
+
+namespace EntityFrameworkCore.Projectables.Generated
+{
+    /// <summary>
+    /// Query form of QuantityBreak5SalePrice, hidden from editor completion.
+    /// </summary>
+    [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
+    internal static class ZalreZa_OData_Company_Models_StockPriceDetail_QuantityBreak5SalePrice
+    {
+        private static global::System.Linq.Expressions.Expression<global::System.Func<global::ZalreZa.OData.Company.Models.StockPriceDetail, decimal>> Expression()
+        {
+            // Reads QuantityBreak5SalePrice_INNER. The ?? fallback passes 0 when
+            // ForeignUnitDecimal is null, so the call never gets null.
+            return @this => global::ZalreZa.Helpers.OperaServiceHelper.PgfnFormatVal(@this.QuantityBreak5SalePrice_INNER, @"y", ((decimal?)@this.ForeignUnitDecimal ?? (decimal)0), 2);
+        }
+    }
+}

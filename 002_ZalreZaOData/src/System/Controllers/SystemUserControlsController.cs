@@ -1,0 +1,136 @@
+using System;
+using System.Linq;
+using ZalreZa.Helpers;
+using ZalreZa.OData.System.Context;
+using ZalreZa.OData.System.Models;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.OData.Query;
+using Microsoft.AspNetCore.OData.Routing.Controllers;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Options;
+
+namespace ZalreZa.OData.System.Controllers 
+{
+	[Authorize(Policy = "HasTableSequser", AuthenticationSchemes = "basic,Negotiate")]
+	[ApiExplorerSettings(GroupName = "System")]
+	public class SystemUserControlsController : ODataController
+	{
+		private readonly IAuthorizationService _authzService;
+		int CustomPageSize = 0;
+		public SystemUserControlsController(IAuthorizationService authzService, IOptions<CustomAppSettings> options) 
+		{
+			_authzService = authzService;
+			// Convert.ToInt32 throws if the configured value is not numeric, which fails
+			// controller construction for every request.
+			CustomPageSize = global::System.Convert.ToInt32((options.Value).CustomPageSize);
+	    }
+
+
+
+		/// <summary>
+		/// The PageSize of 10000 caps the rows per response. The CustomPageSize header is only a
+		/// hint.
+		/// </summary>
+		[CustomEnableQuery(PageSize = 10000)]
+		public IQueryable<SystemUserControl> Get(string includeDeleted = "")
+		{
+			SystemContext __context = ZalreZa.Helpers.ZenraLin.GetSystemContext();
+			if (__context == null)
+			{
+				Response.StatusCode = 404;
+				return null;
+			}
+
+			// The context goes back to the helper only after the response completes, so deferred
+			// OData enumeration can still use it.
+			Response.OnCompleted(async () => {
+				ZalreZa.Helpers.ZenraLin.ReturnSystemContext(__context);
+			});
+			
+
+		
+			// The policy name must stay the same as the class-level HasTableSequser policy.
+			var authz = _authzService.AuthorizeAsync(User, "HasTableSequser");
+
+			var isAuthorized = authz.Result.Succeeded;
+
+			if (!isAuthorized)
+			{
+				Response.StatusCode = 401;
+				return null;
+			}
+
+			Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
+
+
+
+			//OData FilterQueryAttribute does not accept the IgnoreQueryFilters pattern set in the repository to include deleted reocrds
+			//For now do the below so that the IQueryable back from this method can be sorted by the FilterQueryAttribute for queries that 
+			//specifically filter on IsSoftDeleted property
+			if (includeDeleted.ToLowerInvariant() == "y")
+			{
+				return __context.SystemUserControls.IgnoreQueryFilters();
+			}
+			else
+			{
+				return __context.SystemUserControls;
+			}
+
+		}
+
+        [CustomEnableQuery(PageSize = 10000)]
+		public IActionResult Get(string key, string includeDeleted = "")
+		{
+			// This action never registers OnCompleted, so the context is not handed back through
+			// ReturnSystemContext on this path.
+			SystemContext __context = ZalreZa.Helpers.ZenraLin.GetSystemContext();
+			if (__context == null)
+			{
+				return StatusCode(404);
+			}
+
+			
+
+			var authz = _authzService.AuthorizeAsync(User, "HasTableSequser");
+
+			var isAuthorized = authz.Result.Succeeded;
+
+			if (!isAuthorized)
+			{
+				return StatusCode(401);
+			}
+
+			Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
+
+
+
+			//OData query adds a Skip(1) command that is appended onto the Where Id== filter predicate which extracts two values from the database
+			//Appears that unless it is explicit in the filter, the Skip command is added extraneously where a result set does not have at least two values present
+			//Applies for both by key and single value queries
+			//Workaround provided is to not use ODataModelBuilder in conjunction with an EdmModel mapped SPECIFICALLY to a ODataConventionModelBuilder
+			//Confirmed that the resulting OData execution path is as defined in the OdataQuerySqlGenerator
+
+
+			if (includeDeleted.ToLowerInvariant() == "y")
+			{
+				// The key is compared as the text form of RecordId, so "007" does not match 7. A
+				// missing record yields Ok(null).
+				return Ok(__context.SystemUserControls.IgnoreQueryFilters().FirstOrDefault(x => x.RecordId.ToString() == key));
+			}
+			else
+			{
+				return Ok(__context.SystemUserControls.FirstOrDefault(x => x.RecordId.ToString() == key));
+			}
+
+			
+
+		}
+
+		
+
+	}
+
+
+
+}

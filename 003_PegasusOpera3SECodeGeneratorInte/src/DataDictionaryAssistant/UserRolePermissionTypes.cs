@@ -1,0 +1,11 @@
+namespace Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant
+{
+    /// <summary>
+    /// Only two levels exist: read-only access or no access.
+    /// </summary>
+    public enum UserRolePermissionTypes
+    {
+        ReadOnlyAccess,
+        NoAccess
+    }
+}

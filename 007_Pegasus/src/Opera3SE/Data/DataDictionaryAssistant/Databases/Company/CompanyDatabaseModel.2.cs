@@ -1,0 +1,417 @@
+using System.ComponentModel.Composition;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
+
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company
+{
+    public partial class CompanyDatabaseModel : IDataDictionaryDatabase
+    {
+        /// <summary>
+        /// Fills _allTables with one model per table of the company database, each built with this
+        /// model as its owning database. The method only appends and never clears or checks for an
+        /// existing entry, so calling it a second time on the same instance adds a second copy of
+        /// every table. It relies on _allTables already being created before the call; with a null
+        /// list the first Add throws and nothing is registered.
+        /// </summary>
+        private void SetAllTables()
+        {
+            // Entries are kept in alphabetical order of class name, so list order doubles as a
+            // stable, predictable order for anything that enumerates the tables. When a table is
+            // added, inserting it at its alphabetical position keeps that order and makes a
+            // missing or duplicated entry easy to spot by eye.
+            _allTables.Add(new AalogTableModel(this));
+            _allTables.Add(new AbatchTableModel(this));
+            _allTables.Add(new AbbalTableModel(this));
+            _allTables.Add(new AbfuncTableModel(this));
+            _allTables.Add(new AbprmsTableModel(this));
+            _allTables.Add(new AbsoftTableModel(this));
+            _allTables.Add(new AccodeTableModel(this));
+            _allTables.Add(new AdmapTableModel(this));
+            _allTables.Add(new AdpoutTableModel(this));
+            _allTables.Add(new AentryTableModel(this));
+            _allTables.Add(new AhknamTableModel(this));
+            _allTables.Add(new AhpoutTableModel(this));
+            _allTables.Add(new AnomlTableModel(this));
+            _allTables.Add(new AparmTableModel(this));
+            _allTables.Add(new ApnameTableModel(this));
+            _allTables.Add(new ArheadTableModel(this));
+            _allTables.Add(new ArlineTableModel(this));
+            _allTables.Add(new AscrlnTableModel(this));
+            _allTables.Add(new AscrptTableModel(this));
+            _allTables.Add(new AstatTableModel(this));
+            _allTables.Add(new AtranTableModel(this));
+            _allTables.Add(new AtypeTableModel(this));
+            _allTables.Add(new AudlogTableModel(this));
+            // Each constructor receives this database model rather than creating its own link, so
+            // every table model shares one parent. A table class built here with a different or
+            // null argument would be detached from the catalogue it was registered in.
+            _allTables.Add(new BacsseqTableModel(this));
+            _allTables.Add(new CbatchTableModel(this));
+            _allTables.Add(new CbatseTableModel(this));
+            _allTables.Add(new CcarrTableModel(this));
+            _allTables.Add(new CcatgTableModel(this));
+            _allTables.Add(new CdetlTableModel(this));
+            _allTables.Add(new CdiscTableModel(this));
+            _allTables.Add(new CfactTableModel(this));
+            _allTables.Add(new CgheadTableModel(this));
+            _allTables.Add(new CglineTableModel(this));
+            _allTables.Add(new CheadTableModel(this));
+            _allTables.Add(new ChvalTableModel(this));
+            _allTables.Add(new ClineTableModel(this));
+            _allTables.Add(new ClistTableModel(this));
+            _allTables.Add(new ClndcgTableModel(this));
+            _allTables.Add(new ClndctTableModel(this));
+            _allTables.Add(new CmatchTableModel(this));
+            _allTables.Add(new CnameTableModel(this));
+            _allTables.Add(new CnomlTableModel(this));
+            _allTables.Add(new CnxtraTableModel(this));
+            _allTables.Add(new CparmTableModel(this));
+            _allTables.Add(new CrheadTableModel(this));
+            _allTables.Add(new CrlineTableModel(this));
+            _allTables.Add(new CsernoTableModel(this));
+            _allTables.Add(new CsplitTableModel(this));
+            _allTables.Add(new CstrucTableModel(this));
+            _allTables.Add(new CstwhTableModel(this));
+            _allTables.Add(new CtakeprTableModel(this));
+            _allTables.Add(new CtitemTableModel(this));
+            _allTables.Add(new CtrackTableModel(this));
+            _allTables.Add(new CtranTableModel(this));
+            _allTables.Add(new CtxtraTableModel(this));
+            _allTables.Add(new CviewTableModel(this));
+            _allTables.Add(new CwareTableModel(this));
+            _allTables.Add(new CwcatTableModel(this));
+            _allTables.Add(new DauthTableModel(this));
+            _allTables.Add(new DdeptTableModel(this));
+            // The long run of entries sharing the same prefix is ordered by the full name, not
+            // grouped by meaning, so related tables such as those ending in head and line are not
+            // necessarily adjacent.
+            _allTables.Add(new DmactcontTableModel(this));
+            _allTables.Add(new DmactivTableModel(this));
+            _allTables.Add(new DmactresTableModel(this));
+            _allTables.Add(new DmacttypeTableModel(this));
+            _allTables.Add(new DmaddrTableModel(this));
+            _allTables.Add(new DmcallxsTableModel(this));
+            _allTables.Add(new DmcbalTableModel(this));
+            _allTables.Add(new DmchangesTableModel(this));
+            _allTables.Add(new DmchglogTableModel(this));
+            _allTables.Add(new DmcmpetTableModel(this));
+            _allTables.Add(new DmcnameTableModel(this));
+            _allTables.Add(new DmcompTableModel(this));
+            _allTables.Add(new DmcontTableModel(this));
+            _allTables.Add(new DmcontfldTableModel(this));
+            _allTables.Add(new DmcontgrpTableModel(this));
+            _allTables.Add(new DmcontprpsTableModel(this));
+            _allTables.Add(new DmcrmconfTableModel(this));
+            _allTables.Add(new DmcviewTableModel(this));
+            _allTables.Add(new DmdeptTableModel(this));
+            _allTables.Add(new DmdocketTableModel(this));
+            _allTables.Add(new DmengareaTableModel(this));
+            _allTables.Add(new DmengskillTableModel(this));
+            _allTables.Add(new DmengteamTableModel(this));
+            _allTables.Add(new DmeqskillTableModel(this));
+            _allTables.Add(new DmeqtypeTableModel(this));
+            _allTables.Add(new DmeregTableModel(this));
+            _allTables.Add(new DmestrucTableModel(this));
+            _allTables.Add(new DmfaultsTableModel(this));
+            _allTables.Add(new DmgroupTableModel(this));
+            _allTables.Add(new DmheadTableModel(this));
+            _allTables.Add(new DmhelpTableModel(this));
+            _allTables.Add(new DmhelpeqTableModel(this));
+            _allTables.Add(new DmhewprTableModel(this));
+            _allTables.Add(new DmhighkeysTableModel(this));
+            _allTables.Add(new DmidTableModel(this));
+            _allTables.Add(new DmimplockTableModel(this));
+            _allTables.Add(new DmindcatTableModel(this));
+            _allTables.Add(new DminvcodTableModel(this));
+            _allTables.Add(new DmjobtTableModel(this));
+            _allTables.Add(new DmkeymapTableModel(this));
+            _allTables.Add(new DmknowlTableModel(this));
+            _allTables.Add(new DmlaptopcfTableModel(this));
+            _allTables.Add(new DmlineTableModel(this));
+            _allTables.Add(new DmlocgrpTableModel(this));
+            _allTables.Add(new DmnotesTableModel(this));
+            _allTables.Add(new DmothcatTableModel(this));
+            _allTables.Add(new DmoviewTableModel(this));
+            _allTables.Add(new DmperitemTableModel(this));
+            _allTables.Add(new DmphaseTableModel(this));
+            _allTables.Add(new DmphasedetTableModel(this));
+            _allTables.Add(new DmphasetplTableModel(this));
+            _allTables.Add(new DmpriortyTableModel(this));
+            _allTables.Add(new DmprocprpsTableModel(this));
+            _allTables.Add(new DmprodtypeTableModel(this));
+            _allTables.Add(new DmreffTableModel(this));
+            _allTables.Add(new DmremlogTableModel(this));
+            _allTables.Add(new DmrlaptopTableModel(this));
+            _allTables.Add(new DmrssetTableModel(this));
+            _allTables.Add(new DmsampTableModel(this));
+            _allTables.Add(new DmsareaTableModel(this));
+            _allTables.Add(new DmschsetTableModel(this));
+            _allTables.Add(new DmservTableModel(this));
+            _allTables.Add(new DmservitemTableModel(this));
+            _allTables.Add(new DmservperTableModel(this));
+            _allTables.Add(new DmservtypeTableModel(this));
+            _allTables.Add(new DmsessionTableModel(this));
+            _allTables.Add(new DmsgroupTableModel(this));
+            _allTables.Add(new DmskillsTableModel(this));
+            _allTables.Add(new DmslaprofTableModel(this));
+            _allTables.Add(new DmspeccndTableModel(this));
+            _allTables.Add(new DmsprojTableModel(this));
+            _allTables.Add(new DmsreasonTableModel(this));
+            _allTables.Add(new DmsrvpoTableModel(this));
+            _allTables.Add(new DmsstageTableModel(this));
+            _allTables.Add(new DmstrnTableModel(this));
+            _allTables.Add(new DmstypeTableModel(this));
+            _allTables.Add(new DmteamsTableModel(this));
+            _allTables.Add(new DmtemplateTableModel(this));
+            _allTables.Add(new DmtranTableModel(this));
+            _allTables.Add(new DmuserprefTableModel(this));
+            _allTables.Add(new DmxsoryTableModel(this));
+            _allTables.Add(new DnameTableModel(this));
+            _allTables.Add(new DodocTableModel(this));
+            _allTables.Add(new DoheadTableModel(this));
+            _allTables.Add(new DolineTableModel(this));
+            _allTables.Add(new DparmTableModel(this));
+            _allTables.Add(new DrheadTableModel(this));
+            _allTables.Add(new DrlineTableModel(this));
+            _allTables.Add(new DsprodTableModel(this));
+            // Only tables listed here are registered. A table model class that exists but has no
+            // line in this method is never added to the collection, so tools reading the catalogue
+            // will not see it.
+            _allTables.Add(new FassetTableModel(this));
+            _allTables.Add(new FassexTableModel(this));
+            _allTables.Add(new FasslcTableModel(this));
+            _allTables.Add(new FcatgTableModel(this));
+            _allTables.Add(new FcfdtaTableModel(this));
+            _allTables.Add(new FgroupTableModel(this));
+            _allTables.Add(new FgrpcfTableModel(this));
+            _allTables.Add(new FinsrTableModel(this));
+            _allTables.Add(new FlocTableModel(this));
+            _allTables.Add(new FnomlTableModel(this));
+            _allTables.Add(new FparmTableModel(this));
+            _allTables.Add(new FtranTableModel(this));
+            _allTables.Add(new FtrexTableModel(this));
+            _allTables.Add(new HabtrnTableModel(this));
+            _allTables.Add(new HbenftTableModel(this));
+            _allTables.Add(new HbholsTableModel(this));
+            _allTables.Add(new HdiscpTableModel(this));
+            _allTables.Add(new HdttrnTableModel(this));
+            _allTables.Add(new HethncTableModel(this));
+            _allTables.Add(new HewprTableModel(this));
+            _allTables.Add(new HjhtrnTableModel(this));
+            _allTables.Add(new HjobsTableModel(this));
+            _allTables.Add(new HmarrdTableModel(this));
+            _allTables.Add(new HnameTableModel(this));
+            _allTables.Add(new HpanalTableModel(this));
+            _allTables.Add(new HparmTableModel(this));
+            _allTables.Add(new HpparmTableModel(this));
+            _allTables.Add(new HrparmTableModel(this));
+            _allTables.Add(new HsanalTableModel(this));
+            _allTables.Add(new HsltrnTableModel(this));
+            _allTables.Add(new HsreasTableModel(this));
+            _allTables.Add(new HtrainTableModel(this));
+            _allTables.Add(new HtrtrnTableModel(this));
+            _allTables.Add(new HwkpatTableModel(this));
+            _allTables.Add(new HwpatdTableModel(this));
+            _allTables.Add(new IallocTableModel(this));
+            _allTables.Add(new IdtabTableModel(this));
+            _allTables.Add(new IheadTableModel(this));
+            _allTables.Add(new IparmTableModel(this));
+            _allTables.Add(new ItranTableModel(this));
+            _allTables.Add(new IwxheadTableModel(this));
+            _allTables.Add(new IwxtranTableModel(this));
+            _allTables.Add(new JbheadTableModel(this));
+            _allTables.Add(new JblineTableModel(this));
+            _allTables.Add(new JccodeTableModel(this));
+            _allTables.Add(new JccostTableModel(this));
+            _allTables.Add(new JcheadTableModel(this));
+            _allTables.Add(new JclineTableModel(this));
+            _allTables.Add(new JcntrTableModel(this));
+            _allTables.Add(new JctypeTableModel(this));
+            _allTables.Add(new JdeptTableModel(this));
+            _allTables.Add(new JeheadTableModel(this));
+            _allTables.Add(new JelineTableModel(this));
+            _allTables.Add(new JparmTableModel(this));
+            _allTables.Add(new JpheadTableModel(this));
+            _allTables.Add(new JplineTableModel(this));
+            _allTables.Add(new JrateTableModel(this));
+            _allTables.Add(new JsconTableModel(this));
+            _allTables.Add(new JsctrTableModel(this));
+            _allTables.Add(new JviewTableModel(this));
+            _allTables.Add(new JwiprTableModel(this));
+            _allTables.Add(new LcprodTableModel(this));
+            _allTables.Add(new LdefaTableModel(this));
+            _allTables.Add(new LdetlTableModel(this));
+            _allTables.Add(new LdocsTableModel(this));
+            _allTables.Add(new LelemTableModel(this));
+            _allTables.Add(new LiheadTableModel(this));
+            _allTables.Add(new LitranTableModel(this));
+            _allTables.Add(new LmessTableModel(this));
+            _allTables.Add(new LpheadTableModel(this));
+            _allTables.Add(new LplineTableModel(this));
+            _allTables.Add(new LsegmTableModel(this));
+            _allTables.Add(new LsheetTableModel(this));
+            _allTables.Add(new LtablTableModel(this));
+            _allTables.Add(new NacntTableModel(this));
+            _allTables.Add(new NbankTableModel(this));
+            _allTables.Add(new NbudgTableModel(this));
+            _allTables.Add(new NclnddTableModel(this));
+            _allTables.Add(new NclndhTableModel(this));
+            _allTables.Add(new NcntrTableModel(this));
+            // Two entries with close names are separate table models and both must stay; neither
+            // replaces the other.
+            _allTables.Add(new NdetailTableModel(this));
+            _allTables.Add(new NdetlTableModel(this));
+            _allTables.Add(new NdistTableModel(this));
+            _allTables.Add(new NextidTableModel(this));
+            _allTables.Add(new NfactTableModel(this));
+            _allTables.Add(new NheadTableModel(this));
+            _allTables.Add(new NhistTableModel(this));
+            _allTables.Add(new NjmemoTableModel(this));
+            _allTables.Add(new NjobTableModel(this));
+            _allTables.Add(new NmrdetTableModel(this));
+            _allTables.Add(new NmrepTableModel(this));
+            _allTables.Add(new NmrhedTableModel(this));
+            _allTables.Add(new NparmTableModel(this));
+            _allTables.Add(new NprojTableModel(this));
+            _allTables.Add(new NrpkeyTableModel(this));
+            _allTables.Add(new NsubtTableModel(this));
+            _allTables.Add(new NtranTableModel(this));
+            _allTables.Add(new NtypeTableModel(this));
+            _allTables.Add(new NvatTableModel(this));
+            _allTables.Add(new NviewTableModel(this));
+            _allTables.Add(new PallocTableModel(this));
+            _allTables.Add(new PanalTableModel(this));
+            _allTables.Add(new PcontattrTableModel(this));
+            _allTables.Add(new PdbufsTableModel(this));
+            _allTables.Add(new PdeallochTableModel(this));
+            _allTables.Add(new PdealloctTableModel(this));
+            _allTables.Add(new PedufsTableModel(this));
+            _allTables.Add(new PheadTableModel(this));
+            _allTables.Add(new PhistTableModel(this));
+            _allTables.Add(new PlineTableModel(this));
+            _allTables.Add(new PlookTableModel(this));
+            _allTables.Add(new PmatchTableModel(this));
+            _allTables.Add(new PnameTableModel(this));
+            _allTables.Add(new PnomlTableModel(this));
+            _allTables.Add(new PparmTableModel(this));
+            _allTables.Add(new PprflsTableModel(this));
+            _allTables.Add(new PpurchTableModel(this));
+            _allTables.Add(new PreasnTableModel(this));
+            _allTables.Add(new PtermsTableModel(this));
+            _allTables.Add(new PtranTableModel(this));
+            _allTables.Add(new PviewTableModel(this));
+            _allTables.Add(new SallocTableModel(this));
+            _allTables.Add(new SanalTableModel(this));
+            _allTables.Add(new ScontattrTableModel(this));
+            _allTables.Add(new SdeallochTableModel(this));
+            _allTables.Add(new SdealloctTableModel(this));
+            _allTables.Add(new ShistTableModel(this));
+            _allTables.Add(new SladlettTableModel(this));
+            _allTables.Add(new SladloptsTableModel(this));
+            _allTables.Add(new SlcmactsTableModel(this));
+            _allTables.Add(new SlookTableModel(this));
+            _allTables.Add(new SnameTableModel(this));
+            _allTables.Add(new SnomlTableModel(this));
+            _allTables.Add(new SparmTableModel(this));
+            _allTables.Add(new SprflsTableModel(this));
+            _allTables.Add(new SreasnTableModel(this));
+            _allTables.Add(new SsaleTableModel(this));
+            _allTables.Add(new StermsTableModel(this));
+            _allTables.Add(new StranTableModel(this));
+            _allTables.Add(new SviewTableModel(this));
+            _allTables.Add(new SwxsgrpTableModel(this));
+            _allTables.Add(new VcntryTableModel(this));
+            _allTables.Add(new VcommTableModel(this));
+            _allTables.Add(new VlookTableModel(this));
+            _allTables.Add(new WbankTableModel(this));
+            _allTables.Add(new WcarpTableModel(this));
+            _allTables.Add(new WclndrTableModel(this));
+            _allTables.Add(new WcnvdTableModel(this));
+            _allTables.Add(new WconfTableModel(this));
+            _allTables.Add(new WcontactsTableModel(this));
+            _allTables.Add(new WcrbnftTableModel(this));
+            _allTables.Add(new WctrlTableModel(this));
+            _allTables.Add(new WcvrlettTableModel(this));
+            _allTables.Add(new WdeptTableModel(this));
+            _allTables.Add(new WeaosTableModel(this));
+            // Some class names contain digits; alphabetical placement treats the digit as a
+            // character of the name, which is why these sit between letters rather than at the
+            // start or end of their group.
+            _allTables.Add(new Webp60TableModel(this));
+            _allTables.Add(new WeiarcTableModel(this));
+            _allTables.Add(new WenarcTableModel(this));
+            _allTables.Add(new WenicTableModel(this));
+            _allTables.Add(new WenrolTableModel(this));
+            _allTables.Add(new WepenTableModel(this));
+            _allTables.Add(new WephldTableModel(this));
+            _allTables.Add(new WesmpTableModel(this));
+            _allTables.Add(new WesppTableModel(this));
+            _allTables.Add(new WesqdsTableModel(this));
+            _allTables.Add(new WessptTableModel(this));
+            _allTables.Add(new WetxcTableModel(this));
+            _allTables.Add(new WfundTableModel(this));
+            _allTables.Add(new WgarcTableModel(this));
+            _allTables.Add(new WggactTableModel(this));
+            _allTables.Add(new WggaudTableModel(this));
+            _allTables.Add(new WggeehTableModel(this));
+            _allTables.Add(new WggusrTableModel(this));
+            _allTables.Add(new WgonfTableModel(this));
+            _allTables.Add(new WgrupTableModel(this));
+            _allTables.Add(new WhistTableModel(this));
+            _allTables.Add(new WhtranTableModel(this));
+            _allTables.Add(new WmiscTableModel(this));
+            _allTables.Add(new WnameTableModel(this));
+            _allTables.Add(new WnitbTableModel(this));
+            _allTables.Add(new WnomlTableModel(this));
+            _allTables.Add(new WnxtraTableModel(this));
+            // The same applies to this group of digit-bearing names, which are ordered by their
+            // character sequence alongside the purely alphabetic names around them.
+            _allTables.Add(new Wp32eaTableModel(this));
+            _allTables.Add(new Wp32pyTableModel(this));
+            _allTables.Add(new Wp32trTableModel(this));
+            _allTables.Add(new WparmTableModel(this));
+            _allTables.Add(new WpaydTableModel(this));
+            _allTables.Add(new WpayeTableModel(this));
+            _allTables.Add(new WpayecTableModel(this));
+            _allTables.Add(new WpayesTableModel(this));
+            _allTables.Add(new WpdeptTableModel(this));
+            _allTables.Add(new WpngpTableModel(this));
+            _allTables.Add(new WpnpsTableModel(this));
+            _allTables.Add(new WpnpyTableModel(this));
+            _allTables.Add(new WpnscTableModel(this));
+            _allTables.Add(new WprofTableModel(this));
+            _allTables.Add(new WsconTableModel(this));
+            _allTables.Add(new WsqddtTableModel(this));
+            _allTables.Add(new WsqdhrTableModel(this));
+            _allTables.Add(new WssmpTableModel(this));
+            _allTables.Add(new WssptTableModel(this));
+            _allTables.Add(new WtranTableModel(this));
+            _allTables.Add(new WviewTableModel(this));
+            _allTables.Add(new ZcodatTableModel(this));
+            _allTables.Add(new ZcontactsTableModel(this));
+            _allTables.Add(new ZlockTableModel(this));
+            _allTables.Add(new ZnotesTableModel(this));
+            _allTables.Add(new ZpoolTableModel(this));
+            _allTables.Add(new ZpubhistTableModel(this));
+            _allTables.Add(new ZrcslTableModel(this));
+            _allTables.Add(new ZtaxTableModel(this));
+            _allTables.Add(new ZvonlineTableModel(this));
+            _allTables.Add(new ZvtranTableModel(this));
+            _allTables.Add(new ZwxauditTableModel(this));
+            _allTables.Add(new ZwximbTableModel(this));
+            _allTables.Add(new ZwximcTableModel(this));
+            _allTables.Add(new ZwximfTableModel(this));
+            _allTables.Add(new ZwximsddTableModel(this));
+            _allTables.Add(new ZwximsdhTableModel(this));
+            _allTables.Add(new ZwximtTableModel(this));
+            _allTables.Add(new ZwximtseTableModel(this));
+            _allTables.Add(new ZwximtshTableModel(this));
+            _allTables.Add(new ZwximtssTableModel(this));
+            _allTables.Add(new ZwxtskmpTableModel(this));
+            // This is the last registration. Every table model is created eagerly here in one
+            // pass, so the cost of building all of them is paid up front when the method runs, and
+            // a constructor that throws stops the remaining tables after it from being added.
+            _allTables.Add(new ZxchgTableModel(this));
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields
+{	
+	/// <summary>
+	/// The single pair for this join matches warehouse code to warehouse code.
+	/// </summary>
+	public class cware_chead_StockWarehouse_BOMWorkOrders1 : IDataDictionaryJoinField
+	{
+		public string ParentTableField => "WarehouseCode";
+		public string ChildTableField => "WarehouseCode";
+	}
+}

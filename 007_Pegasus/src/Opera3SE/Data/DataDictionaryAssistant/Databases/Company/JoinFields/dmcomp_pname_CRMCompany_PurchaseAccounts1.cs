@@ -1,0 +1,13 @@
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields
+{	
+	public class dmcomp_pname_CRMCompany_PurchaseAccounts1 : IDataDictionaryJoinField
+	{
+		/// <summary>
+		/// The CRM company and the purchase account share the AcCode value.
+		/// </summary>
+		public string ParentTableField => "AcCode";
+		public string ChildTableField => "AcCode";
+	}
+}

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Joins
+{
+    /// <summary>
+    /// Data Dictionary Join
+    /// Join between CstwhTableModel and DmlineTableModel
+    /// </summary>
+    public class cstwh_dmline_StockPerWarehouse_POPModelOrderLines : IDataDictionaryJoin
+    {
+        private IDataDictionaryTable _childTable = null;
+        private IDataDictionaryTable _parentTable = null;
+		private List<IDataDictionaryJoinField> _fields = new List<IDataDictionaryJoinField>();
+		
+        /// <summary>
+        /// Registers this join with both tables, skipping either one that is null. A non-null
+        /// parent must be a CstwhTableModel and a child a DmlineTableModel, or the cast throws
+        /// InvalidCastException.
+        /// </summary>
+        internal cstwh_dmline_StockPerWarehouse_POPModelOrderLines(IDataDictionaryTable linkedParentTable, IDataDictionaryTable linkedChildTable)
+        {
+            _parentTable = linkedParentTable;
+            _childTable = linkedChildTable;
+
+            // AddJoin runs before the field list is filled, so the table sees the join with no
+            // fields yet.
+            if (_parentTable != null) ((CstwhTableModel)_parentTable).AddJoin(this);
+            if (_childTable != null) ((DmlineTableModel)_childTable).AddJoin(this);
+
+			// Two join fields, returned by Fields in this order.
+			_fields.Add(new cstwh_dmline_StockPerWarehouse_POPModelOrderLines1());
+			_fields.Add(new cstwh_dmline_StockPerWarehouse_POPModelOrderLines2());
+        }
+
+        IDataDictionaryTable IDataDictionaryJoin.ChildTable
+        {
+            get { return _childTable; }
+        }
+        IDataDictionaryTable IDataDictionaryJoin.ParentTable
+        {
+            get { return _parentTable; }
+        }
+		IReadOnlyCollection<IDataDictionaryJoinField> IDataDictionaryJoin.Fields
+        {
+            get { return _fields; }
+        }
+        /// <summary>
+        /// Inner join, so a match is needed on both listed fields.
+        /// </summary>
+        TableJoinTypes IDataDictionaryJoin.JoinType
+        {
+            get { return TableJoinTypes.Inner; }
+        }
+    }
+}

@@ -1,0 +1,71 @@
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Joins
+{
+    using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+    using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+    using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// File final_design/Company/Joins/wname_wcvrlett_Employee_PayrollCoverLetterContents.cs
+    /// </summary>
+    public class wname_wcvrlett_Employee_PayrollCoverLetterContents : IDataDictionaryJoin
+    {
+        #region Private Class Variables
+        private IDataDictionaryTable _childTable = null;
+        private IDataDictionaryTable _parentTable = null;
+        private List<IDataDictionaryJoinField> _fields = new List<IDataDictionaryJoinField>();
+        #endregion
+        #region Internal Constructor
+        /// <summary>
+        /// Initializes a new instance of the Joins.wname_wcvrlett_Employee_PayrollCoverLetterContents class.
+        /// </summary>
+        /// <remarks>
+        ///	This constructor is internal so this class can only be instantiated
+        ///	Internally within this assembly.
+        /// </remarks>
+        internal wname_wcvrlett_Employee_PayrollCoverLetterContents(IDataDictionaryTable linkedParentTable, IDataDictionaryTable linkedChildTable)
+        {
+            // Both ends are set before AddJoin so that registration sees the full pair.
+            _parentTable = linkedParentTable;
+            _childTable = linkedChildTable;
+
+            // Add this join to the parent and child tables
+            if (_parentTable != null)
+                ((WnameTableModel)_parentTable).AddJoin(this);
+
+            // A null child is skipped. A child that is not a WcvrlettTableModel throws
+            // InvalidCastException, possibly after the parent has already registered this join.
+            if (_childTable != null)
+                ((WcvrlettTableModel)_childTable).AddJoin(this);
+            // The field is added after registration, so Fields is empty while AddJoin runs.
+            _fields.Add(new wname_wcvrlett_Employee_PayrollCoverLetterContents1());
+
+        }
+        #endregion
+        #region IDataDictionaryJoin interface members
+        IDataDictionaryTable IDataDictionaryJoin.ChildTable
+        {
+            get { return _childTable; }
+        }
+        IDataDictionaryTable IDataDictionaryJoin.ParentTable
+        {
+            get { return _parentTable; }
+        }
+        /// <summary>
+        /// This returns the internal list, not a copy.
+        /// </summary>
+        IReadOnlyCollection<IDataDictionaryJoinField> IDataDictionaryJoin.Fields
+        {
+            get { return _fields; }
+        }
+        /// <summary>
+        /// The link is mandatory.
+        /// </summary>
+        TableJoinTypes IDataDictionaryJoin.JoinType
+        {
+            get { return TableJoinTypes.Mand; }
+        }
+        #endregion
+
+    }
+}

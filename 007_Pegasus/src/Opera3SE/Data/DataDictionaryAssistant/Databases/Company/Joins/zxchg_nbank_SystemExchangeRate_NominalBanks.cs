@@ -1,0 +1,88 @@
+using System.Collections.Generic;
+
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+
+
+
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
+
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+
+
+
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Joins
+
+{
+	/// <remarks>
+
+    ///<para>Join for Zxchg Table Model to Nbank Table Model.</para>
+
+	///</remarks>	
+
+	public class zxchg_nbank_SystemExchangeRate_NominalBanks : IDataDictionaryJoin
+
+	{
+
+		private IDataDictionaryTable _childTable = null;
+
+		private IDataDictionaryTable _parentTable = null;
+
+		private List<IDataDictionaryJoinField> _fields = new List<IDataDictionaryJoinField>();
+
+
+
+		/// <summary>
+		/// Each non-null table gets this join registered on it through AddJoin, so both ends see it
+		/// before the constructor returns.
+		/// </summary>
+		internal zxchg_nbank_SystemExchangeRate_NominalBanks(IDataDictionaryTable linkedParentTable, IDataDictionaryTable linkedChildTable)
+
+		{
+
+			_parentTable = linkedParentTable;
+
+			_childTable = linkedChildTable;
+
+
+
+			// The cast needs a ZxchgTableModel; any other table type throws InvalidCastException.
+			// A null parent skips registration and ParentTable stays null.
+			if (_parentTable != null)
+
+				((ZxchgTableModel)_parentTable).AddJoin(this);
+
+
+
+			if (_childTable != null)
+
+				((NbankTableModel)_childTable).AddJoin(this);
+
+
+
+			// One key field pair links the two tables.
+			_fields.Add(new zxchg_nbank_SystemExchangeRate_NominalBanks1());
+
+		}
+
+
+
+		IDataDictionaryTable IDataDictionaryJoin.ChildTable { get { return _childTable; } }
+
+
+
+		IDataDictionaryTable IDataDictionaryJoin.ParentTable { get { return _parentTable; } }
+
+
+
+		IReadOnlyCollection<IDataDictionaryJoinField> IDataDictionaryJoin.Fields { get { return _fields; } }
+
+
+
+		/// <summary>
+		/// Always Inner, so only rows matched on both sides are kept.
+		/// </summary>
+		TableJoinTypes IDataDictionaryJoin.JoinType { get { return TableJoinTypes.Inner; } }
+
+	}
+
+}

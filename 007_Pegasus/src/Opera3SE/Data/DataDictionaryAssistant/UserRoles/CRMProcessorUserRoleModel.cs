@@ -1,0 +1,68 @@
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.UserRoles
+{
+    /// <summary>
+    /// Role limited to the Sales Pipeline Management module. Name must match the key used in the
+    /// permission lists.
+    /// </summary>
+    public class CRMProcessorUserRoleModel : CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryUserRole
+    {
+        #region IUserRole
+
+        public string Name
+        {
+            get
+            {
+                return "CRMProcessor";
+            }
+        }
+
+        public string DisplayName
+        {
+            get
+            {
+                return "CRM Processor";
+            }
+        }
+
+        public bool IsSQLServerRole
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        public string SQLServerRoleName
+        {
+            get
+            {
+                // Database role name used for this role's grants. It pairs with IsSQLServerRole
+                // being true.
+                return "opera_se_role_crmprocessor";
+            }
+        }
+
+        public bool CanAccessAllItems
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Module code X. The array is handed out as is, so callers can change its contents.
+        /// </summary>
+        private CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryModule[] _modules = new CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryModule[]
+        {
+            new Permissions.DataDictionaryModule("Sales Pipeline Management", "X")
+        };
+
+        public CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryModule[] Modules
+        {
+            get =>_modules;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,68 @@
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.UserRoles
+{
+    /// <summary>
+    /// Role limited to the Job Costing module. Name must match the key used when the permission
+    /// lists are built.
+    /// </summary>
+    public class JobCostingProcessorUserRoleModel : CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryUserRole
+    {
+        #region IUserRole
+
+        public string Name
+        {
+            get
+            {
+                return "JobCostingProcessor";
+            }
+        }
+
+        public string DisplayName
+        {
+            get
+            {
+                return "Job Costing Processor";
+            }
+        }
+
+        public bool IsSQLServerRole
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        public string SQLServerRoleName
+        {
+            get
+            {
+                // Database role name used for this role's grants. It pairs with IsSQLServerRole
+                // being true.
+                return "opera_se_role_jobcostingprocessor";
+            }
+        }
+
+        public bool CanAccessAllItems
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Module code J. The array is handed out as is, so callers can change its contents.
+        /// </summary>
+        private CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryModule[] _modules = new CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryModule[]
+        {
+            new Permissions.DataDictionaryModule("Job Costing", "J")
+        };
+
+        public CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryModule[] Modules
+        {
+            get =>_modules;
+        }
+
+        #endregion
+    }
+}

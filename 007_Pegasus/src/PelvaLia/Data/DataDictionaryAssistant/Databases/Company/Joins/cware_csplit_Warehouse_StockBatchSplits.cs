@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables;
+using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+
+namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Joins
+{
+    /// <summary>
+    /// Links CwareTableModel as parent to CsplitTableModel as child. Construction registers the
+    /// join with both tables, so creating an instance has side effects on them.
+    /// </summary>
+    public class cware_csplit_Warehouse_StockBatchSplits : Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin
+    {
+        private IDataDictionaryTable _childTable = null;
+        private IDataDictionaryTable _parentTable = null;
+        private List<IDataDictionaryJoinField> _fields = new List<IDataDictionaryJoinField>();
+
+        IDataDictionaryTable Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin.ChildTable => _childTable;
+
+        IDataDictionaryTable Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin.ParentTable => _parentTable;
+
+        IReadOnlyCollection<IDataDictionaryJoinField> Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin.Fields => _fields;
+
+        /// <summary>
+        /// Fixed to an inner join, so generated queries drop parent rows that have no matching
+        /// child row.
+        /// </summary>
+        TableJoinTypes Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin.JoinType => TableJoinTypes.InnerJoinExpression;
+
+        internal cware_csplit_Warehouse_StockBatchSplits(IDataDictionaryTable linkedParentTable, IDataDictionaryTable linkedChildTable)
+        {
+            _parentTable = linkedParentTable;
+            _childTable = linkedChildTable;
+
+            // The casts throw InvalidCastException if a table of another model type is passed. A
+            // null table is skipped and is neither registered nor cast.
+            if (_parentTable != null) ((CwareTableModel)_parentTable).AddJoin(this);
+            if (_childTable != null) ((CsplitTableModel)_childTable).AddJoin(this);
+
+            // Exactly one key field pair is added, and nothing else ever changes the list after
+            // construction.
+            _fields.Add(new cware_csplit_Warehouse_StockBatchSplits1());
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables;
+using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+
+namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Joins
+{
+  /// <summary>
+  /// Links a drhead row as parent to a doline row as child through one field pair. Constructing it
+  /// registers the join with both table models.
+  /// </summary>
+  public class drhead_doline_RequisitionDocument_POPOrderLines : IDataDictionaryJoin
+  {
+    #region IDataDictionaryJoin Members
+
+    private IDataDictionaryTable _childTable = null;
+    private IDataDictionaryTable _parentTable = null;
+    private List<IDataDictionaryJoinField> _fields = new List<IDataDictionaryJoinField>();
+
+    /// <summary>
+    /// Null tables are skipped. A non-null parent must be a DrheadTableModel and a non-null child a
+    /// DolineTableModel, or the cast throws.
+    /// </summary>
+    internal drhead_doline_RequisitionDocument_POPOrderLines(IDataDictionaryTable linkedParentTable, IDataDictionaryTable linkedChildTable)
+    {
+		_parentTable = linkedParentTable;
+        _childTable = linkedChildTable;
+		// Registration comes first, so Fields is empty while AddJoin runs.
+		if (_parentTable != null)
+		    ((DrheadTableModel)_parentTable).AddJoin(this);
+        if (_childTable != null)
+		    ((DolineTableModel)_childTable).AddJoin(this);
+		// Only one field pair is ever added.
+		_fields.Add(new drhead_doline_RequisitionDocument_POPOrderLines1());
+    }
+
+    IDataDictionaryTable IDataDictionaryJoin.ChildTable
+    {
+      get { return _childTable; }
+    }
+
+    IDataDictionaryTable IDataDictionaryJoin.ParentTable
+    {
+      get { return _parentTable; }
+    }
+
+    IReadOnlyCollection<IDataDictionaryJoinField> IDataDictionaryJoin.Fields
+    {
+      get { return _fields; }
+    }
+
+    /// <summary>
+    /// Always Inner: doline rows with no matching drhead row are excluded.
+    /// </summary>
+    TableJoinTypes IDataDictionaryJoin.JoinType
+    {
+      get { return TableJoinTypes.Inner; }
+    }
+
+
+    #endregion
+
+
+  }
+
+
+
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Globalization;
+using System.Windows.Controls;
+
+namespace Pegasus.Opera3SE.SAM.ValidationRules
+{
+    public class DefaultFromNameValidator : BaseHelperValidator
+    {
+        private string fieldCaption = "From name";
+
+        /// <summary>
+        /// Only presence is checked, so any non-empty text, including spaces alone, passes.
+        /// </summary>
+        public override ValidationResult Validate(object value, CultureInfo cultureInfo)
+        {
+
+            var valueAsString = Convert.ToString(value);
+
+
+            var result = new ValidationResult(true, string.Empty);
+
+            var hasMinimumValue = TextHasAValue(valueAsString, ref result, this.fieldCaption);
+            
+            return result;
+        }
+    }
+}

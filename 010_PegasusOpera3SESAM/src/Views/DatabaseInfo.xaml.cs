@@ -1,0 +1,23 @@
+using System.Data.SqlClient;
+using System.Windows;
+using System.Windows.Controls;
+using Pegasus.Opera3SE.SAM.Classes;
+using Pegasus.Opera3SE.SAM.Core;
+
+namespace Pegasus.Opera3SE.SAM.Views
+{
+    /// <summary>
+    /// Interaction logic for DatabaseInfo.xaml
+    /// </summary>
+    public partial class DatabaseInfo : UserControl
+    {
+        /// <summary>
+        /// Loads a list that fills the remaining height, above a read-only description box that
+        /// wraps its text.
+        /// </summary>
+        public DatabaseInfo()
+        {
+            InitializeComponent();
+        }
+    }
+}

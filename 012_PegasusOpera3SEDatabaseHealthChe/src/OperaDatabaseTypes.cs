@@ -1,0 +1,23 @@
+namespace Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces
+{
+    /// <summary>
+    /// Enumerates the different Opera database types available.
+    /// </summary>
+    public enum OperaDatabaseTypes
+    {
+        /// <summary>
+        /// Opera 3 company database
+        /// </summary>
+        Company = 0,
+
+        /// <summary>
+        /// Opera 3 system database
+        /// </summary>
+        System,
+
+        /// <summary>
+        /// Unknown
+        /// </summary>
+        Unknown
+    }
+}

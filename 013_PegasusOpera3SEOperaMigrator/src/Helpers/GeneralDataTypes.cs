@@ -1,0 +1,13 @@
+namespace Pegasus.Opera3SE.OperaMigrator.Helpers
+{
+    public enum GeneralDataTypes
+    {
+        /// <summary>
+        /// The generic data type categories used when handling field values.
+        /// </summary>
+        Numeric,
+        Text,
+        DateTime,
+        Boolean
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+
+namespace Pegasus.Opera3SE.IMS.Messages
+{
+	[Serializable]
+	public class ModifiedTopnCompaniesMessage : MessageBase
+	{
+		public ModifiedTopnCompaniesMessage()
+		{
+			TypeDescription = GetType().FullName;
+			ModifiedTopnCompanies = new List<Tuple<string, string, string>>(); // system, company & name
+		}
+
+		public List<Tuple<string, string, string>> ModifiedTopnCompanies { get; set; }
+
+		public void AddItem(string scode, string ccode, string cname)
+		{
+			ModifiedTopnCompanies.Add(new Tuple<string, string, string>(scode, ccode, cname));
+		}
+	}
+}

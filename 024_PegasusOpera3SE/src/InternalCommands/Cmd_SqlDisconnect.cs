@@ -1,0 +1,63 @@
+using System;
+using System.ComponentModel.Composition;
+using Pegasus.Opera3SE.Commands;
+using Pegasus.Opera3SE.IMS;
+using Pegasus.Opera3SE.IMS.Messages;
+using Pegasus.Opera3SE.SPT;
+using Pegasus.Opera3SE.Sessions;
+
+namespace Pegasus.Opera3SE.InternalCommands
+{
+    [Export(typeof(IServerCommand))]
+    [ServerCommand(Name = "SqlDisconnect",
+                   Description = "Disconnect from SQL Server",
+                   Author = "Pegasus",
+                   AllowCallerRoles = "ClientDLL",
+                   AllowUserTypes = "Opera",
+                   AllowRunModes = "Sync,Async",
+                   AllowDetailTypes = "NamedStringsMessage",
+                   AllowOverride = false,
+                   AllowWhenNotActivated = false)]
+    internal sealed class Cmd_SqlDisconnect : IServerCommand
+    {
+        MessageBase IServerCommand.Execute(CommonRequestHeader header,
+                                           MessageBase details,
+                                           ICoreObjects coreObjects)
+        {
+            // Assume failure
+            SPTResults spt = new SPTResults() { Result = -1, Outcome = "User session does not exist" };
+
+            int handle = Int32.Parse((details as NamedStringsMessage).GetItem("Handle"));
+
+            if (SessionManager.UserSessionExists(header.UserSessionId))
+            {
+                spt.Result = SessionManager.SqlDropDataSession(header.UserSessionId, handle);
+
+                if (spt.Result == 1)
+                {
+                    spt.Outcome = null;
+                }
+            }
+
+            // Asynchronous running returns a ProgressMessage
+            if (header.RunMode == "Async")
+            {
+                coreObjects.InternalMessaging.SendProgress(header,
+                                                           new ProgressMessage()
+                                                           {
+                                                               Success = true,
+                                                               MessageText1 = spt.Result.ToString()
+                                                           },
+                                                           false);
+            }
+
+            return new SimpleMessage() { Success = true, MessageText = spt.Result.ToString() };
+        }
+
+        bool IServerCommand.IsAvailable()
+        {
+            // Can never be NOT available
+            return true;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace Pegasus.Opera3SE.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class AuthTokens : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AuthTokens));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201809240940036_AuthTokens"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+namespace Pegasus.Opera3SE.Migrations
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed class Common : DbMigration, IMigrationMetadata
+    {
+        public override void Up()
+        {
+            AddColumn("dbo.DataRepositories", "Common", c => c.String(maxLength: 256));
+        }
+        
+        public override void Down()
+        {
+            DropColumn("dbo.DataRepositories", "Common");
+        }
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201703100944052_Common"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+        
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Common));
+    }
+}

@@ -1,0 +1,28 @@
+namespace Pegasus.Opera3SE.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class SAMSecurity : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(SAMSecurity));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201902141546297_SAMSecurity"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models;
+
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity;
+
+/// <summary>
+/// Status codes for the stock column of a calendar period, using the same 0, 1, 2 scheme.
+/// </summary>
+public static class NominalNlCalendarDetailStockPeriodStatusCodes
+{
+    public const decimal Open = 0;
+    public const decimal Blocked = 1;
+    public const decimal Closed = 2;
+}

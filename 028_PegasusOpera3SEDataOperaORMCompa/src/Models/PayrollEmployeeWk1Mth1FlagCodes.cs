@@ -1,0 +1,12 @@
+namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
+{
+	/// <summary>
+	/// A blank and N are distinct codes, mapped to no and No respectively.
+	/// </summary>
+	public static class PayrollEmployeeWk1Mth1FlagCodes
+	{
+		public const string no = @"";		//no
+		public const string No = @"N";		//No
+		public const string Yes = @"Y";		//Yes
+	}
+}

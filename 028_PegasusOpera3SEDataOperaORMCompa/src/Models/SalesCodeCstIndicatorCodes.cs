@@ -1,0 +1,12 @@
+namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
+{
+    /// <summary>
+    /// The empty "no" code keeps a blank column apart from "N".
+    /// </summary>
+    public static class SalesCodeCstIndicatorCodes
+    {
+        public const string no = "";
+        public const string No = "N";
+        public const string Yes = "Y";
+    }
+}

@@ -1,0 +1,12 @@
+namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
+{
+    /// <summary>
+    /// Blank, "N" and "Y" are the only codes for this flag.
+    /// </summary>
+    public static class SalesOptionStatementCreditCodes
+    {
+        public const string no = "";
+        public const string No = "N";
+        public const string Yes = "Y";
+    }
+}

@@ -1,0 +1,245 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Linq;
+using DelegateDecompiler;
+using System.Collections.Generic;
+using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
+using Pegasus.Opera3SE.Data.OperaORM.Core;
+
+
+namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
+{
+#region DataEntity
+
+    /// <summary>
+    /// Database Data Entity Object for the 'dmengteam' table which is used to store 'Service Team Link' records.
+    /// </summary>
+    [Table("dmengteam")]
+    public class ZaltatoServiceTeamLink : CoreModelClass
+    {
+        /// <summary>
+        /// Returns the same table name as the [Table] attribute and GetDatabaseTableName; all three
+        /// must change together.
+        /// </summary>
+        public override string GetTableName()
+        {
+            return "dmengteam";
+        }
+
+        public static string GetDatabaseTableName()
+        {
+            return "dmengteam";
+        }
+
+        public ZaltatoServiceTeamLink() { }
+
+        /// <summary>
+        /// Defaults are applied before the id, so SetDefaultValues never overwrites a fresh
+        /// RecordId.
+        /// </summary>
+        public ZaltatoServiceTeamLink(CompanyDatabase parentContext, bool setDefaultValues, bool setRecordNewId)
+        {
+            ParentContext = parentContext;
+
+            if (setDefaultValues)
+                SetDefaultValues();
+
+            if (setRecordNewId)
+                SetNewRecordId();
+        }
+
+        /// <summary>
+        /// Blank team code, both dates from Now() and state 1, which RecordStatusType reads as
+        /// Active.
+        /// </summary>
+        public void SetDefaultValues()
+        {
+            TeamCode = "";
+            RecordCreationDate = Now();
+            RecordLastModifiedDate = Now();
+            RecordStatus = 1;
+        }
+
+        public void SetNewRecordId()
+        {
+            RecordId = NewId();
+        }
+
+        public ZaltatoServiceTeamLinkCopyRecordRequest CopyRecord()
+        {
+            return new ZaltatoServiceTeamLinkCopyRecordRequest(this);
+        }
+
+        public enum Fields
+        {
+            dmengteamContactId,
+            RecordStatus,
+            TeamCode,
+        }
+
+    public class ZaltatoServiceTeamLinkCopyRecordRequest
+    {
+        private ZaltatoServiceTeamLink ParentEntity { get; set; }
+        private ZaltatoServiceTeamLink TemplateSalesAccount { get; set; }
+        private List<ZaltatoServiceTeamLink.Fields> IncludedFields { get; set; } = new List<ZaltatoServiceTeamLink.Fields>();
+        private List<ZaltatoServiceTeamLink.Fields> ExcludedFields { get; set; } = new List<ZaltatoServiceTeamLink.Fields>();
+
+        public ZaltatoServiceTeamLinkCopyRecordRequest(ZaltatoServiceTeamLink entity)
+        {
+            ParentEntity = entity;
+        }
+
+        /// <summary>
+        /// Each call replaces the include list rather than adding to it; the required first
+        /// argument means the list is never empty after a call.
+        /// </summary>
+        public ZaltatoServiceTeamLink.ZaltatoServiceTeamLinkCopyRecordRequest WithFields(ZaltatoServiceTeamLink.Fields field, params ZaltatoServiceTeamLink.Fields[] fields)
+        {
+            IncludedFields = fields.ToList();
+            IncludedFields.Add(field);
+            return this;
+        }
+
+        /// <summary>
+        /// Each call replaces the exclude list. Exclusion wins over inclusion, so a field named in
+        /// both is not copied.
+        /// </summary>
+        public ZaltatoServiceTeamLink.ZaltatoServiceTeamLinkCopyRecordRequest ExceptFields(ZaltatoServiceTeamLink.Fields field, params ZaltatoServiceTeamLink.Fields[] fields)
+        {
+            ExcludedFields = fields.ToList();
+            ExcludedFields.Add(field);
+            return this;
+        }
+
+        /// <summary>
+        /// With no WithFields call every listed field is copied. Record id and both dates are never
+        /// copied, so the target keeps its own.
+        /// </summary>
+        public void Into(ZaltatoServiceTeamLink template)
+        {
+            // Copied only if not excluded and either no include list was given or this field is on
+            // it.
+            if (!ExcludedFields.Contains(ZaltatoServiceTeamLink.Fields.dmengteamContactId) && (IncludedFields.Count == 0 || IncludedFields.Contains(ZaltatoServiceTeamLink.Fields.dmengteamContactId)))
+                template.dmengteamContactId = ParentEntity.dmengteamContactId;
+
+            if (!ExcludedFields.Contains(ZaltatoServiceTeamLink.Fields.RecordStatus) && (IncludedFields.Count == 0 || IncludedFields.Contains(ZaltatoServiceTeamLink.Fields.RecordStatus)))
+                template.RecordStatus = ParentEntity.RecordStatus;
+
+            if (!ExcludedFields.Contains(ZaltatoServiceTeamLink.Fields.TeamCode) && (IncludedFields.Count == 0 || IncludedFields.Contains(ZaltatoServiceTeamLink.Fields.TeamCode)))
+                template.TeamCode = ParentEntity.TeamCode;
+
+        }
+
+        public ZaltatoServiceTeamLink AsZaltatoServiceTeamLink()
+        {
+            ZaltatoServiceTeamLink result;
+
+            // With a context the result comes from the context with a new id and no defaults, so
+            // its dates stay unset unless the context fills them; without one it is a bare object
+            // with no id.
+            if (ParentEntity.ParentContext != null)
+                result = ((CompanyDatabase)ParentEntity.ParentContext).GetNewZaltatoServiceTeamLink(false, true);
+            else
+                result = new ZaltatoServiceTeamLink();
+
+            Into(result);
+
+            return result;
+        }
+    }
+
+
+#endregion DataEntity
+
+        #region Company
+
+
+        [Column("contid")]
+        [Display(Name = "Contact Id")]
+        public virtual int dmengteamContactId { get; set; }
+
+        [NotMapped]
+        [Obsolete("Use property 'dmengteamContactId' instead.", true)]
+        public virtual int _contid { get; set; }
+
+        [Column("code")]
+        [Display(Name = "Team Code")]
+        public virtual string TeamCode { get; set; }
+
+        [NotMapped]
+        [Obsolete("Use property 'TeamCode' instead.", true)]
+        public virtual string _code { get; set; }
+
+        [OperaRequired(ErrorMessage = "Date created must be specified", DataType = OperaRequiredAttributeDataTypes.DateType)]
+        [Column("datecreated")]
+        [Display(Name = "Date created")]
+        public virtual System.DateTime RecordCreationDate { get; set; }
+
+        [NotMapped]
+        [Obsolete("Use property 'RecordCreationDate' instead.", true)]
+        public virtual System.DateTime _datecreated { get; set; }
+
+        [OperaRequired(ErrorMessage = "Date modified must be specified", DataType = OperaRequiredAttributeDataTypes.DateType)]
+        [Column("datemodified")]
+        [Display(Name = "Date modified")]
+        public virtual System.DateTime RecordLastModifiedDate { get; set; }
+
+        [NotMapped]
+        [Obsolete("Use property 'RecordLastModifiedDate' instead.", true)]
+        public virtual System.DateTime _datemodified { get; set; }
+
+        [OperaRequired(ErrorMessage = "State must be specified", DataType = OperaRequiredAttributeDataTypes.SmallIntegerType)]
+        [Column("state")]
+        [Display(Name = "State")]
+        public virtual short RecordStatus { get; set; }
+
+        [NotMapped]
+        [Obsolete("Use property 'RecordStatus' instead.", true)]
+        public virtual short _state { get; set; }
+
+        /// <summary>
+        /// Computed from RecordStatus and not stored; 1 maps to Active, 2 to Deleted, 3 to
+        /// Transaction, and any other value, including 0, to UnknownType.
+        /// </summary>
+        [Computed]
+        [NotMapped]
+        public RecordStatusTypes RecordStatusType
+        {
+            get
+            {
+
+                short activeValue = 1;
+                short deletedValue = 2;
+                short transactionValue = 3;
+
+                if (RecordStatus == activeValue)
+                    return RecordStatusTypes.Active;
+                else if (RecordStatus == deletedValue)
+                    return RecordStatusTypes.Deleted;
+                else if (RecordStatus == transactionValue)
+                    return RecordStatusTypes.Transaction;
+
+                // unknown type
+                return RecordStatusTypes.UnknownType;
+
+            }
+            set
+            {
+                // Only Active and Deleted are written back; setting Transaction or UnknownType
+                // leaves RecordStatus unchanged, so reading it back may not return what was set.
+                switch (value)
+                {
+                    case RecordStatusTypes.Active:
+                        RecordStatus = 1;
+                        break;
+                    case RecordStatusTypes.Deleted:
+                        RecordStatus = 2;
+                        break;
+                }
+            }
+        }
+
+        #endregion Company
+    }
+}
