@@ -17,7 +17,9 @@ namespace Pegasus.Opera3SE.IMS
                     MaxStringContentLength = Int32.MaxValue,
                     MaxBytesPerRead = Int32.MaxValue
                 },
+#if NETFRAMEWORK
                 PortSharingEnabled = true,
+#endif
                 Security = {
                     Mode = SecurityMode.Transport,
                     Transport = {ClientCredentialType = TcpClientCredentialType.Windows}
