@@ -1,4 +1,3 @@
-using OperaIMS;
 using Pegasus.OperaClientDLL.InternalMessaging;
 using Pegasus.OperaClientDLL.Utilities;
 using Pegasus.Opera3SE;

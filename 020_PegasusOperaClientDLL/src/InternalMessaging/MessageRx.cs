@@ -10,7 +10,9 @@ namespace Pegasus.OperaClientDLL.InternalMessaging
     /// Calls from the server to the client are received by this class.
     /// </summary>
     [CallbackBehavior(UseSynchronizationContext = false)]
+#if NETFRAMEWORK
     [ServiceBehavior(IncludeExceptionDetailInFaults = true)]
+#endif
     internal sealed class MessageRx : IToClientCall
     {
         /// <summary>
