@@ -9,6 +9,8 @@ namespace Pegasus.Opera3SE.IMS
             foreach (var operation in endpoint.Contract.Operations)
             {
                 var dcsOperationBehavior = operation.Behaviors.Find<DataContractSerializerOperationBehavior>();
+                if (dcsOperationBehavior == null)
+                    operation.Behaviors.Add(dcsOperationBehavior = new ResolvingSerializerBehavior(operation));
                 if (dcsOperationBehavior != null)
                     dcsOperationBehavior.DataContractResolver = new SharedTypeResolver();
             }
