@@ -1,5 +1,4 @@
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.External;
 using Pegasus.Opera3SE.ExternalMessaging;
 using Pegasus.Opera3SE.IMS.Messages;
 using System;

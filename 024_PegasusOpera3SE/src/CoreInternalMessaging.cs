@@ -4,7 +4,6 @@ using Pegasus.Opera3SE.InternalMessaging;
 using Pegasus.Opera3SE.Sessions;
 using System;
 using System.IO;
-using Message = Pegasus.Opera3SE.IMS.Messages.Message;
 
 namespace Pegasus.Opera3SE
 {

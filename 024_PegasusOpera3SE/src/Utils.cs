@@ -228,7 +228,7 @@ namespace Pegasus.Opera3SE
         /// <summary>
         /// Substring helper
         /// </summary>
-        public static string BeforeFirst(this string original, char delimiter, DelimiterNotFoundOption missingDelimiterOption)
+        public static string BeforeFirst(this string original, char delimiter, DelimiterNotFoundOption missingDelimiterOption = DelimiterNotFoundOption.ReturnOriginal)
         {
             int index = original.IndexOf(delimiter);
 
@@ -245,7 +245,7 @@ namespace Pegasus.Opera3SE
         /// <summary>
         /// Substring helper
         /// </summary>
-        public static string AfterFirst(this string original, char delimiter, DelimiterNotFoundOption missingDelimiterOption)
+        public static string AfterFirst(this string original, char delimiter, DelimiterNotFoundOption missingDelimiterOption = DelimiterNotFoundOption.ReturnOriginal)
         {
             int index = original.IndexOf(delimiter);
 
@@ -484,7 +484,7 @@ namespace Pegasus.Opera3SE
         /// <summary>
         /// Helper to delete SE Server session directories
         /// </summary>
-        internal static bool SafeDeleteDirectory(string directoryName)
+        internal static bool SafeDeleteDirectory(this string directoryName)
         {
             // Up to ten delete attempts two seconds apart, since files in the folder may still be
             // held open briefly.
@@ -527,7 +527,7 @@ namespace Pegasus.Opera3SE
             return !Directory.Exists(directoryName);
         }
 
-        internal static bool SafeCopyDirectory(string sourceDirName, string destDirName, bool recursive, bool safeSkipExisting = false)
+        internal static bool SafeCopyDirectory(this string sourceDirName, string destDirName, bool recursive, bool safeSkipExisting = false)
         {
             // Get the subdirectories for the specified directory.
             DirectoryInfo dir = new DirectoryInfo(sourceDirName);
@@ -757,7 +757,7 @@ namespace Pegasus.Opera3SE
         /// <summary>
         /// Create a crappy hash (doesn't need to be secure or reversible)
         /// </summary>
-        public static string MakeHash(string source, int hexCharsWidth)
+        public static string MakeHash(this string source, int hexCharsWidth)
         {
             return Utils.MakeHash(Encoding.UTF8.GetBytes(source), hexCharsWidth);
         }
@@ -798,6 +798,14 @@ namespace Pegasus.Opera3SE
             {
                 return resultForNull;
             }
+        }
+
+        /// <summary>
+        /// Reads an object back from the XML that SerializationTools.ToXml wrote
+        /// </summary>
+        public static T FromXml<T>(this string xml) where T : class, new()
+        {
+            return Pegasus.Opera3SE.IMS.SerializationTools.FromXml<T>(xml);
         }
 
         public static Dictionary<string, string> ToDictionary(this IEnumerable<KeyValuePair<string, string>> source)

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Pegasus.Opera3SE.Configuration;
-using Pegasus.Opera3SE.Data.IO;
 using Pegasus.Opera3SE.EF;
 using Pegasus.Opera3SE.IMS;
 

@@ -7,7 +7,6 @@ using System.Text;
 using Pegasus.Opera3SE.Configuration;
 using Pegasus.Opera3SE.ExternalMessaging;
 using Pegasus.Opera3SE.IMS;
-using Pegasus.Opera3SE.IMS.Enum;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.Logging;
 

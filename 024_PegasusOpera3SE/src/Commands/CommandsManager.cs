@@ -8,7 +8,6 @@ using Pegasus.Opera3SE.InternalMessaging;
 using Pegasus.Opera3SE.Logging;
 using Pegasus.Opera3SE.Modules;
 using Pegasus.Opera3SE.Sessions;
-using Pegasus.Opera3SE.SocketMessaging;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using OperaCommands.Interfaces;
 using Pegasus.Opera3SE.IMS.Messages;
 
 namespace Pegasus.Opera3SE.Commands

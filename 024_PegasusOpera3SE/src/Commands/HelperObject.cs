@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using OperaCommands.Interfaces;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.Logging;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
-using OperaCommands.Interfaces;
 
 
 namespace Pegasus.Opera3SE.Commands

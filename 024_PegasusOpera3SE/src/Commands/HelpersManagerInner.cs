@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using OperaCommands.Interfaces;
 using Pegasus.Opera3SE.IMS.Messages;
 
 

@@ -117,7 +117,7 @@ namespace Pegasus.Opera3SE.Configuration
                 CoreManager.Init();
 
                 // Synchronous processing - to complete loading of all known commands
-                string cmdErr = CommandsManager.LoadCommands(throwError: false);
+                string cmdErr = CommandsManager.LoadCommands();
                 if (configured && _allowOperaLogins)
                 {
                     if (!string.IsNullOrEmpty(cmdErr))
@@ -142,7 +142,7 @@ namespace Pegasus.Opera3SE.Configuration
                 SessionManager.Init();
 
                 StandardMessages.Init();
-                Common.PrepareLookups();
+                SPT.Common.PrepareLookups();
 
                 // On a restart, anything subscribed to internal messaging must stop listening
                 if (restart)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
-using Pegasus.Opera3SE.S5;
 using Pegasus.Opera3SE.EF;
 using Pegasus.Opera3SE.Sessions;
 

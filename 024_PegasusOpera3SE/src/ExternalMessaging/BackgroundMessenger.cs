@@ -11,7 +11,7 @@ using Pegasus.Opera3SE.Configuration;
 using Pegasus.Opera3SE.EF;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.Logging;
-using Utils = Pegasus.Opera3SE.IMS.Utilities.Utils;
+using Utils = Pegasus.Opera3SE.Utils;
 
 namespace Pegasus.Opera3SE.ExternalMessaging
 {

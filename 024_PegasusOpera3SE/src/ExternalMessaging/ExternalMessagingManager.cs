@@ -1,4 +1,3 @@
-using Pegasus.Opera3SE.Communications;
 using Pegasus.Opera3SE.EF;
 using Pegasus.Opera3SE.IMS;
 using Pegasus.Opera3SE.IMS.Messages;
@@ -33,7 +32,7 @@ namespace Pegasus.Opera3SE.ExternalMessaging
             BackgroundMessenger.EnableMessaging();
         }
 
-        internal static SimpleMessage CreateMessages(string controlXML, Dictionary<string, string> contents, Dictionary<string, byte[]> binaryContents)
+        internal static SimpleMessage CreateMessages(string controlXML, Dictionary<string, string> contents, Dictionary<string, byte[]> binaryContents = null)
         {
             SimpleMessage response = new SimpleMessage() { Success = false };
             char[] commaDelimiter = new char[] { ',' };

@@ -61,7 +61,7 @@ namespace Pegasus.Opera3SE.ExternalMessaging
                             LogText.Length <= 1048576 * maxMB)
                         {
                             attachments.Add("Att", LogText);
-                            subs.Add("IncludeAttach", Properties.Resources.FTEIncludeAttach);
+                            subs.Add("IncludeAttach", Resources.FTEIncludeAttach);
                         }
                         else
                             attachOverSize = true;
@@ -71,15 +71,15 @@ namespace Pegasus.Opera3SE.ExternalMessaging
                     if (!subs.ContainsKey("IncludeAttach")) subs.Add("IncludeAttach", string.Empty);
 
                     // The message cover page
-                    var message = SubstituteAll(Properties.Resources.FTEControlTemplate, subs);
+                    var message = SubstituteAll(Resources.FTEControlTemplate, subs);
                     // The same substitutions fill both templates; the control template carries the
                     // sender, recipient, priority and subject fields, and the cover carries the
                     // visible body.
-                    var cover = SubstituteAll(Properties.Resources.FTECoverTemplate, subs);
+                    var cover = SubstituteAll(Resources.FTECoverTemplate, subs);
                     // The too-big notice is appended after substitution, so any tokens inside it
                     // are not replaced.
                     if (attachOverSize)
-                        cover += Properties.Resources.FTEAttachTooBig;
+                        cover += Resources.FTEAttachTooBig;
 
                     // The key "Cover" is added last, and Dictionary.Add throws on a duplicate key,
                     // so "Att" and "Cover" must stay distinct.

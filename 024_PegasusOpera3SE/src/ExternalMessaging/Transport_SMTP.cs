@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Mail;
 using Pegasus.Opera3SE.Logging;
-using Utils = Pegasus.Opera3SE.Logging.Utils;
+using Utils = Pegasus.Opera3SE.Utils;
 using Pegasus.Opera3SE.Configuration;
 using Pegasus.Opera3SE.IMS.Messages;
 

@@ -5,7 +5,6 @@ using System.IO ;
 using System.Text.RegularExpressions ;
 using System.ComponentModel.Composition ;
 using System.Collections.Concurrent ;
-using Pegasus.Opera3SE.Utility ;
 using Pegasus.Opera3SE.Commands ;
 using Pegasus.Opera3SE.IMS.Messages ;
 using Pegasus.Opera3SE.Configuration ;

@@ -1,4 +1,3 @@
-using Pegasus.Opera3SE.Exceptions;
 using Pegasus.Opera3SE.IMS.Messages;
 using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.Commands;

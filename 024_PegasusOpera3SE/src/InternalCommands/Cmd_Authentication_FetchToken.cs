@@ -3,7 +3,6 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Core;
-using Pegasus.Opera3SE.Data;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.InternalCommands.QUASALIX;
 

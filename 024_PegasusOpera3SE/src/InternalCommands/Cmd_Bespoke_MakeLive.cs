@@ -74,7 +74,7 @@ namespace Pegasus.Opera3SE.InternalCommands
 						}
 
 						coreObjects.Logging.WriteInfo("Reloading commands from DLLs");
-						if (string.IsNullOrEmpty(CommandsManager.LoadCommands(forceReloadDfltCmds: true)))
+						if (string.IsNullOrEmpty(CommandsManager.LoadCommands(externalOnly: true)))
 						{
 							coreObjects.Logging.WriteInfo("Reloading complete");
 
@@ -126,7 +126,7 @@ namespace Pegasus.Opera3SE.InternalCommands
 					coreObjects.Logging.WriteError("Exception while promoting Model folders", ex);
 					if (hadToUnload)
 					{
-						CommandsManager.LoadCommands(forceReloadDfltCmds: true);
+						CommandsManager.LoadCommands(externalOnly: true);
 					}
 				}
 			}

@@ -6,8 +6,6 @@ using Newtonsoft.Json;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Configuration;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Common;
-using Pegasus.Common.Base;
 using Pegasus.Opera3SE.InternalCommands.CIS;
 
 namespace Pegasus.Opera3SE.InternalCommands

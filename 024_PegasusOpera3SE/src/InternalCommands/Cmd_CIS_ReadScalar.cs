@@ -4,8 +4,6 @@ using System.Data.SqlClient;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Configuration;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Common;
-using Pegasus.Common.Base;
 using Pegasus.Opera3SE.InternalCommands.CIS;
 
 namespace Pegasus.Opera3SE.InternalCommands

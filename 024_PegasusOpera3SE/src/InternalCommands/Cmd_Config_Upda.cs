@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Data.SqlTypes;
 using Pegasus.Opera3SE.DataDictionaryHelper;
-using Pegasus.Opera3SE.InternalCommands.Update;
 using System.Reflection;
 using System.Diagnostics;
 using System.Runtime.InteropServices;

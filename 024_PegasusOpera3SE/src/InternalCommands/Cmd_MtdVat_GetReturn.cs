@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Core;
-using Pegasus.Opera3SE.Data;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.InternalCommands.QUASALIX;
 

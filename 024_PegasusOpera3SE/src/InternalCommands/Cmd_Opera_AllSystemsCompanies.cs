@@ -52,10 +52,10 @@ namespace Pegasus.Opera3SE.InternalCommands
 
                     var helperHeader = header.MakeCopy();
                     helperHeader.CommandName = "Opera.GetCompanyDetailInfo";
-                    var details = new NamedStringsMessage();
-                    details.AddItem("SystemCode", systemCode);
-                    details.AddItem("CompanyCode", companyCode);
-                    var result = CommandsManager.CallHelper(helperHeader, details, coreObjects) as SimpleMessage;
+                    var helperDetails = new NamedStringsMessage();
+                    helperDetails.AddItem("SystemCode", systemCode);
+                    helperDetails.AddItem("CompanyCode", companyCode);
+                    var result = CommandsManager.CallHelper(helperHeader, helperDetails, coreObjects) as SimpleMessage;
                     if (result.Success && !String.IsNullOrEmpty(result.MessageText))
                     {
                         companyDetail = ParseCompanyDetail(result.MessageText);

@@ -6,7 +6,6 @@ using Pegasus.Opera3SE.Commands ;
 using Pegasus.Opera3SE.IMS.Messages ;
 using Pegasus.Opera3SE.Configuration ;
 using Pegasus.Opera3SE.EF ;
-using Pegasus.Opera3SE.Utility ;
 
 namespace Pegasus.Opera3SE.InternalCommands
 {

@@ -6,7 +6,6 @@ using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Configuration;
 using Pegasus.Opera3SE.EF;
-using Pegasus.Opera3SE.EF.ServiceCore;
 using Pegasus.Opera3SE.IMS.Messages;
 
 #endregion

@@ -3,8 +3,6 @@ using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Configuration;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Opera3SE.DataAccess;
-using Pegasus.Opera3SE.DataAccess.Entities;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Policy;
 

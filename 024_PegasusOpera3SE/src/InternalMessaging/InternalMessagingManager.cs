@@ -91,7 +91,7 @@ namespace Pegasus.Opera3SE.InternalMessaging
             }
         }
 
-        internal static bool SendMessage(CommonRequestHeader header, MessageBase details, bool guaranteed)
+        internal static bool SendMessage(CommonRequestHeader header, MessageBase details, bool guaranteed = false)
         {
             // Recorded before the send, so even a failed send counts as a delivered final progress
             // and EnsureFinalProgressSent will not send a replacement.

@@ -1,8 +1,6 @@
 namespace Pegasus.Opera3SE.Migrations
 {
     using Pegasus.Opera3SE;
-    using Pegasus.Opera3SE.Primary.Database;
-    using Pegasus.Opera3SE.Primary.Database.Context;
     using System.Data.Entity.Migrations;
     using System.Data.Entity.Migrations.Infrastructure;
     using System.Data.Entity.Infrastructure;

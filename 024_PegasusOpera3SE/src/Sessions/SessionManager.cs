@@ -13,7 +13,6 @@ using Pegasus.Opera3SE.Utilities;
 using Pegasus.Opera3SE.Commands;
 
 
-using OperaCommands;
 
 namespace Pegasus.Opera3SE.Sessions
 {
@@ -115,8 +114,8 @@ namespace Pegasus.Opera3SE.Sessions
         {
             // Clients can send 'Opera' or 'Opera/<something>' and are just as likely to leave off trailing blanks from the subtype
             string userTypeTrimmed = userType;
-            string userTypePart1 = Utils.BeforeFirst(userTypeTrimmed, '/', BaseOperations.DelimiterNotFoundOption.ReturnOriginal);
-            string userTypePart2 = Utils.AfterFirst(userTypeTrimmed, '/', BaseOperations.DelimiterNotFoundOption.ReturnEmptyString);
+            string userTypePart1 = Utils.BeforeFirst(userTypeTrimmed, '/', DelimiterNotFoundOption.ReturnOriginal);
+            string userTypePart2 = Utils.AfterFirst(userTypeTrimmed, '/', DelimiterNotFoundOption.ReturnEmptyString);
             if (userTypePart1 == "Opera")
             {
                 if (userTypePart2 == string.Empty)
@@ -352,7 +351,7 @@ namespace Pegasus.Opera3SE.Sessions
         {
             // Returns the text after the last slash, e.g. "Opera/ 5" gives " 5". A type with no
             // slash, or a null type, gives "0".
-            return Utils.AfterLast(GetUserTypeForSession(sessionId), '/', BaseOperations.DelimiterNotFoundOption.ReturnNull) ?? "0";
+            return Utils.AfterLast(GetUserTypeForSession(sessionId), '/', DelimiterNotFoundOption.ReturnNull) ?? "0";
         }
 
         internal static void AddSplitGroup(string sessionId, string groupId)

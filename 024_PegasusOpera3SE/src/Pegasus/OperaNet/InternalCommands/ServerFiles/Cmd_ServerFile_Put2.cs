@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.IO;
 using System.Linq;
-using Message = Pegasus.Opera3SE.IMS.Messages.Message;
 
 namespace Pegasus.OperaNet.InternalCommands.ServerFiles
 {
