@@ -2,7 +2,7 @@ using Pegasus.OperaClientDLL.Managed;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.SAM.Common;
-using Pegasus.Opera3SE.SAM.Environment;
+using Pegasus.Opera3SE.SAM.ExtensionMethods;
 using Pegasus.Opera3SE.SAM.Interface;
 using Pegasus.Opera3SE.SAM.Models;
 using System;
@@ -1793,7 +1793,7 @@ namespace Pegasus.Opera3SE.SAM.Service
                         int tableCount = 0;
                         foreach (var table in tables)
                         {
-                            if (table.Permission == UserRolePermissionTypes.Yes)
+                            if (table.Permission == UserRolePermissionTypes.ReadOnlyAccess)
                             {
                                 if (table.Table.Database.Name.ToLower() == "company")
                                 {
@@ -1836,7 +1836,7 @@ namespace Pegasus.Opera3SE.SAM.Service
                         var queries = assistant.UserRoleDataQueryPermissions.Where(x => {
                             return (string.IsNullOrEmpty(x.DataQuery.ModuleShortCode) || activeModuleCodeList.Contains(x.DataQuery.ModuleShortCode))
                             && (x.UserRole.Name == r.Name.Trim())
-                            && x.Permission == UserRolePermissionTypes.Yes
+                            && x.Permission == UserRolePermissionTypes.ReadOnlyAccess
                             ;
                        
                         }).ToList() ;

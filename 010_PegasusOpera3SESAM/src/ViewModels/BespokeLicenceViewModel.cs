@@ -113,7 +113,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
             // was open.
             Application.Current.MainWindow.IsEnabled = true;
             // Passes the validity flag so the listener knows whether a working licence now exists.
-            DependencyFactory.Resolve<IController>().Messenger.NotifyColleagues(MessageTypes.NOTIFY_BESPOKELICENCE_CLOSE, IsBespokeLicenceValid);
+            DependencyFactory.Resolve<IController>().Messenger.NotifyColleagues(MessageTypes.LICENCE_CHANGED, IsBespokeLicenceValid);
         }
 
         private void SaveBespokeLicence(object paramater)

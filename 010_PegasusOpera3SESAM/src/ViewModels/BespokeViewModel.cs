@@ -16,7 +16,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
 using SharedComponent.SAM.Interface;
-using Pegasus.Opera3SE.SAM.Common.Models;
 using Pegasus.OperaClientDLL.Managed;
 using Application = System.Windows.Application;
 using Message = SharedComponent.SAM.Messaging.Message;
@@ -407,7 +406,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
       string confirmMessage = "You are about to make bespoke Live. Do you want to continue?";
       if (DisplayMessagePromptYesNo(confirmMessage))
       {
-        DisplayProgressBar("Making project live.", isIndeterminate: true, showCancelButton: false, work: ((sender, e) => DoMakeLive()));
+        DisplayProgressBar("Making project live.", true, false, ((sender, e) => DoMakeLive()));
       }
     }
 
@@ -543,7 +542,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
     private void FormLoadComplete(object parameter)
     {
       IsFormVisible = false;
-      DisplayProgressBar("Checking bespoke.", isIndeterminate: true, showCancelButton: false, work: ((sender, e) => PageLoad()));
+      DisplayProgressBar("Checking bespoke.", true, false, ((sender, e) => PageLoad()));
       IsGridControlStackVisible = false;
       IsFormVisible = true;
     }
@@ -711,7 +710,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
     {
       if (SelectedFiles != null && SelectedFiles.Count > 0)
       {
-        DisplayProgressBar("Uploading bespoke project.", isIndeterminate: true, showCancelButton: false, work: ((sender, e) => DoBespokeUpload()));
+        DisplayProgressBar("Uploading bespoke project.", true, false, ((sender, e) => DoBespokeUpload()));
       }
     }
 

@@ -471,7 +471,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
             // The handler is added on every call, so running this step again adds another
             // subscription and each progress event is reported once per subscription.
             server.ProgressEventHandler += Client_ProgressReceived;
-            simpleMessage = server.CreateCompany(createCompanyModel);
+            simpleMessage = (SimpleMessage)server.CreateCompany(createCompanyModel);
             
             return simpleMessage;
         }

@@ -9,7 +9,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Windows;
 using Xceed.Wpf.Toolkit;
-using Pegasus.Opera3SE.SAM.InversionOfControl;
+using Pegasus.Opera3SE.SAM.ExtensionMethods;
 using System.Reflection;
 
 namespace Pegasus.Opera3SE.SAM.ViewModels

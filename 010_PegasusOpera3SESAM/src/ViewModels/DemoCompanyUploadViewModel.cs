@@ -5,7 +5,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Windows;
 using Xceed.Wpf.Toolkit;
-using Pegasus.Opera3SE.SAM.InversionOfControl;
 using System.Windows.Forms;
 using Application = System.Windows.Application;
 

@@ -160,7 +160,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
             string errorMessage = string.Empty;            
             if (ValidateForm(passwordBox.Password, out errorMessage))
             {                
-                LoginResult result = server.LoginSAMUser(Username, passwordBox.Password);
+                SimpleMessage result = server.LoginSAMUser(Username, passwordBox.Password);
                 if (result.Success)
                 {
                     return true;
@@ -212,7 +212,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
             {
                 IDataRepository server = DependencyFactory.Resolve<IDataRepository>();
 
-                LoginResult result = server.LoginSAMUser(Username, this.Username); //Set default password to username to allow change password anyway
+                SimpleMessage result = server.LoginSAMUser(Username, this.Username); //Set default password to username to allow change password anyway
                 if (result.Success)
                 {
                     return true;

@@ -9,10 +9,8 @@ using Pegasus.Opera3SE.SAM.Interface;
 using Pegasus.Opera3SE.SAM.Models;
 using Pegasus.Opera3SE.SAM.Service;
 using Pegasus.Opera3SE.SAM.Views;
-using SharedComponent.SAM.Database;
 using SharedComponent.SAM.Interface;
 using SharedComponent.SAM.InversionOfControl;
-using SharedComponent.SAM.Launcher;
 using SharedComponent.SAM.Messaging;
 
 namespace Pegasus.Opera3SE.SAM.ViewModels

@@ -2,6 +2,7 @@ using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.SAM.Common;
 using Pegasus.Opera3SE.SAM.Interface;
 using Pegasus.Opera3SE.SAM.Models;
+using Pegasus.Opera3SE.SAM.ExtensionMethods;
 using SharedComponent.SAM.InversionOfControl;
 
 using System;

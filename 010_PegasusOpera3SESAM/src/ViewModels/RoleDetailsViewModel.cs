@@ -3,8 +3,6 @@ using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.SAM.Common;
 using Pegasus.Opera3SE.SAM.Interface;
 using Pegasus.Opera3SE.SAM.Models;
-using Pegasus.Opera3SE.SAM.Shared;
-using SharedComponent.SAM.Extensions;
 using SharedComponent.SAM.InversionOfControl;
 
 namespace Pegasus.Opera3SE.SAM.ViewModels

@@ -1,6 +1,7 @@
 using Pegasus.Opera3SE.SAM.Common;
 using Pegasus.Opera3SE.SAM.Interface;
 using Pegasus.Opera3SE.SAM.Models;
+using Pegasus.Opera3SE.SAM.ExtensionMethods;
 using SharedComponent.SAM.Interface;
 using SharedComponent.SAM.InversionOfControl;
 using System;

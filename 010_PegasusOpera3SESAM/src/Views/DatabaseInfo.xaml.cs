@@ -1,8 +1,6 @@
 using System.Data.SqlClient;
 using System.Windows;
 using System.Windows.Controls;
-using Pegasus.Opera3SE.SAM.Classes;
-using Pegasus.Opera3SE.SAM.Core;
 
 namespace Pegasus.Opera3SE.SAM.Views
 {

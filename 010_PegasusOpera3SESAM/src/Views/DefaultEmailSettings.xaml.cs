@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Pegasus.Opera3SE.SAM.Classes;
 using System.Data.SqlClient;
 using System.ServiceProcess;
 using System.Net.Mail;

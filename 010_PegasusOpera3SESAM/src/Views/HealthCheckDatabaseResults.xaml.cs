@@ -3,11 +3,9 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using System.IO.Compression;
 using System.Security.Cryptography;
-using Pegasus.Opera3SE.SAM.Classes;
 using Pegasus.Opera3SE.SAM.ViewModels;
 using Pegasus.Opera3SE.SAM.Models;
 using System.Data.SqlClient;
-using Pegasus.Opera3SE.SAM.Enums;
 
 namespace Pegasus.Opera3SE.SAM.Views
 {

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Pegasus.Opera3SE.SAM.Classes;
 
 namespace Pegasus.Opera3SE.SAM.Views
 {

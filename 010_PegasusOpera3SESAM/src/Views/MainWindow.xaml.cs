@@ -66,5 +66,13 @@ namespace Pegasus.Opera3SE.SAM.Views
                 e.Handled = true;                
             }
         }
+
+        /// <summary>
+        /// Picking a node opens its page (MainViewModel.NavigateToPageCommand).
+        /// </summary>
+        private void ConfigObjectTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            ((ViewModels.MainViewModel)DataContext).NavigateToPageCommand.Execute(e.NewValue);
+        }
     }
 }
