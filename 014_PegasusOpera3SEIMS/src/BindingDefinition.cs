@@ -21,7 +21,8 @@ namespace Pegasus.Opera3SE.IMS
                 PortSharingEnabled = true,
 #endif
                 Security = {
-                    Mode = SecurityMode.Transport,
+                    // Windows credentials can only be had on Windows; elsewhere both ends run without.
+                    Mode = Environment.OSVersion.Platform == PlatformID.Win32NT ? SecurityMode.Transport : SecurityMode.None,
                     Transport = {ClientCredentialType = TcpClientCredentialType.Windows}
                 },
                 SendTimeout = TimeSpan.FromMinutes(5),

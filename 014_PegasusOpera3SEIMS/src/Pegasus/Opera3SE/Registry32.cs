@@ -1,6 +1,7 @@
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Pegasus.Opera3SE
 {
@@ -19,6 +20,13 @@ namespace Pegasus.Opera3SE
 
             try
             {
+#if !NETFRAMEWORK
+                // .NET on Linux has no registry: read the store Mono keeps as files for the server.
+                if (!OperatingSystem.IsWindows())
+                {
+                    return MonoRegistryValue(registryValue) ?? defaultIfMissing;
+                }
+#endif
                 var bk = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
                 bk = bk.OpenSubKey(ProductRegistryBase);
 
@@ -34,6 +42,21 @@ namespace Pegasus.Opera3SE
 
             return result;
         }
+
+#if !NETFRAMEWORK
+        private static string MonoRegistryValue(string registryValue)
+        {
+            var root = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") ?? "/etc/mono/registry";
+            var file = System.IO.Path.Combine(root, "LocalMachine", ProductRegistryBase.ToLowerInvariant().Replace('\\', '/'), "values.xml");
+            if (!System.IO.File.Exists(file))
+            {
+                return null;
+            }
+            var value = System.Xml.Linq.XDocument.Load(file).Root.Elements("value")
+                .FirstOrDefault(x => string.Equals((string)x.Attribute("name"), registryValue, StringComparison.OrdinalIgnoreCase));
+            return value?.Value;
+        }
+#endif
 
         internal static void SetString(string registryValue, string registryData)
         {
