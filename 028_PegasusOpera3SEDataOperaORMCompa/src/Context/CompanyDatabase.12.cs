@@ -4,6 +4,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
 {
+    using System = global::System;
     public partial class CompanyDatabase : CoreContext
     {
         /// <summary>

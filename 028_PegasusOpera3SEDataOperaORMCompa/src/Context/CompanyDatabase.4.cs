@@ -3,6 +3,7 @@ using System.Data.Entity;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
 {
+    using System = global::System;
     public partial class CompanyDatabase : Pegasus.Opera3SE.Data.OperaORM.Core.CoreContext
     {
         /// <summary>

@@ -7,8 +7,6 @@ using System.Data.Entity.Spatial;
 using System.Data.SqlClient;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Core.ChangeTrackingData;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Extensions;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
 {

@@ -3,6 +3,7 @@ using _Company = Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
 {
+    using System = global::System;
     public partial class CompanyDatabase : _Core.CoreContext
     { 
         /// <summary>

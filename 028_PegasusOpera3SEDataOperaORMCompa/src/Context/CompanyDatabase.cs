@@ -2,24 +2,22 @@ using System;
 using System.Linq;
 using System.Data.Entity;  // for DbContext, Database and DbSet
 using System.Data.Entity.Infrastructure.Interception;
-using CustomExtensions;
-using Pegasus.Opera3SE.Commands.CommandInterface;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Models;
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
 {
     public partial class CompanyDatabase : CoreContext
     {
+#if false // repeats of these DbSets in CompanyDatabase.3/.5/.6/.7.cs, which are built
         public virtual DbSet<StockParameter> StockParameters { get; set; }
         public virtual DbSet<FixedAssetsOption> FixedAssetsOptions { get; set; }
         public virtual DbSet<PurchaseOption> PurchaseOptions { get; set; }
         public virtual DbSet<SalesOption> SalesOptions { get; set; }
         public virtual DbSet<PayrollOption> PayrollOptions { get; set; }
+#endif
 
         /// <summary>
         /// These links stay null until the matching OpenDatabaseFor method runs. When the nominal

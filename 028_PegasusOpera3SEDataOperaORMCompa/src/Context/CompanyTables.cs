@@ -1,5 +1,6 @@
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
 {
+    using System = global::System;
 
     /// <summary>
     /// Each member identifies one table of the company dataset by an explicitly assigned 64-bit

@@ -8,9 +8,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Observer.EventTypes;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Controllers;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
@@ -201,7 +199,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             public Pegasus.Opera3SE.Data.OperaORM.Company.Models.CashbookRecurringEntry AsCashbookRecurringEntry() {
                 CashbookRecurringEntry entity;
                 if( ParentEntity.ParentContext != null )
-                    entity = ParentEntity.ParentContext.GetNewCashbookRecurringEntry(false, true);
+                    entity = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCashbookRecurringEntry(false, true);
                 else
                     entity = new CashbookRecurringEntry();
             

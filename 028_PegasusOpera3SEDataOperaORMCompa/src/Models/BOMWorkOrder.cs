@@ -9,6 +9,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [System.ComponentModel.DataAnnotations.Schema.Table("chead")]
     [System.Diagnostics.DebuggerDisplay("BOMWorkOrder [WorksOrderReference={WorksOrderReference}, AssemblyReference={AssemblyReference}, CustomerName={CustomerName}]")]
     public class BOMWorkOrder : CoreModelClass

@@ -1,9 +1,10 @@
 #pragma warning disable MA0016
 
+using System.Collections.Generic;
+using System.Linq;
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-	using System.Collections.Generic;
-	using System.Linq;
+    using System = global::System;
 	using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 #pragma warning disable S1135 

@@ -152,7 +152,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // With a context, the copy gets a fresh record id but no defaults, so the creation
                 // and modified dates keep their DateTime default unless set afterwards. Without a
                 // context, the id and dates are also left unset.
-                var dto = (ParentEntity.ParentContext != null) ? ParentEntity.ParentContext.GetNewCRMActivityResult(false, true) : new CRMActivityResult();
+                var dto = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewCRMActivityResult(false, true) : new CRMActivityResult();
                 Into(dto);
                 return dto;
             }

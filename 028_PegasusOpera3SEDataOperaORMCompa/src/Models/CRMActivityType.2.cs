@@ -1,7 +1,5 @@
 using DelegateDecompiler;
-using Pegasus.Common;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaSQL.QA;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using System;
 using System.Collections.Generic;
@@ -1276,7 +1274,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				// dates). A copy made without a context has no record id assigned here and no
 				// parent context.
 				if (ParentEntity.ParentContext != null)
-					result = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCRMActivityType(setDefaultValues:false, setRecordNewId:true);
+					result = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCRMActivityType(initialiseValues:false, initialiseRecordId:true);
 				else
 					result = new CRMActivityType();
 

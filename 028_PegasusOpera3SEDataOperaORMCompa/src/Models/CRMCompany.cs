@@ -11,6 +11,7 @@ using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	/// <summary>
 	/// The table name here must match GetTableName and GetDatabaseTableName.
 	/// </summary>
@@ -430,8 +431,8 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				// values, not the defaults.
 				if (ParentEntity.ParentContext != null)
 					template = ((CompanyDatabase) ParentEntity.ParentContext).GetNewCRMCompany(
-						setDefaultValues: false,
-						setRecordNewId: true
+						initialiseValues: false,
+						initialiseRecordId: true
 					);
 				else
 					template = new CRMCompany();

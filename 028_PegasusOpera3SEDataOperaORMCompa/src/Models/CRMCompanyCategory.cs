@@ -5,11 +5,9 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using System.Resources;
 using DelegateDecompiler;
-using OperaCommands;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Core.RecordActions;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {

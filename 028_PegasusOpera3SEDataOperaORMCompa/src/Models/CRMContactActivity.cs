@@ -10,6 +10,7 @@ using System.Linq.Expressions;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// <para>Table class for the 'dmactcont' table.</para>
     /// <para>Derives from the <see cref="CoreModelClass"/> class.</para>

@@ -1,10 +1,12 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Collections.Generic;
-    using System.Diagnostics.CodeAnalysis;
-    using System.Linq;
+    using System = global::System;
     using DelegateDecompiler;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
@@ -180,7 +182,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // minimum DateTime. That includes the creation and modified dates, which are not
                 // in Fields at all.
                 var template = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext)
-                                                                             .GetNewCRMContactAddress(setDefaultValues: false, setRecordNewId: true)
+                                                                             .GetNewCRMContactAddress(initialiseValues: false, initialiseRecordId: true)
                                                                   : new CRMContactAddress();
                 // The copy runs against the new target after it is built, so the copied values
                 // overwrite whatever the factory set.

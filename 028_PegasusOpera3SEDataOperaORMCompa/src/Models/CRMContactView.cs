@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// CRM
     /// </summary>
@@ -241,7 +242,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // With a context, the template gets a new id through the context. Without one, the
                 // plain constructor leaves the id unset.
                 if (ParentEntity.ParentContext != null)
-                    template = ParentEntity.ParentContext.GetNewCRMContactView(setDefaults: false, setNewId: true);
+                    template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCRMContactView(initialiseValues: false, initialiseRecordId: true);
                 else
                     template = new CRMContactView();
                 Into(template);

@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// CRM
     /// </summary>
@@ -184,7 +185,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 CRMDepartment template;
                 // Only when a context is present does the copy get a new record id.
                 if (ParentEntity.ParentContext != null)
-                    template = ParentEntity.ParentContext.GetNewCRMDepartment(setDefaults: false, setNewId: true);
+                    template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCRMDepartment(initialiseValues: false, initialiseRecordId: true);
                 else
                     template = new CRMDepartment();
                 Into(template);

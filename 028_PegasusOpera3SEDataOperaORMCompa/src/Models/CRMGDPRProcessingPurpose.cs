@@ -138,7 +138,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // left out of the copy stay null, false or zero. Without a context, the
                 // parameterless constructor sets neither the defaults nor an id.
                 if (ParentEntity.ParentContext != null)
-                    result = ParentEntity.ParentContext.GetNewCRMGDPRProcessingPurpose(setDefaultValues: false, setRecordNewId: true);
+                    result = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCRMGDPRProcessingPurpose(initialiseValues: false, initialiseRecordId: true);
                 else
                     result = new CRMGDPRProcessingPurpose();
 

@@ -360,7 +360,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // arguments are (false, true). GroupID therefore stays 0 unless it is copied.
                 // Without a context, the parameterless constructor gives neither.
                 if (this.ParentEntity.ParentContext != null)
-                    template = this.ParentEntity.ParentContext.GetNewCRMGroup(false, true);
+                    template = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewCRMGroup(false, true);
                 else
                     template = new CRMGroup();
 

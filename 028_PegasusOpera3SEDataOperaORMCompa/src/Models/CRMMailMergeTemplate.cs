@@ -8,9 +8,6 @@ using System.Diagnostics.CodeAnalysis;
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Enums;
-using Pegasus.Opera3SE.Data.OperaORM.Contracts.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Interfaces;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {

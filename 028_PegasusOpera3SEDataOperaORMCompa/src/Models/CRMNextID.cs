@@ -1,9 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Linq;
+using System.Collections.Generic;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Linq;
-    using System.Collections.Generic;
+    using System = global::System;
 
     using DelegateDecompiler;
 
@@ -175,7 +177,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 // A context-built copy gets a new record id; the context-free branch leaves
                 // RecordId and the dates at their type defaults.
-                var copyRecord = ParentEntity.ParentContext != null ? ParentEntity.ParentContext.GetNewCRMNextID(false, true) : new CRMNextID();
+                var copyRecord = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewCRMNextID(false, true) : new CRMNextID();
                 // Record id and dates are never copied, so the copy stays a separate row from the
                 // source.
                 Into(copyRecord);

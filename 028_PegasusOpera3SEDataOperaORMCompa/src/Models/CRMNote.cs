@@ -7,7 +7,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using DelegateDecompiler;
-using OperaCommands;
 
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models

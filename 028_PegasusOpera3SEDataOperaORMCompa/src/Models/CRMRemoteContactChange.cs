@@ -12,6 +12,7 @@ using DelegateDecompiler;
 // This entity represents Opera 3 database table 'dmchglog' and currently has 5 fields. 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("dmchglog")]
     public class CRMRemoteContactChange : CoreModelClass
     {

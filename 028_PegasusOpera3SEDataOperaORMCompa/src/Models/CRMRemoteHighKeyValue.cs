@@ -1,9 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Linq;
+using System.Collections.Generic;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Linq;
-    using System.Collections.Generic;
+    using System = global::System;
 
     using DelegateDecompiler;
 
@@ -180,7 +182,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // With a context the copy gets a fresh record id from the context; without one it
                 // is a bare instance whose dates and status are left at their type defaults until
                 // Into runs.
-                var copyRecord = ParentEntity.ParentContext != null ? ParentEntity.ParentContext.GetNewCRMRemoteHighKeyValue(false, true) : new CRMRemoteHighKeyValue();
+                var copyRecord = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewCRMRemoteHighKeyValue(false, true) : new CRMRemoteHighKeyValue();
                 // Only the listed fields are copied, so record id and both dates on the copy are
                 // never taken from the source.
                 Into(copyRecord);

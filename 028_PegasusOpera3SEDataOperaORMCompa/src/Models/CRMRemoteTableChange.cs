@@ -521,7 +521,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				// With a context, the model comes from the context factory; otherwise a bare
 				// instance is built with no defaults.
 				if(ParentEntity.ParentContext != null)
-					model = ParentEntity.ParentContext.GetNewCRMRemoteTableChange(false, true);
+					model = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCRMRemoteTableChange(false, true);
 				else
 					model = new CRMRemoteTableChange();
 

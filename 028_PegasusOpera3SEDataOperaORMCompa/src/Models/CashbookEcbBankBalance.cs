@@ -2,13 +2,12 @@ using System;
 using System.Linq;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using Pegasus.Common.Helpers.Extensions;
-using Pegasus.Common.Attributes;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// The table name here must match GetTableName and GetDatabaseTableName; all three are
     /// hard-coded separately.

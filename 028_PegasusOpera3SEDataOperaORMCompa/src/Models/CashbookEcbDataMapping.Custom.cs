@@ -1,9 +1,6 @@
 using DelegateDecompiler;
-using Pegasus.Opera3SE.Data.OperaORM.Attributes;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Repository;
-using Pegasus.Opera3SE.Data.OperaORM.Common.Models;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
 

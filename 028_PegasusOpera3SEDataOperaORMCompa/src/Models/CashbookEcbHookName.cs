@@ -8,8 +8,6 @@ using System.Linq;
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Repositories;
-using Pegasus.Opera3SE.Data.OperaORM.Company.QueryObjects;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models

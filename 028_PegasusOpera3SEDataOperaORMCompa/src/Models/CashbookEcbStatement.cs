@@ -11,6 +11,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps to the "astat" table. GetTableName and GetDatabaseTableName return the same name, so
     /// change all three together if the table is renamed.

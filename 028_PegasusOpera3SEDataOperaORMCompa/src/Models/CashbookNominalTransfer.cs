@@ -5,10 +5,10 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using DelegateDecompiler;
 using System.Linq;
-using Pegasus.Opera3SE.Data.OperaORM.Company.SearchOptions;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	/// <summary>
 	/// Contains the data for  Cashbook/Nominal Transfers
 	/// </summary>

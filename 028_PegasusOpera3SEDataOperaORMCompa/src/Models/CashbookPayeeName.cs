@@ -1,12 +1,14 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity;
+using System.Diagnostics;
+using System.Linq;
+using System;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Data.Entity;
-    using System.Diagnostics;
-    using System.Linq;
-    using System;
+    using System = global::System;
     using DelegateDecompiler;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;

@@ -11,6 +11,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
         public const string Weekly = "W";
     }
 
+#if false // repeat of CashbookRecurringEntryFrequencyEnums in 1KVT.cs, which is built
     /// <summary>
     /// Frequency identifiers. They reuse the CRM activity frequency numbers for the same names.
     /// </summary>
@@ -21,4 +22,5 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
         Weekly = 15398816317245367660,
         Unknown = 16785132881343879304
     }
+#endif
 }

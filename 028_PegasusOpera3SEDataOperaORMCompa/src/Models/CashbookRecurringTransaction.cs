@@ -1,11 +1,13 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Diagnostics;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
-    using System;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Diagnostics;
-    using System.Linq;
 
     [Table("arline")]
     [DebuggerDisplay("CashbookRecurringTransaction [EntryNumber={EntryNumber}, LineNo={LineNo}, EntryReference={EntryReference}]")]

@@ -7,6 +7,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("atype")]
     [System.Diagnostics.DebuggerDisplay("CashbookType [CashbookTypeCode={CashbookTypeCode}, Description={Description}]")]
     public class CashbookType : CoreModelClass

@@ -1,5 +1,4 @@
 using DelegateDecompiler;
-using Pegasus.Opera3SE.Data.Extensions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,5 +1,6 @@
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
@@ -643,7 +644,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 CostingCostCode newEntity;
                 if (ParentEntity.ParentContext != null)
                 {
-                    newEntity = ParentEntity.ParentContext.GetNewCostingCostCode(false, true);
+                    newEntity = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCostingCostCode(false, true);
                 }
                 else
                 {

@@ -11,6 +11,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	/// <summary>
 	/// Columns with the sq_ prefix hold audit values kept apart from the record-level datecreated,
 	/// datemodified and state columns.
@@ -645,7 +646,7 @@ else if (RecordStatus == RecordStatusTransaction) return RecordStatusTypes.Trans
 				// constructor leaves strings null, numbers 0, the record dates at
 				// DateTime.MinValue and no RecordId or context.
 				if (ParentEntity.ParentContext != null)
-					template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCostingEstimateDetail(setDefaultValues: false, setRecordNewId: true);
+					template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCostingEstimateDetail(initialiseValues: false, initialiseRecordId: true);
 				else
 					template = new CostingEstimateDetail();
 
@@ -692,6 +693,7 @@ else if (RecordStatus == RecordStatusTransaction) return RecordStatusTypes.Trans
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// CostingParameterDefaultInvoiceMethodCodes
     /// </summary>

@@ -8,6 +8,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	[Table("jehead")]
 	[System.Diagnostics.DebuggerDisplay("CostingEstimateHeader [EstimateNumber={EstimateNumber}, Phase={Phase}, Description={Description}]")]
 	public class CostingEstimateHeader : CoreModelClass

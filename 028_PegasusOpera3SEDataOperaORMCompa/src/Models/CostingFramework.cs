@@ -198,7 +198,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 			/// </summary>
 			public CostingFramework AsCostingFramework()
 			{
-				var newSalesAccount = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewCostingFramework(defaultValues: false, defaultRecordId: true) : new CostingFramework();
+				var newSalesAccount = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewCostingFramework(initialiseValues: false, initialiseRecordId: true) : new CostingFramework();
 
 				Into(newSalesAccount);
 

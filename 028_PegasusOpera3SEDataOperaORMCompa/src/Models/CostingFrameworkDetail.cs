@@ -202,7 +202,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 			/// </summary>
 			public CostingFrameworkDetail AsCostingFrameworkDetail()
 			{
-				var newSalesAccount = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewCostingFrameworkDetail(defaultValues: false, defaultRecordId: true) : new CostingFrameworkDetail();
+				var newSalesAccount = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewCostingFrameworkDetail(initialiseValues: false, initialiseRecordId: true) : new CostingFrameworkDetail();
 
 				Into(newSalesAccount);
 

@@ -1,15 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity;
+using System.Data.Entity.Validation;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Infrastructure;
+using System.Diagnostics;
+using System.Linq;
+
+using System.ComponentModel.DataAnnotations;       //Needed for declarations in  [Required], [Display() Etc
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;       //Needed for declarations in  [Required], [Display() Etc
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Data.Entity;
-    using System.Data.Entity.Validation;
-    using System.Data.Entity.Core.Objects;
-    using System.Data.Entity.Infrastructure;
-    using System.Diagnostics;
-    using System.Linq;
+    using System = global::System;
     using DelegateDecompiler;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
 

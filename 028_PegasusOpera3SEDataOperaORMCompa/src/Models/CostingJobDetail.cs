@@ -755,7 +755,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // defaults and no record id, so the fields left out of the copy keep the type
                 // defaults, such as null strings and zero decimals.
                 if (this.ParentEntity.ParentContext != null)
-                    template = ((Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase)ParentEntity.ParentContext).GetNewCostingJobDetail(includeDefaultValues: false, assignNewGuid: true);
+                    template = ((Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase)ParentEntity.ParentContext).GetNewCostingJobDetail(initialiseValues: false, initialiseRecordId: true);
                 else
                     template = new CostingJobDetail();
 

@@ -211,7 +211,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models {
                 // no id. In both cases, fields left out of the copy stay at their type defaults,
                 // and strings stay null.
                 var result = (ParentEntity.ParentContext != null
-                    ? ParentEntity.ParentContext.GetNewCostingJobHeader(false, true)
+                    ? ((Context.CompanyDatabase)ParentEntity.ParentContext).GetNewCostingJobHeader(false, true)
                     : new CostingJobHeader());
 
                 // RecordCreationDate, RecordLastModifiedDate and RecordId are not copied, so the

@@ -591,7 +591,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // not copied keeps the value of a new object. Without a context, the record also
                 // gets no id.
                 if (parentContext != null)
-                    newInstance = parentContext.GetNewCostingParameter(setDefaultValues: false, setRecordNewId: true);
+                    newInstance = parentContext.GetNewCostingParameter(initialiseValues: false, initialiseRecordId: true);
                 else
                     newInstance = new CostingParameter(); // Will not be attached to any context
 

@@ -10,6 +10,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	[Table("jrate")]
 	[System.Diagnostics.DebuggerDisplay("CostingRate [CostRate={CostRate}, Description={Description}]")]
 

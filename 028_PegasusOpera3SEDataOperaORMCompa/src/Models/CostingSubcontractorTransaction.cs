@@ -212,7 +212,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				// context, only the copied fields are set, and RecordId is left at its type
 				// default.
 				if (ParentEntity.ParentContext != null)
-					entity = ParentEntity.ParentContext.GetNewCostingSubcontractorTransaction(false, true);
+					entity = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCostingSubcontractorTransaction(false, true);
 				else
 					entity = new CostingSubcontractorTransaction();
 

@@ -1,5 +1,4 @@
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using System;
 using System.Collections.Generic;
@@ -8,7 +7,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics;
 using System.Linq;
 using DelegateDecompiler;
-using OperaCommands;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {

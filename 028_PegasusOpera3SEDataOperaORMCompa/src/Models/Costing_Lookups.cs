@@ -1,13 +1,15 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Infrastructure;
+using System.Data.Entity.Validation;
+
+using System.ComponentModel.DataAnnotations;       //Needed for declarations in  [Required], [Display() Etc
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     using DelegateDecompiler;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
-    using System.ComponentModel.DataAnnotations;       //Needed for declarations in  [Required], [Display() Etc
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Data.Entity;
-    using System.Data.Entity.Core.Objects;
-    using System.Data.Entity.Infrastructure;
-    using System.Data.Entity.Validation;
 
     /// <summary>
     /// Codes are decimal so they can be compared directly with numeric columns. Costs use 1 to 7,

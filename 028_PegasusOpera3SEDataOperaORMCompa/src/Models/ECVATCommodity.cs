@@ -9,7 +9,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Base;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 

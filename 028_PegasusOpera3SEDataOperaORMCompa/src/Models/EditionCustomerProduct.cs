@@ -7,7 +7,6 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Core; 
 using System.Collections.Generic;
 using Pegasus.Opera3SE.Data.OperaORM.Company;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Extensions;
 using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models

@@ -200,7 +200,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // defaults. Without one, it is a bare instance with no id and no defaults. In both
                 // cases, fields that Into does not copy keep whatever the new instance started
                 // with.
-                var template = ParentEntity.ParentContext != null ? ParentEntity.ParentContext.GetNewEditionEdiFieldDefault(false, true) : new EditionEdiFieldDefault();
+                var template = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewEditionEdiFieldDefault(false, true) : new EditionEdiFieldDefault();
                 Into(template);
                 return template;
             }

@@ -135,7 +135,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 // A context-created record gets a new id but no defaults. A bare instance has
                 // neither. Into then overwrites only the selected fields.
-                var template = ParentEntity.ParentContext != null ? ParentEntity.ParentContext.GetNewEditionEdiLookupDetail(false, true) : new EditionEdiLookupDetail();
+                var template = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewEditionEdiLookupDetail(false, true) : new EditionEdiLookupDetail();
                 Into(template);
                 return template;
             }

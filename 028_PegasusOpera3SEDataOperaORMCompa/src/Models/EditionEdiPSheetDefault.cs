@@ -6,8 +6,6 @@ using System.Linq;
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Shared.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Shared.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {

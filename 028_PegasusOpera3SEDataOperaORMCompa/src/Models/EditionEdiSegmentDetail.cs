@@ -1,10 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-	using System;
-	using System.Collections.Generic;
-	using System.ComponentModel.DataAnnotations;
-	using System.ComponentModel.DataAnnotations.Schema;
-	using System.Linq;
+    using System = global::System;
 	using DelegateDecompiler;
 	using Pegasus.Opera3SE.Data.OperaORM.Core;
 	using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
@@ -366,7 +368,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				// so the caller must fill those in before saving.
 				if (ParentEntity.ParentContext != null)
 				{
-					template = ParentEntity.ParentContext.GetNewEditionEdiSegmentDetail(false, true);
+					template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewEditionEdiSegmentDetail(false, true);
 				}
 				else
 				{

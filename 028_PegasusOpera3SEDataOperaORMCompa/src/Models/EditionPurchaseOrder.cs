@@ -5,7 +5,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Extensions;
 using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models

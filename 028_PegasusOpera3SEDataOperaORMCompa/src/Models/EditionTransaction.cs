@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("litran")]
     public class EditionTransaction : CoreModelClass
     {

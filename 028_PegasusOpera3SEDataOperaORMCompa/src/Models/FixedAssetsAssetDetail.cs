@@ -5,15 +5,13 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Security.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.DataAccess;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Repository;
 using DelegateDecompiler;
 using System.Linq.Expressions;
 using System.Diagnostics;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("fassex")]
     [DebuggerDisplay("FixedAssetsAssetDetail [AssetCode={AssetCode}, SubAssetCode={SubAssetCode}, Name={Name}]")]
     public class FixedAssetsAssetDetail : CoreModelClass
@@ -818,7 +816,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // CompanyDatabase, as the three-argument constructor stores it. Any other context
                 // type would throw InvalidCastException here.
                 if (this.ParentEntity.ParentContext != null)
-                    newEntity = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewFixedAssetsAssetDetail(setDefaultValues: false, setRecordNewId: true);
+                    newEntity = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewFixedAssetsAssetDetail(initialiseValues: false, initialiseRecordId: true);
                 else
                     newEntity = new FixedAssetsAssetDetail();
 

@@ -8,6 +8,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("fasslc")]
     [System.Diagnostics.DebuggerDisplay("FixedAssetsAssetLocation [AssetCode={AssetCode}, SubAssetCode={SubAssetCode}, LocationCode={LocationCode}, CostCentreCode={CostCentreCode}]")]
     public class FixedAssetsAssetLocation : CoreModelClass
@@ -78,8 +79,8 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // the cost centre in the next 4. The account code is written first, then the cost
                 // centre at offset 8, so a linked account with code and centre rebuilds all 12
                 // characters.
-                NominalAccountCode = ___InsertText(__NominalAccount.NominalAccountCode, NominalAccountCode, start: 0, length: 8);
-                NominalAccountCode = ___InsertText(__NominalAccount.CostCentreCode, NominalAccountCode, start: 8, length: 4);
+                NominalAccountCode = ___InsertText(__NominalAccount.NominalAccountCode, NominalAccountCode, ___startPosition: 0, ___length: 8);
+                NominalAccountCode = ___InsertText(__NominalAccount.CostCentreCode, NominalAccountCode, ___startPosition: 8, ___length: 4);
             }
         }
 
@@ -433,7 +434,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // with a new id but no defaults. Fields left out of the copy then stay null or
                 // zero rather than empty. Without a context, a plain instance is returned with no
                 // id.
-                var result = ParentEntity.ParentContext != null ? (ParentEntity.ParentContext as Company.Context.CompanyDatabase).GetNewFixedAssetsAssetLocation(setDefaultValues: false, setRecordNewId: true) : new FixedAssetsAssetLocation();
+                var result = ParentEntity.ParentContext != null ? (ParentEntity.ParentContext as Company.Context.CompanyDatabase).GetNewFixedAssetsAssetLocation(initialiseValues: false, initialiseRecordId: true) : new FixedAssetsAssetLocation();
                 Into(result);
                 return result;
             }

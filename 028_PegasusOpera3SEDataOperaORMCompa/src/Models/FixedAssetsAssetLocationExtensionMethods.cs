@@ -9,7 +9,6 @@ using Database = System.Data.Entity.Database;
 using System.Data.Entity.ModelConfiguration.Conventions;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Services;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {

@@ -1,11 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Diagnostics;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Diagnostics;
-    using System.Linq;
+    using System = global::System;
     using DelegateDecompiler;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
 
@@ -473,7 +475,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 // Use the database-bound object if appropriate
                 var newEntity = (ParentEntity.ParentContext != null)
-                                ? ((Data.OperaORM.Company.Context.CompanyDatabase)ParentEntity.ParentContext).GetNewFixedAssetsCategory(setDefaultValues: false, setRecordNewId: true)
+                                ? ((Data.OperaORM.Company.Context.CompanyDatabase)ParentEntity.ParentContext).GetNewFixedAssetsCategory(initialiseValues: false, initialiseRecordId: true)
                                 : new FixedAssetsCategory();
 
                 // The copy runs after the new entity is created, so the new RecordId set by the

@@ -9,6 +9,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Record model for a fixed-asset category group, keyed by its code and holding a description.
     /// </summary>

@@ -10,6 +10,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	/// <summary>
 	/// Entity class <see cref="FixedAssetsLocation"/>, mapped to <b>FixedAssetsLocation</b>. <br />
 	/// [O3 ORM to C# EF Code First Table] <b>floc</b> - FixedAssetsLocation

@@ -1,9 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Data.Entity;
-    using System.Linq;
+    using System = global::System;
 
     /// <summary>
     /// Extension methods that load the records, then link each one to its general-ledger account by

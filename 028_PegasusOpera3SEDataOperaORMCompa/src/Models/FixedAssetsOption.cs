@@ -1257,7 +1257,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                     // The two flags are passed straight to the context factory, whose handling is
                     // not part of this class. The result is then overwritten by Into for every
                     // selected field.
-                    result = ParentEntity.ParentContext.GetNewFixedAssetsOption(false, true);
+                    result = ((Context.CompanyDatabase)ParentEntity.ParentContext).GetNewFixedAssetsOption(false, true);
                 }
                 else
                 {

@@ -12,6 +12,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	/// <summary>
 	/// Fixed Assets Transaction
 	/// </summary>
@@ -267,7 +268,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				// uncopied fields unset.
 				if(ParentEntity.ParentContext is object)
 				{
-					template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewFixedAssetsTransaction(setDefaultValues: false, setRecordNewId: true);
+					template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewFixedAssetsTransaction(initialiseValues: false, initialiseRecordId: true);
 				}
 				else
 				{

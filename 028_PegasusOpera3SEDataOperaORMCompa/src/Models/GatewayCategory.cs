@@ -5,16 +5,13 @@ using System.Diagnostics;
 using System.Linq;
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Common.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using System.ComponentModel.DataAnnotations;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Interface;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Interface.Mapping;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Annotations;
 
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps to the cwcat table. Each property's Column attribute gives the stored column name, so
     /// renaming a property does not change the schema.

@@ -1,7 +1,5 @@
 #region using
 
-using Pegasus.Common;
-using Pegasus.Opera3SE.Data.OperaORM.Validation;
 
 #endregion using
 

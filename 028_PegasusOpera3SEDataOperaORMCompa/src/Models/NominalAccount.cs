@@ -363,7 +363,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				NominalAccount template;
 
                 if (ParentEntity.ParentContext != null)
-                    template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewNominalAccount(setDefaultValues: false, setRecordNewId: true);
+                    template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewNominalAccount(initialiseValues: false, initialiseRecordId: true);
                 else template = new NominalAccount();
 
                 Into(template);

@@ -1,13 +1,15 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Diagnostics;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-  using System.Collections.Generic;
-  using System.ComponentModel.DataAnnotations;
-  using System.ComponentModel.DataAnnotations.Schema;
-  using System.Diagnostics;
+    using System = global::System;
   using DelegateDecompiler;
   using Pegasus.Opera3SE.Data.OperaORM.Core;
   using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-  using System.Linq;
   
   
   /// <summary>

@@ -1,16 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Diagnostics;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-	using System;
-	using System.Collections.Generic;
-	using System.Globalization;
-	using System.Linq;
-	using System.ComponentModel;
-	using System.ComponentModel.DataAnnotations;
-	using System.Diagnostics;
+    using System = global::System;
 	using Pegasus.Opera3SE.Data.OperaORM.Core;
 	using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-	using Pegasus.Opera3SE.Data.OperaORM.Company.Interfaces;
-	using System.ComponentModel.DataAnnotations.Schema;
 	using DelegateDecompiler;
 
 

@@ -8,6 +8,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps ledger department records to the njob table; both table-name methods must agree with
     /// this attribute.
@@ -138,7 +139,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 NominalDepartment copyRecord;
 
                 if ((object)ParentEntity.ParentContext != null)
-                    copyRecord = ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewNominalDepartment(setDefaultValues: false, setRecordNewId: true);
+                    copyRecord = ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewNominalDepartment(initialiseValues: false, initialiseRecordId: true);
                 else
                     copyRecord = new NominalDepartment();
                 // Runs after creation so context setup cannot overwrite copied values.

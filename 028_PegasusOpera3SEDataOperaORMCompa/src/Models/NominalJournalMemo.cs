@@ -8,6 +8,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps journal memo records to the njmemo table; GetTableName and GetDatabaseTableName must
     /// keep returning the same name as this attribute.
@@ -141,7 +142,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 NominalJournalMemo copyRecord;
 
                 if ((object)ParentEntity.ParentContext != null)
-                    copyRecord = ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewNominalJournalMemo(setDefaultValues: false, setRecordNewId: true);
+                    copyRecord = ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewNominalJournalMemo(initialiseValues: false, initialiseRecordId: true);
                 else
                     copyRecord = new NominalJournalMemo();
                 // Copying happens after the target is created, so values taken from the source are

@@ -1,8 +1,10 @@
-namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
+
+namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models;
+using System = global::System;
+
 
 /// <summary>
 /// Status codes for the nominal ledger column of a calendar period. Values are decimal so they

@@ -849,7 +849,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             public NominalOption AsNominalOption()
             {
                 // A null ParentContext is checked here, but a null ParentEntity is not.
-                var result = ParentEntity.ParentContext != null ? ParentEntity.ParentContext.GetNewNominalOption(false, true) : new NominalOption();
+                var result = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewNominalOption(false, true) : new NominalOption();
                 // Runs after the new record is built, so copied values overwrite whatever the new
                 // record started with.
                 Into(result);

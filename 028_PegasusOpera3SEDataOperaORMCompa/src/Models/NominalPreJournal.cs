@@ -11,6 +11,7 @@ using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("ndetl")]
     [DebuggerDisplay("NominalPreJournal [ReferenceCode={ReferenceCode}, RecordNumber={RecordNumber}]")]
     public class NominalPreJournal : CoreModelClass

@@ -128,7 +128,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             /// </summary>
             public NominalProject AsNominalProject()
             {
-                NominalProject result = (ParentEntity.ParentContext != null) ? ParentEntity.ParentContext.GetNewNominalProject(false, true) : new NominalProject();
+                NominalProject result = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewNominalProject(false, true) : new NominalProject();
                 Into(result);
                 return result;
             }

@@ -116,7 +116,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             /// </summary>
             public NominalReportKey AsNominalReportKey()
             {
-                NominalReportKey result = (ParentEntity.ParentContext != null) ? ParentEntity.ParentContext.GetNewNominalReportKey(false, true) : new NominalReportKey();
+                NominalReportKey result = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewNominalReportKey(false, true) : new NominalReportKey();
                 Into(result);
                 return result;
             }

@@ -332,7 +332,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // values, so fields that are not copied keep their unset values; without a context
                 // the copy has no id at all.
                 if (ParentEntity.ParentContext != null)
-                    returnValue = ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewNominalSubType(setDefaultValues: false, setRecordNewId: true);
+                    returnValue = ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewNominalSubType(initialiseValues: false, initialiseRecordId: true);
                 else
                     returnValue = new NominalSubType();
 

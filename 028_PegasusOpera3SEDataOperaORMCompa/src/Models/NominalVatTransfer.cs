@@ -458,7 +458,7 @@ public virtual string _nv_comment { get; set; }
                 // parameterless constructor sets neither. In both cases, only the fields copied by
                 // Into are filled in.
                 var result = ParentEntity.ParentContext != null
-                    ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewNominalVatTransfer(setDefaultValues: false, setRecordNewId: true)
+                    ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewNominalVatTransfer(initialiseValues: false, initialiseRecordId: true)
                     : new NominalVatTransfer();
                 // If fields were narrowed with WithFields or ExceptFields, the fields left out
                 // keep whatever the new record started with. That may be null strings and unset

@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("nview")]
     [System.Diagnostics.DebuggerDisplay("NominalView [ViewCode={ViewCode}, ViewName={ViewName}]")]
     public class NominalView : CoreModelClass

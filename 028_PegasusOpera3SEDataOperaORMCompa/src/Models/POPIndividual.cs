@@ -5,12 +5,12 @@ using System.Linq;
 using System.ComponentModel.DataAnnotations.Schema;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Extensions;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	/// <summary>
 	/// Entity for the dname table; the Table attribute, GetTableName, GetDatabaseTableName and the
 	/// debugger display must stay in step.
@@ -172,7 +172,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 			{
 				POPIndividual val;
 				if (ParentEntity.ParentContext != null)
-					val = ParentEntity.ParentContext.GetNewPOPIndividual(setDefaultValues: false, setRecordNewId:true);
+					val = ((CompanyDatabase)ParentEntity.ParentContext).GetNewPOPIndividual(initialiseValues: false, initialiseRecordId:true);
 				else
 					val = new POPIndividual();
 				Into(val);

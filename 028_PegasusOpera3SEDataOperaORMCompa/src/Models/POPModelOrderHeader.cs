@@ -3,6 +3,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     //db col   to      EF IMPORT MODEL
     //char     ->      System.String
     //varchar  ->      System.String
@@ -663,7 +664,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // and no new id are set. Any string field the copy skips then stays null rather
                 // than empty.
                 if (this.ParentEntity.ParentContext != null) 
-                    template = this.ParentEntity.ParentContext.GetNewPOPModelOrderHeader(false, true);
+                    template = ((Context.CompanyDatabase)this.ParentEntity.ParentContext).GetNewPOPModelOrderHeader(false, true);
                 else
                     template = new POPModelOrderHeader();
 

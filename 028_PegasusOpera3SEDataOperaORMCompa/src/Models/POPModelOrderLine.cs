@@ -12,6 +12,7 @@ using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps to the dmline table; each mapped property below names its column, and each obsolete
     /// underscore property carries the old column name only to point callers at the new property.

@@ -1,21 +1,22 @@
 #region GeneratedCode
+using System;
+using System.Data.Entity;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity.Migrations;
+using System.Data.Entity.Infrastructure;
+using System.Data.Entity.ModelConfiguration.Conventions;
+using System.Data.Entity.Core.Objects.DataClasses;
+using System.Linq;
+using System.Linq.Expressions;
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	using Pegasus.Opera3SE.Data.OperaORM.Company.Context; 
 	using Pegasus.Opera3SE.Data.OperaORM;
 	
-	using System;
-	using System.Data.Entity;
-	using System.Collections.Generic;
-	using System.Data.SqlClient;
-	using System.ComponentModel.DataAnnotations;
-	using System.ComponentModel.DataAnnotations.Schema;
-	using System.Data.Entity.Migrations;
-	using System.Data.Entity.Infrastructure;
-	using System.Data.Entity.ModelConfiguration.Conventions;
-    using System.Data.Entity.Core.Objects.DataClasses;
-    using System.Linq;
-    using System.Linq.Expressions;
  	
 	/// <summary>
 	/// Convenience methods for <see cref="POPModelOrderLine"/>.

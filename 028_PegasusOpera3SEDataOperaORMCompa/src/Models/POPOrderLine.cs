@@ -9,6 +9,7 @@ using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps to the doline table. Each mapped property names its column explicitly, so renaming a
     /// property does not change the schema.

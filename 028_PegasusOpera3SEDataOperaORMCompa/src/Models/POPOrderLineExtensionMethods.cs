@@ -1,5 +1,4 @@
 using DelegateDecompiler;
-using OperaCommands.Date;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using System;
 using System.Collections.Generic;
@@ -10,6 +9,7 @@ using System.Linq.Expressions;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Each overload loads the order lines into a new list, fetches the related nominal records for
     /// all their codes in a single query, attaches them and returns the list. Each line's

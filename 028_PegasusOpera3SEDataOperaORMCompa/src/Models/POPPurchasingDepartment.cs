@@ -5,16 +5,13 @@ using System.Diagnostics;
 using System.Linq;
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Common.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using System.ComponentModel.DataAnnotations;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Interface;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Interface.Mapping;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Annotations;
 
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps to the ddept table. POPPurchasingDepartmentCode here uses the dd_ref column, while the
     /// property of the same name on POPAuthority uses da_ddref.

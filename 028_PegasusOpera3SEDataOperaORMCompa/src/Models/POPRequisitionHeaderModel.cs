@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
    /// <summary>
    /// The table name here must match the values returned by GetTableName and GetDatabaseTableName.
    /// </summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DelegateDecompiler;
 
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Helpers;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using System.Data.Entity;
 using System.ComponentModel.DataAnnotations;

@@ -127,7 +127,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             /// </summary>
             public PayrollCoinage AsPayrollCoinage()
             {
-                PayrollCoinage newTemplate = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollCoinage(setDefaultValues: false, setRecordNewId: true) : new PayrollCoinage();
+                PayrollCoinage newTemplate = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollCoinage(initialiseValues: false, initialiseRecordId: true) : new PayrollCoinage();
                 Into(newTemplate);
                 return newTemplate;
             }

@@ -7,6 +7,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("wctrl")]
     [System.Diagnostics.DebuggerDisplay("PayrollControl [PayrollGroupCode={PayrollGroupCode}]")]
     public class PayrollControl : CoreModelClass

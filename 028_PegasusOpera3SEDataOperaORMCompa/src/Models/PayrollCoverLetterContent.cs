@@ -651,7 +651,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // stays null, and RecordCreationDate and RecordLastModifiedDate stay at DateTime's
                 // default.
                 if (ParentEntity.ParentContext != null)
-                    template = ParentEntity.ParentContext.GetNewPayrollCoverLetterContent(false, true);
+                    template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollCoverLetterContent(false, true);
                 else
                     template = new PayrollCoverLetterContent();
 

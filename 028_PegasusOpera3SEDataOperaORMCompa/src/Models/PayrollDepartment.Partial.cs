@@ -7,11 +7,11 @@ using System.Data.SqlClient;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Accounts.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("wdept")]
     [System.Diagnostics.DebuggerDisplay("PayrollDepartment [PayrollDepartmentCode={PayrollDepartmentCode}, Name={Name}]")]
     public class PayrollDepartment : CoreModelClass

@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Eager-load helpers that attach each payroll department's nominal cost centre in memory, one
     /// query per call, instead of through an Entity Framework navigation include.

@@ -9,6 +9,7 @@ using System.Data.SqlClient;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Entity class for table PayrollEeNiArchive (weiarc)
     /// </summary>

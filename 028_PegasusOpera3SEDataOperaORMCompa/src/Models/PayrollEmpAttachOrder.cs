@@ -1,5 +1,6 @@
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
 
     #region PayrollEmpAttachOrder
@@ -253,7 +254,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // record id, so no default is applied that Into would overwrite and the copy never
                 // shares the source's RecordId. With no context, a bare instance is made with
                 // neither defaults nor an id, and RecordId stays unset.
-                var entity = ParentEntity.ParentContext != null ? ((Company.Context.CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollEmpAttachOrder(setDefaultValues: false, setRecordNewId: true) : new PayrollEmpAttachOrder();
+                var entity = ParentEntity.ParentContext != null ? ((Company.Context.CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollEmpAttachOrder(initialiseValues: false, initialiseRecordId: true) : new PayrollEmpAttachOrder();
                 Into(entity);
                 return entity;
             }

@@ -8,11 +8,11 @@ using System.Diagnostics;
 using System.Linq;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Interface;
 using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	/// <summary>
 	/// Each mapped property carries a Column attribute naming its column in this table. The paired
 	/// underscore properties carry the old column names. They are NotMapped and marked Obsolete

@@ -334,7 +334,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             /// </summary>
             public PayrollEmpPenHeldContrib AsPayrollEmpPenHeldContrib()
             {
-                var instance = (this.ParentEntity.ParentContext == null) ? new PayrollEmpPenHeldContrib() : this.ParentEntity.ParentContext.GetNewPayrollEmpPenHeldContrib(false, true);
+                var instance = (this.ParentEntity.ParentContext == null) ? new PayrollEmpPenHeldContrib() : ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewPayrollEmpPenHeldContrib(false, true);
                 // Runs after creation so that copied values overwrite whatever the factory set.
                 this.Into(instance);
 

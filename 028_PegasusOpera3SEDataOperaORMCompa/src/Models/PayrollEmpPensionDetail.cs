@@ -10,6 +10,7 @@ using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Represents a record in the Payroll Employee Pension Entries (wepen) table.
     /// </summary>

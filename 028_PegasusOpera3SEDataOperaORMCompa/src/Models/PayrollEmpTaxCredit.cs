@@ -1,11 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Data.Entity;
+    using System = global::System;
 
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
@@ -615,7 +617,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 PayrollEmpTaxCredit result;
                 if (ParentEntity.ParentContext != null)
-                    result = ParentEntity.ParentContext.GetNewPayrollEmpTaxCredit(false, true);
+                    result = ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollEmpTaxCredit(false, true);
                 else
                     result = new PayrollEmpTaxCredit();
                 // Copying runs after the new id is set, and no field copied here is the id, so the

@@ -1,12 +1,12 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Runtime.CompilerServices;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Runtime.CompilerServices;
+    using System = global::System;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
-    using Pegasus.Opera3SE.Data.OperaORM.Enums;
-    using Pegasus.Opera3SE.Data.OperaORM.Models;
 
 
     // wname

@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Linq.Expressions;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Models.MetaData;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {

@@ -6,11 +6,11 @@ using System.Diagnostics;
 using System.Linq;
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.QueryObjects;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 
 	/// <summary>
 	/// Model class for 'PayrollEmployeeContact' entities, which map to the Opera 'wcontacts' Table.
@@ -200,7 +200,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // With a context, the new record is built without default values but with a fresh
                 // RecordId, so it can be added as a separate row. Without a context, the plain
                 // constructor leaves every property at its CLR default before the copy.
-                var t = (ParentEntity.ParentContext != null) ? ParentEntity.ParentContext.GetNewPayrollEmployeeContact(false, true) : new PayrollEmployeeContact();
+                var t = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollEmployeeContact(false, true) : new PayrollEmployeeContact();
 
                 // The copy runs after construction, so copied values overwrite whatever the
                 // constructor set. Fields left out of the copy keep the constructor's values.

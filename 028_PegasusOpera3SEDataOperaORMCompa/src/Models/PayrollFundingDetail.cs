@@ -242,7 +242,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 * Instantiate a new instance of the target class - if a parent context is present
                 */
                 var entity = ParentEntity.ParentContext != null
-                    ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollFundingDetail(setDefaultValues: false, setRecordNewId: true)
+                    ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollFundingDetail(initialiseValues: false, initialiseRecordId: true)
                     : new PayrollFundingDetail();
 
                 // The new entity is built with setDefaultValues false, so any field that the

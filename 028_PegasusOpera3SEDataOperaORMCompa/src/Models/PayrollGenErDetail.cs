@@ -1,14 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     #region Using Directives
     using DelegateDecompiler;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Linq;
     #endregion
 
     /// <summary>
@@ -485,7 +487,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // DateTime.MinValue, the status at 0 and no new id. Any field excluded from the
                 // copy keeps those values.
                 if (this.ParentEntity.ParentContext != null)
-                    newTemplate = this.ParentEntity.ParentContext.GetNewPayrollGenErDetail(false, true);
+                    newTemplate = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewPayrollGenErDetail(false, true);
                 else
                     newTemplate = new PayrollGenErDetail();
 

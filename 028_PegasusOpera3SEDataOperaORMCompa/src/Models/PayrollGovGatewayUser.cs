@@ -1,6 +1,7 @@
 using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models {
+    using System = global::System;
     [global::System.ComponentModel.DataAnnotations.Schema.Table("wggusr")]
     public class PayrollGovGatewayUser: global::Pegasus.Opera3SE.Data.OperaORM.Core.CoreModelClass {
         /// <summary>

@@ -11,6 +11,7 @@ using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	/// <summary>
 	/// The table name also appears in GetTableName and GetDatabaseTableName; all three must change
 	/// together.

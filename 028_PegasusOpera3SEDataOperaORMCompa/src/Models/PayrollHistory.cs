@@ -10,6 +10,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("whist")]
     [System.Diagnostics.DebuggerDisplay("PayrollHistory [EmployeeReference={EmployeeReference}, TaxYear={TaxYear}, Period={Period}]")]
     public class PayrollHistory : CoreModelClass

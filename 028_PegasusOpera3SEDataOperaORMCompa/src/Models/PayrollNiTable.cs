@@ -10,6 +10,7 @@ using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	// PayrollNiTable class
 	[Table("wnitb")]
 	[System.Diagnostics.DebuggerDisplay("PayrollNiTable [" + nameof(NiNumber) + "={" + nameof(NiNumber) + "}]")]
@@ -364,7 +365,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				// it. Without a context, the plain constructor runs, so the record has neither a
 				// new RecordId nor the creation and modified dates set.
 				if (ParentEntity.ParentContext != null)
-					template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollNiTable(setDefaultValues: false, setRecordNewId: true);
+					template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollNiTable(initialiseValues: false, initialiseRecordId: true);
 				else
 					template = new PayrollNiTable();
 

@@ -10,6 +10,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 { 
+    using System = global::System;
     [Table("wenic")] 
     [DebuggerDisplay("PayrollNic [EmployeeReference={EmployeeReference}, NiYear={NiYear}, NiCode={NiCode}, SconCode={SconCode}]")]
     public  class PayrollNic : CoreModelClass
@@ -161,7 +162,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // gets a fresh RecordId but no defaults. Without a context the parameterless
                 // constructor is used, and no id is set. In both cases any field that Into does
                 // not copy keeps whatever the new instance starts with.
-                var entity = (ParentEntity.ParentContext != null) ? ParentEntity.ParentContext.GetNewPayrollNic(false, true) : new PayrollNic();
+                var entity = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollNic(false, true) : new PayrollNic();
                 // Into copies neither RecordId, the two record dates nor the Employee navigation
                 // property, since none of them is in Fields. The copy therefore keeps its own
                 // identity and timestamps.

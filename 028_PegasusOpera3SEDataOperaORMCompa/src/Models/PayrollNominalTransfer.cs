@@ -13,6 +13,7 @@ using System.Data.Entity.Infrastructure;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	[Table("wnoml")]
 	    public class PayrollNominalTransfer : Pegasus.Opera3SE.Data.OperaORM.Core.CoreModelClass
 	    {

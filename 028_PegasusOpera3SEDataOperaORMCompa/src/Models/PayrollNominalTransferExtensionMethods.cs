@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Extension methods that run a query of PayrollNominalTransfer records once, then fill one
     /// navigation property on every record from a single batched lookup. The relations are

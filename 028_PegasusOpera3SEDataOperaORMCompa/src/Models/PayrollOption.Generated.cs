@@ -1,11 +1,12 @@
 #pragma warning disable 1591
 
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity;
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-	using System;
-	using System.ComponentModel.DataAnnotations;
-	using System.ComponentModel.DataAnnotations.Schema;
-	using System.Data.Entity;
+    using System = global::System;
 	using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 	// wparm

@@ -1,9 +1,11 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Diagnostics;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Diagnostics;
+    using System = global::System;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
     

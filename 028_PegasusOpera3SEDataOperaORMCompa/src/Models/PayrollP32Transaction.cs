@@ -1,10 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models {
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Data.Entity;
-    using System.Linq;
+    using System = global::System;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
@@ -1097,7 +1099,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models {
 				// every field not copied by Into keeps its type default, for example null strings
 				// and a minimum DateTime for the record dates.
 				if (this.ParentEntity.ParentContext != null)
-					newEntity = this.ParentEntity.ParentContext.GetNewPayrollP32Transaction(false, true);
+					newEntity = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewPayrollP32Transaction(false, true);
 				else
 					newEntity = new PayrollP32Transaction();
 

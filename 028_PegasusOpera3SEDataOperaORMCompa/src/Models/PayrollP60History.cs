@@ -11,6 +11,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// This entity is associated to the table named 'webp60'
     /// </summary>

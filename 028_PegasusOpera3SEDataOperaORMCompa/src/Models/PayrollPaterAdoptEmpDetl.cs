@@ -11,8 +11,6 @@ using DelegateDecompiler;
 
 using Pegasus.Opera3SE.Data.OperaORM;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Provider.SqlServerProvider;
-using PegasusRegEx = Pegasus.Opera3SE.Data.OperaORM.Extensions.RegExExtensions;
 
 using Pegasus.Opera3SE.Data.OperaORM.Company;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;

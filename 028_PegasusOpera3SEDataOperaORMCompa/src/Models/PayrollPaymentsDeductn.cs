@@ -10,6 +10,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("wpayd")]
     [System.Diagnostics.DebuggerDisplay("PayrollPaymentsDeductn [Code={Code}, Description={Description}]")]
     public class PayrollPaymentsDeductn : CoreModelClass

@@ -1,6 +1,4 @@
 using DelegateDecompiler;
-using Pegasus.Opera3SE.Data.Opera.Company.Delegates.DataProcess;
-using Pegasus.Opera3SE.Data.Opera.Company.Delegates.DataRetrival;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using System;
 using System.Collections.Generic;
@@ -11,6 +9,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	/// <summary>
 	/// Sage 50 User Interface name: PayrollPensionPaySource
 	/// </summary>

@@ -7,7 +7,6 @@ using System.Linq;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM;
 using DelegateDecompiler;
-using Pegasus.Opera3SE.Data.OperaORM.PartialEntities;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 #pragma warning disable CS0612

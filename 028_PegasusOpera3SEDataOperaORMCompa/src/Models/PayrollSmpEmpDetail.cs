@@ -4,12 +4,12 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Extensions;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	[Table("wesmp")]
 	[System.Diagnostics.DebuggerDisplay("PayrollSmpEmpDetail [EmployeeReference={EmployeeReference}]")]
 	public class PayrollSmpEmpDetail : CoreModelClass
@@ -1158,7 +1158,7 @@ template.WorkedInWeek = ParentEntity.WorkedInWeek;
 				// parameterless constructor is used, which sets neither defaults nor an id.
 				if (ParentEntity.ParentContext != null)
                 {
-                    myCopy = ParentEntity.ParentContext.GetNewPayrollSmpEmpDetail(false, true);
+                    myCopy = ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollSmpEmpDetail(false, true);
                 }
 				else
                 {

@@ -168,7 +168,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 			/// </summary>
 			public PayrollSspEmpDailyDetail AsPayrollSspEmpDailyDetail()
 			{
-				PayrollSspEmpDailyDetail template = ParentEntity.ParentContext != null ? ParentEntity.ParentContext.GetNewPayrollSspEmpDailyDetail(false, true) : new PayrollSspEmpDailyDetail();
+				PayrollSspEmpDailyDetail template = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollSspEmpDailyDetail(false, true) : new PayrollSspEmpDailyDetail();
 				Into(template);
 				return template;
 			}

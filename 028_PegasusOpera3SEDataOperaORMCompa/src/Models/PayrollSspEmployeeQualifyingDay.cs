@@ -1,12 +1,14 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Diagnostics;
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
+    using System = global::System;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Diagnostics;
-    using System.Collections.Generic;
-    using System.Linq;
 
     /// <summary>
     /// The table name also appears in GetTableName and GetDatabaseTableName, and all three must

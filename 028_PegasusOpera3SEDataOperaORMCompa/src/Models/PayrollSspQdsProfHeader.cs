@@ -11,7 +11,6 @@ using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Company.QueryModels;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
@@ -403,7 +402,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // With a context the new record comes from GetNewPayrollSspQdsProfHeader(false,
                 // true); without one it is a bare instance, whose RecordId and other fields the
                 // copy below does not set.
-                var template = ParentEntity.ParentContext != null ? ParentEntity.ParentContext.GetNewPayrollSspQdsProfHeader(false, true) : new PayrollSspQdsProfHeader();
+                var template = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollSspQdsProfHeader(false, true) : new PayrollSspQdsProfHeader();
                 // Runs the same field filter as a direct Into call, so the included and excluded
                 // fields also apply to the new record.
                 Into(template);

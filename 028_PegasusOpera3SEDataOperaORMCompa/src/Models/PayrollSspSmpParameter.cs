@@ -10,6 +10,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
    /// <summary>
    /// Maps the payroll parameter table. Each decimal property carries a Range check, and each has a
    /// NotMapped twin named after its column. That twin is marked Obsolete with error = true, so any

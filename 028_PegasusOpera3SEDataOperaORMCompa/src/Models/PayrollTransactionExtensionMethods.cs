@@ -1,10 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Data.Entity;
+using System.Data.Entity.Validation;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Data.Entity;
-    using System.Data.Entity.Validation;
+    using System = global::System;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
     // Extension/Helper Methods

@@ -12,6 +12,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [System.ComponentModel.DataAnnotations.Schema.Table("whtran")]
     [System.Diagnostics.DebuggerDisplay("PayrollTransactionHistory [EmployeeReference={EmployeeReference}, PaymentDeductionCode={PaymentDeductionCode}, TaxYear={TaxYear}, PaymentPeriod={PaymentPeriod}]")]
     public class PayrollTransactionHistory : CoreModelClass

@@ -6,6 +6,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Each overload loads the payroll rows and then fetches the matching nominal departments or
     /// projects in one further query, instead of one query per row. Every overload returns a

@@ -1,16 +1,16 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Diagnostics;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     using global::System;
     using global::System.Collections.Generic;
     using global::System.Linq;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
     using DelegateDecompiler;
-    using Pegasus.Opera3SE.Data.OperaORM.Core.AttributeExtenders;
-    using System.Diagnostics;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-    using Pegasus.Opera3SE.Data.OperaORM.Core.BusinessLogic;
 
     [Table("wpayec")]
     [DebuggerDisplay("PayrollWelshTaxTable [TaxNumber={TaxNumber}]")]

@@ -1,11 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Diagnostics;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Diagnostics;
-    using System.Linq;
+    using System = global::System;
     using DelegateDecompiler;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
 
@@ -375,7 +377,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // creation and modification dates are not set here, so callers must set them
                 // before validation.
                 if (ParentEntity.ParentContext != null)
-                    copiedCostingSubcontractor = ParentEntity.ParentContext.GetNewCostingSubcontractor(setDefaultValues: false, setRecordNewId: true);
+                    copiedCostingSubcontractor = ((Context.CompanyDatabase)ParentEntity.ParentContext).GetNewCostingSubcontractor(initialiseValues: false, initialiseRecordId: true);
                 else
                     copiedCostingSubcontractor = new CostingSubcontractor();
 

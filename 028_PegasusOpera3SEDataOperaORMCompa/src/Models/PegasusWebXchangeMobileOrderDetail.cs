@@ -1,15 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Diagnostics;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     using Core;
     using Context;
     using DelegateDecompiler;
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Diagnostics;
-    using System.Linq;
-    using System.Runtime.CompilerServices;
 
     [Table("iwxtran")]
     [DebuggerDisplay("PegasusWebXchangeMobileOrderDetail [ParentId={ParentId}, StockReference={StockReference}, Description={Description}]")]
@@ -221,7 +223,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // out of the copy keeps its type default rather than the values SetDefaultValues
                 // would give. Without a context, the plain constructor is used, so the copy also
                 // has no record id.
-                var result = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPegasusWebXchangeMobileOrderDetail(setDefaultValues: false, setRecordNewId: true) : new PegasusWebXchangeMobileOrderDetail();
+                var result = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPegasusWebXchangeMobileOrderDetail(initialiseValues: false, initialiseRecordId: true) : new PegasusWebXchangeMobileOrderDetail();
                 // The copy rules run after the id is set and never touch RecordId, so the new id
                 // survives.
                 this.Into(result);

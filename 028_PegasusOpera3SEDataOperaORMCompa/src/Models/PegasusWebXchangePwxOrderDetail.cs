@@ -7,6 +7,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Pegasus Web Xchange orders Line Items Record
     /// </summary>
@@ -425,7 +426,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // such as null strings and zero numbers.
                 PegasusWebXchangePwxOrderDetail template = null;
                 if (ParentEntity.ParentContext != null)
-                    template = ParentEntity.ParentContext.GetNewPegasusWebXchangePwxOrderDetail(false, true);
+                    template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewPegasusWebXchangePwxOrderDetail(false, true);
                 else
                     template = new PegasusWebXchangePwxOrderDetail();
 

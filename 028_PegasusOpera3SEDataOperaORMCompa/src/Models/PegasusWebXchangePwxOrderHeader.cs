@@ -9,6 +9,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     // IMPORTING STATUS: 0 FOR RECEIVED ORDERS; 1 FOR IMPORTED ORDERS; 2 FOR REJECTED and not imported ORDERS (such as orders whose account does not exists or whose document number does notexists for the corresponding (import) document id )
     /// <summary>
     /// Pegasus Web Xchange orders Header Record

@@ -1,7 +1,9 @@
+using System;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
-    using System.Linq;
+    using System = global::System;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
     

@@ -333,7 +333,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             /// </summary>
             public PegasusWebXchangeTimesheetEmployeeDetail AsPegasusWebXchangeTimesheetEmployeeDetail()
             {
-                PegasusWebXchangeTimesheetEmployeeDetail newEntity = (ParentEntity.ParentContext is null == false) ? ParentEntity.ParentContext.GetNewPegasusWebXchangeTimesheetEmployeeDetail(setDefaultValues: false, setRecordNewId: true) : new PegasusWebXchangeTimesheetEmployeeDetail();
+                PegasusWebXchangeTimesheetEmployeeDetail newEntity = (ParentEntity.ParentContext is null == false) ? ((Context.CompanyDatabase)ParentEntity.ParentContext).GetNewPegasusWebXchangeTimesheetEmployeeDetail(initialiseValues: false, initialiseRecordId: true) : new PegasusWebXchangeTimesheetEmployeeDetail();
                 Into(newEntity);
                 return newEntity;
             }

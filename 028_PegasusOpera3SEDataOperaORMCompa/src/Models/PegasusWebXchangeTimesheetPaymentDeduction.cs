@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [System.ComponentModel.DataAnnotations.Schema.Table("zwximtsh")]
     public class PegasusWebXchangeTimesheetPaymentDeduction : Pegasus.Opera3SE.Data.OperaORM.Core.CoreModelClass
     {

@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps table "zwximtss"; the attribute and both name methods must keep the same string.
     /// </summary>

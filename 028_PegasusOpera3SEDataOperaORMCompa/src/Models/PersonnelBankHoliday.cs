@@ -413,7 +413,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				// and the GetNewPersonnelBankHoliday call then throws. A new record id is
 				// requested so the copy does not share the source record's id.
 				var newEntity = (ParentEntity.ParentContext != null) ? 
-					(ParentEntity.ParentContext as Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase).GetNewPersonnelBankHoliday(setDefaultValues: false, setRecordNewId: true) : 
+					(ParentEntity.ParentContext as Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase).GetNewPersonnelBankHoliday(initialiseValues: false, initialiseRecordId: true) : 
 					new PersonnelBankHoliday();
 				this.Into(newEntity);
 				return newEntity;

@@ -1,5 +1,3 @@
-using Pegasus.Opera3SE.Data.OperaORM.Core.ORMImplementations.Behaviors.Business.Validation.PreSave.Implementations;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Business.PersonnelBenefitsSystem;
 using DelegateDecompiler;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -10,6 +8,7 @@ using System;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     public partial class PersonnelBenefit : Pegasus.Opera3SE.Data.OperaORM.Core.CoreModelClass
     {
         /// <summary>

@@ -9,7 +9,9 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+#if false // repeat of the Table attribute on PersonnelBenefit.cs
     [Table("hbenft")]
+#endif
     [DebuggerDisplay("PersonnelBenefit [EmployeeReference={EmployeeReference}]")]
     public partial class PersonnelBenefit : CoreModelClass
     {
@@ -27,7 +29,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             /// </summary>
             public void Into(PersonnelBenefit template)
             {
-                Func<string, bool> shouldCopy = field => !this.ExcludedFields.Contains(field) && (this.IncludedFields.Count == 0 || this.IncludedFields.Contains(field));
+                Func<Fields, bool> shouldCopy = field => !this.ExcludedFields.Contains(field) && (this.IncludedFields.Count == 0 || this.IncludedFields.Contains(field));
 
                 // The filter is applied to each Fields constant separately, and no assignment
                 // reads another field of the template. The lines can be reordered, or a field

@@ -721,7 +721,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // overwrite them anyway. A new record id is requested so the copy does not share
                 // the source record's id.
                 var newEntity = (ParentEntity.ParentContext != null) ? 
-                    (ParentEntity.ParentContext as Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase).GetNewPersonnelBenefit(setDefaultValues: false, setRecordNewId: true) : 
+                    (ParentEntity.ParentContext as Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase).GetNewPersonnelBenefit(initialiseValues: false, initialiseRecordId: true) : 
                     new PersonnelBenefit();
 				// This copy step runs after the new record exists. Because of that, a copied field
 				// such as the unique id or the status overwrites anything the context may have set

@@ -11,6 +11,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Object wrapper for a database record. Represents TABLE hdiscp
     /// </summary>

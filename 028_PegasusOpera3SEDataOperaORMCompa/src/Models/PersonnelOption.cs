@@ -469,7 +469,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // With a context, the new record gets a fresh RecordId but no defaults. Without
                 // one, it gets neither, so RecordCreationDate and RecordLastModifiedDate stay at
                 // DateTime.MinValue unless the caller sets them.
-                var personneloption = this.ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPersonnelOption(setDefaultValues: false, setRecordNewId: true) : new PersonnelOption();
+                var personneloption = this.ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPersonnelOption(initialiseValues: false, initialiseRecordId: true) : new PersonnelOption();
                 this.Into(personneloption);
                 return personneloption;
             }

@@ -673,7 +673,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // and a new record id on. Without one, the plain constructor is used, so no
                 // defaults are set and no record id is assigned.
                 if (ParentEntity.ParentContext != null)
-                    template = ParentEntity.ParentContext.GetNewPersonnelPatternDetail(false, true);
+                    template = ((Context.CompanyDatabase)ParentEntity.ParentContext).GetNewPersonnelPatternDetail(false, true);
                 else
                     template = new PersonnelPatternDetail();
 

@@ -1,5 +1,4 @@
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Repositories;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using System;
 using System.Collections.Generic;
@@ -7,6 +6,7 @@ using System.Diagnostics;
 using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models;
+using System = global::System;
 
 [System.ComponentModel.DataAnnotations.Schema.Table("hwkpat")]
 [DebuggerDisplay("PersonnelPatternHeader [PatternCode={PatternCode}, PatternDescription={PatternDescription}]")]

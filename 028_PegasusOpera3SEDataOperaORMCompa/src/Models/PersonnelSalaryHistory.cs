@@ -1,16 +1,17 @@
 #pragma warning disable 1591
 
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Linq;
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
     using DelegateDecompiler;
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Linq;
 
     /// <summary>
     /// Maps to the hsltrn table. The same name is returned by GetTableName and

@@ -10,7 +10,6 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
     using global::System.Linq.Expressions;
     using global::DelegateDecompiler;
     using global::Pegasus.Opera3SE.Data.OperaORM.Core;
-    using oc = global::OperaCommands;
     using Context;
 
     /// <summary>

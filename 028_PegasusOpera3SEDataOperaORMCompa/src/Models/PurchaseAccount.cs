@@ -11,6 +11,7 @@ using System.Collections.Generic;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	/// <summary>
 	/// The table name here must match what GetTableName and GetDatabaseTableName return.
 	/// </summary>
@@ -144,7 +145,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 		/// <summary>
 		/// This function is used for updating virtual foreign key properties and performing 'AND WHERE' style update tasks.
 		/// </summary>
-		internal override void PreSave(Context.CoreContext context)
+		internal override void PreSave(CoreContext context)
 		{
 			// The steps below act only on links whose getter or setter has run, as the __Fetched
 			// flags show. Untouched links are left as stored.

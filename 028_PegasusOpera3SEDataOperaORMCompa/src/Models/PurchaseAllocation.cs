@@ -10,7 +10,6 @@ using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using OperaCommands;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
@@ -976,6 +975,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             Value
         }
     }
+#if false // repeats of the PurchaseAllocation*Enums in Enums.cs, which are built
 
     /// <summary>
     /// Unknown marks a code that none of the known letters matched. The TypeEnum setter never
@@ -1047,6 +1047,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
         GeneralVATAdjustment = 2,
         Unknown
     }
+#endif
 }
 
 #pragma warning restore 1591

@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Extension methods that load PurchaseAnalysis records and attach each record's
     /// NominalDepartment or NominalProject by matching code. Every overload returns a materialised

@@ -494,7 +494,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 PurchaseCreditorsHistory template;
                 if (this.ParentEntity.ParentContext != null)
-                    template = this.ParentEntity.ParentContext.GetNewPurchaseCreditorsHistory(false, true);
+                    template = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewPurchaseCreditorsHistory(false, true);
                 else
                     template = new PurchaseCreditorsHistory();
                 // Runs after creation, so copied values such as PurchaseAccountCode and

@@ -154,7 +154,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 PurchaseHistoryOption TemplateSalesAccount;
 
                 if (ParentEntity.ParentContext != null)
-                    TemplateSalesAccount = ParentEntity.ParentContext.GetNewPurchaseHistoryOption(false, true);
+                    TemplateSalesAccount = ((CompanyDatabase)ParentEntity.ParentContext).GetNewPurchaseHistoryOption(false, true);
                 else
                     TemplateSalesAccount = new PurchaseHistoryOption();
 

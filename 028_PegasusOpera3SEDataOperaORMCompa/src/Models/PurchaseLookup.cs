@@ -13,6 +13,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Entity for the "plook" table; PreSave copies Code into loaded supplier accounts and PIR
     /// headers so they keep pointing at this lookup after a code change.

@@ -12,6 +12,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Entity for the "pmatch" table, linking one PIR line to one purchase order line by order
     /// reference and order line number.

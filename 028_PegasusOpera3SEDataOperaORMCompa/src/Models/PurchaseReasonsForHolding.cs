@@ -2,6 +2,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps the purchase reasons for holding table; each column property has an obsolete twin under
     /// the raw column name that fails to compile if used.
@@ -210,7 +211,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 PurchaseReasonsForHolding template;
 
                 if (ParentEntity.ParentContext != null)
-                    template = ParentEntity.ParentContext.GetNewPurchaseReasonsForHolding(false, true);
+                    template = ((Context.CompanyDatabase)ParentEntity.ParentContext).GetNewPurchaseReasonsForHolding(false, true);
                 else
                     template = new PurchaseReasonsForHolding();
 

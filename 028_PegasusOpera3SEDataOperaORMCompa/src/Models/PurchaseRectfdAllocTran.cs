@@ -9,6 +9,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps the pdealloct table. Each column is exposed under a readable name, and a
     /// compile-time-blocked alias keeps the raw column name. The enum and display-text properties
@@ -846,7 +847,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // When the source has a context, the new record comes from that context. Without
                 // one, the plain constructor gives no defaults and no RecordId, so the fields left
                 // out of the copy stay null or zero.
-                var entity = ParentEntity.ParentContext != null ? ParentEntity.ParentContext.GetNewPurchaseRectfdAllocTran(false, true) : new PurchaseRectfdAllocTran();
+                var entity = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPurchaseRectfdAllocTran(false, true) : new PurchaseRectfdAllocTran();
                 this.Into(entity);
                 return entity;
             }

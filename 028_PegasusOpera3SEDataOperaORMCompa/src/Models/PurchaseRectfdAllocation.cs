@@ -6,7 +6,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.ContextFlatFiles;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
@@ -138,7 +137,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             /// </summary>
             public PurchaseRectfdAllocation AsPurchaseRectfdAllocation()
             {
-                var AsPurchaseRectfdAllocation = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPurchaseRectfdAllocation(setDefaultValues: false, setRecordNewId: true) : new PurchaseRectfdAllocation();
+                var AsPurchaseRectfdAllocation = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPurchaseRectfdAllocation(initialiseValues: false, initialiseRecordId: true) : new PurchaseRectfdAllocation();
 
                 Into(AsPurchaseRectfdAllocation);
                 

@@ -10,6 +10,7 @@ using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps to the "pcontattr" table. Code and Description are both required, unlike the optional
     /// text columns on other entities.

@@ -1,5 +1,3 @@
-namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -8,6 +6,10 @@ using System.Data.Entity;
 using System.Diagnostics;
 using System.Linq;
 using System.Linq.Expressions;
+
+namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models;
+using System = global::System;
+
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;

@@ -2,6 +2,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps the purchase supply code table; each column property has a hidden obsolete twin under
     /// the raw column name that fails to compile if used.
@@ -280,7 +281,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // The flags ask for a new id but no defaults, so uncopied fields stay at whatever
                 // the context returns.
                 if (ParentEntity.ParentContext != null)
-                    template = ParentEntity.ParentContext.GetNewPurchaseSupplyCode(false, true);
+                    template = ((Context.CompanyDatabase)ParentEntity.ParentContext).GetNewPurchaseSupplyCode(false, true);
                 else
                     template = new PurchaseSupplyCode();
 

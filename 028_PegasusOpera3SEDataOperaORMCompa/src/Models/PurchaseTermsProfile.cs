@@ -1,15 +1,17 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Data.Entity;
+using System.Diagnostics;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System.ComponentModel.DataAnnotations.Schema;
+    using System = global::System;
     using Context;
     using Core;
     using DelegateDecompiler;
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
-    using System.Data.Entity;
-    using System.Diagnostics;
-    using System.Linq;
 
     /// <summary>
     ///     Describes one table field-name to variable-name mapping

@@ -10,6 +10,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 		[System.ComponentModel.DataAnnotations.Schema.Table("pedufs")]
     public class ReporterDashboardFiltersE : CoreModelClass
     {
@@ -267,7 +268,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				ReporterDashboardFiltersE template;
 
                 if (ParentEntity.ParentContext != null)
-                    template = ParentEntity.ParentContext.GetNewReporterDashboardFiltersE(false, true);
+                    template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewReporterDashboardFiltersE(false, true);
                 else
                     template = new ReporterDashboardFiltersE();
 

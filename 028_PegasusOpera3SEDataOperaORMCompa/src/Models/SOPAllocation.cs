@@ -282,7 +282,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 SOPAllocation template;
                 if (this.ParentEntity.ParentContext != null)
-                    template = this.ParentEntity.ParentContext.GetNewSOPAllocation(false, true);
+                    template = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewSOPAllocation(false, true);
                 else
                     template = new SOPAllocation();
 

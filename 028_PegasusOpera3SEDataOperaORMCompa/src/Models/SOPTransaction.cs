@@ -9,18 +9,14 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Common.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Dynamic;
-using Pegasus.Opera3SE.Data.OperaORM.Common.Dynamic;
 using System.Data.Entity;
 using System.ComponentModel.DataAnnotations.Schema;
-using Pegasus.Opera3SE.Data.OperaORM.Common.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Common.Context.Extensions;
 using DelegateDecompiler;
 
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("itran")]
     [DebuggerDisplay("SOPTransaction [DocumentNumber={DocumentNumber}, Status={Status}, RecordNumber={RecordNumber}, Description={Description}]")]
     public class SOPTransaction : CoreModelClass

@@ -1,6 +1,8 @@
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models {
+    using System = global::System;
     using QueryModel = Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-    using System.Linq;
     
     
     public static class SalesAccountExtensionMethods {

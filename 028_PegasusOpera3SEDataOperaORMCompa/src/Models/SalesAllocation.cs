@@ -1,11 +1,13 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.ComponentModel.DataAnnotations;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
-    using System.Linq;
+    using System = global::System;
     // ReSharper disable once RedundantUsingDirective
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.ComponentModel.DataAnnotations;
     using Opera3SE.Data.OperaORM.Core;
     using Opera3SE.Data.OperaORM.Company.Context;
     using DelegateDecompiler;
@@ -253,7 +255,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // (second argument true), and its default values are not set (first argument
                 // false). Without a context, a bare instance is created with no id and no
                 // defaults. Fields left out of the copy keep whatever that path produced.
-                var saveSalesAllocation = ParentEntity.ParentContext == null ? new SalesAllocation() : ParentEntity.ParentContext.GetNewSalesAllocation(false, true);
+                var saveSalesAllocation = ParentEntity.ParentContext == null ? new SalesAllocation() : ((CompanyDatabase)ParentEntity.ParentContext).GetNewSalesAllocation(false, true);
                 // Into runs after creation, so copied values overwrite anything the factory set on
                 // the same fields.
                 Into(saveSalesAllocation);

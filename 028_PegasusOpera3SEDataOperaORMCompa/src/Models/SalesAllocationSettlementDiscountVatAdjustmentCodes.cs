@@ -7,6 +7,7 @@ using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Codes are decimals 0, 1 and 2. Compare them with Equals or ==, since they are readonly
     /// fields rather than constants.

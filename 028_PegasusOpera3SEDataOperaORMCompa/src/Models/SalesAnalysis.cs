@@ -11,6 +11,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
   /// <summary>
   /// sanal - Analysis History File
   /// </summary>

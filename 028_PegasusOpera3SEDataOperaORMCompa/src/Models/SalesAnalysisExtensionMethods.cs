@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// System generated Extension class to for SalesAnalysis.cs
     /// This class has been created to contain all the code portions related to the 'SalesAnalysis' entity.

@@ -10,6 +10,7 @@ using Pegasus.Opera3SE.Data;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps the ssale table; both table-name methods return this name and must agree.
     /// </summary>

@@ -442,7 +442,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 SalesCorrespContent result;
                 if (ParentEntity.ParentContext != null)
-                    result = ParentEntity.ParentContext.GetNewSalesCorrespContent(false, true);
+                    result = ((CompanyDatabase)ParentEntity.ParentContext).GetNewSalesCorrespContent(false, true);
                 else
                     result = new SalesCorrespContent();
                 // Fields that Into skips keep whatever the new record was created with, which is

@@ -1,6 +1,5 @@
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.User.Context;
 using System;
 using System.Collections.Generic;
 using System.Linq;

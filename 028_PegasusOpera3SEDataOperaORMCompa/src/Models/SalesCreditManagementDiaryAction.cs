@@ -6,6 +6,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	[System.ComponentModel.DataAnnotations.Schema.Table("slcmacts")]
 	public class SalesCreditManagementDiaryAction : Pegasus.Opera3SE.Data.OperaORM.Core.CoreModelClass
 	{

@@ -1,22 +1,15 @@
+using System.Collections.Generic;
+using System;
+using System.Linq;
+
+using DataAnnotations = System.ComponentModel.DataAnnotations;
+using Schema = System.ComponentModel.DataAnnotations.Schema;
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
-    using Pegasus.Opera3SE.Data.OperaORM.Cashbook.Models;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-    using Pegasus.Opera3SE.Data.OperaORM.Cashbook.Context;
-    using Pegasus.Opera3SE.Data.OperaORM.Goods.Context;
-    using Pegasus.Opera3SE.Data.OperaORM.NominalLedger.Context;
-    using Pegasus.Opera3SE.Data.OperaORM.Purchase.Context;
-    using Pegasus.Opera3SE.Data.OperaORM.Notes.Context;
-    using Pegasus.Opera3SE.Data.OperaORM.Reports.Context;
-    using Pegasus.Opera3SE.Data.OperaORM.Sales.Context;
-    using Pegasus.Opera3SE.Data.OperaORM.User.Context;
-    using DataAnnotations = System.ComponentModel.DataAnnotations;
-    using Schema = System.ComponentModel.DataAnnotations.Schema;
-    using System.Collections.Generic;
-    using System;
-    using System.Linq;
     using DelegateDecompiler;
 
     // Table Name    : sprfls

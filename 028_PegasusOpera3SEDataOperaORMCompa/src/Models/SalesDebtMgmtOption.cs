@@ -1,12 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models {
+    using System = global::System;
     using DelegateDecompiler;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Linq;
 
     [Table("sladlopts")]
     public class SalesDebtMgmtOption : CoreModelClass {

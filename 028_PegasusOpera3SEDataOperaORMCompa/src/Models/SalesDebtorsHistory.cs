@@ -9,6 +9,7 @@ using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("shist")]
     public class SalesDebtorsHistory : CoreModelClass
     {

@@ -4,13 +4,13 @@ using System.ComponentModel.DataAnnotations.Schema;
 using DelegateDecompiler;
 using System.Data.Entity;
 using System.Collections.Generic;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Query;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("hsanal")]
     public class SalesHistory : CoreModelClass
     {

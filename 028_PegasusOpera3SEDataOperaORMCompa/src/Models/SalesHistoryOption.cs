@@ -8,7 +8,6 @@ using System.ComponentModel.DataAnnotations;
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Extensions;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {

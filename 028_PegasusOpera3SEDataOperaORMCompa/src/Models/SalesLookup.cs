@@ -8,12 +8,6 @@ using System.Linq;
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Models.Bank;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Models.General;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Models.Goods;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Models.Import;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Models.Purchases;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Models.Sales;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {

@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Loads SalesNominalTransfer records and fills one related property per method:
     /// IntendedNominalAccount, NominalDepartment or NominalProject. Each is offered for a DbSet, an

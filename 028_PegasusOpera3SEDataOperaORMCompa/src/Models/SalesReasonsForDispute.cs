@@ -9,6 +9,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Maps the sreasn table; the same name is returned by both table-name methods, so they must
     /// change together.

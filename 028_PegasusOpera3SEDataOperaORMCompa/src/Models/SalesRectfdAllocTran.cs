@@ -1,10 +1,12 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
-    using System.Linq;
-    using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
+    using System = global::System;
 
     using DelegateDecompiler;
 
@@ -12,7 +14,6 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
     using Pegasus.Opera3SE.Data.OperaORM.Core;
     using Pegasus.Opera3SE.Data.OperaORM.Company;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-    using Pegasus.Opera3SE.Data.OperaORM.Core.ValidationAttributes;
 
 
 

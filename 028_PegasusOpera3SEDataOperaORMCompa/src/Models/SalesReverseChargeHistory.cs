@@ -7,6 +7,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// The name here must stay equal to the one GetDatabaseTableName returns.
     /// </summary>

@@ -9,6 +9,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// There are no comments for Models.SalesTransaction in the schema.
     /// </summary>

@@ -1,7 +1,6 @@
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using OperaCommands.Logging;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -11,10 +10,11 @@ using System.Linq;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
+using System;
+using System.Collections.Generic;
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System;
-    using System.Collections.Generic;
+    using System = global::System;
     
 	[DebuggerDisplay("StockBatchSplit [StockReference={StockReference}, BatchNumber={BatchNumber}, SplitNumber={SplitNumber}, WarehouseReference={WarehouseReference}]")]
 		[Table("csplit")]

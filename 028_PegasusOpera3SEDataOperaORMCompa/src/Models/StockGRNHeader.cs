@@ -1,6 +1,7 @@
 using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models {
+    using System = global::System;
     [System.ComponentModel.DataAnnotations.Schema.Table("cghead")]
     [System.Diagnostics.DebuggerDisplay ("StockGRNHeader [GrnReference={GrnReference}]")]
     public class StockGRNHeader: Pegasus.Opera3SE.Data.OperaORM.Core.CoreModelClass {

@@ -11,6 +11,7 @@ using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// StockItem : Pegasus.Opera3SE.Data.OperaORM.Core.CoreModelClass).
     /// </summary>

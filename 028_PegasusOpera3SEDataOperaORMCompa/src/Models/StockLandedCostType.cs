@@ -70,7 +70,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                     // Writes this type's Code into LookupCode01 through InsertText with arguments
                     // 0 and 4, so each extra record carries the current code when saved. Runs on
                     // every save, so a changed Code reaches loaded extras too.
-                    record.LookupCode01 = InsertText(Code, record.LookupCode01, 0, 4);
+                    record.LookupCode01 = ___InsertText(Code, record.LookupCode01, 0, 4);
                     // Every extra reached from this type is saved with RecordType 1, overwriting
                     // any other value it held.
                     record.RecordType = 1;
@@ -83,7 +83,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 foreach (var record in StockTransactionExtras)
                 {
-                    record.LookupCode01 = InsertText(Code, record.LookupCode01, 0, 4);
+                    record.LookupCode01 = ___InsertText(Code, record.LookupCode01, 0, 4);
                     record.RecordType = 1;
                 }
             }

@@ -11,6 +11,7 @@ using System.Linq.Expressions;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Model representing the StockPerWarehouse (per warehouse).
     /// </summary>

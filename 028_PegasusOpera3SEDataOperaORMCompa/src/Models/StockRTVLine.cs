@@ -12,6 +12,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     #region StockRTVLine
 
     /// <summary>
@@ -254,7 +255,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 StockRTVLine template;
 
                 if (ParentEntity.ParentContext != null)
-                    template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewStockRTVLine(setRecordNewId: true, setDefaultValues: false);
+                    template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewStockRTVLine(initialiseRecordId: true, initialiseValues: false);
                 else
                     template = new StockRTVLine();
 

@@ -10,6 +10,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// These are the stored ctk_cost values, which CostBasisEnum and CostBasisDisplayText convert.
     /// </summary>

@@ -5,7 +5,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
 using System.ComponentModel.DataAnnotations;
 using DelegateDecompiler;
-using Pegasus.Opera3SE.Data.OperaORM.Enumerations;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using System.Data.Entity.Infrastructure;

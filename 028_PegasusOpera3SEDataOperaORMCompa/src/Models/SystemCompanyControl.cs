@@ -5,12 +5,12 @@ using System.Linq;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using DelegateDecompiler;
-using OperaCommands;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 	/// <summary>
 	/// Entity for the "zcodat" table, holding nullable control dates; each mapped property has an
 	/// obsolete, unmapped twin named after the raw field.

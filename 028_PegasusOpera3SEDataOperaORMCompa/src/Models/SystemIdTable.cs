@@ -1,10 +1,12 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-  using System;
-  using System.Linq;
-  using System.Collections.Generic;
-  using System.ComponentModel.DataAnnotations;
-  using System.ComponentModel.DataAnnotations.Schema;
+    using System = global::System;
 
   using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
   using Pegasus.Opera3SE.Data.OperaORM.Core;
@@ -36,13 +38,11 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
       SuffixText,
     }
     
-    [NotMapped]
     public override string GetTableName()
     {
       return "idtab";
     }
     
-    [NotMapped]
     public static string GetDatabaseTableName()
     {
       return "idtab";
@@ -150,7 +150,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
         SystemIdTable template;
         // With a context, the copy gets a fresh record id and no defaults. Without one, a bare
         // instance is built, leaving strings null and the id unset unless copied.
-        if (ParentEntity.ParentContext != null) template = ParentEntity.ParentContext.GetNewSystemIdTable(false, true); else template = new SystemIdTable();
+        if (ParentEntity.ParentContext != null) template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewSystemIdTable(false, true); else template = new SystemIdTable();
         
         this.Into(template);
 

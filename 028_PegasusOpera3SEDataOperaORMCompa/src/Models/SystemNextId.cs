@@ -1,12 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     #region Using Directives
 
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
     using DelegateDecompiler;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;

@@ -89,7 +89,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // With no parent context, the plain constructor is used, and neither an id nor
                 // defaults are set.
                 if (ParentEntity.ParentContext != null)
-                    result = ((CompanyDatabase)ParentEntity.ParentContext).GetNewSystemPwxAuditTable(setDefaultValues: false, setRecordNewId: true);
+                    result = ((CompanyDatabase)ParentEntity.ParentContext).GetNewSystemPwxAuditTable(initialiseValues: false, initialiseRecordId: true);
                 else
                     result = new SystemPwxAuditTable();
 

@@ -106,7 +106,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 
                 // Without a context, neither an id nor defaults are set.
                 if (ParentEntity.ParentContext != null)
-                    result = ((CompanyDatabase)ParentEntity.ParentContext).GetNewSystemPwxBatchHeader(setDefaultValues: false, setRecordNewId: true);
+                    result = ((CompanyDatabase)ParentEntity.ParentContext).GetNewSystemPwxBatchHeader(initialiseValues: false, initialiseRecordId: true);
                 else
                     result = new SystemPwxBatchHeader();
 

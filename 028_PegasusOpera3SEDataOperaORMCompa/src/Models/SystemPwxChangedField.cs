@@ -11,6 +11,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Table name is repeated in the attribute and in both name methods; all three must change
     /// together.
@@ -473,7 +474,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // without defaults. Without a context it uses the bare constructor, so it gets no
                 // id, no defaults and no context. Properties not copied keep whatever those paths
                 // left.
-                SystemPwxChangedField ClonedEntity = ParentEntity.ParentContext != null ? ParentEntity.ParentContext.GetNewSystemPwxChangedField(false, true) : new SystemPwxChangedField();
+                SystemPwxChangedField ClonedEntity = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewSystemPwxChangedField(false, true) : new SystemPwxChangedField();
                 Into(ClonedEntity);
                 return ClonedEntity;
             }

@@ -256,7 +256,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // With a context, the new entity gets a fresh record ID but no defaults. So fields
                 // that are excluded or not included stay null or zero. Without a context, neither
                 // the ID nor the defaults are set.
-                SystemPwxChangedTable newEntity = (ParentEntity.ParentContext is null == false) ? ParentEntity.ParentContext.GetNewSystemPwxChangedTable(setDefaultValues: false, setRecordNewId: true) : new SystemPwxChangedTable();
+                SystemPwxChangedTable newEntity = (ParentEntity.ParentContext is null == false) ? ((Context.CompanyDatabase)ParentEntity.ParentContext).GetNewSystemPwxChangedTable(initialiseValues: false, initialiseRecordId: true) : new SystemPwxChangedTable();
                 Into(newEntity);
                 return newEntity;
             }

@@ -9,6 +9,7 @@ using System.Diagnostics;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     #region Entity Class
 
     /// <summary>

@@ -12,6 +12,7 @@ using DelegateDecompiler;
 // This entity represents Opera 3 database table 'dmcmpet' and currently has 16 fields. 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [Table("dmcmpet")]
     public class ZALTATOCompetitiveProduct : CoreModelClass
     {

@@ -1,10 +1,12 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Collections.Generic;
-    using System.Diagnostics.CodeAnalysis;
-    using System.Linq;
+    using System = global::System;
     using DelegateDecompiler;
     using Pegasus.Opera3SE.Data.OperaORM.Core;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
@@ -131,7 +133,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // neither is set. Fields outside the copy, including both dates, keep type
                 // defaults such as null or 0.
                 var template = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext)
-                                                                             .GetNewZALTATOHelpdeskAccessoryLink(setDefaultValues: false, setRecordNewId: true)
+                                                                             .GetNewZALTATOHelpdeskAccessoryLink(initialiseValues: false, initialiseRecordId: true)
                                                                   : new ZALTATOHelpdeskAccessoryLink();
                 // The copy runs after the target is built, so the copied values win over anything
                 // the factory set.

@@ -592,7 +592,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				// bare instance is built, and this class's parameterless constructor sets no
 				// defaults or id.
 				if(ParentEntity.ParentContext != null)
-					model = ParentEntity.ParentContext.GetNewZALTATOServiceContractBalance(false, true);
+					model = ((CompanyDatabase)ParentEntity.ParentContext).GetNewZALTATOServiceContractBalance(false, true);
 				else
 					model = new ZALTATOServiceContractBalance();
 

@@ -1,9 +1,6 @@
 using DelegateDecompiler;
 
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Core.QueryObjects;
-using Pegasus.Opera3SE.Data.OperaORM.Core.QueryObjects.Where;
-using Pegasus.Opera3SE.Data.OperaORM.Core.QueryObjects.Where.Clauses;
 
 using System;
 using System.Collections.Generic;

@@ -469,7 +469,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // RecordId unset. In both cases, fields left out by the include and exclude lists
                 // keep those values.
                 if (this.ParentEntity.ParentContext != null)
-                    entity = this.ParentEntity.ParentContext.GetNewZaltatoServicePeriodLink(setDefaultValues: false, setRecordNewId: true);
+                    entity = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewZaltatoServicePeriodLink(initialiseValues: false, initialiseRecordId: true);
                 else entity = new ZaltatoServicePeriodLink();
                 // RecordId, RecordCreationDate and RecordLastModifiedDate are not among the copied
                 // Fields, so the copy keeps whatever the creation step gave it.

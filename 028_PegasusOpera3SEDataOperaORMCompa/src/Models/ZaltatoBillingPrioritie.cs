@@ -9,6 +9,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// Class representing an entity within the underlying 'dmpriorty' database table.
     /// </summary>

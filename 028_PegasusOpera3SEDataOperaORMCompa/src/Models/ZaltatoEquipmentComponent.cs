@@ -9,8 +9,6 @@ using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Peltafen.OperaCommands.Db;
-using Pegasus.Opera3SE.Data.SqlDataProviders;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {

@@ -254,7 +254,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                     // ID, so it is added to the context as new entity data. Its dates stay at
                     // their unset values because Into does not copy them, and it still needs
                     // SaveChanges to be persisted.
-                    template = this.ParentEntity.ParentContext.GetNewZaltatoEquipmentLocationGroup(false, true);
+                    template = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewZaltatoEquipmentLocationGroup(false, true);
                 }
                 else
                 {

@@ -370,7 +370,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // false and true. Without one, the parameterless constructor is used, so no
                 // defaults and no RecordId are set: string fields stay null unless Into copies
                 // them, and RecordId is whatever the base class gives.
-                var entity = ParentEntity.ParentContext != null ? ParentEntity.ParentContext.GetNewZaltatoEquipmentRegister(false, true) : new ZaltatoEquipmentRegister();
+                var entity = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewZaltatoEquipmentRegister(false, true) : new ZaltatoEquipmentRegister();
                   // Into runs after the record is created, so copied fields overwrite whatever the
                   // factory assigned.
                   Into(entity);

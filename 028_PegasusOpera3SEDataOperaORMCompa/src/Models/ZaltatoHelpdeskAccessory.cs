@@ -5,7 +5,6 @@ using System.Linq;
 using System.ComponentModel.DataAnnotations.Schema;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Extensions;
 using System.ComponentModel.DataAnnotations;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
@@ -129,7 +128,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 			{
 				ZaltatoHelpdeskAccessory val;
 				if (ParentEntity.ParentContext != null)
-					val = ParentEntity.ParentContext.GetNewZaltatoHelpdeskAccessory(setDefaultValues: false, setRecordNewId:true);
+					val = ((CompanyDatabase)ParentEntity.ParentContext).GetNewZaltatoHelpdeskAccessory(initialiseValues: false, initialiseRecordId:true);
 				else
 					val = new ZaltatoHelpdeskAccessory();
 				Into(val);

@@ -5,10 +5,8 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using DelegateDecompiler;
 using System.Data.Entity;
-using EnumHelperClass;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Databases;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {

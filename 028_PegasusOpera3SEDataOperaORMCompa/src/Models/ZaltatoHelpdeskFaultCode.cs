@@ -300,7 +300,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // arguments are (false, true). Without a context, the parameterless constructor
                 // gives neither.
                 if (this.ParentEntity.ParentContext != null)
-                    template = this.ParentEntity.ParentContext.GetNewZaltatoHelpdeskFaultCode(false, true);
+                    template = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewZaltatoHelpdeskFaultCode(false, true);
                 else
                     template = new ZaltatoHelpdeskFaultCode();
 

@@ -1,5 +1,4 @@
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Extensions;
 
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using System.ComponentModel.DataAnnotations.Schema;
@@ -583,7 +582,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 ZaltatoHelpdeskJobType template;
                 if (ParentEntity.ParentContext != null)
-                    template = ParentEntity.ParentContext.GetNewZaltatoHelpdeskJobType(false, true);
+                    template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewZaltatoHelpdeskJobType(false, true);
                 else
                     template = new ZaltatoHelpdeskJobType();
 

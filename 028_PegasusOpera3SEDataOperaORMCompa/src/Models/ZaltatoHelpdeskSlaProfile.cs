@@ -13,6 +13,7 @@ using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     /// <summary>
     /// The table name here must match the strings returned by GetTableName and
     /// GetDatabaseTableName, so a rename has to change all three together.

@@ -1,9 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Linq;
+using System.Collections.Generic;
+
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
-    using System.Linq;
-    using System.Collections.Generic;
+    using System = global::System;
 
     using DelegateDecompiler;
 
@@ -169,7 +171,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 // The context path gives the copy a new record id; without a context the copy
                 // keeps type-default id, dates and status apart from what Into sets.
-                var copyRecord = ParentEntity.ParentContext != null ? ParentEntity.ParentContext.GetNewZaltatoImporterLock(false, true) : new ZaltatoImporterLock();
+                var copyRecord = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewZaltatoImporterLock(false, true) : new ZaltatoImporterLock();
                 Into(copyRecord);
                 return copyRecord;
             }

@@ -6,7 +6,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
 using DelegateDecompiler;
 using System.Linq;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Context.Mappings;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 

@@ -3,6 +3,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
 
     [System.ComponentModel.DataAnnotations.Schema.Table("dmserv")]
     public class ZaltatoServiceContract : Pegasus.Opera3SE.Data.OperaORM.Core.CoreModelClass

@@ -8,6 +8,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [System.ComponentModel.DataAnnotations.Schema.Table("dmsgroup")]
     public partial class ZaltatoServiceContractGroup : CoreModelClass
     {
@@ -440,7 +441,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // copied keeps its CLR default. Without a context, the target gets neither an id
                 // nor defaults.
                 if (this.ParentEntity.ParentContext != null)
-                    Template = this.ParentEntity.ParentContext.GetNewZaltatoServiceContractGroup(setDefaultValues: false, setRecordNewId: true);
+                    Template = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewZaltatoServiceContractGroup(initialiseValues: false, initialiseRecordId: true);
                 else
                     Template = new ZaltatoServiceContractGroup();
 

@@ -125,7 +125,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // With a context, the result has a new id and no defaults, so fields left out of
                 // the copy remain null or 0. Without a context, it has neither an id nor defaults.
                 if (ParentEntity.ParentContext != null)
-                    result = ParentEntity.ParentContext.GetNewZaltatoServiceProductType(setDefaultValues: false, setRecordNewId: true);
+                    result = ((CompanyDatabase)ParentEntity.ParentContext).GetNewZaltatoServiceProductType(initialiseValues: false, initialiseRecordId: true);
                 else
                     result = new ZaltatoServiceProductType();
 

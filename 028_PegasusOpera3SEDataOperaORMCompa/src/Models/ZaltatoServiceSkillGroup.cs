@@ -8,6 +8,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [System.ComponentModel.DataAnnotations.Schema.Table("dmskills")]
     public partial class ZaltatoServiceSkillGroup : CoreModelClass
     {
@@ -221,7 +222,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // With a context, the target gets a new RecordId but no defaults. Without one, it
                 // gets neither.
                 if (this.ParentEntity.ParentContext != null)
-                    Template = this.ParentEntity.ParentContext.GetNewZaltatoServiceSkillGroup(setDefaultValues: false, setRecordNewId: true);
+                    Template = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewZaltatoServiceSkillGroup(initialiseValues: false, initialiseRecordId: true);
                 else
                     Template = new ZaltatoServiceSkillGroup();
 

@@ -256,7 +256,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // A record built without one has no ParentContext of its own.
                 if (ParentEntity.ParentContext != null)
                 {
-                    record = ((CompanyDatabase)ParentEntity.ParentContext).GetNewZaltatoSummaryScheduler(setDefaultValues: false, setRecordNewId: true);
+                    record = ((CompanyDatabase)ParentEntity.ParentContext).GetNewZaltatoSummaryScheduler(initialiseValues: false, initialiseRecordId: true);
                 }
                 else
                 {

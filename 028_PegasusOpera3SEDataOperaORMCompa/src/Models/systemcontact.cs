@@ -4,12 +4,11 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Linq;
 using System.ComponentModel.DataAnnotations;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Extensions;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using OperaCommands;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 {
+    using System = global::System;
     [System.ComponentModel.DataAnnotations.Schema.Table("zcontacts")]
     [System.Diagnostics.DebuggerDisplay("SystemContact [Ledger={Ledger}, AccountCode={AccountCode}, Salutation={Salutation}]")]
     public class SystemContact: CoreModelClass
@@ -395,7 +394,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // returned with no id set.
                 var request = (ParentEntity.ParentContext != null) ? 
                     ((Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase) ParentEntity.ParentContext)
-                        .GetNewSystemContact(setDefaultValues: false, setRecordNewId: true) : new SystemContact();
+                        .GetNewSystemContact(initialiseValues: false, initialiseRecordId: true) : new SystemContact();
                 // The copy rules are applied after creation, so excluded fields keep whatever
                 // value the new instance started with.
                 this.Into(request);

@@ -10,6 +10,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Locking;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Core
 {
+    using System = global::System;
     /// <summary>
     /// Entity Framework context that only saves to tables it holds locks on, and that assigns
     /// record ids from the server before insert.

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.Core
 {
+    using System = global::System;
     /// <summary>
     /// Shares one context per connection string across the process, with a usage count. All access
     /// goes through ContextsLock.

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.System.Context;
-using Pegasus.Opera3SE.Data.OperaORM.System.Repositories;
 using DelegateDecompiler;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.System.Models

@@ -860,7 +860,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
                 // constructor is used, so the record has neither an id nor defaults. In both cases
                 // RecordStatus is then filled by Into unless it is excluded or left out of an
                 // inclusion list.
-                var template = this.ParentEntity.ParentContext != null ? ((SystemDatabase)this.ParentEntity.ParentContext).GetNewPayrollNationalInsuranceRateBand(setDefaultValues: false, setRecordNewId: true) : new PayrollNationalInsuranceRateBand();
+                var template = this.ParentEntity.ParentContext != null ? ((SystemDatabase)this.ParentEntity.ParentContext).GetNewPayrollNationalInsuranceRateBand(initialiseValues: false, initialiseRecordId: true) : new PayrollNationalInsuranceRateBand();
 
                 // Values are read from the source when Into runs, not when CopyRecord was called.
                 // Changes made to the source in between are therefore carried over.

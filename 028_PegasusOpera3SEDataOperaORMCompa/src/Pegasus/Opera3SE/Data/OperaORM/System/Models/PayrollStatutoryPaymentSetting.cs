@@ -209,7 +209,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
                 // and a fresh id on, so its dates stay unset unless copied elsewhere; RecordStatus
                 // is filled by Into unless excluded. Without a context it is a bare instance with
                 // no id.
-                var entity = ParentEntity.ParentContext != null ? ParentEntity.ParentContext.GetNewPayrollStatutoryPaymentSetting( false, true ) : new PayrollStatutoryPaymentSetting();
+                var entity = ParentEntity.ParentContext != null ? ((Context.SystemDatabase)ParentEntity.ParentContext).GetNewPayrollStatutoryPaymentSetting( false, true ) : new PayrollStatutoryPaymentSetting();
                 Into( entity );
                 return entity;
             }

@@ -9,10 +9,7 @@ using System.Data.Entity.Spatial;
 using System.Data.Entity;
 using DelegateDecompiler;
 using Pegasus.Opera3SE.Data.OperaORM.System.Context;
-using Pegasus.Opera3SE.Data.OperaORM.System.DataServices;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaAPI.Core;
-using Pegasus.Opera3SE.Data.OperaORM.System.EFCustomFunctions;
 
 namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
 {

@@ -8,7 +8,6 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
 	using global::System.Linq;
 	using global::System.Text;
 	using Pegasus.Opera3SE.Data.OperaORM.Core;
-	using Pegasus.Opera3SE.Data.OperaORM.System.Repositories;
 	using global::System.Diagnostics;
 	using Pegasus.Opera3SE.Data.OperaORM.System.Context;
 

@@ -1,4 +1,3 @@
-using Pegasus.Opera3SE.Data.OperaORM.Core.Helpers;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

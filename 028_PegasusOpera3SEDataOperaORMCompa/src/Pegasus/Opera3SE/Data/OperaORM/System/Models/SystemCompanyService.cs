@@ -180,7 +180,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
                 // id but without SetDefaultValues. A record without a context gets a plain new
                 // object whose strings stay null until Into fills the chosen fields.
                 if (ParentEntity.ParentContext != null)
-                    template = ParentEntity.ParentContext.GetNewSystemCompanyService(false, true);
+                    template = ((SystemDatabase)ParentEntity.ParentContext).GetNewSystemCompanyService(false, true);
                 else
                     template = new SystemCompanyService();
 

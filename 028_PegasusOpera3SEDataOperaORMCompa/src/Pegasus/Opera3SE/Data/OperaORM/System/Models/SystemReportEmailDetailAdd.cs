@@ -4,7 +4,6 @@ using System.Linq;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
-using Pegasus.Opera3SE.Data.OperaORM.Abstraction;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 
 using DelegateDecompiler;

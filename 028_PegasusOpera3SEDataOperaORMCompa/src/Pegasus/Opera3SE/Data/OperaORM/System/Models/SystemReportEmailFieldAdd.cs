@@ -253,7 +253,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
             public SystemReportEmailFieldAdd AsSystemReportEmailFieldAdd()
             {
                 SystemReportEmailFieldAdd template;
-                if (ParentEntity.ParentContext != null) { template = ((SystemDatabase)ParentEntity.ParentContext).GetNewSystemReportEmailFieldAdd(setDefaultValues: false, setRecordNewId: true); }
+                if (ParentEntity.ParentContext != null) { template = ((SystemDatabase)ParentEntity.ParentContext).GetNewSystemReportEmailFieldAdd(initialiseValues: false, initialiseRecordId: true); }
                 else { template = new SystemReportEmailFieldAdd(); }
                 Into(template);
                 return template;

@@ -249,7 +249,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
             public SystemReportEmailGroupAdd AsSystemReportEmailGroupAdd()
             {
                 SystemReportEmailGroupAdd template;
-                if (ParentEntity.ParentContext != null) { template = ((SystemDatabase)ParentEntity.ParentContext).GetNewSystemReportEmailGroupAdd(setDefaultValues: false, setRecordNewId: true); }
+                if (ParentEntity.ParentContext != null) { template = ((SystemDatabase)ParentEntity.ParentContext).GetNewSystemReportEmailGroupAdd(initialiseValues: false, initialiseRecordId: true); }
                 else { template = new SystemReportEmailGroupAdd(); }
                 Into(template);
                 return template;
