@@ -18,6 +18,15 @@ namespace Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces
         /// <summary>
         /// Unknown
         /// </summary>
-        Unknown
+        Unknown,
+
+        /// <summary>
+        /// Source kinds the health checker reports its database as, and the migrator asks for:
+        /// Visual FoxPro tables, SQL Server, Opera SQL and the FoxPro system databases.
+        /// </summary>
+        Foxpro,
+        SqlServer,
+        OperaSQL,
+        FoxProDatabases
     }
 }

@@ -32,9 +32,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
         /// An empty rule list means every rule runs; otherwise only the listed rules run, so
         /// setting one rule turns off all the others.
         /// </summary>
-        protected virtual bool DoCheckRule(HealthCheckerRuleTypes ruleType)
+        protected virtual bool DoCheckRule(HealthCheckerRuleTypes rpm)
         {
-            return IncludedRules.Length == 0 || IncludedRules.Contains(ruleType);
+            return IncludedRules.Length == 0 || IncludedRules.Contains(rpm);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Data.OleDb;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Resources;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.Text.RegularExpressions;
 

@@ -6,11 +6,10 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 	using System.Data;
 	using System.Data.OleDb;
 	using HealthCheckerFeedback = Feedback.HealthCheckerFeedback;
-    using HealthCheckResultFeedbackType = Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.HealthCheckResultFeedbackType;
 	using HealthCheckerRuleTypes = Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.HealthCheckerRuleTypes;
 	using ExtensionMethods;
 
-	internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         private void ValidateTable_iwxtran()
         {

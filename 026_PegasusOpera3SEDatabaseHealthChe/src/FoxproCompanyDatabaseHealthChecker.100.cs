@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.FoxproDataStucture;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 #endregion

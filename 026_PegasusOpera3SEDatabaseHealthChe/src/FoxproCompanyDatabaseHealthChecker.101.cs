@@ -11,13 +11,11 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
 
         #region [ Properties ]
 
-        private DateTime VariantBlankDate;
-        private FoxproDatabaseConnection Database { get; set; }
 
         #endregion [ Properties ]
 
@@ -114,8 +112,8 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                 {
                                     DateTime dateValue = dataReader.GetDateTime(item.Key);
 
-                                    if (dateValue.Year < 1753) HealthCheckerFeedback.LogTableError("dparm", dataReader, string.Format("Invalid date '{0}' in field '{1}'. Cannot have a date prior to 01/01/1753.", dateValue.ToString("dd/MM/yyyy"), item.Value), "id", "Unique ID", issueDescriptionFollowedByNewLine: true);
-                                    else HealthCheckerFeedback.LogTableWarning("dparm", dataReader, string.Format("Suspect date '{0}' in field '{1}'. Very old date encountered.", dateValue.ToString("dd/MM/yyyy"), item.Value), "id", "Unique ID", issueDescriptionFollowedByNewLine: true);
+                                    if (dateValue.Year < 1753) HealthCheckerFeedback.LogTableError("dparm", dataReader, string.Format("Invalid date '{0}' in field '{1}'. Cannot have a date prior to 01/01/1753.", dateValue.ToString("dd/MM/yyyy"), item.Value), "id", "Unique ID", doGiveImmediateFeedback: true);
+                                    else HealthCheckerFeedback.LogTableWarning("dparm", dataReader, string.Format("Suspect date '{0}' in field '{1}'. Very old date encountered.", dateValue.ToString("dd/MM/yyyy"), item.Value), "id", "Unique ID", doGiveImmediateFeedback: true);
                                 }
                             }
 

@@ -6,10 +6,7 @@ using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.OperaConfiguration;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.OperaConfiguration;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.OperaData;
 using System.Data;
 using static Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods.HealthCheckerExtensionMethods;
 

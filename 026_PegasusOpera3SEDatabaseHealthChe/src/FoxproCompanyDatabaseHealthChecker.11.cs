@@ -10,10 +10,8 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
-        private FoxproDatabaseConnection Database { get; set; }
 
         private void ValidateTable_ahpout()
         {

@@ -5,14 +5,13 @@ using System.Data.OleDb;
 using System.IO.Compression;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Constants;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Database;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region Table: habtrn
 

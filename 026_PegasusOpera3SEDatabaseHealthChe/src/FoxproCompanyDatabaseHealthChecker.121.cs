@@ -11,13 +11,11 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region "Variables & Properties"
 
-        private DateTime VariantBlankDate;
 
-        private FoxproDatabaseConnection Database { get; set; }
         
         #endregion
 

@@ -8,7 +8,7 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         private void ValidateTable_ihead()
         {

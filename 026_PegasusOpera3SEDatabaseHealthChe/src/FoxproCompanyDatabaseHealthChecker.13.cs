@@ -18,15 +18,13 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// method, which reads the table once for value checks and then runs a separate grouped query
     /// for duplicate identifiers.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region Private Properties
 
 		//Database Connection to Foxpro Database
-        private FoxproDatabaseConnection Database { get; set; }
 
         //Fields which have default values when created
-        private DateTime VariantBlankDate;
 
         #endregion
 

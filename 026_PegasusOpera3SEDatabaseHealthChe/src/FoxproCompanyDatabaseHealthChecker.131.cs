@@ -12,7 +12,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Health checker for the company database tables. Each ValidateTable method checks one table
     /// through the shared Database and HealthCheckerFeedback members.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Validates the jchead table in four stages. First it reads each record to check

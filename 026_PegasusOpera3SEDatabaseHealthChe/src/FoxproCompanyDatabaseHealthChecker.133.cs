@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Data.OleDb;
 using System.Linq;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Interfaces;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal partial class FoxproCompanyDatabaseHealthChecker : Interfaces.CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         private void ValidateTable_jcntr()
         {

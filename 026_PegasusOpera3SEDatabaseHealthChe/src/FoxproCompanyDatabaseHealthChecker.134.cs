@@ -8,7 +8,6 @@ using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ResultItems;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 #endregion

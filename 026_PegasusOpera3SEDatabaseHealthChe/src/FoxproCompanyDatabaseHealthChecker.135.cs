@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using OperaIMS.Database;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using static Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.HealthCheckerRuleTypes;
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

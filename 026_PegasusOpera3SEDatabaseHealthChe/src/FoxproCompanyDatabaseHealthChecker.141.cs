@@ -14,15 +14,13 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 	/// Checks one company's Foxpro tables; each table has its own validation pass that logs
 	/// findings through HealthCheckerFeedback.
 	/// </summary>
-	internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
-		private FoxproDatabaseConnection Database { get; set; }
 
 		/// <summary>
 		/// A date equal to this value counts as empty in the datecreated and datemodified checks,
 		/// just like a null.
 		/// </summary>
-		private DateTime VariantBlankDate;
 
 		/// <summary>
 		/// Runs every enabled rule against lcprod. If the table does not exist, the phase is opened

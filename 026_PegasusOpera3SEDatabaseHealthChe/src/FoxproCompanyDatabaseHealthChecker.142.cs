@@ -4,31 +4,23 @@ using System.Data;
 using System.Data.OleDb;
 using System.Linq;
 
-using Pegasus.Opera3SE.DatabaseHealthChecker.ConsoleInterface;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ConsoleInterface.ConsoleColours;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Collections;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Utilities;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Constants;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ComponentModelParts;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
+using Pegasus.Opera3SE.DatabaseHealthChecker.Constants;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
-using OperaInventory;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime    VariantBlankDate;
 
         /// <summary>
         /// Database access through which the data will be obtained from which the HealthChecker will obtain its expected result
         /// </summary>
-        private FoxproDatabaseConnection Database { get; set; }
 
          /// <summary>
          /// Checks the ldefa table, which holds the EDI field defaults. In a single pass over every

@@ -10,12 +10,10 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-	internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
         #region Properties and Methods
 
-        private DateTime VariantBlankDate;
-        private FoxproDatabaseConnection Database { get; set; }
 
         private void ValidateTable_ldetl()
 		{

@@ -4,13 +4,9 @@ using System.ComponentModel.Composition;
 using System.Data;
 using System.Data.OleDb;
 using System.Linq;
-using Pegasus.Common;
-using Pegasus.Common.DataIntegrityCheckHelpers;
-using Pegasus.OperaData;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Common.DataIntegrityCheckHelpers.Repair;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

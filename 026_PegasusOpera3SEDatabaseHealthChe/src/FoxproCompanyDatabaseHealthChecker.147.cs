@@ -11,10 +11,8 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        DateTime VariantBlankDate;
-        private FoxproDatabaseConnection Database { get; set; }
 
         #region Table validation methods
 

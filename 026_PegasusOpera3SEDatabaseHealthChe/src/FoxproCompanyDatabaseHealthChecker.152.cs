@@ -9,11 +9,9 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private FoxproDatabaseConnection Database { get; set; }
 
-        private DateTime VariantBlankDate;
 
         #region Foxpro Validation
 

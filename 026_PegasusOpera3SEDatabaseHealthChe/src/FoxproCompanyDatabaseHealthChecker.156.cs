@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Models;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
@@ -14,7 +13,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// reads every record once for value checks, then runs grouped queries for duplicate keys.
     /// Every finding goes to HealthCheckerFeedback as an error or a warning tied to a record.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Checks table nfact in three stages. First it builds the lists of columns to check from

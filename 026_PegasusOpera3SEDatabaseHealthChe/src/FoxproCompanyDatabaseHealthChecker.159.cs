@@ -13,17 +13,15 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// <summary>
     /// Handles the quality checking of a Foxpro company database
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// The variant blank date
         /// </summary>
-        private DateTime VariantBlankDate;
 
         /// <summary>
         /// Gets or sets the Foxpro database
         /// </summary>
-        private FoxproDatabaseConnection Database { get; set; }
 
         /// <summary>
         /// Validates the nmrep table

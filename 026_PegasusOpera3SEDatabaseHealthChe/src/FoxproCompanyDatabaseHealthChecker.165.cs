@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.OleDb;
-using OperaIMS.DataAccess;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
@@ -11,10 +10,8 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
 	//=========================================================================
-	internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
-		private DateTime VariantBlankDate;
-		private FoxproDatabaseConnection Database { get; set; }
 
 		//---------------------------------------------------------------------
 		private void ValidateTable_nvat()

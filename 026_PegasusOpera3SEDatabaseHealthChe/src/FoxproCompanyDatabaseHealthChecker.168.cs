@@ -5,8 +5,6 @@ using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Options;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Options.Models;
 
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

@@ -9,11 +9,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
     using DatabaseConnectionDetails;
 
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
 
-        private FoxproDatabaseConnection Database { get; set; }
 
         private void ValidateTable_pedufs()
         {

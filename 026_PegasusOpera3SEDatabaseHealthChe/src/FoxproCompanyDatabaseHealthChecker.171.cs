@@ -12,7 +12,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Partial class holding per-table validation routines; this part checks the purchase invoice
     /// header table 'phead'.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Checks table 'phead' in one pass over every record for invalid values, then runs

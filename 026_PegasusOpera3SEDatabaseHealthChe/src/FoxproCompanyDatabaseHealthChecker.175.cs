@@ -18,11 +18,10 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Runs the health checks for one company table, pmatch, against the FoxPro database
     /// connection, and reports each finding as a table error or warning.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region Properties
 
-        private FoxproDatabaseConnection Database { get; set; }
 
         #endregion
 
@@ -31,7 +30,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
         /// Value that a blank date column reads back as. The datecreated and datemodified checks
         /// treat a match with this value the same as a null.
         /// </summary>
-        private DateTime VariantBlankDate;
 
         /// <summary>
         /// Checks pmatch in this order: unreadable and invalid values, then duplicate ids, then

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Checkers;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using System.Data.OleDb;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
@@ -14,7 +13,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// ValidateTable_ method, which logs a phase for that table, checks row values and then checks
     /// for duplicate ids.
     /// </summary>
-    class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         
         #region Table validation methods

@@ -9,10 +9,8 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-	internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
-		FoxproDatabaseConnection Database { get; set; }
-		DateTime VariantBlankDate;
 
 		/// <summary>
 		/// Validates the pprfls table: a row-by-row pass for unreadable numbers, old dates, empty
@@ -24,7 +22,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 		{
 			HealthCheckerFeedback.LogPhaseStart("Table pprfls"
 				, "pprfls"
-			    , tableDescription: "Supplier Profiles");
+			    , phaseTableCaption: "Supplier Profiles");
 
 			if (Database.DoesTableExist("pprfls"))
 			{

@@ -10,7 +10,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 	using System.Linq;
 	using System.Text.RegularExpressions;
 
-	internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
 		/// <summary>
 		/// Checks the atran table in stages: a pass over every row for unreadable numbers, old

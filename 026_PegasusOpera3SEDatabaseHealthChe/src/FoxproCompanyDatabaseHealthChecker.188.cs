@@ -13,17 +13,15 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// <summary>
     /// Health Checker implementation for Foxpro company database tables
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Gets or sets the <see cref="FoxproDatabaseConnection"/>
         /// </summary>
-        private FoxproDatabaseConnection Database { get; set; }
 
         /// <summary>
         /// The variant blank date
         /// </summary>
-        private DateTime VariantBlankDate;
 
         #region Table Report methods
 

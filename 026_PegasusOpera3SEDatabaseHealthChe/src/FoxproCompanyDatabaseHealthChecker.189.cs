@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Linq;
 
-using Pegasus.Common;
-using Pegasus.Common.Logging;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Data;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ConcurrentWork;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

@@ -9,10 +9,8 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private FoxproDatabaseConnection Database { get; set; }
-        private DateTime VariantBlankDate;
 
         // Sales Codes
 

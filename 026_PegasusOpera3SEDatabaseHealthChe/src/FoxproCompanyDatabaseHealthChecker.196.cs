@@ -7,7 +7,7 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Validates the sales-ledger terms table 'sterms' in four passes: unreadable required
@@ -21,13 +21,13 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 
             // A missing table ends the phase straight away, so each LogPhaseStart is still paired
             // with a LogPhaseEnd.
-            if (!base.Database.DoesTableExist("sterms"))
+            if (!this.Database.DoesTableExist("sterms"))
             {
                 HealthCheckerFeedback.LogPhaseEnd();
                 return;
             }
 
-            string[] fields = base.Database.GetAllFieldNames("sterms");
+            string[] fields = this.Database.GetAllFieldNames("sterms");
             List<string> required_fields_with_value          = new List<string>();
             // Each entry pairs a reader ordinal with a field name. The ordinal is the field's
             // index in 'fields' plus one, because the query below adds 'recno' as column 0. For
@@ -79,7 +79,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 
                 // RecNo() is selected first so each reported row can be traced to its physical
                 // record. That first column is why all ordinal keys above are shifted by one.
-                var reader = base.Database.GetDataReader("SELECT RecNo() as recno, * FROM sterms", "sterms");
+                var reader = this.Database.GetDataReader("SELECT RecNo() as recno, * FROM sterms", "sterms");
 
                 if (reader != null)
                 {
@@ -523,7 +523,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 
                         // The query returns one row per id value that occurs more than once. The
                         // number of copies is not shown in the message.
-                        var reader = base.Database.GetDataReader("SELECT " + recordKey + ", count(*) FROM sterms GROUP BY " + recordKey + " HAVING count(*) > 1", "sterms");
+                        var reader = this.Database.GetDataReader("SELECT " + recordKey + ", count(*) FROM sterms GROUP BY " + recordKey + " HAVING count(*) > 1", "sterms");
 
                         if (reader != null)
                         {
@@ -556,14 +556,14 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 
                     // The field list of 'sname' is fetched so that the join is built only when its
                     // key column exists.
-                    string[] sname = base.Database.GetAllFieldNames("sname", "sterms");
+                    string[] sname = this.Database.GetAllFieldNames("sname", "sterms");
                     if (sname.Contains("sn_account"))
                     {
                         // The join matches a parent only when 'sr_code' is empty, and the final
                         // condition keeps only those rows. A row is reported when its 'sr_account'
                         // is not blank and no 'sname' record has that account. Rows with a
                         // non-empty 'sr_code' are never reported here.
-                        var reader = base.Database.GetDataReader("SELECT RecNo() as recno, child.* FROM sterms child LEFT OUTER JOIN sname parent on child.sr_account == parent.sn_account and child.sr_code == \"\" where IsNull(parent.sn_account) and (child.sr_account != \"\" or child.sr_code != \"\") and (child.sr_code == \"\")", "sterms");
+                        var reader = this.Database.GetDataReader("SELECT RecNo() as recno, child.* FROM sterms child LEFT OUTER JOIN sname parent on child.sr_account == parent.sn_account and child.sr_code == \"\" where IsNull(parent.sn_account) and (child.sr_account != \"\" or child.sr_code != \"\") and (child.sr_code == \"\")", "sterms");
                         if (reader != null)
                         {
                             int x = 0;

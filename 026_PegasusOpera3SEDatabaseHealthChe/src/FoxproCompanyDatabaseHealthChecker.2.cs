@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.Composition;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Foxpro.Tables;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

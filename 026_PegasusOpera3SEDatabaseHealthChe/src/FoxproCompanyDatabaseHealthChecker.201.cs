@@ -13,7 +13,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 	/// Health checks for a company database table. Each check runs only when its rule type is
 	/// enabled through DoCheckRule and its column exists in the table.
 	/// </summary>
-	internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
 		/// <summary>
 		/// Validates wconf in up to two passes. The first scans every record for unreadable, very

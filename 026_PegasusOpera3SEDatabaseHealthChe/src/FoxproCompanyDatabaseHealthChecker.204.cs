@@ -4,9 +4,7 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using System.Data;
 using System.Data.OleDb;
-using Pegasus.Common;
 
-using Pegasus.Common.Log;
 
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;

@@ -13,13 +13,11 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Health checker for a FoxPro company database, limited here to the departments table wdept;
     /// each check runs only when its rule is enabled through DoCheckRule.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region Properties  
 
-        FoxproDatabaseConnection Database { get; set; }
 
-        DateTime VariantBlankDate;
 
         #endregion
 

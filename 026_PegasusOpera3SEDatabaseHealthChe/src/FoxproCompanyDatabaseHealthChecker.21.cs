@@ -19,7 +19,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 	/// passes (invalid values, duplicate keys, orphaned records), each enabled by its own rule
 	/// type.
 	/// </summary>
-	internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Validate "cbatch" table

@@ -5,10 +5,7 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.Data.OleDb;
-using Pegasus.Common.DataAccess;
 using System.ComponentModel.Composition;
-using OperaIMS.SE.External;
-using Pegasus.Common;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

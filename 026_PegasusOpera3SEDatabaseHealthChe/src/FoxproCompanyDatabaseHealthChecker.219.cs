@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionHelpers;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.FileHandling.Foxpro;
-using Pegasus.Opera3SE.DatabaseHealthChecker.FileHandling.Opera;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Helpers;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Exceptions;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Legacy;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -3,21 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
 using System.Data.OleDb;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.InterfaceDefinitions;
 using Pegasus.Opera3SE.DatabaseHealthChecker;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Alerts;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Extensions;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.LibraryInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthChecker.PostMigrationChecks.CheckForPreviousDataCorruption;
-using Pegasus.Opera3SE.DatabaseHealthChecker.PostMigrationChecks.CheckForPreviousSystemCorruption;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Tables.TableDefinitions;
-using DHCDX = Pegasus.Opera3SE.DatabaseHealthChecker.Dictionaries;
-using DHCAL = Pegasus.Opera3SE.DatabaseHealthChecker.Alerts;
 using DHCST = Pegasus.Opera3SE.DatabaseHealthChecker.Settings;
 using DHCI = Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using OPENACC = Pegasus.Opera3SE.DatabaseHealthChecker.LibraryInterfaces.OpenAccessLibrary;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
@@ -25,7 +15,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Checks the tables of a Foxpro company database, one method per table, and reports every
     /// finding through HealthCheckerFeedback; each check is switched on or off through DoCheckRule.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region [ NI Tables ]
 

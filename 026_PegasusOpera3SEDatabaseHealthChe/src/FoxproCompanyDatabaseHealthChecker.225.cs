@@ -10,11 +10,9 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private FoxproDatabaseConnection Database { get; set; }
 
-        private DateTime VariantBlankDate;
 
         private void ValidateTable_wnxtra()
         {

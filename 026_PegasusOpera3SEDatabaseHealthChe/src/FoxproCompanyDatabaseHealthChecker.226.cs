@@ -12,7 +12,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 
 	#endregion
 
-	internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
 		private void ValidateTable_wp32ea()
 		{

@@ -1,9 +1,7 @@
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ReportItems;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.CompanyDatabaseHealthCheck;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;

@@ -22,7 +22,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// findings through HealthCheckerFeedback, and the base class's DoCheckRule decides which rule
     /// groups run.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
 
         #region Private Methods

@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel.Composition;
-using Pegasus.Opera3SE.CommonDatabaseFunctions;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;

@@ -18,13 +18,11 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 	/// IDatabaseHealthChecker interface.
 	/// </summary>
 	/// <see cref="Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.IDatabaseHealthChecker"/>
-	internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
 		#region Class Variables
-		private DateTime VariantBlankDate;
 		#endregion
 		#region Properties
-		private FoxproDatabaseConnection Database { get; set; }
 		#endregion
 		#region Methods
 		private void ValidateTable_cghead()

@@ -9,15 +9,12 @@ using System.Data;
 using System.Data.OleDb;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers;
-using OperaIMS;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        DateTime VariantBlankDate;
 
-        private FoxproDatabaseConnection Database { get; set; }
 
         private void ValidateTable_zlock()
         {

@@ -1,6 +1,5 @@
 #region Using Directives
     using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-    using Pegasus.Opera3SE.DatabaseHealthChecker.Interfaces;
     using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
     using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
     using System;

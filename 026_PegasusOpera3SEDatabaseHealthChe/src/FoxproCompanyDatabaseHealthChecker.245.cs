@@ -17,7 +17,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// database. Results are reported through HealthCheckerFeedback, and each check only runs when
     /// its rule type is enabled through DoCheckRule.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region "TABLE"
         /// <summary>

@@ -9,10 +9,8 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        FoxproDatabaseConnection Database { get; set; }
-        DateTime VariantBlankDate;
 
         private void ValidateTable_zrcsl()
         {

@@ -14,7 +14,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// table 'zvtran' in four passes: invalid values, duplicate ids, and orphaned foreign keys
     /// against five parent tables. Each check runs only when its rule is enabled.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Validates 'zvtran' only if the table exists. Each column-specific check is added only if

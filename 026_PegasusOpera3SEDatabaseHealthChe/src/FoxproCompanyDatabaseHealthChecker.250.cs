@@ -9,14 +9,12 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Gets or sets the Database to perform the HealthCheck on.
         /// </summary>
-        private FoxproDatabaseConnection Database { get; set; }
 
-        DateTime VariantBlankDate;
 
         //------------------------------------------------------
 

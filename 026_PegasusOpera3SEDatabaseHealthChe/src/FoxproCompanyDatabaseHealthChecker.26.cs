@@ -9,7 +9,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
   using System.Linq;
   using System.Data.OleDb;
   using System.Collections.Generic;
-  using Pegasus.Opera3SE.DatabaseHealthChecker.Utilities;
 
   internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
   {

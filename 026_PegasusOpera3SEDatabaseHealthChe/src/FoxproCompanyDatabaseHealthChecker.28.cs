@@ -4,8 +4,6 @@ using System.Data.OleDb;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Enterprise.Presentation.OperaWCF.PropertySupport.Attributes;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Registry;
 using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using System.Data;
@@ -15,7 +13,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// <summary>
     /// Checks that run against tables of a company database, each table checked by its own method.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Checks the works-order lines table in four passes: unreadable decimals, very old dates,

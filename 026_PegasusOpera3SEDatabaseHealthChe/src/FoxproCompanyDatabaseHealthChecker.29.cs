@@ -7,7 +7,6 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Extensions;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

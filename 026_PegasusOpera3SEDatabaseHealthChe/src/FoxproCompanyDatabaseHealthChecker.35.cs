@@ -3,8 +3,8 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     using System.Collections.Generic;
     using System.Data.OleDb;
     using System.Linq;
-    using DatabaseHealthChecker.DatabaseConnectionDetails;
-    using DatabaseHealthChecker.Feedback;
+    using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
+    using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
     using ExtensionMethods;
     using DatabaseHealthCheckerInterfaces;
 

@@ -1,7 +1,6 @@
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.UserProfiles;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System;
 using System.Collections.Generic;

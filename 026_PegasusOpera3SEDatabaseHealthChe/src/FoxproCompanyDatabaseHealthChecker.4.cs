@@ -4,7 +4,6 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.Constants;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

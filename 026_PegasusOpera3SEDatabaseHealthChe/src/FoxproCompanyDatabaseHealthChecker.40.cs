@@ -14,11 +14,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// <summary>
     /// Provides an implementation of company database health checker for Foxpro databases
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
 
-        private FoxproDatabaseConnection Database { get; set; }
 
         #region validate routines
         private void ValidateTable_cstruc()

@@ -14,7 +14,7 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region Private Variables
 
@@ -22,13 +22,11 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
         /// Date read back for a date field that was left empty. A datecreated or datemodified value
         /// equal to this counts as blank, the same as NULL.
         /// </summary>
-        private DateTime VariantBlankDate;
 
 		#endregion
 
 		#region Private Properties
 
-		private FoxproDatabaseConnection Database { get; set; }
 
 		#endregion
 

@@ -8,12 +8,10 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers;
 
-internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
 {
 
-	private DateTime VariantBlankDate;
 
-	private FoxproDatabaseConnection Database { get; set; }
 
 	/// <summary>
 	/// Runs every enabled check on ctitem. The checks share one continueProcessing flag, so only

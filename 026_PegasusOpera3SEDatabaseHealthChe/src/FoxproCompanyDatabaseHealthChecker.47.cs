@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Data.OleDb;
 using System.Linq;
-using Pegasus.Opera3SE.CompanyControlAccountsLibrary;
-using Pegasus.Opera3SE.DatabaseHealthChecker.CoreItems;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ViewModels;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.OperaIMS;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -225,9 +225,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                     // and 1800 gives a warning. The value is formatted as
                                     // dd/MM/yyyy in the message.
                                     if (dt.Year < 1753)
-                                        HealthCheckerFeedback.LogTableError("dmactiv", dr, "Invalid date '" + dt.ToString("dd/MM/yyyy") + "' in field '" + keyValuePair.Value + "'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", logAsWarningInsteadOfError: true);
+                                        HealthCheckerFeedback.LogTableError("dmactiv", dr, "Invalid date '" + dt.ToString("dd/MM/yyyy") + "' in field '" + keyValuePair.Value + "'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", doGiveImmediateFeedback: true);
                                     else
-                                        HealthCheckerFeedback.LogTableWarning("dmactiv", dr, "Suspect date '" + dt.ToString("dd/MM/yyyy") + "' in field '" + keyValuePair.Value + "'. Very old date encountered.", "id", "Unique ID", logAsWarningInsteadOfError: true);
+                                        HealthCheckerFeedback.LogTableWarning("dmactiv", dr, "Suspect date '" + dt.ToString("dd/MM/yyyy") + "' in field '" + keyValuePair.Value + "'. Very old date encountered.", "id", "Unique ID", doGiveImmediateFeedback: true);
                                 }
                             }
 

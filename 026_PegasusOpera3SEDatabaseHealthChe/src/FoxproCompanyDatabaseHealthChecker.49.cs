@@ -6,7 +6,6 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.Common;
 using System.ComponentModel.Composition;
 using System.Data.OleDb;
 

@@ -8,8 +8,6 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthChecker.StaticClasses;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Messages;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -1,9 +1,7 @@
 #region Namespaces
 
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails.Objects;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Export;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System;
@@ -98,9 +96,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                     // that exact prefix, so a reworded provider message falls
                                     // through to the generic branch.
                                     if (dataException.Message.StartsWith("The provider could not determine the Decimal value"))
-                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Cannot read value from 'dmcmpet." + checkField + "'. The most likely reason for this is that the value assigned to the field is too large for the field to hold.", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Cannot read value from 'dmcmpet." + checkField + "'. The most likely reason for this is that the value assigned to the field is too large for the field to hold.", keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
                                     else
-                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Cannot read value from 'dmcmpet." + checkField + "'. Reason: " + dataException.Message + ".", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Cannot read value from 'dmcmpet." + checkField + "'. Reason: " + dataException.Message + ".", keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
 
                                     errorColumns.Add(checkField);
                                     // Once any finding has been logged, later findings in the same
@@ -111,7 +109,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                 }
                                 catch (Exception ex)
                                 {
-                                    HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Cannot read value from 'dmcmpet." + checkField + "'. Reason: " + ex.Message + ".", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                    HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Cannot read value from 'dmcmpet." + checkField + "'. Reason: " + ex.Message + ".", keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
                                     healthCheckTablesAvailable = false;
                                 }
 
@@ -142,9 +140,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                     DateTime dateFieldValue = databaseTableReader.GetDateTime(dateField.Key);
 
                                     if (dateFieldValue.Year < 1753)
-                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Invalid date '" + dateFieldValue.ToString("dd/MM/yyyy") + "' in field '" + dateField.Value + "'. Cannot have a date prior to 01/01/1753.", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Unique ID", executeHealthCheckTableFeedback: true);
+                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Invalid date '" + dateFieldValue.ToString("dd/MM/yyyy") + "' in field '" + dateField.Value + "'. Cannot have a date prior to 01/01/1753.", keyFields: "id", keyFieldCaptions: "Unique ID", doGiveImmediateFeedback: true);
                                     else
-                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, "Suspect date '" + dateFieldValue.ToString("dd/MM/yyyy") + "' in field '" + dateField.Value + "'. Very old date encountered.", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Unique ID", executeHealthCheckTableFeedback: true);
+                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, "Suspect date '" + dateFieldValue.ToString("dd/MM/yyyy") + "' in field '" + dateField.Value + "'. Very old date encountered.", keyFields: "id", keyFieldCaptions: "Unique ID", doGiveImmediateFeedback: true);
                                 }
                             }
 
@@ -172,9 +170,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                                 if (databaseTableReader.IsDBNull(field.Key) || (databaseTableReader.GetDecimalSafe(field.Key) == 0 && !IsPreMigrationHealthCheck))
                                                 {
                                                     if (ignoreErrors)
-                                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, "Field 'dmcmpet.id' value is empty but should have a value", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, "Field 'dmcmpet.id' value is empty but should have a value", keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
                                                     else
-                                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Field 'dmcmpet.id' value is empty but should have a value", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Field 'dmcmpet.id' value is empty but should have a value", keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
 
                                                     healthCheckTablesAvailable = false;
                                                 }
@@ -190,9 +188,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                                 if (databaseTableReader.IsDBNull(field.Key) || databaseTableReader.GetDateTime(field.Key) == VariantBlankDate)
                                                 {
                                                     if (ignoreErrors)
-                                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, "Field 'dmcmpet.datecreated' value is empty but should have a value", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, "Field 'dmcmpet.datecreated' value is empty but should have a value", keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
                                                     else
-                                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Field 'dmcmpet.datecreated' value is empty but should have a value", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Field 'dmcmpet.datecreated' value is empty but should have a value", keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
 
                                                     healthCheckTablesAvailable = false;
                                                 }
@@ -206,9 +204,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                                 if (databaseTableReader.IsDBNull(field.Key) || databaseTableReader.GetDateTime(field.Key) == VariantBlankDate)
                                                 {
                                                     if (ignoreErrors)
-                                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, "Field 'dmcmpet.datemodified' value is empty but should have a value", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, "Field 'dmcmpet.datemodified' value is empty but should have a value", keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
                                                     else
-                                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Field 'dmcmpet.datemodified' value is empty but should have a value", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Field 'dmcmpet.datemodified' value is empty but should have a value", keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
 
                                                     healthCheckTablesAvailable = false;
                                                 }
@@ -224,9 +222,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                                 if (databaseTableReader.IsDBNull(field.Key) || databaseTableReader.GetInt16Safe(field.Key) == 0)
                                                 {
                                                     if (ignoreErrors)
-                                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, "Field 'dmcmpet.state' value is empty but should have a value", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, "Field 'dmcmpet.state' value is empty but should have a value", keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
                                                     else
-                                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Field 'dmcmpet.state' value is empty but should have a value", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Field 'dmcmpet.state' value is empty but should have a value", keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
 
                                                     healthCheckTablesAvailable = false;
                                                 }
@@ -251,7 +249,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                                     // zero test and the text of the message.
                                                     if (fieldValue != 0 && databaseTableReader.FieldValueIsLess(field.Key, fieldValueMin))
                                                     {
-                                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, String.Format("Field 'dmcmpet.annqty' value '{0}' is less than the allowed minimum value '{1}' that should be stored in the database field", fieldValue, fieldValueMin), healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, String.Format("Field 'dmcmpet.annqty' value '{0}' is less than the allowed minimum value '{1}' that should be stored in the database field", fieldValue, fieldValueMin), keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
                                                         healthCheckTablesAvailable = false;
                                                     }
                                                 }
@@ -270,7 +268,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                                     // reported and 999999 is not.
                                                     if (fieldValue != 0 && databaseTableReader.FieldValueIsGreater(field.Key, fieldValueMax))
                                                     {
-                                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, String.Format("Field 'dmcmpet.annqty' value '{0}' is greater than the allowed maximum value '{1}' that should be stored in the database field", fieldValue, fieldValueMax), healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                                        HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, String.Format("Field 'dmcmpet.annqty' value '{0}' is greater than the allowed maximum value '{1}' that should be stored in the database field", fieldValue, fieldValueMax), keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
                                                         healthCheckTablesAvailable = false;
                                                     }
                                                 }
@@ -292,7 +290,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 
                                                     if (fieldValue != 0 && databaseTableReader.FieldValueIsLess(field.Key, fieldValueMin))
                                                     {
-                                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, String.Format("Field 'dmcmpet.priceper' value '{0}' is less than the expected minimum value '{1}' for this field", fieldValue, fieldValueMin), healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, String.Format("Field 'dmcmpet.priceper' value '{0}' is less than the expected minimum value '{1}' for this field", fieldValue, fieldValueMin), keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
                                                         healthCheckTablesAvailable = false;
                                                     }
                                                 }
@@ -311,7 +309,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                                     // is reported as a warning.
                                                     if (fieldValue != 0 && databaseTableReader.FieldValueIsGreater(field.Key, fieldValueMax))
                                                     {
-                                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, String.Format("Field 'dmcmpet.priceper' value '{0}' is greater than the expected maximum value '{1}' for this field", fieldValue, fieldValueMax), healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: healthCheckTablesAvailable);
+                                                        HealthCheckerFeedback.LogTableWarning("dmcmpet", databaseTableReader, String.Format("Field 'dmcmpet.priceper' value '{0}' is greater than the expected maximum value '{1}' for this field", fieldValue, fieldValueMax), keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: healthCheckTablesAvailable);
                                                         healthCheckTablesAvailable = false;
                                                     }
                                                 }
@@ -359,7 +357,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                 // Only the first duplicate found, and again whenever the counter
                                 // wraps to zero, is logged with the per-record health-check table
                                 // feedback. Every other duplicate is logged without it.
-                                HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Duplicate values '" + databaseTableReader.GetExpression("id") + "' found in 'id'. This should be unique.", healthCheckTableKeyFieldName: "id", healthCheckTableKeyFieldDescription: "Id", executeHealthCheckTableFeedback: recordsProcessed == 0);
+                                HealthCheckerFeedback.LogTableError("dmcmpet", databaseTableReader, "Duplicate values '" + databaseTableReader.GetExpression("id") + "' found in 'id'. This should be unique.", keyFields: "id", keyFieldCaptions: "Id", doGiveImmediateFeedback: recordsProcessed == 0);
 
                                 recordsProcessed += 1;
 

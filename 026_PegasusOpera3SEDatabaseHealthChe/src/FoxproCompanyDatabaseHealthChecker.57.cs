@@ -6,7 +6,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     using global::System.Linq;
     using global::Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
     using global::Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-    using global::Pegasus.Opera3SE.DatabaseHealthChecker.FoxDatabaseAccess;
     using global::Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
     /// <summary>

@@ -8,14 +8,13 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     using System.Linq;
     using ExtensionMethods;
     using Feedback;
-    using OperaIMS;
     using DatabaseHealthCheckerInterfaces;
 
     /// <summary>
     /// Holds the per-table validation routines for the company database. It relies on
     /// CoreHealthChecker for the database access, the rule switches and VariantBlankDate.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Checks every row of dmcrmconf for unreadable, empty, very old or out-of-range values,

@@ -5,17 +5,12 @@ using System.Data.OleDb;
 using System.Data;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Helpers;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers.CheckerDetails.CompanyDatabase;
-using Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers.CheckResults.CompanyDatabase;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Interfaces;
 using System.Security.Principal;
 using System.Security.Cryptography;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Extract;
 
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

@@ -1,23 +1,16 @@
-using CommonTypes.Misc;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ErrorHandling;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckerRules;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using Pegasus.Common;
-using Common.Misc;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        FoxproDatabaseConnection Database { get; set; }
-        DateTime VariantBlankDate;
 
         private void ValidateTable_dmhighkeys()
         {

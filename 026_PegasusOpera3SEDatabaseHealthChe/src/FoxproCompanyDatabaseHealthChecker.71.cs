@@ -4,17 +4,10 @@ using System.ComponentModel.Composition;
 using System.Data.OleDb;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods.ObjectExtensions;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Validation;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Validation.CrossTableValidation;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Validation.CrossTableValidation.Handlers;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Validation.CrossTableValidation.KeyTypes;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Wizards;
 
-using Pegasus.OperaIMS.Migration.Wizards.Library;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

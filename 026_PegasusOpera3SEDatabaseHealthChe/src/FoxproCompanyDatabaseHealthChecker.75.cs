@@ -6,7 +6,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     using System.Linq;
     using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
     using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-    using Pegasus.Opera3SE.DatabaseHealthChecker.ProcessManager;
     using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
     // Encapsulate logic for performing the HealthChecker process

@@ -20,9 +20,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
         {
             HealthCheckerFeedback.LogPhaseStart("Table dmprocprps", "dmprocprps", "Processing Purposes");
 
-            if (this.Database.DoesTableExist(tablename: "dmprocprps"))
+            if (this.Database.DoesTableExist(tableName: "dmprocprps"))
             {
-                string[] fieldNames = Database.GetAllFieldNames(tablename: "dmprocprps");
+                string[] fieldNames = Database.GetAllFieldNames(table: "dmprocprps");
 
                 // Only "id" goes through the read-failure check, and only when the RecordNotEmpty
                 // rule is enabled.
@@ -67,7 +67,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                     // above adds 1. For example, if "code" is at index 1 in fieldNames, the reader
                     // holds it at column 2. Changing the select list would shift every stored
                     // ordinal.
-                    OleDbDataReader dataReader = this.Database.GetDataReader("SELECT RecNo() as recno, * FROM dmprocprps", tablename: "dmprocprps");
+                    OleDbDataReader dataReader = this.Database.GetDataReader("SELECT RecNo() as recno, * FROM dmprocprps", tableName: "dmprocprps");
                     // A null reader skips the scan, but the end time is still logged.
                     if (dataReader != null)
                     {
@@ -303,7 +303,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                     {
                         HealthCheckerFeedback.LogPhaseMessage("Checking for duplicates");
 
-                        OleDbDataReader dataReader = Database.GetDataReader("SELECT code, count(*) FROM dmprocprps GROUP BY code HAVING count(*) > 1", tablename: "dmprocprps");
+                        OleDbDataReader dataReader = Database.GetDataReader("SELECT code, count(*) FROM dmprocprps GROUP BY code HAVING count(*) > 1", tableName: "dmprocprps");
                         if (dataReader != null)
                         {
                             int batchCount = 0;
@@ -329,7 +329,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                     {
                         HealthCheckerFeedback.LogPhaseMessage("Checking for duplicates");
 
-                        OleDbDataReader dataReader = Database.GetDataReader("SELECT id, count(*) FROM dmprocprps GROUP BY id HAVING count(*) > 1", tablename: "dmprocprps");
+                        OleDbDataReader dataReader = Database.GetDataReader("SELECT id, count(*) FROM dmprocprps GROUP BY id HAVING count(*) > 1", tableName: "dmprocprps");
                         if (dataReader != null)
                         {
                             int batchCount = 0;

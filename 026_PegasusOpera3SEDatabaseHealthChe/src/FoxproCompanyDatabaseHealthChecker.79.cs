@@ -9,17 +9,15 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     using System.Linq;
 
     /// <summary />
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region Properties
 
         /// <summary />
-        private FoxproDatabaseConnection Database { get; set; }
 
         #endregion Properties
 
         #region Variables
-        private System.DateTime VariantBlankDate;
         #endregion Variables
 
         #region Methods

@@ -14,7 +14,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// DoCheckRule, IsPreMigrationHealthCheck and VariantBlankDate are used here but defined in
     /// other parts or the base class.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Runs in three stages: build the lists of fields to check from the columns that actually

@@ -15,11 +15,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Runs health checks against the tables of a FoxPro company database through the
     /// FoxproDatabaseConnection in Database.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
 
-        private FoxproDatabaseConnection Database { get; set; }
 
         /// <summary>
         /// Checks the dmremlog table in two passes. The first pass goes through every record

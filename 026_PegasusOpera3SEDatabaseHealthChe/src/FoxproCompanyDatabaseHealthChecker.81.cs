@@ -14,17 +14,15 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
   /// Checks table dmrlaptop on a Visual FoxPro company database and writes errors and warnings to
   /// the health-check log.
   /// </summary>
-  internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+  internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
   {
     /// <summary>
     /// Connection used for every table lookup and reader in this checker.
     /// </summary>
-    private FoxproDatabaseConnection Database { get; set; }
 
     /// <summary>
     /// Date that counts as blank in datecreated and datemodified, as well as DBNull.
     /// </summary>
-    private DateTime VariantBlankDate;
 
     /// <summary>
     /// Runs the invalid-value pass and then the duplicate pass. The phase is opened and closed even

@@ -15,16 +15,14 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Runs table-level checks against a Foxpro company database, logging each problem row as an
     /// error or warning through HealthCheckerFeedback.
     /// </summary>
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// A date equal to this value is treated as an empty date by the required-field checks on
         /// datecreated and datemodified.
         /// </summary>
-        private DateTime VariantBlankDate;
 
         [CanBeNull]
-        private FoxproDatabaseConnection Database { get; set;}
 
 		/// <summary>
 		/// Checks the dmrsset table: unreadable numeric values, very old dates, empty required

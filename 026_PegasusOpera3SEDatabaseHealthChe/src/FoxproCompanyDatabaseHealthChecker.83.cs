@@ -1,7 +1,6 @@
   using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
   using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
   using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-  using Pegasus.Opera3SE.DatabaseHealthChecker.Infrastructure;
   using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
   using System;
   using System.Collections.Generic;
@@ -10,10 +9,8 @@
   
   namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
   {
-      internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+      internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
       {
-          private DateTime VariantBlankDate;
-          private FoxproDatabaseConnection Database { get; set; }
   
           /// <summary>
           /// Checks the dmsamp table when it exists. It reads every row once for unreadable

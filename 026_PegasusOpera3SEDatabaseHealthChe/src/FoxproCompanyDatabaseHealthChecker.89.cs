@@ -13,11 +13,9 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
 
-        private FoxproDatabaseConnection Database { get; set; }
 
         #region Helper Functions
 

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Enumerations;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckerRules;
 using Pegasus.Opera3SE.DatabaseHealthChecker;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback.ResultExtendedItem;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -5,8 +5,6 @@ using System.Data;
 using System.Data.OleDb;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Reports;
-using Pegasus.Opera3SE.DatabaseHealthChecker.SystemPaths;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;

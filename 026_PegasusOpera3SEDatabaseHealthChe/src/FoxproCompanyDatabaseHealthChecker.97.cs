@@ -7,7 +7,6 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using OperaIMS;
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
     internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker

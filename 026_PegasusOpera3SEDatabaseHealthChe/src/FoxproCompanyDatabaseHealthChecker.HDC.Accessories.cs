@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Summary;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -9,9 +9,8 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
 
         /// <summary>
         ///     Gets or sets the database.
@@ -19,7 +18,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
         /// <value>
         ///     The database.
         /// </value>
-        private FoxproDatabaseConnection Database { get; set; }
 
         /// <summary>
         ///     'EDI Document Default' validation 

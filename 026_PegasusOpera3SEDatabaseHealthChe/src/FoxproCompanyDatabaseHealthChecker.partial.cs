@@ -18,13 +18,11 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 	{
 		#region DB Connection Details
 
-		private FoxproDatabaseConnection Database { get; set; }
 
 		#endregion
 
 		#region Private Variables
 
-		private DateTime VariantBlankDate;
 
 		#endregion
 

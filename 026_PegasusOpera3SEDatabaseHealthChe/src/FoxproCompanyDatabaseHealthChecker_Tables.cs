@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Linq;
-using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseTableChecker;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;

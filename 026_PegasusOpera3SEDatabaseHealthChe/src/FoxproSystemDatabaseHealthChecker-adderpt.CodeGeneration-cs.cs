@@ -8,10 +8,7 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails.DatabaseManagerFactories;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Structures;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using OperaIMS;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -8,10 +8,8 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
     {
-        private FoxproDatabaseConnection Database { get; set; }
-        private DateTime VariantBlankDate;
 
         private void ValidateTable_frwnml()
         {

@@ -16,13 +16,11 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
         /// This is the connection every check in this partial class reads through. It must be set
         /// before any ValidateTable method runs.
         /// </summary>
-        FoxproDatabaseConnection Database { get; set; }
 
         /// <summary>
         /// This is the date value that the datecreated and datemodified checks treat as blank,
         /// alongside null.
         /// </summary>
-        DateTime VariantBlankDate;
 
         #endregion
 

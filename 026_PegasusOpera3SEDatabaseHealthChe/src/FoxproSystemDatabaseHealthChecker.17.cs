@@ -3,18 +3,14 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Enums;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DataModels;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
-        private FoxproDatabaseConnection Database { get; set; }
 
 		#region Table Validation Methods
 

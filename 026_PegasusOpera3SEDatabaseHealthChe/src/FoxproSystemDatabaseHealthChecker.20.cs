@@ -8,8 +8,6 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.ExtensionMethods;
 using IsolationLevel = System.Data.IsolationLevel;
-using HealthCheckerResultTypes = Pegasus.Opera3SE.DatabaseHealthChecker.Feedback.HealthCheckerResultTypes;
-using HealthCheckerResults = Pegasus.Opera3SE.DatabaseHealthChecker.Feedback.HealthCheckerResults;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -1,5 +1,4 @@
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ExceptionHandling;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;

@@ -10,11 +10,9 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
     {
-        DateTime VariantBlankDate;
 
-        private FoxproDatabaseConnection Database { get; set; }
 
         private void ValidateTable_seqforms()
         {

@@ -14,16 +14,14 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// reports unreadable, blank, very old, unrecognised and duplicate values as errors or
     /// warnings.
     /// </summary>
-    internal class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Connection used for every table lookup and query in this checker.
         /// </summary>
-        private FoxproDatabaseConnection Database { get; set; }
         /// <summary>
         /// This is the date value treated as blank, compared against datecreated and datemodified.
         /// </summary>
-        private DateTime VariantBlankDate;
 
         private void ValidateTable_seqlock()
         {

@@ -15,11 +15,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// <summary>
     /// This health checker runs table checks against the Foxpro system database held in Database.
     /// </summary>
-    internal class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
 
-        private FoxproDatabaseConnection Database { get; set; }
 
         #region "Foxpro database system tables"
 

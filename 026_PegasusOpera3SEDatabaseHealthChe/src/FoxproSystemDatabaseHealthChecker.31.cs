@@ -18,18 +18,16 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// values, unrecognised codes, out-of-range numbers and duplicate ids. Each phase is timed and
     /// reported through HealthCheckerFeedback.
     /// </summary>
-    internal class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         ///     Database connection to use in the current health check
         /// </summary>
-        private FoxproDatabaseConnection Database { get; set; }
 
         /// <summary>
         /// A date equal to this value counts as empty in the datecreated and datemodified checks,
         /// in the same way as a null.
         /// </summary>
-        private DateTime VariantBlankDate;
 
         /// <summary>
         /// Each check runs only if its rule type is enabled and the column exists in this copy of

@@ -1,12 +1,8 @@
 #region
 
-using Pegasus.Opera3SE.DatabaseHealthChecker.Common;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ConnectionStrings;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Helpers;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Models;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System;
 using System.Collections.Generic;
@@ -22,20 +18,18 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// numbers, very old dates, empty required values, values outside the field width and duplicate
     /// ids.
     /// </summary>
-    internal class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
     {
         #region Private Fields
 
         /// <summary>
         /// Compared against date columns to detect a blank date that was not stored as DBNull.
         /// </summary>
-        private DateTime VariantBlankDate;
 
         #endregion Private Fields
 
         #region Private Properties
 
-        private FoxproDatabaseConnection Database { get; set; }
 
         #endregion Private Properties
 

@@ -6,7 +6,6 @@ using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.Database;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -4,17 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Interfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.Schema;
-using Pegasus.Opera3SE.Interfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Repositories;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using System.ComponentModel.Composition;
-using Pegasus.Common;
-using Pegasus.Common.Log;
 #endregion
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

@@ -10,11 +10,9 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
 
-        private FoxproDatabaseConnection Database { get; set; }
         private void ValidateTable_addservice()
         {
             HealthCheckerFeedback.LogPhaseStart("Table addservice", "addservice", "PWX Service updates");
@@ -107,8 +105,8 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                     {
                                         DateTime dt = reader.GetDateTime(datecheck.Key);
                                         if (dt.Year < 1753)
-                                            HealthCheckerFeedback.LogTableError("addservice", reader, "Invalid date '" + dt.ToString("dd/MM/yyyy") + "' in field '" + datecheck.Value + "'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", ignoreErrors: true);
-                                        else HealthCheckerFeedback.LogTableWarning("addservice", reader, "Suspect date '" + dt.ToString("dd/MM/yyyy") + "' in field '" + datecheck.Value + "'. Very old date encountered.", "id", "Unique ID", ignoreErrors: true);
+                                            HealthCheckerFeedback.LogTableError("addservice", reader, "Invalid date '" + dt.ToString("dd/MM/yyyy") + "' in field '" + datecheck.Value + "'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", doGiveImmediateFeedback: true);
+                                        else HealthCheckerFeedback.LogTableWarning("addservice", reader, "Suspect date '" + dt.ToString("dd/MM/yyyy") + "' in field '" + datecheck.Value + "'. Very old date encountered.", "id", "Unique ID", doGiveImmediateFeedback: true);
                                     }
                                 }
                             }
@@ -300,8 +298,8 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                     {
                                         DateTime dt = reader.GetDateTime(datecheck.Key);
                                         if (dt.Year < 1753)
-                                            HealthCheckerFeedback.LogTableError("addslook", reader, "Invalid date '" + dt.ToString("dd/MM/yyyy") + "' in field '" + datecheck.Value + "'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", ignoreErrors: true);
-                                        else HealthCheckerFeedback.LogTableWarning("addslook", reader, "Suspect date '" + dt.ToString("dd/MM/yyyy") + "' in field '" + datecheck.Value + "'. Very old date encountered.", "id", "Unique ID", ignoreErrors: true);
+                                            HealthCheckerFeedback.LogTableError("addslook", reader, "Invalid date '" + dt.ToString("dd/MM/yyyy") + "' in field '" + datecheck.Value + "'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", doGiveImmediateFeedback: true);
+                                        else HealthCheckerFeedback.LogTableWarning("addslook", reader, "Suspect date '" + dt.ToString("dd/MM/yyyy") + "' in field '" + datecheck.Value + "'. Very old date encountered.", "id", "Unique ID", doGiveImmediateFeedback: true);
                                     }
                                 }
                             }

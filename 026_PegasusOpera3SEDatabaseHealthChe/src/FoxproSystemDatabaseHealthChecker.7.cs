@@ -16,10 +16,8 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// This class runs table-level health checks against a Visual FoxPro system database. Each
     /// finding is reported through HealthCheckerFeedback as an error or a warning.
     /// </summary>
-    internal class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
-        FoxproDatabaseConnection Database { get; set; }
 
         /// <summary>
         /// This method validates bacsbank in two stages. First, a full scan covers unreadable

@@ -11,17 +11,15 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
     {
         #region Private Properties
 
-        private FoxproDatabaseConnection Database { get; set; }
 
         #endregion
 
         #region Private fields
 
-        private DateTime VariantBlankDate;
 
         #endregion
 

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Data.OleDb;
 using System.Linq;
-using Pegasus.Common.Log;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Data;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.CommonHealthChecker;
-using Pegasus.Common;
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
     internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker

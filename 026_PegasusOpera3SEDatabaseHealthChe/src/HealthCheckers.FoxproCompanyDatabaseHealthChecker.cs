@@ -7,15 +7,8 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     using System.Linq;
     using System.Runtime.CompilerServices;
     using Feedback;
-    using OperaIMS;
-    using Pegasus.Opera3SE.DatabaseHealthChecker.Cache;
-    using Pegasus.Opera3SE.DatabaseHealthChecker.Data.FoxPro;
     using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-    using Pegasus.Opera3SE.DatabaseHealthChecker.MedicalSupplies;
-    using Pegasus.Opera3SE.DatabaseHealthChecker.Utilities;
     using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-    using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.Configuration;
-    using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.Data.FoxPro;
 
     internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {

@@ -8,7 +8,7 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region dmnotes
 

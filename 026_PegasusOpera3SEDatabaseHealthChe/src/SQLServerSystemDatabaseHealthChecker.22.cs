@@ -7,7 +7,6 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionManagers;
 using System.Data.SqlClient;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

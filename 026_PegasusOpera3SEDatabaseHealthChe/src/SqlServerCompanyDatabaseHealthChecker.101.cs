@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Properties;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.Linq;
 using System.Collections.Generic;

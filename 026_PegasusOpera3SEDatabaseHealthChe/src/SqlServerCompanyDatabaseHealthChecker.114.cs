@@ -1,10 +1,7 @@
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Signature;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.Version;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

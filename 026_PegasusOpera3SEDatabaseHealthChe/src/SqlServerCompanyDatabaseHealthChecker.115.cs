@@ -6,21 +6,18 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ValueFilters;
 using System.Data.SqlClient;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Treated as the blank date. A datecreated or datemodified equal to 30/12/1899 is reported
         /// as empty, just like a NULL.
         /// </summary>
-        private DateTime VariantBlankDate = new DateTime(1899, 12, 30);
 
 
-        private SqlServerDatabaseConnection Database { get; set; }
 
 
         //******************************************************************

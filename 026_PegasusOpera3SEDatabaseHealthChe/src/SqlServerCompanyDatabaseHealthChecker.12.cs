@@ -11,11 +11,9 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-	internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
-		private Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails.SqlServerDatabaseConnection Database { get; set; }
 
-		private DateTime VariantBlankDate;
 
 		#region apname
 

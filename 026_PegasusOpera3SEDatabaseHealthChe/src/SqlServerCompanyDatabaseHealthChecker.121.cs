@@ -14,7 +14,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Runs the health checks for SQL Server company databases. Each table check writes its
     /// findings through HealthCheckerFeedback.
     /// </summary>
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Checks the iwxtran table for unreadable values, empty required fields, out-of-range

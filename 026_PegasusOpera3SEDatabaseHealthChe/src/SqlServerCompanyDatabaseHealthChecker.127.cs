@@ -8,10 +8,7 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.Linq;
 using System.Collections.Generic;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Common;
 using System.Data.SqlClient;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.Helpers;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.Extensions;
 
 #endregion
 
@@ -21,7 +18,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Holds the table checks for a company database on SQL Server, using the Database and rule
     /// helpers provided by CoreHealthChecker.
     /// </summary>
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Runs every enabled check on jcline in a fixed order: invalid values, duplicate ids, then
@@ -35,12 +32,12 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
             HealthCheckerFeedback.LogPhaseStart("Table jcline", "jcline", "Job Detail");
 
             // If jcline is missing, no checks run, but the phase is still closed below.
-            if (base.Database.DoesTableExist("jcline"))
+            if (this.Database.DoesTableExist("jcline"))
             {
                 // LocalFields holds the column names actually present in jcline, and every later
                 // check is limited to those columns. Older or trimmed schemas are handled this way
                 // rather than by failing.
-                string[] LocalFields = base.Database.GetAllFieldNames("jcline", "");
+                string[] LocalFields = this.Database.GetAllFieldNames("jcline", "");
 
                 // decimalFields lists the columns whose raw read is guarded in the scan. A column
                 // is added only when the rule is enabled and the column exists in this database.
@@ -170,7 +167,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                     // SELECT * returns every column, so the ordinals kept in dateFields and
                     // checkFields, taken from LocalFields, are assumed to match the reader's
                     // column order.
-                    SqlDataReader tableRecords = base.Database.GetDataReader(@"SELECT * FROM [" + "jcline" + "]", "jcline", "");
+                    SqlDataReader tableRecords = this.Database.GetDataReader(@"SELECT * FROM [" + "jcline" + "]", "jcline", "");
 
                     // A null reader means the query could not be run, and the invalid-value scan
                     // is then skipped without any message of its own.
@@ -747,7 +744,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 
                         // Only groups with more than one row are returned. An empty table or one
                         // with unique ids gives no rows and no messages.
-                        SqlDataReader tableRecords = base.Database.GetDataReader("SELECT [id], count(*) FROM [" + "jcline" + "] GROUP BY [id] HAVING count(*) > 1", "jcline", "");
+                        SqlDataReader tableRecords = this.Database.GetDataReader("SELECT [id], count(*) FROM [" + "jcline" + "] GROUP BY [id] HAVING count(*) > 1", "jcline", "");
 
                         if (tableRecords != null)
                         {
@@ -789,7 +786,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                             // The parent's columns are read before the query is built. A parent
                             // table without the key columns skips the check instead of failing in
                             // SQL.
-                            string[] ForeignFields = base.Database.GetAllFieldNames("jccost", "jcline");
+                            string[] ForeignFields = this.Database.GetAllFieldNames("jccost", "jcline");
 
                             if (ForeignFields.Contains("jo_ccode") &&
                                 ForeignFields.Contains("jo_rate"))
@@ -797,7 +794,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                 // A line counts as orphaned when no jccost row matches both
                                 // jd_ccode and jd_rate. Lines with a blank code and a zero rate
                                 // are left out. A line with code 'A' and rate 0 is still checked.
-                                IDataReader orphanedRecords = base.Database.GetDataReader(@"SELECT child.* FROM [" + "jcline" + "] child LEFT OUTER JOIN [" + "jccost" + "] parent on child.[jd_ccode] = parent.[jo_ccode] and child.[jd_rate] = parent.[jo_rate] where parent.[jo_ccode] is null and (child.[jd_ccode] <> '' or child.[jd_rate] <> (0)) ", "jcline", "");
+                                IDataReader orphanedRecords = this.Database.GetDataReader(@"SELECT child.* FROM [" + "jcline" + "] child LEFT OUTER JOIN [" + "jccost" + "] parent on child.[jd_ccode] = parent.[jo_ccode] and child.[jd_rate] = parent.[jo_rate] where parent.[jo_ccode] is null and (child.[jd_ccode] <> '' or child.[jd_rate] <> (0)) ", "jcline", "");
 
                                 if (orphanedRecords != null)
                                 {
@@ -831,14 +828,14 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                             HealthCheckerFeedback.LogStartTime("DHC.Table.jcline,jchead,Orphans");
                             HealthCheckerFeedback.LogPhaseMessage("Checking for orphaned records");
 
-                            string[] ForeignFields = base.Database.GetAllFieldNames("jchead", "jcline");
+                            string[] ForeignFields = this.Database.GetAllFieldNames("jchead", "jcline");
 
                             if (ForeignFields.Contains("jh_cstdoc") &&
                                 ForeignFields.Contains("jh_phase"))
                             {
                                 // A jcline row is matched to jchead on both jd_cstdoc and
                                 // jd_phase. Lines where both are blank are not reported.
-                                IDataReader orphanedRecords = base.Database.GetDataReader(@"SELECT child.* FROM [" + "jcline" + "] child LEFT OUTER JOIN [" + "jchead" + "] parent on child.[jd_cstdoc] = parent.[jh_cstdoc] and child.[jd_phase] = parent.[jh_phase] where parent.[jh_cstdoc] is null and (child.[jd_cstdoc] <> '' or child.[jd_phase] <> '') ", "jcline", "");
+                                IDataReader orphanedRecords = this.Database.GetDataReader(@"SELECT child.* FROM [" + "jcline" + "] child LEFT OUTER JOIN [" + "jchead" + "] parent on child.[jd_cstdoc] = parent.[jh_cstdoc] and child.[jd_phase] = parent.[jh_phase] where parent.[jh_cstdoc] is null and (child.[jd_cstdoc] <> '' or child.[jd_phase] <> '') ", "jcline", "");
 
                                 if (orphanedRecords != null)
                                 {
@@ -867,13 +864,13 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                             HealthCheckerFeedback.LogStartTime("DHC.Table.jcline,jphead,Orphans");
                             HealthCheckerFeedback.LogPhaseMessage("Checking for orphaned records");
 
-                            string[] ForeignFields = base.Database.GetAllFieldNames("jphead", "jcline");
+                            string[] ForeignFields = this.Database.GetAllFieldNames("jphead", "jcline");
 
                             if (ForeignFields.Contains("jf_profile"))
                             {
                                 // jd_profile must match a jphead jf_profile row unless it is
                                 // blank.
-                                IDataReader orphanedRecords = base.Database.GetDataReader(@"SELECT child.* FROM [" + "jcline" + "] child LEFT OUTER JOIN [" + "jphead" + "] parent on child.[jd_profile] = parent.[jf_profile] where parent.[jf_profile] is null and (child.[jd_profile] <> '') ", "jcline", "");
+                                IDataReader orphanedRecords = this.Database.GetDataReader(@"SELECT child.* FROM [" + "jcline" + "] child LEFT OUTER JOIN [" + "jphead" + "] parent on child.[jd_profile] = parent.[jf_profile] where parent.[jf_profile] is null and (child.[jd_profile] <> '') ", "jcline", "");
 
                                 if (orphanedRecords != null)
                                 {
@@ -902,12 +899,12 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                             HealthCheckerFeedback.LogStartTime("DHC.Table.jcline,cname,Orphans");
                             HealthCheckerFeedback.LogPhaseMessage("Checking for orphaned records");
 
-                            string[] ForeignFields = base.Database.GetAllFieldNames("cname", "jcline");
+                            string[] ForeignFields = this.Database.GetAllFieldNames("cname", "jcline");
 
                             if (ForeignFields.Contains("cn_ref"))
                             {
                                 // jd_stref must match a cname cn_ref row unless it is blank.
-                                IDataReader orphanedRecords = base.Database.GetDataReader(@"SELECT child.* FROM [" + "jcline" + "] child LEFT OUTER JOIN [" + "cname" + "] parent on child.[jd_stref] = parent.[cn_ref] where parent.[cn_ref] is null and (child.[jd_stref] <> '') ", "jcline", "");
+                                IDataReader orphanedRecords = this.Database.GetDataReader(@"SELECT child.* FROM [" + "jcline" + "] child LEFT OUTER JOIN [" + "cname" + "] parent on child.[jd_stref] = parent.[cn_ref] where parent.[cn_ref] is null and (child.[jd_stref] <> '') ", "jcline", "");
 
                                 if (orphanedRecords != null)
                                 {

@@ -9,7 +9,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// <summary>
     /// SQL Server health checker class specifically for the Company data
     /// </summary>
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Search for and log any issues inside the jeline table

@@ -12,7 +12,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 	/// Partial class holding the validation pass for the arhead table; each ValidateTable_ method
 	/// logs a phase start and always closes it with LogPhaseEnd, even when the table is missing.
 	/// </summary>
-	internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
 		/// <summary>
 		/// Runs three independent passes over arhead in order: per-row value checks, duplicate

@@ -1,6 +1,5 @@
 using Pegasus.Opera3SE.DatabaseHealthChecker.Constants;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Enumerations;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
@@ -14,11 +13,9 @@ using static Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods.HealthCheck
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private SqlServerDatabaseConnection Database { get; set; }
 
-        private DateTime VariantBlankDate;
 
         /// <summary>
         /// Checks the jphead table in up to two passes. The first reads every row for unreadable

@@ -21,17 +21,15 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// We will report these as errors and give the user the opportunity 
     /// to fix these errors before committing the data migration
     /// </summary>
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Date value treated as blank when checking required date fields.
         /// </summary>
-        private DateTime VariantBlankDate;
 
         /// <summary>
         /// Connection used for every query and table lookup in this checker.
         /// </summary>
-        private SqlServerDatabaseConnection Database { get; set; }
 
         /// <summary>
         /// Jsctr Table : Subcontractor transactions - Validate the fields to check for any errors and remedy where possible

@@ -4,12 +4,8 @@ using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.Data.SqlClient;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ProgressManager;
 using System.ComponentModel.Composition;
-using CommonInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using UpgradeHelpers.Helpers;
-using Pegasus.Opera3SE.DatabaseHealthCheckerResources.IndependentLanguageResources;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Data;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers.Rules;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 using System.Data;
@@ -13,11 +11,9 @@ using System.Data.SqlClient;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
 
-        private SqlServerDatabaseConnection Database { get; set; }
 
         private void ValidateTable_ldefa()
         {

@@ -9,9 +9,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
   using System.Linq;
   using ExtensionMethods;
   using Feedback;
-  using Generic;
-  using Pegasus.Opera3SE.SQL;
-  using Properties;
   using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
   /// <summary>

@@ -4,15 +4,12 @@ using System.ComponentModel.Composition;
 using System.Data.SqlClient;
 using System.Linq;
 
-using Pegasus.Opera3SE.DatabaseHealthChecker.Configuration;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Events;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseVersionManager;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -9,7 +9,6 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ErrorReporting;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 

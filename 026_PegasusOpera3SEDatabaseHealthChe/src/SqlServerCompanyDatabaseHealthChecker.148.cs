@@ -4,13 +4,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using Pegasus.Common;
-using Pegasus.Common.Managers;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using System.Security.Cryptography;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using OperaIMS = Opera15.IMS;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

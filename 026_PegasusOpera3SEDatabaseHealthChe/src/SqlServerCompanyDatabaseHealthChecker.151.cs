@@ -14,18 +14,16 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
   /// Validates the nmrdet table. It runs one pass over all rows to find invalid values, then runs a
   /// grouped query to find duplicate ids.
   /// </summary>
-  internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+  internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
   {
     ///
     ///
     /// PRIVATE PROPERTIES
     ///
     ///
-    private DateTime VariantBlankDate;
     /// <summary>
     /// Connection used for every table lookup and reader opened in this class.
     /// </summary>
-    private SqlServerDatabaseConnection Database { get; set; }
 
     ///
     ///

@@ -4,9 +4,6 @@ using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Repairs;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Views;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Views.ModalWindows;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

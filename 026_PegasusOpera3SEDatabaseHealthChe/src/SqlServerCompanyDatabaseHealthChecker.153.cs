@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Extensions;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Helpers;
 using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.Data.SqlClient;

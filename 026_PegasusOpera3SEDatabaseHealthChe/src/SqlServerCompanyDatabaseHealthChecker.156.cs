@@ -7,7 +7,6 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.Data.SqlClient;
 using System.Data;
-using FWDatabases;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

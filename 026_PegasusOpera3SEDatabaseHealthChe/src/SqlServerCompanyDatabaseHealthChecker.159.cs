@@ -6,10 +6,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.Data;
-using Pegasus.Opera3SE.Data.SqlServer;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Tables;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -1,16 +1,7 @@
-using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnection;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Migration;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ReverseEngineer;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Utilities;
-using Pegasus.Opera3SE.DatabaseHealthChecker.XMLUtilities.DataHistory;
-using Pegasus.Opera3SE.DatabaseHealthCheckerCore.FileMappings;
-using Pegasus.Opera3SE.DatabaseHealthCheckerCore.Output;
-using Pegasus.Opera3SE.DatabaseHealthCheckerCore.Utilities;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DiagnosticsFileMappings;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -18,11 +9,9 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
 
-        private SqlServerDatabaseConnection Database { get; set; }
 
         #region Table ascrpt v2 and v3
 

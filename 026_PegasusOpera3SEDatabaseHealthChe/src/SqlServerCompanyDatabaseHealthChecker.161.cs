@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Database;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Settings;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
@@ -17,7 +16,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Partial health checker class; this file holds the checks for the rectified allocations table
     /// pdealloch, driven by the rule switches tested through DoCheckRule.
     /// </summary>
-    class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region Properties
 
@@ -27,7 +26,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
         /// <value>
         /// The database.
         /// </value>
-        private SqlServerDatabaseConnection Database { get; set; }
 
         #endregion
 
@@ -37,7 +35,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
         /// Equals DateTime.MinValue (01/01/0001). A date column that reads back as this value is
         /// treated as empty, the same as a NULL.
         /// </summary>
-        DateTime VariantBlankDate = new DateTime();
 
         #endregion
 

@@ -13,7 +13,6 @@ using HealthCheckerExtensionMethods = Pegasus.Opera3SE.DatabaseHealthChecker.Ext
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
-using OperaUtilities = OperaIMS.Admin.Utilities;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -14,7 +14,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// This class checks a company database for invalid values
     /// This is for check database specifically for SQL Server database
     /// </summary>
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// This function is specifically used to check the pparm table for invalid values and duplicates

@@ -8,10 +8,8 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private SqlServerDatabaseConnection Database { get; set; }
-        private DateTime VariantBlankDate;
 
         /// <summary>
         /// Checks the pview table for unreadable ids, very old dates, required fields left empty,

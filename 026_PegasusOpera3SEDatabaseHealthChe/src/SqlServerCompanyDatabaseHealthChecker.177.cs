@@ -1,18 +1,14 @@
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Models.Tables;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ViewModels;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Models.Results;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Constants;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Rules;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
+using Pegasus.Opera3SE.DatabaseHealthChecker.Constants;
     internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         private void ValidateTable_sdealloct()

@@ -4,11 +4,7 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ExternalInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Plugins;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Core;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Models;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 using System.Data.SqlClient;

@@ -5,10 +5,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.SystemUtilities;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.Dynamic;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Exceptions;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

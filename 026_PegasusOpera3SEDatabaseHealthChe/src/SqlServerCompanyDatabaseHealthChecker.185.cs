@@ -5,8 +5,6 @@ using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Configuration;
-using OperaIMS;
 using System.Data;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

@@ -4,7 +4,6 @@ using System.ComponentModel.Composition;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
-using Pegasus.Opera3SE.CommonUtility;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;

@@ -7,11 +7,9 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
+using Pegasus.Opera3SE.DatabaseHealthChecker.Constants;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.MiscellaneousClasses;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Resources_Messages;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using OpDatabases;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

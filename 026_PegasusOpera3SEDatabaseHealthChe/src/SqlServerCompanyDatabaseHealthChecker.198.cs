@@ -1,11 +1,9 @@
 using System;
 using System.Data;
-using Pegasus.Common;
 using System.Linq;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Collections.Generic;
-using Pegasus.Common.DataAccess;
 using Pegasus.Opera3SE.DatabaseHealthChecker;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;

@@ -13,7 +13,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 	/// Health checker for the SQL Server company database. Each ValidateTable_ method checks one
 	/// table and is bracketed by LogPhaseStart and LogPhaseEnd, so feedback is grouped per table.
 	/// </summary>
-	internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
 		/// <summary>
 		/// Checks the wepen table in four passes: unreadable values, suspect dates, empty and

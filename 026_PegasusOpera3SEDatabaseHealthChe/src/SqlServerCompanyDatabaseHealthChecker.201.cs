@@ -5,8 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Properties;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Utilities;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 // ReSharper disable once CheckNamespace

@@ -1,12 +1,8 @@
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseHelper;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Common;
-using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseHelper.SQLServer;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

@@ -11,7 +11,6 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.ConfigurationSettings;
 
 #endregion
 

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.StatementHandling;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
@@ -135,8 +134,8 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                     {
                                         DateTime dateValue = readerInvalid.GetDateTime(dField.Key);
                                         if (dateValue.Year < 1753)
-                                            HealthCheckerFeedback.LogTableError("wsqddt", readerInvalid, $"Invalid date '{dateValue.ToString("dd/MM/yyyy")}' in field '{dField.Value}'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", firstFieldInError: true);
-                                        else HealthCheckerFeedback.LogTableWarning("wsqddt", readerInvalid, $"Suspect date '{dateValue.ToString("dd/MM/yyyy")}' in field '{dField.Value}'. Very old date encountered.", "id", "Unique ID", firstFieldInError: true);
+                                            HealthCheckerFeedback.LogTableError("wsqddt", readerInvalid, $"Invalid date '{dateValue.ToString("dd/MM/yyyy")}' in field '{dField.Value}'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", doGiveImmediateFeedback: true);
+                                        else HealthCheckerFeedback.LogTableWarning("wsqddt", readerInvalid, $"Suspect date '{dateValue.ToString("dd/MM/yyyy")}' in field '{dField.Value}'. Very old date encountered.", "id", "Unique ID", doGiveImmediateFeedback: true);
                                     }
                                 }
                             }

@@ -6,7 +6,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     using System.Collections.Generic;
     using System.Linq;
     using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-    using Pegasus.Opera3SE.DatabaseHealthChecker.Configuration;
     using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
     using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
     using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;

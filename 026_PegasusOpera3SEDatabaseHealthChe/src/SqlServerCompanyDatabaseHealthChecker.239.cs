@@ -1,16 +1,11 @@
-using Pegasus.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseInterface;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseSettings;
 using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckerLoggers;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Loggers;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
@@ -127,9 +122,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                     // is the lowest value the SQL Server datetime type accepts;
                                     // dates from 1753 up to 1898 are only warned about as suspect.
                                     if (dateTime.Year < 1753)
-                                        HealthCheckerFeedback.LogTableError("zwximsdh", reader, "Invalid date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + dateField.Value + "'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", firstError: true);
+                                        HealthCheckerFeedback.LogTableError("zwximsdh", reader, "Invalid date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + dateField.Value + "'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", doGiveImmediateFeedback: true);
                                     else
-                                        HealthCheckerFeedback.LogTableWarning("zwximsdh", reader, "Suspect date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + dateField.Value + "'. Very old date encountered.", "id", "Unique ID", firstError: true);
+                                        HealthCheckerFeedback.LogTableWarning("zwximsdh", reader, "Suspect date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + dateField.Value + "'. Very old date encountered.", "id", "Unique ID", doGiveImmediateFeedback: true);
                                 }
                             }
 
@@ -319,7 +314,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                             {
                                 // firstError is true only for the first row returned, so the
                                 // header for this group of findings is logged once.
-                                HealthCheckerFeedback.LogTableError("zwximsdh", reader, "Duplicate values '" + reader.GetExpression("id") + "' found in 'id'. This should be unique.", "id", "Unique ID", firstError: readCount == 0);
+                                HealthCheckerFeedback.LogTableError("zwximsdh", reader, "Duplicate values '" + reader.GetExpression("id") + "' found in 'id'. This should be unique.", "id", "Unique ID", doGiveImmediateFeedback: readCount == 0);
 
                                 readCount++;
                                 // readCount is reset at 100,000 only to keep it bounded; resetting
@@ -359,7 +354,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                 int readCount = 0;
                                 while (reader.Read())
                                 {
-                                    HealthCheckerFeedback.LogTableError("zwximsdh", reader, "Referential integrity issue. No matching record can be found in 'zwximb' for foreign key '" + reader["zsh_btchid"].ToKeyDisplayText() + "'", "id", "Unique ID", firstError: readCount == 0);
+                                    HealthCheckerFeedback.LogTableError("zwximsdh", reader, "Referential integrity issue. No matching record can be found in 'zwximb' for foreign key '" + reader["zsh_btchid"].ToKeyDisplayText() + "'", "id", "Unique ID", doGiveImmediateFeedback: readCount == 0);
 
                                     readCount++;
                                     if (readCount == 100000) readCount = 0;

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-	internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
 		/// <summary>
 		/// Validates table cfact in three passes: a row-by-row scan for unreadable, out-of-range
@@ -195,11 +195,11 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 									DateTime dateTime = dataReader.GetDateTime(item2.Key);
 									if (dateTime.Year < 1753)
 									{
-										HealthCheckerFeedback.LogTableError("cfact", dataReader, "Invalid date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + item2.Value + "'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", exitOnError: true);
+										HealthCheckerFeedback.LogTableError("cfact", dataReader, "Invalid date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + item2.Value + "'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", doGiveImmediateFeedback: true);
 									}
 									else
 									{
-										HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Suspect date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + item2.Value + "'. Very old date encountered.", "id", "Unique ID", exitOnError: true);
+										HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Suspect date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + item2.Value + "'. Very old date encountered.", "id", "Unique ID", doGiveImmediateFeedback: true);
 									}
 								}
 							}

@@ -1,6 +1,5 @@
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.HealthCheckers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +28,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
             // The phase is opened before the table-existence test, and LogPhaseEnd at the bottom
             // runs either way, so a missing table still gets a start and end entry with nothing
             // logged between them.
-            HealthCheckerFeedback.LogPhaseStart("Table cline", tableName: "cline", tableDescription: "W/Order Lines");
+            HealthCheckerFeedback.LogPhaseStart("Table cline", phaseTable: "cline", phaseTableCaption: "W/Order Lines");
 
             if (Database.DoesTableExist("cline"))
             {

@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Core;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Core.Data;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.Data;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.DataTypeValidation;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.Feedback;
 using System.Collections.Concurrent;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
@@ -17,7 +12,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// <summary>
     /// Health checker for a SQL Server Company Database
     /// </summary>
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Checks every row of crline for unreadable numbers, very old dates, empty required fields

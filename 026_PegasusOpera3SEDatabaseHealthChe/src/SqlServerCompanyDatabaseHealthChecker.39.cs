@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.Opera3SE.DatabaseHealthChecker.CoreFunctions;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
@@ -76,7 +75,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 
                     // This start time is paired with the LogEndTime call after the reader closes,
                     // under the same key.
-                    var theElapsedTime = HealthCheckerFeedback.LogStartTime("DHC.Table.ctakepr,Summary,Invalid values");
+                    HealthCheckerFeedback.LogStartTime("DHC.Table.ctakepr,Summary,Invalid values");
 
                     // Get the list of all columns in this table
                     var theDataReader = Database.GetDataReader("SELECT * FROM [ctakepr]", "ctakepr");
@@ -566,7 +565,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                 if (DoCheckRule(HealthCheckerRuleTypes.Duplicate))
                 {
                     // This start time is paired with the LogEndTime call at the end of this block.
-                    var theElapsedTime = HealthCheckerFeedback.LogStartTime("DHC.Table.ctakepr,Summary,Duplicates");
+                    HealthCheckerFeedback.LogStartTime("DHC.Table.ctakepr,Summary,Duplicates");
 
                     // Do we have a code column?
                     if (!HealthCheckerFeedback.Result.ProcessCancelled && theFieldNames.Contains("ctk_code"))

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Pegasus.Opera3SE.DatabaseHealthChecker.DataAccess;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using System.Data.SqlClient;
 

@@ -1,7 +1,6 @@
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
     using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-    using Pegasus.Opera3SE.SystemInformation.Database;
 
     using System;
     using System.Collections.Generic;

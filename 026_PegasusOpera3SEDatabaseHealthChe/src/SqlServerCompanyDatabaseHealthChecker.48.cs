@@ -5,12 +5,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection.Emit;
-using Pegasus.Opera3SE.DatabaseHealthChecker.DynamicModel;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.LegacyModel;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.ModelObjects;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

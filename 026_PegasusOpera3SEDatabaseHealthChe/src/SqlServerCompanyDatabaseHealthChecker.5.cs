@@ -14,11 +14,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Runs the health checks for company tables on SQL Server. Each table has its own validation
     /// method, and each method logs its results through HealthCheckerFeedback.
     /// </summary>
-    internal class SqlServerCompanyDatabaseHealthChecker: CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker: CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
 
-        private SqlServerDatabaseConnection Database { get; set; }
 
         /// <summary>
         /// Checks the accode table for unreadable values, old dates, empty required values, av_parm

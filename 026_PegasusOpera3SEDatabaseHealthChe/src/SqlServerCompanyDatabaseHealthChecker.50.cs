@@ -7,9 +7,6 @@ using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Utilities;
-using Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckerResults;
-using Pegasus.Opera3SE.DatabaseHealthChecker.OperaIniSectionFields;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

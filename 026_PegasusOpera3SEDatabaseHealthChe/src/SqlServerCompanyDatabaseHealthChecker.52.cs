@@ -8,7 +8,6 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.Data.SqlClient;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.DataValues;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -10,10 +10,8 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private SqlServerDatabaseConnection Database { get; set; }
-        private DateTime VariantBlankDate;
         private void ValidateTable_dmdept()
         {
             // Every check for the dmdept table is bracketed by this phase start and the

@@ -4,9 +4,7 @@ using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Results;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using OperaIMS;
 using System.Data;
 using System.Data.SqlClient;
 

@@ -1,4 +1,3 @@
-using Pegasus.Common;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
@@ -10,11 +9,9 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-	internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
-		private DateTime VariantBlankDate;
 
-		private SqlServerDatabaseConnection Database { get; set; }
 
 		/// <summary>
 		/// Checks the model order header table in one pass per rule group. Each check runs only if

@@ -5,8 +5,8 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     using System.Data.SqlClient;
     using System.Linq;
     using DatabaseConnectionDetails;
-    using DatabaseHealthChecker.ExtensionMethods;
-    using DatabaseHealthChecker.Feedback;
+    using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
+    using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
     using DatabaseHealthCheckerInterfaces;
 
     partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker

@@ -9,17 +9,15 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region Database Properties
 
-        private SqlServerDatabaseConnection Database { get; set; }
 
         #endregion
 
         #region Private Variables
 
-        private DateTime VariantBlankDate;
 
         #endregion
 

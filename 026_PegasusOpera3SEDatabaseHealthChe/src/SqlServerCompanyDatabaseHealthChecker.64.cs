@@ -16,7 +16,7 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-	internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+	internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
 		#region Table Validation
 

@@ -6,12 +6,7 @@ using System.Data.Common;
 
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Gauge;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Error;
-using Pegasus.Opera3SE.DatabaseHealthChecker.FixError;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Display;
 using Pegasus.Opera3SE.DatabaseHealthChecker;
-using OperaIMS;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

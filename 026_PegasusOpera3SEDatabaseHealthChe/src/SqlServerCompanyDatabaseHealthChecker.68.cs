@@ -16,10 +16,10 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
 
             // If the table is missing, no checks run, but the phase start and end are still
             // logged.
-            if (Database.DoesTableExist(table: "dmphase")) {
+            if (Database.DoesTableExist(tableName: "dmphase")) {
                 // Every check below is added only when its column appears in this list. So a table
                 // that lacks a column just skips the checks for it, and nothing fails.
-                string[] fName = Database.GetAllFieldNames(table: "dmphase", pointerFieldName: "");
+                string[] fName = Database.GetAllFieldNames(table: "dmphase", tableName: "");
 
 
                 // These columns get only a read test on every row. The name CheckForNull does not
@@ -107,7 +107,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                     HealthCheckerFeedback.LogPhaseMessage("Checking for invalid values");
                     HealthCheckerFeedback.LogStartTime("DHC.Table.dmphase,Summary,Invalid values");
                     // A null reader is skipped, but the phase end time below is still logged.
-                    SqlDataReader rd = Database.GetDataReader(strSQL: "SELECT * FROM [dmphase]", Table: "dmphase", PointerFldName: "");
+                    SqlDataReader rd = Database.GetDataReader(sql: "SELECT * FROM [dmphase]", tableName: "dmphase", pointerFieldName: "");
                     if (rd != null) {
                         int recordsRead = 0;
                         bool firstRecord = true;
@@ -134,21 +134,21 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                     // lets the report give a plain cause instead of the raw text.
                                     if (ioex.Message.StartsWith("The provider could not determine the Decimal value")) {
                                         HealthCheckerFeedback.LogTableError(
-                                            ADOTableName: "dmphase",
-                                            dr: rd,
-                                            message: $"Cannot read value from 'dmphase.{s}'. The most likely reason for this is that the value assigned to the field is too large for the field to hold.",
-                                            pointerFieldName: "id",
-                                            pointerFieldDesc: "Id",
-                                            firstRecord: firstRecord
+                                            tableName: "dmphase",
+                                            reader: rd,
+                                            exceptionMessage: $"Cannot read value from 'dmphase.{s}'. The most likely reason for this is that the value assigned to the field is too large for the field to hold.",
+                                            keyFields: "id",
+                                            keyFieldCaptions: "Id",
+                                            doGiveImmediateFeedback: firstRecord
                                         );
                                     } else {
                                         HealthCheckerFeedback.LogTableError(
-                                            ADOTableName: "dmphase",
-                                            dr: rd,
-                                            message: $"Cannot read value from 'dmphase.{s}'. Reason: {ioex.Message}.",
-                                            pointerFieldName: "id",
-                                            pointerFieldDesc: "Id",
-                                            firstRecord: firstRecord
+                                            tableName: "dmphase",
+                                            reader: rd,
+                                            exceptionMessage: $"Cannot read value from 'dmphase.{s}'. Reason: {ioex.Message}.",
+                                            keyFields: "id",
+                                            keyFieldCaptions: "Id",
+                                            doGiveImmediateFeedback: firstRecord
                                         );
                                     }
                                     
@@ -160,12 +160,12 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                 }
                                 catch (Exception ex) {
                                     HealthCheckerFeedback.LogTableError(
-                                        ADOTableName: "dmphase",
-                                        dr: rd,
-                                        message: $"Cannot read value from 'dmphase.{s}'. Reason: {ex.Message}.",
-                                        pointerFieldName: "id",
-                                        pointerFieldDesc: "Id",
-                                        firstRecord: firstRecord
+                                        tableName: "dmphase",
+                                        reader: rd,
+                                        exceptionMessage: $"Cannot read value from 'dmphase.{s}'. Reason: {ex.Message}.",
+                                        keyFields: "id",
+                                        keyFieldCaptions: "Id",
+                                        doGiveImmediateFeedback: firstRecord
                                     );
                                     firstRecord = false;
                                 }
@@ -191,21 +191,21 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                     // to 1898 are only warnings, as suspect old dates.
                                     if (dtX.Year < 1753)
                                         HealthCheckerFeedback.LogTableError(
-                                            ADOTableName: "dmphase",
-                                            dr: rd,
-                                            message: "Invalid date '" + dtX.ToString("dd/MM/yyyy") + "' in field '" + kvp.Value + "'. Cannot have a date prior to 01/01/1753.",
-                                            pointerFieldName: "id",
-                                            pointerFieldDesc: "Unique ID",
-                                            firstRecord: true
+                                            tableName: "dmphase",
+                                            reader: rd,
+                                            exceptionMessage: "Invalid date '" + dtX.ToString("dd/MM/yyyy") + "' in field '" + kvp.Value + "'. Cannot have a date prior to 01/01/1753.",
+                                            keyFields: "id",
+                                            keyFieldCaptions: "Unique ID",
+                                            doGiveImmediateFeedback: true
                                         );
                                     else
                                         HealthCheckerFeedback.LogTableWarning(
-                                            ADOTableName: "dmphase",
-                                            dr: rd,
-                                            message: "Suspect date '" + dtX.ToString("dd/MM/yyyy") + "' in field '" + kvp.Value + "'. Very old date encountered.",
-                                            pointerFieldName: "id",
-                                            pointerFieldDesc: "Unique ID",
-                                            firstRecord: true
+                                            tableName: "dmphase",
+                                            reader: rd,
+                                            exceptionMessage: "Suspect date '" + dtX.ToString("dd/MM/yyyy") + "' in field '" + kvp.Value + "'. Very old date encountered.",
+                                            keyFields: "id",
+                                            keyFieldCaptions: "Unique ID",
+                                            doGiveImmediateFeedback: true
                                         );
                                 }
                             }
@@ -226,21 +226,21 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                                 if (rd.IsDBNull(kvp.Key) || rd.GetInt32Safe(kvp.Key) == 0 && !IsPreMigrationHealthCheck) {
                                                     if(IsVoided)
                                                         HealthCheckerFeedback.LogTableWarning(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: "Field 'dmphase.id' value is empty but should have a value",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: "Field 'dmphase.id' value is empty but should have a value",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                     else
                                                         HealthCheckerFeedback.LogTableError(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: "Field 'dmphase.id' value is empty but should have a value",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: "Field 'dmphase.id' value is empty but should have a value",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                     firstRecord = false;
                                                 }
@@ -253,21 +253,21 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                                 if (rd.IsDBNull(kvp.Key) || rd.GetDateTime(kvp.Key) == VariantBlankDate) {
                                                     if(IsVoided)
                                                         HealthCheckerFeedback.LogTableWarning(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: "Field 'dmphase.datecreated' value is empty but should have a value",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: "Field 'dmphase.datecreated' value is empty but should have a value",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                     else
                                                         HealthCheckerFeedback.LogTableError(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: "Field 'dmphase.datecreated' value is empty but should have a value",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: "Field 'dmphase.datecreated' value is empty but should have a value",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                     firstRecord = false;
                                                 }
@@ -278,21 +278,21 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                                 if (rd.IsDBNull(kvp.Key) || rd.GetDateTime(kvp.Key) == VariantBlankDate) {
                                                     if(IsVoided)
                                                         HealthCheckerFeedback.LogTableWarning(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: "Field 'dmphase.datemodified' value is empty but should have a value",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: "Field 'dmphase.datemodified' value is empty but should have a value",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                     else
                                                         HealthCheckerFeedback.LogTableError(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: "Field 'dmphase.datemodified' value is empty but should have a value",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: "Field 'dmphase.datemodified' value is empty but should have a value",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                     firstRecord = false;
                                                 }
@@ -304,21 +304,21 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                                 if (rd.IsDBNull(kvp.Key) || rd.GetInt16Safe(kvp.Key) == 0) {
                                                     if(IsVoided)
                                                         HealthCheckerFeedback.LogTableWarning(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: "Field 'dmphase.state' value is empty but should have a value",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: "Field 'dmphase.state' value is empty but should have a value",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                     else
                                                         HealthCheckerFeedback.LogTableError(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: "Field 'dmphase.state' value is empty but should have a value",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: "Field 'dmphase.state' value is empty but should have a value",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                     firstRecord = false;
                                                 }
@@ -336,12 +336,12 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                                     // jid range problems below are errors.
                                                     if (num1 != 0 && rd.FieldValueIsLess(kvp.Key, fVal)) {
                                                         HealthCheckerFeedback.LogTableWarning(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: $"Field 'dmphase.budget' value '{num1}' is less than the expected minimum value '-99999999999' for this field",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: $"Field 'dmphase.budget' value '{num1}' is less than the expected minimum value '-99999999999' for this field",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                         firstRecord = false;
                                                     }
@@ -357,12 +357,12 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                                     // as below the minimum, while 100000000000 passes.
                                                     if (num1 != 0 && rd.FieldValueIsGreater(kvp.Key, fVal)) {
                                                         HealthCheckerFeedback.LogTableWarning(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: $"Field 'dmphase.budget' value '{num1}' is greater than the expected maximum value '999999999999' for this field",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: $"Field 'dmphase.budget' value '{num1}' is greater than the expected maximum value '999999999999' for this field",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                         firstRecord = false;
                                                     }
@@ -379,12 +379,12 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                                     // and -100 as too small, but 0 is not checked.
                                                     if (num1 != 0 && rd.FieldValueIsLess(kvp.Key, fVal)) {
                                                         HealthCheckerFeedback.LogTableError(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: $"Field 'dmphase.percentage' value '{num1}' is less than the allowed minimum value '-99' that should be stored in the database field",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: $"Field 'dmphase.percentage' value '{num1}' is less than the allowed minimum value '-99' that should be stored in the database field",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                         firstRecord = false;
                                                     }
@@ -396,12 +396,12 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                                     decimal fVal = 999.00M;
                                                     if (num1 != 0 && rd.FieldValueIsGreater(kvp.Key, fVal)) {
                                                         HealthCheckerFeedback.LogTableError(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: $"Field 'dmphase.percentage' value '{num1}' is greater than the allowed maximum value '999' that should be stored in the database field",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: $"Field 'dmphase.percentage' value '{num1}' is greater than the allowed maximum value '999' that should be stored in the database field",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                         firstRecord = false;
                                                     }
@@ -417,12 +417,12 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                                     // Zero and NULL are never range-checked.
                                                     if (num1 != 0 && rd.FieldValueIsLess(kvp.Key, fVal)) {
                                                         HealthCheckerFeedback.LogTableError(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: $"Field 'dmphase.jid' value '{num1}' is less than the allowed minimum value '-999999999' that should be stored in the database field",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: $"Field 'dmphase.jid' value '{num1}' is less than the allowed minimum value '-999999999' that should be stored in the database field",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                         firstRecord = false;
                                                     }
@@ -434,12 +434,12 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                                     decimal fVal = 9999999999.00M;
                                                     if (num1 != 0 && rd.FieldValueIsGreater(kvp.Key, fVal)) {
                                                         HealthCheckerFeedback.LogTableError(
-                                                            ADOTableName: "dmphase",
-                                                            dr: rd,
-                                                            message: $"Field 'dmphase.jid' value '{num1}' is greater than the allowed maximum value '9999999999' that should be stored in the database field",
-                                                            pointerFieldName: "id",
-                                                            pointerFieldDesc: "Id",
-                                                            firstRecord: firstRecord
+                                                            tableName: "dmphase",
+                                                            reader: rd,
+                                                            exceptionMessage: $"Field 'dmphase.jid' value '{num1}' is greater than the allowed maximum value '9999999999' that should be stored in the database field",
+                                                            keyFields: "id",
+                                                            keyFieldCaptions: "Id",
+                                                            doGiveImmediateFeedback: firstRecord
                                                         );
                                                         firstRecord = false;
                                                     }
@@ -468,17 +468,17 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                             // Each row returned is one id value that appears more than once, not
                             // one row for each copy. Rows with a NULL id form a single group, so
                             // several NULL ids are also reported as one duplicate.
-                            SqlDataReader rd = Database.GetDataReader(strSQL: $"SELECT [id], count(*) FROM [dmphase] GROUP BY [id] HAVING count(*) > 1", Table: "dmphase", PointerFldName: "");
+                            SqlDataReader rd = Database.GetDataReader(sql: $"SELECT [id], count(*) FROM [dmphase] GROUP BY [id] HAVING count(*) > 1", tableName: "dmphase", pointerFieldName: "");
                             if (rd != null) {
                                 int i = 0;
                                 while (rd.Read()) {
                                     HealthCheckerFeedback.LogTableError(
-                                        ADOTableName: "dmphase",
-                                        dr: rd,
-                                        message: $"Duplicate values '{rd.GetExpression("id")}' found in 'id'. This should be unique.",
-                                        pointerFieldName: "id",
-                                        pointerFieldDesc: "Id",
-                                        firstRecord: (i == 0)
+                                        tableName: "dmphase",
+                                        reader: rd,
+                                        exceptionMessage: $"Duplicate values '{rd.GetExpression("id")}' found in 'id'. This should be unique.",
+                                        keyFields: "id",
+                                        keyFieldCaptions: "Id",
+                                        doGiveImmediateFeedback: (i == 0)
                                     );
                                     ++i;
                                     if (i == 100000)

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Data;
 using System.Data.OleDb;
-using OperaIMS;
 using System.Text.RegularExpressions;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker;
@@ -94,7 +93,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 
                     // A full-table scan, with one row in memory at a time; a null reader means the
                     // read could not start, and then this pass reports nothing for the table.
-                    SqlDataReader tableReader = base.Database.GetDataReader("SELECT * FROM [adpout]", "adpout", "");
+                    SqlDataReader tableReader = this.Database.GetDataReader("SELECT * FROM [adpout]", "adpout", "");
                     if (tableReader != null)
                     {
                         // Counts batches of 100,000 column reads for progress messages. It does
@@ -593,7 +592,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                         // Returns one row per id that appears more than once, so an id stored
                         // three times is reported once. Null ids form a single group, so several
                         // nulls show up as one duplicate.
-                        SqlDataReader tableReader = base.Database.GetDataReader("SELECT [id], count(*) FROM [adpout] GROUP BY [id] HAVING count(*) > 1", "adpout", "");
+                        SqlDataReader tableReader = this.Database.GetDataReader("SELECT [id], count(*) FROM [adpout] GROUP BY [id] HAVING count(*) > 1", "adpout", "");
                         if (tableReader != null)
                         {
                             int counter = 0;

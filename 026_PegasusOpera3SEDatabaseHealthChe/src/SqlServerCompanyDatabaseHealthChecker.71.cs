@@ -7,7 +7,6 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.Data.SqlClient;
 using System.Linq;
-using sdt = Pegasus.Opera3SE.DatabaseHealthChecker.SupportingDataTables;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

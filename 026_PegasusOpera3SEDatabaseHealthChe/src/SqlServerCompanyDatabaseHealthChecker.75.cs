@@ -1,6 +1,5 @@
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.IResult;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System;
 using System.Collections.Generic;
@@ -11,7 +10,7 @@ using System.Data.SqlClient;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         private void ValidateTable_dmserv()
         {

@@ -13,10 +13,8 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Health checker for a company database held on SQL Server. The connection comes from the
     /// Database property.
     /// </summary>
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        DateTime VariantBlankDate;
-        private SqlServerDatabaseConnection Database { get; set; }
         /// <summary>
         /// Checks dmspeccnd for unreadable values, very old dates, empty required fields and
         /// duplicate code or id values. It logs a phase even when the table is missing: the start

@@ -2,26 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using Pegasus.Opera3SE.Db.Intf.Functionality;
-using Pegasus.Opera3SE.Db.Intf.Scripter;
-using Pegasus.Opera3SE.Db.Intf.SqlDataAccess.Cache;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Dependencies.BACIntegration.Functions;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Exceptions;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.HealthChecks;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Properties;
 using System.ComponentModel.Composition;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Dependencies.OperaIMS.Account;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
-        private SqlServerDatabaseConnection Database { get; set; }
 
         /// <summary>
         /// Scans dmstype once for unreadable decimals, very old dates and empty mandatory fields,

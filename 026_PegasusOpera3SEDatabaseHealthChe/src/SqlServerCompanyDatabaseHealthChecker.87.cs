@@ -1,7 +1,3 @@
-using OperaIMS;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Extensions;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Configuration;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ViewModels;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;

@@ -14,7 +14,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Runs the validation passes for the supplier-products table. Each pass is gated by its own
     /// rule type, so a caller can switch passes off one at a time.
     /// </summary>
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Phases run in a fixed order: invalid values, duplicates, then orphans. Every phase after

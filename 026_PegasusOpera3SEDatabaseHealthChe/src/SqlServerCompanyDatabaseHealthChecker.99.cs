@@ -3,19 +3,10 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
-using sl = Pegasus.Opera3SE.Gui.Framework.Data.SqlServer;
 
-using OperaIMS;
-using Pegasus.Opera3SE.Data;
-using Pegasus.Opera3SE.Data.SqlServer;
-using Pegasus.Opera3SE.Data.Opera.Licensing;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.RegisteredReportTemplates;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Extensions;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Utilities;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ReportRewrite.Core;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
@@ -25,7 +16,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// This class runs table audits against a SQL Server company database. Each table check logs
     /// its findings through HealthCheckerFeedback.
     /// </summary>
-    internal class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
         #region ValidateTable_fparm
         /// <summary>

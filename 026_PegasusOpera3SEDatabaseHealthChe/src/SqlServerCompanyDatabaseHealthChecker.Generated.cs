@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.Linq;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ProcessHealthCheck;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

@@ -1,3 +1,4 @@
+using Pegasus.Opera3SE.DatabaseHealthChecker.Constants;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using System;

@@ -7,8 +7,6 @@ using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using PegasusDataAccess;
-using PegasusUtilities;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -1,6 +1,3 @@
-using Pegasus.Common;
-using Pegasus.Common.Logging;
-using Pegasus.Opera3SE.DatabaseHealthChecker.CommandLineParser;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;

@@ -2,22 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Pegasus.Common;
-using Pegasus.Common.Logging;
-using Pegasus.Opera3SE.DatabaseConnection;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Base.Responses;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Common;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ProcessingModules;
-using Pegasus.Opera3SE.DatabaseHealthChecker.TableChecker;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Utilities;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Pegasus.OperaBroker.Common;
-using Pegasus.DataAccess;
 using System.Data.SqlClient;
-using Pegasus.OperaBroker.Base;
-using Pegasus.Opera3SE.DatabaseHealthChecker.CrossProcessingModuleFunctionality;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -5,10 +5,6 @@ using System.Linq;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 
-using Pegasus.Common;
-using Pegasus.Common.Logging;
-using Pegasus.Common.DataStructures;
-using Pegasus.Opera3SE.Data;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;

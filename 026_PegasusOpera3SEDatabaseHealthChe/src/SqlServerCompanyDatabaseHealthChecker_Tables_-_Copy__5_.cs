@@ -6,12 +6,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 
-using Pegasus.Opera3SE.DatabaseHealthChecker.Commands;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Commands.SqlCommand;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
-using Pegasus.Opera3SE.DatabaseHealthChecker.OperaHelperMethods;
 
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 

@@ -1,7 +1,5 @@
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Factories;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.Models;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System;
 using System.Collections.Generic;

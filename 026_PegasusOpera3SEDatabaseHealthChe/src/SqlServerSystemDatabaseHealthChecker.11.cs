@@ -7,7 +7,6 @@ using System.Data;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.ValidationRules;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

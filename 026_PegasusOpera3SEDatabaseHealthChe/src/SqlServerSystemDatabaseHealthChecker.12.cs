@@ -5,12 +5,6 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using System.ComponentModel.Composition;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.Logging;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.HealthCheckerExportAttributes;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.HealthCheckerInterfaces;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.OperaIntegration.Configuration;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.Progress;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.DatabaseAccess;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {

@@ -7,10 +7,7 @@ using Pegasus.Common;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers;
-using Pegasus.Common;
-using Pegasus.Opera3SE.DatabaseHealthChecker.HealthChecking;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
-using Frw;
 #if DBREADER
 using Pegasus.Common.DataAccess;
 using Pegasus.Common.DataAccess.Enumerators;
@@ -18,7 +15,7 @@ using Pegasus.Common.DataAccess.Enumerators;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-	internal class SqlServerSystemDatabaseHealthChecker : CoreHealthChecker
+	internal partial class SqlServerSystemDatabaseHealthChecker : CoreHealthChecker
 	{
 		/// <summary>
 		/// Validates the data in Table 'frwnrol'

@@ -1,4 +1,3 @@
-using Pegasus.Opera3SE.DatabaseHealthChecker.DataSources;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

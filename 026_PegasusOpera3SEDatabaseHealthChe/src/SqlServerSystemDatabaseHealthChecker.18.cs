@@ -6,13 +6,7 @@ using System.Data.SqlClient;
 using System.Linq.Expressions;
 using System.ComponentModel.Composition;
 
-using OperaIMS.Internal;
-using OperaIMS;
 
-using Pegasus.Common;
-using Pegasus.Opera2Common;
-using Pegasus.Database;
-using Pegasus.Database.SqlServerExtensions;
 
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;

@@ -16,16 +16,14 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// duplicate ids. Issues go to HealthCheckerFeedback as errors or warnings. A row whose state
     /// is 2 counts as deleted, and its blank-field errors are logged as warnings instead.
     /// </summary>
-    internal class SqlServerSystemDatabaseHealthChecker : CoreHealthChecker
+    internal partial class SqlServerSystemDatabaseHealthChecker : CoreHealthChecker
     {
         // Blank Variant Dates are 1801-01-01 SQL server allows a minimum date of 1753-01-01
-        private DateTime VariantBlankDate = new DateTime(1801, 1, 1);
 
         /// <summary>
         /// This connection is used for the table-exists check, the field list and both readers. It
         /// must be set before ValidateTable_search runs.
         /// </summary>
-        private SqlServerDatabaseConnection Database { get; set; }
 
         /// <summary>
         /// The checks run in a fixed order: per-row value checks first, then the duplicate query.

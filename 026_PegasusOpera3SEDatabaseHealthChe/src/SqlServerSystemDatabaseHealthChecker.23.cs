@@ -7,10 +7,8 @@ using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Collections.Generic;
-using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseUpdates;
 using System.Data;
 using System.Data.Common;
-using Pegasus.Opera3W.HealthChecker;
 
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers

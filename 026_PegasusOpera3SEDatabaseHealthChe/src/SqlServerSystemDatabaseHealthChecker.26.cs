@@ -11,7 +11,7 @@ using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 
 namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
-    internal partial class SqlServerSystemDatabaseHealthChecker : HealthChecker.CoreHealthChecker
+    internal partial class SqlServerSystemDatabaseHealthChecker : CoreHealthChecker
     {
         /// <summary>
         /// Checks the seqgrp table in up to two passes over the data: one row scan for unreadable

@@ -15,10 +15,8 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// Health checker for tables in the SQL Server system database. Each ValidateTable_ method
     /// scans one table and reports its findings through HealthCheckerFeedback.
     /// </summary>
-    class SqlServerSystemDatabaseHealthChecker : CoreHealthChecker
+    partial class SqlServerSystemDatabaseHealthChecker : CoreHealthChecker
     {
-        private DateTime VariantBlankDate;
-        SqlServerDatabaseConnection Database { get; set; }
 
         /// <summary>
         /// Checks bacsformat in two passes: a row-by-row scan for unreadable, very old, empty or

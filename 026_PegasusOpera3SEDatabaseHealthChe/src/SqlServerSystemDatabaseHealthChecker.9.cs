@@ -5,9 +5,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using Pegasus.Opera3SE.DatabaseHealthChecker.DatabaseConnectionDetails;
 using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
-using Pegasus.Opera3SE.DatabaseHealthChecker.FieldMapping;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Feedback;
-using Pegasus.Opera3SE.DatabaseHealthChecker.FileSystem;
 using Pegasus.Opera3SE.DatabaseHealthChecker.Settings;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 

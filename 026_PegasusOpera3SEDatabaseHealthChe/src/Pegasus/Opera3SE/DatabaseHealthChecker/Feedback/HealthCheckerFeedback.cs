@@ -1,3 +1,4 @@
+using Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.IMS.Messages;
 using System;
