@@ -148,7 +148,7 @@ namespace Pegasus.Opera3SE.OperaMigrator
 
 							// The status moves past YetToStart only when the commit step is
 							// reached. Failures before that leave it at YetToStart.
-							systemMigrator.RegisterCompanyMigration(sourceCompany, (proceed ? OperaSystemMigrator.CompanyMigrateStatus.Completed : OperaSystemMigrator.CompanyMigrateStatus.Failed));
+							systemMigrator.RegisterCompanyMigration(sourceCompany, (proceed ? OperaSystemMigrator.CompanyMigrateStatus.Successful : OperaSystemMigrator.CompanyMigrateStatus.Failed));
 
 							FeedbackHandler.LogTaskEnd();
 						}

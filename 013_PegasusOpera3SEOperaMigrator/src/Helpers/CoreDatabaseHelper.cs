@@ -1,4 +1,3 @@
-using MiscFunctions;
 using Pegasus.Opera3SE.OperaMigrator.Feedback.CoreFeedback;
 using System;
 using System.Collections.Generic;

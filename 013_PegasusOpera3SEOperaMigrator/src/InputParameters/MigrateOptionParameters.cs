@@ -57,7 +57,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.InputParameters
         {
             get;
             set;
-        }
+        } = new HealthCheckerRuleTypes[0];
 
         internal bool PerformSystemDataMigration
         {

@@ -83,7 +83,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
         {
             bool value1OK = !FeedbackHandler.Result.ProcessCancelled;
 
-            if (sourceCompany.DatabaseType == OperaDatabaseTypes.Foxpro)
+            if (sourceCompany.DatabaseType == SourceCompanyDetails.DatabaseTypes.Foxpro)
             {
                 healthChecker.SetDatabaseDetails(sourceCompany.DataPath, sourceCompany.CompanyId.ToString());
             }
@@ -190,7 +190,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
         {
             bool value1OK = !FeedbackHandler.Result.ProcessCancelled;
 
-            if (sourceCompany.DatabaseType == OperaDatabaseTypes.Foxpro)
+            if (sourceCompany.DatabaseType == SourceCompanyDetails.DatabaseTypes.Foxpro)
             {
                 sourceCompanyDatabase = new FoxproDatabaseHelper(sourceCompany.CompanyId, sourceCompany.ConnectionString, "source Company");
             }
