@@ -1,10 +1,3 @@
-using ZalreZa.Entity.Cashbook;
-using ZalreZa.Entity.Sales;
-using ZalreZa.Entity.Stock;
-using ZalreZa.Entity.BOM;
-using ZalreZa.Entity.Zaltato;
-using ZalreZa.Entity.Po;
-using ZalreZa.OData.Controllers;
 using Microsoft.AspNetCore.OData.Extensions;
 using Microsoft.OData.Edm;
 using Microsoft.OData.ModelBuilder;

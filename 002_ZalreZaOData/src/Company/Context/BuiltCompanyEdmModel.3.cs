@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Microsoft.OData.Edm;
 using Microsoft.OData.ModelBuilder;
-using ZalreZa.OData.Company.Entities;
+using ZalreZa.OData.Company.Models;
 
 namespace ZalreZa.OData.Company.Context
 {

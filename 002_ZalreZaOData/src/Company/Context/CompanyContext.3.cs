@@ -1,6 +1,5 @@
 using ZalreZa.Helpers;
 using ZalreZa.OData.Company.Models;
-using ZalreZa.OData.Enum;
 using EntityFrameworkCore.Projectables.Extensions;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
@@ -75,8 +74,8 @@ namespace ZalreZa.OData.Company.Context
                 new EFInterceptor(),
                 new EFCompanyMinimalInterceptor()
                     });
-                // Projectables with compatibility mode None.
-                optionsBuilder.UseProjectables(projectableOptions => projectableOptions.CompatibilityMode(EntityFrameworkCore.Projectables.Infrastructure.CompatibilityMode.None));
+                // Projectables with compatibility mode Full.
+                optionsBuilder.UseProjectables(projectableOptions => projectableOptions.CompatibilityMode(EntityFrameworkCore.Projectables.Infrastructure.CompatibilityMode.Full));
 
                 base.OnConfiguring(optionsBuilder);
             }

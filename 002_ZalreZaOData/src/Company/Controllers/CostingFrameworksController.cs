@@ -11,8 +11,6 @@ using Microsoft.AspNetCore.OData.Query;
 using ZalreZa.OData.Company.Models;
 using ZalreZa.OData.Company.Context;
 using ZalreZa.Helpers;
-using ZalreZa.Authorization;
-using ZalreZa.Validation;
 using Microsoft.Extensions.Options;
 
 namespace ZalreZa.OData.Company.Controllers

@@ -32,7 +32,7 @@ public class NominalFactorsController : ODataController
         // This is the same gate in every action. An unviable company short-circuits the check, so
         // the per-company policy "HasDatabase" + company code is only evaluated for a viable
         // system/company pair.
-        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failed;
+        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failure != null;
         if (companyFailed)
         {
             Response.StatusCode = 401;
@@ -52,7 +52,7 @@ public class NominalFactorsController : ODataController
             ZenraLin.ReturnCompanyContext(__context);
         });
 
-        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNfact").Result.Failed;
+        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNfact").Result.Failure != null;
         if (Failed)
         {
             Response.StatusCode = 401;
@@ -72,7 +72,7 @@ public class NominalFactorsController : ODataController
 	[CustomEnableQuery(PageSize = 10000)]
     public IActionResult Get(string __systemid, string __companyid, string key, string includeDeleted = "")
     {
-        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failed;
+        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failure != null;
         if (companyFailed)
         {
             return StatusCode(401);
@@ -83,7 +83,7 @@ public class NominalFactorsController : ODataController
             return StatusCode(404);
         }
 
-        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNfact").Result.Failed;
+        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNfact").Result.Failure != null;
         if (Failed)
         {
             return StatusCode(401);
@@ -98,7 +98,7 @@ public class NominalFactorsController : ODataController
     [ApiExplorerSettings(IgnoreApi = true)]
     public IActionResult GetNominalBudgets(string __systemid, string __companyid, string key, string includeDeleted = "")
     {
-        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failed;
+        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failure != null;
         if (companyFailed)
         {
             return StatusCode(401);
@@ -111,7 +111,7 @@ public class NominalFactorsController : ODataController
 
         // Budgets are guarded by their own table policy, "HasTableNbudg", rather than the factor
         // table's policy.
-        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNbudg").Result.Failed;
+        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNbudg").Result.Failure != null;
         if (Failed)
         {
             return StatusCode(401);

@@ -31,7 +31,7 @@ public class NominalHistoriesController : ODataController
     {
         // Viability is tested first. The company policy name, "HasDatabase" plus the company code
         // string, is only built and checked for a viable pair.
-        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failed;
+        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failure != null;
         if (companyFailed)
         {
             Response.StatusCode = 401;
@@ -51,7 +51,7 @@ public class NominalHistoriesController : ODataController
             ZenraLin.ReturnCompanyContext(__context);
         });
 
-        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNhist").Result.Failed;
+        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNhist").Result.Failure != null;
         if (Failed)
         {
             Response.StatusCode = 401;
@@ -68,7 +68,7 @@ public class NominalHistoriesController : ODataController
 	[CustomEnableQuery(PageSize = 10000)]
     public IActionResult Get(string __systemid, string __companyid, string key, string includeDeleted = "")
     {
-        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failed;
+        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failure != null;
         if (companyFailed)
         {
             return StatusCode(401);
@@ -79,7 +79,7 @@ public class NominalHistoriesController : ODataController
             return StatusCode(404);
         }
 
-        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNhist").Result.Failed;
+        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNhist").Result.Failure != null;
         if (Failed)
         {
             return StatusCode(401);

@@ -31,7 +31,7 @@ public class NominalPreJrlHeadersController : ODataController
     {
         // An unviable system/company pair fails before the per-company "HasDatabase" policy is
         // asked. Both failures give 401, while a missing company context gives 404.
-        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failed;
+        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failure != null;
         if (companyFailed)
         {
             Response.StatusCode = 401;
@@ -51,7 +51,7 @@ public class NominalPreJrlHeadersController : ODataController
             ZenraLin.ReturnCompanyContext(__context);
         });
 
-        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNhead").Result.Failed;
+        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNhead").Result.Failure != null;
         if (Failed)
         {
             Response.StatusCode = 401;
@@ -71,7 +71,7 @@ public class NominalPreJrlHeadersController : ODataController
 	[CustomEnableQuery(PageSize = 10000)]
     public IActionResult Get(string __systemid, string __companyid, string key, string includeDeleted = "")
     {
-        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failed;
+        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failure != null;
         if (companyFailed)
         {
             return StatusCode(401);
@@ -82,7 +82,7 @@ public class NominalPreJrlHeadersController : ODataController
             return StatusCode(404);
         }
 
-        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNhead").Result.Failed;
+        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNhead").Result.Failure != null;
         if (Failed)
         {
             return StatusCode(401);
@@ -99,7 +99,7 @@ public class NominalPreJrlHeadersController : ODataController
     [ApiExplorerSettings(IgnoreApi = true)]
     public IActionResult GetNominalPreJournals(string __systemid, string __companyid, string key, string includeDeleted = "")
     {
-        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failed;
+        var companyFailed = !OperaServiceHelper.IsViableCompany(__systemid, __companyid) || _authzService.AuthorizeAsync(User, "HasDatabase" + OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid)).Result.Failure != null;
         if (companyFailed)
         {
             return StatusCode(401);
@@ -112,7 +112,7 @@ public class NominalPreJrlHeadersController : ODataController
 
         // Journal lines are checked against the detail table policy "HasTableNdetl", in addition
         // to the header policy on the class.
-        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNdetl").Result.Failed;
+        bool Failed = _authzService.AuthorizeAsync(User, "HasTableNdetl").Result.Failure != null;
         if (Failed)
         {
             return StatusCode(401);

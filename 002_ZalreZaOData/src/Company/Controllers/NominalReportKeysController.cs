@@ -16,7 +16,6 @@ using Microsoft.OData;
 using Microsoft.OData.Edm;
 using Microsoft.OData.UriParser;
 using ZalreZa.OData.Company.Context;
-using ZalreZa.OData.Company.Extensions;
 using ZalreZa.OData.Company.Models;
 using ZalreZa.Helpers;
 using global::EntityFrameworkCore.Projectables;

@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Authorization;
-using Microsoft.AspNetCore.Authentication.JwtBearer;
 using Microsoft.AspNetCore.OData;
 using Microsoft.AspNetCore.OData.Query;
 using Microsoft.AspNetCore.OData.Formatter;
@@ -14,13 +13,9 @@ using Microsoft.OData;
 using Microsoft.OData.Edm;
 using Microsoft.OData.UriParser;
 using Microsoft.Extensions.Options;
-using ZalreZa.Core.Company;
-using ZalreZa.Core.Company.Context;
 using ZalreZa.OData.Company.Models;
 using ZalreZa.OData.Company.Context;
 
-using System.Linq.Dynamic.Core;
-using ZalreZa.Security;
 using ZalreZa.Helpers;
 
 namespace ZalreZa.OData.Company.Controllers

@@ -4,8 +4,6 @@ using System.Net;
 using System.Net.Http;
 using System.Dynamic;
 
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
@@ -18,7 +16,6 @@ using Microsoft.Extensions.Options;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.OData;
-using Microsoft.OData.Extensions;
 using Microsoft.OData.Edm;
 
 using ZalreZa.Helpers;

@@ -2,7 +2,6 @@ using System.Linq;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.OData.Query;
 using Microsoft.AspNetCore.OData.Routing.Controllers;
-using ZalreZa.OData.Bank.Context;
 using Microsoft.EntityFrameworkCore;
 using System;
 using ZalreZa.OData.Company.Models;
@@ -18,7 +17,6 @@ using Microsoft.AspNetCore.Authorization;
 using System.Security;
 using System.Security.Claims;
 using System.Security.Principal;
-using OfficeOpenXml;
 using System.Transactions;
 using System.Data.Common;
 

@@ -9,7 +9,6 @@ using Microsoft.EntityFrameworkCore;
 using ZalreZa.Helpers;
 using ZalreZa.OData.Company.Models;
 using ZalreZa.OData.Company.Context;
-using ZalreZa.OData.SystemDBContext;
 using Microsoft.Extensions.Options;
 using ZalreZa.OData.Company.Controllers;
 using Microsoft.Extensions.Primitives;

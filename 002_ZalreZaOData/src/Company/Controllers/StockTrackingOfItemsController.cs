@@ -9,7 +9,6 @@ using Microsoft.Extensions.Options;
 using System;
 using System.Dynamic;
 using System.Linq;
-using System.Linq.Dynamic.Core;
 
 
 namespace ZalreZa.OData.Company.Controllers

@@ -2,14 +2,10 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.SqlTypes;
-using ZalreZa.OData.Shared;
 using EntityFrameworkCore.Projectables;
 
-using OperaOData.Shared;
-using BuiltComponentInterfaces;
 using System;
 using Microsoft.EntityFrameworkCore;
-using ZalreZa.OData.Company.CompanyEndPoints.Function_Imports;
 
 using Microsoft.OData.Edm;
 using Microsoft.OData.ModelBuilder;

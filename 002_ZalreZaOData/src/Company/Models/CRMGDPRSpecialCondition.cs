@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
-using ZalreZa.Component;
-using ZalreZa.EventHandler;
 using Microsoft.EntityFrameworkCore;
 
 namespace ZalreZa.OData.Company.Models {

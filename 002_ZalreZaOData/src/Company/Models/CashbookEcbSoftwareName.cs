@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
-using ZalreZa.ZalreZa.Interfaces;
 using ZalreZa.Helpers;
 
 using Microsoft.EntityFrameworkCore;

@@ -3,13 +3,11 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Http;
-using ZalreZa.EntityFrameworkCore.ModelBuilder;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.OData.Query;
 using Microsoft.AspNetCore.OData.Deltas;
 using Microsoft.AspNetCore.OData.Formatter;
-using ZalreZa.OData.Actions.Models;
 using EntityFrameworkCore.Projectables;
 using ZalreZa.Helpers;
 

@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
-using ZalreZa.Attributes;
 using ZalreZa.Helpers;
-using ZalreZa.OData.Models.Models;
 using EntityFrameworkCore.Projectables;
 
 namespace ZalreZa.OData.Company.Models;

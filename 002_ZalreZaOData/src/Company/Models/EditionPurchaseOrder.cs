@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
-using ZalreZa.Attributes;
 using ZalreZa.Helpers;
-using ZalreZa.OData.Models.Models;
 
 namespace ZalreZa.OData.Company.Models;
 

@@ -178,7 +178,7 @@ public class NominalBank
     /// rewriter, or queries that use this property will fail to translate.
     /// </summary>
     [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-    public virtual decimal ReconciledBalance => Helpers.OperaServiceHelper.PgfnFormatVal(ReconciledBalance_INNER, CurrencyCode, ForeignCurrencyDecimalPlaces.GetValueOrDefault(), 2); 
+    public virtual decimal ReconciledBalance => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatVal(ReconciledBalance_INNER, CurrencyCode, ForeignCurrencyDecimalPlaces.GetValueOrDefault(), 2); 
 
     /// <summary>
     /// Gets or sets the current balance.
@@ -194,7 +194,7 @@ public class NominalBank
     /// property has no setter, writes go through CurrentBalance_INNER.
     /// </summary>
     [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-    public virtual decimal CurrentBalance => Helpers.OperaServiceHelper.PgfnFormatVal(CurrentBalance_INNER, CurrencyCode, ForeignCurrencyDecimalPlaces.GetValueOrDefault(), 2); 
+    public virtual decimal CurrentBalance => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatVal(CurrentBalance_INNER, CurrencyCode, ForeignCurrencyDecimalPlaces.GetValueOrDefault(), 2); 
 
     /// <summary>
     /// Gets or sets the overdraft limit.
@@ -314,7 +314,7 @@ public class NominalBank
     /// from the minimal object may not match this value.
     /// </summary>
     [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-    public virtual decimal ReconcileCarryForwardBalance => Helpers.OperaServiceHelper.PgfnFormatVal(ReconcileCarryForwardBalance_INNER, CurrencyCode, ForeignCurrencyDecimalPlaces.GetValueOrDefault(), 2); 
+    public virtual decimal ReconcileCarryForwardBalance => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatVal(ReconcileCarryForwardBalance_INNER, CurrencyCode, ForeignCurrencyDecimalPlaces.GetValueOrDefault(), 2); 
 
     /// <summary>
     /// Gets or sets the key1 field.

@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
 using Microsoft.EntityFrameworkCore;
 using EntityFrameworkCore.Projectables;
-using ZalreZa.Interfaces;
 using ZalreZa.OData.Company.Context;
 using ZalreZa.Helpers;
 

@@ -5,7 +5,6 @@ using Microsoft.EntityFrameworkCore;
 using ZalreZa.Helpers;
 using System;
 using ZalreZa.OData.Company.Context;
-using EntityFrameworkCore.Projectables.Abstractions;
 
 namespace ZalreZa.OData.Company.Models;
 

@@ -1,7 +1,7 @@
-using BuiltComponentInterfaces;
 using ZalreZa.Helpers;
 using ZalreZa.OData.Company.Context;
 using Microsoft.EntityFrameworkCore;
+using EntityFrameworkCore.Projectables;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;

@@ -1,6 +1,5 @@
 namespace ZalreZa.OData.Company.Models;
 
-using BuiltComponentInterfaces;
 using EntityFrameworkCore.Projectables;
 using Microsoft.EntityFrameworkCore;
 using System;

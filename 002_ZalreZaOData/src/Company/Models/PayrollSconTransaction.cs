@@ -1,5 +1,4 @@
 namespace ZalreZa.OData.Company.Models;
-using BuiltComponentInterfaces;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

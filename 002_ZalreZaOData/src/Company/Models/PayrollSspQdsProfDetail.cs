@@ -1,6 +1,5 @@
 namespace ZalreZa.OData.Company.Models;
 
-using BuiltComponentInterfaces;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

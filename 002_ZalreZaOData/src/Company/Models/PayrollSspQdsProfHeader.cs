@@ -1,6 +1,5 @@
 namespace ZalreZa.OData.Company.Models;
 
-using BuiltComponentInterfaces;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -13,10 +13,6 @@ using Microsoft.AspNetCore.OData.Routing.Controllers;
 using Microsoft.AspNetCore.OData.Query;
 using Microsoft.AspNetCore.OData.Formatter;
 using Microsoft.OData.Edm;
-using ZalreZa.OData.Company.Data;
-using ZalreZa.OData.Company.Factory;
-using ZalreZa.OData.Scaffolding.Extensions;
-using BuiltComponentInterfaces;
 namespace ZalreZa.OData.Company.Models
 {
     /// <summary>

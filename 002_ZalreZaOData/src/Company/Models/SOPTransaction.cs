@@ -6,7 +6,6 @@ using EntityFrameworkCore.Projectables;
 using Microsoft.OData.ModelBuilder;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
-using ZalreZa.Jobs.DB.BrokerContext.Interop.LANConnectionReplacement;
 using ZalreZa.Helpers;
 
 

@@ -1,4 +1,3 @@
-using BuiltComponentInterfaces;
 using ZalreZa.OData.Company.Models;
 using Microsoft.EntityFrameworkCore;
 using System;

@@ -7,8 +7,6 @@ using System.Data.Common;
 using Microsoft.EntityFrameworkCore;
 using EntityFrameworkCore.Projectables;
 using ZalreZa.OData.Company.Models;
-using ZalreZa.OData.Company.DataContext;
-using ZalreZa.OData.Abstractions;
 
 /// <summary>
 /// Letter and email cover templates for a sales account, keyed by id in sladlett. CorrespLevel is a

@@ -7,8 +7,6 @@ using System.Data.Common;
 using Microsoft.EntityFrameworkCore;
 using EntityFrameworkCore.Projectables;
 using ZalreZa.OData.Company.Models;
-using ZalreZa.OData.Company.DataContext;
-using ZalreZa.OData.Abstractions;
 
 /// <summary>
 /// One row of periodic debtor history for a sales account, taken at a period end, keyed by id in

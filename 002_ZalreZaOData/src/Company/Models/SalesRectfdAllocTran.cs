@@ -7,8 +7,6 @@ using System.Data.Common;
 using Microsoft.EntityFrameworkCore;
 using EntityFrameworkCore.Projectables;
 using ZalreZa.OData.Company.Models;
-using ZalreZa.OData.Company.DataContext;
-using ZalreZa.OData.Abstractions;
 
 /// <summary>
 /// One transaction line inside an allocation correction, keyed by its own id column in sdealloct.

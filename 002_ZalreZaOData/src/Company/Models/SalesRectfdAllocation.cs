@@ -8,8 +8,6 @@ using System.Data.Common;
 using Microsoft.EntityFrameworkCore;
 using EntityFrameworkCore.Projectables;
 using ZalreZa.OData.Company.Models;
-using ZalreZa.OData.Company.DataContext;
-using ZalreZa.OData.Abstractions;
 
 /// <summary>
 /// Each row is one allocation correction for a sales account, keyed only by the integer id column

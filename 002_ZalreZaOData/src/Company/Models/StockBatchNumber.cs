@@ -1,5 +1,4 @@
 using System;
-using BuiltComponentInterfaces;
 using ZalreZa.Helpers;
 using ZalreZa.OData.Company.Context;
 using EntityFrameworkCore.Projectables;

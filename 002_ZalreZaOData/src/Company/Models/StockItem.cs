@@ -90,7 +90,7 @@ namespace ZalreZa.OData.Company.Models
         /// read without the profile may differ from one read with it.
         /// </summary>
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual decimal SellingPrice => Helpers.OperaServiceHelper.PgfnFormatVal(SellingPrice_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
+        public virtual decimal SellingPrice => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatVal(SellingPrice_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
 
         [Column("cn_cost")]
         [Display(Name = "CostPrice")]
@@ -102,14 +102,14 @@ namespace ZalreZa.OData.Company.Models
         /// only in memory.
         /// </summary>
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual decimal CostPrice => Helpers.OperaServiceHelper.PgfnFormatVal(CostPrice_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
+        public virtual decimal CostPrice => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatVal(CostPrice_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
 
         [Column("cn_lcost")]
         [Display(Name = "LastCostPrice")]
         [Precision(12, 0)]
         public virtual decimal LastCostPrice_INNER { get; set; }
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual decimal LastCostPrice => Helpers.OperaServiceHelper.PgfnFormatVal(LastCostPrice_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
+        public virtual decimal LastCostPrice => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatVal(LastCostPrice_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
         
         [Column("cn_discmat")]
         [Display(Name = "DiscountMatrixCode")]
@@ -136,7 +136,7 @@ namespace ZalreZa.OData.Company.Models
         [Precision(12, 0)]
         public virtual decimal SalePrice_INNER { get; set; }
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual decimal SalePrice => Helpers.OperaServiceHelper.PgfnFormatVal(SalePrice_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
+        public virtual decimal SalePrice => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatVal(SalePrice_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
 
         /// <summary>
         /// Dates of the sale price period, each of which may be null.
@@ -154,7 +154,7 @@ namespace ZalreZa.OData.Company.Models
         [Precision(12, 0)]
         public virtual decimal NextPrice_INNER { get; set; }
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual decimal NextPrice => Helpers.OperaServiceHelper.PgfnFormatVal(NextPrice_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
+        public virtual decimal NextPrice => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatVal(NextPrice_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
         
         /// <summary>
         /// Start date for NextPrice, and it may be null.
@@ -204,7 +204,7 @@ namespace ZalreZa.OData.Company.Models
         /// shared by every quantity wrapper here and should stay in step with them.
         /// </summary>
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual string QuantityInStock => Helpers.OperaServiceHelper.PgfnFormatQty(QuantityInStock_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
+        public virtual string QuantityInStock => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatQty(QuantityInStock_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
         
         [Column("cn_freest")]
         [Display(Name = "FreeStockQuantity")]
@@ -214,28 +214,28 @@ namespace ZalreZa.OData.Company.Models
         /// Free stock is held raw in cn_freest and formatted the same way as QuantityInStock.
         /// </summary>
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual string FreeStockQuantity => Helpers.OperaServiceHelper.PgfnFormatQty(FreeStockQuantity_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
+        public virtual string FreeStockQuantity => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatQty(FreeStockQuantity_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
         
         [Column("cn_alloc")]
         [Display(Name = "QuantityAllocated")]
         [Precision(12, 0)]
         public virtual decimal QuantityAllocated_INNER { get; set; }
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual string QuantityAllocated => Helpers.OperaServiceHelper.PgfnFormatQty(QuantityAllocated_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
+        public virtual string QuantityAllocated => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatQty(QuantityAllocated_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
         
         [Column("cn_onorder")]
         [Display(Name = "QuantityOnOrder")]
         [Precision(12, 0)]
         public virtual decimal QuantityOnOrder_INNER { get; set; }
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual string QuantityOnOrder => Helpers.OperaServiceHelper.PgfnFormatQty(QuantityOnOrder_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
+        public virtual string QuantityOnOrder => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatQty(QuantityOnOrder_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
         
         [Column("cn_saleord")]
         [Display(Name = "SalesOrderQuantity")]
         [Precision(12, 0)]
         public virtual decimal SalesOrderQuantity_INNER { get; set; }
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual string SalesOrderQuantity => Helpers.OperaServiceHelper.PgfnFormatQty(SalesOrderQuantity_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
+        public virtual string SalesOrderQuantity => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatQty(SalesOrderQuantity_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
 
         [Column("cn_super")]
         [Display(Name = "SupersededBy")]
@@ -334,35 +334,35 @@ namespace ZalreZa.OData.Company.Models
         [Precision(12, 0)]
         public virtual decimal MaterialCost_INNER { get; set; }
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual decimal MaterialCost => Helpers.OperaServiceHelper.PgfnFormatVal(MaterialCost_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
+        public virtual decimal MaterialCost => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatVal(MaterialCost_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
         
         [Column("cn_labcost")]
         [Display(Name = "LabourCost")]
         [Precision(12, 0)]
         public virtual decimal LabourCost_INNER { get; set; }
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual decimal LabourCost => Helpers.OperaServiceHelper.PgfnFormatVal(LabourCost_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
+        public virtual decimal LabourCost => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatVal(LabourCost_INNER, StockProfileMinimal?.StockProfileCode ?? "", StockProfileMinimal?.PDecimalPlaces ?? 1, 2);
         
         [Column("cn_woalloc")]
         [Display(Name = "WorksOrderAllocated")]
         [Precision(12, 0)]
         public virtual decimal WorksOrderAllocated_INNER { get; set; }
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual string WorksOrderAllocated => Helpers.OperaServiceHelper.PgfnFormatQty(WorksOrderAllocated_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
+        public virtual string WorksOrderAllocated => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatQty(WorksOrderAllocated_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
 
         [Column("cn_workord")]
         [Display(Name = "WorksOrderQuantity")]
         [Precision(12, 0)]
         public virtual decimal WorksOrderQuantity_INNER { get; set; }
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual string WorksOrderQuantity => Helpers.OperaServiceHelper.PgfnFormatQty(WorksOrderQuantity_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
+        public virtual string WorksOrderQuantity => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatQty(WorksOrderQuantity_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
 
         [Column("cn_compwip")]
         [Display(Name = "ComponentWip")]
         [Precision(12, 0)]
         public virtual decimal ComponentWip_INNER { get; set; }
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual string ComponentWip => Helpers.OperaServiceHelper.PgfnFormatQty(ComponentWip_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
+        public virtual string ComponentWip => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatQty(ComponentWip_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
 
         [Column("cn_kitting")]
         [Display(Name = "Kitting")]
@@ -377,7 +377,7 @@ namespace ZalreZa.OData.Company.Models
         [Precision(12, 0)]
         public virtual decimal Minimum_INNER { get; set; }
         [Projectable(NullConditionalRewriteSupport = NullConditionalRewriteSupport.Rewrite)]
-        public virtual string Minimum => Helpers.OperaServiceHelper.PgfnFormatQty(Minimum_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
+        public virtual string Minimum => ZalreZa.Helpers.OperaServiceHelper.PgfnFormatQty(Minimum_INNER, StockProfileMinimal?.ForeignDecimalOrFactor ?? "D", StockProfileMinimal?.Factor ?? 1, StockProfileMinimal?.QDecimalPlaces ?? 2);
         
         [Column("cn_defwh")]
         [Display(Name = "DefaultWH")]

@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using EntityFrameworkCore.Projectables;
 using Microsoft.EntityFrameworkCore;
-using ZalreZa.OData.Company.Models.Interface;
 
 namespace ZalreZa.OData.Company.Models
 {

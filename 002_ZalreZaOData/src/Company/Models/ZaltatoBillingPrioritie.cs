@@ -9,7 +9,6 @@ namespace ZalreZa.OData.Company.Models
     using Microsoft.AspNetCore.OData.Results;
     using Microsoft.AspNetCore.OData.Query;
     using Microsoft.AspNetCore.Http;
-    using ZalreZa.OData.Serialization;
     using System.Security.Claims;
     using Microsoft.EntityFrameworkCore;
 

@@ -1,7 +1,5 @@
 using System;
 using System.Text.Json.Serialization;
-using ZalreZa.Component;
-using ZalreZa.EventHandler;
 using Microsoft.EntityFrameworkCore;
 
 namespace ZalreZa.OData.Company.Models {

@@ -2,9 +2,9 @@ using Microsoft.AspNetCore.OData.Edm;
 using Microsoft.OData.ModelBuilder;
 using Microsoft.OData.Edm;
 
-using ZalreZa.OData.System.Models;
+using ZalreZa.OData.SystemData.Models;
 
-namespace ZalreZa.OData.System.Context
+namespace ZalreZa.OData.SystemData.Context
 {
     /// <summary>
     /// Builds the OData model for the system tables. Only the three entity sets registered here are

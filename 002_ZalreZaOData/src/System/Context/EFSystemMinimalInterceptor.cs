@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.EntityFrameworkCore.Storage;
 using Microsoft.EntityFrameworkCore;
 
-namespace ZalreZa.OData.System.Context 
+namespace ZalreZa.OData.SystemData.Context 
 {
     /// <summary>
     /// Registered as a singleton interceptor, so one instance is shared by every context and must

@@ -1,7 +1,5 @@
-using ZalreZa.Entity.Helpers;
-using ZalreZa.Entity.Models;
 using ZalreZa.Helpers;
-using ZalreZa.OData.System.Models;
+using ZalreZa.OData.SystemData.Models;
 using EntityFrameworkCore.Projectables.Infrastructure;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
@@ -13,7 +11,7 @@ using System.Diagnostics;
 using System.Linq.Expressions;
 using System.Reflection;
 
-namespace ZalreZa.OData.System.Context
+namespace ZalreZa.OData.SystemData.Context
 {
     /// <summary>
     /// Context for the shared system data: statutory rates, bank formats, report e-mail settings,

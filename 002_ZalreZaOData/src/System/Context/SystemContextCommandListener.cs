@@ -4,7 +4,7 @@ using Microsoft.Extensions.DiagnosticAdapter;
 using Microsoft.EntityFrameworkCore.Diagnostics;
 using ZalreZa.Helpers;
 
-namespace ZalreZa.OData.System.Context
+namespace ZalreZa.OData.SystemData.Context
 {
     public class SystemContextCommandListener
     {

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using ZalreZa.Helpers;
-using ZalreZa.OData.System.Context;
-using ZalreZa.OData.System.Models;
+using ZalreZa.OData.SystemData.Context;
+using ZalreZa.OData.SystemData.Models;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.OData.Query;
@@ -10,7 +10,7 @@ using Microsoft.AspNetCore.OData.Routing.Controllers;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Options;
 
-namespace ZalreZa.OData.System.Controllers 
+namespace ZalreZa.OData.SystemData.Controllers 
 {
 	/// <summary>
 	/// The policy name must match the one checked again inside both Get actions.

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 
-namespace ZalreZa.OData.System.Models;
+namespace ZalreZa.OData.SystemData.Models;
 
 /// <summary>
 /// Maps the frwcntry table, keyed by id. Both codes and the description may be null, so nothing in

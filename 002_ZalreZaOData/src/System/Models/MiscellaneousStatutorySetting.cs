@@ -5,7 +5,7 @@ using System.ComponentModel.DataAnnotations;
 
 #pragma warning disable 1591
 
-namespace ZalreZa.OData.System.Models
+namespace ZalreZa.OData.SystemData.Models
 {
     /// <summary>
     /// Maps to the existing frwmisc table, so column names and types must follow that schema.

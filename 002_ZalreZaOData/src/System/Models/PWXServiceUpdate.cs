@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 
-namespace ZalreZa.OData.System.Models;
+namespace ZalreZa.OData.SystemData.Models;
 
 /// <summary>
 /// Maps the addservice table, keyed by id. SvService is required but has no unique constraint here,

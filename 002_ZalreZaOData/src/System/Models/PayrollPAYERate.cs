@@ -3,11 +3,10 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 
-using ZalreZa.Entity;
 
 #pragma warning disable CS1591, CS8632
 
-namespace ZalreZa.OData.System.Models
+namespace ZalreZa.OData.SystemData.Models
 {
     /// <summary>
     /// Maps the income tax rate table; its columns match PayrollWelshPAYERate, so a column change

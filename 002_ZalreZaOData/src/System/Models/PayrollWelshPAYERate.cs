@@ -3,11 +3,10 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 
-using ZalreZa.Entity;
 
 #pragma warning disable CS1591, CS8632
 
-namespace ZalreZa.OData.System.Models
+namespace ZalreZa.OData.SystemData.Models
 {
     /// <summary>
     /// Maps the Welsh income tax rate table with the same three columns as PayrollPAYERate, but

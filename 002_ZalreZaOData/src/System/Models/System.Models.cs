@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 
-namespace ZalreZa.OData.System.Models
+namespace ZalreZa.OData.SystemData.Models
 {
 
     // Model classes with annotations

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 
-namespace ZalreZa.OData.System.Models;
+namespace ZalreZa.OData.SystemData.Models;
 
 /// <summary>
 /// Maps the bacsbank table, keyed by id. The bankcode column appears in the model under the name

@@ -1,6 +1,5 @@
-namespace ZalreZa.OData.System.Models
+namespace ZalreZa.OData.SystemData.Models
 {
-    using BuiltComponentInterfaces.OData.System.Models;
     using EntityFrameworkCore.Projectables;
     using Microsoft.EntityFrameworkCore;
     using global::System;

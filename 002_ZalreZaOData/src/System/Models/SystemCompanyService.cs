@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 
-namespace ZalreZa.OData.System.Models
+namespace ZalreZa.OData.SystemData.Models
 {
     /// <summary>
     /// One row per company and service pair; nothing here enforces that pair as unique, so

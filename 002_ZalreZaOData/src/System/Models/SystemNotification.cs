@@ -3,7 +3,7 @@ using Microsoft.EntityFrameworkCore;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
-namespace ZalreZa.OData.System.Models {
+namespace ZalreZa.OData.SystemData.Models {
 
     /// <summary>
     /// Entity for table seqnotif, keyed on RecordId. The mh_ columns hold the notification itself

@@ -5,7 +5,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 using EntityFrameworkCore.Projectables;
 using Microsoft.EntityFrameworkCore;
 
-namespace ZalreZa.OData.System.Models
+namespace ZalreZa.OData.SystemData.Models
 {
   /// <summary>
   /// Maps the seqaort table of attachment-order deduction rates, keyed by RecordId rather than by

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 
-namespace ZalreZa.OData.System.Models;
+namespace ZalreZa.OData.SystemData.Models;
 
 /// <summary>
 /// Maps the adderpt table. RecordId is the only key, so EF Core tracks and updates rows by id

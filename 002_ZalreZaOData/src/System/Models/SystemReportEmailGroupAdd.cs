@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
 
 
-namespace ZalreZa.OData.System.Models 
+namespace ZalreZa.OData.SystemData.Models 
 {
 	/// <summary>
 	/// Maps table addegrp. It is not in the EDM model, so it is not exposed through OData.

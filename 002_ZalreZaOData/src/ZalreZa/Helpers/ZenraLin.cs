@@ -8,8 +8,8 @@ using Microsoft.OData.Edm;
 
 using DataConnector;
 
-using ZalreZa.OData.System.Context;
-using ZalreZa.OData.System.Models;
+using ZalreZa.OData.SystemData.Context;
+using ZalreZa.OData.SystemData.Models;
 using ZalreZa.OData.Company.Context;
 using ZalreZa.OData.Company.Models;
 using System.Collections.Concurrent;
