@@ -1,0 +1,146 @@
+using Pegasus.Opera3SE.IMS.Messages;
+using Pegasus.Opera3SE.OperaMigrator;
+using Pegasus.Opera3SE.OperaMigrator.Feedback.CoreFeedback;
+using Pegasus.OperaClientDLL.Managed;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Migrator.Tests
+{
+    /// <summary>
+    /// Migrations started through the migrator's public entry (Migrator.Migrate). Feedback is
+    /// process-wide (static), so these run in one class, one after the other.
+    /// </summary>
+    public class MigrateTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "MigratorTests_" + Guid.NewGuid().ToString("N"));
+
+        public MigrateTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void Missing_parameters_stop_the_migration_with_their_errors_in_the_result_and_the_log_file()
+        {
+            var migrator = new Pegasus.Opera3SE.OperaMigrator.Migrator();
+            var feedback = new List<ProgressMessage>();
+            migrator.FeedbackEvent += (severity, message, args) => feedback.Add(message);
+            migrator.Parameters.Source.SetSource(string.Empty, string.Empty, 0, 'A', 'A');
+            var logFile = Path.Combine(folder, "migrate.html");
+            migrator.Parameters.Destination.SetMigrateLogFilename(logFile);
+
+            MigrateResult result = migrator.Migrate();
+
+            var validation = result.Tasks.Single(t => t.TaskName == "Migration preparations").Tasks.Single(t => t.TaskName == "Validating parameters");
+            Assert.Equal(new[]
+            {
+                "No source Opera root path has been specified",
+                "No source Opera system path has been specified",
+                "Source companies must be unique",
+                "Sql Server instance name has not been specified",
+                "Opera Repository folder has not been specified",
+                "Opera common folder has not been specified",
+            }, validation.Feedback.Select(f => f.Message));
+            Assert.Equal(6, result.ErrorCount);
+            Assert.Empty(result.Companies);
+            Assert.True(feedback.Last().Failed);
+            Assert.Equal(logFile, result.MigrateLogFile);
+            Assert.Contains("Opera common folder has not been specified", File.ReadAllText(logFile));
+        }
+
+        [Fact]
+        public void A_company_whose_FoxPro_source_cannot_be_opened_fails_alone_and_nothing_is_created_on_the_server()
+        {
+            var root = Directory.CreateDirectory(Path.Combine(folder, "Opera")).FullName;
+            var system = Directory.CreateDirectory(Path.Combine(root, "System")).FullName;
+            File.WriteAllBytes(Path.Combine(system, "seqco.dbf"), new byte[0]);
+            var repository = Directory.CreateDirectory(Path.Combine(folder, "SE", "Repository")).FullName;
+            var common = Directory.CreateDirectory(Path.Combine(folder, "SE", "Common")).FullName;
+            var model = Directory.CreateDirectory(Path.Combine(folder, "Model")).FullName;
+            // The file name the migrator forms for the data dictionary component of the live model
+            var dataDictionaryFile = Path.Combine(model, "ServerSupportFiles\\DataDictionaryAssistant\\DataDictionaryAssistant.dll");
+            Directory.CreateDirectory(Path.GetDirectoryName(dataDictionaryFile));
+            File.Copy(typeof(MigrateTests).Assembly.Location, dataDictionaryFile);
+            var server = new ServerDouble(model);
+
+            var migrator = new Pegasus.Opera3SE.OperaMigrator.Migrator();
+            var feedback = new List<ProgressMessage>();
+            migrator.FeedbackEvent += (severity, message, args) => feedback.Add(message);
+            migrator.Parameters.Source.SetSource(root, system, 0, 'A');
+            migrator.Parameters.Destination.SetCompanyDatabase("localhost", false, string.Empty, string.Empty);
+            migrator.Parameters.Destination.SetOperaEnvironment(repository, common, "Data Source=localhost;Initial Catalog=OperaSystem", string.Empty);
+            migrator.Parameters.Options.SetOperaServiceConnection(server);
+
+            MigrateResult result = migrator.Migrate();
+
+            var company = Assert.Single(result.Companies);
+            Assert.Equal('A', company.CompanyId);
+            var error = Assert.Single(company.Tasks.SelectMany(t => t.Feedback).Where(f => f.Severity == SeverityTypes.Error));
+            Assert.StartsWith("Cannot get the company details. Reason: ", error.Message);
+            Assert.Equal(1, result.ErrorCount);
+            Assert.Equal(new[] { "Opera.GetMyCompanies", "Config.GetServerPath" }, server.Commands);
+            Assert.True(feedback.Last().Failed);
+        }
+
+        /// <summary>
+        /// Answers the commands the migrator sends before it opens a company: no companies yet, and
+        /// the live model folder.
+        /// </summary>
+        private class ServerDouble : IConnection
+        {
+            private readonly string modelFolder;
+
+            public ServerDouble(string modelFolder)
+            {
+                this.modelFolder = modelFolder;
+            }
+
+            public List<string> Commands { get; } = new List<string>();
+
+            public event ProgressReceivedHandler ProgressReceived;
+
+            public MessageBase DoServerCommand(string commandName, string runMode, MessageBase requestDetails)
+            {
+                Commands.Add(commandName);
+                switch (commandName)
+                {
+                    case "Opera.GetMyCompanies":
+                        return new SimpleMessage { Success = true, MessageText = string.Empty };
+                    case "Config.GetServerPath":
+                        return new SimpleMessage { Success = true, MessageText = modelFolder };
+                    default:
+                        return new SimpleMessage { Success = false, MessageText = "Not expected" };
+                }
+            }
+
+            public MessageBase DoServerCommand(CommonRequestHeader requestHeader, MessageBase requestDetails)
+            {
+                return DoServerCommand(requestHeader.CommandName, requestHeader.RunMode, requestDetails);
+            }
+
+            public SimpleMessage JoinServer(string securityType, string data1, string data2, bool replaceExistingUser)
+            {
+                return new SimpleMessage { Success = true };
+            }
+
+            public SimpleMessage LeaveServer()
+            {
+                return new SimpleMessage { Success = true };
+            }
+
+            public SimpleMessage PingServer()
+            {
+                return new SimpleMessage { Success = true };
+            }
+        }
+    }
+}
