@@ -35,7 +35,10 @@ namespace Pegasus.Opera3SE.InternalMessaging
 
             var serviceName = "Opera";
 
-            var baseAddress = new Uri($"net.tcp://{Environment.MachineName}:{51999}");
+            // Mono binds a host name to one of its addresses (for this machine's own name, not the
+            // loopback one), where .NET listens on them all: under Mono it listens on localhost.
+            var hostName = Type.GetType("Mono.Runtime") != null ? "localhost" : Environment.MachineName;
+            var baseAddress = new Uri($"net.tcp://{hostName}:{51999}");
 
             _wcfHost = new ServiceHost(typeof(MessageRx), baseAddress);
 
@@ -51,6 +54,7 @@ namespace Pegasus.Opera3SE.InternalMessaging
             binding.MaxConnections = 64;
 
             var endPoint = _wcfHost.AddServiceEndpoint(typeof(IToServerCall), binding, serviceName);
+            endPoint.Behaviors.Add(new RemoteEndpointBehavior());
 
             // Throttling limits are only applied when no throttling behavior is already present;
             // an existing one is kept unchanged.
