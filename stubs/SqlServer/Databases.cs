@@ -178,6 +178,7 @@ namespace SqlServerStandIn
                 "CREATE TEMP VIEW \"sys.foreign_keys\" AS SELECT NULL AS name, NULL AS object_id, NULL AS parent_object_id, NULL AS referenced_object_id WHERE 0;" +
                 "CREATE TEMP VIEW \"sys.check_constraints\" AS SELECT NULL AS name, NULL AS object_id, NULL AS parent_object_id WHERE 0;" +
                 "CREATE TEMP VIEW \"sys.procedures\" AS SELECT NULL AS name, NULL AS object_id, NULL AS schema_id WHERE 0;" +
+                "CREATE TEMP VIEW \"sys.extended_properties\" AS SELECT NULL AS major_id, NULL AS minor_id, NULL AS class, NULL AS name, NULL AS value WHERE 0;" +
                 "CREATE TEMP VIEW \"sys.triggers\" AS SELECT NULL AS name, NULL AS object_id, NULL AS parent_id WHERE 0;" +
                 "CREATE TEMP VIEW \"INFORMATION_SCHEMA.TABLES\" AS SELECT " + dbLiteral + " AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, m.name COLLATE NOCASE AS TABLE_NAME, " +
                 "CASE m.type WHEN 'table' THEN 'BASE TABLE' ELSE 'VIEW' END AS TABLE_TYPE FROM main.sqlite_master m WHERE m.type IN ('table','view') AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!';" +

@@ -455,6 +455,7 @@ namespace SqlServerStandIn
                     }
                     break;
                 case ExecuteStatement ex: Execute(ex, t, w, inProc); break;
+                case MergeStatement me: ExecMerge(me, t, w, inProc); break;
                 case TSqlStatement other when other.GetType().Name.StartsWith("Set") || other is DeclareCursorStatement && false:
                     Done(w, inProc, 0, 0, false);
                     break;
@@ -540,6 +541,69 @@ namespace SqlServerStandIn
             var hints = output != null ? t.OutputTypes(output, targetName) : null;
             long count = RunQuery(t.Render(s), t, hints, null, w, true);
             Done(w, inProc, 0, count, true);
+        }
+
+        /// <summary>MERGE t USING (VALUES ...) AS i (...) ON 1=0 WHEN NOT MATCHED THEN INSERT ... [OUTPUT ...]:
+        /// the batched insert EF Core sends; each source row becomes one INSERT ... RETURNING.</summary>
+        private void ExecMerge(MergeStatement me, Translator t, TdsWriter w, bool inProc)
+        {
+            var spec = me.MergeSpecification;
+            var source = spec.TableReference as InlineDerivedTable;
+            var insert = spec.ActionClauses.Count == 1 && spec.ActionClauses[0].Condition == MergeCondition.NotMatched
+                ? spec.ActionClauses[0].Action as InsertMergeAction : null;
+            var target = (spec.Target as NamedTableReference)?.SchemaObject;
+            if (source == null || insert == null || target == null || !(insert.Source is ValuesInsertSource values) || values.RowValues.Count != 1)
+                throw new SqlError(40000, "The SQL Server stand-in supports MERGE only as an insert of VALUES rows (ON 1=0 WHEN NOT MATCHED THEN INSERT).");
+            string alias = source.Alias?.Value;
+            var sourceColumns = source.Columns.Select(c => c.Value).ToList();
+            string SourceValue(ScalarExpression e, RowValue row)
+            {
+                if (e is ColumnReferenceExpression c && c.MultiPartIdentifier != null)
+                {
+                    var ids = c.MultiPartIdentifier.Identifiers;
+                    int index = sourceColumns.FindIndex(n => n.Equals(ids.Last().Value, StringComparison.OrdinalIgnoreCase));
+                    if (index >= 0 && (ids.Count == 1 || ids[ids.Count - 2].Value.Equals(alias, StringComparison.OrdinalIgnoreCase)))
+                        return t.Render(row.ColumnValues[index]);
+                }
+                return t.Render(e);
+            }
+            var output = spec.OutputClause;
+            var outputColumns = output?.SelectColumns.Cast<SelectScalarExpression>().ToList();
+            var rows = new List<object[]>();
+            long affected = 0;
+            foreach (var row in source.RowValues)
+            {
+                string sql = "INSERT INTO " + t.TableName(target) +
+                             " (" + string.Join(", ", insert.Columns.Select(c => Translator.Quote(c.MultiPartIdentifier.Identifiers.Last().Value))) + ")" +
+                             " VALUES (" + string.Join(", ", values.RowValues[0].ColumnValues.Select(v => SourceValue(v, row))) + ")";
+                if (outputColumns != null)
+                {
+                    sql += " RETURNING " + string.Join(", ", outputColumns.Select(o =>
+                        o.Expression is ColumnReferenceExpression c && c.MultiPartIdentifier != null && c.MultiPartIdentifier.Count == 2 &&
+                        c.MultiPartIdentifier.Identifiers[0].Value.Equals("INSERTED", StringComparison.OrdinalIgnoreCase)
+                            ? Translator.Quote(c.MultiPartIdentifier.Identifiers[1].Value)
+                            : SourceValue(o.Expression, row)));
+                }
+                Trace("sqlite", sql);
+                using (var cmd = Command(sql, t))
+                using (var r = cmd.ExecuteReader())
+                {
+                    while (r.Read()) { var v = new object[r.FieldCount]; r.GetValues(v); rows.Add(v); }
+                    affected += Math.Max(0, r.RecordsAffected);
+                }
+            }
+            if (outputColumns != null)
+            {
+                var hints = t.OutputTypes(output, target);
+                for (int i = 0; i < hints.Count; i++)
+                {
+                    if (hints[i] == null && rows.All(r => r[i] is long l && l >= int.MinValue && l <= int.MaxValue)) hints[i] = SqlType.Int;
+                }
+                var names = outputColumns.Select(o => o.ColumnName?.Value ?? (o.Expression as ColumnReferenceExpression)?.MultiPartIdentifier.Identifiers.Last().Value ?? "").ToArray();
+                WriteResultSet(w, names, new string[names.Length], hints, rows);
+            }
+            _rowCount = affected;
+            Done(w, inProc, 0, affected, true);
         }
 
         private void SetVariable(SetVariableStatement sv, Translator t)
