@@ -1,10 +1,11 @@
 // Written for this build: the model of the absence records table (habtrn), which the context's
 // DbSet, its GetNewPersonnelAbsenceRecord factory, the precision settings and the payroll update
-// name but no file held. Columns as the data service's model of the same table has them.
+// name but no file held. Columns and links as the data service's model of the same table has them.
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 
 using System;
+using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics;
 
@@ -135,6 +136,14 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 
 		[Column("pwxid")]
 		public virtual string PwxUniqueId { get; set; }
+
+		public virtual PayrollEmployee Employee { get; set; }
+
+		public virtual PayrollOption PayrollOption { get; set; }
+
+		public virtual PersonnelAbsenceReason Reason { get; set; }
+
+		public virtual ICollection<PayrollSspEmpDailyDetail> PayrollSspEmpDailyDetails { get; set; }
 
 		public PersonnelAbsenceRecord() { }
 

@@ -17,7 +17,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
   /// <para>Entity classes in this namespace represent tables in 'Company', therefore this object can only be materialised in company context, using .GetCompany() extension method.</para>
   /// <para>e.g. <code>x.GetCompany().{INSTANCE_OF_YOUR_OBJECT}</code></para>   
   /// </summary>
-  [Table("hparm", Schema = null)]
+  [Table("hparm")]
   public class SalesHistoryOption : CoreModelClass
   {  
     /// <summary>A convenience override to access the catabase table name of the current entity via polymorphism without the need to use reflection. A better solution than method 'GetAssociatedTableNameOfEntityType'.</summary>
