@@ -60,25 +60,9 @@ namespace Migrator.Tests
         [Fact]
         public void A_company_whose_FoxPro_source_cannot_be_opened_fails_alone_and_nothing_is_created_on_the_server()
         {
-            var root = Directory.CreateDirectory(Path.Combine(folder, "Opera")).FullName;
-            var system = Directory.CreateDirectory(Path.Combine(root, "System")).FullName;
-            File.WriteAllBytes(Path.Combine(system, "seqco.dbf"), new byte[0]);
-            var repository = Directory.CreateDirectory(Path.Combine(folder, "SE", "Repository")).FullName;
-            var common = Directory.CreateDirectory(Path.Combine(folder, "SE", "Common")).FullName;
-            var model = Directory.CreateDirectory(Path.Combine(folder, "Model")).FullName;
-            // The file name the migrator forms for the data dictionary component of the live model
-            var dataDictionaryFile = Path.Combine(model, "ServerSupportFiles\\DataDictionaryAssistant\\DataDictionaryAssistant.dll");
-            Directory.CreateDirectory(Path.GetDirectoryName(dataDictionaryFile));
-            File.Copy(typeof(MigrateTests).Assembly.Location, dataDictionaryFile);
-            var server = new ServerDouble(model);
-
-            var migrator = new Pegasus.Opera3SE.OperaMigrator.Migrator();
+            var migrator = GetCompanyMigrator(out var server);
             var feedback = new List<ProgressMessage>();
             migrator.FeedbackEvent += (severity, message, args) => feedback.Add(message);
-            migrator.Parameters.Source.SetSource(root, system, 0, 'A');
-            migrator.Parameters.Destination.SetCompanyDatabase("localhost", false, string.Empty, string.Empty);
-            migrator.Parameters.Destination.SetOperaEnvironment(repository, common, "Data Source=localhost;Initial Catalog=OperaSystem", string.Empty);
-            migrator.Parameters.Options.SetOperaServiceConnection(server);
 
             MigrateResult result = migrator.Migrate();
 
@@ -89,6 +73,47 @@ namespace Migrator.Tests
             Assert.Equal(1, result.ErrorCount);
             Assert.Equal(new[] { "Opera.GetMyCompanies", "Config.GetServerPath" }, server.Commands);
             Assert.True(feedback.Last().Failed);
+        }
+
+        [Fact]
+        public void A_listener_cancelling_at_the_start_ends_the_migration_before_any_company()
+        {
+            var migrator = GetCompanyMigrator(out _);
+            var feedback = new List<ProgressMessage>();
+            migrator.FeedbackEvent += (severity, message, args) => { feedback.Add(message); args.Cancel = true; };
+
+            MigrateResult result = migrator.Migrate();
+
+            Assert.True(result.ProcessCancelled);
+            Assert.Empty(result.Companies);
+            Assert.Equal("Migration cancelled", feedback.Last().MessageText1);
+        }
+
+        /// <summary>
+        /// A migrator of company A of a FoxPro system in a temporary folder, to an SE installation
+        /// whose server the given double answers.
+        /// </summary>
+        private Pegasus.Opera3SE.OperaMigrator.Migrator GetCompanyMigrator(out ServerDouble server)
+        {
+            var root = Directory.CreateDirectory(Path.Combine(folder, "Opera")).FullName;
+            var system = Directory.CreateDirectory(Path.Combine(root, "System")).FullName;
+            File.WriteAllBytes(Path.Combine(system, "seqco.dbf"), new byte[0]);
+            var repository = Directory.CreateDirectory(Path.Combine(folder, "SE", "Repository")).FullName;
+            var common = Directory.CreateDirectory(Path.Combine(folder, "SE", "Common")).FullName;
+            var model = Directory.CreateDirectory(Path.Combine(folder, "Model")).FullName;
+            // The file name the migrator forms for the data dictionary component of the live model
+            var dataDictionaryFile = Path.Combine(model, "ServerSupportFiles\\DataDictionaryAssistant\\DataDictionaryAssistant.dll");
+            Directory.CreateDirectory(Path.GetDirectoryName(dataDictionaryFile));
+            File.Copy(typeof(MigrateTests).Assembly.Location, dataDictionaryFile);
+            server = new ServerDouble(model);
+
+            var migrator = new Pegasus.Opera3SE.OperaMigrator.Migrator();
+            migrator.Parameters.Source.SetSource(root, system, 0, 'A');
+            migrator.Parameters.Destination.SetCompanyDatabase("localhost", false, string.Empty, string.Empty);
+            migrator.Parameters.Destination.SetOperaEnvironment(repository, common, "Data Source=localhost;Initial Catalog=OperaSystem", string.Empty);
+            migrator.Parameters.Options.SetOperaServiceConnection(server);
+
+            return migrator;
         }
 
         /// <summary>
