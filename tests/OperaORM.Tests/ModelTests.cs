@@ -3,7 +3,10 @@ using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity.SqlServer;
 using System.Linq;
+using System;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
+using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
+using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.System.Context;
 using Xunit;
 
@@ -61,6 +64,28 @@ namespace OperaORM.Tests
             {
                 var tables = StoreContainer(db).BaseEntitySets.OfType<EntitySet>().Select(s => s.Table).ToList();
                 Assert.Contains("seqrepm", tables);
+            }
+        }
+
+        [Fact]
+        public void OpenWithoutConnectionStringFailsAndKeepsTheIds()
+        {
+            using (var db = new CompanyDatabase(null))
+            {
+                Assert.False(db.OpenDatabaseWithConnectionString(1, "A", ""));
+                Assert.Equal(DatabaseContextExceptionTypes.CannotFindDatabase, db.LastException.ExceptionType);
+                Assert.Equal("A", db.CompanyId);
+            }
+        }
+
+        [Fact]
+        public void SavingToAnUnlockedTableThrows()
+        {
+            using (var db = new CompanyDatabase(null))
+            {
+                db.PersonnelAbsenceReasons.Add(new PersonnelAbsenceReason());
+                var error = Assert.Throws<Exception>(() => db.SaveChanges());
+                Assert.Contains("hsreas", error.Message);
             }
         }
     }
