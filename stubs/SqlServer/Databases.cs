@@ -71,6 +71,48 @@ namespace SqlServerStandIn
             }
         }
 
+        /// <summary>BACKUP DATABASE ... TO DISK: a consistent copy of the SQLite file (VACUUM INTO).</summary>
+        public void Backup(string name, string file)
+        {
+            string found = Find(name) ?? throw new SqlError(911, "Database '" + name + "' does not exist. Make sure that the name is entered correctly.");
+            string dir = Path.GetDirectoryName(Path.GetFullPath(file));
+            if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
+            if (File.Exists(file)) File.Delete(file);
+            using (var c = new SqliteConnection("Data Source=" + PathOf(found) + ";Mode=ReadOnly;Pooling=False"))
+            {
+                c.Open();
+                using (var cmd = c.CreateCommand())
+                {
+                    cmd.CommandText = "VACUUM INTO $f";
+                    cmd.Parameters.AddWithValue("$f", Path.GetFullPath(file));
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>RESTORE DATABASE ... FROM DISK: the backup file becomes the database's file.</summary>
+        public void Restore(string name, string file)
+        {
+            if (!File.Exists(file)) throw new SqlError(3201, "Cannot open backup device '" + file + "'. Operating system error 2(The system cannot find the file specified.).");
+            var header = new byte[16];
+            using (var f = File.OpenRead(file)) f.Read(header, 0, 16);
+            if (Encoding.ASCII.GetString(header, 0, 15) != "SQLite format 3") throw new SqlError(3241, "The media family on device '" + file + "' is incorrectly formed. SQL Server cannot process this media family.");
+            string found = Find(name);
+            if (found != null && SystemDatabases.Contains(found, StringComparer.OrdinalIgnoreCase)) throw new SqlError(3108, "To restore the master database, the server must be running in single-user mode.");
+            int id = found != null ? DatabaseId(found) : 0;
+            string target = found ?? name;
+            SqliteConnection.ClearAllPools();
+            foreach (var suffix in new[] { "-wal", "-shm" })
+                if (File.Exists(PathOf(target) + suffix)) File.Delete(PathOf(target) + suffix);
+            File.Copy(file, PathOf(target), true);
+            if (id == 0) id = Math.Max(5, All().Where(n => !n.Equals(target, StringComparison.OrdinalIgnoreCase)).Select(DatabaseId).DefaultIfEmpty(4).Max() + 1);
+            using (var c = new SqliteConnection("Data Source=" + PathOf(target) + ";Pooling=False"))
+            {
+                c.Open();
+                Exec(c, "PRAGMA journal_mode=WAL; PRAGMA application_id=" + id + ";");
+            }
+        }
+
         public int DatabaseId(string name)
         {
             string found = Find(name);
@@ -153,6 +195,12 @@ namespace SqlServerStandIn
                     d.Value = Values.FormatDate(File.GetCreationTime(PathOf(db)));
                     cmd.ExecuteNonQuery();
                 }
+                cmd.Parameters.Clear();
+                cmd.CommandText = "DELETE FROM temp.\"sys.master_files\"; " +
+                                  "INSERT INTO temp.\"sys.master_files\" SELECT database_id, 1, name, $folder || name || '.db', 0, 'ROWS', 'ONLINE' FROM temp.\"sys.databases\"; " +
+                                  "INSERT INTO temp.\"sys.master_files\" SELECT database_id, 2, name || '_log', $folder || name || '.db-wal', 1, 'LOG', 'ONLINE' FROM temp.\"sys.databases\";";
+                cmd.Parameters.AddWithValue("$folder", Folder + Path.DirectorySeparatorChar);
+                cmd.ExecuteNonQuery();
             }
         }
 
@@ -162,6 +210,7 @@ namespace SqlServerStandIn
             const string userTables = "main.sqlite_master m WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!'";
             return
                 "CREATE TEMP TABLE \"sys.databases\" (name TEXT COLLATE NOCASE, database_id INTEGER, collation_name TEXT, state INTEGER, state_desc TEXT, create_date TEXT, compatibility_level INTEGER);" +
+                "CREATE TEMP TABLE \"sys.master_files\" (database_id INTEGER, file_id INTEGER, name TEXT COLLATE NOCASE, physical_name TEXT, type INTEGER, type_desc TEXT, state_desc TEXT);" +
                 "CREATE TEMP VIEW \"sys.schemas\" AS SELECT 'dbo' AS name, 1 AS schema_id, 1 AS principal_id UNION ALL SELECT 'sys', 4, 4 UNION ALL SELECT 'INFORMATION_SCHEMA', 3, 3;" +
                 "CREATE TEMP VIEW \"sys.tables\" AS SELECT m.name COLLATE NOCASE AS name, m.rowid AS object_id, 1 AS schema_id, 'U' AS type, 'USER_TABLE' AS type_desc, 0 AS is_ms_shipped, NULL AS create_date, NULL AS modify_date FROM " + userTables + ";" +
                 "CREATE TEMP VIEW \"sys.views\" AS SELECT m.name COLLATE NOCASE AS name, m.rowid AS object_id, 1 AS schema_id, 'V' AS type, 'VIEW' AS type_desc FROM main.sqlite_master m WHERE m.type = 'view';" +
@@ -222,6 +271,7 @@ namespace SqlServerStandIn
             c.CreateFunction("host_name", () => session.HostName);
             c.CreateFunction("app_name", () => session.AppName);
             c.CreateFunction("is_member", (object r) => 1L);
+            c.CreateFunction("col_name", (object table, object column) => (string)null);
             c.CreateFunction("is_srvrolemember", (object r) => 1L);
             c.CreateFunction("has_dbaccess", (object r) => 1L);
             c.CreateFunction("tsql_objname", (object n) =>

@@ -106,7 +106,8 @@ namespace SqlServerStandIn
             {
                 foreach (var db in t.OtherDatabases) _databases.Attach(Connection, db);
             }
-            if (sql.IndexOf("sys.databases", StringComparison.OrdinalIgnoreCase) >= 0) _databases.RefreshDatabaseList(Connection);
+            if (sql.IndexOf("sys.databases", StringComparison.OrdinalIgnoreCase) >= 0 || sql.IndexOf("sys.master_files", StringComparison.OrdinalIgnoreCase) >= 0)
+                _databases.RefreshDatabaseList(Connection);
             var cmd = Connection.CreateCommand();
             cmd.CommandText = sql;
             cmd.CommandTimeout = 600;
@@ -456,6 +457,18 @@ namespace SqlServerStandIn
                     break;
                 case ExecuteStatement ex: Execute(ex, t, w, inProc); break;
                 case MergeStatement me: ExecMerge(me, t, w, inProc); break;
+                case BackupDatabaseStatement bk:
+                    _databases.Backup(NameOf(bk.DatabaseName, t), Values.ToText(Eval(bk.Devices[0].PhysicalDevice, t)));
+                    w.Message(false, 3014, 1, 0, "BACKUP DATABASE successfully processed.");
+                    Done(w, inProc, 0, 0, false);
+                    break;
+                case RestoreStatement rs: Restore(rs, t, w, inProc); break;
+                case CreateLoginStatement _: case AlterLoginStatement _: case DropLoginStatement _: case CreateUserStatement _:
+                case AlterUserStatement _: case DropUserStatement _: case CreateRoleStatement _: case AlterRoleStatement _: case DropRoleStatement _:
+                case GrantStatement _: case DenyStatement _: case RevokeStatement _: case AlterAuthorizationStatement _: case CreateSchemaStatement _:
+                    // Logins, users, roles and permissions are not kept: every login may do everything.
+                    Done(w, inProc, 0, 0, false);
+                    break;
                 case TSqlStatement other when other.GetType().Name.StartsWith("Set") || other is DeclareCursorStatement && false:
                     Done(w, inProc, 0, 0, false);
                     break;
@@ -606,6 +619,37 @@ namespace SqlServerStandIn
             Done(w, inProc, 0, affected, true);
         }
 
+        private string NameOf(IdentifierOrValueExpression n, Translator t)
+            => n.Identifier?.Value ?? Values.ToText(Eval(n.ValueExpression, t));
+
+        private void Restore(RestoreStatement rs, Translator t, TdsWriter w, bool inProc)
+        {
+            string file = Values.ToText(Eval(rs.Devices[0].PhysicalDevice, t));
+            if (rs.Kind == RestoreStatementKind.FileListOnly)
+            {
+                if (!File.Exists(file)) throw new SqlError(3201, "Cannot open backup device '" + file + "'. Operating system error 2(The system cannot find the file specified.).");
+                string logical = Path.GetFileNameWithoutExtension(file);
+                var rows = new List<object[]>
+                {
+                    new object[] { logical, file, "D", "PRIMARY", new FileInfo(file).Length, 1L },
+                    new object[] { logical + "_log", file + "-wal", "L", null, 0L, 2L }
+                };
+                var nvarchar = new SqlType { Name = "nvarchar", Length = 260 };
+                WriteResultSet(w, new[] { "LogicalName", "PhysicalName", "Type", "FileGroupName", "Size", "FileID" }, new string[6],
+                    new List<SqlType> { nvarchar, nvarchar, new SqlType { Name = "nchar", Length = 1 }, nvarchar, SqlType.BigInt, SqlType.BigInt }, rows);
+                Done(w, inProc, 0, 2, true);
+                return;
+            }
+            if (rs.Kind != RestoreStatementKind.Database)
+                throw new SqlError(40000, "The SQL Server stand-in supports RESTORE DATABASE and RESTORE FILELISTONLY only.");
+            string name = NameOf(rs.DatabaseName, t);
+            if (name.Equals(Database, StringComparison.OrdinalIgnoreCase))
+                throw new SqlError(3102, "RESTORE cannot process database '" + name + "' because it is in use by this session.");
+            _databases.Restore(name, file);
+            w.Message(false, 3014, 1, 0, "RESTORE DATABASE successfully processed.");
+            Done(w, inProc, 0, 0, false);
+        }
+
         private void SetVariable(SetVariableStatement sv, Translator t)
         {
             string name = sv.Variable.Name;
@@ -683,6 +727,11 @@ namespace SqlServerStandIn
                         SchemaChanged();
                         break;
                     }
+                case "sp_addrolemember": case "sp_droprolemember": case "sp_addlogin": case "sp_droplogin": case "sp_adduser":
+                case "sp_dropuser": case "sp_grantdbaccess": case "sp_revokedbaccess": case "sp_change_users_login": case "sp_defaultdb":
+                case "sp_addsrvrolemember": case "sp_dropsrvrolemember": case "sp_password":
+                    // Logins, users, roles and permissions are not kept: every login may do everything.
+                    break;
                 case "sp_executesql":
                     {
                         string sql = Values.ToText(Eval(args[0].value, t));
@@ -843,7 +892,14 @@ namespace SqlServerStandIn
             {
                 string sql = ColumnSql(cd, t, false, true, out string postUpdate);
                 Run("ALTER TABLE " + Translator.Quote(table) + " ADD COLUMN " + sql, t);
-                if (postUpdate != null) Run("UPDATE " + Translator.Quote(table) + " SET " + Translator.Quote(cd.ColumnIdentifier.Value) + " = " + postUpdate, t);
+                if (postUpdate != null)
+                {
+                    // SQLite adds no column with a computed default: fill it, then put the default and
+                    // NOT NULL into the table's definition.
+                    Run("UPDATE " + Translator.Quote(table) + " SET " + Translator.Quote(cd.ColumnIdentifier.Value) + " = " + postUpdate, t);
+                    string full = ColumnSql(cd, t, false, false, out _);
+                    EditTableSql(table, old => { int at = old.LastIndexOf(sql, StringComparison.Ordinal); return at < 0 ? old : old.Substring(0, at) + full + old.Substring(at + sql.Length); });
+                }
             }
             foreach (var c in at.Definition.TableConstraints)
             {
@@ -854,24 +910,26 @@ namespace SqlServerStandIn
                             " ON " + Translator.Quote(table) + " (" + Cols(u.Columns) + ")");
                         break;
                     case ForeignKeyConstraintDefinition f:
-                        AddToTableSql(table, (f.ConstraintIdentifier != null ? "CONSTRAINT " + Translator.Quote(f.ConstraintIdentifier.Value) + " " : "") + ForeignKeySql(f, f.Columns));
+                        {
+                            string constraint = (f.ConstraintIdentifier != null ? "CONSTRAINT " + Translator.Quote(f.ConstraintIdentifier.Value) + " " : "") + ForeignKeySql(f, f.Columns);
+                            EditTableSql(table, old => { int close = old.LastIndexOf(')'); return old.Substring(0, close) + ", " + constraint + old.Substring(close); });
+                        }
                         break;
                 }
             }
             SchemaChanged();
         }
 
-        /// <summary>Adds a table constraint that does not change how rows are stored (a foreign key)
-        /// by editing the table's CREATE statement in the schema, as SQLite's ALTER TABLE notes describe.</summary>
-        private void AddToTableSql(string table, string constraint)
+        /// <summary>Changes a table's definition where rows are stored the same way (a foreign key, a
+        /// column default) by editing its CREATE statement in the schema, as SQLite's ALTER TABLE notes describe.</summary>
+        private void EditTableSql(string table, Func<string, string> edit)
         {
             using (var cmd = Connection.CreateCommand())
             {
                 cmd.CommandText = "SELECT sql FROM main.sqlite_master WHERE type = 'table' AND name = $t COLLATE NOCASE";
                 cmd.Parameters.AddWithValue("$t", table);
                 string sql = cmd.ExecuteScalar() as string ?? throw new SqlError(4902, "Cannot find the object \"" + table + "\" because it does not exist or you do not have permissions.");
-                int close = sql.LastIndexOf(')');
-                string newSql = sql.Substring(0, close) + ", " + constraint + sql.Substring(close);
+                string newSql = edit(sql);
                 cmd.CommandText = "PRAGMA schema_version";
                 long version = Convert.ToInt64(cmd.ExecuteScalar());
                 cmd.CommandText = "PRAGMA writable_schema = ON";
