@@ -147,7 +147,8 @@ namespace SqlServerStandIn
             string found = Find(name) ?? throw new SqlError(911, "Database '" + name + "' does not exist. Make sure that the name is entered correctly.");
             var c = new SqliteConnection("Data Source=" + PathOf(found) + ";Mode=ReadWrite;Pooling=False;Default Timeout=60");
             c.Open();
-            Exec(c, "PRAGMA busy_timeout=60000; PRAGMA journal_mode=WAL; PRAGMA foreign_keys=ON; PRAGMA recursive_triggers=ON;");
+            Exec(c, "PRAGMA busy_timeout=60000; PRAGMA journal_mode=WAL; PRAGMA foreign_keys=ON; PRAGMA recursive_triggers=ON; " +
+                    "CREATE TABLE IF NOT EXISTS main.__standin_procedures (name TEXT PRIMARY KEY COLLATE NOCASE, definition TEXT NOT NULL);");
             RegisterFunctions(c, found, session);
             Exec(c, CatalogueSql(found));
             return c;
@@ -207,7 +208,8 @@ namespace SqlServerStandIn
         private static string CatalogueSql(string db)
         {
             string dbLiteral = "'" + db.Replace("'", "''") + "'";
-            const string userTables = "main.sqlite_master m WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!'";
+            const string userTables = "main.sqlite_master m WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!' AND m.name NOT LIKE '!_!_standin!_%' ESCAPE '!'";
+            const string userObjects = "m.type IN ('table','view') AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!' AND m.name NOT LIKE '!_!_standin!_%' ESCAPE '!'";
             return
                 "CREATE TEMP TABLE \"sys.databases\" (name TEXT COLLATE NOCASE, database_id INTEGER, collation_name TEXT, state INTEGER, state_desc TEXT, create_date TEXT, compatibility_level INTEGER);" +
                 "CREATE TEMP TABLE \"sys.master_files\" (database_id INTEGER, file_id INTEGER, name TEXT COLLATE NOCASE, physical_name TEXT, type INTEGER, type_desc TEXT, state_desc TEXT);" +
@@ -216,7 +218,7 @@ namespace SqlServerStandIn
                 "CREATE TEMP VIEW \"sys.views\" AS SELECT m.name COLLATE NOCASE AS name, m.rowid AS object_id, 1 AS schema_id, 'V' AS type, 'VIEW' AS type_desc FROM main.sqlite_master m WHERE m.type = 'view';" +
                 "CREATE TEMP VIEW \"sys.objects\" AS SELECT m.name COLLATE NOCASE AS name, m.rowid AS object_id, 1 AS schema_id, 0 AS parent_object_id, " +
                 "CASE m.type WHEN 'table' THEN 'U' ELSE 'V' END AS type, CASE m.type WHEN 'table' THEN 'USER_TABLE' ELSE 'VIEW' END AS type_desc, 0 AS is_ms_shipped " +
-                "FROM main.sqlite_master m WHERE m.type IN ('table','view') AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!';" +
+                "FROM main.sqlite_master m WHERE " + userObjects + " UNION ALL SELECT p.name, -p.rowid, 1, 0, 'P', 'SQL_STORED_PROCEDURE', 0 FROM main.__standin_procedures p;" +
                 "CREATE TEMP VIEW \"sys.all_objects\" AS SELECT * FROM \"sys.objects\";" +
                 "CREATE TEMP VIEW \"sys.columns\" AS SELECT m.rowid AS object_id, p.name COLLATE NOCASE AS name, p.cid + 1 AS column_id, " +
                 "CASE WHEN p.\"notnull\" = 0 AND p.pk = 0 THEN 1 ELSE 0 END AS is_nullable, CASE WHEN p.type = 'integer' AND p.pk = 1 THEN 1 ELSE 0 END AS is_identity, " +
@@ -226,17 +228,17 @@ namespace SqlServerStandIn
                 "CREATE TEMP VIEW \"sys.default_constraints\" AS SELECT NULL AS name, NULL AS object_id, NULL AS parent_object_id, NULL AS parent_column_id, NULL AS definition WHERE 0;" +
                 "CREATE TEMP VIEW \"sys.foreign_keys\" AS SELECT NULL AS name, NULL AS object_id, NULL AS parent_object_id, NULL AS referenced_object_id WHERE 0;" +
                 "CREATE TEMP VIEW \"sys.check_constraints\" AS SELECT NULL AS name, NULL AS object_id, NULL AS parent_object_id WHERE 0;" +
-                "CREATE TEMP VIEW \"sys.procedures\" AS SELECT NULL AS name, NULL AS object_id, NULL AS schema_id WHERE 0;" +
+                "CREATE TEMP VIEW \"sys.procedures\" AS SELECT p.name COLLATE NOCASE AS name, -p.rowid AS object_id, 1 AS schema_id, 'P' AS type, 'SQL_STORED_PROCEDURE' AS type_desc FROM main.__standin_procedures p;" +
                 "CREATE TEMP VIEW \"sys.extended_properties\" AS SELECT NULL AS major_id, NULL AS minor_id, NULL AS class, NULL AS name, NULL AS value WHERE 0;" +
                 "CREATE TEMP VIEW \"sys.triggers\" AS SELECT NULL AS name, NULL AS object_id, NULL AS parent_id WHERE 0;" +
                 "CREATE TEMP VIEW \"INFORMATION_SCHEMA.TABLES\" AS SELECT " + dbLiteral + " AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, m.name COLLATE NOCASE AS TABLE_NAME, " +
-                "CASE m.type WHEN 'table' THEN 'BASE TABLE' ELSE 'VIEW' END AS TABLE_TYPE FROM main.sqlite_master m WHERE m.type IN ('table','view') AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!';" +
+                "CASE m.type WHEN 'table' THEN 'BASE TABLE' ELSE 'VIEW' END AS TABLE_TYPE FROM main.sqlite_master m WHERE " + userObjects + ";" +
                 "CREATE TEMP VIEW \"INFORMATION_SCHEMA.COLUMNS\" AS SELECT " + dbLiteral + " AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, m.name COLLATE NOCASE AS TABLE_NAME, p.name COLLATE NOCASE AS COLUMN_NAME, " +
                 "p.cid + 1 AS ORDINAL_POSITION, p.dflt_value AS COLUMN_DEFAULT, CASE WHEN p.\"notnull\" = 0 AND p.pk = 0 THEN 'YES' ELSE 'NO' END AS IS_NULLABLE, " +
                 "tsql_typename(p.type) AS DATA_TYPE, tsql_typelength(p.type) AS CHARACTER_MAXIMUM_LENGTH, tsql_typeprecision(p.type) AS NUMERIC_PRECISION, tsql_typescale(p.type) AS NUMERIC_SCALE " +
-                "FROM main.sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type IN ('table','view') AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!';" +
+                "FROM main.sqlite_master m JOIN pragma_table_info(m.name) p WHERE " + userObjects + ";" +
                 "CREATE TEMP VIEW \"INFORMATION_SCHEMA.VIEWS\" AS SELECT " + dbLiteral + " AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, m.name COLLATE NOCASE AS TABLE_NAME, m.sql AS VIEW_DEFINITION FROM main.sqlite_master m WHERE m.type = 'view';" +
-                "CREATE TEMP VIEW \"INFORMATION_SCHEMA.ROUTINES\" AS SELECT NULL AS ROUTINE_NAME, NULL AS ROUTINE_SCHEMA, NULL AS ROUTINE_TYPE WHERE 0;";
+                "CREATE TEMP VIEW \"INFORMATION_SCHEMA.ROUTINES\" AS SELECT p.name COLLATE NOCASE AS ROUTINE_NAME, 'dbo' AS ROUTINE_SCHEMA, 'PROCEDURE' AS ROUTINE_TYPE, p.definition AS ROUTINE_DEFINITION FROM main.__standin_procedures p;";
         }
 
         // ---------------------------------------------------------------- T-SQL functions

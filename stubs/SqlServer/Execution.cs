@@ -15,7 +15,17 @@ namespace SqlServerStandIn
 {
     internal sealed partial class Session
     {
-        private sealed class ReturnSignal : Exception { }
+        private sealed class ReturnSignal : Exception { public int Value; }
+
+        private sealed class ProcArg
+        {
+            public string Name;      // parameter name when passed by name
+            public object Value;     // as kept in SQLite
+            public bool Output;
+            public string BoundTo;   // the procedure parameter it was bound to
+        }
+
+        private const string ProcedureTable = "main.__standin_procedures";
         private sealed class BreakSignal : Exception { }
         private sealed class ContinueSignal : Exception { }
 
@@ -427,7 +437,40 @@ namespace SqlServerStandIn
                     break;
                 case BreakStatement _: throw new BreakSignal();
                 case ContinueStatement _: throw new ContinueSignal();
-                case ReturnStatement _: throw new ReturnSignal();
+                case ReturnStatement rt:
+                    throw new ReturnSignal { Value = rt.Expression != null ? Convert.ToInt32(Eval(rt.Expression, t) ?? 0) : 0 };
+                case ProcedureStatementBody proc:
+                    {
+                        // CREATE / ALTER / CREATE OR ALTER PROCEDURE: the text is kept and parsed again when called.
+                        string name = Translator.PlainTableName(proc.ProcedureReference.Name);
+                        bool exists = Convert.ToInt64(Scalar("SELECT count(*) FROM " + ProcedureTable + " WHERE name = '" + name.Replace("'", "''") + "'", null)) > 0;
+                        if (exists && proc is CreateProcedureStatement && !(proc is CreateOrAlterProcedureStatement))
+                            throw new SqlError(2714, "There is already an object named '" + name + "' in the database.");
+                        if (!exists && proc is AlterProcedureStatement)
+                            throw new SqlError(208, "Invalid object name '" + name + "'.");
+                        using (var cmd = Connection.CreateCommand())
+                        {
+                            cmd.CommandText = "INSERT OR REPLACE INTO " + ProcedureTable + " (name, definition) VALUES ($n, $d)";
+                            cmd.Parameters.AddWithValue("$n", name);
+                            cmd.Parameters.AddWithValue("$d", t.Text(proc));
+                            cmd.ExecuteNonQuery();
+                        }
+                        Done(w, inProc, 0, 0, false);
+                        break;
+                    }
+                case DropProcedureStatement dp:
+                    foreach (var o in dp.Objects)
+                    {
+                        using (var cmd = Connection.CreateCommand())
+                        {
+                            cmd.CommandText = "DELETE FROM " + ProcedureTable + " WHERE name = $n";
+                            cmd.Parameters.AddWithValue("$n", Translator.PlainTableName(o));
+                            if (cmd.ExecuteNonQuery() == 0 && !dp.IsIfExists)
+                                throw new SqlError(3701, "Cannot drop the procedure '" + Translator.PlainTableName(o) + "', because it does not exist or you do not have permission.");
+                        }
+                    }
+                    Done(w, inProc, 0, 0, false);
+                    break;
                 case PrintStatement pr: w.Message(false, 0, 1, 0, Values.ToText(Eval(pr.Expression, t)) ?? ""); break;
                 case RaiseErrorStatement re:
                     {
@@ -744,7 +787,75 @@ namespace SqlServerStandIn
                         break;
                     }
                 default:
-                    throw new SqlError(2812, "Could not find stored procedure '" + procName + "'.");
+                    {
+                        // A stored procedure of the database: arguments are worked out here, output
+                        // parameters copied back to the caller's variables afterwards.
+                        var procArgs = proc.Parameters.Select(p => new ProcArg
+                        {
+                            Name = p.Variable?.Name,
+                            Value = p.ParameterValue is ColumnReferenceExpression c && c.MultiPartIdentifier?.Count == 1 && c.MultiPartIdentifier.Identifiers[0].Value.Equals("DEFAULT", StringComparison.OrdinalIgnoreCase)
+                                ? null : Eval(p.ParameterValue, t),
+                            Output = p.IsOutput
+                        }).ToList();
+                        int rc = CallProcedure(Translator.PlainTableName(proc.ProcedureReference.ProcedureReference.Name), procArgs, w, out var scope);
+                        for (int i = 0; i < procArgs.Count; i++)
+                        {
+                            if (procArgs[i].Output && proc.Parameters[i].ParameterValue is VariableReference vr && _variables.TryGetValue(vr.Name, out var target) &&
+                                procArgs[i].BoundTo != null && scope.TryGetValue(procArgs[i].BoundTo, out var result))
+                                target.Value = result.Value;
+                        }
+                        if (ex.ExecuteSpecification.Variable != null && _variables.TryGetValue(ex.ExecuteSpecification.Variable.Name, out var rcVar)) rcVar.Value = (long)rc;
+                        w.Done(0xFE, TdsWriter.DoneMore, 0, 0);
+                        break;
+                    }
+            }
+        }
+
+        /// <summary>Runs a stored procedure kept by CREATE PROCEDURE; returns its RETURN value.</summary>
+        private int CallProcedure(string name, List<ProcArg> args, TdsWriter w, out Dictionary<string, Variable> scope)
+        {
+            string definition;
+            using (var cmd = Connection.CreateCommand())
+            {
+                cmd.CommandText = "SELECT definition FROM " + ProcedureTable + " WHERE name = $n";
+                cmd.Parameters.AddWithValue("$n", name);
+                definition = cmd.ExecuteScalar() as string;
+            }
+            if (definition == null) throw new SqlError(2812, "Could not find stored procedure '" + name + "'.");
+            var saved = _variables;
+            scope = new Dictionary<string, Variable>(StringComparer.OrdinalIgnoreCase);
+            _variables = scope;
+            try
+            {
+                var t = Parse(definition, out var statements);
+                var body = (ProcedureStatementBody)statements[0];
+                int positional = 0;
+                foreach (var p in body.Parameters)
+                {
+                    string pname = p.VariableName.Value;
+                    var arg = args.FirstOrDefault(a => a.Name != null && a.Name.Equals(pname, StringComparison.OrdinalIgnoreCase));
+                    if (arg == null)
+                    {
+                        while (positional < args.Count && args[positional].Name != null) positional++;
+                        if (positional < args.Count) arg = args[positional++];
+                    }
+                    if (arg != null) arg.BoundTo = pname;
+                    object value = arg?.Value;
+                    if (value == null && p.Value != null && (arg == null || arg.Value == null && !arg.Output)) value = Eval(p.Value, t);
+                    else if (arg == null && p.Value == null)
+                        throw new SqlError(201, "Procedure or function '" + name + "' expects parameter '" + pname + "', which was not supplied.");
+                    scope[pname] = new Variable { Type = Translator.FromDataType(p.DataType), Value = value };
+                }
+                try
+                {
+                    foreach (var s in body.StatementList?.Statements ?? new List<TSqlStatement>()) Exec(s, t, w, true);
+                }
+                catch (ReturnSignal r) { return r.Value; }
+                return 0;
+            }
+            finally
+            {
+                _variables = saved;
             }
         }
 

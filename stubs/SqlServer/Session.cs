@@ -391,6 +391,8 @@ namespace SqlServerStandIn
                         Bind(p.Skip(2));
                         Trace("rpc", Convert.ToString(p[0].value) + ParamsText(p.Skip(2)));
                         ExecuteBatch(Convert.ToString(p[0].value), w, true);
+                        w.Byte(0x79); w.Int(0);
+                        ReturnOutputs(w, p, 0, _variables);
                         break;
                     case "sp_prepexec":
                         {
@@ -399,14 +401,17 @@ namespace SqlServerStandIn
                             Bind(p.Skip(3));
                             Trace("rpc", Convert.ToString(p[2].value) + ParamsText(p.Skip(3)));
                             ExecuteBatch(Convert.ToString(p[2].value), w, true);
-                            ReturnInt(w, 0, p[0].name, handle);
+                            w.Byte(0x79); w.Int(0);
+                            ReturnValue(w, 0, p[0].name, SqlType.Int, handle);
+                            ReturnOutputs(w, p, 3, _variables);
                             break;
                         }
                     case "sp_prepare":
                         {
                             int handle = _nextHandle++;
                             _prepared[handle] = new[] { Convert.ToString(p[2].value) };
-                            ReturnInt(w, 0, p[0].name, handle);
+                            w.Byte(0x79); w.Int(0);
+                            ReturnValue(w, 0, p[0].name, SqlType.Int, handle);
                             break;
                         }
                     case "sp_execute":
@@ -415,21 +420,25 @@ namespace SqlServerStandIn
                             if (!_prepared.TryGetValue(handle, out var sql)) throw new SqlError(8179, "Could not find prepared statement with handle " + handle + ".");
                             Bind(p.Skip(1));
                             ExecuteBatch(sql[0], w, true);
+                            w.Byte(0x79); w.Int(0);
+                            ReturnOutputs(w, p, 1, _variables);
                             break;
                         }
                     case "sp_unprepare":
                         _prepared.Remove(Convert.ToInt32(p[0].value));
+                        w.Byte(0x79); w.Int(0);
                         break;
                     default:
                         {
-                            // A stored procedure: run "EXEC proc @a = @a, ..." through the batch path.
-                            Bind(p);
-                            string sql = "EXEC " + proc + " " + string.Join(", ", p.Select(q => q.name + " = " + q.name));
-                            ExecuteBatch(sql, w, true);
+                            // A stored procedure called by name (CommandType.StoredProcedure).
+                            Trace("rpc", proc + ParamsText(p));
+                            var args = p.Select(q => new ProcArg { Name = string.IsNullOrEmpty(q.name) ? null : q.name, Value = Values.ToStorage(q.value), Output = (q.status & 1) != 0 }).ToList();
+                            int rc = CallProcedure(proc, args, w, out var scope);
+                            w.Byte(0x79); w.Int(rc);
+                            ReturnOutputs(w, p, 0, scope, args);
                             break;
                         }
                 }
-                w.Byte(0x79); w.Int(0);
             }
             catch (Exception ex)
             {
@@ -438,12 +447,31 @@ namespace SqlServerStandIn
             }
         }
 
+        /// <summary>RETURNVALUE tokens for the RPC parameters marked as output.</summary>
+        private void ReturnOutputs(TdsWriter w, List<(string name, byte status, object value, string type)> p, int first,
+                                   Dictionary<string, Variable> scope, List<ProcArg> args = null)
+        {
+            for (int i = first; i < p.Count; i++)
+            {
+                if ((p[i].status & 1) == 0) continue;
+                string key = args?[i].BoundTo ?? p[i].name;
+                scope.TryGetValue(key ?? "", out var v);
+                var type = SqlType.Parse(p[i].type) ?? v?.Type ?? SqlType.NVarChar;
+                if (type.IsStringType && type.Length >= 0) type = new SqlType { Name = "nvarchar", Length = 4000 };
+                if (SqlType.IsBinary(type.Name)) type = new SqlType { Name = "varbinary", Length = -1 };
+                object value;
+                try { value = type.Convert(v?.Value); }
+                catch { type = new SqlType { Name = "nvarchar", Length = -1 }; value = Values.ToText(v?.Value); }
+                ReturnValue(w, i, p[i].name, type, value);
+            }
+        }
+
         private static string ParamsText(IEnumerable<(string name, byte status, object value, string type)> ps)
             => string.Concat(ps.Select(q => " " + q.name + "=" + (q.value == null ? "NULL" : Clip(Values.ToText(Values.ToStorage(q.value))))));
 
         private static string Clip(string s) => s != null && s.Length > 100 ? s.Substring(0, 100) + "..." : s;
 
-        private static void ReturnInt(TdsWriter w, int ordinal, string name, int value)
+        private static void ReturnValue(TdsWriter w, int ordinal, string name, SqlType type, object value)
         {
             w.Byte(0xAC);
             w.UShort(ordinal);
@@ -451,8 +479,8 @@ namespace SqlServerStandIn
             w.Byte(1);
             w.Int(0);
             w.UShort(0);
-            SqlType.Int.WriteTypeInfo(w);
-            SqlType.Int.WriteValue(w, value);
+            type.WriteTypeInfo(w);
+            type.WriteValue(w, value);
         }
 
         public void WriteError(TdsWriter w, Exception ex)

@@ -74,6 +74,10 @@ namespace SqlServerStandIn
             list.Add(new Edit { Last = f.LastTokenIndex, Produce = produce });
         }
 
+        /// <summary>The original T-SQL text of a fragment.</summary>
+        public string Text(TSqlFragment f)
+            => string.Concat(Enumerable.Range(f.FirstTokenIndex, f.LastTokenIndex - f.FirstTokenIndex + 1).Select(i => _tokens[i].Text));
+
         public string Render(TSqlFragment f) => f == null ? "" : Render(f.FirstTokenIndex, f.LastTokenIndex);
 
         public string Render(int first, int last)
@@ -596,7 +600,8 @@ namespace SqlServerStandIn
                         break;
                     case "OBJECT_ID":
                         _t.Add(node, () => "(SELECT rowid FROM main.sqlite_master WHERE type IN ('table','view') AND name = tsql_objname(" +
-                                           _t.Render(node.Parameters[0]) + ") COLLATE NOCASE)");
+                                           _t.Render(node.Parameters[0]) + ") COLLATE NOCASE UNION ALL SELECT -rowid FROM main.__standin_procedures WHERE name = tsql_objname(" +
+                                           _t.Render(node.Parameters[0]) + ") LIMIT 1)");
                         break;
                 }
             }

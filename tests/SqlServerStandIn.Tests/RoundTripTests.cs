@@ -75,6 +75,26 @@ namespace SqlServerStandIn.Tests
         }
 
         [Fact]
+        public void StoredProcedureGivesOutputAndReturnValues()
+        {
+            using (var c = new SqlConnection(ConnectionString("master")))
+            {
+                c.Open();
+                Scalar(c, "CREATE PROCEDURE dbo.pgspUse @tnResult int OUTPUT, @tcTable nvarchar(50)\r\nAS\r\n" +
+                          "SET @tnResult = LEN(@tcTable)\r\nIF @tcTable = 'bad' RETURN -1\r\nRETURN 0");
+                using (var cmd = new SqlCommand("pgspUse", c) { CommandType = System.Data.CommandType.StoredProcedure })
+                {
+                    var result = cmd.Parameters.Add(new SqlParameter("@tnResult", System.Data.SqlDbType.Int) { Direction = System.Data.ParameterDirection.Output });
+                    cmd.Parameters.AddWithValue("@tcTable", "bad");
+                    var returned = cmd.Parameters.Add(new SqlParameter("@rv", System.Data.SqlDbType.Int) { Direction = System.Data.ParameterDirection.ReturnValue });
+                    cmd.ExecuteNonQuery();
+                    Assert.Equal(3, result.Value);
+                    Assert.Equal(-1, returned.Value);
+                }
+            }
+        }
+
+        [Fact]
         public void WrongPasswordIsRefused()
         {
             using (var c = new SqlConnection(ConnectionString("master", "wrong", false)))
