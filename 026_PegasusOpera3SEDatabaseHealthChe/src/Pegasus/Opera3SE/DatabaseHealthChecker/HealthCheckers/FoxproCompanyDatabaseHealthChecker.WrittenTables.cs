@@ -1386,7 +1386,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                 {
                     if (fields.Contains("id")) numericFields.Add("id");
                     if (fields.Contains("docketid")) numericFields.Add("docketid");
-                    if (fields.Contains("docketdate")) numericFields.Add("docketdate");
+                    if (fields.Contains("contid")) numericFields.Add("contid");
                     if (fields.Contains("createdid")) numericFields.Add("createdid");
                     if (fields.Contains("engineerid")) numericFields.Add("engineerid");
                 }

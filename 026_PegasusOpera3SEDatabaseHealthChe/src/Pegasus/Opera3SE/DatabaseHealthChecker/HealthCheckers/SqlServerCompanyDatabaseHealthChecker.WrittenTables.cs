@@ -990,7 +990,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                     if (fields.Contains("cn_cost")) numericFields.Add("cn_cost");
                     if (fields.Contains("cn_lcost")) numericFields.Add("cn_lcost");
                     if (fields.Contains("cn_ssell")) numericFields.Add("cn_ssell");
-                    if (fields.Contains("cn_sdate1")) numericFields.Add("cn_sdate1");
+                    if (fields.Contains("cn_nsell")) numericFields.Add("cn_nsell");
                     if (fields.Contains("cn_unitw")) numericFields.Add("cn_unitw");
                     if (fields.Contains("cn_unitv")) numericFields.Add("cn_unitv");
                     if (fields.Contains("cn_ntmass")) numericFields.Add("cn_ntmass");
