@@ -100,7 +100,12 @@ namespace DelegateDecompiler
                         case OperandType.InlineMethod: ins.Operand = module.ResolveMethod(BitConverter.ToInt32(il, pos), typeArgs, methodArgs); pos += 4; break;
                         case OperandType.InlineField: ins.Operand = module.ResolveField(BitConverter.ToInt32(il, pos), typeArgs, methodArgs); pos += 4; break;
                         case OperandType.InlineType: ins.Operand = module.ResolveType(BitConverter.ToInt32(il, pos), typeArgs, methodArgs); pos += 4; break;
-                        case OperandType.InlineSwitch: pos += 4 + 4 * BitConverter.ToInt32(il, pos); ins.Operand = null; break;
+                        case OperandType.InlineSwitch:
+                            int count = BitConverter.ToInt32(il, pos);
+                            int end = pos + 4 + 4 * count;
+                            ins.Operand = Enumerable.Range(0, count).Select(i => end + BitConverter.ToInt32(il, pos + 4 + 4 * i)).ToArray();
+                            pos = end;
+                            break;
                         default: pos += 4; break;
                     }
                     ins.Next = pos;
@@ -152,6 +157,16 @@ namespace DelegateDecompiler
                         locals[index] = Expression.Default((Type)ins.Operand);
                         continue;
                     }
+                    if (op == OpCodes.Call && ins.Operand is ConstructorInfo init)
+                    {
+                        // A value type built in place: "ldloca; args; call .ctor" sets the local.
+                        var values = PopArguments(init.GetParameters(), stack);
+                        var target = stack.Pop();
+                        int index = Array.IndexOf(locals, target);
+                        if (index < 0) throw new NotSupportedException("Constructor call on " + target);
+                        locals[index] = Expression.New(init, values);
+                        continue;
+                    }
                     if (op == OpCodes.Call || op == OpCodes.Callvirt) { stack.Push(Call((MethodInfo)ins.Operand, stack)); continue; }
                     if (op == OpCodes.Newobj)
                     {
@@ -195,6 +210,20 @@ namespace DelegateDecompiler
                         var taken = Execute(target, new Stack<Expression>(stack.Reverse()), (Expression[])args.Clone(), (Expression[])locals.Clone());
                         var notTaken = Execute(pc, new Stack<Expression>(stack.Reverse()), (Expression[])args.Clone(), (Expression[])locals.Clone());
                         return Expression.Condition(test, taken, notTaken);
+                    }
+                    if (op == OpCodes.Switch)
+                    {
+                        // Case i jumps when the value is i; any other value falls through.
+                        var value = Numeric(stack.Pop());
+                        var targets = (int[])ins.Operand;
+                        var result = Execute(pc, new Stack<Expression>(stack.Reverse()), (Expression[])args.Clone(), (Expression[])locals.Clone());
+                        for (int i = targets.Length - 1; i >= 0; i--)
+                        {
+                            if (targets[i] <= ins.Offset) throw new NotSupportedException("Method " + method.Name + " has a loop");
+                            var branch = Execute(targets[i], new Stack<Expression>(stack.Reverse()), (Expression[])args.Clone(), (Expression[])locals.Clone());
+                            result = Expression.Condition(Expression.Equal(value, Expression.Convert(Expression.Constant(i), value.Type)), branch, result);
+                        }
+                        return result;
                     }
                     throw new NotSupportedException("IL instruction " + name + " in " + method.Name + " is not supported");
                 }
@@ -361,6 +390,29 @@ namespace DelegateDecompiler
                 }
             }
 
+            /// <summary>IL integer constants carry no sign: a ulong above long.MaxValue is loaded as a negative long.</summary>
+            private static object ConvertConstant(object value, Type type)
+            {
+                var target = type.IsEnum ? Enum.GetUnderlyingType(type) : type;
+                object converted;
+                if (target == typeof(bool)) converted = Convert.ToInt64(value) != 0;
+                else if (target == typeof(float) || target == typeof(double)) converted = Convert.ChangeType(value, target);
+                else
+                {
+                    long bits = value is ulong u ? unchecked((long)u) : Convert.ToInt64(value);
+                    converted = target == typeof(ulong) ? unchecked((ulong)bits)
+                        : target == typeof(uint) ? unchecked((uint)bits)
+                        : target == typeof(ushort) ? unchecked((ushort)bits)
+                        : target == typeof(byte) ? unchecked((byte)bits)
+                        : target == typeof(sbyte) ? unchecked((sbyte)bits)
+                        : target == typeof(short) ? unchecked((short)bits)
+                        : target == typeof(char) ? unchecked((char)bits)
+                        : target == typeof(int) ? unchecked((int)bits)
+                        : (object)bits;
+                }
+                return type.IsEnum ? Enum.ToObject(type, converted) : converted;
+            }
+
             /// <summary>Gives a stack value the type its destination declares.</summary>
             private static Expression Adapt(Expression e, Type type)
             {
@@ -372,8 +424,8 @@ namespace DelegateDecompiler
                     return Test(e);
                 }
                 if (e.Type == typeof(bool) && type != typeof(object)) e = Numeric(e);
-                if (e is ConstantExpression k && k.Value != null && (type.IsPrimitive || type.IsEnum))
-                    return Expression.Constant(type.IsEnum ? Enum.ToObject(type, k.Value) : Convert.ChangeType(k.Value, type), type);
+                if (e is ConstantExpression k && k.Value != null && (type.IsPrimitive || type.IsEnum) && k.Value is IConvertible)
+                    return Expression.Constant(ConvertConstant(k.Value, type), type);
                 if (e.Type.IsEnum && type.IsPrimitive) e = Expression.Convert(e, Enum.GetUnderlyingType(e.Type));
                 return e.Type == type ? e : Expression.Convert(e, type);
             }
