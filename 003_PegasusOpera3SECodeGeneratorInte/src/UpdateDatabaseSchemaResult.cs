@@ -9,7 +9,11 @@ namespace Pegasus.Opera3SE.CodeGeneratorInterfaces
         {
             Success,
             Failed,
-            Cancelled
+            Cancelled,
+            // Other names the callers use for the same outcomes.
+            OK = Success,
+            Failure = Failed,
+            Error = Failed
         }
 
         public UpdateDatabaseSchemaResultStatus Status { get; set; }

@@ -6,6 +6,11 @@ namespace Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant
     public enum UserRolePermissionTypes
     {
         ReadOnlyAccess,
-        NoAccess
+        NoAccess,
+
+        // Other names the role permissions use for the two levels.
+        GrantSelect = ReadOnlyAccess,
+        Read = ReadOnlyAccess,
+        DenySelect = NoAccess
     }
 }

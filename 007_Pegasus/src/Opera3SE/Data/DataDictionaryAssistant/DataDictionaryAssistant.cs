@@ -6,22 +6,12 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant
     {
         #region Fields
 
-        private CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryDatabase _companyDatabase = null;
-        private CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryDatabase _systemDatabase = null;
-        /// <summary>
-        /// Keyed by each role's Name, which is the string GetUserRoleDataQueryPermissions passes
-        /// in. Stays null until something in another part of this class assigns it, so the
-        /// permission builders below depend on that happening first.
-        /// </summary>
-        private System.Collections.ObjectModel.ReadOnlyDictionary<string, CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryUserRole> _userRoles = null;
-        private System.Collections.Generic.IReadOnlyList<CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryUserRoleTablePermission> _userRoleTablePermissions = null;
         private System.Collections.Generic.IReadOnlyList<CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryUserRoleDataQueryPermission> _userRoleDataQueryPermissions = null;
 
         #endregion
 
         #region Properties
 
-        public System.Collections.ObjectModel.ReadOnlyDictionary<string, CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryUserRole> UserRoles { get => _userRoles; }
 
         #endregion
 

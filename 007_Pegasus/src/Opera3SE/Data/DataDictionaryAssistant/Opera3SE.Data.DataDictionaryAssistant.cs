@@ -24,7 +24,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant
         /// Same lazy, unlocked pattern as the company database, but for the system database model.
         /// </summary>
         IDataDictionaryDatabase IDataDictionaryAssistant.SystemDatabase
-        { get { if (_systemDatabase == null) _systemDatabase = new Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.SystemDatabaseModel(); return _systemDatabase; } }
+        { get { if (_systemDatabase == null) _systemDatabase = new Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.SystemDatabaseModel(); return _systemDatabase; } }
 
         ReadOnlyDictionary<string, IDataDictionaryUserRole> _userRoles;
         public ReadOnlyDictionary<string, IDataDictionaryUserRole> UserRoles

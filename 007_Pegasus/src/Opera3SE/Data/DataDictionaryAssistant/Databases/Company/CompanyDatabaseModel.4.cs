@@ -6,7 +6,6 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company
 
     using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
     using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
-    using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.DataQueries;
 
     public partial class CompanyDatabaseModel : IDataDictionaryDatabase
     {

@@ -39,6 +39,22 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core
             DataType = dataType;
         }
 
+        /// <summary>
+        /// The other argument names the table models pass (and the three-argument form, which names no
+        /// data type and so leaves the first one, Text): each name fills the member its meaning fits.
+        /// </summary>
+        internal DataDictionaryAssistantField(string fieldName = null, string caption = null, string shortCaption = null, FieldDataTypes? dataType = null,
+            string helpText = null, string description = null, string longCaption = null, FieldDataTypes? fieldDataType = null,
+            string shortDescription = null, string longDescription = null, FieldDataTypes? fieldType = null, string tableCode = null,
+            string name = null, string captionShort = null, string captionLong = null, FieldDataTypes? type = null,
+            string dictionaryTag = null, string strName = null, string strTitle = null, string strDesc = null, FieldDataTypes? eFieldDataType = null)
+            : this(fieldName ?? tableCode ?? name ?? dictionaryTag ?? strName,
+                   caption ?? longCaption ?? longDescription ?? captionLong ?? strTitle,
+                   shortCaption ?? helpText ?? description ?? shortDescription ?? captionShort ?? strDesc ?? longCaption,
+                   dataType ?? fieldDataType ?? fieldType ?? type ?? eFieldDataType ?? default(FieldDataTypes))
+        {
+        }
+
         internal void AddShortlistValue(IDataDictionaryFieldShortlistValue value)
         {
             // No check for duplicates or null; values appear in ValueShortlist in the order they
@@ -74,6 +90,15 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core
             ShortlistValue = shortlistValue;
             DisplayText = displayText;
             ShortDisplayText = shortDisplayText;
+        }
+
+        /// <summary>
+        /// The other argument names some table models pass, in the same order as the constructor above.
+        /// </summary>
+        internal DataDictionaryAssistentFieldShortlistValue(string value = null, string valueCaption = null, string descriptionValue = null, string systemValue = null,
+            string shortDesc = null, string longDesc = null, string displayValue = null)
+            : this(value, valueCaption ?? shortDesc, descriptionValue ?? longDesc, systemValue ?? displayValue)
+        {
         }
 
         /// <summary>

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.DataQueries;
-using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.DataQueries;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb
 {
     /// <summary>
     /// Data dictionary model of the System database: tables, data queries and joins are built once

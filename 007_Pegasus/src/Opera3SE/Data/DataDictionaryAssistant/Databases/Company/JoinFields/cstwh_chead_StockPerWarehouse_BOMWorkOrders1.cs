@@ -9,5 +9,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
 	{
 		public string ParentTableField => "WarehouseCode";
 		public string ChildTableField => "WarehouseCode";
+		FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
+		string IDataDictionaryJoinField.ParentValue => ParentTableField;
+		FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
+		string IDataDictionaryJoinField.ChildValue => ChildTableField;
 	}
 }

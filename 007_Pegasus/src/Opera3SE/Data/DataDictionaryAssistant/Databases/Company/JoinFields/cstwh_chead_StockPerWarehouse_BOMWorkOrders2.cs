@@ -10,5 +10,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
 		/// </summary>
 		public string ParentTableField => "StockCode";
 		public string ChildTableField => "AssemblyCode";
+		FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
+		string IDataDictionaryJoinField.ParentValue => ParentTableField;
+		FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
+		string IDataDictionaryJoinField.ChildValue => ChildTableField;
 	}
 }

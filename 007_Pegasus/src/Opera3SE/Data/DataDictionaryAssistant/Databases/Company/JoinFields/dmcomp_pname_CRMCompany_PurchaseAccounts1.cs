@@ -9,5 +9,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
 		/// </summary>
 		public string ParentTableField => "AcCode";
 		public string ChildTableField => "AcCode";
+		FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
+		string IDataDictionaryJoinField.ParentValue => ParentTableField;
+		FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
+		string IDataDictionaryJoinField.ChildValue => ChildTableField;
 	}
 }

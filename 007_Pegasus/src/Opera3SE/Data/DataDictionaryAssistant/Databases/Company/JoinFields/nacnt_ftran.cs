@@ -1,5 +1,4 @@
 using System.ComponentModel.Composition;
-using Pegasus.Common;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 
 namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields

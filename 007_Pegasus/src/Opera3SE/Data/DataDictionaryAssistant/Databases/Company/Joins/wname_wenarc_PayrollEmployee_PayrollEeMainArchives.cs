@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Collections.Generic;
 using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
 using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
-using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Indexes;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 
 namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Joins

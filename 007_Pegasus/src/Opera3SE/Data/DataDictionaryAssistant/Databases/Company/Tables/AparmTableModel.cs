@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
-using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.CodeGenerators;
-using Pegasus.Opera3SE.CodeGeneratorInterfaces.Code;
 
 namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 {

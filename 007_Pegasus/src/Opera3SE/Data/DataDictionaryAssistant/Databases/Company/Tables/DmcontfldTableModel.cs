@@ -3,7 +3,6 @@ using System.Linq;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using System;
 using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
-using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SalesPipelineManagement;
 
 namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 {

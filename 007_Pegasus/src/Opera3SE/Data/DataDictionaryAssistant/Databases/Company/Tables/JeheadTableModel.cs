@@ -1,6 +1,4 @@
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.Opera3SE.CodeGeneratorInterfaces.Diagnostics;
-using Pegasus.Opera3SE.CodeGeneratorInterfaces.Settings.Caching;
 using System.Collections.Generic;
 using System.Linq;
 

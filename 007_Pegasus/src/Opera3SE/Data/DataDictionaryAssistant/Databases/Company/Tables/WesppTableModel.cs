@@ -6,7 +6,6 @@ using System.Linq;
 using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
-using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.TableCollections;
 
 namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 {

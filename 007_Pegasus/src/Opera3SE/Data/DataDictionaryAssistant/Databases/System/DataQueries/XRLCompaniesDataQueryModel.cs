@@ -1,7 +1,7 @@
 using System;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.DataQueries
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.DataQueries
 {
     /// <summary>
     /// Describes the view over companies; values are fixed at construction and read-only.

@@ -1,7 +1,7 @@
 using System;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.DataQueries
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.DataQueries
 {
     /// <summary>
     /// Describes the view over users; like the companies query, it has fixed read-only values.

@@ -6,7 +6,7 @@ using Pegasus.Opera3SE.CodeGeneratorInterfaces;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
   /// <summary>
   /// Data-dictionary description of the "addrplay" table. Its fields are built on first read, and

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
     /// <summary>
     /// Describes the addslook table for the data dictionary; Module and ModuleShortCode are empty

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {   
     /// <summary>
     /// Describes the bacsstyle table for the data dictionary; the table belongs to the System

@@ -5,7 +5,7 @@ using System.Linq;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
     //AUTO-GENERATED WITH DATA DICTIONARY. DO NOT EDIT.
     public class FrwmiscTableModel : IDataDictionaryTable

@@ -1,4 +1,4 @@
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
     using global::System.Collections.Generic;
     using global::System.Linq;

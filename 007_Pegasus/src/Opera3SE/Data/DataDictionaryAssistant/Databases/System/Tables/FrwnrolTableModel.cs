@@ -1,4 +1,4 @@
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
 	using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 	using global::System;

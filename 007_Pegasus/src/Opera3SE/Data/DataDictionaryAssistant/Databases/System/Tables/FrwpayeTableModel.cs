@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
     /// <summary>
     /// Describes the frwpaye table to the data-dictionary tool: its caption, its database name, its

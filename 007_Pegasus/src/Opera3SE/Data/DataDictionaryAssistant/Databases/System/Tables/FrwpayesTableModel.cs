@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
     public class FrwpayesTableModel : Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryTable
     {

@@ -1,11 +1,11 @@
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
     using global::System;
     using global::System.Collections.Generic;
     using global::System.Linq;
     using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
     using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
-    using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System;
+    using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb;
 
     /// <summary>
     /// Table model for the FRWSPAGE table.

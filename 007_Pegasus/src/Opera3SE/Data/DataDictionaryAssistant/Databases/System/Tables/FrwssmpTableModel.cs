@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
     /// <summary>
     /// Data dictionary entry for one system-database table. Everything except the joins and the

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.Opera3SE.CodeGeneratorInterfaces.ObjectModel;
 using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables {
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables {
 	/// <summary>
 	/// Data dictionary entry for the nextid table in the System module, kept out of XRL and
 	/// Reporting Services.

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
-using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Utils;
-using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Utils.AssistantInformation;
-using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Utils.AssistantJoinInformation;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
     /// <summary>
     /// Table definition class for SeqaortTableModel. Models the seqaort table - Payroll AO Rates.;

@@ -2,9 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
-using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Sales;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
     /// <summary>
     /// Data dictionary entry for the seqefld table in the System module. It lists its fields and

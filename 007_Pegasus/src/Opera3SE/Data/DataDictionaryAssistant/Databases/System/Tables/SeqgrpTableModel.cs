@@ -5,7 +5,7 @@ using System.Linq;
 
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
     /// <summary>
     /// Describes the seqgrp table for the data dictionary. Joins are supplied after construction

@@ -4,7 +4,7 @@ using System.Linq;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
     /// <summary>
     /// Data dictionary entry for the seqrepm table, which holds the report manager's saved report

@@ -3,7 +3,7 @@ using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.System.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Tables
 {
     /// <summary>
     /// Data dictionary entry for the seqservice table in the System module. It follows the same

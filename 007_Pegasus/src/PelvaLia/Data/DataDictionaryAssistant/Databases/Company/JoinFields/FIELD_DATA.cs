@@ -1,7 +1,7 @@
 using System.ComponentModel.Composition;
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields
 {
 	/// <summary>
 	/// Each class is discovered only through this MEF export, so removing the attribute drops the
@@ -45,7 +45,7 @@ namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFi
 
 }
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields
 {
 	[Export(typeof(IDataDictionaryJoinField))]
 	public class pname_dmline_PurchaseAccount_POPModelOrderLines1 : IDataDictionaryJoinField
@@ -103,7 +103,7 @@ namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFi
 
 }
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields
 {
 	[Export(typeof(IDataDictionaryJoinField))]
 	public class zxchg_doline_Currency_POPOrderLines1 : IDataDictionaryJoinField
@@ -129,7 +129,7 @@ namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFi
 
 }
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields
 {
 	[Export(typeof(IDataDictionaryJoinField))]
 	public class pname_drline_PurchaseAccount_POPRequisitionLines1 : IDataDictionaryJoinField
@@ -151,7 +151,7 @@ namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFi
 
 }
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields
 {
 	[Export(typeof(IDataDictionaryJoinField))]
 	public class pname_dsprod_PurchaseAccount_POPSupplierProducts1 : IDataDictionaryJoinField
@@ -199,7 +199,7 @@ namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFi
 
 }
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields
 {
 	[Export(typeof(IDataDictionaryJoinField))]
 	public class pname_fasset_PurchaseAccount_FixedAssetsAssets1 : IDataDictionaryJoinField
@@ -217,7 +217,7 @@ namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFi
 
 }
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields
 {
 	[Export(typeof(IDataDictionaryJoinField))]
 	public class wparm_habtrn_PayrollOption_PersonnelAbsenceRecords1 : IDataDictionaryJoinField

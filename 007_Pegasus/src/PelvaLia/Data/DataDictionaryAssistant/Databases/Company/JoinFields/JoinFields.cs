@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel.Composition;
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields
 {
 	/// <summary>
 	/// Each class is one join entry. The explicit interface implementation means these values are

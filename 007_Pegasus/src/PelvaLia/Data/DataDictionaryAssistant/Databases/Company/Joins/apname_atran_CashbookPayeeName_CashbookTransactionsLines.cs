@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Joins
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Joins
 {
     /// <summary>
     /// Inner link from apname (parent) to atran (child) on one key field pair, so lines without a

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Joins
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Joins
 {
     /// <summary>
     /// Data Dictionary Company database Join

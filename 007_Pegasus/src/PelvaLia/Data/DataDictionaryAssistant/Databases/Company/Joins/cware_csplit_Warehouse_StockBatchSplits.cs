@@ -1,31 +1,31 @@
 using System.Collections.Generic;
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Joins
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Joins
 {
     /// <summary>
     /// Links CwareTableModel as parent to CsplitTableModel as child. Construction registers the
     /// join with both tables, so creating an instance has side effects on them.
     /// </summary>
-    public class cware_csplit_Warehouse_StockBatchSplits : Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin
+    public class cware_csplit_Warehouse_StockBatchSplits : Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin
     {
         private IDataDictionaryTable _childTable = null;
         private IDataDictionaryTable _parentTable = null;
         private List<IDataDictionaryJoinField> _fields = new List<IDataDictionaryJoinField>();
 
-        IDataDictionaryTable Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin.ChildTable => _childTable;
+        IDataDictionaryTable Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin.ChildTable => _childTable;
 
-        IDataDictionaryTable Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin.ParentTable => _parentTable;
+        IDataDictionaryTable Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin.ParentTable => _parentTable;
 
-        IReadOnlyCollection<IDataDictionaryJoinField> Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin.Fields => _fields;
+        IReadOnlyCollection<IDataDictionaryJoinField> Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin.Fields => _fields;
 
         /// <summary>
         /// Fixed to an inner join, so generated queries drop parent rows that have no matching
         /// child row.
         /// </summary>
-        TableJoinTypes Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin.JoinType => TableJoinTypes.InnerJoinExpression;
+        TableJoinTypes Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin.JoinType => TableJoinTypes.InnerJoinExpression;
 
         internal cware_csplit_Warehouse_StockBatchSplits(IDataDictionaryTable linkedParentTable, IDataDictionaryTable linkedChildTable)
         {

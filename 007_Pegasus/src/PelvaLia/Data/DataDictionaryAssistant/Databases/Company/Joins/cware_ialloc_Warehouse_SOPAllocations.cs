@@ -1,8 +1,8 @@
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using System.Collections.Generic;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables;
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Joins {
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Joins {
     /// <summary>
     /// Joins cware as parent to ialloc as child on one field. The constructor adds the join to both
     /// table models.

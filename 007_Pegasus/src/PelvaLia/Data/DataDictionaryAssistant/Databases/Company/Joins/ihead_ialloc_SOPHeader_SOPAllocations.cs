@@ -1,8 +1,8 @@
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using System.Collections.Generic;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables;
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Joins {
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Joins {
     /// <summary>
     /// Joins ihead as parent to ialloc as child on one field. Constructing the join registers it
     /// with both tables.

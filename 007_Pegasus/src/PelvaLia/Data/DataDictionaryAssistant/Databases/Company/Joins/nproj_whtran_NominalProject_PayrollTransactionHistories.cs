@@ -1,16 +1,16 @@
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
 using System.ComponentModel.Composition;
 using System.Collections.Generic;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Joins
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Joins
 {
 	/// <summary>
 	/// Declares an inner join from the project table to payroll transaction histories, matched on
 	/// one field pair.
 	/// </summary>
-	public class nproj_whtran_NominalProject_PayrollTransactionHistories : Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin
+	public class nproj_whtran_NominalProject_PayrollTransactionHistories : Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin
 	{
 		private IDataDictionaryTable _childTable = null;
 		private IDataDictionaryTable _parentTable = null;

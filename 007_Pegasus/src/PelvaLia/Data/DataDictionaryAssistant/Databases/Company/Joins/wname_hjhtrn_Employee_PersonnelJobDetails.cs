@@ -1,10 +1,10 @@
 #pragma warning disable
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
 using System.Collections.Generic;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Joins
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Joins
 {
 	///<summary>
 	///Table Join from ParentTable WnameTableModel to ChildTable HjhtrnTableModel

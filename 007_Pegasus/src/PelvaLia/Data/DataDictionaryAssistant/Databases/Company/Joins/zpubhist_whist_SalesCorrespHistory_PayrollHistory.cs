@@ -1,16 +1,16 @@
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields;
 using System.ComponentModel.Composition;
 using System.Collections.Generic;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Joins
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Joins
 {
 	/// <summary>
 	/// Declares a full outer join from correspondence history to payroll history, matched on three
 	/// field pairs. It is the only join among these that is not inner.
 	/// </summary>
-	public class zpubhist_whist_SalesCorrespHistory_PayrollHistory : Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin
+	public class zpubhist_whist_SalesCorrespHistory_PayrollHistory : Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant.IDataDictionaryJoin
 	{
 		private IDataDictionaryTable _childTable = null;
 		private IDataDictionaryTable _parentTable = null;

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Dynamic;
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Core;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 {	
 	/// <summary>
 	/// This is ECB Entries [aentry]

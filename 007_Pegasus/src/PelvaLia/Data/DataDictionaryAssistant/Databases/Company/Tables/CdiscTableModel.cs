@@ -1,10 +1,10 @@
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 {
     /// <summary>
     /// Data dictionary entry for the cdisc table. Name, caption and module are fixed, and the table

@@ -1,14 +1,12 @@
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Core;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Partners;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Partners.Tables;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
 
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 {
 	/// <summary>
 	/// Data dictionary entry for the dmcmpet table, built the same way as the other table models:

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Core;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables {
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables {
 	/// <summary>
 	/// Describes the pcontattr table to the data dictionary as a fixed set of captions, flags and
 	/// fields; joins are not built here and arrive later through AddJoin.

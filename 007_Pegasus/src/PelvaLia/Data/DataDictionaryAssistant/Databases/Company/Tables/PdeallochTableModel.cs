@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Core;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables {
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables {
 	/// <summary>
 	/// Describes the pdealloch table in the Purchase Ledger module; its caption is abbreviated as
 	/// it stands, and it is offered both in XRL and in Reporting Services.

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Core;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
 using System.Xml.Serialization;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 {
     /// <summary>
     /// Data-dictionary description of the sales ledger "stran" table: fixed module, caption and

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.PelvaLia.CodeGeneratorInterfaces.DataDictionaryAssistant;
-using Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Core;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Core;
 
-namespace Pegasus.PelvaLia.Data.DataDictionaryAssistant.Databases.Company.Tables
+namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 {
   public class WctrlTableModel : IDataDictionaryTable
   {
