@@ -22,9 +22,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     {
         #region Private Properties
 
-		//Database Connection to Foxpro Database
 
-        //Fields which have default values when created
 
         #endregion
 

@@ -17,10 +17,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 	internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
 	{
 
-		/// <summary>
-		/// A date equal to this value counts as empty in the datecreated and datemodified checks,
-		/// just like a null.
-		/// </summary>
 
 		/// <summary>
 		/// Runs every enabled rule against lcprod. If the table does not exist, the phase is opened

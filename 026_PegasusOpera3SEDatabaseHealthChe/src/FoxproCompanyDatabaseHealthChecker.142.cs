@@ -18,9 +18,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
 
-        /// <summary>
-        /// Database access through which the data will be obtained from which the HealthChecker will obtain its expected result
-        /// </summary>
 
          /// <summary>
          /// Checks the ldefa table, which holds the EDI field defaults. In a single pass over every

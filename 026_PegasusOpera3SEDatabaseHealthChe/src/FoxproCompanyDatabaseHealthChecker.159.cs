@@ -15,13 +15,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// </summary>
     internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        /// <summary>
-        /// The variant blank date
-        /// </summary>
 
-        /// <summary>
-        /// Gets or sets the Foxpro database
-        /// </summary>
 
         /// <summary>
         /// Validates the nmrep table

@@ -26,10 +26,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
         #endregion
 
         #region Private Members
-        /// <summary>
-        /// Value that a blank date column reads back as. The datecreated and datemodified checks
-        /// treat a match with this value the same as a null.
-        /// </summary>
 
         /// <summary>
         /// Checks pmatch in this order: unreadable and invalid values, then duplicate ids, then

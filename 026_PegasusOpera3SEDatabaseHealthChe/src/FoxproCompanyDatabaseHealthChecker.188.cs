@@ -15,13 +15,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// </summary>
     internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        /// <summary>
-        /// Gets or sets the <see cref="FoxproDatabaseConnection"/>
-        /// </summary>
 
-        /// <summary>
-        /// The variant blank date
-        /// </summary>
 
         #region Table Report methods
 

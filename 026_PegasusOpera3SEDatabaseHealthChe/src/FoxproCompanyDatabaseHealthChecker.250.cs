@@ -11,9 +11,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
     internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        /// <summary>
-        /// Gets or sets the Database to perform the HealthCheck on.
-        /// </summary>
 
 
         //------------------------------------------------------

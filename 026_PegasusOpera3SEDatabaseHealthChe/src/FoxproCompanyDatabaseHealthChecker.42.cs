@@ -18,10 +18,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     {
         #region Private Variables
 
-        /// <summary>
-        /// Date read back for a date field that was left empty. A datecreated or datemodified value
-        /// equal to this counts as blank, the same as NULL.
-        /// </summary>
 
 		#endregion
 

@@ -13,7 +13,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     {
         #region Properties
 
-        /// <summary />
 
         #endregion Properties
 

@@ -16,13 +16,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
   /// </summary>
   internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
   {
-    /// <summary>
-    /// Connection used for every table lookup and reader in this checker.
-    /// </summary>
 
-    /// <summary>
-    /// Date that counts as blank in datecreated and datemodified, as well as DBNull.
-    /// </summary>
 
     /// <summary>
     /// Runs the invalid-value pass and then the duplicate pass. The phase is opened and closed even

@@ -17,10 +17,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// </summary>
     internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        /// <summary>
-        /// A date equal to this value is treated as an empty date by the required-field checks on
-        /// datecreated and datemodified.
-        /// </summary>
 
         [CanBeNull]
 

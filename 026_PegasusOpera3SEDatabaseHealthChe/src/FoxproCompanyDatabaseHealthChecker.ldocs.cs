@@ -12,12 +12,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     internal partial class FoxproCompanyDatabaseHealthChecker : CoreHealthChecker
     {
 
-        /// <summary>
-        ///     Gets or sets the database.
-        /// </summary>
-        /// <value>
-        ///     The database.
-        /// </value>
 
         /// <summary>
         ///     'EDI Document Default' validation 

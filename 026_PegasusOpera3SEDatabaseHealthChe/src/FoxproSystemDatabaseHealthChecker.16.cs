@@ -12,15 +12,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     {
         #region [ Class properties ]
 
-        /// <summary>
-        /// This is the connection every check in this partial class reads through. It must be set
-        /// before any ValidateTable method runs.
-        /// </summary>
 
-        /// <summary>
-        /// This is the date value that the datecreated and datemodified checks treat as blank,
-        /// alongside null.
-        /// </summary>
 
         #endregion
 

@@ -16,12 +16,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// </summary>
     internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
     {
-        /// <summary>
-        /// Connection used for every table lookup and query in this checker.
-        /// </summary>
-        /// <summary>
-        /// This is the date value treated as blank, compared against datecreated and datemodified.
-        /// </summary>
 
         private void ValidateTable_seqlock()
         {

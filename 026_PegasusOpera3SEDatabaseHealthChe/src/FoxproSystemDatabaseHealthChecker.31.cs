@@ -20,14 +20,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// </summary>
     internal partial class FoxproSystemDatabaseHealthChecker : CoreHealthChecker
     {
-        /// <summary>
-        ///     Database connection to use in the current health check
-        /// </summary>
 
-        /// <summary>
-        /// A date equal to this value counts as empty in the datecreated and datemodified checks,
-        /// in the same way as a null.
-        /// </summary>
 
         /// <summary>
         /// Each check runs only if its rule type is enabled and the column exists in this copy of

@@ -22,9 +22,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     {
         #region Private Fields
 
-        /// <summary>
-        /// Compared against date columns to detect a blank date that was not stored as DBNull.
-        /// </summary>
 
         #endregion Private Fields
 

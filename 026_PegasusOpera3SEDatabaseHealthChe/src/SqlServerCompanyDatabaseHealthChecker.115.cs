@@ -12,10 +12,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 {
     internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        /// <summary>
-        /// Treated as the blank date. A datecreated or datemodified equal to 30/12/1899 is reported
-        /// as empty, just like a NULL.
-        /// </summary>
 
 
 

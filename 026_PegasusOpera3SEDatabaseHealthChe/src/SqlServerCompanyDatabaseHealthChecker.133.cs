@@ -23,13 +23,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// </summary>
     internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
     {
-        /// <summary>
-        /// Date value treated as blank when checking required date fields.
-        /// </summary>
 
-        /// <summary>
-        /// Connection used for every query and table lookup in this checker.
-        /// </summary>
 
         /// <summary>
         /// Jsctr Table : Subcontractor transactions - Validate the fields to check for any errors and remedy where possible

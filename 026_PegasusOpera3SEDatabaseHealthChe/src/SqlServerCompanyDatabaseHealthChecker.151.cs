@@ -16,14 +16,6 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
   /// </summary>
   internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
   {
-    ///
-    ///
-    /// PRIVATE PROPERTIES
-    ///
-    ///
-    /// <summary>
-    /// Connection used for every table lookup and reader opened in this class.
-    /// </summary>
 
     ///
     ///

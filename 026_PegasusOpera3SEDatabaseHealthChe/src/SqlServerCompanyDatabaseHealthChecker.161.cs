@@ -20,21 +20,11 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     {
         #region Properties
 
-        /// <summary>
-        /// Gets or sets the database.
-        /// </summary>
-        /// <value>
-        /// The database.
-        /// </value>
 
         #endregion
 
         #region Variables
 
-        /// <summary>
-        /// Equals DateTime.MinValue (01/01/0001). A date column that reads back as this value is
-        /// treated as empty, the same as a NULL.
-        /// </summary>
 
         #endregion
 

@@ -18,12 +18,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
     /// </summary>
     internal partial class SqlServerSystemDatabaseHealthChecker : CoreHealthChecker
     {
-        // Blank Variant Dates are 1801-01-01 SQL server allows a minimum date of 1753-01-01
 
-        /// <summary>
-        /// This connection is used for the table-exists check, the field list and both readers. It
-        /// must be set before ValidateTable_search runs.
-        /// </summary>
 
         /// <summary>
         /// The checks run in a fixed order: per-row value checks first, then the duplicate query.
