@@ -81,6 +81,7 @@ namespace SqlServerStandIn
             using (var c = new SqliteConnection("Data Source=" + PathOf(found) + ";Mode=ReadOnly;Pooling=False"))
             {
                 c.Open();
+                RegisterCollations(c);
                 using (var cmd = c.CreateCommand())
                 {
                     cmd.CommandText = "VACUUM INTO $f";
@@ -149,6 +150,7 @@ namespace SqlServerStandIn
             c.Open();
             Exec(c, "PRAGMA busy_timeout=60000; PRAGMA journal_mode=WAL; PRAGMA foreign_keys=ON; PRAGMA recursive_triggers=ON; " +
                     "CREATE TABLE IF NOT EXISTS main.__standin_procedures (name TEXT PRIMARY KEY COLLATE NOCASE, definition TEXT NOT NULL);");
+            RegisterCollations(c);
             RegisterFunctions(c, found, session);
             Exec(c, CatalogueSql(found));
             return c;
@@ -252,6 +254,14 @@ namespace SqlServerStandIn
         }
 
         private static object DateResult(DateTime? d) => d.HasValue ? Values.FormatDate(d.Value) : null;
+
+        /// <summary>SQL Server compares strings ignoring trailing spaces; tsql_ci also ignores case.
+        /// Text columns get one of the two, after the database's (or the column's) collation.</summary>
+        public static void RegisterCollations(SqliteConnection c)
+        {
+            c.CreateCollation("tsql_ci", (x, y) => string.Compare(x.TrimEnd(' '), y.TrimEnd(' '), StringComparison.OrdinalIgnoreCase));
+            c.CreateCollation("tsql_cs", (x, y) => string.CompareOrdinal(x.TrimEnd(' '), y.TrimEnd(' ')));
+        }
 
         private void RegisterFunctions(SqliteConnection c, string db, Session session)
         {

@@ -942,7 +942,7 @@ namespace SqlServerStandIn
             {
                 string collation = cd.Collation?.Value;
                 bool ci = collation != null ? collation.IndexOf("_CI", StringComparison.OrdinalIgnoreCase) >= 0 : !CaseSensitive();
-                if (ci) sb.Append(" COLLATE NOCASE");
+                sb.Append(ci ? " COLLATE tsql_ci" : " COLLATE tsql_cs");
             }
             foreach (var c in cd.Constraints)
             {

@@ -101,13 +101,27 @@ namespace SqlServerStandIn
                     i = best.Last + 1;
                     continue;
                 }
-                sb.Append(TokenText(_tokens[i]));
+                if (_tokens[i].TokenType == TSqlTokenType.Identifier && PreviousIsCollate(i))
+                    sb.Append(_tokens[i].Text.IndexOf("_CI", StringComparison.OrdinalIgnoreCase) >= 0 ? "tsql_ci" : "tsql_cs");
+                else
+                    sb.Append(TokenText(_tokens[i]));
                 i++;
             }
             return sb.ToString();
         }
 
         private readonly HashSet<Edit> _rendering = new HashSet<Edit>();
+
+        private bool PreviousIsCollate(int i)
+        {
+            for (int k = i - 1; k >= 0; k--)
+            {
+                var type = _tokens[k].TokenType;
+                if (type == TSqlTokenType.WhiteSpace || type == TSqlTokenType.MultilineComment || type == TSqlTokenType.SingleLineComment) continue;
+                return type == TSqlTokenType.Collate;
+            }
+            return false;
+        }
 
         private static string TokenText(TSqlParserToken t)
         {
@@ -475,7 +489,8 @@ namespace SqlServerStandIn
                 {
                     var parts = ids.Skip(Math.Max(0, ids.Count - 2)).Select(i => Quote(i.Value)).ToList();
                     if (node.ColumnType == Microsoft.SqlServer.TransactSql.ScriptDom.ColumnType.Wildcard) parts = ids.Skip(Math.Max(0, ids.Count - 1)).Select(i => Quote(i.Value)).Concat(new[] { "*" }).ToList();
-                    return string.Join(".", parts);
+                    return string.Join(".", parts) + (node.Collation == null ? "" :
+                        node.Collation.Value.IndexOf("_CI", StringComparison.OrdinalIgnoreCase) >= 0 ? " COLLATE tsql_ci" : " COLLATE tsql_cs");
                 });
             }
 
