@@ -7,7 +7,6 @@ using System.Transactions;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.OperaDips.DipBusinessLogic.Enums;
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal
 {
     /// <summary>

@@ -4,10 +4,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Data.SqlClient;
 
-using Pegasus.Opera3SE.Shared.Logging;
-using Pegasus.Opera3SE.Data.OperaIMS;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Attributes;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Models;
@@ -15,7 +12,6 @@ using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Models;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Enum;
 using Pegasus.Opera3SE.OperaDips.DipExtensions;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
-using static Pegasus.Opera3SE.OperaDips.DipUtils.ServiceResolveUtil;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal
 {

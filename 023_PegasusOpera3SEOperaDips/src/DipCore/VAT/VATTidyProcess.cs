@@ -1,6 +1,5 @@
 using EntityFramework.Extensions;
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.Common.Interfaces;
 using Pegasus.Opera3SE.Data.OperaORM.Company;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;

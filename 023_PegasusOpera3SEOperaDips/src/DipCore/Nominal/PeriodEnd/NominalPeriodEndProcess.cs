@@ -7,16 +7,13 @@ using System.Text;
 using System.Transactions;
 
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Repository;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.Currencies.Models;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Models;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.PeriodEnd.Models;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Enum;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses.Enums;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
-using Pegasus.Opera3SE.OperaDips.DipConstants;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses;
 using Pegasus.Opera3SE.OperaDips.DipValidations;
 using Pegasus.Opera3SE.IMS.Messages;
@@ -24,7 +21,6 @@ using Pegasus.Opera3SE.Data.OperaORM.System.Context;
 using Pegasus.Opera3SE.Data.OperaORM.System.Models;
 using Pegasus.Opera3SE.OperaDips.DipNotifications;
 using EntityFramework.Extensions;
-using Pegasus.Opera3SE.OperaDips.DipCommonClasses.Validations;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.RebuildHistory;
 
 using static System.FormattableString;

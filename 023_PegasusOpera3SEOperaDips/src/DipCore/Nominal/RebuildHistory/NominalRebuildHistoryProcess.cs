@@ -10,7 +10,6 @@ using Pegasus.Opera3SE.OperaDips.DipNotifications;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Sys.Models;
 using System.Data.SqlClient;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses.Enums;
 using System.Diagnostics;

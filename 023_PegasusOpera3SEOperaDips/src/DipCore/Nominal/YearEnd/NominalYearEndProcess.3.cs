@@ -1,9 +1,7 @@
 using Pegasus.Opera3SE.Data.OperaORM.Company;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Models.SqlModels;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd.Models;
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.Enums;
 using System;
 using System.ComponentModel.Composition;
 using System.Linq;

@@ -7,12 +7,8 @@ using EntityFramework.Extensions;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM.Company;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.Contracts;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.ServerReports;
-using Pegasus.Opera3SE.OperaDips.DipData;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
-using Pegasus.Opera3SE.OperaDips.Report;
 
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd

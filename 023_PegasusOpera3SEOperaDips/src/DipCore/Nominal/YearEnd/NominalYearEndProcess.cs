@@ -9,7 +9,6 @@ using System.Threading;
 
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Common;
 using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.Data.OperaORM.Company;
 using Pegasus.Opera3SE.Data.OperaORM;
@@ -17,23 +16,10 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Models;
 using EntityFramework.Extensions;
-using Pegasus.Opera3SE.OperaDips.DipCommonClasses.Interfaces;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd.Models;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using Pegasus.Opera3SE.OperaDips.DipNotifications;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Extensions;
-using Pegasus.Opera3SE.OperaDips.DipCore.Company.ClonedModels;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses.Enums;
-using Pegasus.Opera3SE.OperaDips.DipCore.Common.YearEnd.Data;
-using Pegasus.Opera3SE.OperaDips.DipBLL.ProcessRunner;
-using Pegasus.Opera3SE.OperaDips.DipBLL.Configuration;
-using Pegasus.Opera3SE.OperaDips.DipBLL.Models;
-using Pegasus.Opera3SE.OperaDips.DipBLL.Types;
-using Pegasus.Opera3SE.OperaDips.DipCore.YearEnd.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.YearEnd;
-using Pegasus.Opera3SE.OperaDips.DipCore.Payroll.YearEnd;
-using Pegasus.Opera3SE.OperaDips.DipUtils.Tasks;
-using Pegasus.Opera3SE.Core.YearEnd;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd

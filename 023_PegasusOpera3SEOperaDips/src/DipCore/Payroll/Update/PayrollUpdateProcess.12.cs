@@ -1,6 +1,5 @@
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Company.ViewModels;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using System;
@@ -8,9 +7,6 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using OperaDips.DipCore.Payroll.Update;
 using OperaDips.DipCore.Payroll.Update.Models;
-using Pegasus.Opera3SE.OperaDips.DipUtils.Models;
-using OperaDips.DipCore.Payroll.Update.ExecutorService;
-using OperaDips.DipCore.Payroll.Update.DataServices;
 
 using System.Transactions;
 using System.Data.Entity;

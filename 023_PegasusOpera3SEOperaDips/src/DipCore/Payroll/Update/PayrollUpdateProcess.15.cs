@@ -13,7 +13,6 @@ using OperaDips.DipCore.Payroll.Update.Models;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.JobControl;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 
 #endregion

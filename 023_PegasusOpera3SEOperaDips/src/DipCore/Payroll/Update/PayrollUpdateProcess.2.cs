@@ -31,7 +31,6 @@ using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.OperaDips;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
-using Pegasus.Opera3SE.OperaDips.DipUtils.DipConfigFile;
 
 using OperaDips.DipCore.Payroll.Update;
 using OperaDips.DipCore.Payroll.Update.Models;

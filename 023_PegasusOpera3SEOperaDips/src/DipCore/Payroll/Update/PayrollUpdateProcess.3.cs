@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.Data.OperaIMS.Models;
 using Pegasus.Opera3SE.Data.OperaORM;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.IMS.Messages;

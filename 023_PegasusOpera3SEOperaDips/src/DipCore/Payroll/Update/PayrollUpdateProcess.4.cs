@@ -3,7 +3,6 @@ using OperaDips.DipCore.Payroll.Update;
 using OperaDips.DipCore.Payroll.Update.Models;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Models;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using System;
 using System.Collections.Generic;

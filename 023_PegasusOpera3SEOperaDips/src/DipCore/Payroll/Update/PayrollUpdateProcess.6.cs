@@ -1,16 +1,7 @@
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.Controller;
 using Pegasus.Opera3SE.Data;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Bespoke;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Enum.Models;
-using Pegasus.Opera3SE.Data.Repository.DIP;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Opera3SE.OperaDips.DipCommon;
-using Pegasus.Opera3SE.OperaDips.DipCommon.Helpers;
-using Pegasus.Opera3SE.OperaDips.DipCommon.Models;
-using Pegasus.Opera3SE.OperaDips.DipCommon.Processors;
-using Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update.Models;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using OperaDips.DipCore.Payroll.Update;
 using OperaDips.DipCore.Payroll.Update.Models;

@@ -3,14 +3,12 @@ using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
-using Pegasus.Opera3SE.OperaDips.ProtoBuf;
 using System;
 using OperaDips.DipCore.Payroll.Update;
 using OperaDips.DipCore.Payroll.Update.Models;
 using System.Data.Entity;
 using System.Linq;
 using System.Transactions;
-using Pegasus.Opera3SE.OperaDips.DipUtils.Models;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
 {

@@ -11,13 +11,11 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
     using Pegasus.Opera3SE.Commands;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
     using Pegasus.Opera3SE.IMS.Messages;
-    using Pegasus.Opera3SE.OperaDips.DipCore.Base;
     using Pegasus.Opera3SE.OperaDips.DipUtils;
 
     using global::OperaDips.DipCore.Payroll.Update;
     using global::OperaDips.DipCore.Payroll.Update.Models;
 
-    using static Data.Opera.Nominal.Wages.TaxCodes.Models.BasicModels;
 
     public partial class PayrollUpdateProcess : DipCoreBase, IServerCommand
     {

@@ -12,16 +12,10 @@ using System.Data.Entity.Core.Objects;
 using System.Diagnostics;
 using System.Linq;
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.Commands.Opera;
 using Pegasus.Opera3SE.Data.OperaORM;
-using Pegasus.Opera3SE.Data.OperaORM.Common;
 using Pegasus.Opera3SE.Data.OperaORM.Company;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Context;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Dimension;
-using Pegasus.Opera3SE.Data.OperaORM.Dimension.Models;
 using Pegasus.Opera3SE.IMS;
 using Pegasus.Opera3SE.IMS.Messages;
 //------------------------------------------------------------------------------

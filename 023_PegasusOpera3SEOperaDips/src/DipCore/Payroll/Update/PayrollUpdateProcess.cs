@@ -10,28 +10,15 @@ using System.Runtime.Caching;
 using System.Transactions;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data;
-using Pegasus.Opera3SE.Data.Entity.Extensions;
-using Pegasus.Opera3SE.Data.View.LINQExtensions;
 using Pegasus.Opera3SE.Data.OperaORM;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Repositories;
-using Pegasus.Opera3SE.DipDataIntensive;
-using Pegasus.Opera3SE.Integrations;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses.Enums;
-using Pegasus.Opera3SE.OperaDips.DipCommonClasses.Helpers.PayrollHolidayAveraging;
-using Pegasus.Opera3SE.OperaDips.DipCore.Cashbook.CashbookTransfer;
 using OperaDips.DipCore.Payroll.Update;
 using OperaDips.DipCore.Payroll.Update.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.SalesLedger.RebuildInvoicesOnStatement;
-using Pegasus.Opera3SE.OperaDips.DipExceptions;
 using Pegasus.Opera3SE.OperaDips.DipNotifications;
-using Pegasus.Opera3SE.OperaDips.DipReports;
-using Pegasus.Opera3SE.OperaDips.DipSettings;
-using Pegasus.Opera3SE.OperaDips.DipSettings.Schedular;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
-using Pegasus.Opera3SE.OperaDips.OperaDIPSManager;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
 {

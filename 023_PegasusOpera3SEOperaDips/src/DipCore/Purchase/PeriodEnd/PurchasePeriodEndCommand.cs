@@ -4,22 +4,10 @@ using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.Commands;
 using System.Security.Cryptography;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Opera3SE.OperaDips.Common;
 using System.Reflection;
 using System.Text;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.OperaDips.Core.Models;
-using Pegasus.Opera3SE.Data.Opera_3.ServiceProvider.Context;
 using Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd.Models;
-using Pegasus.Opera3SE.Data.Opera_3.ServiceProvider.Core;
-using Pegasus.Opera3SE.OperaDips.Common.Constants;
-using Pegasus.Opera3SE.Data.Opera_3.ServiceProvider.Common;
-using Pegasus.Opera3SE.Data.Opera_3.DataProviders.Company;
-using Pegasus.Opera3SE.Data.Interfaces.ServiceProvider.Core;
-using Pegasus.Opera3SE.Data.Opera_3.DataProviders.System;
-using Pegasus.Opera3SE.Data.Opera_3.ServiceProvider.Expressions;
-using Pegasus.Opera3SE.Data.Opera_3.DataProviders.Common;
-using Pegasus.Opera3SE.OperaDips.VersionConstants;
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
 {
     public partial class PurchasePeriodEndProcess : DipCoreBase, IServerCommand

@@ -2,7 +2,6 @@ using EntityFramework.Extensions;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Opera3SE.Logging;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using System;

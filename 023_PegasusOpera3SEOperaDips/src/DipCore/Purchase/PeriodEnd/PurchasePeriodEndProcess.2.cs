@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using EntityFramework.Extensions;
-using Pegasus.Opera3SE.Common;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;

@@ -1,17 +1,7 @@
 using EntityFramework.Extensions;
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Constants;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.IMS.Enums;
-using Pegasus.Opera3SE.IMS.Interfaces;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Opera3SE.IMS.Objects;
-using Pegasus.Opera3SE.OperaDips.DipAutomation;
-using Pegasus.Opera3SE.OperaDips.DipAutomation.Messages;
-using Pegasus.Opera3SE.OperaDips.DipLibrary.Helpers;
-using Pegasus.Opera3SE.OperaDips.DipLibrary.Interfaces;
-using Pegasus.Opera3SE.OperaDips.DipLibrary.Logging;
-using Pegasus.Opera3SE.OperaDips.DipLibrary.Settings;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using System;
 using System.Collections.Generic;

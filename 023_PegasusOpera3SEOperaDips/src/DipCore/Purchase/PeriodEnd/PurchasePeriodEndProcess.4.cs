@@ -8,13 +8,9 @@ using System.Transactions;
 using EntityFramework.Extensions;
 
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.Common;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Opera3SE.Reporting.Common.ParameterModels;
-using Pegasus.Opera3SE.Reporting.Common.Services;
 using Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd.Utils;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd;
 

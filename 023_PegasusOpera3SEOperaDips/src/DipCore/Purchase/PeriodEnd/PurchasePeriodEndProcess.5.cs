@@ -7,8 +7,6 @@ using System.Data.Entity;
 using System.Linq;
 using System.Transactions;
 using EntityFramework.Extensions;
-using Pegasus.Opera3SE.Data.OperaIMS;
-using Pegasus.Opera3SE.Data.OperaORM.Company.Repository;
 using Pegasus.Opera3SE.Data.OperaORM.Company;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd

@@ -1,10 +1,6 @@
 #region Using
 using EntityFramework.Extensions;
-using Opera3SE.Dips.DipCore.Base;
-using Pegasus.Common;
-using Pegasus.Common.Log;
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.Data.Core.Helpers;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using System;
 using System.Collections.Generic;
@@ -14,36 +10,20 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using System.Transactions;
-using Pegasus.Opera3SE.Data.Core.Enumerators;
 #endregion Using
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
 {
-    [Export(typeof(IServerCommand)),
-    ServerCommand(Name = "PurchasePeriodEndProcess",
-        Description = "Data Intensive Process - Purchase Ledger Period End",
-        Author = "Pegasus",
-        AllowCallerRoles = "ClientDLL",
-        AllowDetailTypes = "NamedStringsMessage",
-        AllowUserTypes = "Opera",
-        AllowRunModes = "Async,Planned",
-        AllowOverride = true,
-        AllowWhenNotActivated = false)]
-    public class PurchasePeriodEndProcess : DipCoreBase, IServerCommand
+    public partial class PurchasePeriodEndProcess : DipCoreBase, IServerCommand
     {
         #region Fields
 
-        private const int BulkBatchSize = 500;
 
         #endregion Fields
 
         #region Variables
 
-        private TransactionOptions _transactionOptions;
 
-        private StringBuilder _resultBuilder;
-        protected bool PirInUse { get; set; }
-        protected bool PopInUse { get; set; }
         #endregion Variables
 
 

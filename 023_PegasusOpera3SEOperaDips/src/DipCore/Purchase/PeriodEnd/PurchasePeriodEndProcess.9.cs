@@ -9,13 +9,10 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.System.Models;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses;
-using Pegasus.Opera3SE.OperaDips.DipReports.ExceptionReports.TransferExceptionReports;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using Pegasus.Opera3SE.OperaDips.DipValidations;
 using Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd.Transaction.Builder;
 using Pegasus.Opera3SE.OperaDips.DipExtensions;
-using static Pegasus.Opera3SE.OperaDips.DipUtils.DipUtil;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
 {

@@ -17,6 +17,7 @@ using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.System.Context;
 using Pegasus.Opera3SE.Data.OperaORM.System.Models;
+using SystemCompanyControl = Pegasus.Opera3SE.Data.OperaORM.System.Models.SystemCompanyControl;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
 {

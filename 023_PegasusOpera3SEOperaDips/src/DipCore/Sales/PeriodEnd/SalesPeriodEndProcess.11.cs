@@ -6,21 +6,12 @@ using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd.Models;
 using Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd;
 using System.Text;
-using Pegasus.Opera3SE.CostCenter.Interfaces.Diagnostics;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Common;
-using Pegasus.Common.Data;
-using Pegasus.Common.Log;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Contacts.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Core.Models;
 using OperaDips.DipCore.Sales.PeriodEnd.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Maintenance.Models;
-using Pegasus.Opera3SE.Data.OperaORM.User.Models;
 using System.Data.Entity.Infrastructure;
 using Microsoft.SqlServer.Server;
 using System.Data.Entity;
-using Sugar = Pegasus.Common.Utils.Sugar;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
 {

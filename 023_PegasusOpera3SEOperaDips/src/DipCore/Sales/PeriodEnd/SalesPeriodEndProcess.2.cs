@@ -8,10 +8,7 @@ using EntityFramework.Extensions;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd.Models;
-using Pegasus.Opera3SE.OperaDips.Common.DataHelpers;
-using Pegasus.Opera3SE.OperaDips.DipCore.Sales.DataHelpers;
 using System.Data.Entity;
-using Pegasus.Opera3SE.OperaDips.DipCore.Data.OperaORM.Company.Models.PeriodEnd;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
 {

@@ -10,10 +10,7 @@ using System.Linq;
 using System.Transactions;
 using System.Data.Entity;
 using System.ComponentModel.Composition;
-using Pegasus.Opera3SE.IMS.Request;
-using Pegasus.Opera3SE.Data.OperaORM.SystemSetup;
 using Messages = Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Opera3SE.IMS.CorePreference.Preference;
 using EntityFramework.Extensions;
 using Pegasus.Opera3SE.IMS;
 

@@ -1,13 +1,6 @@
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM.Company;
-using Pegasus.Opera3SE.Data.OperaORM.Global;
-using Pegasus.Opera3SE.Data.OperaORM.Logging;
-using Pegasus.Opera3SE.Extension;
-using Pegasus.Opera3SE.Logging.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.Sales.FlatFileGeneration;
 using Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd.Models;
-using Pegasus.Opera3SE.OperaDips.Models.PeriodEnd;
-using Pegasus.Opera3SE.OperaDips.Models.PeriodEnd.Setup;
 using System;
 using System.ComponentModel.Composition;
 using System.Data.Entity;

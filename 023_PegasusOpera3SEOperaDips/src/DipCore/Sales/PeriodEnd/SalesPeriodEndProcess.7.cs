@@ -1,12 +1,8 @@
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.IMS.Helpers;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Opera3SE.InvoiceCreditNote.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.Core.PeriodEnd.Utils;
 using Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd.Models;
-using Pegasus.Opera3SE.OperaDips.DipReports.Sales.PeriodEnd;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using System;
 using System.ComponentModel.Composition;

@@ -5,28 +5,17 @@ using System.Linq;
 using Pegasus.Opera3SE.Data;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Opera3SE.IMS.Messages.CommandArgs;
-using Pegasus.Opera3SE.IMS.Messages.CommandResults;
-using Pegasus.Opera3SE.WebApi.Dips;
 #pragma warning restore IDE0005
 
 using Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd.Models;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using System.Transactions;
-using Pegasus.Opera3SE.OperaDips.Transactions.TransactionProcessing.Models;
 
-using Pegasus.Opera3SE.Core;
-using OperaDips.DipCore.SupplierPeriodEnd.Models;
-using OperaDips.DipCore.Sales.Services;
 using OperaDips.DipCore.Sales.PeriodEnd.Models;
 using System.Data;
 using EntityFramework.Extensions;
 
-using Pegasus.Opera3SE.Data.OperaORM.Transactions.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Transaction.Models;
-using Pegasus.Opera3SE.Data.OperaORM.Sales.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using static Pegasus.Opera3SE.Core.Settings.Settings;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
 {

@@ -9,7 +9,6 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
     using Pegasus.Opera3SE.IMS.Messages;
     using Pegasus.Opera3SE.OperaDips.DipCommonClasses;
     using Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd.Models;
-    using Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd.Models.BaseModels;
     using Pegasus.Opera3SE.OperaDips.DipUtils;
     using Pegasus.Opera3SE.OperaDips.DipValidations;
     using System;

@@ -19,7 +19,6 @@ using System.Linq.Expressions;
 using EntityFramework.Extensions;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using Pegasus.Opera3SE.OperaDips.DipNotifications;
-using static Pegasus.Opera3SE.OperaDips.DipUtils.DipEnums;
 
 #endregion
 

@@ -2,47 +2,11 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
 {
   using Commands;
   using EntityFramework.Extensions;
-  using Midas.Core.Attachments.TransferServer;
-  using Midas.Sales.LedgerTransfers.TransferServer;
-  using Midas.Sales.InvoicesAndCreditNotes.TransferServer;
-  using MessageCameraTransferServer;
-  using Midas.Domain.BankManagement;
-  using Midas.Purchase.LedgerTransfers.TransferServer;
-  using Midas.Stock.Rtv.TransferServer;
-  using Midas.Stock.Transfer.TransferServer;
-  using Pegasus.Opera3SE.Data.AccountsAPI;
-  using Pegasus.Opera3SE.Data.OperaCache;
-  using Pegasus.Opera3SE.Data.OperaORM.CommonModels;
   using Pegasus.Opera3SE.Data.OperaORM.Company;
   using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-  using Pegasus.Opera3SE.Data.SqlDb;
-  using Pegasus.Opera3SE.Data.SqlDB;
-  using Pegasus.Opera3SE.Data.UnitTest.OperaORM;
-  using Pegasus.Opera3SE.OperaDips.Definitions.ConsoleFileLogging;
-  using Pegasus.Opera3SE.OperaDips.DipCore.Cashbook.CashBookProcessing.Models;
-  using Pegasus.Opera3SE.OperaDips.DipCore.CashbookProcessing;
-  using Pegasus.Opera3SE.OperaDips.DipCore.Matching;
   using Pegasus.Opera3SE.OperaDips.DipCore.Nominal;
-  using Pegasus.Opera3SE.OperaDips.DipCore.Sales.MainDipClasses.PostTransferSalesSiC;
-  using Pegasus.Opera3SE.OperaDips.DipCore.Sales.MainDipClasses.PreTransferSalesSiC;
-  using Pegasus.Opera3SE.OperaDips.DipCore.Sales.MainDipClasses.SiC;
-  using Pegasus.Opera3SE.OperaDips.DipCore.SalesLedger.MainDipClasses.PostTransferSalesLedger;
-  using Pegasus.Opera3SE.OperaDips.DipCore.SalesLedger.MainDipClasses.PreTransferSalesLedger;
   using Pegasus.Opera3SE.OperaDips.DipCore.Stock;
-  using Pegasus.Opera3SE.OperaDips.DipCore.Stock.CashbookTransfers;
-  using Pegasus.Opera3SE.OperaDips.DipCore.Stock.CashbookTransfers.MainDipClasses.PostTransferStockCashbook;
-  using Pegasus.Opera3SE.OperaDips.DipCore.Stock.CashbookTransfers.MainDipClasses.PreTransferStockCashbook;
-  using Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd.MainDipClasses.PreTransferStockPe;
   using Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd.Models;
-  using Pegasus.Opera3SE.OperaDips.DipCore.Stock.ReceiptReturn;
-  using Pegasus.Opera3SE.OperaDips.DipCore.StockBC.MainDipClasses.PostTransferStockBC;
-  using Pegasus.Opera3SE.OperaDips.DipCore.StockBC.MainDipClasses.PreTransferStockBC;
-  using Pegasus.Opera3SE.OperaDips.DipCore.StockBC.Models;
-  using Pegasus.Opera3SE.OperaDips.DipCore.Sundry.NominalReport.Models;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.Company.Repositories;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.Enterprise.Repositories;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.System.Repositories;
-  using Pegasus.Opera3SE.Reporting;
   using System;
   using System.Collections.Generic;
   using System.ComponentModel.Composition;
@@ -52,46 +16,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
   using System.Diagnostics;
   using System.Linq;
   using System.Text;
-  using Definitions;
-  using Definitions.Data.HelperFunctions;
-  using OperaIMS.Shared;
-  using Pegasus.Opera3SE.Data.OperaORM.Company.HelperFunctions;
-  using Pegasus.Opera3SE.Data.OperaORM.Company.Transactions;
-  using Pegasus.Opera3SE.OperaDips.DipCore.Sales.MainDipClasses.PreTransferSales;
-  using Pegasus.Opera3SE.OperaDips.DipServices.EmailDispatch.Models;
-  using Pegasus.Opera3SE.OperaDips.DipServices.MessageRouter;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.Company.Repositories.Setup.CompanyDefaults;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.Sales;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.Sales.SharedSalesProcessing;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.Sales.SharedSalesProcessing.Repositories;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.Sales.SignOff.Repositories;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.Sales.SignOff.Repositories.Interfaces;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.Services;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.Services.Enums;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.Stock;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.Stock.Models;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.Stock.SharedStockProcessing.Repositories;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.StockBC;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.StockBC.Models;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.StockBC.Repositories;
-  using Pegasus.Opera3SE.OperaDips.Service.SqlDatabase.DipCore.StockBC.Repositories.Models;
-  using QueryToolTransferServer;
-  using ExcelReport;
 
-  [Export(typeof(IServerCommand))]
-  [ServerCommand(
-      Name = "StockPeriodEndProcess",
-         Description = "Data Intensive Process - Stock Period End",
-         Author = "Pegasus",
-         AllowCallerRoles = CallerRoles.ClientDLL,
-         AllowUserTypes = "Opera",
-         AllowRunModes =
-                CommandRunMode.Async + "," +
-                CommandRunMode.Planned,
-  AllowDetailTypes = CommandDetailType.NamedStringsMessage,
-  AllowOverride = true,
-  AllowWhenNotActivated = false
-  )]
   public partial class StockPeriodEndProcess : DipCoreBase, IServerCommand
   {
     private Dictionary<int, string> stockKeySearchFields = new Dictionary<int, string>();

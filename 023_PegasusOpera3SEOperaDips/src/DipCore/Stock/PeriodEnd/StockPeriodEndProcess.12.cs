@@ -5,17 +5,8 @@ using Pegasus.Opera3SE.Data.OperaORM;
 using System.Transactions;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Opera3SE.Shared.Extensions;
-using Pegasus.Opera3SE.Messages;
-using Pegasus.Opera3SE.Service.Core;
 using System.Data.Entity;
 using System.Reflection;
-using Pegasus.Opera3SE.Data.Opera.Stock;
-using Pegasus.Opera3SE.Data.Opera.SOP;
-using Pegasus.Opera3SE.Data.Opera.PAY;
-using Pegasus.Opera3SE.Data.Opera.General;
-using Pegasus.Opera3SE.Shared.ThirdPartyLicenseManager;
-using Pegasus.Opera3SE.Core.Utilities;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
 {

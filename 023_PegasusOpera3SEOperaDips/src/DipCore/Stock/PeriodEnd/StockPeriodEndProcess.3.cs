@@ -7,16 +7,10 @@ using System.Data.Entity.Infrastructure;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
-using CashbookTransferServerReport.Reports;
 using EntityFramework.Extensions;
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.Core;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using SalesLedgerTransferServerReport.Reports;
-using PurchaseLedgerTransferServerReport.Reports;
-using Pegasus.Opera3SE.OperaDips.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd.Models;
-using StockTransferServerReport.Reports;
 
 #endregion
 

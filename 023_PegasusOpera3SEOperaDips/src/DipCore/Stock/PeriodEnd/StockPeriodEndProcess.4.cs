@@ -6,14 +6,12 @@ using System.Linq;
 using System.Transactions;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.Requests;
 using Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd.Models;
 using System.ComponentModel.Composition;
 using EntityFramework.Extensions;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using System.Data;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.IOData.Common.TableMap;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
 {

@@ -9,12 +9,8 @@ using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM.Company;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
-using Pegasus.Opera3SE.Data.OperaORM.Enumerations;
-using Pegasus.Opera3SE.Extensions;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Opera3SE.Logging;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
-using Pegasus.Opera3SE.OperaDips.Models;
 using Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd.Models;
 
 #endregion

@@ -1,8 +1,5 @@
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.ExportStock.Models;
 using Pegasus.Opera3SE.IMS.Messages;
-using Pegasus.Opera3SE.IMS.Models;
-using PegasusOpera3SEModels.Opera.core.ModuleType;
 using System;
 using System.ComponentModel.Composition;
 using System.Linq;

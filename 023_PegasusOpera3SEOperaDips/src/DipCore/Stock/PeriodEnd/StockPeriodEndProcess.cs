@@ -12,9 +12,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
 
     using Data.OperaORM.Company.Models;
     using Data.OperaORM.System.Models;
+    using SystemCompanyControl = Data.OperaORM.System.Models.SystemCompanyControl;
     using DipCommonClasses;
     using DipUtils;
-    using IMS.Core.DataAccess;
 
     [Export(typeof(Commands.IServerCommand))]
     [Commands.ServerCommand(Name = nameof(StockPeriodEndProcess),

@@ -3,20 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Data.Common;
 using System.Linq;
-using Opera3SE.Reports.Core;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses.Enums;
-using Pegasus.Opera3SE.OperaDips.DipCommonClasses.Extensions;
 using Pegasus.Opera3SE.OperaDips.DipCore;
-using Pegasus.Opera3SE.OperaDips.DipCore.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.Purchases.Reports.PurchaseTransactions.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.Sales.Reports.DespatchNotesForSalesOrders.Models;
 using Pegasus.Opera3SE.OperaDips.DipCore.Sales.Reports.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.Stock.Reports.CurrentStatus.Models;
-using Pegasus.Opera3SE.OperaDips.DipCore.Stock.Reports.Models;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 
 namespace Pegasus.Opera3SE.OperaDips.Sales.Reports.InvoicesAndCreditNotes

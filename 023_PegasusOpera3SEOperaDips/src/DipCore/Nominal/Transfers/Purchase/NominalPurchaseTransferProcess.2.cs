@@ -10,10 +10,7 @@ using Pegasus.Opera3SE.Data.OperaORM.System.Models;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Models;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Enum;
 using System.Data.Entity;
-using Pegasus.Opera3SE.OperaDips.Server.Properties;
 using System.Transactions;
-using Pegasus.Opera3SE.OperaDips.DipUtils.ReportProcessor.Model;
-using Pegasus.Opera3SE.OperaDips.DipUtils.ReportProcessor;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase
 {

@@ -16,9 +16,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase
     using Pegasus.Opera3SE.OperaDips.DipExtensions;
     using Pegasus.Opera3SE.OperaDips.DipUtils;
 
-    using Users.Extend;
 
-    using static Pegasus.Opera3SE.OperaDips.DipUtils.DipUtil;
 
     /// <summary>
     /// Represents a server command to handle nominal purchase transfer process.

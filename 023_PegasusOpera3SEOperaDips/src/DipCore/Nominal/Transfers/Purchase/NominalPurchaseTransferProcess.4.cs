@@ -1,6 +1,5 @@
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.CurrencyHandlers;
-using Pegasus.Opera3SE.Data.Opera.Enums;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
@@ -9,9 +8,7 @@ using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Models;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Models;
 using Pegasus.Opera3SE.OperaDips.DipExtensions;
-using Pegasus.Opera3SE.OperaDips.DipResources;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
-using Pegasus.Opera3SE.SharedUtils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

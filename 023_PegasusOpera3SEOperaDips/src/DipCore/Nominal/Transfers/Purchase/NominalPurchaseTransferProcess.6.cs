@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.Commands.DetailTypes;
 using Pegasus.Opera3SE.Data;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
-using Pegasus.Opera3SE.Data.OperaORM.General.Models;
-using Pegasus.Opera3SE.ReusableCore.Runtime.Logger.Contracts;
 
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase

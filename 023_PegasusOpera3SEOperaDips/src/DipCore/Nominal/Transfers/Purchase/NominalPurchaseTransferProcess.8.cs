@@ -9,20 +9,10 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase
     using Pegasus.Opera3SE.Data.OperaORM.System.Context;
     using Pegasus.Opera3SE.Commands;
     using Pegasus.Opera3SE.IMS.Messages;
-    using Pegasus.Opera3SE.IMS.Threading;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
     using Pegasus.Opera3SE.Data.OperaORM.System.Models;
-    using Pegasus.Opera3SE.OperaDips.DipCore.CommonData.Models;
-    using Pegasus.Opera3SE.OperaDips.DipCore.Core;
-    using Pegasus.Opera3SE.OperaDips.DipCore.General.Header;
-    using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Enums;
-    using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.EventDetails;
-    using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Header;
     using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Models;
-    using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.NominalLedgerTransfer.Models;
     using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Models;
-    using Pegasus.Opera3SE.Security.Attributes;
-    using Pegasus.Opera3SE.OperaDips.DipCore.CommonData.Models.Settings;
     using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Stock;
     using System.Transactions;
     public partial class NominalPurchaseTransferProcess : NominalProcessBase, IServerCommand

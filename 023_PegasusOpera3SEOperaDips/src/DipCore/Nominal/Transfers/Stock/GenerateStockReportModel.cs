@@ -6,7 +6,6 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Stock
     using Pegasus.Opera3SE.Data.OperaORM.System.Context;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
     using Pegasus.Opera3SE.Data.OperaORM.System.Models;
-    using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.NominalLedgerTransfer.Models;
     using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Models;
     public class GenerateStockReportModel
     {

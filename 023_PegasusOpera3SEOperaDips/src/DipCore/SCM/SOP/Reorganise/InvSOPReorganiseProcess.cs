@@ -7,7 +7,6 @@ using Pegasus.Opera3SE.Data.OperaORM.System.Models;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses;
 using Pegasus.Opera3SE.OperaDips.DipCommonClasses.Enums;
-using Pegasus.Opera3SE.OperaDips.DipCore.SCM.SOP.Reorganise.Enums;
 using Pegasus.Opera3SE.OperaDips.DipCore.SCM.SOP.Reorganise.Models;
 using Pegasus.Opera3SE.OperaDips.DipNotifications;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
@@ -17,9 +16,7 @@ using System.ComponentModel.Composition;
 using System.Data.Entity;
 using System.Linq;
 using EntityFramework.Extensions;
-using Pegasus.Opera3SE.OperaDips.DipCore.Util;
 using Pegasus.Opera3SE.CurrencyHandlers;
-using Pegasus.Common;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.SCM.SOP.Reorganise
 {

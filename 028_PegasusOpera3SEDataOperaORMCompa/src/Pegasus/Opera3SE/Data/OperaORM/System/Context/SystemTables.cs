@@ -257,5 +257,8 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Context
 		SystemUserControls = 12157511997302703997, // System User Controls
 
 		SystemNotificationUsers = 12366273974929794711, // System Notification Users
+		// Names the OperaDips processes use (part 023).
+		SysNotificationDetail = SystemNotificationDetails,
+		SysCredentials = 2824623686973269184,
 	}
 }
