@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Xunit;
+
+namespace DataDictionary.Tests
+{
+    /// <summary>
+    /// Loads DataDictionaryAssistant.dll from a live model folder the way the server's helpers do
+    /// (OperaServiceHelpers UserRolesUtil.GetDataDictionaryAssistant): LoadFrom, then CreateInstance
+    /// of the assistant class, cast to IDataDictionaryAssistant.
+    /// </summary>
+    public class DataDictionaryLoadTests
+    {
+        private static IDataDictionaryAssistant LoadLikeTheServer()
+        {
+            string modelLive = Path.Combine(Path.GetTempPath(), "ddtests-" + Guid.NewGuid().ToString("N"), "ModelLive");
+            string folder = Path.Combine(modelLive, "ServerSupportFiles", "DataDictionaryAssistant");
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "DataDictionaryAssistant.dll");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataDictionaryAssistant.dll"), file);
+
+            return Assembly.LoadFrom(file)
+                        .CreateInstance(@"Pegasus.Opera3SE.Data.DataDictionaryAssistant.DataDictionaryAssistant") as IDataDictionaryAssistant;
+        }
+
+        [Fact]
+        public void LoadedAssistantAnswersCompanyAndSystemTables()
+        {
+            IDataDictionaryAssistant assistant = LoadLikeTheServer();
+
+            Assert.NotNull(assistant);
+            Assert.Equal("Company", assistant.CompanyDatabase.Name);
+            Assert.True(assistant.CompanyDatabase.Tables().Count > 300);
+            IDataDictionaryTable salesAccounts = assistant.CompanyDatabase.Tables("sname");
+            Assert.NotNull(salesAccounts);
+            Assert.Contains(salesAccounts.Fields, f => f.FieldName == "sn_account");
+            // The joins are wired to both of their tables when the database is built.
+            Assert.Contains(salesAccounts.ChildJoins, j => j.ChildTable.TableName == "stran");
+
+            Assert.True(assistant.SystemDatabase.Tables().Count > 40);
+            Assert.NotNull(assistant.SystemDatabase.Tables("seqco"));
+            Assert.Contains(assistant.SystemDatabase.DataQueries(), q => q.Name == "XRL companies");
+        }
+
+        [Fact]
+        public void RoleReadsOnlyTheTablesOfItsModules()
+        {
+            IDataDictionaryAssistant assistant = LoadLikeTheServer();
+
+            var salesProcessor = assistant.UserRoleTablePermissions.Where(p => p.UserRole.Name == "SalesProcessor").ToList();
+
+            Assert.Equal(UserRolePermissionTypes.Read, salesProcessor.Single(p => p.Table.TableName == "sname").Permission);
+            Assert.Equal(UserRolePermissionTypes.NoAccess, salesProcessor.Single(p => p.Table.TableName == "pname").Permission);
+            Assert.All(assistant.UserRoleTablePermissions.Where(p => p.UserRole.Name == "SystemAdmin"), p => Assert.Equal(UserRolePermissionTypes.Read, p.Permission));
+        }
+    }
+}
