@@ -9,11 +9,12 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods
     internal static class HealthCheckerExtensionMethods
     {
         /// <summary>
-        /// The column's value as a decimal; a null gives 0.
+        /// The column's value as a decimal; a null, or a value that cannot be read or converted
+        /// (the checks report those separately), gives 0.
         /// </summary>
         public static decimal GetDecimalSafe(this IDataRecord reader, int index)
         {
-            return reader.IsDBNull(index) ? 0m : Convert.ToDecimal(reader.GetValue(index));
+            return ReadSafe(reader, index, Convert.ToDecimal, 0m);
         }
 
         /// <summary>
@@ -26,12 +27,24 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.ExtensionMethods
 
         public static short GetInt16Safe(this IDataRecord reader, int index)
         {
-            return reader.IsDBNull(index) ? (short)0 : Convert.ToInt16(reader.GetValue(index));
+            return ReadSafe(reader, index, Convert.ToInt16, (short)0);
         }
 
         public static int GetInt32Safe(this IDataRecord reader, int index)
         {
-            return reader.IsDBNull(index) ? 0 : Convert.ToInt32(reader.GetValue(index));
+            return ReadSafe(reader, index, Convert.ToInt32, 0);
+        }
+
+        private static T ReadSafe<T>(IDataRecord reader, int index, Func<object, T> convert, T emptyValue)
+        {
+            try
+            {
+                return reader.IsDBNull(index) ? emptyValue : convert(reader.GetValue(index));
+            }
+            catch (Exception ex) when (ex is InvalidOperationException || ex is InvalidCastException || ex is FormatException || ex is OverflowException)
+            {
+                return emptyValue;
+            }
         }
 
         /// <summary>
