@@ -309,6 +309,7 @@ namespace SqlServerStandIn
             });
             c.CreateFunction("tsql_text", (object v) => IsNull(v) ? null : (object)Values.ToText(v));
             c.CreateFunction("tsql_datetime", (object v) => DateResult(Date(v)));
+            c.CreateFunction("tsql_datestyle", (object v, object style) => DateStyle(v, style));
             c.CreateFunction("tsql_date", (object v) => DateResult(Date(v)?.Date));
             c.CreateFunction("tsql_time", (object v) => Date(v)?.TimeOfDay.ToString("c", CultureInfo.InvariantCulture));
             c.CreateFunction("year", (object v) => (object)Date(v)?.Year);
@@ -359,6 +360,40 @@ namespace SqlServerStandIn
                 var st = SqlType.Parse(Values.ToText(t));
                 return st != null && (st.Name == "decimal" || st.Name == "numeric") ? (object)(long)st.Scale : st != null && st.IsIntegerType ? (object)0L : null;
             });
+        }
+
+        private static object DateStyle(object v, object style)
+        {
+            if (IsNull(v)) return null;
+            if (!(v is string s) || !System.Text.RegularExpressions.Regex.IsMatch(s, @"^\d{4}-\d{2}-\d{2}")) return Values.ToText(v);
+            var d = Values.ToDateTime(s);
+            string format;
+            switch (IsNull(style) ? 0 : Convert.ToInt32(style))
+            {
+                case 1: format = "MM/dd/yy"; break;
+                case 101: format = "MM/dd/yyyy"; break;
+                case 2: format = "yy.MM.dd"; break;
+                case 102: format = "yyyy.MM.dd"; break;
+                case 3: format = "dd/MM/yy"; break;
+                case 103: format = "dd/MM/yyyy"; break;
+                case 4: format = "dd.MM.yy"; break;
+                case 104: format = "dd.MM.yyyy"; break;
+                case 5: format = "dd-MM-yy"; break;
+                case 105: format = "dd-MM-yyyy"; break;
+                case 8: case 108: format = "HH:mm:ss"; break;
+                case 10: format = "MM-dd-yy"; break;
+                case 110: format = "MM-dd-yyyy"; break;
+                case 11: format = "yy/MM/dd"; break;
+                case 111: format = "yyyy/MM/dd"; break;
+                case 12: format = "yyMMdd"; break;
+                case 112: format = "yyyyMMdd"; break;
+                case 23: format = "yyyy-MM-dd"; break;
+                case 20: case 120: format = "yyyy-MM-dd HH:mm:ss"; break;
+                case 21: case 25: case 121: format = "yyyy-MM-dd HH:mm:ss.fff"; break;
+                case 126: case 127: format = "yyyy-MM-ddTHH:mm:ss.fff"; break;
+                default: return s;
+            }
+            return d.ToString(format, CultureInfo.InvariantCulture);
         }
 
         private static object ServerProperty(string p)

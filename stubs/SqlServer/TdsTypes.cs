@@ -223,7 +223,8 @@ namespace SqlServerStandIn
         private static readonly string[] DateFormats =
         {
             "yyyy-MM-dd HH:mm:ss.FFFFFFF", "yyyy-MM-ddTHH:mm:ss.FFFFFFF", "yyyy-MM-dd", "yyyyMMdd",
-            "yyyy-MM-dd HH:mm", "yyyyMMdd HH:mm:ss", "yyyy-MM-ddTHH:mm:ss.FFFFFFFK", "yyyy-MM-dd HH:mm:ss.FFFFFFF zzz"
+            "yyyy-MM-dd HH:mm", "yyyyMMdd HH:mm:ss", "yyyy-MM-ddTHH:mm:ss.FFFFFFFK", "yyyy-MM-dd HH:mm:ss.FFFFFFF zzz",
+            "yyyy.MM.dd", "yyyy/MM/dd", "dd/MM/yyyy", "dd/MM/yyyy HH:mm:ss", "HH:mm:ss.FFFFFFF"
         };
 
         public static string FormatDate(DateTime d) => d.ToString(DateFormat, CultureInfo.InvariantCulture);

@@ -33,6 +33,7 @@ namespace SqlServerStandIn
         public Translator(TSqlFragment script)
         {
             _tokens = script.ScriptTokenStream;
+            script.Accept(new ApplyFinder(this));
             script.Accept(new EditCollector(this));
         }
 
@@ -469,6 +470,44 @@ namespace SqlServerStandIn
             return "tsql_text(" + x + ")";
         }
 
+        /// <summary>CONVERT(string type, date, style): the date written in the style's format.</summary>
+        private string Styled(DataTypeReference d, ScalarExpression value, ScalarExpression style)
+        {
+            if (style == null || FromDataType(d)?.IsStringType != true) return Render(value);
+            return "tsql_datestyle(" + Render(value) + ", " + Render(style) + ")";
+        }
+
+        // ---------------------------------------------------------------- APPLY
+
+        /// <summary>OUTER/CROSS APPLY of a one-row subquery (TOP (1)), keyed by alias. SQLite has no
+        /// APPLY; each column taken from it becomes a correlated scalar subquery.</summary>
+        private readonly Dictionary<string, QueryDerivedTable> _applies = new Dictionary<string, QueryDerivedTable>(StringComparer.OrdinalIgnoreCase);
+
+        private static bool IsTopOne(QueryExpression q)
+        {
+            var e = FirstSpec(q)?.TopRowFilter?.Expression;
+            while (e is ParenthesisExpression p) e = p.Expression;
+            return e is IntegerLiteral i && i.Value == "1";
+        }
+
+        private sealed class ApplyFinder : TSqlFragmentVisitor
+        {
+            private readonly Translator _t;
+            public ApplyFinder(Translator t) { _t = t; }
+
+            public override void Visit(UnqualifiedJoin node)
+            {
+                if ((node.UnqualifiedJoinType == UnqualifiedJoinType.OuterApply || node.UnqualifiedJoinType == UnqualifiedJoinType.CrossApply) &&
+                    node.SecondTableReference is QueryDerivedTable d && d.Alias != null && d.Columns.Count == 0 && IsTopOne(d.QueryExpression))
+                {
+                    _t._applies[d.Alias.Value] = d;
+                    _t.Add(node, () => node.UnqualifiedJoinType == UnqualifiedJoinType.OuterApply
+                        ? _t.Render(node.FirstTableReference)
+                        : _t.Render(node.FirstTableReference) + " JOIN (SELECT 1) ON EXISTS (" + _t.Render(d.QueryExpression) + ")");
+                }
+            }
+        }
+
         // ---------------------------------------------------------------- edits
 
         private sealed class EditCollector : TSqlFragmentVisitor
@@ -485,6 +524,11 @@ namespace SqlServerStandIn
             {
                 if (node.MultiPartIdentifier == null || node.ColumnType == Microsoft.SqlServer.TransactSql.ScriptDom.ColumnType.Wildcard && node.MultiPartIdentifier.Count == 0) return;
                 var ids = node.MultiPartIdentifier.Identifiers;
+                if (ids.Count == 2 && _t._applies.TryGetValue(ids[0].Value, out var apply))
+                {
+                    _t.Add(node, () => "(SELECT " + Quote(ids[1].Value) + " FROM (" + _t.Render(apply.QueryExpression) + ") AS " + Quote(ids[0].Value) + ")");
+                    return;
+                }
                 _t.Add(node, () =>
                 {
                     var parts = ids.Skip(Math.Max(0, ids.Count - 2)).Select(i => Quote(i.Value)).ToList();
@@ -571,8 +615,8 @@ namespace SqlServerStandIn
 
             public override void Visit(CastCall node) => _t.Add(node, () => _t.CastTo(node.DataType, _t.Render(node.Parameter)));
             public override void Visit(TryCastCall node) => _t.Add(node, () => _t.CastTo(node.DataType, _t.Render(node.Parameter)));
-            public override void Visit(ConvertCall node) => _t.Add(node, () => _t.CastTo(node.DataType, _t.Render(node.Parameter)));
-            public override void Visit(TryConvertCall node) => _t.Add(node, () => _t.CastTo(node.DataType, _t.Render(node.Parameter)));
+            public override void Visit(ConvertCall node) => _t.Add(node, () => _t.CastTo(node.DataType, _t.Styled(node.DataType, node.Parameter, node.Style)));
+            public override void Visit(TryConvertCall node) => _t.Add(node, () => _t.CastTo(node.DataType, _t.Styled(node.DataType, node.Parameter, node.Style)));
 
             public override void Visit(LeftFunctionCall node)
                 => _t.Add(node, () => "tsql_left(" + string.Join(", ", node.Parameters.Select(_t.Render)) + ")");
