@@ -2,7 +2,6 @@ using System.ComponentModel.Composition;
 using System.Data.SqlClient;
 using System.IO.Compression;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces;
-using Pegasus.Opera3SE.Data.SqlServer;
 
 namespace Pegasus.Opera3SE.Data.DatabaseSchemaUpdater.DatabaseSchemaModels
 {

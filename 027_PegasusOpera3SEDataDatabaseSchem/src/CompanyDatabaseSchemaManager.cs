@@ -18,7 +18,6 @@ namespace Pegasus.Opera3SE.Data.DatabaseSchemaUpdater.DatabaseSchemaModels
         /// </summary>
         public string ConnectionString { get; set; }
         public string RepositoryFolder { get; set; }
-        private string _defaultAssemblyLocation;
         public string AssemblyLocation 
         { 
             get
