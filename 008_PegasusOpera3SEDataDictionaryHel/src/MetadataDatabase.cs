@@ -1,4 +1,4 @@
-namespace Pegasus.Opera3SE.DataDictionaryHelper
+namespace Pegasus.Opera3SE.DataDictionaryHelper.Helpers
 {
     public class MetadataDatabase
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
-namespace Pegasus.Opera3SE.DataDictionaryHelper
+namespace Pegasus.Opera3SE.DataDictionaryHelper.Helpers
 {
     public class MetadataFolders
     {

@@ -18,7 +18,7 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
         /// without an empty xmlns declaration; this needs the document to already have a root
         /// element.
         /// </summary>
-        public static XmlNode AppendChild(this XmlNode parentNode, string name, bool removeNamespace = false)
+        public static XmlNode AppendChild(this XmlNode parentNode, string name, bool removeNamespace = false, bool doAppendIfEmpty = true)
         {
             XmlNode newNode = null;
 
@@ -37,7 +37,7 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
             return newNode;
         }
 
-        public static XmlNode AppendChild(this XmlNode parentNode, string name, string text, bool removeNamespace = false)
+        public static XmlNode AppendChild(this XmlNode parentNode, string name, string text, bool removeNamespace = false, bool doAppendIfEmpty = true)
         {
             XmlNode newNode = null;
 
@@ -51,6 +51,10 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
             {
                 newNode = parentNode.OwnerDocument.CreateNode(XmlNodeType.Element, name, string.Empty);
             }
+
+            // An empty text adds no node when doAppendIfEmpty is false.
+            if (!doAppendIfEmpty && string.IsNullOrEmpty(text))
+                return null;
 
             // InnerText escapes markup, so text containing angle brackets is stored as text, not
             // parsed as child nodes.

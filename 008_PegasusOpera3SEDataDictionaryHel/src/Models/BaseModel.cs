@@ -205,8 +205,8 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
                 {
                     // Retain the attribute value, but reset validation and status flags
                     element.SetValue(element.StoredValue,
-                        isFromParentDataDictionary: element.StoredOrigin == ElementOrigin.ParentDataDictionary,
-                        setStoredValue: false, doCalculations: false);
+                        valueFromParentDD: element.StoredOrigin == ElementOrigin.ParentDataDictionary,
+                        fromFileLoad: false);
 
                     // Reset in-memory origin back to the stored state
                     element.Origin = element.StoredOrigin;
@@ -328,8 +328,8 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
                 if (element != null)
                 {
                     element.SetValue(childNode.InnerText,
-                        isFromParentDataDictionary: metadataProject != DataDictHelper.LiveMetadataProject, setStoredValue: true,
-                        doCalculations: false);
+                        valueFromParentDD: metadataProject != DataDictHelper.LiveMetadataProject, fromFileLoad: true,
+                        forceSaveIfParentMatches: false);
                 }
                 // FirstOrDefault on a list of KeyValuePair returns a default pair with a null Key
                 // when nothing matches, hence the Key test that follows.

@@ -1,6 +1,5 @@
 using Pegasus.Opera3SE.DataDictionaryHelper.Constants;
 using Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods;
-using Pegasus.Opera3SE.DataDictionaryHelper.Models.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

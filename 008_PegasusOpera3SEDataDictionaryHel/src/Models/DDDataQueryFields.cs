@@ -10,11 +10,6 @@ using System.Linq;
 
 namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 {
-    public enum DataQueryFieldElement
-    {
-        FieldId, Exclude, ValueType, Value, VerboseName, Caption, FieldNumber
-    }
-
     /// <summary>
     /// One field of a data query; it is stored in its parent query's file, so saving goes through
     /// the parent.

@@ -446,7 +446,7 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
             return this;
         }
 
-        internal DDElementModel WithRequired(bool requiredEntry)
+        internal DDElementModel WithRequired(bool requiredEntry = true)
         {
             RequiredValue = requiredEntry;
             return this;

@@ -11,14 +11,6 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 	public class DDLinkedDatabaseModel : BaseModel
 	{
 		#region Element enum
-		public enum LinkedDatabaseElement
-		{
-			Name, 
-			LinkTable, 
-			LinkField, 
-			Comments
-		}
-
 		public DDElementModel this[LinkedDatabaseElement element]
 		{
 			get { return this[element.ToString()]; }

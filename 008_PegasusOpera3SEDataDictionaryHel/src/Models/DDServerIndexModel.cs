@@ -11,18 +11,6 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 	public class DDServerIndexModel : BaseModel
 	{
 		#region Element enum
-		public enum IndexElement
-		{
-			IndexName,
-			PrimaryKey,
-			Clustered,
-			Unique,
-			IgnoreDuplicates,
-			PadIndex,
-			FillFactor,
-			Exclude
-		}
-
 		/// <summary>
 		/// Typed access to the named elements registered in Initialise; the enum name is the
 		/// element key, so renaming a member changes the key.

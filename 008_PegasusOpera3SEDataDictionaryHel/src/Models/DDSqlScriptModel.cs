@@ -14,12 +14,6 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 	public class DDSqlScriptModel : BaseModel
 	{
 		#region Element enum
-		public enum SqlScriptElement
-		{
-			Name,
-			Contents
-		}
-
 		public DDElementModel this[SqlScriptElement element]
 		{
 			get { return this[element.ToString()]; }

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.PelvaLia.DataDictionaryHelper.ExtensionMethods;
+using Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods;
 
-namespace Pegasus.PelvaLia.DataDictionaryHelper.Models
+namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 {
     public class DDEnumeratorModel : BaseModel
     {

@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pegasus.PelvaLia.DataDictionaryHelper.ExtensionMethods;
-using Pegasus.PelvaLia.DataDictionaryHelper.Constants;
-using Pegasus.PelvaLia.DataDictionaryHelper.Interfaces;
+using Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods;
+using Pegasus.Opera3SE.DataDictionaryHelper.Constants;
 
-namespace Pegasus.PelvaLia.DataDictionaryHelper.Models
+namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 {
     /// <summary>
     /// One pair of values in a table join, each side a field, literal or calculation, optionally
