@@ -38,23 +38,22 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Helpers
 
         private void Initialise(string root)
         {
-            // Root is normalised to empty, but the paths below use the raw root, so a null root
-            // gives paths such as "\Databases".
+            // Root is normalised to empty, so a null root gives relative paths such as "Databases".
             Root = root ?? "";
 
-            Databases = root + @"\Databases";
-            Pwx = root + @"\PWX";
-            DataDictionaryRootFile = root + @"\DataDictionary.xml";
-            DataHelpers = root + @"\DataHelpers";
+            Databases = Path.Combine(Root, "Databases");
+            Pwx = Path.Combine(Root, "PWX");
+            DataDictionaryRootFile = Path.Combine(Root, "DataDictionary.xml");
+            DataHelpers = Path.Combine(Root, "DataHelpers");
 
             // Dictionary.Add throws when two databases share a Name.
             foreach (MetadataDatabase databaseDefinition in DataDictHelper.Databases)
             {
-                Tables.Add(databaseDefinition.Name, root + $@"\Databases\{databaseDefinition.Name}\Tables");
-                SqlScripts.Add(databaseDefinition.Name, root + $@"\Databases\{databaseDefinition.Name}\SqlScripts");
-                SeedingRoots.Add(databaseDefinition.Name, root + $@"\Databases\{databaseDefinition.Name}\Seeding");
-                SeedingTables.Add(databaseDefinition.Name, root + $@"\Databases\{databaseDefinition.Name}\Seeding\Data");
-                DatabaseRootFiles.Add(databaseDefinition.Name, root + $@"\Databases\{databaseDefinition.Name}\Database.xml");
+                Tables.Add(databaseDefinition.Name, Path.Combine(Databases, databaseDefinition.Name, "Tables"));
+                SqlScripts.Add(databaseDefinition.Name, Path.Combine(Databases, databaseDefinition.Name, "SqlScripts"));
+                SeedingRoots.Add(databaseDefinition.Name, Path.Combine(Databases, databaseDefinition.Name, "Seeding"));
+                SeedingTables.Add(databaseDefinition.Name, Path.Combine(Databases, databaseDefinition.Name, "Seeding", "Data"));
+                DatabaseRootFiles.Add(databaseDefinition.Name, Path.Combine(Databases, databaseDefinition.Name, "Database.xml"));
             }
         }
 
@@ -108,7 +107,7 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Helpers
             // databases.
             allDatabases.ToList().ForEach(d =>
             {
-                CreateFolder(Root + $@"\Databases\{d}\Tables");
+                CreateFolder(Path.Combine(Databases, d, "Tables"));
             });
         }
 
