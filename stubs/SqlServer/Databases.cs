@@ -223,7 +223,7 @@ namespace SqlServerStandIn
                 "FROM main.sqlite_master m WHERE " + userObjects + " UNION ALL SELECT p.name, -p.rowid, 1, 0, 'P', 'SQL_STORED_PROCEDURE', 0 FROM main.__standin_procedures p;" +
                 "CREATE TEMP VIEW \"sys.all_objects\" AS SELECT * FROM \"sys.objects\";" +
                 "CREATE TEMP VIEW \"sys.columns\" AS SELECT m.rowid AS object_id, p.name COLLATE NOCASE AS name, p.cid + 1 AS column_id, " +
-                "CASE WHEN p.\"notnull\" = 0 AND p.pk = 0 THEN 1 ELSE 0 END AS is_nullable, CASE WHEN p.type = 'integer' AND p.pk = 1 THEN 1 ELSE 0 END AS is_identity, " +
+                "CASE WHEN p.\"notnull\" = 0 AND p.pk = 0 THEN 1 ELSE 0 END AS is_nullable, CASE WHEN upper(p.type) = 'INTEGER' AND p.pk = 1 THEN 1 ELSE 0 END AS is_identity, " +
                 "0 AS is_computed, 0 AS default_object_id, p.type AS type_name FROM main.sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type IN ('table','view');" +
                 "CREATE TEMP VIEW \"sys.indexes\" AS SELECT m.rowid AS object_id, substr(i.name, length(m.name) + 2) COLLATE NOCASE AS name, i.seq + 1 AS index_id, i.\"unique\" AS is_unique, " +
                 "CASE i.origin WHEN 'pk' THEN 1 ELSE 0 END AS is_primary_key, 2 AS type, 'NONCLUSTERED' AS type_desc FROM main.sqlite_master m JOIN pragma_index_list(m.name) i WHERE m.type = 'table';" +

@@ -32,6 +32,14 @@ namespace SqlServerStandIn
         private static readonly Regex VariablePattern = new Regex(@"@[A-Za-z0-9_][A-Za-z0-9_$#@]*", RegexOptions.Compiled);
         private Dictionary<string, IDictionary<string, string>> _schemaCache = new Dictionary<string, IDictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
         private int _nesting;
+        private bool _fmtOnly;
+        private BulkTarget _bulk;
+
+        private sealed class BulkTarget
+        {
+            public string Table;
+            public bool KeepIdentity;
+        }
         private string _errorMessage;
 
         // ---------------------------------------------------------------- batches
@@ -94,7 +102,9 @@ namespace SqlServerStandIn
             cols = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             using (var cmd = Connection.CreateCommand())
             {
-                cmd.CommandText = "SELECT name, type FROM pragma_table_info($t)";
+                // The rowid column made from an IDENTITY column reads as "int identity".
+                cmd.CommandText = "SELECT name, CASE WHEN upper(type) = 'INTEGER' AND pk = 1 AND (SELECT count(*) FROM pragma_table_info($t) WHERE pk > 0) = 1 " +
+                                  "THEN 'int identity' ELSE type END FROM pragma_table_info($t)";
                 cmd.Parameters.AddWithValue("$t", table);
                 using (var r = cmd.ExecuteReader())
                 {
@@ -193,6 +203,7 @@ namespace SqlServerStandIn
         /// <summary>Runs one translated query or DML statement; sends its rows, if any, as a result set.</summary>
         private long RunQuery(string sql, Translator t, List<SqlType> hints, List<string> names, TdsWriter w, bool dml)
         {
+            if (_fmtOnly && !dml) sql = "SELECT * FROM (" + sql + ") LIMIT 0";
             Trace("sqlite", sql);
             using (var cmd = Command(sql, t))
             using (var reader = cmd.ExecuteReader())
@@ -226,7 +237,7 @@ namespace SqlServerStandIn
 
         private static SqlType FromDeclared(string d)
         {
-            if (d == null || d == "INTEGER" || d == "REAL" || d == "TEXT" || d == "BLOB") return null;
+            if (d == null || d == "INTEGER" || d == "REAL" || d == "TEXT" || d == "BLOB") return null; // no declared type: a storage class
             return SqlType.Parse(d);
         }
 
@@ -294,6 +305,7 @@ namespace SqlServerStandIn
             for (int i = 0; i < n; i++)
             {
                 w.Int(0);
+                // Nullable, updatability unknown.
                 w.UShort(0x0009);
                 types[i].WriteTypeInfo(w);
                 w.BVarchar(names[i]);
@@ -385,6 +397,7 @@ namespace SqlServerStandIn
                 case UseStatement use: Use(use.DatabaseName.Value, w); Done(w, inProc, 0, 0, false); break;
                 case PredicateSetStatement ps:
                     if ((ps.Options & SetOptions.NoCount) != 0) _noCount = ps.IsOn;
+                    if ((ps.Options & SetOptions.FmtOnly) != 0) _fmtOnly = ps.IsOn;
                     Done(w, inProc, 0, 0, false);
                     break;
                 case SetVariableStatement sv: SetVariable(sv, t); Done(w, inProc, 0, 0, false); break;
@@ -500,6 +513,15 @@ namespace SqlServerStandIn
                     break;
                 case ExecuteStatement ex: Execute(ex, t, w, inProc); break;
                 case MergeStatement me: ExecMerge(me, t, w, inProc); break;
+                case InsertBulkStatement ib:
+                    // SqlBulkCopy: the rows follow in a bulk load message.
+                    _bulk = new BulkTarget
+                    {
+                        Table = Translator.PlainTableName(ib.To),
+                        KeepIdentity = ib.Options.Any(o => o.OptionKind == BulkInsertOptionKind.KeepIdentity)
+                    };
+                    Done(w, inProc, 0, 0, false);
+                    break;
                 case BackupDatabaseStatement bk:
                     _databases.Backup(NameOf(bk.DatabaseName, t), Values.ToText(Eval(bk.Devices[0].PhysicalDevice, t)));
                     w.Message(false, 3014, 1, 0, "BACKUP DATABASE successfully processed.");
@@ -786,6 +808,25 @@ namespace SqlServerStandIn
                         finally { _variables = saved; }
                         break;
                     }
+                case "sp_tablecollations_100": case "sp_tablecollations_90": case "sp_tablecollations":
+                    {
+                        // Asked by SqlBulkCopy: one row per column, with the collation of text columns.
+                        string table = Values.ToText(Arg("@object", 0)) ?? "";
+                        var parts = table.Split('.').Select(p => p.Trim().Trim('[', ']')).ToList();
+                        string name = parts.Count >= 2 && !parts[parts.Count - 2].Equals("dbo", StringComparison.OrdinalIgnoreCase) && parts[parts.Count - 2].Length > 0
+                            ? parts[parts.Count - 2] + "." + parts.Last() : parts.Last();
+                        var cols = TableColumns(name) ?? throw new SqlError(208, "Invalid object name '" + table + "'.");
+                        string collation = CaseSensitive() ? "Latin1_General_CS_AS" : "SQL_Latin1_General_CP1_CI_AS";
+                        var rows = cols.Select((c, i) =>
+                        {
+                            bool text = SqlType.Parse(c.Value)?.IsStringType == true;
+                            return new object[] { (long)(i + 1), c.Key, text ? TdsWriter.Collation : null, text ? collation : null };
+                        }).ToList();
+                        WriteResultSet(w, new[] { "colid", "name", "tds_collation", "collation_name" }, new string[4],
+                            new List<SqlType> { SqlType.Int, new SqlType { Name = "nvarchar", Length = 128 }, new SqlType { Name = "varbinary", Length = 5 }, new SqlType { Name = "nvarchar", Length = 128 } }, rows);
+                        w.Done(0xFE, TdsWriter.DoneMore | TdsWriter.DoneCount, 0, rows.Count);
+                        break;
+                    }
                 default:
                     {
                         // A stored procedure of the database: arguments are worked out here, output
@@ -857,6 +898,78 @@ namespace SqlServerStandIn
             {
                 _variables = saved;
             }
+        }
+
+        /// <summary>A bulk load message (SqlBulkCopy): COLMETADATA, ROW tokens, DONE; the rows go
+        /// into the table named by the INSERT BULK before it.</summary>
+        public void BulkLoad(byte[] data, TdsWriter w)
+        {
+            var target = _bulk ?? throw new SqlError(4819, "Cannot bulk load. The bulk data stream was incorrectly specified as sorted or the data violates a uniqueness constraint.");
+            _bulk = null;
+            var r = new TdsReader(data);
+            var types = new List<ParamReader.TypeInfo>();
+            var names = new List<string>();
+            var tableColumns = TableColumns(target.Table) ?? throw new SqlError(208, "Invalid object name '" + target.Table + "'.");
+            SqliteCommand insert = null;
+            var skip = new List<bool>();
+            long count = 0;
+            bool ownTransaction = _transaction == 0;
+            if (ownTransaction) Databases.Exec(Connection, "BEGIN IMMEDIATE");
+            try
+            {
+                while (!r.End)
+                {
+                    byte token = r.Byte();
+                    if (token == 0x81)
+                    {
+                        int n = r.UShort();
+                        for (int i = 0; i < n; i++)
+                        {
+                            r.Int(); r.UShort();
+                            var type = ParamReader.ReadTypeInfo(r);
+                            if (type.Type == 0x63 || type.Type == 0x23 || type.Type == 0x22)
+                            {
+                                int parts = r.Byte();
+                                for (int k = 0; k < parts; k++) r.UsVarchar();
+                            }
+                            types.Add(type);
+                            string name = r.BVarchar();
+                            names.Add(name);
+                            skip.Add(!target.KeepIdentity && tableColumns.TryGetValue(name, out var decl) && decl == "int identity");
+                        }
+                        var used = Enumerable.Range(0, n).Where(i => !skip[i]).ToList();
+                        insert = Connection.CreateCommand();
+                        insert.CommandText = "INSERT INTO " + Translator.Quote(target.Table) + " (" + string.Join(", ", used.Select(i => Translator.Quote(names[i]))) +
+                                             ") VALUES (" + string.Join(", ", used.Select(i => "$p" + i)) + ")";
+                        foreach (var i in used) insert.Parameters.Add(new SqliteParameter("$p" + i, DBNull.Value));
+                        Trace("bulk", insert.CommandText);
+                    }
+                    else if (token == 0xD1)
+                    {
+                        for (int i = 0; i < types.Count; i++)
+                        {
+                            object value = ParamReader.ReadValue(r, types[i], true);
+                            if (!skip[i]) insert.Parameters["$p" + i].Value = Values.ToStorage(value);
+                        }
+                        insert.ExecuteNonQuery();
+                        count++;
+                    }
+                    else if (token == 0xFD) break;
+                    else throw new SqlError(4804, "While reading current row from host, a premature end-of-message was encountered.");
+                }
+                if (ownTransaction) Databases.Exec(Connection, "COMMIT");
+            }
+            catch
+            {
+                if (ownTransaction) try { Databases.Exec(Connection, "ROLLBACK"); } catch (SqliteException) { }
+                throw;
+            }
+            finally
+            {
+                insert?.Dispose();
+            }
+            _rowCount = count;
+            w.Done(0xFD, TdsWriter.DoneCount, 0, count);
         }
 
         // ---------------------------------------------------------------- DDL

@@ -106,6 +106,14 @@ namespace SqlServerStandIn
                     }
                 case 0x03: Rpc(m.Data, w); break;
                 case 0x0E: TransactionRequest(m.Data, w); break;
+                case 0x07:
+                    try { BulkLoad(m.Data, w); }
+                    catch (Exception ex)
+                    {
+                        WriteError(w, ex);
+                        w.Done(0xFD, TdsWriter.DoneError, 0, 0);
+                    }
+                    break;
                 case 0x06: w.Done(0xFD, TdsWriter.DoneAttn, 0, 0); break;
                 default:
                     w.Message(true, 40000, 1, 16, "The stand-in does not handle TDS message type " + m.Type + ".");

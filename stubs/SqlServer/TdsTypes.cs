@@ -23,7 +23,7 @@ namespace SqlServerStandIn
         public static SqlType Parse(string declared)
         {
             if (string.IsNullOrWhiteSpace(declared)) return null;
-            string s = declared.Trim().ToLowerInvariant().Replace("[", "").Replace("]", "");
+            string s = declared.Trim().ToLowerInvariant().Replace("[", "").Replace("]", "").Replace(" identity", "");
             var t = new SqlType();
             int paren = s.IndexOf('(');
             string args = null;
@@ -282,28 +282,96 @@ namespace SqlServerStandIn
             }
         }
 
+        /// <summary>TYPE_INFO as the client sends it (RPC parameters, bulk load metadata).</summary>
+        internal sealed class TypeInfo
+        {
+            public byte Type;
+            public int Length;      // fixed length, or the length-prefix size in bytes (1, 2 or 4)
+            public bool Plp;
+            public byte Scale;
+            public string Name;
+        }
+
+        public static TypeInfo ReadTypeInfo(TdsReader r)
+        {
+            var t = new TypeInfo { Type = r.Byte() };
+            switch (t.Type)
+            {
+                case 0x1F: t.Name = "null"; t.Length = 0; break;
+                case 0x30: t.Name = "tinyint"; t.Length = 1; break;
+                case 0x34: t.Name = "smallint"; t.Length = 2; break;
+                case 0x38: t.Name = "int"; t.Length = 4; break;
+                case 0x7F: t.Name = "bigint"; t.Length = 8; break;
+                case 0x32: t.Name = "bit"; t.Length = 1; break;
+                case 0x3B: t.Name = "real"; t.Length = 4; break;
+                case 0x3E: t.Name = "float"; t.Length = 8; break;
+                case 0x3D: t.Name = "datetime"; t.Length = 8; break;
+                case 0x3A: t.Name = "smalldatetime"; t.Length = 4; break;
+                case 0x3C: t.Name = "money"; t.Length = 8; break;
+                case 0x7A: t.Name = "smallmoney"; t.Length = 4; break;
+                case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24:
+                    r.Byte();
+                    t.Name = t.Type switch { 0x26 => "int", 0x68 => "bit", 0x6D => "float", 0x6E => "money", 0x6F => "datetime", _ => "uniqueidentifier" };
+                    break;
+                case 0x6A: case 0x6C: r.Byte(); r.Byte(); t.Scale = r.Byte(); t.Name = "decimal"; break;
+                case 0x28: t.Name = "date"; break;
+                case 0x29: case 0x2A: case 0x2B:
+                    t.Scale = r.Byte();
+                    t.Name = t.Type == 0x29 ? "time" : t.Type == 0x2A ? "datetime2" : "datetimeoffset";
+                    break;
+                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:
+                    {
+                        int max = r.UShort();
+                        bool binary = t.Type == 0xA5 || t.Type == 0xAD;
+                        if (!binary) r.Bytes(5);
+                        t.Plp = max == 0xFFFF;
+                        t.Name = binary ? "varbinary" : (t.Type == 0xE7 || t.Type == 0xEF) ? "nvarchar" : "varchar";
+                        break;
+                    }
+                case 0x63: case 0x23: case 0x22:
+                    r.Int();
+                    if (t.Type != 0x22) r.Bytes(5);
+                    t.Name = t.Type == 0x22 ? "image" : "ntext";
+                    break;
+                case 0xF1:
+                    t.Name = "xml"; t.Plp = true;
+                    if (r.Byte() != 0) { r.BVarchar(); r.BVarchar(); r.UsVarchar(); }
+                    break;
+                default:
+                    throw new NotSupportedException("TDS type 0x" + t.Type.ToString("X2") + " is not supported by the stand-in.");
+            }
+            return t;
+        }
+
         public static object ReadValue(TdsReader r, out string typeName)
         {
-            byte type = r.Byte();
-            switch (type)
+            var t = ReadTypeInfo(r);
+            typeName = t.Name;
+            return ReadValue(r, t, false);
+        }
+
+        /// <summary>One value of the given type; bulk load rows carry text pointers before text values.</summary>
+        public static object ReadValue(TdsReader r, TypeInfo t, bool bulk)
+        {
+            switch (t.Type)
             {
-                case 0x1F: typeName = "null"; return null;
-                case 0x30: typeName = "tinyint"; return (long)r.Byte();
-                case 0x34: typeName = "smallint"; return (long)(short)r.UShort();
-                case 0x38: typeName = "int"; return (long)r.Int();
-                case 0x7F: typeName = "bigint"; return r.Long();
-                case 0x32: typeName = "bit"; return r.Byte() != 0;
-                case 0x3B: typeName = "real"; return (double)BitConverter.ToSingle(r.Bytes(4), 0);
-                case 0x3E: typeName = "float"; return BitConverter.ToDouble(r.Bytes(8), 0);
-                case 0x3D: typeName = "datetime"; return DateTime8(r);
-                case 0x3C: typeName = "money"; return Money8(r);
+                case 0x1F: return null;
+                case 0x30: return (long)r.Byte();
+                case 0x34: return (long)(short)r.UShort();
+                case 0x38: return (long)r.Int();
+                case 0x7F: return r.Long();
+                case 0x32: return r.Byte() != 0;
+                case 0x3B: return (double)BitConverter.ToSingle(r.Bytes(4), 0);
+                case 0x3E: return BitConverter.ToDouble(r.Bytes(8), 0);
+                case 0x3D: return DateTime8(r);
+                case 0x3A: { int days = r.UShort(); int mins = r.UShort(); return new DateTime(1900, 1, 1).AddDays(days).AddMinutes(mins); }
+                case 0x3C: return Money8(r);
+                case 0x7A: return r.Int() / 10000m;
                 case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24:
                     {
-                        r.Byte();
                         int len = r.Byte();
-                        typeName = type switch { 0x26 => "int", 0x68 => "bit", 0x6D => "float", 0x6E => "money", 0x6F => "datetime", _ => "uniqueidentifier" };
                         if (len == 0) return null;
-                        switch (type)
+                        switch (t.Type)
                         {
                             case 0x26:
                                 return len switch { 1 => (long)r.Byte(), 2 => (long)(short)r.UShort(), 4 => (long)r.Int(), _ => r.Long() };
@@ -318,77 +386,62 @@ namespace SqlServerStandIn
                     }
                 case 0x6A: case 0x6C:
                     {
-                        r.Byte(); r.Byte(); byte scale = r.Byte();
-                        typeName = "decimal";
                         int len = r.Byte();
                         if (len == 0) return null;
                         bool positive = r.Byte() == 1;
                         var mag = new byte[16];
                         Buffer.BlockCopy(r.Data, r.Pos, mag, 0, len - 1);
                         r.Pos += len - 1;
-                        var value = new decimal(BitConverter.ToInt32(mag, 0), BitConverter.ToInt32(mag, 4), BitConverter.ToInt32(mag, 8), !positive, scale);
-                        return value;
+                        return new decimal(BitConverter.ToInt32(mag, 0), BitConverter.ToInt32(mag, 4), BitConverter.ToInt32(mag, 8), !positive, t.Scale);
                     }
                 case 0x28:
                     {
-                        typeName = "date";
                         int len = r.Byte();
                         if (len == 0) return null;
                         return ReadDate3(r);
                     }
                 case 0x29: case 0x2A: case 0x2B:
                     {
-                        byte scale = r.Byte();
-                        typeName = type == 0x29 ? "time" : type == 0x2A ? "datetime2" : "datetimeoffset";
                         int len = r.Byte();
                         if (len == 0) return null;
-                        int timeLen = scale <= 2 ? 3 : scale <= 4 ? 4 : 5;
-                        long t = 0;
-                        for (int i = 0; i < timeLen; i++) t |= (long)r.Byte() << (8 * i);
-                        for (int i = scale; i < 7; i++) t *= 10;
-                        if (type == 0x29) return new TimeSpan(t);
-                        DateTime date = ReadDate3(r).AddTicks(t);
-                        if (type == 0x2B) { short offset = (short)r.UShort(); return new DateTimeOffset(date, TimeSpan.Zero).ToOffset(TimeSpan.FromMinutes(offset)); }
+                        int timeLen = t.Scale <= 2 ? 3 : t.Scale <= 4 ? 4 : 5;
+                        long ticks = 0;
+                        for (int i = 0; i < timeLen; i++) ticks |= (long)r.Byte() << (8 * i);
+                        for (int i = t.Scale; i < 7; i++) ticks *= 10;
+                        if (t.Type == 0x29) return new TimeSpan(ticks);
+                        DateTime date = ReadDate3(r).AddTicks(ticks);
+                        if (t.Type == 0x2B) { short offset = (short)r.UShort(); return new DateTimeOffset(date, TimeSpan.Zero).ToOffset(TimeSpan.FromMinutes(offset)); }
                         return date;
                     }
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:
+                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD: case 0xF1:
                     {
-                        int max = r.UShort();
-                        bool unicode = type == 0xE7 || type == 0xEF;
-                        bool binary = type == 0xA5 || type == 0xAD;
-                        if (!binary) r.Bytes(5);
-                        typeName = binary ? "varbinary" : unicode ? "nvarchar" : "varchar";
                         byte[] bytes;
-                        if (max == 0xFFFF) bytes = ReadPlp(r);
+                        if (t.Plp) bytes = ReadPlp(r);
                         else
                         {
                             int len = r.UShort();
                             bytes = len == 0xFFFF ? null : r.Bytes(len);
                         }
                         if (bytes == null) return null;
-                        if (binary) return bytes;
-                        return unicode ? Encoding.Unicode.GetString(bytes) : Ansi.GetString(bytes);
+                        if (t.Type == 0xA5 || t.Type == 0xAD) return bytes;
+                        return (t.Type == 0xA7 || t.Type == 0xAF) ? Ansi.GetString(bytes) : Encoding.Unicode.GetString(bytes);
                     }
                 case 0x63: case 0x23: case 0x22:
                     {
-                        r.Int();
-                        if (type != 0x22) r.Bytes(5);
-                        typeName = type == 0x22 ? "image" : "ntext";
+                        if (bulk)
+                        {
+                            int ptr = r.Byte();
+                            if (ptr == 0) return null;
+                            r.Bytes(ptr + 8);
+                        }
                         int len = r.Int();
                         if (len == -1) return null;
                         var bytes = r.Bytes(len);
-                        if (type == 0x22) return bytes;
-                        return type == 0x63 ? Encoding.Unicode.GetString(bytes) : Ansi.GetString(bytes);
-                    }
-                case 0xF1:
-                    {
-                        typeName = "xml";
-                        if (r.Byte() != 0) { r.BVarchar(); r.BVarchar(); r.UsVarchar(); }
-                        var bytes = ReadPlp(r);
-                        return bytes == null ? null : Encoding.Unicode.GetString(bytes);
+                        if (t.Type == 0x22) return bytes;
+                        return t.Type == 0x63 ? Encoding.Unicode.GetString(bytes) : Ansi.GetString(bytes);
                     }
                 default:
-                    throw new NotSupportedException("Parameter type 0x" + type.ToString("X2") + " is not supported by the stand-in.");
+                    throw new NotSupportedException("TDS type 0x" + t.Type.ToString("X2") + " is not supported by the stand-in.");
             }
         }
 

@@ -218,8 +218,37 @@ namespace SqlServerStandIn
         public List<SqlType> ResultTypes(QueryExpression q)
         {
             var spec = FirstSpec(q);
-            if (spec == null || spec.SelectElements.Any(e => !(e is SelectScalarExpression))) return null;
-            return spec.SelectElements.Select(e => Safe(() => TypeOf(((SelectScalarExpression)e).Expression, spec, 0))).ToList();
+            if (spec == null) return null;
+            var types = new List<SqlType>();
+            foreach (var e in spec.SelectElements)
+            {
+                if (e is SelectScalarExpression se) types.Add(Safe(() => TypeOf(se.Expression, spec, 0)));
+                else if (e is SelectStarExpression star)
+                {
+                    // * and t.*: the columns of the tables in FROM, in order.
+                    string qualifier = star.Qualifier?.Identifiers.Last().Value;
+                    foreach (var tr in spec.FromClause?.TableReferences.SelectMany(Flatten) ?? Enumerable.Empty<TableReference>())
+                    {
+                        if (tr is NamedTableReference nt)
+                        {
+                            if (qualifier != null && !qualifier.Equals(nt.Alias?.Value ?? nt.SchemaObject.BaseIdentifier.Value, StringComparison.OrdinalIgnoreCase)) continue;
+                            var cols = TableColumns(PlainTableName(nt.SchemaObject));
+                            if (cols == null) return null;
+                            types.AddRange(cols.Values.Select(SqlType.Parse));
+                        }
+                        else if (tr is QueryDerivedTable dt)
+                        {
+                            if (qualifier != null && !qualifier.Equals(dt.Alias?.Value, StringComparison.OrdinalIgnoreCase)) continue;
+                            var inner = ResultTypes(dt.QueryExpression);
+                            if (inner == null) return null;
+                            types.AddRange(inner);
+                        }
+                        else return null;
+                    }
+                }
+                else return null;
+            }
+            return types;
         }
 
         /// <summary>Column names as SQL Server gives them (empty for an unnamed expression).</summary>
