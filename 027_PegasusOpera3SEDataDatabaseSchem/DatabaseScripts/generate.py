@@ -119,7 +119,7 @@ def columns_for(table, orm, dd):
 def column_sql(name, t, nullable):
     if name == 'id':
         return '[id] int NOT NULL'
-    if nullable or t in ('datetime', 'uniqueidentifier', 'varbinary(max)', 'time'):
+    if nullable or t in ('varchar(max)', 'char(1)', 'datetime', 'uniqueidentifier', 'varbinary(max)', 'time'):
         d = DEFAULTS.get(t)
         return f'[{name}] {t} NULL' + (f' DEFAULT {d}' if d else '')
     return f'[{name}] {t} NOT NULL DEFAULT {DEFAULTS.get(t, 0)}'
@@ -243,8 +243,8 @@ def main():
 SEEDING = {
     # Opera.MakeDatabase (System) completes the system by updating this row's seed company server and database.
     'seqco': """-- The system's own company control row (system " 0", company "Z"), which Opera.MakeDatabase completes.
-IF NOT EXISTS (SELECT 1 FROM [seqco] WHERE [co_sys] = ' 0' AND [co_code] = 'Z')
-    INSERT INTO [seqco] ([id], [co_sys], [co_code], [co_name], [datecreated], [datemodified], [state])
+IF NOT EXISTS (SELECT 1 FROM [seqco] WHERE [sysid] = ' 0' AND [co_code] = 'Z')
+    INSERT INTO [seqco] ([id], [sysid], [co_code], [co_name], [datecreated], [datemodified], [state])
     VALUES (ISNULL((SELECT MAX([id]) FROM [seqco]), 0) + 1, ' 0', 'Z', 'System', GETDATE(), GETDATE(), 1)""",
 }
 

@@ -7,6 +7,7 @@ namespace OperaServiceHelpers
     using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
     using System.Linq;
     using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
+    using Pegasus.Opera3SE.Data.OperaORM.Core;
 
     /// <summary>
     /// INTERNAL SERVICE HELPER

@@ -109,7 +109,7 @@ namespace OperaServiceHelpers
                 var cachedRnId = companyDb.SystemNextIds.FirstOrDefault(n => n.Tablename == nextId.Key);
                 if (cachedRnId == null)
                 {
-                    cachedRnId = companyDb.GetNewSystemNextId(temporary: false, addToContext: true);
+                    cachedRnId = companyDb.GetNewSystemNextId(false, true);
                     cachedRnId.Tablename = nextId.Key;
                     cachedRnId.Nextid = nextId.Value;
                     companyDb.SystemNextIds.Add(cachedRnId);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Security.Principal;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using Pegasus.Opera3SE.Commands;
-using Pegasus.Opera3SE.Commands.Queue;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Core;
 using Pegasus.Opera3SE.Data.OperaORM.System.Context;

@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'L4zDWAy7egdl9IyoT7wEUu48UfE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[aalog]') IS NULL
     CREATE TABLE [aalog] (
-        [aa_acnt] varchar(max) NOT NULL DEFAULT '',
-        [aa_cntr] varchar(max) NOT NULL DEFAULT '',
-        [aa_user] varchar(max) NOT NULL DEFAULT '',
+        [aa_acnt] varchar(max) NULL DEFAULT '',
+        [aa_cntr] varchar(max) NULL DEFAULT '',
+        [aa_user] varchar(max) NULL DEFAULT '',
         [aa_date] datetime NULL,
-        [aa_time] varchar(max) NOT NULL DEFAULT '',
-        [aa_bksoft] varchar(max) NOT NULL DEFAULT '',
-        [aa_func] varchar(max) NOT NULL DEFAULT '',
-        [aa_extra] varchar(max) NOT NULL DEFAULT '',
+        [aa_time] varchar(max) NULL DEFAULT '',
+        [aa_bksoft] varchar(max) NULL DEFAULT '',
+        [aa_func] varchar(max) NULL DEFAULT '',
+        [aa_extra] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'RQflK/DxL/ozlzfewOcQl6X4uMw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[abatch]') IS NULL
     CREATE TABLE [abatch] (
-        [ab_account] varchar(max) NOT NULL DEFAULT '',
-        [ab_centre] varchar(max) NOT NULL DEFAULT '',
-        [ab_type] varchar(max) NOT NULL DEFAULT '',
-        [ab_entry] varchar(max) NOT NULL DEFAULT '',
+        [ab_account] varchar(max) NULL DEFAULT '',
+        [ab_centre] varchar(max) NULL DEFAULT '',
+        [ab_type] varchar(max) NULL DEFAULT '',
+        [ab_entry] varchar(max) NULL DEFAULT '',
         [ab_complet] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

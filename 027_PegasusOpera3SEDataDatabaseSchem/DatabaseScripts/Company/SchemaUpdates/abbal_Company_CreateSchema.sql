@@ -7,11 +7,11 @@ SET @partialUpdate = 0
 SET @version = '89GY7ATcKsxvGXMqbKy6wuM2B1Q' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[abbal]') IS NULL
     CREATE TABLE [abbal] (
-        [ab_acnt] varchar(max) NOT NULL DEFAULT '',
-        [ab_cntr] varchar(max) NOT NULL DEFAULT '',
+        [ab_acnt] varchar(max) NULL DEFAULT '',
+        [ab_cntr] varchar(max) NULL DEFAULT '',
         [ab_dldate] datetime NULL,
-        [ab_dltime] varchar(max) NOT NULL DEFAULT '',
-        [ab_timetxt] varchar(max) NOT NULL DEFAULT '',
+        [ab_dltime] varchar(max) NULL DEFAULT '',
+        [ab_timetxt] varchar(max) NULL DEFAULT '',
         [ab_statbal] numeric(20,6) NOT NULL DEFAULT 0,
         [ab_clrbal] numeric(20,6) NOT NULL DEFAULT 0,
         [ab_1dcbal] numeric(20,6) NOT NULL DEFAULT 0,
@@ -24,8 +24,8 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[abbal]') IS NULL
         [ab_ucval] numeric(20,6) NOT NULL DEFAULT 0,
         [ab_curbal] numeric(20,6) NOT NULL DEFAULT 0,
         [ab_recbal] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_fcurr] varchar(max) NOT NULL DEFAULT '',
-        [ab_user] varchar(max) NOT NULL DEFAULT '',
+        [ab_fcurr] varchar(max) NULL DEFAULT '',
+        [ab_user] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

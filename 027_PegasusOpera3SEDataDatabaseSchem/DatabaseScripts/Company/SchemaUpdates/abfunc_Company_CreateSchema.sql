@@ -7,11 +7,11 @@ SET @partialUpdate = 0
 SET @version = 'OPekTrQBcZy97x3bFDGmfx+D+zo' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[abfunc]') IS NULL
     CREATE TABLE [abfunc] (
-        [af_bksoft] varchar(max) NOT NULL DEFAULT '',
-        [af_func] varchar(max) NOT NULL DEFAULT '',
-        [af_name] varchar(max) NOT NULL DEFAULT '',
-        [af_fileno] varchar(max) NOT NULL DEFAULT '',
-        [af_type] varchar(max) NOT NULL DEFAULT '',
+        [af_bksoft] varchar(max) NULL DEFAULT '',
+        [af_func] varchar(max) NULL DEFAULT '',
+        [af_name] varchar(max) NULL DEFAULT '',
+        [af_fileno] varchar(max) NULL DEFAULT '',
+        [af_type] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,11 +7,11 @@ SET @partialUpdate = 0
 SET @version = 'IroFvz9aTB8XeYJv7I+5suy2FEQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[abprms]') IS NULL
     CREATE TABLE [abprms] (
-        [am_bksoft] varchar(max) NOT NULL DEFAULT '',
-        [am_func] varchar(max) NOT NULL DEFAULT '',
+        [am_bksoft] varchar(max) NULL DEFAULT '',
+        [am_func] varchar(max) NULL DEFAULT '',
         [am_parm] numeric(20,6) NOT NULL DEFAULT 0,
-        [am_name] varchar(max) NOT NULL DEFAULT '',
-        [am_type] varchar(max) NOT NULL DEFAULT '',
+        [am_name] varchar(max) NULL DEFAULT '',
+        [am_type] varchar(max) NULL DEFAULT '',
         [am_ptr] bit NOT NULL DEFAULT 0,
         [am_retstru] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,

@@ -7,13 +7,13 @@ SET @partialUpdate = 0
 SET @version = '7Do6NUJWVuDVlxLyfTkm/PqpOKs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[absoft]') IS NULL
     CREATE TABLE [absoft] (
-        [aw_bksoft] varchar(max) NOT NULL DEFAULT '',
-        [aw_bsname] varchar(max) NOT NULL DEFAULT '',
+        [aw_bksoft] varchar(max) NULL DEFAULT '',
+        [aw_bsname] varchar(max) NULL DEFAULT '',
         [aw_dos] bit NOT NULL DEFAULT 0,
         [aw_win] bit NOT NULL DEFAULT 0,
-        [aw_swpath1] varchar(max) NOT NULL DEFAULT '',
-        [aw_swpath2] varchar(max) NOT NULL DEFAULT '',
-        [aw_swpath3] varchar(max) NOT NULL DEFAULT '',
+        [aw_swpath1] varchar(max) NULL DEFAULT '',
+        [aw_swpath2] varchar(max) NULL DEFAULT '',
+        [aw_swpath3] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

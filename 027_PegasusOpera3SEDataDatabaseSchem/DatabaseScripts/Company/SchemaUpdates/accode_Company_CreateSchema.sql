@@ -7,12 +7,12 @@ SET @partialUpdate = 0
 SET @version = 'q5TFHCV0sMxZfQoVCOp2MSd5s1M' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[accode]') IS NULL
     CREATE TABLE [accode] (
-        [av_bksoft] varchar(max) NOT NULL DEFAULT '',
-        [av_func] varchar(max) NOT NULL DEFAULT '',
+        [av_bksoft] varchar(max) NULL DEFAULT '',
+        [av_func] varchar(max) NULL DEFAULT '',
         [av_parm] numeric(20,6) NOT NULL DEFAULT 0,
         [av_part] numeric(20,6) NOT NULL DEFAULT 0,
-        [av_from] varchar(max) NOT NULL DEFAULT '',
-        [av_to] varchar(max) NOT NULL DEFAULT '',
+        [av_from] varchar(max) NULL DEFAULT '',
+        [av_to] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = '2hX/oWE9RU/0SpQbSdYrFXHSyzM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ahknam]') IS NULL
     CREATE TABLE [ahknam] (
-        [ah_code] varchar(max) NOT NULL DEFAULT '',
-        [ah_name] varchar(max) NOT NULL DEFAULT '',
-        [ah_desc] varchar(max) NOT NULL DEFAULT '',
+        [ah_code] varchar(max) NULL DEFAULT '',
+        [ah_name] varchar(max) NULL DEFAULT '',
+        [ah_desc] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

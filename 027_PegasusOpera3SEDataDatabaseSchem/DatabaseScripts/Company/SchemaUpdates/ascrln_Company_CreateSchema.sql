@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'Cs+BRXo9o1zZE8fDmcAk7MzcCbc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ascrln]') IS NULL
     CREATE TABLE [ascrln] (
-        [al_hook] varchar(max) NOT NULL DEFAULT '',
-        [al_bksoft] varchar(max) NOT NULL DEFAULT '',
+        [al_hook] varchar(max) NULL DEFAULT '',
+        [al_bksoft] varchar(max) NULL DEFAULT '',
         [al_line] numeric(20,6) NOT NULL DEFAULT 0,
-        [al_func] varchar(max) NOT NULL DEFAULT '',
-        [al_jumpcd] varchar(max) NOT NULL DEFAULT '',
+        [al_func] varchar(max) NULL DEFAULT '',
+        [al_jumpcd] varchar(max) NULL DEFAULT '',
         [al_jumpto] numeric(20,6) NOT NULL DEFAULT 0,
-        [al_exitcd] varchar(max) NOT NULL DEFAULT '',
-        [al_memo] varchar(max) NOT NULL DEFAULT '',
+        [al_exitcd] varchar(max) NULL DEFAULT '',
+        [al_memo] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

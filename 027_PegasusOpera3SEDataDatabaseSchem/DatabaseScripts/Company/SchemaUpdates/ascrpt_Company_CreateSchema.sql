@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'KhicUiB3xEbH3HLaVX7GMhzQu0Y' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ascrpt]') IS NULL
     CREATE TABLE [ascrpt] (
-        [ac_hook] varchar(max) NOT NULL DEFAULT '',
-        [ac_bksoft] varchar(max) NOT NULL DEFAULT '',
-        [ac_desc] varchar(max) NOT NULL DEFAULT '',
+        [ac_hook] varchar(max) NULL DEFAULT '',
+        [ac_bksoft] varchar(max) NULL DEFAULT '',
+        [ac_desc] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

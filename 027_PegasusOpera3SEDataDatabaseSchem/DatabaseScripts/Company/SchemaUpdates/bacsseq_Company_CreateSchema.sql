@@ -7,7 +7,7 @@ SET @partialUpdate = 0
 SET @version = 'RcBC3bQFjRVNkSv7YyiivkDcypw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[bacsseq]') IS NULL
     CREATE TABLE [bacsseq] (
-        [bcs_bnkcde] varchar(max) NOT NULL DEFAULT '',
+        [bcs_bnkcde] varchar(max) NULL DEFAULT '',
         [bcs_seqno] numeric(20,6) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'dEcSY07TVKqOMKlzoRHhoGItPgs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cbatch]') IS NULL
     CREATE TABLE [cbatch] (
-        [cb_cnref] varchar(max) NOT NULL DEFAULT '',
-        [cb_cubref] varchar(max) NOT NULL DEFAULT '',
-        [cb_slotno] varchar(max) NOT NULL DEFAULT '',
+        [cb_cnref] varchar(max) NULL DEFAULT '',
+        [cb_cubref] varchar(max) NULL DEFAULT '',
+        [cb_slotno] varchar(max) NULL DEFAULT '',
         [cb_qty] numeric(20,6) NOT NULL DEFAULT 0,
         [cb_moved] numeric(20,6) NOT NULL DEFAULT 0,
         [cb_qtyret] numeric(20,6) NOT NULL DEFAULT 0,
@@ -17,9 +17,9 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[cbatch]') IS NULL
         [cb_sellby] datetime NULL,
         [cb_status] bit NOT NULL DEFAULT 0,
         [cb_return] bit NOT NULL DEFAULT 0,
-        [cb_chref] varchar(max) NOT NULL DEFAULT '',
+        [cb_chref] varchar(max) NULL DEFAULT '',
         [cb_cgline] numeric(20,6) NOT NULL DEFAULT 0,
-        [cb_crref] varchar(max) NOT NULL DEFAULT '',
+        [cb_crref] varchar(max) NULL DEFAULT '',
         [cb_crline] numeric(20,6) NOT NULL DEFAULT 0,
         [cb_cost] numeric(20,6) NOT NULL DEFAULT 0,
         [cb_lc] numeric(20,6) NOT NULL DEFAULT 0,
@@ -27,7 +27,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[cbatch]') IS NULL
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
         [_fk_company_cbatch_ctitem_stocktraceableitem_id] int NULL DEFAULT 0,
-        [_fk_company_cbatch_cname_stockitem_cn_ref] varchar(max) NOT NULL DEFAULT '',
+        [_fk_company_cbatch_cname_stockitem_cn_ref] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_cbatch] PRIMARY KEY ([id])
     )

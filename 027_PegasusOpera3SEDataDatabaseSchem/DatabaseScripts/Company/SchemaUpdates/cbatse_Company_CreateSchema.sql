@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = '3KsTN5ZFaf16n+H8atCHKv86vdQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cbatse]') IS NULL
     CREATE TABLE [cbatse] (
-        [ca_cnref] varchar(max) NOT NULL DEFAULT '',
-        [ca_cubref] varchar(max) NOT NULL DEFAULT '',
-        [ca_cusref] varchar(max) NOT NULL DEFAULT '',
-        [ca_cwref] varchar(max) NOT NULL DEFAULT '',
-        [ca_loc] varchar(max) NOT NULL DEFAULT '',
+        [ca_cnref] varchar(max) NULL DEFAULT '',
+        [ca_cubref] varchar(max) NULL DEFAULT '',
+        [ca_cusref] varchar(max) NULL DEFAULT '',
+        [ca_cwref] varchar(max) NULL DEFAULT '',
+        [ca_loc] varchar(max) NULL DEFAULT '',
         [ca_relsed] bit NOT NULL DEFAULT 0,
-        [ca_slotno] varchar(max) NOT NULL DEFAULT '',
-        [ca_suppsn] varchar(max) NOT NULL DEFAULT '',
+        [ca_slotno] varchar(max) NULL DEFAULT '',
+        [ca_suppsn] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [id] int NOT NULL,

@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = 'TMFP8eqPWD1wJ6Biuq4iCEWoukk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cdisc]') IS NULL
     CREATE TABLE [cdisc] (
-        [sd_code] varchar(max) NOT NULL DEFAULT '',
-        [sd_desc] varchar(max) NOT NULL DEFAULT '',
+        [sd_code] varchar(max) NULL DEFAULT '',
+        [sd_desc] varchar(max) NULL DEFAULT '',
         [sd_disc] numeric(20,6) NOT NULL DEFAULT 0,
         [sd_quan1] numeric(20,6) NOT NULL DEFAULT 0,
         [sd_qdis1] numeric(20,6) NOT NULL DEFAULT 0,
@@ -34,7 +34,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[cdisc]') IS NULL
         [sd_cdis2] numeric(20,6) NOT NULL DEFAULT 0,
         [sd_cdis3] numeric(20,6) NOT NULL DEFAULT 0,
         [sd_lupdate] datetime NULL,
-        [sd_luptime] varchar(max) NOT NULL DEFAULT '',
+        [sd_luptime] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'ok55PBfOWyc0Va9+SuwFkyGhcp8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[chval]') IS NULL
     CREATE TABLE [chval] (
-        [cj_ref] varchar(max) NOT NULL DEFAULT '',
-        [cj_loc] varchar(max) NOT NULL DEFAULT '',
+        [cj_ref] varchar(max) NULL DEFAULT '',
+        [cj_loc] varchar(max) NULL DEFAULT '',
         [cj_date] datetime NULL,
-        [cj_bin] varchar(max) NOT NULL DEFAULT '',
+        [cj_bin] varchar(max) NULL DEFAULT '',
         [cj_quan] numeric(20,6) NOT NULL DEFAULT 0,
         [cj_costval] numeric(20,6) NOT NULL DEFAULT 0,
         [cj_lc] numeric(20,6) NOT NULL DEFAULT 0,
@@ -22,8 +22,8 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[chval]') IS NULL
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_chval_cstwh_stockperwarehouse_cs_ref] varchar(max) NOT NULL DEFAULT '',
-        [_fk_company_chval_cstwh_stockperwarehouse_cs_whar] varchar(max) NOT NULL DEFAULT '',
+        [_fk_company_chval_cstwh_stockperwarehouse_cs_ref] varchar(max) NULL DEFAULT '',
+        [_fk_company_chval_cstwh_stockperwarehouse_cs_whar] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_chval] PRIMARY KEY ([id])
     )

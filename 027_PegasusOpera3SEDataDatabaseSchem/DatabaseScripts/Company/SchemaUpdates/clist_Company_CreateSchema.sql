@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'KR5dRN1l6/8q/Kon3VaQFtYzcec' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[clist]') IS NULL
     CREATE TABLE [clist] (
-        [cl_code] varchar(max) NOT NULL DEFAULT '',
-        [cl_desc] varchar(max) NOT NULL DEFAULT '',
-        [cl_curr] varchar(max) NOT NULL DEFAULT '',
+        [cl_code] varchar(max) NULL DEFAULT '',
+        [cl_desc] varchar(max) NULL DEFAULT '',
+        [cl_curr] varchar(max) NULL DEFAULT '',
         [cl_fcdec] numeric(20,6) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_clist_zxchg_currency_xc_curr] varchar(max) NOT NULL DEFAULT '',
+        [_fk_company_clist_zxchg_currency_xc_curr] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_clist] PRIMARY KEY ([id])
     )

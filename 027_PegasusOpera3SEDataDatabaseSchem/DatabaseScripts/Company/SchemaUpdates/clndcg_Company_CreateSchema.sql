@@ -7,12 +7,12 @@ SET @partialUpdate = 0
 SET @version = 'P+NBZGVuQGp+N2MIG6A8qoi0oNA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[clndcg]') IS NULL
     CREATE TABLE [clndcg] (
-        [clg_code] varchar(max) NOT NULL DEFAULT '',
-        [clg_desc] varchar(max) NOT NULL DEFAULT '',
-        [clg_memo] varchar(max) NOT NULL DEFAULT '',
-        [clg_lcin] varchar(max) NOT NULL DEFAULT '',
-        [clg_lcout] varchar(max) NOT NULL DEFAULT '',
-        [clg_lcst] varchar(max) NOT NULL DEFAULT '',
+        [clg_code] varchar(max) NULL DEFAULT '',
+        [clg_desc] varchar(max) NULL DEFAULT '',
+        [clg_memo] varchar(max) NULL DEFAULT '',
+        [clg_lcin] varchar(max) NULL DEFAULT '',
+        [clg_lcout] varchar(max) NULL DEFAULT '',
+        [clg_lcst] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

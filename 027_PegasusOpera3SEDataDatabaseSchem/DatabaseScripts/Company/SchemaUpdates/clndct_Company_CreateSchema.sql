@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'y6UK9zVtVS1lwSTQg4FDNgAKp0A' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[clndct]') IS NULL
     CREATE TABLE [clndct] (
-        [clc_code] varchar(max) NOT NULL DEFAULT '',
-        [clc_grpcde] varchar(max) NOT NULL DEFAULT '',
-        [clc_desc] varchar(max) NOT NULL DEFAULT '',
-        [clc_memo] varchar(max) NOT NULL DEFAULT '',
+        [clc_code] varchar(max) NULL DEFAULT '',
+        [clc_grpcde] varchar(max) NULL DEFAULT '',
+        [clc_desc] varchar(max) NULL DEFAULT '',
+        [clc_memo] varchar(max) NULL DEFAULT '',
         [clc_method] numeric(20,6) NOT NULL DEFAULT 0,
         [clc_mthval] numeric(20,6) NOT NULL DEFAULT 0,
-        [clc_lcin] varchar(max) NOT NULL DEFAULT '',
-        [clc_lcout] varchar(max) NOT NULL DEFAULT '',
-        [clc_lcst] varchar(max) NOT NULL DEFAULT '',
+        [clc_lcin] varchar(max) NULL DEFAULT '',
+        [clc_lcout] varchar(max) NULL DEFAULT '',
+        [clc_lcst] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

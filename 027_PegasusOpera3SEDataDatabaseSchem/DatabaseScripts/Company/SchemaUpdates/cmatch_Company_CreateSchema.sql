@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'OG2OS03WoUI3DwPANmxfwyWr0Lg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cmatch]') IS NULL
     CREATE TABLE [cmatch] (
-        [cm_chref] varchar(max) NOT NULL DEFAULT '',
+        [cm_chref] varchar(max) NULL DEFAULT '',
         [cm_ciline] numeric(20,6) NOT NULL DEFAULT 0,
-        [cm_dcref] varchar(max) NOT NULL DEFAULT '',
+        [cm_dcref] varchar(max) NULL DEFAULT '',
         [cm_dcline] numeric(20,6) NOT NULL DEFAULT 0,
         [cm_qty] numeric(20,6) NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,12 +7,12 @@ SET @partialUpdate = 0
 SET @version = 'YRuj+2J71zM38HTXcyCk1NdxdpY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cnxtra]') IS NULL
     CREATE TABLE [cnxtra] (
-        [cnx_ref] varchar(max) NOT NULL DEFAULT '',
+        [cnx_ref] varchar(max) NULL DEFAULT '',
         [cnx_type] numeric(20,6) NOT NULL DEFAULT 0,
-        [cnx_code01] varchar(max) NOT NULL DEFAULT '',
+        [cnx_code01] varchar(max) NULL DEFAULT '',
         [cnx_val01] numeric(20,6) NOT NULL DEFAULT 0,
         [cnx_log01] bit NOT NULL DEFAULT 0,
-        [cnx_mem01] varchar(max) NOT NULL DEFAULT '',
+        [cnx_mem01] varchar(max) NULL DEFAULT '',
         [cnx_log02] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

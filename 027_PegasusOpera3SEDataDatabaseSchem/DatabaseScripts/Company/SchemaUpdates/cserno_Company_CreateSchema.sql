@@ -7,18 +7,18 @@ SET @partialUpdate = 0
 SET @version = 'RhjZ0om1KXxD1afAypOUqO3mtXU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cserno]') IS NULL
     CREATE TABLE [cserno] (
-        [ce_cnref] varchar(max) NOT NULL DEFAULT '',
-        [ce_cusref] varchar(max) NOT NULL DEFAULT '',
-        [ce_cwref] varchar(max) NOT NULL DEFAULT '',
-        [ce_suppsn] varchar(max) NOT NULL DEFAULT '',
+        [ce_cnref] varchar(max) NULL DEFAULT '',
+        [ce_cusref] varchar(max) NULL DEFAULT '',
+        [ce_cwref] varchar(max) NULL DEFAULT '',
+        [ce_suppsn] varchar(max) NULL DEFAULT '',
         [ce_relsed] bit NOT NULL DEFAULT 0,
         [ce_issued] bit NOT NULL DEFAULT 0,
-        [ce_loc] varchar(max) NOT NULL DEFAULT '',
+        [ce_loc] varchar(max) NULL DEFAULT '',
         [ce_status] bit NOT NULL DEFAULT 0,
         [ce_return] bit NOT NULL DEFAULT 0,
-        [ce_chref] varchar(max) NOT NULL DEFAULT '',
+        [ce_chref] varchar(max) NULL DEFAULT '',
         [ce_cgline] numeric(20,6) NOT NULL DEFAULT 0,
-        [ce_crref] varchar(max) NOT NULL DEFAULT '',
+        [ce_crref] varchar(max) NULL DEFAULT '',
         [ce_crline] numeric(20,6) NOT NULL DEFAULT 0,
         [ce_discard] bit NOT NULL DEFAULT 0,
         [ce_cost] numeric(20,6) NOT NULL DEFAULT 0,
@@ -28,7 +28,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[cserno]') IS NULL
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
         [_fk_company_cserno_ctitem_stocktraceableitem_id] int NULL DEFAULT 0,
-        [_fk_company_cserno_cname_stockitem_cn_ref] varchar(max) NOT NULL DEFAULT '',
+        [_fk_company_cserno_cname_stockitem_cn_ref] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_cserno] PRIMARY KEY ([id])
     )

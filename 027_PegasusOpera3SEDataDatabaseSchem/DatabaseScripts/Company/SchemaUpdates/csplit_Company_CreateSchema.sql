@@ -7,17 +7,17 @@ SET @partialUpdate = 0
 SET @version = '4/wTveSUZhzc5b/NZ/SKOoG/Luo' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[csplit]') IS NULL
     CREATE TABLE [csplit] (
-        [cz_cnref] varchar(max) NOT NULL DEFAULT '',
-        [cz_cubref] varchar(max) NOT NULL DEFAULT '',
+        [cz_cnref] varchar(max) NULL DEFAULT '',
+        [cz_cubref] varchar(max) NULL DEFAULT '',
         [cz_split] numeric(20,6) NOT NULL DEFAULT 0,
-        [cz_cwref] varchar(max) NOT NULL DEFAULT '',
+        [cz_cwref] varchar(max) NULL DEFAULT '',
         [cz_qty] numeric(20,6) NOT NULL DEFAULT 0,
         [cz_qtyiss] numeric(20,6) NOT NULL DEFAULT 0,
         [cz_qtyret] numeric(20,6) NOT NULL DEFAULT 0,
         [cz_date] datetime NULL,
         [cz_return] bit NOT NULL DEFAULT 0,
-        [cz_loc] varchar(max) NOT NULL DEFAULT '',
-        [cz_crref] varchar(max) NOT NULL DEFAULT '',
+        [cz_loc] varchar(max) NULL DEFAULT '',
+        [cz_crref] varchar(max) NULL DEFAULT '',
         [cz_crline] numeric(20,6) NOT NULL DEFAULT 0,
         [cz_discard] numeric(20,6) NOT NULL DEFAULT 0,
         [cz_retdsrd] numeric(20,6) NOT NULL DEFAULT 0,

@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = '5pIIxj77VdYtQXp9lokhVB08tjE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ctakepr]') IS NULL
     CREATE TABLE [ctakepr] (
-        [ctk_code] varchar(max) NOT NULL DEFAULT '',
-        [ctk_desc] varchar(max) NOT NULL DEFAULT '',
+        [ctk_code] varchar(max) NULL DEFAULT '',
+        [ctk_desc] varchar(max) NULL DEFAULT '',
         [ctk_ignore] bit NOT NULL DEFAULT 0,
         [ctk_tolpc] numeric(20,6) NOT NULL DEFAULT 0,
         [ctk_interv] numeric(20,6) NOT NULL DEFAULT 0,

@@ -7,20 +7,20 @@ SET @partialUpdate = 0
 SET @version = 'EpTkVuJAdUl3GZ5USSfX46kuQRE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ctitem]') IS NULL
     CREATE TABLE [ctitem] (
-        [cu_cnref] varchar(max) NOT NULL DEFAULT '',
-        [cu_bref] varchar(max) NOT NULL DEFAULT '',
-        [cu_sref] varchar(max) NOT NULL DEFAULT '',
-        [cu_chref] varchar(max) NOT NULL DEFAULT '',
+        [cu_cnref] varchar(max) NULL DEFAULT '',
+        [cu_bref] varchar(max) NULL DEFAULT '',
+        [cu_sref] varchar(max) NULL DEFAULT '',
+        [cu_chref] varchar(max) NULL DEFAULT '',
         [cu_cgline] numeric(20,6) NOT NULL DEFAULT 0,
         [cu_alliss] bit NOT NULL DEFAULT 0,
-        [cu_account] varchar(max) NOT NULL DEFAULT '',
+        [cu_account] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_ctitem_cbatch_stockbatchnumber_cb_cnref] varchar(max) NOT NULL DEFAULT '',
-        [_fk_company_ctitem_cbatch_stockbatchnumber_cb_cubref] varchar(max) NOT NULL DEFAULT '',
-        [_fk_company_ctitem_cserno_stockserialnumber_ce_cnref] varchar(max) NOT NULL DEFAULT '',
-        [_fk_company_ctitem_cserno_stockserialnumber_ce_cusref] varchar(max) NOT NULL DEFAULT '',
+        [_fk_company_ctitem_cbatch_stockbatchnumber_cb_cnref] varchar(max) NULL DEFAULT '',
+        [_fk_company_ctitem_cbatch_stockbatchnumber_cb_cubref] varchar(max) NULL DEFAULT '',
+        [_fk_company_ctitem_cserno_stockserialnumber_ce_cnref] varchar(max) NULL DEFAULT '',
+        [_fk_company_ctitem_cserno_stockserialnumber_ce_cusref] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_ctitem] PRIMARY KEY ([id])
     )

@@ -9,7 +9,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[ctxtra]') IS NULL
     CREATE TABLE [ctxtra] (
         [ctx_ctrnid] int NOT NULL DEFAULT 0,
         [ctx_type] numeric(20,6) NOT NULL DEFAULT 0,
-        [ctx_code01] varchar(max) NOT NULL DEFAULT '',
+        [ctx_code01] varchar(max) NULL DEFAULT '',
         [ctx_val01] numeric(20,6) NOT NULL DEFAULT 0,
         [ctx_val02] numeric(20,6) NOT NULL DEFAULT 0,
         [ctx_val03] numeric(20,6) NOT NULL DEFAULT 0,

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = '8NzkEeij3ufex+yUom2Vih7Z7Nc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cview]') IS NULL
     CREATE TABLE [cview] (
-        [cv_code] varchar(max) NOT NULL DEFAULT '',
-        [cv_name] varchar(max) NOT NULL DEFAULT '',
+        [cv_code] varchar(max) NULL DEFAULT '',
+        [cv_name] varchar(max) NULL DEFAULT '',
         [cv_sysview] bit NOT NULL DEFAULT 0,
-        [cv_lvl1] varchar(max) NOT NULL DEFAULT '',
-        [cv_lvl2] varchar(max) NOT NULL DEFAULT '',
-        [cv_lvl3] varchar(max) NOT NULL DEFAULT '',
-        [cv_lvl4] varchar(max) NOT NULL DEFAULT '',
-        [cv_lvl5] varchar(max) NOT NULL DEFAULT '',
-        [cv_lvl6] varchar(max) NOT NULL DEFAULT '',
+        [cv_lvl1] varchar(max) NULL DEFAULT '',
+        [cv_lvl2] varchar(max) NULL DEFAULT '',
+        [cv_lvl3] varchar(max) NULL DEFAULT '',
+        [cv_lvl4] varchar(max) NULL DEFAULT '',
+        [cv_lvl5] varchar(max) NULL DEFAULT '',
+        [cv_lvl6] varchar(max) NULL DEFAULT '',
         [cv_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

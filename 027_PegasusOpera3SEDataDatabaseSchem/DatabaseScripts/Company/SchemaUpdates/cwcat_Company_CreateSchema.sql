@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'H6dm9r1cvADet2arJhhUgJURyVU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cwcat]') IS NULL
     CREATE TABLE [cwcat] (
-        [cg_code] varchar(max) NOT NULL DEFAULT '',
-        [cg_desc] varchar(max) NOT NULL DEFAULT '',
+        [cg_code] varchar(max) NULL DEFAULT '',
+        [cg_desc] varchar(max) NULL DEFAULT '',
         [cg_lupdate] datetime NULL,
-        [cg_luptime] varchar(max) NOT NULL DEFAULT '',
+        [cg_luptime] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

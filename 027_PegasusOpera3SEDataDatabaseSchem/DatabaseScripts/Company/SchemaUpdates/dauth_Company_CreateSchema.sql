@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = '7Q89CuEhnsxlLhD5XbaECXaamF4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dauth]') IS NULL
     CREATE TABLE [dauth] (
-        [da_ddref] varchar(max) NOT NULL DEFAULT '',
-        [da_dnref] varchar(max) NOT NULL DEFAULT '',
+        [da_ddref] varchar(max) NULL DEFAULT '',
+        [da_dnref] varchar(max) NULL DEFAULT '',
         [da_amount] numeric(20,6) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'aokBFw4BbK/+RZ2e1dcaqyCYtwE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ddept]') IS NULL
     CREATE TABLE [ddept] (
-        [dd_ref] varchar(max) NOT NULL DEFAULT '',
-        [dd_name] varchar(max) NOT NULL DEFAULT '',
-        [dd_locatio] varchar(max) NOT NULL DEFAULT '',
-        [sq_memo] varchar(max) NOT NULL DEFAULT '',
+        [dd_ref] varchar(max) NULL DEFAULT '',
+        [dd_name] varchar(max) NULL DEFAULT '',
+        [dd_locatio] varchar(max) NULL DEFAULT '',
+        [sq_memo] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

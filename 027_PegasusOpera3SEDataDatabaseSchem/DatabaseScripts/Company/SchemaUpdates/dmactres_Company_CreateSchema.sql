@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'ncbX9QwVgRh1Ra7SZiGwcmFTD08' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmactres]') IS NULL
     CREATE TABLE [dmactres] (
-        [code] varchar(max) NOT NULL DEFAULT '',
-        [descript] varchar(max) NOT NULL DEFAULT '',
-        [formtype] varchar(max) NOT NULL DEFAULT '',
+        [code] varchar(max) NULL DEFAULT '',
+        [descript] varchar(max) NULL DEFAULT '',
+        [formtype] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

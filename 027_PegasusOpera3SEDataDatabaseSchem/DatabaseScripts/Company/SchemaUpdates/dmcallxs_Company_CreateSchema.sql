@@ -9,8 +9,8 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcallxs]') IS NULL
     CREATE TABLE [dmcallxs] (
         [callxsid] int NOT NULL DEFAULT 0,
         [helpid] int NOT NULL DEFAULT 0,
-        [xscode] varchar(max) NOT NULL DEFAULT '',
-        [serialno] varchar(max) NOT NULL DEFAULT '',
+        [xscode] varchar(max) NULL DEFAULT '',
+        [serialno] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

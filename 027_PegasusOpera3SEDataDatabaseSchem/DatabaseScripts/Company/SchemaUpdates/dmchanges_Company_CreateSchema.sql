@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'H3Y30HxVAHBecdjbrXlfcC2MAhQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmchanges]') IS NULL
     CREATE TABLE [dmchanges] (
-        [tablename] varchar(max) NOT NULL DEFAULT '',
+        [tablename] varchar(max) NULL DEFAULT '',
         [primarykey] int NOT NULL DEFAULT 0,
         [timestamp] datetime NULL,
         [applied] bit NOT NULL DEFAULT 0,
         [cancelled] bit NOT NULL DEFAULT 0,
-        [sessionid] varchar(max) NOT NULL DEFAULT '',
-        [fieldname] varchar(max) NOT NULL DEFAULT '',
-        [oldvalue] varchar(max) NOT NULL DEFAULT '',
-        [newvalue] varchar(max) NOT NULL DEFAULT '',
+        [sessionid] varchar(max) NULL DEFAULT '',
+        [fieldname] varchar(max) NULL DEFAULT '',
+        [oldvalue] varchar(max) NULL DEFAULT '',
+        [newvalue] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

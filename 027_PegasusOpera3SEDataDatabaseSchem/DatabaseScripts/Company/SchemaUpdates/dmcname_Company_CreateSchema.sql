@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'oevGYLgbfqDJkwm85OtkKGvUWWk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcname]') IS NULL
     CREATE TABLE [dmcname] (
-        [cn_ref] varchar(max) NOT NULL DEFAULT '',
+        [cn_ref] varchar(max) NULL DEFAULT '',
         [cn_eimport] bit NOT NULL DEFAULT 0,
-        [cn_modcode] varchar(max) NOT NULL DEFAULT '',
-        [cn_prodtpe] varchar(max) NOT NULL DEFAULT '',
+        [cn_modcode] varchar(max) NULL DEFAULT '',
+        [cn_prodtpe] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

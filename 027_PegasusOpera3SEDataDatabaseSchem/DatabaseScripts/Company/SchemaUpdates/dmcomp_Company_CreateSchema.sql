@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = '1wTZm7XA5HX+RZ/MRwa1EgLuAvg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcomp]') IS NULL
     CREATE TABLE [dmcomp] (
-        [_fk_company_dmcomp_sname_salesaccount_sn_account] varchar(max) NOT NULL DEFAULT '',
-        [_fk_company_dmcomp_pname_purchaseaccounts_pn_account] varchar(max) NOT NULL DEFAULT '',
+        [_fk_company_dmcomp_sname_salesaccount_sn_account] varchar(max) NULL DEFAULT '',
+        [_fk_company_dmcomp_pname_purchaseaccounts_pn_account] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_dmcomp] PRIMARY KEY ([id])
     )

@@ -8,7 +8,7 @@ SET @version = 'kYFJBlTAoGiMl5H+GNkkvpylDI0' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcontprps]') IS NULL
     CREATE TABLE [dmcontprps] (
         [contid] int NOT NULL DEFAULT 0,
-        [procprps] varchar(max) NOT NULL DEFAULT '',
+        [procprps] varchar(max) NULL DEFAULT '',
         [reviewdate] datetime NULL,
         [cnsntgdate] datetime NULL,
         [cnsntgby] int NOT NULL DEFAULT 0,
@@ -16,8 +16,8 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcontprps]') IS NULL
         [cnsntwdate] datetime NULL,
         [cnsntwby] int NOT NULL DEFAULT 0,
         [cnsntwrec] int NOT NULL DEFAULT 0,
-        [speccnd] varchar(max) NOT NULL DEFAULT '',
-        [details] varchar(max) NOT NULL DEFAULT '',
+        [speccnd] varchar(max) NULL DEFAULT '',
+        [details] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'Ze9L67S2M7deod+mdF26HywUHYw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcview]') IS NULL
     CREATE TABLE [dmcview] (
-        [ct_code] varchar(max) NOT NULL DEFAULT '',
-        [ct_name] varchar(max) NOT NULL DEFAULT '',
+        [ct_code] varchar(max) NULL DEFAULT '',
+        [ct_name] varchar(max) NULL DEFAULT '',
         [ct_sysview] bit NOT NULL DEFAULT 0,
-        [ct_lvl1] varchar(max) NOT NULL DEFAULT '',
-        [ct_lvl2] varchar(max) NOT NULL DEFAULT '',
-        [ct_lvl3] varchar(max) NOT NULL DEFAULT '',
-        [ct_lvl4] varchar(max) NOT NULL DEFAULT '',
-        [ct_lvl5] varchar(max) NOT NULL DEFAULT '',
-        [ct_lvl6] varchar(max) NOT NULL DEFAULT '',
+        [ct_lvl1] varchar(max) NULL DEFAULT '',
+        [ct_lvl2] varchar(max) NULL DEFAULT '',
+        [ct_lvl3] varchar(max) NULL DEFAULT '',
+        [ct_lvl4] varchar(max) NULL DEFAULT '',
+        [ct_lvl5] varchar(max) NULL DEFAULT '',
+        [ct_lvl6] varchar(max) NULL DEFAULT '',
         [ct_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

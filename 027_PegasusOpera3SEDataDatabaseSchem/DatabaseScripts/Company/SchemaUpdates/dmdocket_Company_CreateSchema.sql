@@ -8,13 +8,13 @@ SET @version = 'manFxyLVYrvzYZbJfNwVgjCEaBE' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmdocket]') IS NULL
     CREATE TABLE [dmdocket] (
         [docketid] int NOT NULL DEFAULT 0,
-        [docketdesc] varchar(max) NOT NULL DEFAULT '',
+        [docketdesc] varchar(max) NULL DEFAULT '',
         [docketdate] datetime NULL,
         [contid] int NOT NULL DEFAULT 0,
         [createdid] int NOT NULL DEFAULT 0,
         [engineerid] int NOT NULL DEFAULT 0,
         [createdon] datetime NULL,
-        [docketno] varchar(max) NOT NULL DEFAULT '',
+        [docketno] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

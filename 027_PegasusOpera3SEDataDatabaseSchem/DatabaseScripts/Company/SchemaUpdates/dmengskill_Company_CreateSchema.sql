@@ -8,7 +8,7 @@ SET @version = 'WxbNjIl9YBxg3vGeQt4hp8uJWHI' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmengskill]') IS NULL
     CREATE TABLE [dmengskill] (
         [contid] int NOT NULL DEFAULT 0,
-        [code] varchar(max) NOT NULL DEFAULT '',
+        [code] varchar(max) NULL DEFAULT '',
         [skillrate] numeric(20,6) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

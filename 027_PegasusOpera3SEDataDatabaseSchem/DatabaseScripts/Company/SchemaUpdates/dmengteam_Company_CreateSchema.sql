@@ -8,7 +8,7 @@ SET @version = 'Qkb970qBi+aRjUt4vK8H9Px6vfI' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmengteam]') IS NULL
     CREATE TABLE [dmengteam] (
         [contid] int NOT NULL DEFAULT 0,
-        [code] varchar(max) NOT NULL DEFAULT '',
+        [code] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

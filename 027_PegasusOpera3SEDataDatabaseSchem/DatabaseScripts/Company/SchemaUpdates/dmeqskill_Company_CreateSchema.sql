@@ -8,7 +8,7 @@ SET @version = 'nwBv9CEtnLr50grQ0qEpn6S0+YA' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmeqskill]') IS NULL
     CREATE TABLE [dmeqskill] (
         [eregid] int NOT NULL DEFAULT 0,
-        [code] varchar(max) NOT NULL DEFAULT '',
+        [code] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = 'obJMDq62QACPVvtIkHoKG46/XUk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmfaults]') IS NULL
     CREATE TABLE [dmfaults] (
-        [code] varchar(max) NOT NULL DEFAULT '',
-        [descript] varchar(max) NOT NULL DEFAULT '',
+        [code] varchar(max) NULL DEFAULT '',
+        [descript] varchar(max) NULL DEFAULT '',
         [schdhours] numeric(20,6) NOT NULL DEFAULT 0,
         [schdmins] numeric(20,6) NOT NULL DEFAULT 0,
         [workhours] bit NOT NULL DEFAULT 0,

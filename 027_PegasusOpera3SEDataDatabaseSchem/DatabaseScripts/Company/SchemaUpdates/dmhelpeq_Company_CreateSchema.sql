@@ -11,7 +11,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[dmhelpeq]') IS NULL
         [helpid] int NOT NULL DEFAULT 0,
         [eregid] int NOT NULL DEFAULT 0,
         [estrucid] int NOT NULL DEFAULT 0,
-        [servicekit] varchar(max) NOT NULL DEFAULT '',
+        [servicekit] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = 'NSue6TNl/dljvFPPqhGaJgM153g' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmhighkeys]') IS NULL
     CREATE TABLE [dmhighkeys] (
-        [tablename] varchar(max) NOT NULL DEFAULT '',
-        [primarykey] varchar(max) NOT NULL DEFAULT '',
+        [tablename] varchar(max) NULL DEFAULT '',
+        [primarykey] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,7 +7,7 @@ SET @partialUpdate = 0
 SET @version = 'XrthvdlDe55JaA/d9yuW/scLqs0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmimplock]') IS NULL
     CREATE TABLE [dmimplock] (
-        [importtype] varchar(max) NOT NULL DEFAULT '',
+        [importtype] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

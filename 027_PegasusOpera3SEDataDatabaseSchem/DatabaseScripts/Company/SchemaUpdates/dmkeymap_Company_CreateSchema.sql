@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'kkl0w8kyP8FD4jzH10rWAIpMnAs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmkeymap]') IS NULL
     CREATE TABLE [dmkeymap] (
-        [tablename] varchar(max) NOT NULL DEFAULT '',
+        [tablename] varchar(max) NULL DEFAULT '',
         [remotekey] int NOT NULL DEFAULT 0,
         [localkey] int NOT NULL DEFAULT 0,
-        [keyname] varchar(max) NOT NULL DEFAULT '',
+        [keyname] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

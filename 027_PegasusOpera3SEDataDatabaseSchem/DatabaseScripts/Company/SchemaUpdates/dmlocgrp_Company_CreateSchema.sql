@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = 'Rm+NGtEBaj+GbrQKzSLE9HaY5iE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmlocgrp]') IS NULL
     CREATE TABLE [dmlocgrp] (
-        [code] varchar(max) NOT NULL DEFAULT '',
-        [descript] varchar(max) NOT NULL DEFAULT '',
+        [code] varchar(max) NULL DEFAULT '',
+        [descript] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_dmlocgrp] PRIMARY KEY ([id])
     )

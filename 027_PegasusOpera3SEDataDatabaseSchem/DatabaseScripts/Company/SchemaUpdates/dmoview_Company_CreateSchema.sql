@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'zF7MzjknWU8sGzsy4jxz96WAk0o' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmoview]') IS NULL
     CREATE TABLE [dmoview] (
-        [op_code] varchar(max) NOT NULL DEFAULT '',
-        [op_name] varchar(max) NOT NULL DEFAULT '',
+        [op_code] varchar(max) NULL DEFAULT '',
+        [op_name] varchar(max) NULL DEFAULT '',
         [op_sysview] bit NOT NULL DEFAULT 0,
-        [op_lvl1] varchar(max) NOT NULL DEFAULT '',
-        [op_lvl2] varchar(max) NOT NULL DEFAULT '',
-        [op_lvl3] varchar(max) NOT NULL DEFAULT '',
-        [op_lvl4] varchar(max) NOT NULL DEFAULT '',
-        [op_lvl5] varchar(max) NOT NULL DEFAULT '',
-        [op_lvl6] varchar(max) NOT NULL DEFAULT '',
+        [op_lvl1] varchar(max) NULL DEFAULT '',
+        [op_lvl2] varchar(max) NULL DEFAULT '',
+        [op_lvl3] varchar(max) NULL DEFAULT '',
+        [op_lvl4] varchar(max) NULL DEFAULT '',
+        [op_lvl5] varchar(max) NULL DEFAULT '',
+        [op_lvl6] varchar(max) NULL DEFAULT '',
         [op_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

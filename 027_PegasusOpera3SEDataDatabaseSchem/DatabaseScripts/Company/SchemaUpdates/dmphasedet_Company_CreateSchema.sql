@@ -11,7 +11,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[dmphasedet]') IS NULL
         [phasetplid] int NOT NULL DEFAULT 0,
         [order] numeric(20,6) NOT NULL DEFAULT 0,
         [days] numeric(20,6) NOT NULL DEFAULT 0,
-        [phasedesc] varchar(max) NOT NULL DEFAULT '',
+        [phasedesc] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -8,8 +8,8 @@ SET @version = 'JmIyVIuYWdu6Rj6LvqJJg6dGK80' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmphasetpl]') IS NULL
     CREATE TABLE [dmphasetpl] (
         [phasetplid] int NOT NULL DEFAULT 0,
-        [code] varchar(max) NOT NULL DEFAULT '',
-        [descript] varchar(max) NOT NULL DEFAULT '',
+        [code] varchar(max) NULL DEFAULT '',
+        [descript] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

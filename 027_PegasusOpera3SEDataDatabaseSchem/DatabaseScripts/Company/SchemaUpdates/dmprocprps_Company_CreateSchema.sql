@@ -7,12 +7,12 @@ SET @partialUpdate = 0
 SET @version = 'cng+suDQ4LM8awKQLFRsaRG6jp4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmprocprps]') IS NULL
     CREATE TABLE [dmprocprps] (
-        [code] varchar(max) NOT NULL DEFAULT '',
-        [descript] varchar(max) NOT NULL DEFAULT '',
-        [lawbasis] varchar(max) NOT NULL DEFAULT '',
+        [code] varchar(max) NULL DEFAULT '',
+        [descript] varchar(max) NULL DEFAULT '',
+        [lawbasis] varchar(max) NULL DEFAULT '',
         [specialcat] bit NOT NULL DEFAULT 0,
         [crimoffense] bit NOT NULL DEFAULT 0,
-        [details] varchar(max) NOT NULL DEFAULT '',
+        [details] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

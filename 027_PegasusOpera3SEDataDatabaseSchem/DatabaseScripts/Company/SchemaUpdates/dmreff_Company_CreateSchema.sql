@@ -7,13 +7,13 @@ SET @partialUpdate = 0
 SET @version = 'i2f4VrGh0ar/NFWe1IK3ZpmWNRc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmreff]') IS NULL
     CREATE TABLE [dmreff] (
-        [code] varchar(max) NOT NULL DEFAULT '',
-        [descript] varchar(max) NOT NULL DEFAULT '',
+        [code] varchar(max) NULL DEFAULT '',
+        [descript] varchar(max) NULL DEFAULT '',
         [startdate] datetime NULL,
         [enddate] datetime NULL,
         [cost] numeric(20,6) NOT NULL DEFAULT 0,
-        [defact] varchar(max) NOT NULL DEFAULT '',
-        [notes] varchar(max) NOT NULL DEFAULT '',
+        [defact] varchar(max) NULL DEFAULT '',
+        [notes] varchar(max) NULL DEFAULT '',
         [schdays] numeric(20,6) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

@@ -9,8 +9,8 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[dmremlog]') IS NULL
     CREATE TABLE [dmremlog] (
         [remlogid] int NOT NULL DEFAULT 0,
         [contid] int NOT NULL DEFAULT 0,
-        [userid] varchar(max) NOT NULL DEFAULT '',
-        [sessionid] varchar(max) NOT NULL DEFAULT '',
+        [userid] varchar(max) NULL DEFAULT '',
+        [sessionid] varchar(max) NULL DEFAULT '',
         [dnloadtime] datetime NULL,
         [uploadtime] datetime NULL,
         [canceltime] datetime NULL,

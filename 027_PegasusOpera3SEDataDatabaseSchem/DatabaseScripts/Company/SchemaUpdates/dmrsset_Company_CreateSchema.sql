@@ -7,11 +7,11 @@ SET @partialUpdate = 0
 SET @version = 'THrqlonvl1tADzj/TxUe6kBV4Ws' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmrsset]') IS NULL
     CREATE TABLE [dmrsset] (
-        [userid] varchar(max) NOT NULL DEFAULT '',
+        [userid] varchar(max) NULL DEFAULT '',
         [rstimetype] numeric(20,6) NOT NULL DEFAULT 0,
-        [rscalltype] varchar(max) NOT NULL DEFAULT '',
-        [rsteam] varchar(max) NOT NULL DEFAULT '',
-        [rsgender] varchar(max) NOT NULL DEFAULT '',
+        [rscalltype] varchar(max) NULL DEFAULT '',
+        [rsteam] varchar(max) NULL DEFAULT '',
+        [rsgender] varchar(max) NULL DEFAULT '',
         [rsouthours] bit NOT NULL DEFAULT 0,
         [rsnoneng] bit NOT NULL DEFAULT 0,
         [rsshowfull] bit NOT NULL DEFAULT 0,

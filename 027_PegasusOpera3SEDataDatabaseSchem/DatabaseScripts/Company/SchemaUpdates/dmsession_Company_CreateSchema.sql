@@ -7,7 +7,7 @@ SET @partialUpdate = 0
 SET @version = 'SdicuJJFmAOLC4v53kmB/ra0PQk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmsession]') IS NULL
     CREATE TABLE [dmsession] (
-        [sessionid] varchar(max) NOT NULL DEFAULT '',
+        [sessionid] varchar(max) NULL DEFAULT '',
         [contactid] int NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'u3sxt6BdvdIP67Ro+YlRsnVP1tM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmspeccnd]') IS NULL
     CREATE TABLE [dmspeccnd] (
-        [code] varchar(max) NOT NULL DEFAULT '',
-        [descript] varchar(max) NOT NULL DEFAULT '',
-        [details] varchar(max) NOT NULL DEFAULT '',
+        [code] varchar(max) NULL DEFAULT '',
+        [descript] varchar(max) NULL DEFAULT '',
+        [details] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

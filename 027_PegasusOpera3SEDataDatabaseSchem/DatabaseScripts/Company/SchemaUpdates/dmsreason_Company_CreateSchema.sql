@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = 'e3SKtI7/JaJzE0JQudKyQudhENk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmsreason]') IS NULL
     CREATE TABLE [dmsreason] (
-        [code] varchar(max) NOT NULL DEFAULT '',
-        [descript] varchar(max) NOT NULL DEFAULT '',
+        [code] varchar(max) NULL DEFAULT '',
+        [descript] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

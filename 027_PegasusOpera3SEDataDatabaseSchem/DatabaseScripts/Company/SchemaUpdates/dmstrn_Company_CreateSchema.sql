@@ -8,12 +8,12 @@ SET @version = 'ob9BYGuK1BviVDMdThmKAAXmQL0' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmstrn]') IS NULL
     CREATE TABLE [dmstrn] (
         [strnid] int NOT NULL DEFAULT 0,
-        [contractno] varchar(max) NOT NULL DEFAULT '',
-        [trancode] varchar(max) NOT NULL DEFAULT '',
+        [contractno] varchar(max) NULL DEFAULT '',
+        [trancode] varchar(max) NULL DEFAULT '',
         [date] datetime NULL,
         [charge] numeric(20,6) NOT NULL DEFAULT 0,
         [hours] numeric(20,6) NOT NULL DEFAULT 0,
-        [notes] varchar(max) NOT NULL DEFAULT '',
+        [notes] varchar(max) NULL DEFAULT '',
         [minutes] numeric(20,6) NOT NULL DEFAULT 0,
         [contid] int NOT NULL DEFAULT 0,
         [addcost] numeric(20,6) NOT NULL DEFAULT 0,

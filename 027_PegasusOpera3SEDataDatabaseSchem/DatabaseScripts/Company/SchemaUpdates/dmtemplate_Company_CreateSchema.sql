@@ -7,11 +7,11 @@ SET @partialUpdate = 0
 SET @version = 'c2ZFpeksaHLaKoR2/W2EhbtR/nQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmtemplate]') IS NULL
     CREATE TABLE [dmtemplate] (
-        [code] varchar(max) NOT NULL DEFAULT '',
-        [descript] varchar(max) NOT NULL DEFAULT '',
-        [fileloc] varchar(max) NOT NULL DEFAULT '',
-        [mergetype] varchar(max) NOT NULL DEFAULT '',
-        [activtype] varchar(max) NOT NULL DEFAULT '',
+        [code] varchar(max) NULL DEFAULT '',
+        [descript] varchar(max) NULL DEFAULT '',
+        [fileloc] varchar(max) NULL DEFAULT '',
+        [mergetype] varchar(max) NULL DEFAULT '',
+        [activtype] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = 'gLY9TPCF5T+NgUnQzlZvbCSr+e4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmxsory]') IS NULL
     CREATE TABLE [dmxsory] (
-        [xscode] varchar(max) NOT NULL DEFAULT '',
-        [xsdesc] varchar(max) NOT NULL DEFAULT '',
+        [xscode] varchar(max) NULL DEFAULT '',
+        [xsdesc] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_dmxsory] PRIMARY KEY ([id])
     )

@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'tNzvAB3qIMmOmLL7zVXOCo2/AFM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dname]') IS NULL
     CREATE TABLE [dname] (
-        [dn_ref] varchar(max) NOT NULL DEFAULT '',
-        [dn_ddref] varchar(max) NOT NULL DEFAULT '',
-        [dn_jtitle] varchar(max) NOT NULL DEFAULT '',
-        [dn_wteleno] varchar(max) NOT NULL DEFAULT '',
-        [dn_wfaxno] varchar(max) NOT NULL DEFAULT '',
+        [dn_ref] varchar(max) NULL DEFAULT '',
+        [dn_ddref] varchar(max) NULL DEFAULT '',
+        [dn_jtitle] varchar(max) NULL DEFAULT '',
+        [dn_wteleno] varchar(max) NULL DEFAULT '',
+        [dn_wfaxno] varchar(max) NULL DEFAULT '',
         [check1] numeric(20,6) NOT NULL DEFAULT 0,
         [dn_inact] bit NOT NULL DEFAULT 0,
-        [sq_memo] varchar(max) NOT NULL DEFAULT '',
+        [sq_memo] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_dname] PRIMARY KEY ([id])
     )

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = '+Txn7HflYAUWqMApyiZ+mbFhqWA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[fasslc]') IS NULL
     CREATE TABLE [fasslc] (
-        [fs_asset] varchar(max) NOT NULL DEFAULT '',
-        [fs_sub] varchar(max) NOT NULL DEFAULT '',
-        [fs_loc] varchar(max) NOT NULL DEFAULT '',
-        [fs_cntr] varchar(max) NOT NULL DEFAULT '',
+        [fs_asset] varchar(max) NULL DEFAULT '',
+        [fs_sub] varchar(max) NULL DEFAULT '',
+        [fs_loc] varchar(max) NULL DEFAULT '',
+        [fs_cntr] varchar(max) NULL DEFAULT '',
         [fs_qty] numeric(20,6) NOT NULL DEFAULT 0,
-        [fs_nldp] varchar(max) NOT NULL DEFAULT '',
-        [fs_oldnldp] varchar(max) NOT NULL DEFAULT '',
+        [fs_nldp] varchar(max) NULL DEFAULT '',
+        [fs_oldnldp] varchar(max) NULL DEFAULT '',
         [fs_tmpwrk] numeric(20,6) NOT NULL DEFAULT 0,
-        [sq_memo] varchar(max) NOT NULL DEFAULT '',
+        [sq_memo] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'e9qzQS21RFVrUFbV+Sub5XLsKU0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[fcfdta]') IS NULL
     CREATE TABLE [fcfdta] (
-        [fd_asset] varchar(max) NOT NULL DEFAULT '',
-        [fd_sub] varchar(max) NOT NULL DEFAULT '',
-        [fd_field] varchar(max) NOT NULL DEFAULT '',
-        [fd_value] varchar(max) NOT NULL DEFAULT '',
+        [fd_asset] varchar(max) NULL DEFAULT '',
+        [fd_sub] varchar(max) NULL DEFAULT '',
+        [fd_field] varchar(max) NULL DEFAULT '',
+        [fd_value] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

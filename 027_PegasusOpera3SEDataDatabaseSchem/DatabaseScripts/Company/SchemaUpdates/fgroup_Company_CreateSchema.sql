@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = 'x92W9JIzQVT9RNEEQCrz7ySv+ag' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[fgroup]') IS NULL
     CREATE TABLE [fgroup] (
-        [fg_cagrp] varchar(max) NOT NULL DEFAULT '',
-        [fg_desc] varchar(max) NOT NULL DEFAULT '',
+        [fg_cagrp] varchar(max) NULL DEFAULT '',
+        [fg_desc] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'oVCcLIk2ni3DZG9k8AdYCIHYELM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[fgrpcf]') IS NULL
     CREATE TABLE [fgrpcf] (
-        [fr_cagrp] varchar(max) NOT NULL DEFAULT '',
-        [fr_field] varchar(max) NOT NULL DEFAULT '',
+        [fr_cagrp] varchar(max) NULL DEFAULT '',
+        [fr_field] varchar(max) NULL DEFAULT '',
         [fr_type] numeric(20,6) NOT NULL DEFAULT 0,
-        [fr_format] varchar(max) NOT NULL DEFAULT '',
+        [fr_format] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'xO4wDL/kz1kfp3IB6OXKoPsoYhM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hdiscp]') IS NULL
     CREATE TABLE [hdiscp] (
-        [hd_code] varchar(max) NOT NULL DEFAULT '',
-        [hd_desc] varchar(max) NOT NULL DEFAULT '',
-        [hd_memo] varchar(max) NOT NULL DEFAULT '',
+        [hd_code] varchar(max) NULL DEFAULT '',
+        [hd_desc] varchar(max) NULL DEFAULT '',
+        [hd_memo] varchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_amuser] varchar(max) NOT NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'o4XSwxoMbQt+DqzxLZosIE+GeQQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hethnc]') IS NULL
     CREATE TABLE [hethnc] (
-        [he_code] varchar(max) NOT NULL DEFAULT '',
-        [he_desc] varchar(max) NOT NULL DEFAULT '',
-        [he_memo] varchar(max) NOT NULL DEFAULT '',
+        [he_code] varchar(max) NULL DEFAULT '',
+        [he_desc] varchar(max) NULL DEFAULT '',
+        [he_memo] varchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_amuser] varchar(max) NOT NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,16 +7,16 @@ SET @partialUpdate = 0
 SET @version = 'OCnOJMCTC1e9FKIy1iiyRslrKG0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hjobs]') IS NULL
     CREATE TABLE [hjobs] (
-        [hz_code] varchar(max) NOT NULL DEFAULT '',
-        [hz_desc] varchar(max) NOT NULL DEFAULT '',
+        [hz_code] varchar(max) NULL DEFAULT '',
+        [hz_desc] varchar(max) NULL DEFAULT '',
         [hz_hours] numeric(20,6) NOT NULL DEFAULT 0,
-        [hz_memo] varchar(max) NOT NULL DEFAULT '',
+        [hz_memo] varchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_amuser] varchar(max) NOT NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = '812WZQj85ozy3Dh2B3zLEAJWcJs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hmarrd]') IS NULL
     CREATE TABLE [hmarrd] (
-        [hy_code] varchar(max) NOT NULL DEFAULT '',
-        [hy_desc] varchar(max) NOT NULL DEFAULT '',
-        [hy_memo] varchar(max) NOT NULL DEFAULT '',
+        [hy_code] varchar(max) NULL DEFAULT '',
+        [hy_desc] varchar(max) NULL DEFAULT '',
+        [hy_memo] varchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_amuser] varchar(max) NOT NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

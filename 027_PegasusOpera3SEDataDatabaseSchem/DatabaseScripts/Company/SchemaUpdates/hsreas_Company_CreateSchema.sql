@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'B045UnJX1ahpF686xUg3SfZY/9M' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hsreas]') IS NULL
     CREATE TABLE [hsreas] (
-        [hs_code] varchar(max) NOT NULL DEFAULT '',
-        [hs_desc] varchar(max) NOT NULL DEFAULT '',
-        [hs_memo] varchar(max) NOT NULL DEFAULT '',
+        [hs_code] varchar(max) NULL DEFAULT '',
+        [hs_desc] varchar(max) NULL DEFAULT '',
+        [hs_memo] varchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_amuser] varchar(max) NOT NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

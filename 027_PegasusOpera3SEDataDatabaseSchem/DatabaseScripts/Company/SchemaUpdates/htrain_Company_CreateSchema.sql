@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = '5XoXLuOrTkedj5OyN2ijXDkuJ6o' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[htrain]') IS NULL
     CREATE TABLE [htrain] (
-        [ht_code] varchar(max) NOT NULL DEFAULT '',
-        [ht_desc] varchar(max) NOT NULL DEFAULT '',
-        [ht_memo] varchar(max) NOT NULL DEFAULT '',
+        [ht_code] varchar(max) NULL DEFAULT '',
+        [ht_desc] varchar(max) NULL DEFAULT '',
+        [ht_memo] varchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_amuser] varchar(max) NOT NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -8,11 +8,11 @@ SET @version = 'CvGuySZht7Rbzpxl6CNdTeXUBRE' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[idtab]') IS NULL
     CREATE TABLE [idtab] (
         [id_uniqueid] numeric(20,6) NOT NULL DEFAULT 0,
-        [id_description] varchar(max) NOT NULL DEFAULT '',
-        [id_oldtable_field] varchar(max) NOT NULL DEFAULT '',
-        [id_prefix_text] varchar(max) NOT NULL DEFAULT '',
+        [id_description] varchar(max) NULL DEFAULT '',
+        [id_oldtable_field] varchar(max) NULL DEFAULT '',
+        [id_prefix_text] varchar(max) NULL DEFAULT '',
         [id_numericid] numeric(20,6) NOT NULL DEFAULT 0,
-        [id_suffix_text] varchar(max) NOT NULL DEFAULT '',
+        [id_suffix_text] varchar(max) NULL DEFAULT '',
         [id_max_number] numeric(20,6) NOT NULL DEFAULT 0,
         [id_max_num_width] numeric(20,6) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,

@@ -8,15 +8,15 @@ SET @version = 'oS+dBQGrZwX3/AqoLKoLgDY75qk' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[iwxtran]') IS NULL
     CREATE TABLE [iwxtran] (
         [iu_parent] int NOT NULL DEFAULT 0,
-        [iu_stock] varchar(max) NOT NULL DEFAULT '',
-        [iu_desc] varchar(max) NOT NULL DEFAULT '',
+        [iu_stock] varchar(max) NULL DEFAULT '',
+        [iu_desc] varchar(max) NULL DEFAULT '',
         [iu_quan] numeric(20,6) NOT NULL DEFAULT 0,
         [iu_qtdps] numeric(20,6) NOT NULL DEFAULT 0,
         [iu_price] numeric(20,6) NOT NULL DEFAULT 0,
         [iu_prdps] numeric(20,6) NOT NULL DEFAULT 0,
         [iu_disc] numeric(20,6) NOT NULL DEFAULT 0,
         [iu_due] datetime NULL,
-        [iu_memo] varchar(max) NOT NULL DEFAULT '',
+        [iu_memo] varchar(max) NULL DEFAULT '',
         [iu_sdisc] bit NOT NULL DEFAULT 0,
         [iu_odisc] bit NOT NULL DEFAULT 0,
         [iu_exvat] numeric(20,6) NOT NULL DEFAULT 0,

@@ -8,7 +8,7 @@ SET @version = 'sfoI3Ks4kWdoQ0nm7YZlUBNkCrM' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jctype]') IS NULL
     CREATE TABLE [jctype] (
         [je_csttype] numeric(20,6) NOT NULL DEFAULT 0,
-        [je_desc] varchar(max) NOT NULL DEFAULT '',
+        [je_desc] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'd3angr7qjqUHb8QKkMs0TYDdPQY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jdept]') IS NULL
     CREATE TABLE [jdept] (
-        [jm_code] varchar(max) NOT NULL DEFAULT '',
-        [jm_desc] varchar(max) NOT NULL DEFAULT '',
+        [jm_code] varchar(max) NULL DEFAULT '',
+        [jm_desc] varchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_amuser] varchar(max) NOT NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'av8YpUpzgqOjJuxTRxhkDI+zRXc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jphead]') IS NULL
     CREATE TABLE [jphead] (
-        [jf_profile] varchar(max) NOT NULL DEFAULT '',
-        [jf_desc] varchar(max) NOT NULL DEFAULT '',
-        [sq_memo] varchar(max) NOT NULL DEFAULT '',
+        [jf_profile] varchar(max) NULL DEFAULT '',
+        [jf_desc] varchar(max) NULL DEFAULT '',
+        [sq_memo] varchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_amuser] varchar(max) NOT NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = '76Dav/DClc8S9TzfUlQ/VUHwDnM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jview]') IS NULL
     CREATE TABLE [jview] (
-        [jv_code] varchar(max) NOT NULL DEFAULT '',
-        [jv_name] varchar(max) NOT NULL DEFAULT '',
+        [jv_code] varchar(max) NULL DEFAULT '',
+        [jv_name] varchar(max) NULL DEFAULT '',
         [jv_sysview] bit NOT NULL DEFAULT 0,
-        [jv_lvl1] varchar(max) NOT NULL DEFAULT '',
-        [jv_lvl2] varchar(max) NOT NULL DEFAULT '',
-        [jv_lvl3] varchar(max) NOT NULL DEFAULT '',
-        [jv_lvl4] varchar(max) NOT NULL DEFAULT '',
-        [jv_lvl5] varchar(max) NOT NULL DEFAULT '',
-        [jv_lvl6] varchar(max) NOT NULL DEFAULT '',
+        [jv_lvl1] varchar(max) NULL DEFAULT '',
+        [jv_lvl2] varchar(max) NULL DEFAULT '',
+        [jv_lvl3] varchar(max) NULL DEFAULT '',
+        [jv_lvl4] varchar(max) NULL DEFAULT '',
+        [jv_lvl5] varchar(max) NULL DEFAULT '',
+        [jv_lvl6] varchar(max) NULL DEFAULT '',
         [jv_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'AnNhyfwWY5tj8N0fVyziva9IMus' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ldetl]') IS NULL
     CREATE TABLE [ldetl] (
-        [ll_code] varchar(max) NOT NULL DEFAULT '',
-        [ll_entry] varchar(max) NOT NULL DEFAULT '',
-        [ll_desc] varchar(max) NOT NULL DEFAULT '',
-        [ll_special] varchar(max) NOT NULL DEFAULT '',
+        [ll_code] varchar(max) NULL DEFAULT '',
+        [ll_entry] varchar(max) NULL DEFAULT '',
+        [ll_desc] varchar(max) NULL DEFAULT '',
+        [ll_special] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

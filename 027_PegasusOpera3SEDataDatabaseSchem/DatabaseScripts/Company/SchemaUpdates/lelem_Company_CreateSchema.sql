@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'SbAN9Otq9oON8TNo/Pwgmw2f4LQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[lelem]') IS NULL
     CREATE TABLE [lelem] (
-        [le_field] varchar(max) NOT NULL DEFAULT '',
-        [le_desc] varchar(max) NOT NULL DEFAULT '',
+        [le_field] varchar(max) NULL DEFAULT '',
+        [le_desc] varchar(max) NULL DEFAULT '',
         [le_length] numeric(20,6) NOT NULL DEFAULT 0,
         [le_dps] numeric(20,6) NOT NULL DEFAULT 0,
-        [le_type] varchar(max) NOT NULL DEFAULT '',
-        [le_valid] varchar(max) NOT NULL DEFAULT '',
-        [le_mancon] varchar(max) NOT NULL DEFAULT '',
-        [le_memo] varchar(max) NOT NULL DEFAULT '',
+        [le_type] varchar(max) NULL DEFAULT '',
+        [le_valid] varchar(max) NULL DEFAULT '',
+        [le_mancon] varchar(max) NULL DEFAULT '',
+        [le_memo] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

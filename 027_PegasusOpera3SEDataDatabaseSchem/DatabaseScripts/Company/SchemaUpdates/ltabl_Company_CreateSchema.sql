@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = '9XWmJUSmANfF7T/Y2Gd1Kc6EKV0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ltabl]') IS NULL
     CREATE TABLE [ltabl] (
-        [lb_table] varchar(max) NOT NULL DEFAULT '',
-        [lb_desc] varchar(max) NOT NULL DEFAULT '',
+        [lb_table] varchar(max) NULL DEFAULT '',
+        [lb_desc] varchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_amuser] varchar(max) NOT NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'Rkqibd+HQfHLW2oAwVDTDrOOME0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nbudg]') IS NULL
     CREATE TABLE [nbudg] (
-        [nb_account] varchar(max) NOT NULL DEFAULT '',
-        [nb_meth] varchar(max) NOT NULL DEFAULT '',
-        [nb_fact] varchar(max) NOT NULL DEFAULT '',
+        [nb_account] varchar(max) NULL DEFAULT '',
+        [nb_meth] varchar(max) NULL DEFAULT '',
+        [nb_fact] varchar(max) NULL DEFAULT '',
         [nb_budg] numeric(20,6) NOT NULL DEFAULT 0,
         [nb_aperc] numeric(20,6) NOT NULL DEFAULT 0,
         [nb_cbp01] numeric(20,6) NOT NULL DEFAULT 0,
@@ -90,8 +90,8 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[nbudg]') IS NULL
         [nb_nr11] numeric(20,6) NOT NULL DEFAULT 0,
         [nb_nr12] numeric(20,6) NOT NULL DEFAULT 0,
         [nb_nr13] numeric(20,6) NOT NULL DEFAULT 0,
-        [nb_nmeth] varchar(max) NOT NULL DEFAULT '',
-        [nb_nfact] varchar(max) NOT NULL DEFAULT '',
+        [nb_nmeth] varchar(max) NULL DEFAULT '',
+        [nb_nfact] varchar(max) NULL DEFAULT '',
         [nb_nbudg] numeric(20,6) NOT NULL DEFAULT 0,
         [nb_naperc] numeric(20,6) NOT NULL DEFAULT 0,
         [nb_cbp14] numeric(20,6) NOT NULL DEFAULT 0,
@@ -163,8 +163,8 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[nbudg]') IS NULL
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_nbudg_nacnt_nominalaccount_na_acnt] varchar(max) NOT NULL DEFAULT '',
-        [_fk_company_nbudg_nacnt_nominalaccount_na_cntr] varchar(max) NOT NULL DEFAULT '',
+        [_fk_company_nbudg_nacnt_nominalaccount_na_acnt] varchar(max) NULL DEFAULT '',
+        [_fk_company_nbudg_nacnt_nominalaccount_na_cntr] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_nbudg] PRIMARY KEY ([id])
     )

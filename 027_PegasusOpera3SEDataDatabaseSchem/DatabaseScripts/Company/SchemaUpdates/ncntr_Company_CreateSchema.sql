@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'NKJeT0c/imBvpnUdoFGgX2L7KOs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ncntr]') IS NULL
     CREATE TABLE [ncntr] (
-        [nc_cntr] varchar(max) NOT NULL DEFAULT '',
-        [nc_desc] varchar(max) NOT NULL DEFAULT '',
-        [nc_extcode] varchar(max) NOT NULL DEFAULT '',
+        [nc_cntr] varchar(max) NULL DEFAULT '',
+        [nc_desc] varchar(max) NULL DEFAULT '',
+        [nc_extcode] varchar(max) NULL DEFAULT '',
         [nc_crbudg] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

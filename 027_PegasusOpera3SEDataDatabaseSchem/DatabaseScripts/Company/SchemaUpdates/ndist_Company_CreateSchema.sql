@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = 'NDCyHZa1ggBgX4pwHMz5DVFVJJA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ndist]') IS NULL
     CREATE TABLE [ndist] (
-        [nd_accnt] varchar(max) NOT NULL DEFAULT '',
-        [nd_cntr] varchar(max) NOT NULL DEFAULT '',
+        [nd_accnt] varchar(max) NULL DEFAULT '',
+        [nd_cntr] varchar(max) NULL DEFAULT '',
         [nd_percent] numeric(20,6) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

@@ -7,7 +7,7 @@ SET @partialUpdate = 0
 SET @version = 'mAm3dWH4Q1vn6fBYazcR1NvUO+4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nextid]') IS NULL
     CREATE TABLE [nextid] (
-        [tablename] varchar(max) NOT NULL DEFAULT '',
+        [tablename] varchar(max) NULL DEFAULT '',
         [nextid] int NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

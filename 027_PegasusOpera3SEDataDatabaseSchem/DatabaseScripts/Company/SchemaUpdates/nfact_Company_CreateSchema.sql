@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = 'FMEr2WpWaBrsTJA4/LiDPM/DYx8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nfact]') IS NULL
     CREATE TABLE [nfact] (
-        [nf_fact] varchar(max) NOT NULL DEFAULT '',
-        [nf_desc] varchar(max) NOT NULL DEFAULT '',
+        [nf_fact] varchar(max) NULL DEFAULT '',
+        [nf_desc] varchar(max) NULL DEFAULT '',
         [nf_per01] numeric(20,6) NOT NULL DEFAULT 0,
         [nf_per02] numeric(20,6) NOT NULL DEFAULT 0,
         [nf_per03] numeric(20,6) NOT NULL DEFAULT 0,

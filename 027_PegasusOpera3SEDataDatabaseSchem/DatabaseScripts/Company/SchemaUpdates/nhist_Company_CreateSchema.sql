@@ -8,12 +8,12 @@ SET @version = 'MsGuFeG+lv3nGjHvyfwM7r3Ih98' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nhist]') IS NULL
     CREATE TABLE [nhist] (
         [nh_rectype] numeric(20,6) NOT NULL DEFAULT 0,
-        [nh_ntype] varchar(max) NOT NULL DEFAULT '',
-        [nh_nsubt] varchar(max) NOT NULL DEFAULT '',
-        [nh_nacnt] varchar(max) NOT NULL DEFAULT '',
-        [nh_ncntr] varchar(max) NOT NULL DEFAULT '',
-        [nh_job] varchar(max) NOT NULL DEFAULT '',
-        [nh_project] varchar(max) NOT NULL DEFAULT '',
+        [nh_ntype] varchar(max) NULL DEFAULT '',
+        [nh_nsubt] varchar(max) NULL DEFAULT '',
+        [nh_nacnt] varchar(max) NULL DEFAULT '',
+        [nh_ncntr] varchar(max) NULL DEFAULT '',
+        [nh_job] varchar(max) NULL DEFAULT '',
+        [nh_project] varchar(max) NULL DEFAULT '',
         [nh_year] numeric(20,6) NOT NULL DEFAULT 0,
         [nh_period] numeric(20,6) NOT NULL DEFAULT 0,
         [nh_bal] numeric(20,6) NOT NULL DEFAULT 0,

@@ -8,9 +8,9 @@ SET @version = 'QSwXguIfvUl/IIu1pI33yY1eQpc' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[njmemo]') IS NULL
     CREATE TABLE [njmemo] (
         [nj_journal] numeric(20,6) NOT NULL DEFAULT 0,
-        [nj_memo] varchar(max) NOT NULL DEFAULT '',
-        [nj_image] varchar(max) NOT NULL DEFAULT '',
-        [nj_txtrep] varchar(max) NOT NULL DEFAULT '',
+        [nj_memo] varchar(max) NULL DEFAULT '',
+        [nj_image] varchar(max) NULL DEFAULT '',
+        [nj_txtrep] varchar(max) NULL DEFAULT '',
         [nj_binrep] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

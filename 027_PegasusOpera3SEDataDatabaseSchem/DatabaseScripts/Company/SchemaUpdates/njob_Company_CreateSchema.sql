@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'xMt/xZAOFb+BzDaPWoJU5Q8zNCk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[njob]') IS NULL
     CREATE TABLE [njob] (
-        [no_job] varchar(max) NOT NULL DEFAULT '',
-        [no_desc] varchar(max) NOT NULL DEFAULT '',
+        [no_job] varchar(max) NULL DEFAULT '',
+        [no_desc] varchar(max) NULL DEFAULT '',
         [no_crbudg] bit NOT NULL DEFAULT 0,
-        [no_extcode] varchar(max) NOT NULL DEFAULT '',
+        [no_extcode] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

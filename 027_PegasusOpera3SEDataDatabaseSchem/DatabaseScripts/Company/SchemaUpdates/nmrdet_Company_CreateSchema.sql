@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'ZxiXjEUDyI8qhU5HUqnnddj59JE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nmrdet]') IS NULL
     CREATE TABLE [nmrdet] (
-        [nmd_report] varchar(max) NOT NULL DEFAULT '',
-        [nmd_row] varchar(max) NOT NULL DEFAULT '',
-        [nmd_col] varchar(max) NOT NULL DEFAULT '',
-        [nmd_con] varchar(max) NOT NULL DEFAULT '',
-        [nmd_al] varchar(max) NOT NULL DEFAULT '',
-        [nmd_fmt] varchar(max) NOT NULL DEFAULT '',
-        [nmd_print] varchar(max) NOT NULL DEFAULT '',
-        [nmd_commnt] varchar(max) NOT NULL DEFAULT '',
+        [nmd_report] varchar(max) NULL DEFAULT '',
+        [nmd_row] varchar(max) NULL DEFAULT '',
+        [nmd_col] varchar(max) NULL DEFAULT '',
+        [nmd_con] varchar(max) NULL DEFAULT '',
+        [nmd_al] varchar(max) NULL DEFAULT '',
+        [nmd_fmt] varchar(max) NULL DEFAULT '',
+        [nmd_print] varchar(max) NULL DEFAULT '',
+        [nmd_commnt] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

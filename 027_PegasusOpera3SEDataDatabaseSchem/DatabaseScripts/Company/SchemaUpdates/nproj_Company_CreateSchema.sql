@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'Cq+deAS03AqoJUjhHPrXBCWXU5M' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nproj]') IS NULL
     CREATE TABLE [nproj] (
-        [nr_desc] varchar(max) NOT NULL DEFAULT '',
-        [nr_project] varchar(max) NOT NULL DEFAULT '',
+        [nr_desc] varchar(max) NULL DEFAULT '',
+        [nr_project] varchar(max) NULL DEFAULT '',
         [nr_crbudg] bit NOT NULL DEFAULT 0,
-        [nr_extcode] varchar(max) NOT NULL DEFAULT '',
+        [nr_extcode] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

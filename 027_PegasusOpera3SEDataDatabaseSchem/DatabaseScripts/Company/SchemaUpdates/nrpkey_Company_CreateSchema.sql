@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = '3CVkG/9VQ27hBpx0lzJ6UKQH2VM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nrpkey]') IS NULL
     CREATE TABLE [nrpkey] (
-        [nr_key] varchar(max) NOT NULL DEFAULT '',
-        [nr_code] varchar(max) NOT NULL DEFAULT '',
-        [nr_desc] varchar(max) NOT NULL DEFAULT '',
+        [nr_key] varchar(max) NULL DEFAULT '',
+        [nr_code] varchar(max) NULL DEFAULT '',
+        [nr_desc] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

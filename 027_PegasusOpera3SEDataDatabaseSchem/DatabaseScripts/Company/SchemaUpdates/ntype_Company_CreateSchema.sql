@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'RQmP/W7ZOEr7wbjPkcaY/npQgy4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ntype]') IS NULL
     CREATE TABLE [ntype] (
-        [nt_type] varchar(max) NOT NULL DEFAULT '',
-        [nt_desc] varchar(max) NOT NULL DEFAULT '',
-        [nt_cat] varchar(max) NOT NULL DEFAULT '',
-        [nt_class] varchar(max) NOT NULL DEFAULT '',
+        [nt_type] varchar(max) NULL DEFAULT '',
+        [nt_desc] varchar(max) NULL DEFAULT '',
+        [nt_cat] varchar(max) NULL DEFAULT '',
+        [nt_class] varchar(max) NULL DEFAULT '',
         [nt_bal] numeric(20,6) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = '9dvDQgdQC937CeoHBRuLnpx5Ldw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nview]') IS NULL
     CREATE TABLE [nview] (
-        [nv_code] varchar(max) NOT NULL DEFAULT '',
-        [nv_name] varchar(max) NOT NULL DEFAULT '',
+        [nv_code] varchar(max) NULL DEFAULT '',
+        [nv_name] varchar(max) NULL DEFAULT '',
         [nv_sysview] bit NOT NULL DEFAULT 0,
-        [nv_lvl1] varchar(max) NOT NULL DEFAULT '',
-        [nv_lvl2] varchar(max) NOT NULL DEFAULT '',
-        [nv_lvl3] varchar(max) NOT NULL DEFAULT '',
-        [nv_lvl4] varchar(max) NOT NULL DEFAULT '',
-        [nv_lvl5] varchar(max) NOT NULL DEFAULT '',
-        [nv_lvl6] varchar(max) NOT NULL DEFAULT '',
+        [nv_lvl1] varchar(max) NULL DEFAULT '',
+        [nv_lvl2] varchar(max) NULL DEFAULT '',
+        [nv_lvl3] varchar(max) NULL DEFAULT '',
+        [nv_lvl4] varchar(max) NULL DEFAULT '',
+        [nv_lvl5] varchar(max) NULL DEFAULT '',
+        [nv_lvl6] varchar(max) NULL DEFAULT '',
         [nv_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

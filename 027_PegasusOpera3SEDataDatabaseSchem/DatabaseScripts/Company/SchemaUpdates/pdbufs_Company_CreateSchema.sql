@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'b2/+FX111dgMR3pkVWQxdbhJ1RU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pdbufs]') IS NULL
     CREATE TABLE [pdbufs] (
-        [db_chart] varchar(max) NOT NULL DEFAULT '',
-        [db_field] varchar(max) NOT NULL DEFAULT '',
-        [db_user] varchar(max) NOT NULL DEFAULT '',
-        [db_choices] varchar(max) NOT NULL DEFAULT '',
+        [db_chart] varchar(max) NULL DEFAULT '',
+        [db_field] varchar(max) NULL DEFAULT '',
+        [db_user] varchar(max) NULL DEFAULT '',
+        [db_choices] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'REU1zNRjb1f8qeFgDRpJnhrK8gU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pedufs]') IS NULL
     CREATE TABLE [pedufs] (
-        [chart] varchar(max) NOT NULL DEFAULT '',
+        [chart] varchar(max) NULL DEFAULT '',
         [choices] int NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [field] varchar(max) NOT NULL DEFAULT '',
+        [field] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [user] varchar(max) NOT NULL DEFAULT '',
+        [user] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_pedufs] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

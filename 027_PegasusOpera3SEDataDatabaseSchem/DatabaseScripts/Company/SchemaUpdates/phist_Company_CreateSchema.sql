@@ -7,7 +7,7 @@ SET @partialUpdate = 0
 SET @version = 'iFCnF7Av/Ofkini8CdPWZXRxe3w' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[phist]') IS NULL
     CREATE TABLE [phist] (
-        [pi_account] varchar(max) NOT NULL DEFAULT '',
+        [pi_account] varchar(max) NULL DEFAULT '',
         [pi_age] numeric(20,6) NOT NULL DEFAULT 0,
         [pi_pedate] datetime NULL,
         [pi_perdays] numeric(20,6) NOT NULL DEFAULT 0,

@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'dhunZcPQRjaaQm85mniE+i0b6aA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[plook]') IS NULL
     CREATE TABLE [plook] (
-        [lk_type] varchar(max) NOT NULL DEFAULT '',
-        [lk_code] varchar(max) NOT NULL DEFAULT '',
-        [lk_desc] varchar(max) NOT NULL DEFAULT '',
+        [lk_type] varchar(max) NULL DEFAULT '',
+        [lk_code] varchar(max) NULL DEFAULT '',
+        [lk_desc] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

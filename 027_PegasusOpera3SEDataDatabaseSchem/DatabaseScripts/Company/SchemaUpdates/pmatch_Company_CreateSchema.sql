@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'xTKOZzrPRLCm7AAG0rercpRntqk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pmatch]') IS NULL
     CREATE TABLE [pmatch] (
-        [pm_plref] varchar(max) NOT NULL DEFAULT '',
+        [pm_plref] varchar(max) NULL DEFAULT '',
         [pm_plline] numeric(20,6) NOT NULL DEFAULT 0,
-        [pm_dcref] varchar(max) NOT NULL DEFAULT '',
+        [pm_dcref] varchar(max) NULL DEFAULT '',
         [pm_dcline] numeric(20,6) NOT NULL DEFAULT 0,
         [pm_qty] numeric(20,6) NOT NULL DEFAULT 0,
         [pm_posted] bit NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'ZvJ1VwigzXLP4byvrCtgshoq4Jo' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pprfls]') IS NULL
     CREATE TABLE [pprfls] (
-        [pc_code] varchar(max) NOT NULL DEFAULT '',
-        [pc_account] varchar(max) NOT NULL DEFAULT '',
-        [pc_name] varchar(max) NOT NULL DEFAULT '',
+        [pc_code] varchar(max) NULL DEFAULT '',
+        [pc_account] varchar(max) NULL DEFAULT '',
+        [pc_name] varchar(max) NULL DEFAULT '',
         [pc_open] bit NOT NULL DEFAULT 0,
-        [pc_currncy] varchar(max) NOT NULL DEFAULT '',
-        [pc_banknom] varchar(max) NOT NULL DEFAULT '',
-        [pc_crdctrl] varchar(max) NOT NULL DEFAULT '',
+        [pc_currncy] varchar(max) NULL DEFAULT '',
+        [pc_banknom] varchar(max) NULL DEFAULT '',
+        [pc_crdctrl] varchar(max) NULL DEFAULT '',
         [pc_remit] bit NOT NULL DEFAULT 0,
-        [pc_vatcode] varchar(max) NOT NULL DEFAULT '',
+        [pc_vatcode] varchar(max) NULL DEFAULT '',
         [pc_lastupd] datetime NULL,
         [pc_ovrbank] bit NOT NULL DEFAULT 0,
         [pc_defpay] numeric(20,6) NOT NULL DEFAULT 0,
@@ -26,7 +26,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[pprfls]') IS NULL
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_pprfls_pname_profilesupplieraccount_pn_account] varchar(max) NOT NULL DEFAULT '',
+        [_fk_company_pprfls_pname_profilesupplieraccount_pn_account] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_pprfls] PRIMARY KEY ([id])
     )

@@ -10,11 +10,11 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[ppurch]') IS NULL
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [id] int NOT NULL,
-        [pp_acode] varchar(max) NOT NULL DEFAULT '',
-        [pp_adesc] varchar(max) NOT NULL DEFAULT '',
-        [pp_nominal] varchar(max) NOT NULL DEFAULT '',
-        [pp_qtyind] varchar(max) NOT NULL DEFAULT '',
-        [pp_vatcode] varchar(max) NOT NULL DEFAULT '',
+        [pp_acode] varchar(max) NULL DEFAULT '',
+        [pp_adesc] varchar(max) NULL DEFAULT '',
+        [pp_nominal] varchar(max) NULL DEFAULT '',
+        [pp_qtyind] varchar(max) NULL DEFAULT '',
+        [pp_vatcode] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_ppurch] PRIMARY KEY ([id])
     )

@@ -10,8 +10,8 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[preasn]') IS NULL
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [id] int NOT NULL,
-        [po_code] varchar(max) NOT NULL DEFAULT '',
-        [po_desc] varchar(max) NOT NULL DEFAULT '',
+        [po_code] varchar(max) NULL DEFAULT '',
+        [po_desc] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_preasn] PRIMARY KEY ([id])
     )

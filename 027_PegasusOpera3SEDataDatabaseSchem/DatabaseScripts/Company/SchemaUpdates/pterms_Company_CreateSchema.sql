@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'ZL1/+CwZs2Nxo5OM8FpshS+awF8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pterms]') IS NULL
     CREATE TABLE [pterms] (
-        [pr_code] varchar(max) NOT NULL DEFAULT '',
-        [pr_account] varchar(max) NOT NULL DEFAULT '',
-        [pr_name] varchar(max) NOT NULL DEFAULT '',
+        [pr_code] varchar(max) NULL DEFAULT '',
+        [pr_account] varchar(max) NULL DEFAULT '',
+        [pr_name] varchar(max) NULL DEFAULT '',
         [pr_odisc] numeric(20,6) NOT NULL DEFAULT 0,
         [pr_set1day] numeric(20,6) NOT NULL DEFAULT 0,
         [pr_set1pct] numeric(20,6) NOT NULL DEFAULT 0,
@@ -23,7 +23,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[pterms]') IS NULL
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_pterms_pname_termssupplieraccount_pn_account] varchar(max) NOT NULL DEFAULT '',
+        [_fk_company_pterms_pname_termssupplieraccount_pn_account] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_pterms] PRIMARY KEY ([id])
     )

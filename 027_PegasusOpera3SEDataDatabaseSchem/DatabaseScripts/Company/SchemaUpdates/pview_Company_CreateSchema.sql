@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'jqs7nHnUftYf9O1h8iycHEU2oDs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pview]') IS NULL
     CREATE TABLE [pview] (
-        [pv_code] varchar(max) NOT NULL DEFAULT '',
-        [pv_name] varchar(max) NOT NULL DEFAULT '',
+        [pv_code] varchar(max) NULL DEFAULT '',
+        [pv_name] varchar(max) NULL DEFAULT '',
         [pv_sysview] bit NOT NULL DEFAULT 0,
-        [pv_lvl1] varchar(max) NOT NULL DEFAULT '',
-        [pv_lvl2] varchar(max) NOT NULL DEFAULT '',
-        [pv_lvl3] varchar(max) NOT NULL DEFAULT '',
-        [pv_lvl4] varchar(max) NOT NULL DEFAULT '',
-        [pv_lvl5] varchar(max) NOT NULL DEFAULT '',
-        [pv_lvl6] varchar(max) NOT NULL DEFAULT '',
+        [pv_lvl1] varchar(max) NULL DEFAULT '',
+        [pv_lvl2] varchar(max) NULL DEFAULT '',
+        [pv_lvl3] varchar(max) NULL DEFAULT '',
+        [pv_lvl4] varchar(max) NULL DEFAULT '',
+        [pv_lvl5] varchar(max) NULL DEFAULT '',
+        [pv_lvl6] varchar(max) NULL DEFAULT '',
         [pv_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = '8SnLnTvq3Mkkcl2DjvNqpGghQzA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[scontattr]') IS NULL
     CREATE TABLE [scontattr] (
-        [ca_code] varchar(max) NOT NULL DEFAULT '',
-        [ca_desc] varchar(max) NOT NULL DEFAULT '',
+        [ca_code] varchar(max) NULL DEFAULT '',
+        [ca_desc] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,7 +7,7 @@ SET @partialUpdate = 0
 SET @version = 'fzAoNyRhuR9ZzUWqWkyBHJKnJzM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[shist]') IS NULL
     CREATE TABLE [shist] (
-        [si_account] varchar(max) NOT NULL DEFAULT '',
+        [si_account] varchar(max) NULL DEFAULT '',
         [si_age] numeric(20,6) NOT NULL DEFAULT 0,
         [si_pedate] datetime NULL,
         [si_perdays] numeric(20,6) NOT NULL DEFAULT 0,

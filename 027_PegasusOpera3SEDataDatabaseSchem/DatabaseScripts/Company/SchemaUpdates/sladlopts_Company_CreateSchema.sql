@@ -9,7 +9,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[sladlopts]') IS NULL
     CREATE TABLE [sladlopts] (
         [so_useadl] bit NOT NULL DEFAULT 0,
         [so_levels] numeric(20,6) NOT NULL DEFAULT 0,
-        [so_frequency] varchar(max) NOT NULL DEFAULT '',
+        [so_frequency] varchar(max) NULL DEFAULT '',
         [so_resetlev] bit NOT NULL DEFAULT 0,
         [so_adlactive] bit NOT NULL DEFAULT 0,
         [so_emcovl] bit NOT NULL DEFAULT 0,

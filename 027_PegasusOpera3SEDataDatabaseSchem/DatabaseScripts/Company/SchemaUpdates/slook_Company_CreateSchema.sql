@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'ku9DbxlQHwnnWWm2tQwgIai70v8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[slook]') IS NULL
     CREATE TABLE [slook] (
-        [lk_type] varchar(max) NOT NULL DEFAULT '',
-        [lk_code] varchar(max) NOT NULL DEFAULT '',
-        [lk_desc] varchar(max) NOT NULL DEFAULT '',
+        [lk_type] varchar(max) NULL DEFAULT '',
+        [lk_code] varchar(max) NULL DEFAULT '',
+        [lk_desc] varchar(max) NULL DEFAULT '',
         [lk_resv] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = 'bObQ5CTjVaJembLVK+KnhbIapXY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sreasn]') IS NULL
     CREATE TABLE [sreasn] (
-        [so_code] varchar(max) NOT NULL DEFAULT '',
-        [so_desc] varchar(max) NOT NULL DEFAULT '',
+        [so_code] varchar(max) NULL DEFAULT '',
+        [so_desc] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

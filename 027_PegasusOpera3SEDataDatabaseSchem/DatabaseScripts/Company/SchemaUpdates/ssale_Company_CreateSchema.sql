@@ -7,12 +7,12 @@ SET @partialUpdate = 0
 SET @version = 'Hqz7gkrq28mJIWoM+jogKhYfcYg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ssale]') IS NULL
     CREATE TABLE [ssale] (
-        [ss_acode] varchar(max) NOT NULL DEFAULT '',
-        [ss_adesc] varchar(max) NOT NULL DEFAULT '',
-        [ss_nominal] varchar(max) NOT NULL DEFAULT '',
-        [ss_vatcode] varchar(max) NOT NULL DEFAULT '',
-        [ss_qtyind] varchar(max) NOT NULL DEFAULT '',
-        [ss_costind] varchar(max) NOT NULL DEFAULT '',
+        [ss_acode] varchar(max) NULL DEFAULT '',
+        [ss_adesc] varchar(max) NULL DEFAULT '',
+        [ss_nominal] varchar(max) NULL DEFAULT '',
+        [ss_vatcode] varchar(max) NULL DEFAULT '',
+        [ss_qtyind] varchar(max) NULL DEFAULT '',
+        [ss_costind] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

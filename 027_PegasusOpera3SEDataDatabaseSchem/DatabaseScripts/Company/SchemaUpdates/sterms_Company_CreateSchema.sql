@@ -7,11 +7,11 @@ SET @partialUpdate = 0
 SET @version = 'qlmZdwOkiW6N2MT7FioAOjQ0yxQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sterms]') IS NULL
     CREATE TABLE [sterms] (
-        [sr_code] varchar(max) NOT NULL DEFAULT '',
-        [sr_account] varchar(max) NOT NULL DEFAULT '',
-        [sr_name] varchar(max) NOT NULL DEFAULT '',
-        [sr_discgrp] varchar(max) NOT NULL DEFAULT '',
-        [sr_prclist] varchar(max) NOT NULL DEFAULT '',
+        [sr_code] varchar(max) NULL DEFAULT '',
+        [sr_account] varchar(max) NULL DEFAULT '',
+        [sr_name] varchar(max) NULL DEFAULT '',
+        [sr_discgrp] varchar(max) NULL DEFAULT '',
+        [sr_prclist] varchar(max) NULL DEFAULT '',
         [sr_ovdisc] numeric(20,6) NOT NULL DEFAULT 0,
         [sr_set1day] numeric(20,6) NOT NULL DEFAULT 0,
         [sr_set1pct] numeric(20,6) NOT NULL DEFAULT 0,
@@ -27,7 +27,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[sterms]') IS NULL
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_sterms_sname_termscustomeraccount_sn_account] varchar(max) NOT NULL DEFAULT '',
+        [_fk_company_sterms_sname_termscustomeraccount_sn_account] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_sterms] PRIMARY KEY ([id])
     )

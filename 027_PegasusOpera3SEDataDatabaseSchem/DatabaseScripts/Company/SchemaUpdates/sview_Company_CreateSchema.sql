@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'tO40KjXGdmhrriN8Ea69ZuTWgyc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sview]') IS NULL
     CREATE TABLE [sview] (
-        [sv_code] varchar(max) NOT NULL DEFAULT '',
-        [sv_name] varchar(max) NOT NULL DEFAULT '',
+        [sv_code] varchar(max) NULL DEFAULT '',
+        [sv_name] varchar(max) NULL DEFAULT '',
         [sv_sysview] bit NOT NULL DEFAULT 0,
-        [sv_lvl1] varchar(max) NOT NULL DEFAULT '',
-        [sv_lvl2] varchar(max) NOT NULL DEFAULT '',
-        [sv_lvl3] varchar(max) NOT NULL DEFAULT '',
-        [sv_lvl4] varchar(max) NOT NULL DEFAULT '',
-        [sv_lvl5] varchar(max) NOT NULL DEFAULT '',
-        [sv_lvl6] varchar(max) NOT NULL DEFAULT '',
+        [sv_lvl1] varchar(max) NULL DEFAULT '',
+        [sv_lvl2] varchar(max) NULL DEFAULT '',
+        [sv_lvl3] varchar(max) NULL DEFAULT '',
+        [sv_lvl4] varchar(max) NULL DEFAULT '',
+        [sv_lvl5] varchar(max) NULL DEFAULT '',
+        [sv_lvl6] varchar(max) NULL DEFAULT '',
         [sv_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'Qoq7iF4Pp0ASSzpL1r5mjr/0SPI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[swxsgrp]') IS NULL
     CREATE TABLE [swxsgrp] (
-        [sz_group] varchar(max) NOT NULL DEFAULT '',
-        [sz_desc] varchar(max) NOT NULL DEFAULT '',
-        [pwxid] varchar(max) NOT NULL DEFAULT '',
+        [sz_group] varchar(max) NULL DEFAULT '',
+        [sz_desc] varchar(max) NULL DEFAULT '',
+        [pwxid] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

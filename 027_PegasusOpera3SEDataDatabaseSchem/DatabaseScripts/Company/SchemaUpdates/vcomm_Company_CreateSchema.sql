@@ -11,13 +11,13 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[vcomm]') IS NULL
         [datemodified] datetime NULL,
         [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [vc_2ndqty] varchar(max) NOT NULL DEFAULT '',
-        [vc_commod] varchar(max) NOT NULL DEFAULT '',
-        [vc_desc] varchar(max) NOT NULL DEFAULT '',
-        [vc_key1] varchar(max) NOT NULL DEFAULT '',
-        [vc_key2] varchar(max) NOT NULL DEFAULT '',
-        [vc_key3] varchar(max) NOT NULL DEFAULT '',
-        [vc_key4] varchar(max) NOT NULL DEFAULT '',
+        [vc_2ndqty] varchar(max) NULL DEFAULT '',
+        [vc_commod] varchar(max) NULL DEFAULT '',
+        [vc_desc] varchar(max) NULL DEFAULT '',
+        [vc_key1] varchar(max) NULL DEFAULT '',
+        [vc_key2] varchar(max) NULL DEFAULT '',
+        [vc_key3] varchar(max) NULL DEFAULT '',
+        [vc_key4] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_vcomm] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'H1HoMrkIAR3jzsJZWUAOz3QkPlk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wcarp]') IS NULL
     CREATE TABLE [wcarp] (
-        [wz_ref] varchar(max) NOT NULL DEFAULT '',
-        [wz_text] varchar(max) NOT NULL DEFAULT '',
-        [wz_group] varchar(max) NOT NULL DEFAULT '',
+        [wz_ref] varchar(max) NULL DEFAULT '',
+        [wz_text] varchar(max) NULL DEFAULT '',
+        [wz_group] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -8,7 +8,7 @@ SET @version = 'OSixRq/H+tP/3wULoHS7PjkoaAI' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wcnvd]') IS NULL
     CREATE TABLE [wcnvd] (
         [wc_number] numeric(20,6) NOT NULL DEFAULT 0,
-        [wc_desc] varchar(max) NOT NULL DEFAULT '',
+        [wc_desc] varchar(max) NULL DEFAULT '',
         [wc_amt] numeric(20,6) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

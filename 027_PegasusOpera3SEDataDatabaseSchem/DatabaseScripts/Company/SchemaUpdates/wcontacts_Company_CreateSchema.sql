@@ -7,17 +7,17 @@ SET @partialUpdate = 0
 SET @version = 'WmwP95HslrZCspMRaTfxJ1Frduk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wcontacts]') IS NULL
     CREATE TABLE [wcontacts] (
-        [wcn_ref] varchar(max) NOT NULL DEFAULT '',
+        [wcn_ref] varchar(max) NULL DEFAULT '',
         [wcn_empay] bit NOT NULL DEFAULT 0,
-        [wcn_ework] varchar(max) NOT NULL DEFAULT '',
-        [wcn_ehome] varchar(max) NOT NULL DEFAULT '',
-        [wcn_pswrd] varchar(max) NOT NULL DEFAULT '',
+        [wcn_ework] varchar(max) NULL DEFAULT '',
+        [wcn_ehome] varchar(max) NULL DEFAULT '',
+        [wcn_pswrd] varchar(max) NULL DEFAULT '',
         [wcn_wrkpay] bit NOT NULL DEFAULT 0,
         [wcn_hmepay] bit NOT NULL DEFAULT 0,
         [wcn_wrkpwd] bit NOT NULL DEFAULT 0,
         [wcn_hmepwd] bit NOT NULL DEFAULT 0,
         [wcn_cnfdte] datetime NULL,
-        [pwxid] varchar(max) NOT NULL DEFAULT '',
+        [pwxid] varchar(max) NULL DEFAULT '',
         [wcn_pencom] bit NOT NULL DEFAULT 0,
         [wcn_wrkpen] bit NOT NULL DEFAULT 0,
         [wcn_hmepen] bit NOT NULL DEFAULT 0,

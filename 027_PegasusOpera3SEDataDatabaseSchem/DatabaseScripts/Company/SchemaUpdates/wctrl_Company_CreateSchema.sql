@@ -11,7 +11,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[wctrl]') IS NULL
         [wu_bacs] numeric(20,6) NOT NULL DEFAULT 0,
         [wu_bobs] numeric(20,6) NOT NULL DEFAULT 0,
         [wu_nominal] numeric(20,6) NOT NULL DEFAULT 0,
-        [wu_group] varchar(max) NOT NULL DEFAULT '',
+        [wu_group] varchar(max) NULL DEFAULT '',
         [wu_cbtrans] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'okHU0MmiAdXrZ9C3pxwfq2MzM2U' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wdept]') IS NULL
     CREATE TABLE [wdept] (
-        [wa_dept] varchar(max) NOT NULL DEFAULT '',
-        [wa_name] varchar(max) NOT NULL DEFAULT '',
-        [wa_cntr] varchar(max) NOT NULL DEFAULT '',
+        [wa_dept] varchar(max) NULL DEFAULT '',
+        [wa_name] varchar(max) NULL DEFAULT '',
+        [wa_cntr] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

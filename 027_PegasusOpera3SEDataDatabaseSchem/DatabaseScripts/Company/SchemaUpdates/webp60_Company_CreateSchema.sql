@@ -7,17 +7,17 @@ SET @partialUpdate = 0
 SET @version = 'AYXmk9Qvl0Otvq13/ePeCKLSoFE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[webp60]') IS NULL
     CREATE TABLE [webp60] (
-        [w6_ref] varchar(max) NOT NULL DEFAULT '',
-        [w6_year] varchar(max) NOT NULL DEFAULT '',
-        [w6_group] varchar(max) NOT NULL DEFAULT '',
-        [w6_p60img] varchar(max) NOT NULL DEFAULT '',
+        [w6_ref] varchar(max) NULL DEFAULT '',
+        [w6_year] varchar(max) NULL DEFAULT '',
+        [w6_group] varchar(max) NULL DEFAULT '',
+        [w6_p60img] varchar(max) NULL DEFAULT '',
         [w6_p60date] datetime NULL,
-        [w6_p60time] varchar(max) NOT NULL DEFAULT '',
+        [w6_p60time] varchar(max) NULL DEFAULT '',
         [w6_grspay] numeric(20,6) NOT NULL DEFAULT 0,
         [w6_taxpay] numeric(20,6) NOT NULL DEFAULT 0,
         [w6_nipay] numeric(20,6) NOT NULL DEFAULT 0,
         [w6_webp60] bit NOT NULL DEFAULT 0,
-        [pwxid] varchar(max) NOT NULL DEFAULT '',
+        [pwxid] varchar(max) NULL DEFAULT '',
         [w6_ep_pubid] int NOT NULL DEFAULT 0,
         [w6_ep_date] datetime NULL,
         [datecreated] datetime NULL,

@@ -24,12 +24,12 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[wenic]') IS NULL
         [wc_cnioe] numeric(20,6) NOT NULL DEFAULT 0,
         [wc_cuee] numeric(20,6) NOT NULL DEFAULT 0,
         [wc_dirflg] bit NOT NULL DEFAULT 0,
-        [wc_group] varchar(max) NOT NULL DEFAULT '',
-        [wc_nicde] varchar(max) NOT NULL DEFAULT '',
-        [wc_pertype] varchar(max) NOT NULL DEFAULT '',
+        [wc_group] varchar(max) NULL DEFAULT '',
+        [wc_nicde] varchar(max) NULL DEFAULT '',
+        [wc_pertype] varchar(max) NULL DEFAULT '',
         [wc_pperiod] numeric(20,6) NOT NULL DEFAULT 0,
-        [wc_ref] varchar(max) NOT NULL DEFAULT '',
-        [wc_scon] varchar(max) NOT NULL DEFAULT '',
+        [wc_ref] varchar(max) NULL DEFAULT '',
+        [wc_scon] varchar(max) NULL DEFAULT '',
         [wc_teee] numeric(20,6) NOT NULL DEFAULT 0,
         [wc_teerebc] numeric(20,6) NOT NULL DEFAULT 0,
         [wc_teerebp] numeric(20,6) NOT NULL DEFAULT 0,
@@ -42,7 +42,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[wenic]') IS NULL
         [wc_tnier] numeric(20,6) NOT NULL DEFAULT 0,
         [wc_tniern] numeric(20,6) NOT NULL DEFAULT 0,
         [wc_tuee] numeric(20,6) NOT NULL DEFAULT 0,
-        [wc_year] varchar(max) NOT NULL DEFAULT '',
+        [wc_year] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_wenic] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,7 +7,7 @@ SET @partialUpdate = 0
 SET @version = 'Jc15lDxG6Bl3kO/2U9qAWINvNH0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wenrol]') IS NULL
     CREATE TABLE [wenrol] (
-        [wae_ref] varchar(max) NOT NULL DEFAULT '',
+        [wae_ref] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_wenrol] PRIMARY KEY ([id])
     )

@@ -7,18 +7,18 @@ SET @partialUpdate = 0
 SET @version = 'NRRiPPeXQHe/k6U4ZpbtHTCzbhs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wgarc]') IS NULL
     CREATE TABLE [wgarc] (
-        [wga_group] varchar(max) NOT NULL DEFAULT '',
-        [wga_year] varchar(max) NOT NULL DEFAULT '',
+        [wga_group] varchar(max) NULL DEFAULT '',
+        [wga_year] varchar(max) NULL DEFAULT '',
         [wga_fnlpyp] numeric(20,6) NOT NULL DEFAULT 0,
         [wga_fnlpyd] datetime NULL,
         [wga_fnlapd] datetime NULL,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_wgarc_wgrup_payrollgroup_wg_group] varchar(max) NOT NULL DEFAULT '',
+        [_fk_company_wgarc_wgrup_payrollgroup_wg_group] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_wgarc] PRIMARY KEY ([id])
     )

@@ -7,16 +7,16 @@ SET @partialUpdate = 0
 SET @version = 'SEKq7ijY9r/bwlLmSccWMrfz4C0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wggact]') IS NULL
     CREATE TABLE [wggact] (
-        [wgc_ref] varchar(max) NOT NULL DEFAULT '',
-        [wgc_group] varchar(max) NOT NULL DEFAULT '',
-        [wgc_srvice] varchar(max) NOT NULL DEFAULT '',
-        [wgc_year] varchar(max) NOT NULL DEFAULT '',
+        [wgc_ref] varchar(max) NULL DEFAULT '',
+        [wgc_group] varchar(max) NULL DEFAULT '',
+        [wgc_srvice] varchar(max) NULL DEFAULT '',
+        [wgc_year] varchar(max) NULL DEFAULT '',
         [wgc_effdt] datetime NULL,
-        [wgc_action] varchar(max) NOT NULL DEFAULT '',
+        [wgc_action] varchar(max) NULL DEFAULT '',
         [wgc_state] numeric(20,6) NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

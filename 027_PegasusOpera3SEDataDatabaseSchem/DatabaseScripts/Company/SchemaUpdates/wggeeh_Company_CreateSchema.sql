@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'RFXsPsTRTki/6+WbcbDsQ3cxL64' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wggeeh]') IS NULL
     CREATE TABLE [wggeeh] (
-        [wge_ref] varchar(max) NOT NULL DEFAULT '',
-        [wge_group] varchar(max) NOT NULL DEFAULT '',
-        [wge_srvice] varchar(max) NOT NULL DEFAULT '',
-        [wge_frmtyp] varchar(max) NOT NULL DEFAULT '',
-        [wge_commt] varchar(max) NOT NULL DEFAULT '',
+        [wge_ref] varchar(max) NULL DEFAULT '',
+        [wge_group] varchar(max) NULL DEFAULT '',
+        [wge_srvice] varchar(max) NULL DEFAULT '',
+        [wge_frmtyp] varchar(max) NULL DEFAULT '',
+        [wge_commt] varchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'K7S2M04A3rOJrM+Fb7BKN/RSQBU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wgrup]') IS NULL
     CREATE TABLE [wgrup] (
-        [wg_group] varchar(max) NOT NULL DEFAULT '',
-        [wg_name] varchar(max) NOT NULL DEFAULT '',
+        [wg_group] varchar(max) NULL DEFAULT '',
+        [wg_name] varchar(max) NULL DEFAULT '',
         [wg_refp] numeric(20,6) NOT NULL DEFAULT 0,
-        [pwxid] varchar(max) NOT NULL DEFAULT '',
+        [pwxid] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_wgrup] PRIMARY KEY ([id])
     )

@@ -9,7 +9,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[wmisc]') IS NULL
     CREATE TABLE [wmisc] (
         [wms_aestdt] datetime NULL,
         [wms_aergdt] datetime NULL,
-        [wms_aetxt] varchar(max) NOT NULL DEFAULT '',
+        [wms_aetxt] varchar(max) NULL DEFAULT '',
         [wms_aecred] datetime NULL,
         [wms_aeredt] datetime NULL,
         [datecreated] datetime NULL,

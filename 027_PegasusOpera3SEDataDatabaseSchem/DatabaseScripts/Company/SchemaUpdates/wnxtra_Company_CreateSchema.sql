@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'bO66t1W9jKf9w7/uYnt20cuOZtA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wnxtra]') IS NULL
     CREATE TABLE [wnxtra] (
-        [wnx_ref] varchar(max) NOT NULL DEFAULT '',
-        [wnx_group] varchar(max) NOT NULL DEFAULT '',
-        [wnx_rtistr] varchar(max) NOT NULL DEFAULT '',
+        [wnx_ref] varchar(max) NULL DEFAULT '',
+        [wnx_group] varchar(max) NULL DEFAULT '',
+        [wnx_rtistr] varchar(max) NULL DEFAULT '',
         [wnx_spbpni] numeric(20,6) NOT NULL DEFAULT 0,
         [wnx_spbpnp] numeric(20,6) NOT NULL DEFAULT 0,
         [wnx_miscar] bit NOT NULL DEFAULT 0,

@@ -7,7 +7,7 @@ SET @partialUpdate = 0
 SET @version = 'QxkpzsDxhWKju6agfwBaURquuJM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wp32ea]') IS NULL
     CREATE TABLE [wp32ea] (
-        [wpe_year] varchar(max) NOT NULL DEFAULT '',
+        [wpe_year] varchar(max) NULL DEFAULT '',
         [wpe_eamt1] numeric(20,6) NOT NULL DEFAULT 0,
         [wpe_eamt2] numeric(20,6) NOT NULL DEFAULT 0,
         [wpe_eamt3] numeric(20,6) NOT NULL DEFAULT 0,
@@ -21,12 +21,12 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[wp32ea]') IS NULL
         [wpe_eamt11] numeric(20,6) NOT NULL DEFAULT 0,
         [wpe_eamt12] numeric(20,6) NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_amuser] varchar(max) NOT NULL DEFAULT '',
-        [wpe_memo] varchar(max) NOT NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [wpe_memo] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'wxCLl/X799jooQEE2J5RrILJt5s' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wpdept]') IS NULL
     CREATE TABLE [wpdept] (
-        [wpss_dept] varchar(max) NOT NULL DEFAULT '',
-        [wpss_name] varchar(max) NOT NULL DEFAULT '',
-        [pwxid] varchar(max) NOT NULL DEFAULT '',
+        [wpss_dept] varchar(max) NULL DEFAULT '',
+        [wpss_name] varchar(max) NULL DEFAULT '',
+        [pwxid] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,12 +7,12 @@ SET @partialUpdate = 0
 SET @version = 'nRsoOWKvD023rPXF6+LEFHP4nx8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wpngp]') IS NULL
     CREATE TABLE [wpngp] (
-        [wpg_code] varchar(max) NOT NULL DEFAULT '',
-        [wpg_desc] varchar(max) NOT NULL DEFAULT '',
-        [wpg_freq] varchar(max) NOT NULL DEFAULT '',
-        [wpg_memo] varchar(max) NOT NULL DEFAULT '',
+        [wpg_code] varchar(max) NULL DEFAULT '',
+        [wpg_desc] varchar(max) NULL DEFAULT '',
+        [wpg_freq] varchar(max) NULL DEFAULT '',
+        [wpg_memo] varchar(max) NULL DEFAULT '',
         [wpg_prvdr] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpg_schcd] varchar(max) NOT NULL DEFAULT '',
+        [wpg_schcd] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

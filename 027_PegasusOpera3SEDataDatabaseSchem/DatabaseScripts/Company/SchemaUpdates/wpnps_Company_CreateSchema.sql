@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'AupHG40PO9juBN9px86PdPsh/Vg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wpnps]') IS NULL
     CREATE TABLE [wpnps] (
-        [wpo_code] varchar(max) NOT NULL DEFAULT '',
-        [wpo_desc] varchar(max) NOT NULL DEFAULT '',
-        [wpo_memo] varchar(max) NOT NULL DEFAULT '',
+        [wpo_code] varchar(max) NULL DEFAULT '',
+        [wpo_desc] varchar(max) NULL DEFAULT '',
+        [wpo_memo] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

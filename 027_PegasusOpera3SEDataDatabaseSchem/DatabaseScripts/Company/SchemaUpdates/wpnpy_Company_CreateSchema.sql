@@ -7,13 +7,13 @@ SET @partialUpdate = 0
 SET @version = 'c83YsfVeoix119tjSx91vtz5VCM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wpnpy]') IS NULL
     CREATE TABLE [wpnpy] (
-        [wpn_code] varchar(max) NOT NULL DEFAULT '',
-        [wpn_paycde] varchar(max) NOT NULL DEFAULT '',
-        [wpn_comment] varchar(max) NOT NULL DEFAULT '',
+        [wpn_code] varchar(max) NULL DEFAULT '',
+        [wpn_paycde] varchar(max) NULL DEFAULT '',
+        [wpn_comment] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_wpnpy_wpnsc_payrollpaypensionscheme_wps_code] varchar(max) NOT NULL DEFAULT '',
+        [_fk_company_wpnpy_wpnsc_payrollpaypensionscheme_wps_code] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_wpnpy] PRIMARY KEY ([id])
     )

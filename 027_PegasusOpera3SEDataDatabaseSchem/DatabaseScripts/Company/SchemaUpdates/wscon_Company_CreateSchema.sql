@@ -7,11 +7,11 @@ SET @partialUpdate = 0
 SET @version = 'Jfa7YN0m81zaQZObuZv4mq7nbVo' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wscon]') IS NULL
     CREATE TABLE [wscon] (
-        [wc_ref] varchar(max) NOT NULL DEFAULT '',
-        [wc_scon] varchar(max) NOT NULL DEFAULT '',
-        [wc_nicde] varchar(max) NOT NULL DEFAULT '',
-        [wc_year] varchar(max) NOT NULL DEFAULT '',
-        [wc_group] varchar(max) NOT NULL DEFAULT '',
+        [wc_ref] varchar(max) NULL DEFAULT '',
+        [wc_scon] varchar(max) NULL DEFAULT '',
+        [wc_nicde] varchar(max) NULL DEFAULT '',
+        [wc_year] varchar(max) NULL DEFAULT '',
+        [wc_group] varchar(max) NULL DEFAULT '',
         [wc_tnier] numeric(20,6) NOT NULL DEFAULT 0,
         [wc_tniee] numeric(20,6) NOT NULL DEFAULT 0,
         [wc_tnico] numeric(20,6) NOT NULL DEFAULT 0,

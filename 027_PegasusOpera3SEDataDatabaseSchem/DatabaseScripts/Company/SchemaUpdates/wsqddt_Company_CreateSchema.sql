@@ -7,7 +7,7 @@ SET @partialUpdate = 0
 SET @version = 'L70spci4sq/w/Mtbi3xmnMx3Mco' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wsqddt]') IS NULL
     CREATE TABLE [wsqddt] (
-        [wo_code] varchar(max) NOT NULL DEFAULT '',
+        [wo_code] varchar(max) NULL DEFAULT '',
         [wo_sspqdsu] bit NOT NULL DEFAULT 0,
         [wo_sspqdmo] bit NOT NULL DEFAULT 0,
         [wo_sspqdtu] bit NOT NULL DEFAULT 0,
@@ -18,11 +18,11 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[wsqddt]') IS NULL
         [wo_qdays] numeric(20,6) NOT NULL DEFAULT 0,
         [wo_weekno] numeric(20,6) NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_amuser] varchar(max) NOT NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'n4xKstSXiDEwmuzXpV83kTbR0z0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wsqdhr]') IS NULL
     CREATE TABLE [wsqdhr] (
-        [wj_code] varchar(max) NOT NULL DEFAULT '',
-        [wj_desc] varchar(max) NOT NULL DEFAULT '',
-        [wj_memo] varchar(max) NOT NULL DEFAULT '',
+        [wj_code] varchar(max) NULL DEFAULT '',
+        [wj_desc] varchar(max) NULL DEFAULT '',
+        [wj_memo] varchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_amuser] varchar(max) NOT NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
         [wj_startdt] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

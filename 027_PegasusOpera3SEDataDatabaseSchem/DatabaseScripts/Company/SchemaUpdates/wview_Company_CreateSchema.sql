@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'kuODr6cCQxV2ev8z3XkB6Dj4aCc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wview]') IS NULL
     CREATE TABLE [wview] (
-        [wv_code] varchar(max) NOT NULL DEFAULT '',
-        [wv_name] varchar(max) NOT NULL DEFAULT '',
+        [wv_code] varchar(max) NULL DEFAULT '',
+        [wv_name] varchar(max) NULL DEFAULT '',
         [wv_sysview] bit NOT NULL DEFAULT 0,
-        [wv_lvl1] varchar(max) NOT NULL DEFAULT '',
-        [wv_lvl2] varchar(max) NOT NULL DEFAULT '',
-        [wv_lvl3] varchar(max) NOT NULL DEFAULT '',
-        [wv_lvl4] varchar(max) NOT NULL DEFAULT '',
-        [wv_lvl5] varchar(max) NOT NULL DEFAULT '',
-        [wv_lvl6] varchar(max) NOT NULL DEFAULT '',
+        [wv_lvl1] varchar(max) NULL DEFAULT '',
+        [wv_lvl2] varchar(max) NULL DEFAULT '',
+        [wv_lvl3] varchar(max) NULL DEFAULT '',
+        [wv_lvl4] varchar(max) NULL DEFAULT '',
+        [wv_lvl5] varchar(max) NULL DEFAULT '',
+        [wv_lvl6] varchar(max) NULL DEFAULT '',
         [wv_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

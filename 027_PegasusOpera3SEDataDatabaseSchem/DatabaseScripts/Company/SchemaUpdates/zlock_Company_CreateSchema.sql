@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = '61143U2BtgpmcOBDR8vvGXIczG8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zlock]') IS NULL
     CREATE TABLE [zlock] (
-        [zp_user] varchar(max) NOT NULL DEFAULT '',
-        [zp_process] varchar(max) NOT NULL DEFAULT '',
+        [zp_user] varchar(max) NULL DEFAULT '',
+        [zp_process] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -8,11 +8,11 @@ SET @version = 'cOJ0P6pVmCuZErrl6+lK5UbJErw' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zrcsl]') IS NULL
     CREATE TABLE [zrcsl] (
         [zr_vatpend] datetime NULL,
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
         [zr_rcslsub] bit NOT NULL DEFAULT 0,
-        [zr_mtdkey] varchar(max) NOT NULL DEFAULT '',
+        [zr_mtdkey] varchar(max) NULL DEFAULT '',
         [zr_vatpfr] datetime NULL,
         [zr_vatpdue] datetime NULL,
         [zr_vatpsub] datetime NULL,

@@ -7,13 +7,13 @@ SET @partialUpdate = 0
 SET @version = 'mMHrCXWqabzAthISIDLwSV8xdtg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zwxaudit]') IS NULL
     CREATE TABLE [zwxaudit] (
-        [au_key] varchar(max) NOT NULL DEFAULT '',
-        [au_table] varchar(max) NOT NULL DEFAULT '',
+        [au_key] varchar(max) NULL DEFAULT '',
+        [au_table] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [au_action] varchar(max) NOT NULL DEFAULT '',
+        [au_action] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_zwxaudit] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

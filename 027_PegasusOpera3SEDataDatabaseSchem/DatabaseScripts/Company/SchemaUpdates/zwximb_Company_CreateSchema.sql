@@ -11,15 +11,15 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximb]') IS NULL
         [datemodified] datetime NULL,
         [id] int NOT NULL,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
-        [sq_cruser] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [zb_btchcmt] varchar(max) NOT NULL DEFAULT '',
-        [zb_faildet] varchar(max) NOT NULL DEFAULT '',
+        [zb_btchcmt] varchar(max) NULL DEFAULT '',
+        [zb_faildet] varchar(max) NULL DEFAULT '',
         [zb_failure] bit NOT NULL DEFAULT 0,
-        [zb_getxml] varchar(max) NOT NULL DEFAULT '',
-        [zb_setcsv] varchar(max) NOT NULL DEFAULT '',
-        [zb_svccode] varchar(max) NOT NULL DEFAULT '',
+        [zb_getxml] varchar(max) NULL DEFAULT '',
+        [zb_setcsv] varchar(max) NULL DEFAULT '',
+        [zb_svccode] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_zwximb] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -8,9 +8,9 @@ SET @version = 'vAhQIefoCKirVUUbkDTogiX5hj8' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximsdd]') IS NULL
     CREATE TABLE [zwximsdd] (
         [zsd_parent] int NOT NULL DEFAULT 0,
-        [zsd_doc] varchar(max) NOT NULL DEFAULT '',
-        [zsd_stock] varchar(max) NOT NULL DEFAULT '',
-        [zsd_desc] varchar(max) NOT NULL DEFAULT '',
+        [zsd_doc] varchar(max) NULL DEFAULT '',
+        [zsd_stock] varchar(max) NULL DEFAULT '',
+        [zsd_desc] varchar(max) NULL DEFAULT '',
         [zsd_quan] numeric(20,6) NOT NULL DEFAULT 0,
         [zsd_qtdps] numeric(20,6) NOT NULL DEFAULT 0,
         [zsd_price] numeric(20,6) NOT NULL DEFAULT 0,

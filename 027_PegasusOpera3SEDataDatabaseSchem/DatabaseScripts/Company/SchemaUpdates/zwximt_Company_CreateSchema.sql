@@ -11,12 +11,12 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximt]') IS NULL
         [datemodified] datetime NULL,
         [id] int NOT NULL,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NOT NULL DEFAULT '',
+        [sq_crtime] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [zt_keyfld] varchar(max) NOT NULL DEFAULT '',
-        [zt_keyval] varchar(max) NOT NULL DEFAULT '',
-        [zt_o3table] varchar(max) NOT NULL DEFAULT '',
-        [zt_pwxcrid] varchar(max) NOT NULL DEFAULT '',
+        [zt_keyfld] varchar(max) NULL DEFAULT '',
+        [zt_keyval] varchar(max) NULL DEFAULT '',
+        [zt_o3table] varchar(max) NULL DEFAULT '',
+        [zt_pwxcrid] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_zwximt] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

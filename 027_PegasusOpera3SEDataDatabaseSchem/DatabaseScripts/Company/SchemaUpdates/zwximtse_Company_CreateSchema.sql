@@ -12,12 +12,12 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximtse]') IS NULL
         [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
         [ze_batchid] int NOT NULL DEFAULT 0,
-        [ze_comment] varchar(max) NOT NULL DEFAULT '',
-        [ze_eepwxid] varchar(max) NOT NULL DEFAULT '',
+        [ze_comment] varchar(max) NULL DEFAULT '',
+        [ze_eepwxid] varchar(max) NULL DEFAULT '',
         [ze_fmdate] datetime NULL,
         [ze_hours] float NOT NULL DEFAULT 0,
         [ze_todate] datetime NULL,
-        [ze_status] varchar(max) NOT NULL DEFAULT '',
+        [ze_status] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_zwximtse] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -13,7 +13,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximtsh]') IS NULL
         [state] smallint NOT NULL DEFAULT 0,
         [zs_eeid] int NOT NULL DEFAULT 0,
         [zs_hours] float NOT NULL DEFAULT 0,
-        [zs_payded] varchar(max) NOT NULL DEFAULT '',
+        [zs_payded] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_zwximtsh] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -12,8 +12,8 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximtss]') IS NULL
         [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
         [zo_appdte] datetime NULL,
-        [zo_appman] varchar(max) NOT NULL DEFAULT '',
-        [zo_comment] varchar(max) NOT NULL DEFAULT '',
+        [zo_appman] varchar(max) NULL DEFAULT '',
+        [zo_comment] varchar(max) NULL DEFAULT '',
         [zo_imtseid] int NOT NULL DEFAULT 0,
         [zo_sectid] int NOT NULL DEFAULT 0,
         CONSTRAINT [PK_zwximtss] PRIMARY KEY ([id])

@@ -9,16 +9,16 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[addefld]') IS NULL
     CREATE TABLE [addefld] (
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [ef_defexpr] varchar(max) NOT NULL DEFAULT '',
-        [ef_fldname] varchar(max) NOT NULL DEFAULT '',
+        [ef_defexpr] varchar(max) NULL DEFAULT '',
+        [ef_fldname] varchar(max) NULL DEFAULT '',
         [ef_fldno] int NOT NULL DEFAULT 0,
-        [ef_fldtext] varchar(max) NOT NULL DEFAULT '',
-        [ef_group] varchar(max) NOT NULL DEFAULT '',
+        [ef_fldtext] varchar(max) NULL DEFAULT '',
+        [ef_group] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
-        [maintag] varchar(max) NOT NULL DEFAULT '',
-        [product] varchar(max) NOT NULL DEFAULT '',
+        [maintag] varchar(max) NULL DEFAULT '',
+        [product] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [verno] varchar(max) NOT NULL DEFAULT '',
+        [verno] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_addefld] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -9,16 +9,16 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[addegrp]') IS NULL
     CREATE TABLE [addegrp] (
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [eg_group] varchar(max) NOT NULL DEFAULT '',
-        [eg_grptext] varchar(max) NOT NULL DEFAULT '',
-        [eg_modules] varchar(max) NOT NULL DEFAULT '',
+        [eg_group] varchar(max) NULL DEFAULT '',
+        [eg_grptext] varchar(max) NULL DEFAULT '',
+        [eg_modules] varchar(max) NULL DEFAULT '',
         [eg_order] int NOT NULL DEFAULT 0,
-        [eg_reptid] varchar(max) NOT NULL DEFAULT '',
+        [eg_reptid] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
-        [maintag] varchar(max) NOT NULL DEFAULT '',
-        [product] varchar(max) NOT NULL DEFAULT '',
+        [maintag] varchar(max) NULL DEFAULT '',
+        [product] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [verno] varchar(max) NOT NULL DEFAULT '',
+        [verno] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_addegrp] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

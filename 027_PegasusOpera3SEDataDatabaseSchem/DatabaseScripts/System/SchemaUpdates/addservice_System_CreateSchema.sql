@@ -7,7 +7,7 @@ SET @partialUpdate = 0
 SET @version = 'LfkqDL1XtKlWMO0RHohmagPhZ+0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[addservice]') IS NULL
     CREATE TABLE [addservice] (
-        [sv_service] varchar(max) NOT NULL DEFAULT '',
+        [sv_service] varchar(max) NULL DEFAULT '',
         [sv_mand] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,

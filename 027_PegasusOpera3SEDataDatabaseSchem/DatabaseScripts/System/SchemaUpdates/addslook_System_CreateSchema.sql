@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'OyABwWIbA0L3YlhEEAUyrPZ5r68' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[addslook]') IS NULL
     CREATE TABLE [addslook] (
-        [lk_type] varchar(max) NOT NULL DEFAULT '',
-        [lk_code] varchar(max) NOT NULL DEFAULT '',
-        [lk_desc] varchar(max) NOT NULL DEFAULT '',
+        [lk_type] varchar(max) NULL DEFAULT '',
+        [lk_code] varchar(max) NULL DEFAULT '',
+        [lk_desc] varchar(max) NULL DEFAULT '',
         [lk_resv] bit NOT NULL DEFAULT 0,
         [id] int NOT NULL,
         CONSTRAINT [PK_addslook] PRIMARY KEY ([id])

@@ -7,7 +7,7 @@ SET @partialUpdate = 0
 SET @version = 'l/FIlfkuWlvMIPltjmd2XuPhYLY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[bacsbank]') IS NULL
     CREATE TABLE [bacsbank] (
-        [bankcode] varchar(max) NOT NULL DEFAULT '',
+        [bankcode] varchar(max) NULL DEFAULT '',
         [styleid] numeric(20,6) NOT NULL DEFAULT 0,
         [id] int NOT NULL,
         CONSTRAINT [PK_bacsbank] PRIMARY KEY ([id])

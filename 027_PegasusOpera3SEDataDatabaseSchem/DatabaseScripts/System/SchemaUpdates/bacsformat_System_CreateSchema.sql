@@ -7,10 +7,10 @@ SET @partialUpdate = 0
 SET @version = 'AZ3OC7voky7UIqgnJPlO+JY9IDw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[bacsformat]') IS NULL
     CREATE TABLE [bacsformat] (
-        [formattype] varchar(max) NOT NULL DEFAULT '',
+        [formattype] varchar(max) NULL DEFAULT '',
         [formatid] numeric(20,6) NOT NULL DEFAULT 0,
         [sequence] numeric(20,6) NOT NULL DEFAULT 0,
-        [formula] varchar(max) NOT NULL DEFAULT '',
+        [formula] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         CONSTRAINT [PK_bacsformat] PRIMARY KEY ([id])
     )

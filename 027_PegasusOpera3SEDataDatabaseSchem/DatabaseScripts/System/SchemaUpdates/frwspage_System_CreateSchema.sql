@@ -10,7 +10,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[frwspage]') IS NULL
         [wag_dobfr] datetime NULL,
         [wag_dobto] datetime NULL,
         [wag_spaged] datetime NULL,
-        [wag_gender] varchar(max) NOT NULL DEFAULT '',
+        [wag_gender] varchar(max) NULL DEFAULT '',
         [wag_bounda] numeric(20,6) NOT NULL DEFAULT 0,
         [wag_years] numeric(20,6) NOT NULL DEFAULT 0,
         [wag_months] numeric(20,6) NOT NULL DEFAULT 0,

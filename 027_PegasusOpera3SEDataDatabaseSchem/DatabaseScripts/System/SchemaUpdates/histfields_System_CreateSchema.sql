@@ -9,11 +9,11 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[histfields]') IS NULL
     CREATE TABLE [histfields] (
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [descname] varchar(max) NOT NULL DEFAULT '',
-        [fieldname] varchar(max) NOT NULL DEFAULT '',
+        [descname] varchar(max) NULL DEFAULT '',
+        [fieldname] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [tablename] varchar(max) NOT NULL DEFAULT '',
+        [tablename] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_histfields] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

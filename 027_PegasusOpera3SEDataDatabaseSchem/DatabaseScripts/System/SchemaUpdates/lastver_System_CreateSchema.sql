@@ -10,8 +10,8 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[lastver]') IS NULL
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [id] int NOT NULL,
-        [lv_user] varchar(max) NOT NULL DEFAULT '',
-        [lv_version] varchar(max) NOT NULL DEFAULT '',
+        [lv_user] varchar(max) NULL DEFAULT '',
+        [lv_version] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_lastver] PRIMARY KEY ([id])
     )

@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'L8kfscYo9m9az+QjvzjUKPTitE8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[search]') IS NULL
     CREATE TABLE [search] (
-        [table_name] varchar(max) NOT NULL DEFAULT '',
+        [table_name] varchar(max) NULL DEFAULT '',
         [list_seq] numeric(20,6) NOT NULL DEFAULT 0,
-        [field_name] varchar(max) NOT NULL DEFAULT '',
+        [field_name] varchar(max) NULL DEFAULT '',
         [result_seq] numeric(20,6) NOT NULL DEFAULT 0,
         [ticked] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,

@@ -10,7 +10,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[seqaort]') IS NULL
         [war_type] numeric(20,6) NOT NULL DEFAULT 0,
         [war_fromdt] datetime NULL,
         [war_todt] datetime NULL,
-        [war_payfrq] varchar(max) NOT NULL DEFAULT '',
+        [war_payfrq] varchar(max) NULL DEFAULT '',
         [war_band] numeric(20,6) NOT NULL DEFAULT 0,
         [war_rate] numeric(20,6) NOT NULL DEFAULT 0,
         [war_rtperc] bit NOT NULL DEFAULT 0,

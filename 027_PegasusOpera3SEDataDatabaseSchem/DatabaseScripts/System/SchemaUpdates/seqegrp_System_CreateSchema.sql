@@ -7,11 +7,11 @@ SET @partialUpdate = 0
 SET @version = 'zt0+Oym5YkV/Yg/XmH5UQ1tt6r8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqegrp]') IS NULL
     CREATE TABLE [seqegrp] (
-        [eg_reptid] varchar(max) NOT NULL DEFAULT '',
-        [eg_group] varchar(max) NOT NULL DEFAULT '',
-        [eg_grptext] varchar(max) NOT NULL DEFAULT '',
+        [eg_reptid] varchar(max) NULL DEFAULT '',
+        [eg_group] varchar(max) NULL DEFAULT '',
+        [eg_grptext] varchar(max) NULL DEFAULT '',
         [eg_order] numeric(20,6) NOT NULL DEFAULT 0,
-        [eg_modules] varchar(max) NOT NULL DEFAULT '',
+        [eg_modules] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

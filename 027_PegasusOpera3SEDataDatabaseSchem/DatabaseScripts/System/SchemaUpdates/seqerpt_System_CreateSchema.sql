@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'ECiRYrOQws/oBi3Qsl0dYamE5ec' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqerpt]') IS NULL
     CREATE TABLE [seqerpt] (
-        [er_reptid] varchar(max) NOT NULL DEFAULT '',
-        [er_modules] varchar(max) NOT NULL DEFAULT '',
-        [er_recpnt] varchar(max) NOT NULL DEFAULT '',
-        [er_subject] varchar(max) NOT NULL DEFAULT '',
-        [er_body] varchar(max) NOT NULL DEFAULT '',
-        [er_attname] varchar(max) NOT NULL DEFAULT '',
+        [er_reptid] varchar(max) NULL DEFAULT '',
+        [er_modules] varchar(max) NULL DEFAULT '',
+        [er_recpnt] varchar(max) NULL DEFAULT '',
+        [er_subject] varchar(max) NULL DEFAULT '',
+        [er_body] varchar(max) NULL DEFAULT '',
+        [er_attname] varchar(max) NULL DEFAULT '',
         [er_verdgts] numeric(20,6) NOT NULL DEFAULT 0,
-        [er_reptnam] varchar(max) NOT NULL DEFAULT '',
+        [er_reptnam] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

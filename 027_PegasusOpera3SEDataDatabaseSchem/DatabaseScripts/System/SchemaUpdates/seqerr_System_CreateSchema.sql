@@ -7,8 +7,8 @@ SET @partialUpdate = 0
 SET @version = '51JWXQxKl6fn/AUE79reQySnHE0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqerr]') IS NULL
     CREATE TABLE [seqerr] (
-        [errkey] varchar(max) NOT NULL DEFAULT '',
-        [errmsg] varchar(max) NOT NULL DEFAULT '',
+        [errkey] varchar(max) NULL DEFAULT '',
+        [errmsg] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = '72moDx1oIq8K4RUZo8x8qXVVxvc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqfaves]') IS NULL
     CREATE TABLE [seqfaves] (
-        [fav_user] varchar(max) NOT NULL DEFAULT '',
-        [fav_group] varchar(max) NOT NULL DEFAULT '',
-        [fav_command] varchar(max) NOT NULL DEFAULT '',
-        [fav_caption] varchar(max) NOT NULL DEFAULT '',
-        [fav_image] varchar(max) NOT NULL DEFAULT '',
+        [fav_user] varchar(max) NULL DEFAULT '',
+        [fav_group] varchar(max) NULL DEFAULT '',
+        [fav_command] varchar(max) NULL DEFAULT '',
+        [fav_caption] varchar(max) NULL DEFAULT '',
+        [fav_image] varchar(max) NULL DEFAULT '',
         [fav_gord] numeric(20,6) NOT NULL DEFAULT 0,
         [fav_iord] numeric(20,6) NOT NULL DEFAULT 0,
-        [sysid] varchar(max) NOT NULL DEFAULT '',
+        [sysid] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

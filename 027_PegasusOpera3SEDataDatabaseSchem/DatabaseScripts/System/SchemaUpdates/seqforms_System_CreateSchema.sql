@@ -7,16 +7,16 @@ SET @partialUpdate = 0
 SET @version = 'BvRqs3XhGeWCkGAqrf/Me4jsD4U' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqforms]') IS NULL
     CREATE TABLE [seqforms] (
-        [per_user] varchar(max) NOT NULL DEFAULT '',
-        [per_resourceid] varchar(max) NOT NULL DEFAULT '',
+        [per_user] varchar(max) NULL DEFAULT '',
+        [per_resourceid] varchar(max) NULL DEFAULT '',
         [per_top] numeric(20,6) NOT NULL DEFAULT 0,
         [per_left] numeric(20,6) NOT NULL DEFAULT 0,
         [per_height] numeric(20,6) NOT NULL DEFAULT 0,
         [per_width] numeric(20,6) NOT NULL DEFAULT 0,
         [per_dockpos] numeric(20,6) NOT NULL DEFAULT 0,
-        [per_cargo] varchar(max) NOT NULL DEFAULT '',
+        [per_cargo] varchar(max) NULL DEFAULT '',
         [lastused] datetime NULL,
-        [sysid] varchar(max) NOT NULL DEFAULT '',
+        [sysid] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

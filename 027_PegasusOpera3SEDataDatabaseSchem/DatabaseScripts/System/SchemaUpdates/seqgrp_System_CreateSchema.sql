@@ -7,17 +7,17 @@ SET @partialUpdate = 0
 SET @version = 'JkCClOW92mb+SF+8aM1Q9kZf0jE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqgrp]') IS NULL
     CREATE TABLE [seqgrp] (
-        [gp_grpid] varchar(max) NOT NULL DEFAULT '',
-        [gp_grpdesc] varchar(max) NOT NULL DEFAULT '',
-        [gp_sysid] varchar(max) NOT NULL DEFAULT '',
+        [gp_grpid] varchar(max) NULL DEFAULT '',
+        [gp_grpdesc] varchar(max) NULL DEFAULT '',
+        [gp_sysid] varchar(max) NULL DEFAULT '',
         [cruise] bit NOT NULL DEFAULT 0,
-        [cos] varchar(max) NOT NULL DEFAULT '',
+        [cos] varchar(max) NULL DEFAULT '',
         [manager] bit NOT NULL DEFAULT 0,
         [privacc] bit NOT NULL DEFAULT 0,
         [spmaccess] numeric(20,6) NOT NULL DEFAULT 0,
         [pdmuser] bit NOT NULL DEFAULT 0,
         [cruisepdm] bit NOT NULL DEFAULT 0,
-        [access] varchar(max) NOT NULL DEFAULT '',
+        [access] varchar(max) NULL DEFAULT '',
         [count1] numeric(20,6) NOT NULL DEFAULT 0,
         [count2] numeric(20,6) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,

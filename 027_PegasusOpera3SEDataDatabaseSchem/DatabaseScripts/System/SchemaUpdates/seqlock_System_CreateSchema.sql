@@ -7,13 +7,13 @@ SET @partialUpdate = 0
 SET @version = 'p6ey4MFIEnEwdqLX7WL2zFxJxq4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqlock]') IS NULL
     CREATE TABLE [seqlock] (
-        [lk_userid] varchar(max) NOT NULL DEFAULT '',
-        [lk_code] varchar(max) NOT NULL DEFAULT '',
-        [lk_process] varchar(max) NOT NULL DEFAULT '',
-        [lk_co] varchar(max) NOT NULL DEFAULT '',
+        [lk_userid] varchar(max) NULL DEFAULT '',
+        [lk_code] varchar(max) NULL DEFAULT '',
+        [lk_process] varchar(max) NULL DEFAULT '',
+        [lk_co] varchar(max) NULL DEFAULT '',
         [lk_crash] bit NOT NULL DEFAULT 0,
-        [lk_tidy] varchar(max) NOT NULL DEFAULT '',
-        [lk_sessionid] varchar(max) NOT NULL DEFAULT '',
+        [lk_tidy] varchar(max) NULL DEFAULT '',
+        [lk_sessionid] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'NlJVJZyalR5y7KvKhELbv4Rija8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqmsgdist]') IS NULL
     CREATE TABLE [seqmsgdist] (
-        [md_usrgrp] varchar(max) NOT NULL DEFAULT '',
-        [md_msgid] varchar(max) NOT NULL DEFAULT '',
-        [md_rectype] varchar(max) NOT NULL DEFAULT '',
+        [md_usrgrp] varchar(max) NULL DEFAULT '',
+        [md_msgid] varchar(max) NULL DEFAULT '',
+        [md_rectype] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

@@ -8,7 +8,7 @@ SET @version = 'c8yvB/5gge/yoKrO49jhNnFGRbE' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sequrmap]') IS NULL
     CREATE TABLE [sequrmap] (
         [userid] int NOT NULL DEFAULT 0,
-        [rolename] varchar(max) NOT NULL DEFAULT '',
+        [rolename] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,

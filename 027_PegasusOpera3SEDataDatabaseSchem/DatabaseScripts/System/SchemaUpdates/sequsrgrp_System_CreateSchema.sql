@@ -7,9 +7,9 @@ SET @partialUpdate = 0
 SET @version = 'hp00xk3HNjQMGbRuKivZAZWIMi4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sequsrgrp]') IS NULL
     CREATE TABLE [sequsrgrp] (
-        [ug_grpid] varchar(max) NOT NULL DEFAULT '',
-        [ug_user] varchar(max) NOT NULL DEFAULT '',
-        [ug_sysid] varchar(max) NOT NULL DEFAULT '',
+        [ug_grpid] varchar(max) NULL DEFAULT '',
+        [ug_user] varchar(max) NULL DEFAULT '',
+        [ug_sysid] varchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
