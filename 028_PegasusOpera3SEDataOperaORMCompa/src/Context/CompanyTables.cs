@@ -1219,6 +1219,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
         // alias of that member, so it locks the same table; the others have codes of their own and,
         // like any member with no case in GetTableNameFromTableEnum, give an empty table name.
         ACListUpdates = 12787061771386278305,
+        SystemSpoolControl = SystemSpoolControls,
         AEntry = CashbookEntries,
         AEntryOrig = 8729101126649454161,
         ANoml = CashbookNominalTransfers,
@@ -1435,5 +1436,18 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
         sahist = 6655554255880017801,
         sequence = 17809892110814876504,
         sname = SalesAccounts,
+        // Other names the server helpers (025) use.
+        CostingType = CostingTypes,
+        ExchangeRate = SystemExchangeRates,
+        NominalBank = NominalBanks,
+        SLADLOpts = SalesDebtMgmtOptions,
+        SalesDebtMgmtOption = SalesDebtMgmtOptions,
+        SalesLookup = SalesLookups,
+        SopHeader = SOPHeaders,
+        StockWarehouse = StockWarehouses,
+        SystemVatSubmissionsTable = SystemVatSubmissions,
+        ZNotes = SystemNotes,
+        ZPool = SystemSpoolControls,
+        wPayD = PayrollPaymentsDeductns,
     }
 }

@@ -6,6 +6,25 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Core
 	public enum TableLockingMode
 	{
 		Shared = 20,
-		Exclusive = 10
+		Exclusive = 10,
+
+		// Other names the server helpers (025) lock under.
+		ExclusiveMultisession = Exclusive,
+		FailWithException = Exclusive,
+		LockForUpdate = Exclusive,
+		LockForUpdateAndDelete = Exclusive,
+		Pessimistic_Write = Exclusive,
+		Table = Exclusive,
+		WaitForLock = Exclusive,
+		WriteExclusive = Exclusive,
+		PessimisticReadNolockWait = Shared,
+		SHARED = Shared,
+		// Names the OperaDips processes use (part 023): Implicit locks shared, the others exclusively.
+		Implicit = Shared,
+		W = Exclusive,
+		Lock = Exclusive,
+		LockIgnore = Exclusive,
+		Pessimistic = Exclusive,
+		Lock_MERGE_OR_SERIALIZABLE_Tables_With_NoLock_NORMAL_Tables = Exclusive,
 	}
 }

@@ -260,5 +260,12 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Context
 		// Names the OperaDips processes use (part 023).
 		SysNotificationDetail = SystemNotificationDetails,
 		SysCredentials = 2824623686973269184,
+		// Names the server helpers use (part 025).
+		SEQURMAP = SystemUserRoleMaps,
+		SystemCompanyControl = SystemCompanyControls,
+		SystemNotification = SystemNotifications,
+		SystemReportPrinterTable = SystemReportPrinterTables,
+		SystemUserControl = SystemUserControls,
+		SystemUserRoleMap = SystemUserRoleMaps,
 	}
 }
