@@ -15,7 +15,7 @@ namespace SqlServerStandIn
 {
     internal sealed partial class Session
     {
-        private sealed class ReturnSignal : Exception { public int Value; }
+        private sealed class ReturnSignal : Exception { public object Result; }
 
         private sealed class ProcArg
         {
@@ -451,7 +451,7 @@ namespace SqlServerStandIn
                 case BreakStatement _: throw new BreakSignal();
                 case ContinueStatement _: throw new ContinueSignal();
                 case ReturnStatement rt:
-                    throw new ReturnSignal { Value = rt.Expression != null ? Convert.ToInt32(Eval(rt.Expression, t) ?? 0) : 0 };
+                    throw new ReturnSignal { Result = rt.Expression != null ? Eval(rt.Expression, t) : null };
                 case ProcedureStatementBody proc:
                     {
                         // CREATE / ALTER / CREATE OR ALTER PROCEDURE: the text is kept and parsed again when called.
@@ -471,6 +471,37 @@ namespace SqlServerStandIn
                         Done(w, inProc, 0, 0, false);
                         break;
                     }
+                case FunctionStatementBody fn:
+                    {
+                        // CREATE / ALTER FUNCTION (scalar): kept with the procedures, and made a SQLite function
+                        // whose body this interpreter runs.
+                        if (!(fn.ReturnType is ScalarFunctionReturnType))
+                            throw new SqlError(40000, "The SQL Server stand-in supports scalar functions only.");
+                        string name = Translator.PlainTableName(fn.Name);
+                        using (var cmd = Connection.CreateCommand())
+                        {
+                            cmd.CommandText = "INSERT OR REPLACE INTO " + ProcedureTable + " (name, definition) VALUES ($n, $d)";
+                            cmd.Parameters.AddWithValue("$n", name);
+                            cmd.Parameters.AddWithValue("$d", t.Text(fn));
+                            cmd.ExecuteNonQuery();
+                        }
+                        RegisterFunction(name, t.Text(fn));
+                        Done(w, inProc, 0, 0, false);
+                        break;
+                    }
+                case DropFunctionStatement df:
+                    foreach (var o in df.Objects)
+                    {
+                        using (var cmd = Connection.CreateCommand())
+                        {
+                            cmd.CommandText = "DELETE FROM " + ProcedureTable + " WHERE name = $n";
+                            cmd.Parameters.AddWithValue("$n", Translator.PlainTableName(o));
+                            if (cmd.ExecuteNonQuery() == 0 && !df.IsIfExists)
+                                throw new SqlError(3701, "Cannot drop the function '" + Translator.PlainTableName(o) + "', because it does not exist or you do not have permission.");
+                        }
+                    }
+                    Done(w, inProc, 0, 0, false);
+                    break;
                 case DropProcedureStatement dp:
                     foreach (var o in dp.Objects)
                     {
@@ -740,6 +771,7 @@ namespace SqlServerStandIn
             Connection = connection;
             string old = Database;
             Database = found;
+            RegisterFunctions();
             SchemaChanged();
             w.EnvChange(1, found, old);
             w.Message(false, 5701, 2, 0, "Changed database context to '" + found + "'.");
@@ -852,6 +884,59 @@ namespace SqlServerStandIn
             }
         }
 
+        /// <summary>Makes the scalar functions kept in the database callable from SQLite (on opening it).</summary>
+        public void RegisterFunctions()
+        {
+            var found = new List<(string, string)>();
+            using (var cmd = Connection.CreateCommand())
+            {
+                cmd.CommandText = "SELECT name, definition FROM " + ProcedureTable;
+                using (var r = cmd.ExecuteReader()) while (r.Read()) found.Add((r.GetString(0), r.GetString(1)));
+            }
+            foreach (var (name, definition) in found)
+            {
+                if (definition.TrimStart().StartsWith("CREATE", StringComparison.OrdinalIgnoreCase) &&
+                    System.Text.RegularExpressions.Regex.IsMatch(definition, @"^\s*(CREATE|ALTER)(\s+OR\s+ALTER)?\s+FUNCTION", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                    RegisterFunction(name, definition);
+            }
+        }
+
+        private void RegisterFunction(string name, string definition)
+        {
+            var connection = Connection;
+            connection.CreateFunction(name, (object[] args) => CallFunction(name, definition, args));
+        }
+
+        /// <summary>Runs a scalar function's body with its parameters set from the arguments.</summary>
+        private object CallFunction(string name, string definition, object[] args)
+        {
+            var saved = _variables;
+            var scope = new Dictionary<string, Variable>(StringComparer.OrdinalIgnoreCase);
+            _variables = scope;
+            try
+            {
+                var t = Parse(definition, out var statements);
+                var body = (FunctionStatementBody)statements[0];
+                for (int i = 0; i < body.Parameters.Count; i++)
+                {
+                    var p = body.Parameters[i];
+                    object value = i < args.Length && !(args[i] is DBNull) ? args[i] : (p.Value != null ? Eval(p.Value, t) : null);
+                    scope[p.VariableName.Value] = new Variable { Type = Translator.FromDataType(p.DataType), Value = value };
+                }
+                var sink = new TdsWriter();
+                try
+                {
+                    foreach (var s in body.StatementList?.Statements ?? new List<TSqlStatement>()) Exec(s, t, sink, true);
+                }
+                catch (ReturnSignal r) { return r.Result; }
+                return null;
+            }
+            finally
+            {
+                _variables = saved;
+            }
+        }
+
         /// <summary>Runs a stored procedure kept by CREATE PROCEDURE; returns its RETURN value.</summary>
         private int CallProcedure(string name, List<ProcArg> args, TdsWriter w, out Dictionary<string, Variable> scope)
         {
@@ -891,7 +976,7 @@ namespace SqlServerStandIn
                 {
                     foreach (var s in body.StatementList?.Statements ?? new List<TSqlStatement>()) Exec(s, t, w, true);
                 }
-                catch (ReturnSignal r) { return r.Value; }
+                catch (ReturnSignal r) { return r.Result == null ? 0 : Convert.ToInt32(r.Result); }
                 return 0;
             }
             finally

@@ -211,6 +211,7 @@ namespace SqlServerStandIn
                 string found = _databases.Find(database) ?? throw new SqlError(4060, "Cannot open database \"" + database + "\" requested by the login. The login failed.", 11);
                 Connection = _databases.Open(found, this);
                 Database = _loginDatabase = found;
+                RegisterFunctions();
             }
             catch (SqlError e)
             {
@@ -254,6 +255,7 @@ namespace SqlServerStandIn
                 Connection?.Dispose();
                 Connection = _databases.Open(_loginDatabase, this);
                 Database = _loginDatabase;
+                RegisterFunctions();
             }
             w.EnvChangeBytes(18, new byte[0], new byte[0]);
         }

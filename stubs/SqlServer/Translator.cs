@@ -669,6 +669,12 @@ namespace SqlServerStandIn
                 string name = node.FunctionName.Value.ToUpperInvariant();
                 string Args(int skip) => string.Join(", ", node.Parameters.Skip(skip).Select(_t.Render));
                 string Rest() => _t.Render(node.FunctionName.LastTokenIndex + 1, node.LastTokenIndex);
+                if (node.CallTarget != null)
+                {
+                    // dbo.fn(...): SQLite functions have no schema.
+                    _t.Add(node, () => Quote(node.FunctionName.Value) + Rest());
+                    return;
+                }
                 switch (name)
                 {
                     case "ISNULL": _t.Add(node, () => "ifnull" + Rest()); break;
