@@ -1,9 +1,11 @@
-// Stand-in for EntityFramework.Extended's batch extension Delete(): deletes every row the query
-// selects, at once, and returns how many. Done with EF6 itself: the query's ObjectContext loads the
-// rows, marks them deleted and saves.
+// Stand-in for EntityFramework.Extended's batch extensions Delete() and Update(expr): deletes, or
+// sets the members the expression names on, every row the query selects, at once, and returns how
+// many. Done with EF6 itself: the query's ObjectContext loads the rows, deletes or changes them and
+// saves.
 using System;
 using System.Data.Entity.Core.Objects;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Reflection;
 
 namespace EntityFramework.Extensions
@@ -18,6 +20,41 @@ namespace EntityFramework.Extensions
             foreach (var row in rows)
             {
                 context.DeleteObject(row);
+            }
+            context.SaveChanges();
+            return rows.Count;
+        }
+
+        /// <summary>
+        /// The expression is a member initialiser (x => new T { A = ..., B = x.C + 1 }); each named
+        /// member gets its value worked out from the row it is set on.
+        /// </summary>
+        public static int Update<TEntity>(this IQueryable<TEntity> source, Expression<Func<TEntity, TEntity>> updateExpression) where TEntity : class
+        {
+            if (!(updateExpression.Body is MemberInitExpression init))
+            {
+                throw new ArgumentException("Update() needs a member initialiser expression.", nameof(updateExpression));
+            }
+
+            var setters = init.Bindings.OfType<MemberAssignment>()
+                .Select(b => new
+                {
+                    Property = (PropertyInfo)b.Member,
+                    Value = Expression.Lambda<Func<TEntity, object>>(Expression.Convert(b.Expression, typeof(object)), updateExpression.Parameters).Compile()
+                })
+                .ToList();
+
+            ObjectQuery<TEntity> query = ToObjectQuery(source);
+            ObjectContext context = query.Context;
+            var rows = query.ToList();
+            foreach (var row in rows)
+            {
+                // Values are all worked out from the row as it was before any member is set.
+                var values = setters.Select(s => s.Value(row)).ToList();
+                for (int i = 0; i < setters.Count; i++)
+                {
+                    setters[i].Property.SetValue(row, values[i]);
+                }
             }
             context.SaveChanges();
             return rows.Count;
@@ -45,7 +82,7 @@ namespace EntityFramework.Extensions
                 return (ObjectQuery<TEntity>)((IQueryProvider)((IQueryable)objectContext.CreateObjectSet<TEntity>()).Provider).CreateQuery<TEntity>(source.Expression);
             }
 
-            throw new InvalidOperationException("Delete() needs an Entity Framework query.");
+            throw new InvalidOperationException("Delete() and Update() need an Entity Framework query.");
         }
     }
 }

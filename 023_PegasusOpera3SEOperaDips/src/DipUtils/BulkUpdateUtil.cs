@@ -196,7 +196,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
         /// with xxx being the RecordId on the table of the entity. 
         /// This is passed to SQL Server as a single parameter and then used to build a IN clause.
         /// </summary>
-        public int DeleteRecords<T>(CompanyDatabase context, Expression<Func<T, bool>> predicate, Expression<Func<T, int>> selection, string taskName, bool sendProgressUpdate) where T : CoreModelClass
+        public int DeleteRecords<T>(CompanyDatabase context, Expression<Func<T, bool>> predicate, Expression<Func<T, int>> selection, string taskName, bool sendProgressUpdate = true) where T : CoreModelClass
         {
             // CoreObjects must be set before this method is called, because trace logging happens
             // ahead of every other check.
@@ -430,7 +430,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
         /// 2. Breaks up the list/records into blocks and creates a filter clause then performs the update. This treats the records as an IN ID(xxx,xxx,xxx,xxx). 
         /// with xxx being the RecordId on the table of the entity. 
         /// </summary>
-        public int UpdateRecords<T>(CompanyDatabase context, Expression<Func<T, bool>> predicate, Expression<Func<T, T>> updateExpression, Expression<Func<T, int>> selection, string taskName, bool sendProgressUpdate) where T : CoreModelClass
+        public int UpdateRecords<T>(CompanyDatabase context, Expression<Func<T, bool>> predicate, Expression<Func<T, T>> updateExpression, Expression<Func<T, int>> selection, string taskName, bool sendProgressUpdate = true) where T : CoreModelClass
         {
             // CoreObjects must be set before this method is called, because of the trace logging
             // here.
