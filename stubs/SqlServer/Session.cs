@@ -88,7 +88,7 @@ namespace SqlServerStandIn
 
         private void Handle(TdsMessage m, TdsWriter w)
         {
-            if (m.ResetConnection && m.Type != 0x12 && m.Type != 0x10) ResetConnection(w);
+            if (m.ResetConnection && m.Type != 0x12 && m.Type != 0x10) ResetConnection(w, m.KeepTransaction);
             switch (m.Type)
             {
                 case 0x12: PreLogin(m.Data, w); break;
@@ -245,9 +245,9 @@ namespace SqlServerStandIn
             _log.WriteLine("session " + Spid + ": login " + User + " to " + Database + " (" + AppName + ")");
         }
 
-        private void ResetConnection(TdsWriter w)
+        private void ResetConnection(TdsWriter w, bool keepTransaction)
         {
-            if (_transaction != 0) RollbackTransaction(null, null);
+            if (_transaction != 0 && !keepTransaction) RollbackTransaction(null, null);
             _noCount = false;
             _prepared.Clear();
             if (!Database.Equals(_loginDatabase, StringComparison.OrdinalIgnoreCase))
@@ -309,6 +309,7 @@ namespace SqlServerStandIn
             var r = new TdsReader(data);
             r.AllHeaders();
             ushort type = r.UShort();
+            Trace("transaction request", type switch { 5 => "begin", 7 => "commit", 8 => "rollback", 9 => "save", _ => type.ToString() });
             try
             {
                 switch (type)

@@ -14,6 +14,7 @@ namespace SqlServerStandIn
     {
         public byte Type;
         public bool ResetConnection;
+        public bool KeepTransaction;   // reset that leaves the transaction open (RESETCONNECTIONSKIPTRAN)
         public byte[] Data;
         public SmpChannel Channel;
     }
@@ -27,6 +28,7 @@ namespace SqlServerStandIn
         public MemoryStream Pending = new MemoryStream();
         public byte PendingType;
         public bool PendingReset;
+        public bool PendingKeepTransaction;
     }
 
     /// <summary>Packet layer over one TCP stream.</summary>
@@ -106,6 +108,7 @@ namespace SqlServerStandIn
                 {
                     channel.PendingType = header[0];
                     channel.PendingReset = (header[1] & 0x18) != 0;
+                    channel.PendingKeepTransaction = (header[1] & 0x10) != 0;
                 }
                 channel.Pending.Write(body, 0, body.Length);
                 if ((header[1] & 0x01) != 0)
@@ -114,6 +117,7 @@ namespace SqlServerStandIn
                     {
                         Type = channel.PendingType,
                         ResetConnection = channel.PendingReset,
+                        KeepTransaction = channel.PendingKeepTransaction,
                         Data = channel.Pending.ToArray(),
                         Channel = channel
                     };
