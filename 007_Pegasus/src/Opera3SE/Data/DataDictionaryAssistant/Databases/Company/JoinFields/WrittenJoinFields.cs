@@ -2,7 +2,7 @@
 // first commit holds, in the pattern of the existing join fields. Each names the parent and child columns
 // of one matching pair. Where the ORM models (part 028) show the link, the pair is taken from them; the
 // others pair the parent table's key column (as the existing join fields of that parent name it) with the
-// child column that carries it, matched by the column names, and are unconfirmed.
+// child column that carries it, matched by the column names and captions, and are unconfirmed.
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 
 namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFields
@@ -114,9 +114,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ccatg_cname_StockCategory_StockItems1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "cn_estore";
+        string IDataDictionaryJoinField.ChildValue => "cn_catag";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "cg_estore";
+        string IDataDictionaryJoinField.ParentValue => "cg_code";
     }
 
     public class cfact_cname_StockProfile_StockItems1 : IDataDictionaryJoinField
@@ -170,9 +170,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cgline_crline_StockGRNLine_StockRTVLines1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "ri_account";
+        string IDataDictionaryJoinField.ChildValue => "ri_cgline";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "ci_account";
+        string IDataDictionaryJoinField.ParentValue => "ci_chref";
     }
 
     public class cgline_ctran_StockGRNLine_StockTransaction1 : IDataDictionaryJoinField
@@ -194,9 +194,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class chead_cline_WorksOrder_BOMWOrderLines1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "cy_alloqty";
+        string IDataDictionaryJoinField.ChildValue => "cy_cxref";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "cx_alloqty";
+        string IDataDictionaryJoinField.ParentValue => "cx_ref";
     }
 
     public class clist_cdetl_StockPriceList_StockPriceDetails1 : IDataDictionaryJoinField
@@ -386,15 +386,15 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cname_ialloc_StockItem_SOPAllocations1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "it_anal";
+        string IDataDictionaryJoinField.ChildValue => "it_stock";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "cn_anal";
+        string IDataDictionaryJoinField.ParentValue => "cn_ref";
     }
 
     public class cname_itran_StockItem_SOPTransactions1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "it_exref";
+        string IDataDictionaryJoinField.ChildValue => "it_stock";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cn_ref";
     }
@@ -434,7 +434,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cname_sanal_Product_SalesAnalysisSet1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "sa_trref";
+        string IDataDictionaryJoinField.ChildValue => "sa_product";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cn_ref";
     }
@@ -450,7 +450,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cstwh_cgline_StockPerWarehouse_StockGRNLines1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "ci_chref";
+        string IDataDictionaryJoinField.ChildValue => "ci_cnref";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cs_ref";
     }
@@ -474,9 +474,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cstwh_chval_StockPerWarehouse_StockHistoricalStocks2 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "cj_bin";
+        string IDataDictionaryJoinField.ChildValue => "cj_loc";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "cs_bin";
+        string IDataDictionaryJoinField.ParentValue => "cs_whar";
     }
 
     public class cstwh_ctrack_StockPerWarehouse_StockTrackingOfItems1 : IDataDictionaryJoinField
@@ -490,7 +490,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cstwh_ctrack_StockPerWarehouse_StockTrackingOfItems2 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "ck_whar";
+        string IDataDictionaryJoinField.ChildValue => "ck_cwref";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cs_whar";
     }
@@ -506,7 +506,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cstwh_dmline_StockPerWarehouse_POPModelOrderLines2 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "do_whar";
+        string IDataDictionaryJoinField.ChildValue => "do_cwcode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cs_whar";
     }
@@ -514,7 +514,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cstwh_doline_StockPerWarehouse_POPOrderLines1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "do_cmprefd";
+        string IDataDictionaryJoinField.ChildValue => "do_cnref";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cs_ref";
     }
@@ -522,7 +522,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cstwh_doline_StockPerWarehouse_POPOrderLines2 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "do_whar";
+        string IDataDictionaryJoinField.ChildValue => "do_cwcode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cs_whar";
     }
@@ -538,7 +538,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cstwh_jbline_StockPerWarehouse_CostingBatchDetails2 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "jb_whar";
+        string IDataDictionaryJoinField.ChildValue => "jb_stwh";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cs_whar";
     }
@@ -554,7 +554,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cstwh_jwipr_StockPerWarehouse_CostingWorkInProgressItems2 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "jw_whar";
+        string IDataDictionaryJoinField.ChildValue => "jw_stwh";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cs_whar";
     }
@@ -602,7 +602,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cware_cgline_StockWarehouse_StockGRNLines1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "ci_code";
+        string IDataDictionaryJoinField.ChildValue => "ci_bkware";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cw_code";
     }
@@ -610,7 +610,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cware_chval_Warehouse_StockHistoricalStocks1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "cj_code";
+        string IDataDictionaryJoinField.ChildValue => "cj_loc";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cw_code";
     }
@@ -618,7 +618,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cware_crline_WarehouseReturnedFrom_StockRTVLines1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "ri_code";
+        string IDataDictionaryJoinField.ChildValue => "ri_retware";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cw_code";
     }
@@ -626,7 +626,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cware_csplit_Warehouse_StockBatchSplits1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "cz_code";
+        string IDataDictionaryJoinField.ChildValue => "cz_cwref";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cw_code";
     }
@@ -658,15 +658,15 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cware_ihead_Warehouse_SOPHeaders1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "ih_edi";
+        string IDataDictionaryJoinField.ChildValue => "ih_loc";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "cw_edi";
+        string IDataDictionaryJoinField.ParentValue => "cw_code";
     }
 
     public class cware_itran_LineWarehouse_SOPTransactions1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "it_comcode";
+        string IDataDictionaryJoinField.ChildValue => "it_cwcode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cw_code";
     }
@@ -682,7 +682,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class cware_jwipr_StockWarehouse_CostingWorkInProgressItems1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "jw_ccode";
+        string IDataDictionaryJoinField.ChildValue => "jw_stwh";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "cw_code";
     }
@@ -706,7 +706,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class dmactres_dmactiv_CRMActivityResult_CRMActivities1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "n_code";
+        string IDataDictionaryJoinField.ChildValue => "result";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "code";
     }
@@ -714,9 +714,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class dmacttype_dmactiv_CRMActivityType_CRMActivities1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "activcolor";
+        string IDataDictionaryJoinField.ChildValue => "activtype";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "activcolor";
+        string IDataDictionaryJoinField.ParentValue => "code";
     }
 
     public class dmcont_dmactcont_CRMContact_CRMContactActivities1 : IDataDictionaryJoinField
@@ -786,7 +786,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class hethnc_hname_EthnicOrigin_PersonnelEmployees1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "hr_code";
+        string IDataDictionaryJoinField.ChildValue => "hr_ethnico";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "he_code";
     }
@@ -794,15 +794,15 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class hjobs_hjhtrn_PersonnelJobsFile_PersonnelJobDetails1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "hj_hours";
+        string IDataDictionaryJoinField.ChildValue => "hj_jcode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "hz_hours";
+        string IDataDictionaryJoinField.ParentValue => "hz_code";
     }
 
     public class hmarrd_hname_MaritalStatus_PersonnelEmployees1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "hr_code";
+        string IDataDictionaryJoinField.ChildValue => "hr_marital";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "hy_code";
     }
@@ -858,17 +858,17 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ihead_itran_SOPHeader_SOPTransactions1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "it_job";
+        string IDataDictionaryJoinField.ChildValue => "it_doc";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "ih_job";
+        string IDataDictionaryJoinField.ParentValue => "ih_doc";
     }
 
     public class iwxhead_iwxtran_PegasusWebXchangeMobileOrderHeader_PegasusWebXchangeMobileOrderDetails1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "iu_due";
+        string IDataDictionaryJoinField.ChildValue => "iu_parent";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "ii_due";
+        string IDataDictionaryJoinField.ParentValue => "id";
     }
 
     public class jbhead_jbline_CostingBatchHeader_CostingBatchDetails1 : IDataDictionaryJoinField
@@ -986,7 +986,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class jcline_jwipr_CostingJobDetail_CostingWorkInProgressItems1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "id";
+        string IDataDictionaryJoinField.ChildValue => "jw_jclinid";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "id";
     }
@@ -994,7 +994,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class jcline_pline_CostingJobDetail_PurchasePirLinesDetails1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "id";
+        string IDataDictionaryJoinField.ChildValue => "pl_jlineid";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "id";
     }
@@ -1170,7 +1170,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class nacnt_znotes_NominalAccounts_NominalAccountNotes1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "zn_acnt";
+        string IDataDictionaryJoinField.ChildValue => "zn_account";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "na_acnt";
     }
@@ -1178,17 +1178,17 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class nacnt_znotes_NominalAccounts_NominalAccountNotes2 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "zn_cntr";
-        FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "na_cntr";
+        string IDataDictionaryJoinField.ChildValue => "zn_module";
+        FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Literal;
+        string IDataDictionaryJoinField.ParentValue => "N";
     }
 
     public class nacnt_znotes_NominalAccounts_NominalAccountNotes3 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "zn_type";
+        string IDataDictionaryJoinField.ChildValue => "zn_account";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "na_type";
+        string IDataDictionaryJoinField.ParentValue => "na_cntr";
     }
 
     public class nbank_aentry_NominalBank_CashbookEntries1 : IDataDictionaryJoinField
@@ -1466,9 +1466,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class phead_pmatch_PurchasePirHeader_PurchasePirMatchTables1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "pm_posted";
+        string IDataDictionaryJoinField.ChildValue => "pm_plref";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "ph_posted";
+        string IDataDictionaryJoinField.ParentValue => "ph_trref";
     }
 
     public class plook_phead_PurchaseLookup_PurchasePirHeaders1 : IDataDictionaryJoinField
@@ -1546,7 +1546,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class pname_jwipr_PurchaseAccount_CostingWorkInProgressItems1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "jw_account";
+        string IDataDictionaryJoinField.ChildValue => "jw_placc";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "pn_account";
     }
@@ -1602,7 +1602,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ppurch_cname_PurchaseSupplyCode_StockItems1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "cn_acode";
+        string IDataDictionaryJoinField.ChildValue => "cn_panal";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "pp_acode";
     }
@@ -1610,7 +1610,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ppurch_hpanal_PurchaseSupplyCode_PurchaseHistories1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "pa_acode";
+        string IDataDictionaryJoinField.ChildValue => "pa_supanal";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "pp_acode";
     }
@@ -1618,7 +1618,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ppurch_jbline_PurchaseSupplyCode_CostingBatchDetails1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "jb_acode";
+        string IDataDictionaryJoinField.ChildValue => "jb_pcode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "pp_acode";
     }
@@ -1626,7 +1626,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ppurch_jwipr_PurchaseSupplyCode_CostingWorkInProgressItems1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "jw_acode";
+        string IDataDictionaryJoinField.ChildValue => "jw_pcode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "pp_acode";
     }
@@ -1634,7 +1634,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ppurch_pline_PurchaseSupplyCode_PurchasePirLinesDetails1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "pl_acode";
+        string IDataDictionaryJoinField.ChildValue => "pl_ancode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "pp_acode";
     }
@@ -1642,7 +1642,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ppurch_pname_PurchaseSupplyCode_PurchaseAccountsPls1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "pn_acode";
+        string IDataDictionaryJoinField.ChildValue => "pn_defsupp";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "pp_acode";
     }
@@ -1738,9 +1738,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class sname_slcmacts_SalesAccountsSl_SalesCMDiaryActions1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "sm_email";
+        string IDataDictionaryJoinField.ChildValue => "sm_customr";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "sn_email";
+        string IDataDictionaryJoinField.ParentValue => "sn_account";
     }
 
     public class sname_stran_SalesAccountsSl_SalesTransactions1 : IDataDictionaryJoinField
@@ -1754,7 +1754,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ssale_cname_SalesCode_StockItems1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "cn_acode";
+        string IDataDictionaryJoinField.ChildValue => "cn_anal";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "ss_acode";
     }
@@ -1762,7 +1762,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ssale_hsanal_SalesCode_SalesHistories1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "sa_acode";
+        string IDataDictionaryJoinField.ChildValue => "sa_ancode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "ss_acode";
     }
@@ -1770,7 +1770,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ssale_ialloc_SalesCode_SOPAllocations1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "it_acode";
+        string IDataDictionaryJoinField.ChildValue => "it_anal";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "ss_acode";
     }
@@ -1778,7 +1778,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ssale_itran_SalesCode_SOPTransactions1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "it_acode";
+        string IDataDictionaryJoinField.ChildValue => "it_anal";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "ss_acode";
     }
@@ -1786,7 +1786,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ssale_jbline_SalesCode_CostingBatchDetails1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "jb_acode";
+        string IDataDictionaryJoinField.ChildValue => "jb_scode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "ss_acode";
     }
@@ -1794,7 +1794,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ssale_jwipr_SalesCode_CostingWorkInProgressItems1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "jw_acode";
+        string IDataDictionaryJoinField.ChildValue => "jw_scode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "ss_acode";
     }
@@ -1802,7 +1802,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ssale_sanal_SalesCode_SalesAnalysisSet1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "sa_acode";
+        string IDataDictionaryJoinField.ChildValue => "sa_ancode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "ss_acode";
     }
@@ -1826,7 +1826,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class vcntry_cname_OriginCountry_StockItems1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "cn_country";
+        string IDataDictionaryJoinField.ChildValue => "cn_cntorig";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "vt_country";
     }
@@ -1834,7 +1834,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class vcntry_itran_OriginCountry_SOPTransactions1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "it_country";
+        string IDataDictionaryJoinField.ChildValue => "it_cntorig";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "vt_country";
     }
@@ -1842,7 +1842,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class vcntry_pname_ECVATCountry_PurchaseAccountsPls1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "pn_country";
+        string IDataDictionaryJoinField.ChildValue => "pn_ctry";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "vt_country";
     }
@@ -1858,7 +1858,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class vcntry_sname_ECVATCountry_SalesAccountsSls1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "sn_country";
+        string IDataDictionaryJoinField.ChildValue => "sn_ctry";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "vt_country";
     }
@@ -1866,15 +1866,15 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class vcomm_cname_Commodity_StockItems1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "cn_key1";
+        string IDataDictionaryJoinField.ChildValue => "cn_comcode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "vc_key1";
+        string IDataDictionaryJoinField.ParentValue => "vc_commod";
     }
 
     public class vcomm_itran_Commodity_SOPTransactions1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "it_commod";
+        string IDataDictionaryJoinField.ChildValue => "it_comcode";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "vc_commod";
     }
@@ -2026,7 +2026,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class wname_jwipr_PayrollEmployee_CostingWorkInProgressItems1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "jw_stref";
+        string IDataDictionaryJoinField.ChildValue => "jw_wgemp";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "wn_ref";
     }
@@ -2154,7 +2154,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class wname_whtran_Employee_PayrollTransactionHistories1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "whtran_ref";
+        string IDataDictionaryJoinField.ChildValue => "w4_ref";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "wn_ref";
     }
@@ -2242,7 +2242,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class wpayd_jwipr_PayrollPayment_CostingWorkInProgressItems1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "jw_cde";
+        string IDataDictionaryJoinField.ChildValue => "jw_wgpay";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "wy_cde";
     }
@@ -2250,7 +2250,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class wpayd_whtran_PaymentDeduction_PayrollTransactionHistories1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "whtran_cde";
+        string IDataDictionaryJoinField.ChildValue => "w4_trncde";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
         string IDataDictionaryJoinField.ParentValue => "wy_cde";
     }
@@ -2290,17 +2290,17 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class wprof_wenarc_PayrollProfile_PayrollEeMainArchives1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "wna_dir";
+        string IDataDictionaryJoinField.ChildValue => "wna_prof";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "wf_dir";
+        string IDataDictionaryJoinField.ParentValue => "wf_number";
     }
 
     public class wprof_wname_PayrollProfile_PayrollEmployees1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "wn_holent";
+        string IDataDictionaryJoinField.ChildValue => "wn_prof";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "wf_holent";
+        string IDataDictionaryJoinField.ParentValue => "wf_number";
     }
 
     public class wsqdhr_wesqds_SspQualifyingDayPattern_PayrollSspEmployeeQualifyingDays1 : IDataDictionaryJoinField
@@ -2322,9 +2322,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class ztax_sanal_SystemVatRate_SalesAnalysisSet1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "sa_box1";
+        string IDataDictionaryJoinField.ChildValue => "sa_anvat";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "tx_box1";
+        string IDataDictionaryJoinField.ParentValue => "tx_code";
     }
 
     public class ztax_sanal_SystemVatRate_SalesAnalysisSet2 : IDataDictionaryJoinField
@@ -2378,9 +2378,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.JoinFi
     public class zwximtse_zwximtsh_PegasusWebXchangeTimesheetEmployeeDetail_PegasusWebXchangeTimesheetPaymentDeductions1 : IDataDictionaryJoinField
     {
         FieldJoinValueTypes IDataDictionaryJoinField.ChildJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ChildValue => "zs_hours";
+        string IDataDictionaryJoinField.ChildValue => "zs_eeid";
         FieldJoinValueTypes IDataDictionaryJoinField.ParentJoinType => FieldJoinValueTypes.Field;
-        string IDataDictionaryJoinField.ParentValue => "ze_hours";
+        string IDataDictionaryJoinField.ParentValue => "id";
     }
 
     public class zwximtse_zwximtss_PegasusWebXchangeTimesheetEmployeeDetail_PegasusWebXchangeTimesheetSectionDetails1 : IDataDictionaryJoinField
