@@ -133,6 +133,12 @@ namespace Pegasus.Opera3SE.Reports.CoreReport
                 savedFilename = this.GetUniqueFilename(destinationDetails, userName);
             }
 
+            // An existing file is kept and the new output goes to the next free numbered name.
+            if (destinationDetails.File.BehaviourIfFileExists == FileExistsBehaviourTypes.RenameNew)
+            {
+                savedFilename = this.GetRenamedFilename(savedFilename);
+            }
+
             // Check against file-existence behaviour
             if (result.Success)
             {
@@ -276,6 +282,22 @@ namespace Pegasus.Opera3SE.Reports.CoreReport
             }
 
             return filename;
+        }
+
+        /// <summary>
+        /// Gets the filename itself when no such file exists, else the first free "name_n.ext" beside it
+        /// </summary>
+        /// <param name="filename">The filename asked for</param>
+        /// <returns>A filename that does not yet exist</returns>
+        private string GetRenamedFilename(string filename)
+        {
+            string renamed = filename;
+            for (int copy = 1; File.Exists(renamed); copy++)
+            {
+                renamed = Path.Combine(Path.GetDirectoryName(filename), Path.GetFileNameWithoutExtension(filename) + "_" + copy + Path.GetExtension(filename));
+            }
+
+            return renamed;
         }
 
         /// <summary>

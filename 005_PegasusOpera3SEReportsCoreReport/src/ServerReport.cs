@@ -131,7 +131,9 @@ namespace Pegasus.Opera3SE.Reports.CoreReport
     {
         OverwriteFile,
         AppendToFile,
-        CancelReport
+        CancelReport,
+        Overwrite = OverwriteFile,
+        RenameNew
     }
 
     public enum ReportDestinationTypes
@@ -141,7 +143,8 @@ namespace Pegasus.Opera3SE.Reports.CoreReport
         Word,
         Tiff,
         Excel,
-        Printer
+        Printer,
+        FileOnly
     }
 
     public class CoreReportParameter

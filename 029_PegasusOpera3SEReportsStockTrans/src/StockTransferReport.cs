@@ -4,7 +4,6 @@ using System.Linq;
 using Pegasus.Opera3SE.Reports.CoreReport;
 using Pegasus.Opera3SE.Reports.StockTransferServerReport.ReportModels;
 using Pegasus.Opera3SE.Reports.StockTransferServerReport.ReportViewers;
-using Pegasus.Opera3SE.Data.OperaORM.Shared.Models;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 
 namespace Pegasus.Opera3SE.Reports.StockTransferServerReport
