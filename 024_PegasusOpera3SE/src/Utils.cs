@@ -801,6 +801,14 @@ namespace Pegasus.Opera3SE
         }
 
         /// <summary>
+        /// The text of a value (e.g. a data reader's column) without its surrounding spaces; DBNull gives ""
+        /// </summary>
+        public static string Trim(this object value)
+        {
+            return value?.ToString().Trim();
+        }
+
+        /// <summary>
         /// Reads an object back from the XML that SerializationTools.ToXml wrote
         /// </summary>
         public static T FromXml<T>(this string xml) where T : class, new()
