@@ -827,6 +827,7 @@ namespace SqlServerStandIn
                 case "sp_addrolemember": case "sp_droprolemember": case "sp_addlogin": case "sp_droplogin": case "sp_adduser":
                 case "sp_dropuser": case "sp_grantdbaccess": case "sp_revokedbaccess": case "sp_change_users_login": case "sp_defaultdb":
                 case "sp_addsrvrolemember": case "sp_dropsrvrolemember": case "sp_password":
+                case "sp_addextendedproperty": case "sp_updateextendedproperty": case "sp_dropextendedproperty":
                     // Logins, users, roles and permissions are not kept: every login may do everything.
                     break;
                 case "sp_executesql":
@@ -1218,6 +1219,20 @@ namespace SqlServerStandIn
                         Run("CREATE UNIQUE INDEX " + Translator.Quote(table + "." + (u.ConstraintIdentifier?.Value ?? "UQ_" + Guid.NewGuid().ToString("N"))) +
                             " ON " + Translator.Quote(table) + " (" + Cols(u.Columns) + ")");
                         break;
+                    case DefaultConstraintDefinition dc when dc.Column != null:
+                        {
+                            // ADD CONSTRAINT ... DEFAULT (x) FOR col: the default goes into the column's definition.
+                            var cols = TableColumns(table);
+                            if (cols == null || !cols.TryGetValue(dc.Column.Value, out var declared)) throw new SqlError(1752, "Column '" + dc.Column.Value + "' in table '" + table + "' is invalid for creating a default constraint.");
+                            string head = Translator.Quote(dc.Column.Value) + " " + declared;
+                            string defaultSql = " DEFAULT (" + t.Render(dc.Expression) + ")";
+                            EditTableSql(table, old =>
+                            {
+                                int at = old.IndexOf(head, StringComparison.OrdinalIgnoreCase);
+                                return at < 0 ? old : old.Substring(0, at + head.Length) + defaultSql + old.Substring(at + head.Length);
+                            });
+                            break;
+                        }
                     case ForeignKeyConstraintDefinition f:
                         {
                             string constraint = (f.ConstraintIdentifier != null ? "CONSTRAINT " + Translator.Quote(f.ConstraintIdentifier.Value) + " " : "") + ForeignKeySql(f, f.Columns);

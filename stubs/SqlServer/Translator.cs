@@ -79,6 +79,12 @@ namespace SqlServerStandIn
         public string Text(TSqlFragment f)
             => string.Concat(Enumerable.Range(f.FirstTokenIndex, f.LastTokenIndex - f.FirstTokenIndex + 1).Select(i => _tokens[i].Text));
 
+        private void AddRange(int first, int last, Func<string> produce)
+        {
+            if (!_edits.TryGetValue(first, out var list)) _edits[first] = list = new List<Edit>();
+            list.Add(new Edit { Last = last, Produce = produce });
+        }
+
         public string Render(TSqlFragment f) => f == null ? "" : Render(f.FirstTokenIndex, f.LastTokenIndex);
 
         public string Render(int first, int last)
@@ -584,6 +590,15 @@ namespace SqlServerStandIn
                 _t.Add(node, () => _t.Render(node.Expression) + " AS " + Quote(node.ColumnName.Value));
             }
 
+            public override void Visit(SelectStatement node)
+            {
+                if (node.Into == null) return;
+                // SELECT ... INTO t: the statement makes the table; the query is rendered without INTO.
+                int k = node.Into.FirstTokenIndex - 1;
+                while (k > 0 && _t._tokens[k].TokenType != TSqlTokenType.Into) k--;
+                _t.AddRange(k, node.Into.LastTokenIndex, () => "");
+            }
+
             public override void Visit(SelectSetVariable node)
             {
                 _t.Add(node, () => _t.Render(node.Expression));
@@ -695,7 +710,8 @@ namespace SqlServerStandIn
                     case "OBJECT_ID":
                         _t.Add(node, () => "(SELECT rowid FROM main.sqlite_master WHERE type IN ('table','view') AND name = tsql_objname(" +
                                            _t.Render(node.Parameters[0]) + ") COLLATE NOCASE UNION ALL SELECT -rowid FROM main.__standin_procedures WHERE name = tsql_objname(" +
-                                           _t.Render(node.Parameters[0]) + ") LIMIT 1)");
+                                           _t.Render(node.Parameters[0]) + ") UNION ALL SELECT 1000000000 + rowid FROM temp.sqlite_master WHERE type = 'table' AND name = tsql_objname(" +
+                                           _t.Render(node.Parameters[0]) + ") COLLATE NOCASE LIMIT 1)");
                         break;
                 }
             }
