@@ -483,6 +483,19 @@ namespace SqlServerStandIn
 
         private QuerySpecification _currentSpec;
 
+        private bool IsDate(ScalarExpression e)
+        {
+            if (e is StringLiteral) return false;
+            var t = Safe(() => TypeOf(e, _currentSpec, 0));
+            return t != null && (t.Name == "datetime" || t.Name == "datetime2" || t.Name == "smalldatetime" || t.Name == "date");
+        }
+
+        private bool IsNumber(ScalarExpression e)
+        {
+            var t = Safe(() => TypeOf(e, _currentSpec, 0));
+            return t != null && (t.IsIntegerType || t.Name == "decimal" || t.Name == "numeric" || t.Name == "float" || t.Name == "real" || t.Name == "money");
+        }
+
         // ---------------------------------------------------------------- casts
 
         public string CastTo(DataTypeReference d, string x)
@@ -670,12 +683,19 @@ namespace SqlServerStandIn
 
             public override void Visit(BinaryExpression node)
             {
-                if (node.BinaryExpressionType != BinaryExpressionType.Add) return;
+                bool add = node.BinaryExpressionType == BinaryExpressionType.Add;
+                if (!add && node.BinaryExpressionType != BinaryExpressionType.Subtract) return;
                 _t.Add(node, () =>
                 {
-                    if (_t.IsStringy(node.FirstExpression) || _t.IsStringy(node.SecondExpression))
+                    // datetime +/- number: days, as SQL Server counts them.
+                    if (_t.IsDate(node.FirstExpression) && _t.IsNumber(node.SecondExpression))
+                        return "dateadd('day', " + (add ? "" : "-") + "(" + _t.Render(node.SecondExpression) + "), " + _t.Render(node.FirstExpression) + ")";
+                    if (add && _t.IsNumber(node.FirstExpression) && _t.IsDate(node.SecondExpression))
+                        return "dateadd('day', " + _t.Render(node.FirstExpression) + ", " + _t.Render(node.SecondExpression) + ")";
+                    string op = add ? " + " : " - ";
+                    if (add && (_t.IsStringy(node.FirstExpression) || _t.IsStringy(node.SecondExpression)))
                         return "(" + _t.Render(node.FirstExpression) + " || " + _t.Render(node.SecondExpression) + ")";
-                    return _t.Render(node.FirstExpression) + " + " + _t.Render(node.SecondExpression);
+                    return _t.Render(node.FirstExpression) + op + _t.Render(node.SecondExpression);
                 });
             }
 
@@ -737,7 +757,26 @@ namespace SqlServerStandIn
                 _t.Add(node, () =>
                 {
                     var sb = new StringBuilder("UPDATE ");
-                    sb.Append(_t.Render(node.Target)).Append(" SET ");
+                    string from = null;
+                    var conditions = new List<string>();
+                    NamedTableReference inFrom = null;
+                    if (node.FromClause != null && node.Target is NamedTableReference target)
+                    {
+                        // UPDATE t SET ... FROM t AS a JOIN b ...: SQLite names the target once, with its
+                        // alias, and takes the other tables in FROM; join conditions go to WHERE.
+                        string targetName = target.SchemaObject.BaseIdentifier.Value;
+                        var refs = new List<string>();
+                        foreach (var tr in node.FromClause.TableReferences)
+                        {
+                            string text = _t.StripTarget(tr, targetName, conditions, ref inFrom);
+                            if (text != null) refs.Add(text);
+                        }
+                        if (inFrom != null) from = refs.Count > 0 ? " FROM " + string.Join(", ", refs) : "";
+                    }
+                    if (inFrom != null)
+                        sb.Append(_t.TableName(inFrom.SchemaObject)).Append(inFrom.Alias != null ? " AS " + Quote(inFrom.Alias.Value) : "").Append(" SET ");
+                    else
+                        sb.Append(_t.Render(node.Target)).Append(" SET ");
                     sb.Append(string.Join(", ", node.SetClauses.Select(s =>
                     {
                         if (s is AssignmentSetClause a && a.Column != null)
@@ -755,8 +794,17 @@ namespace SqlServerStandIn
                         }
                         return _t.Render(s);
                     })));
-                    if (node.FromClause != null) sb.Append(' ').Append(_t.Render(node.FromClause));
-                    if (node.WhereClause != null) sb.Append(' ').Append(_t.Render(node.WhereClause));
+                    if (from != null)
+                    {
+                        sb.Append(from);
+                        if (node.WhereClause != null) conditions.Add("(" + _t.Render(node.WhereClause.SearchCondition) + ")");
+                        if (conditions.Count > 0) sb.Append(" WHERE ").Append(string.Join(" AND ", conditions));
+                    }
+                    else
+                    {
+                        if (node.FromClause != null) sb.Append(' ').Append(_t.Render(node.FromClause));
+                        if (node.WhereClause != null) sb.Append(' ').Append(_t.Render(node.WhereClause));
+                    }
                     if (node.OutputClause != null) sb.Append(_t.Returning(node.OutputClause));
                     return sb.ToString();
                 });
@@ -790,6 +838,35 @@ namespace SqlServerStandIn
                     if (node.OutputClause != null) sb.Append(_t.Returning(node.OutputClause));
                     return sb.ToString();
                 });
+            }
+        }
+
+        /// <summary>Renders a FROM item without the UPDATE's target table (found by alias or name); the
+        /// conditions of inner joins the target took part in are handed back for WHERE.</summary>
+        private string StripTarget(TableReference tr, string targetName, List<string> conditions, ref NamedTableReference found)
+        {
+            switch (tr)
+            {
+                case NamedTableReference nt when found == null &&
+                    ((nt.Alias != null && nt.Alias.Value.Equals(targetName, StringComparison.OrdinalIgnoreCase)) ||
+                     nt.SchemaObject.BaseIdentifier.Value.Equals(targetName, StringComparison.OrdinalIgnoreCase)):
+                    found = nt;
+                    return null;
+                case QualifiedJoin qj when found == null:
+                    {
+                        string first = StripTarget(qj.FirstTableReference, targetName, conditions, ref found);
+                        if (found == null) return Render(tr);
+                        if (qj.QualifiedJoinType != QualifiedJoinType.Inner)
+                            throw new SqlError(40000, "The SQL Server stand-in updates through inner joins only.");
+                        if (first == null)
+                        {
+                            conditions.Add("(" + Render(qj.SearchCondition) + ")");
+                            return Render(qj.SecondTableReference);
+                        }
+                        return first + " INNER JOIN " + Render(qj.SecondTableReference) + " ON " + Render(qj.SearchCondition);
+                    }
+                default:
+                    return Render(tr);
             }
         }
 
