@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Renletix.Connectors.Opera.DTO;
 using RENLETIX.Commands.Caching.Helpers;
 using RENLETIX.Extensions;
-using Pegasus.Common;
 using Pegasus.Opera3SE;
 using Pegasus.Opera3SE.Commands;
 using System.ComponentModel.Composition;
@@ -21,7 +20,7 @@ namespace RENLETIX
                    Author = "Renletix Software Limited",
                    AllowCallerRoles = CommandCallerTypes.ClientDLL,
                    AllowUserTypes = UserTypes.Renletix,
-                   AllowRunModes = CommandRunModes.Sync | CommandRunModes.Async,
+                   AllowRunModes = CommandRunModes.SyncOrAsync,
                    AllowDetailTypes = CommandMessageTypes.NamedStringsMessage,
                    AllowOverride = true,
                    AllowWhenNotActivated = false

@@ -1,9 +1,7 @@
 using Renletix.Connectors.Opera.DTO;
 using RENLETIX.Commands.Caching.Helpers;
 using RENLETIX.Extensions;
-using RENLETIX.Models.EcmStatutories;
 using RENLETIX.Services;
-using Pegasus.Common;
 using Pegasus.Opera3SE;
 using Pegasus.Opera3SE.Commands;
 using System.Collections.Generic;
@@ -25,7 +23,7 @@ namespace RENLETIX
                    Author = "Renletix Software Limited",
                    AllowCallerRoles = CommandCallerTypes.ClientDLL,
                    AllowUserTypes = UserTypes.Renletix,
-                   AllowRunModes = CommandRunModes.Sync | CommandRunModes.Async,
+                   AllowRunModes = CommandRunModes.SyncOrAsync,
                    AllowDetailTypes = CommandMessageTypes.NamedStringsMessage,
                    AllowOverride = true,
                    AllowWhenNotActivated = false

@@ -20,7 +20,7 @@ namespace RENLETIX
         Author = "Renletix Software Limited",
         AllowCallerRoles = CommandCallerTypes.ClientDLL,
         AllowUserTypes = UserTypes.Renletix,
-        AllowRunModes = CommandRunModes.Sync | CommandRunModes.Async,
+        AllowRunModes = CommandRunModes.SyncOrAsync,
         AllowDetailTypes = CommandMessageTypes.NamedStringsMessage,
         AllowOverride = true,
         AllowWhenNotActivated = false

@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using System.Linq;
-using Renletix.Connectors.Opera.DTO.Base;
 using Renletix.Connectors.Opera.DTO.Caching.Stock;
 using RENLETIX.Extensions;
 using Pegasus.Opera3SE;
@@ -23,7 +22,7 @@ namespace RENLETIX
        Author = "Renletix Software Limited",
        AllowCallerRoles = CommandCallerTypes.ClientDLL,
        AllowUserTypes = UserTypes.Renletix,
-       AllowRunModes = CommandRunModes.Sync | CommandRunModes.Async,
+       AllowRunModes = CommandRunModes.SyncOrAsync,
        AllowDetailTypes = CommandMessageTypes.NamedStringsMessage,
        AllowOverride = true,
        AllowWhenNotActivated = false

@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using System.Linq;
-using Renletix.Connectors.Opera.DTO.Base;
 using Renletix.Connectors.Opera.DTO.Caching.Stock;
 using RENLETIX.Extensions;
 using Pegasus.Opera3SE;
@@ -13,8 +12,8 @@ using Pegasus.Opera3SE.IMS.Messages;
 namespace RENLETIX
 {
     /// <summary>
-    /// Server command registered under this name and description; it declares no body of its own,
-    /// so its behaviour is whatever the base command provides.
+    /// Server command that returns the two settlement discount tiers of the supplier given by
+    /// "SupplierCode".
     /// </summary>
     [Export(typeof(IServerCommand))]
     [ServerCommand(
@@ -23,7 +22,7 @@ namespace RENLETIX
         Author = "Renletix Software Limited",
         AllowCallerRoles = CommandCallerTypes.ClientDLL,
         AllowUserTypes = UserTypes.Renletix,
-        AllowRunModes = CommandRunModes.Sync | CommandRunModes.Async,
+        AllowRunModes = CommandRunModes.SyncOrAsync,
         AllowDetailTypes = CommandMessageTypes.NamedStringsMessage,
         AllowOverride = true,
         AllowWhenNotActivated = false
@@ -31,7 +30,26 @@ namespace RENLETIX
 
     public class Renletix_GetSupplierDiscounts : RenletixServerCommand
     {
+        public override SimpleMessage MainBody()
+        {
+            string supplierCode = GetCommandParameter<string>("SupplierCode");
 
+            // The supplier's own terms: the row holding its account code and no profile code, as
+            // the ORM links them.
+            var discounts = TargetCompanyContext.PurchaseTermsProfiles
+                .Where(x => x.PurchaseAccountCode == supplierCode && x.TermsProfileCode == "")
+                .Select(x => new Renletix.Connectors.Opera.DTO.SupplierDiscountsDTO
+                {
+                    Settlement1Days = x.Settlement1Days,
+                    Settlement2Days = x.Settlement2Days,
+                    Settlement1Percentage = x.Settlement1Percentage,
+                    Settlement2Percentage = x.Settlement2Percentage
+                })
+                .FirstOrDefault();
+
+            // No terms give empty discounts, not a Failure, since Success rejects null.
+            return Success(discounts ?? new Renletix.Connectors.Opera.DTO.SupplierDiscountsDTO());
+        }
     }
 
 }
