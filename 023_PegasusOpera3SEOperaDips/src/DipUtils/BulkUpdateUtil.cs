@@ -32,7 +32,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
         /// Bulk Insert of records into a destination table using the connection provided
         /// If sendProgressUpate is true then assign CoreObjects and Common Request Header must have a value
         /// </summary>
-        public void BulkInsert<T>(List<T> entities, SqlConnection connection, string destinationTableName, bool sendProgressUpdate, int bulkCopyTimeout = 180, int batchSize = 10000) where T : class
+        public void BulkInsert<T>(List<T> entities, SqlConnection connection, string destinationTableName, bool sendProgressUpdate = false, int bulkCopyTimeout = 180, int batchSize = 10000, bool keepIdentity = false) where T : class
         {
             if (entities == null || entities.Count < 0)
             {
@@ -65,7 +65,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
             {
                 // The SqlBulkCopy is bound to the caller's open connection and is disposed here,
                 // but the connection itself stays open and remains owned by the caller.
-                using (var sqlBulkCopy = new SqlBulkCopy(connection))
+                using (var sqlBulkCopy = new SqlBulkCopy(connection, keepIdentity ? SqlBulkCopyOptions.KeepIdentity : SqlBulkCopyOptions.Default, null))
                 {
                     // Each DataTable column name is mapped to a destination column of the same
                     // name below. The property names of T must therefore match the table's column

@@ -25,9 +25,10 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
         private static ICoreObjects _coreObjects;
 
         /// <summary>
-        /// Each progress update is also written to the trace log with a millisecond timestamp.
+        /// Each progress update is also written to the trace log with a millisecond timestamp;
+        /// with suppressProgressUpdates it is only logged, not sent.
         /// </summary>
-        public static void SendProgressUpdate(ICoreObjects coreObjects, CommonRequestHeader requestHeader, ProgressMessage progressMessage, bool guaranteed = false)
+        public static void SendProgressUpdate(ICoreObjects coreObjects, CommonRequestHeader requestHeader, ProgressMessage progressMessage, bool suppressProgressUpdates = false)
         {
             coreObjects.Logging.WriteTrace(string.Format("{0} Progress: Bar1Max = {1}, Bar1Current = {2}, Bar2Max = {3}, Bar2Current = {4}, Ongoing = {5}, Success = {6}, Text1 = {7}, Text2 = {8}.",
                                                          DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff"),
@@ -40,7 +41,10 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
                                                          progressMessage.MessageText1,
                                                          progressMessage.MessageText2));
 
-            coreObjects.InternalMessaging.SendProgress(requestHeader, progressMessage, guaranteed);
+            if (!suppressProgressUpdates)
+            {
+                coreObjects.InternalMessaging.SendProgress(requestHeader, progressMessage, false);
+            }
         }
 
         /// <summary>
@@ -77,14 +81,14 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
         /// Opens the company database of the given system and company and tracks the connection
         /// against the session and correlation of the request; throws when it cannot be opened.
         /// </summary>
-        public static CompanyDatabase GetCompanyContext(ICoreObjects coreObjects, int systemId, string companyId, string userSessionId, string correlationId, string processName)
+        public static CompanyDatabase GetCompanyContext(ICoreObjects CoreObjects, int targetSystemId, string targetCompanyCode, string userSessionId, string correlationId, string sourceProcessName)
         {
-            var companyContext = new CompanyDatabase(coreObjects);
-            if (!companyContext.OpenDatabase(systemId, companyId))
+            var companyContext = new CompanyDatabase(CoreObjects);
+            if (!companyContext.OpenDatabase(targetSystemId, targetCompanyCode))
             {
-                throw new Exception(string.Format("Could not open company database. SystemId={0}, CompanyId={1}, ExceptionType:{2}, Message:{3}, Details:{4}.", systemId, companyId, companyContext.LastException?.ExceptionType, companyContext.LastException?.Message, companyContext.LastException?.Details));
+                throw new Exception(string.Format("Could not open company database. SystemId={0}, CompanyId={1}, ExceptionType:{2}, Message:{3}, Details:{4}.", targetSystemId, targetCompanyCode, companyContext.LastException?.ExceptionType, companyContext.LastException?.Message, companyContext.LastException?.Details));
             }
-            coreObjects.Databases.TrackCommandDataConnection(string.Format("C{0:D2}{1}", systemId, companyId), userSessionId, correlationId, null, processName);
+            CoreObjects.Databases.TrackCommandDataConnection(string.Format("C{0:D2}{1}", targetSystemId, targetCompanyCode), userSessionId, correlationId, null, sourceProcessName);
             return companyContext;
         }
 

@@ -286,7 +286,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal
                                         ForeignCurrencyDecimals =
                                             CurrencyHandler.sqg_emufunc_i(
                                                 CompanyContext,
-                                                CurrencyHandlerAction.VDP,
+                                                CurrencyHandlerAction.GD,
                                                 0.00M,
                                                 0.00M,
                                                 nominalAccount.CurrencyCode,

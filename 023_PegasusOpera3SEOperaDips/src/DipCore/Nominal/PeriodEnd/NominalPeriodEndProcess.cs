@@ -19,6 +19,7 @@ using Pegasus.Opera3SE.OperaDips.DipValidations;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.Data.OperaORM.System.Context;
 using Pegasus.Opera3SE.Data.OperaORM.System.Models;
+using SystemCompanyControl = Pegasus.Opera3SE.Data.OperaORM.System.Models.SystemCompanyControl;
 using Pegasus.Opera3SE.OperaDips.DipNotifications;
 using EntityFramework.Extensions;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.RebuildHistory;
@@ -772,8 +773,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.PeriodEnd
                     nominalPostingModel.VatAnalysis = item.VatAnalysis;
 
                     // This helper class is used to create NTRAN record.
-                    // A result which contains previous record balance and current record balance is returned.
-                    var accountBalanceResult = CreateNominalTransaction(TargetCompanyContext, nominalPostingModel);
+                    CreateNominalTransaction(TargetCompanyContext, nominalPostingModel);
                 }
 
                 // Save details records

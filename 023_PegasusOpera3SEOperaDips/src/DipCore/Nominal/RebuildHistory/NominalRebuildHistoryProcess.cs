@@ -160,7 +160,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.RebuildHistory
 
                 // Validation messages are meant for the user, so the message itself is sent to the
                 // client without the exception.
-                LogError("Failed " + ProcessName + ". " + ex.Message + ".", exception: null);
+                LogError("Failed " + ProcessName + ". " + ex.Message + ".", ex: null);
 
                 //Send the failed progress message to the client.
                 SendFinalProgress(success: false, message: ex.Message);
@@ -178,7 +178,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.RebuildHistory
                 ProcessResult.Success = false;
                 ProcessResult.MessageText = ex.Message;
 
-                LogError("Failed " + ProcessName + ".", exception: ex);
+                LogError("Failed " + ProcessName + ".", ex: ex);
 
                 //Send the failed progress message to the client.
                 SendFinalProgress(success: false, message: ClientExceptionText);
@@ -429,7 +429,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.RebuildHistory
             catch (Exception ex)
             {
                 //Do not halt because of an exception with sending a notification.
-                LogError("SendFinalProgress failed.", exception: ex);
+                LogError("SendFinalProgress failed.", ex: ex);
             }
 
             LogTrace("Finished SendFinalProgress().");

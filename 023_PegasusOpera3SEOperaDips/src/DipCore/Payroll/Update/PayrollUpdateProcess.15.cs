@@ -9,6 +9,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Linq.Expressions;
 using EntityFramework.Extensions;
+using OperaDips.DipCore.Payroll.Update;
 using OperaDips.DipCore.Payroll.Update.Models;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;

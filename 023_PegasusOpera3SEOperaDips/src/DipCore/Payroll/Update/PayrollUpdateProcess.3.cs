@@ -45,7 +45,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                         }
                         // The ids are gathered in memory first because the year test needs
                         // decimal.Parse, which cannot run inside the database query.
-                        rowUpdated = BulkUpdateUtil.DeleteRecords<PayrollCalendar>(TargetCompanyContext, c => clndrIds.Contains(c.RecordId), x => x.RecordId, taskName, test: false);
+                        rowUpdated = BulkUpdateUtil.DeleteRecords<PayrollCalendar>(TargetCompanyContext, c => clndrIds.Contains(c.RecordId), x => x.RecordId, taskName, sendProgressUpdate: false);
 
                         resultBuilderList.AppendLine(String.Format("{0} (Deleted {1})", taskName, rowUpdated));
                         calendarRecords.Clear();

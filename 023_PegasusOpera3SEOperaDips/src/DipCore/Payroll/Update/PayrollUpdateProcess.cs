@@ -190,7 +190,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                 ProcessResult.MessageText = ex.Message;
 
                 this.LogError("Failed " + this.ProcessName + ".", ex);
-                this.SendFinalProgress(false, this.ClientExceptionText);
+                this.SendFinalProgress(false, ClientExceptionText);
                 this.Clean();
             }
             return ProcessResult;

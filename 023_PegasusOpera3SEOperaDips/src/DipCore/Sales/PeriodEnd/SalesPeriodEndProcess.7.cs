@@ -203,7 +203,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                             TargetCompanyContext.Database.Connection as SqlConnection,
                             tableName,
                             keepIdentity: true,
-                            batchTimeout: 180,
+                            bulkCopyTimeout: 180,
                             batchSize: 10000
                         );
 

@@ -39,7 +39,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Cashbook
                    AllowDetailTypes = "NamedStringsMessage",
                    AllowOverride = true,
                    AllowWhenNotActivated = false)]
-    public class NominalCashbookTransferProcess : NominalProcessBase, IServerCommand
+    public partial class NominalCashbookTransferProcess : NominalProcessBase, IServerCommand
     {
         /// <summary>
         /// Defaults to today's date with no time part. SetParameters replaces it only when the
@@ -1934,7 +1934,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Cashbook
                 throw new Exception(string.Format("Unable to lock table {0}", CompanyTables.NominalJournalMemo));
             }
 
-            NominalJournalMemo nominalMemo = TargetCompanyContext.GetNewNominalJournalMemo(completeModel: true, completeValidation: true);
+            NominalJournalMemo nominalMemo = TargetCompanyContext.GetNewNominalJournalMemo(initialiseRecordId: true, initialiseValues: true);
 
             nominalMemo.JournalNumber = (decimal)journalId;
 

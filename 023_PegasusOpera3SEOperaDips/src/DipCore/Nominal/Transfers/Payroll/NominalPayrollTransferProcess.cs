@@ -34,7 +34,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
         AllowDetailTypes = "NamedStringsMessage",
         AllowOverride = false,
         AllowWhenNotActivated = false)]
-    public class NominalPayrollTransferProcess : NominalProcessBase, IServerCommand
+    public partial class NominalPayrollTransferProcess : NominalProcessBase, IServerCommand
     {
         /// <summary>
         /// Progress is sent every 500 records. The decimal type matches the modulo against the
@@ -1736,7 +1736,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
 
                                 CreateNominalTransactionDetail(TargetCompanyContext, period, year, periodPost, journalId, counter, account, nominalDistAccount.CostCentreCode, nominalDetail.PostType, transferValue, transactionReference, nominalDetail.Comment,
                                     nominalDetail.CurrencyCode, transferForeignForTransactionDetail, transferForeignValue, multiply, (int)decimalPlaces, sourceCompany, nominalProject, nominalDept, postingId, transferDate,
-                                    accountSubType, accountType, string.Empty, "W", InputBy, false, false, false, 0, 0, false);
+                                    accountSubType, accountType, string.Empty, "W", InputBy, false, false, false, 0, 0, false, string.Empty, false, false);
                             }
                         }
 
@@ -1751,7 +1751,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
                     {
                         CreateNominalTransactionDetail(TargetCompanyContext, period, year, periodPost, journalId, counter, account, nominalDetail.CostCentreCode, nominalDetail.PostType, nominalDetail.TransferValue,
                             nominalDetail.TransactionReference, nominalDetail.Comment, nominalDetail.CurrencyCode, nominalDetail.ForeignValue, nominalDetail.ExchangeRate, nominalDetail.FcMultiply, (int)nominalDetail.FcDecimalPlaces,
-                            sourceCompany, nominalProject, nominalDept, postingId, transferDate, accountSubType, accountType, string.Empty, "W", InputBy, false, false, false, 0, 0, false);
+                            sourceCompany, nominalProject, nominalDept, postingId, transferDate, accountSubType, accountType, string.Empty, "W", InputBy, false, false, false, 0, 0, false, string.Empty, false, false);
                         counter++;
                     }
                 }

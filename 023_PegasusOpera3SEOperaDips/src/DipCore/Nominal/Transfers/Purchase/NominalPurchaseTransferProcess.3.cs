@@ -79,7 +79,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase
             {
                 DateTime systemDate = this.SystemDate;
 
-                var defaultJournalNumber = this.DefaultJournalNumber;
+                var defaultJournalNumber = DefaultJournalNumber;
 
                 if (!this.ReportOnly)
                 {
@@ -240,7 +240,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase
 
                             // The posting ID has a leading underscore followed by a 9-character
                             // unique string, the same form used for the redistribution postings.
-                            string creditorCtrlPostID = $"_{GetUniqueString(9)}";
+                            string creditorCtrlPostID = $"_{DipUtil.GetUniqueString(9)}";
                             // This is true only when the negated total is below zero, meaning the
                             // original lines summed to a positive value.
                             bool isCreditAccount = Math.Sign(totalValue) == -1;
@@ -565,7 +565,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase
                             }
                             else
                             {
-                                postingId = $"_{GetUniqueString(9)}";
+                                postingId = $"_{DipUtil.GetUniqueString(9)}";
                                 modelAccPosting = new AccountCostCentrePostingModel();
                                 modelAccPosting.AccountCode = nominalDistributeAccount.AccountCode;
                                 modelAccPosting.CostCentre = nominalDistributeAccount.CostCentreCode;

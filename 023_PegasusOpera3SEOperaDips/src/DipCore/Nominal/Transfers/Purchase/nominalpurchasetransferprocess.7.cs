@@ -44,7 +44,7 @@ using System.Transactions;
                      // Each account is locked once per run. Later transfers to an account that is
                      // already locked skip the whole block, including the type, subtype and
                      // history checks.
-                     if (!lstRecordLockNominalAccount.Any(a => a.AccountCode == pnoml.NominalAccountCode))
+                     if (!lstRecordLockNominalAccount.Any(a => a.NominalAccountCode == pnoml.NominalAccountCode))
                      {
                          // Account rows are read AsNoTracking, so the locked entity is a detached
                          // copy and the context does not track it. The lookup matches on code and

@@ -27,7 +27,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Sales
         Name = "NominalSalesTransferProcess", Description = "Data Intensive Process - Nominal Ledger Sales Transfer", Author = "Pegasus",
         AllowCallerRoles = "ClientDLL", AllowUserTypes = "Opera", AllowRunModes = "Async,Planned", AllowDetailTypes = "NamedStringsMessage",
         AllowOverride = true, AllowWhenNotActivated = false)]
-    public class NominalSalesTransferProcess : NominalProcessBase, IServerCommand
+    public partial class NominalSalesTransferProcess : NominalProcessBase, IServerCommand
     {
 
         #region Private Fields and Properties

@@ -868,7 +868,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.SCM.POP.Reorganise
 
                     }
 
-                    accountValue = CurrencyHandler.sqg_emufunc_n(TargetCompanyContext, CurrencyHandlerAction.CX, accountValue, exchangeRate, dolineModel.CurrencyCode,
+                    accountValue = CurrencyHandler.sqg_emufunc_n(TargetCompanyContext, CurrencyHandlerAction.FH, accountValue, exchangeRate, dolineModel.CurrencyCode,
                                                                                                                     string.Empty, dolineModel.DateCreated ?? SystemDate, "P", false, 2);   
 
                 }
