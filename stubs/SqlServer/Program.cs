@@ -82,19 +82,31 @@ namespace SqlServerStandIn
             _listener = new TcpListener(IPAddress.Loopback, port);
         }
 
+        private TcpListener _listener6;
+
         public void Start()
         {
             _listener.Start();
-            var thread = new Thread(Accept) { IsBackground = true, Name = "accept" };
-            thread.Start();
+            new Thread(() => Accept(_listener)) { IsBackground = true, Name = "accept" }.Start();
+            try
+            {
+                // "localhost" may resolve to ::1 first: listen there too, on the same port.
+                _listener6 = new TcpListener(IPAddress.IPv6Loopback, Port);
+                _listener6.Start();
+                new Thread(() => Accept(_listener6)) { IsBackground = true, Name = "accept6" }.Start();
+            }
+            catch (SocketException)
+            {
+                _listener6 = null;
+            }
         }
 
-        private void Accept()
+        private void Accept(TcpListener listener)
         {
             while (true)
             {
                 TcpClient client;
-                try { client = _listener.AcceptTcpClient(); }
+                try { client = listener.AcceptTcpClient(); }
                 catch (Exception) { return; }
                 client.NoDelay = true;
                 var thread = new Thread(() =>
@@ -108,6 +120,10 @@ namespace SqlServerStandIn
             }
         }
 
-        public void Dispose() => _listener.Stop();
+        public void Dispose()
+        {
+            _listener.Stop();
+            _listener6?.Stop();
+        }
     }
 }
