@@ -69,6 +69,13 @@ namespace SqlServerStandIn
                         _transport.SendMessage(message.Channel, 0x04, w.ToArray());
                         break;
                     }
+                    catch (Exception ex) when (!(ex is IOException || ex is SocketException) && message.Type != 0x10 && message.Type != 0x12)
+                    {
+                        // Whatever was written for this request is dropped; the client gets the error.
+                        w = new TdsWriter();
+                        WriteError(w, ex);
+                        w.Done(0xFD, TdsWriter.DoneError, 0, 0);
+                    }
                     if (w.Length > 0) _transport.SendMessage(message.Channel, 0x04, w.ToArray());
                 }
             }
