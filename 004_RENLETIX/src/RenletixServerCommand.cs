@@ -94,7 +94,7 @@ namespace RENLETIX
         {
             var result = MessageDetails.NamedStrings
                 .SingleOrDefault(n => n.ItemName.Equals(key, StringComparison.InvariantCultureIgnoreCase))
-                ?.ItemValue;
+                .ItemValue;
 
             if (string.IsNullOrEmpty(result))
             {

@@ -26,5 +26,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Core
 		LockIgnore = Exclusive,
 		Pessimistic = Exclusive,
 		Lock_MERGE_OR_SERIALIZABLE_Tables_With_NoLock_NORMAL_Tables = Exclusive,
+		// The name the Renletix commands (part 004) lock for an update under.
+		Update = Exclusive,
 	}
 }
