@@ -31,7 +31,9 @@ namespace ZalreZa.Helpers
                     $"MultipleActiveResultSets=True;" +
                     $"trusted_connection=true;" +
                     $"TrustServerCertificate=True;" +
-                    $"Encrypt=false";
+                    $"Encrypt=false" +
+                    // A database kept with SQL security is joined with its own login (later keywords win).
+                    (bool.TryParse(useSqlSecurity, out bool sqlSecurity) && sqlSecurity ? $";Integrated Security=False;User ID={sqlUserName};Password={sqlPassword}" : "");
             }
         }
 
