@@ -87,4 +87,15 @@ namespace Pegasus.Opera3SE.OperaDips.Enums
         public const short Alive = 1;
         public const short Deleted = 2;
     }
+
+    /// <summary>
+    /// A purchase transaction's state; fully allocated (settled) items carry the ORM's
+    /// transaction code 3.
+    /// </summary>
+    public enum SupplierTransactionType
+    {
+        Active = 1,
+        Deleted = 2,
+        FullyAllocated = 3
+    }
 }

@@ -256,9 +256,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                                 permValue = 0;
                             }
 
-                            // Cleared only when the code also appears in the active
+                            // Cleared only when the employee also appears in the active
                             // paternity/adoption employee details.
-                            if (payrollOption.UseFullSsp && "JK".Contains(deduction.Type) && tran.PermValue != 0 && pEmpAdgDtl.Any(p => p.Code == tran.Code))
+                            if (payrollOption.UseFullSsp && "JK".Contains(deduction.Type) && tran.PermValue != 0 && pEmpAdgDtl.Any(p => p.EmployeeReference == tran.EmployeeReference))
                             {
                                 permValue = 0;
                             }

@@ -49,11 +49,11 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                         // The purge runs before the roll-forward so that rows due for deletion are
                         // not updated and counted twice.
                         deletedCount += BulkUpdateUtil.DeleteRecords<PayrollSmpEmpDetail>(
-                                tgtCompanyContext: TargetCompanyContext,
-                                condition: sm => sm.PayrollGroupCode == payrollOption.PayrollGroupCode
+                                context: TargetCompanyContext,
+                                predicate: sm => sm.PayrollGroupCode == payrollOption.PayrollGroupCode
                                 && sm.ExpWeekConfine <= smpPurgeDate,
-                                sourceColumn: x => x.RecordId,
-                                progressMessage: taskName);
+                                selection: x => x.RecordId,
+                                taskName: taskName);
 
                         // Copies every row in the group, active or not, and the brought-forward
                         // split days take the carried-forward value. Both deactivation steps below

@@ -51,7 +51,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                     if (payrollOption.PssRetainPeriods == 0)
                     {
                         //reset pss flag for all leavers in the selected pay group
-                        rowsAffected = BulkUpdateUtil.UpdateRecords(database,
+                        rowsAffected = BulkUpdateUtil.UpdateRecords<PayrollEmployee>(database,
                             pe => pe.PayrollGroupCode.Trim() == payrollOption.PayrollGroupCode.Trim() && pe.PssRetainIndicator == 1M
                                   && pe.LvrStatus == "H",
                             pe => new PayrollEmployee { PssRetainIndicator = 0, RecordLastModifiedDate = DateTime.Now },
@@ -79,7 +79,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                         }
 
                         //reset pss flag for all leavers whose retention periods have passed
-                        rowsAffected = BulkUpdateUtil.UpdateRecords(database,
+                        rowsAffected = BulkUpdateUtil.UpdateRecords<PayrollEmployee>(database,
                             pe => pe.PayrollGroupCode == payrollOption.PayrollGroupCode && pe.PssRetainIndicator == 1M
                                   && pe.LvrStatus == "H" && (systemYear - (pe.LeaveDate.Value.Year +
                                   (pe.LeaveDate.Value.Month > 4 || pe.LeaveDate.Value.Month == 4 && pe.LeaveDate.Value.Day > 5 ? 1 : 0)) - 1)

@@ -376,8 +376,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
                     }
                     else
                     {
-                        curYear = nomOpts.Year;
-                        curPeriod = nomOpts.PeriodNumber;
+                        curYear = (int)nomOpts.Year;
+                        curPeriod = (int)nomOpts.PeriodNumber;
                     }
 
                     this.LogInfo($"Current Period Year is [{curYear}] and Period Number is [{curPeriod}].");

@@ -13,6 +13,7 @@ using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd.Models;
 using Pegasus.Opera3SE.OperaDips.DipUtils;
 using Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd;
+using RecordStatusTypes = Pegasus.Opera3SE.OperaDips.RecordStatusEnum;
 
 namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
 {

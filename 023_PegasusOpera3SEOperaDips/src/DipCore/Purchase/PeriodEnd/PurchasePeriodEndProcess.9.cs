@@ -272,7 +272,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
             // Progress is only reported once validation has passed; a failure throws before the
             // update is sent.
             ProcessProgressMessage.MessageText2 = "Validation Complete";
-            SendProgressUpdate(CoreObjects, RequestHeader, ProcessProgressMessage, false);
+            DipUtil.SendProgressUpdate(CoreObjects, RequestHeader, ProcessProgressMessage, false);
 
             LogTrace("Finished DoValidations().");
         }

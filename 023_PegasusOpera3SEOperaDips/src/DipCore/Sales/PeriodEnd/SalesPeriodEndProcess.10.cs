@@ -380,12 +380,12 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                 else
                 {
                     TargetCompanyContext = DipUtil.GetCompanyContext(
-                        coreObjects: CoreObjects,
-                        systemId: TargetSystemId,
-                        companyId: TargetCompanyId,
+                        CoreObjects: CoreObjects,
+                        targetSystemId: TargetSystemId,
+                        targetCompanyCode: TargetCompanyId,
                         userSessionId: RequestHeader.UserSessionId,
                         correlationId: RequestHeader.CorrelationId,
-                        processName: ProcessName);
+                        sourceProcessName: ProcessName);
                 }
             }
 

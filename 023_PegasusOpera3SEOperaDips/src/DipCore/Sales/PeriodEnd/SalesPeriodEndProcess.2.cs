@@ -104,7 +104,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
             BulkUpdateUtil.ProgressMessage = ProcessProgressMessage;
             try
             {
-                var count = BulkUpdateUtil.DeleteRecords<SalesAnalysis>(TargetCompanyContext, t => t.Advanced == "N", x => x.RecordId, stepName, isFixedBatchSize: true);
+                var count = BulkUpdateUtil.DeleteRecords<SalesAnalysis>(TargetCompanyContext, t => t.Advanced == "N", x => x.RecordId, stepName);
                 _resultBuilderList.AppendLine(stepName + " (Deleted " + count + ")");
             }
             catch (Exception ex)
@@ -127,7 +127,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
             BulkUpdateUtil.ProgressMessage = ProcessProgressMessage;
             try
             {
-                var count = BulkUpdateUtil.UpdateRecords<SalesAnalysis>(TargetCompanyContext, t => t.Advanced == "Y", t => new SalesAnalysis { Advanced = "N", RecordLastModifiedDate = DateTime.Now }, x => x.RecordId, stepName, isFixedBatchSize: true);
+                var count = BulkUpdateUtil.UpdateRecords<SalesAnalysis>(TargetCompanyContext, t => t.Advanced == "Y", t => new SalesAnalysis { Advanced = "N", RecordLastModifiedDate = DateTime.Now }, x => x.RecordId, stepName);
                 _resultBuilderList.AppendLine(stepName + " (Updated " + count + ")");
             }
             catch (Exception ex)
@@ -151,7 +151,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
             BulkUpdateUtil.ProgressMessage = ProcessProgressMessage;
             try
             {
-                var count = BulkUpdateUtil.DeleteRecords<SalesNominalTransfer>(TargetCompanyContext, t => t.Transferred == "Y", x => x.RecordId, stepName, isFixedBatchSize: true);
+                var count = BulkUpdateUtil.DeleteRecords<SalesNominalTransfer>(TargetCompanyContext, t => t.Transferred == "Y", x => x.RecordId, stepName);
                 _resultBuilderList.AppendLine(stepName + " (Deleted " + count + ")");
             }
             catch (Exception ex)
@@ -171,7 +171,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
             try
             {
                 // The "A" marker is cleared to an empty string, not to null.
-                var count = BulkUpdateUtil.UpdateRecords<SalesNominalTransfer>(TargetCompanyContext, t => t.Transferred == "A", t => new SalesNominalTransfer { Transferred = string.Empty, RecordLastModifiedDate = DateTime.Now }, x => x.RecordId, stepName, isFixedBatchSize: true);
+                var count = BulkUpdateUtil.UpdateRecords<SalesNominalTransfer>(TargetCompanyContext, t => t.Transferred == "A", t => new SalesNominalTransfer { Transferred = string.Empty, RecordLastModifiedDate = DateTime.Now }, x => x.RecordId, stepName);
                 _resultBuilderList.AppendLine(stepName + " (Updated " + count + ")");
             }
             catch (Exception ex)
@@ -353,7 +353,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
             BulkUpdateUtil.ProgressMessage = ProcessProgressMessage;
             try
             {
-                var count = BulkUpdateUtil.UpdateRecords<SalesAllocation>(TargetCompanyContext, t => t.AdvancedIndicator == false, t => new SalesAllocation { PreviousPeriodIndicator = true, RecordLastModifiedDate = DateTime.Now }, x => x.RecordId, stepName, isFixedBatchSize: true);
+                var count = BulkUpdateUtil.UpdateRecords<SalesAllocation>(TargetCompanyContext, t => t.AdvancedIndicator == false, t => new SalesAllocation { PreviousPeriodIndicator = true, RecordLastModifiedDate = DateTime.Now }, x => x.RecordId, stepName);
                 _resultBuilderList.AppendLine(stepName + " (Updated " + count + ")");
             }
             catch (Exception ex)
@@ -374,7 +374,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
             {
                 // Advanced allocations become ordinary ones, so at the next period end they get
                 // the previous-period mark.
-                var count = BulkUpdateUtil.UpdateRecords<SalesAllocation>(TargetCompanyContext, t => t.AdvancedIndicator == true, t => new SalesAllocation { AdvancedIndicator = false, RecordLastModifiedDate = DateTime.Now }, x => x.RecordId, stepName, isFixedBatchSize: true);
+                var count = BulkUpdateUtil.UpdateRecords<SalesAllocation>(TargetCompanyContext, t => t.AdvancedIndicator == true, t => new SalesAllocation { AdvancedIndicator = false, RecordLastModifiedDate = DateTime.Now }, x => x.RecordId, stepName);
                 _resultBuilderList.AppendLine(stepName + " (Updated " + count + ")");
             }
             catch (Exception ex)

@@ -47,7 +47,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                                           join p in zeroBalanceInvoiceListWithRetainZoom on primaryKeySelectorFunction(sn.n) equals secondaryKeySelectFunction(p)
                                           select new { Stran = sn.s, Sprfls = sn.n, RetainAndZoom = p })
                                           .Where(x => x.Stran.Balance == 0
-                                          && ((((referenceDate.Month - x.Stran.Date.Value.Month) + (referenceDate.Year - x.Stran.Date.Value.Year) * 12) > (x.Sprfls.RetainZoom == 0 ? 24 : x.Sprfls.RetainZoom))
+                                          && ((((referenceDate.Month - x.Stran.Date.Value.Month) + (referenceDate.Year - x.Stran.Date.Value.Year) * 12) > (x.RetainAndZoom.RetainZoom == 0 ? 24 : x.RetainAndZoom.RetainZoom))
                                            && x.Stran.Memo != null && x.Stran.Memo.TrimEnd().ToUpper().EndsWith(".PDF")
                                            && x.Stran.Memo.TrimStart().Length <= 259)).ToList();
 

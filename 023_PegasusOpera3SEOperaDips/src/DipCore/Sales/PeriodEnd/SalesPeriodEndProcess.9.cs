@@ -393,7 +393,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                     retentionCriteria = _salesOptions.RetainCredit;
                 }
             }
-            else if (retentionType == RecordRetentionType.Transaction)
+            else if (retentionType == RecordRetentionType.Sales)
             {
                 _cutomerProfileRetainTransaction.TryGetValue(customerAccountNumber, out retentionCriteria);
                 if (retentionCriteria == 0)

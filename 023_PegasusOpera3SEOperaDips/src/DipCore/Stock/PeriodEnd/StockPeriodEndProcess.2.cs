@@ -66,7 +66,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                     // When no warehouse record matches, the prices stay 0.00 and the bin stays
                     // empty, so the row is still written rather than skipped.
                     var stockPerWarehouse = _listStockPerWarehouses
-                        .Where(i => i.StockCode == historicalStockValuation.StockRef && i.WarehouseCode == historicalStockValuation.Warehouse)
+                        .Where(i => i.StockReference == historicalStockValuation.StockRef && i.WarehouseReference == historicalStockValuation.Warehouse)
                         .Select(w => new { w.StockSellingPrice, w.StockCostPrice, w.BinNumber })
                         .FirstOrDefault();
 

@@ -142,7 +142,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                 // falls through to the catch blocks below and Success is never set to true.
                 StartProcessing();
 
-                SendFinalProgress(processFinished: true, progressText: "Finished " + ProcessName);
+                SendFinalProgress(success: true, message: "Finished " + ProcessName);
 
                 // Clean runs on every path that reaches processing, success or failure; on failure
                 // it comes after the tables are unlocked and the final progress is sent.
@@ -159,7 +159,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                 ProcessResult.Success = false;
                 ProcessResult.MessageText = ex.Message;
                 LogError("Failed " + ProcessName + ". " + ex.Message + ".", null);
-                SendFinalProgress(processFinished: false, progressText: ex.Message);
+                SendFinalProgress(success: false, message: ex.Message);
                 Clean();
             }
             catch (Exception ex)
@@ -170,7 +170,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                 ProcessResult.Success = false;
                 ProcessResult.MessageText = ex.Message;
                 LogError("Failed " + ProcessName + ".", ex);
-                SendFinalProgress(processFinished: false, progressText: ClientExceptionText);
+                SendFinalProgress(success: false, message: ClientExceptionText);
                 Clean();
             }
 
