@@ -25,6 +25,8 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Core
         Deleted = 20,
         Transaction = 30,
         UnknownType = 40,
+        // Set by the OperaDips consolidation on an account it reinstates (part 023); no stored code.
+        AccountOnly = 50,
     }
 
 }
