@@ -21,12 +21,11 @@ namespace Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces
         Unknown,
 
         /// <summary>
-        /// Source kinds the health checker reports its database as, and the migrator asks for:
-        /// Visual FoxPro tables, SQL Server, Opera SQL and the FoxPro system databases.
+        /// Source kinds the health checker reports its database as: Visual FoxPro tables,
+        /// SQL Server and Opera SQL.
         /// </summary>
         Foxpro,
         SqlServer,
-        OperaSQL,
-        FoxProDatabases
+        OperaSQL
     }
 }

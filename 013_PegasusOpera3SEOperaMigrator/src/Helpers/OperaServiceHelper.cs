@@ -455,7 +455,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Helpers
                     {
                         // One company per line; blank lines are skipped and each line is parsed by
                         // ServiceCompanyDetails.
-                        string[] results1 = result.MessageText.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] results1 = result.MessageText.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                         results.Companies = results1.Select(c => new ServiceCompanyDetails(c)).ToArray();
                     }
                     else

@@ -91,7 +91,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
             {
                 healthChecker.SetDatabaseDetails(sourceCompany.SqlServerName, sourceCompany.SqlServerDatabase, false, string.Empty, string.Empty);
             }
-            healthChecker.SetDatabaseType(OperaDatabaseTypes.Foxpro);
+            healthChecker.SetDatabaseType(OperaDatabaseTypes.Company);
             healthChecker.IsPreMigrationHealthCheck = true;
             healthChecker.SetRuleList(migratorParameters.Options.DatabaseHealthCheckRules);
             // The progress handler is attached only for the length of this check and removed once

@@ -203,7 +203,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
             bool result = !FeedbackHandler.Result.ProcessCancelled;
 
             healthChecker.SetDatabaseDetails(systemPath, "");
-            healthChecker.SetDatabaseType(OperaDatabaseTypes.FoxProDatabases);
+            healthChecker.SetDatabaseType(OperaDatabaseTypes.System);
             healthChecker.IsPreMigrationHealthCheck = true;
             healthChecker.SetRuleList(migratorParameters.Options.DatabaseHealthCheckRules);
             // The handler is removed after the check because the same checker instance is reused
