@@ -202,6 +202,47 @@ def common_scripts(base, db):
           "-- User roles: the plain schema keeps the database's own roles.\nSET NOCOUNT ON")
 
 
+PROCS = {
+    # GetNewRecordIdBatch / GetNewJXRecordIdBatch (ORM): hands out ids from the nextid table.
+    'pgspTableIDGet': """-- Hands out @tnNumberToGet new record ids for a table from [nextid], starting at 1 for a table it has no row for.
+IF OBJECT_ID('pgspTableIDGet') IS NOT NULL
+    DROP PROCEDURE pgspTableIDGet
+GO
+CREATE PROCEDURE pgspTableIDGet @tnReturn int OUTPUT, @tnTablename char(30), @tnNumberToGet int, @tnRecordID int OUTPUT
+AS
+BEGIN
+    DECLARE @table varchar(30)
+    SET @table = RTRIM(@tnTablename)
+    SET @tnRecordID = NULL
+    SELECT @tnRecordID = [nextid] FROM [nextid] WHERE [tablename] = @table
+    IF @tnRecordID IS NULL
+    BEGIN
+        SET @tnRecordID = 1
+        INSERT INTO [nextid] ([id], [tablename], [nextid], [datecreated], [datemodified], [state])
+            VALUES (ISNULL((SELECT MAX([id]) FROM [nextid]), 0) + 1, @table, @tnRecordID + @tnNumberToGet, GETDATE(), GETDATE(), 1)
+    END
+    ELSE
+        UPDATE [nextid] SET [nextid] = [nextid] + @tnNumberToGet, [datemodified] = GETDATE() WHERE [tablename] = @table
+    SET @tnReturn = 0
+END
+GO""",
+}
+PROCS['pgspJXTableIDGet'] = PROCS['pgspTableIDGet'].replace('pgspTableIDGet', 'pgspJXTableIDGet')
+# OperaLockingApi (ORM): 0 answers "granted". The plain schema keeps no lock bookkeeping, so every request is granted.
+for name, args in (('pgspLock', '@tcTable varchar(128), @tcRecord varchar(max)'), ('pgspUnlock', '@tcTable varchar(128), @tcRecord varchar(max)'),
+                   ('pgspUse', '@tcTable varchar(128)'), ('pgspUseExclusive', '@tcTable varchar(128)'), ('pgspRelease', '@tcTables varchar(max)')):
+    PROCS[name] = f"""-- Table and record locks: every request is granted (result 0); the plain schema keeps no lock bookkeeping.
+IF OBJECT_ID('{name}') IS NOT NULL
+    DROP PROCEDURE {name}
+GO
+CREATE PROCEDURE {name} @tnResult int OUTPUT, {args}
+AS
+BEGIN
+    SET @tnResult = 0
+END
+GO"""
+
+
 def main():
     orm = orm_tables()
     for d in ('System', 'Company'):
@@ -215,6 +256,8 @@ def main():
         table_scripts(os.path.join(base, 'SchemaUpdates'), 'System', t, columns_for(t, orm, dd), v)
     version_script(os.path.join(base, 'SchemaUpdates'), 'System', re.search(r'DatabaseVersionId \{ get; set; \} = "(\w+)"', sysmgr).group(1))
     common_scripts(base, 'System')
+    for name, text in PROCS.items():
+        write(os.path.join(base, 'SqlScripts', f'{name}_System.sql'), text)
     seeds = re.findall(r'DatabaseScripts\.System\.Seeding\.(\w+)_System_Seeding\.sql', sysmgr)
     for t in seeds:
         write(os.path.join(base, 'Seeding', f'{t}_System_Seeding.sql'), SEEDING.get(t, f"-- Table [{t}] needs no rows to start with.\nSET NOCOUNT ON"))
@@ -233,6 +276,8 @@ def main():
         table_scripts(os.path.join(base, 'SchemaUpdates'), 'Company', t, cols, v)
     version_script(os.path.join(base, 'SchemaUpdates'), 'Company', re.search(r'DatabaseVersionId \{ get; set; \} = "(\w+)"', open(os.path.join(PART, 'src', 'CompanyDatabaseSchemaManager.4.cs')).read()).group(1))
     common_scripts(base, 'Company')
+    for name, text in PROCS.items():
+        write(os.path.join(base, 'SqlScripts', f'{name}_Company.sql'), text)
 
     lines = ',\n'.join(f'            {{ "{t}", "{v}" }}' for t, v in rows)
     with open(os.path.join(PART, 'src', 'CompanyDatabaseSchemaManager.Tables.cs'), 'w') as f:
@@ -245,7 +290,12 @@ SEEDING = {
     'seqco': """-- The system's own company control row (system " 0", company "Z"), which Opera.MakeDatabase completes.
 IF NOT EXISTS (SELECT 1 FROM [seqco] WHERE [sysid] = ' 0' AND [co_code] = 'Z')
     INSERT INTO [seqco] ([id], [sysid], [co_code], [co_name], [datecreated], [datemodified], [state])
-    VALUES (ISNULL((SELECT MAX([id]) FROM [seqco]), 0) + 1, ' 0', 'Z', 'System', GETDATE(), GETDATE(), 1)""",
+    VALUES (ISNULL((SELECT MAX([id]) FROM [seqco]), 0) + 1, ' 0', 'Z', 'System', GETDATE(), GETDATE(), 1)
+-- pgspTableIDGet hands out the ids after it.
+UPDATE [nextid] SET [nextid] = (SELECT MAX([id]) FROM [seqco]) + 1 WHERE [tablename] = 'seqco'
+IF @@ROWCOUNT = 0
+    INSERT INTO [nextid] ([id], [tablename], [nextid], [datecreated], [datemodified], [state])
+    VALUES (ISNULL((SELECT MAX([id]) FROM [nextid]), 0) + 1, 'seqco', (SELECT MAX([id]) FROM [seqco]) + 1, GETDATE(), GETDATE(), 1)""",
 }
 
 CS = """using System.Collections.Generic;

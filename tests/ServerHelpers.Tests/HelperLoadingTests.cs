@@ -1,16 +1,33 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
+using System.Data.SqlClient;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using Pegasus.Opera3SE;
 using Pegasus.Opera3SE.Commands;
+using Pegasus.Opera3SE.IMS.Messages;
 using Xunit;
 
 namespace ServerHelpers.Tests
 {
     public class HelperLoadingTests
     {
+        private static readonly Type _commandsManager = typeof(Program).Assembly.GetType("Pegasus.Opera3SE.Commands.CommandsManager");
+
+        /// <summary>
+        /// Loads the commands and helpers as the server's start does (once for the class).
+        /// </summary>
+        private static readonly Lazy<bool> _loaded = new Lazy<bool>(() =>
+        {
+            typeof(Program).Assembly.GetType("Pegasus.Opera3SE.Logging.LoggingManager").GetMethod("SetConnectionString", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { null });
+            _commandsManager.GetMethod("LoadCommands", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { false });
+            return true;
+        });
+
         /// <summary>
         /// The names the plug-in's helper classes declare: every class exported as IServerHelper.
         /// </summary>
@@ -22,21 +39,68 @@ namespace ServerHelpers.Tests
                 .ToList();
         }
 
+        private static SimpleMessage CallHelper(string name, NamedStringsMessage details, ICoreObjects coreObjects)
+        {
+            var header = new CommonRequestHeader { CommandName = name, CorrelationId = Guid.NewGuid().ToString(), UserName = "sam", UserType = "Core", RunMode = "Sync" };
+            return (SimpleMessage)_commandsManager.GetMethod("CallHelper", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { header, details, coreObjects });
+        }
+
+        private static object Scalar(string connectionString, string sql)
+        {
+            using (var connection = new SqlConnection(connectionString))
+            {
+                connection.Open();
+                return new SqlCommand(sql, connection).ExecuteScalar();
+            }
+        }
+
         [Fact]
         public void LoadCommands_FindsEveryPluginHelperByName()
         {
-            var server = typeof(Program).Assembly;
-            server.GetType("Pegasus.Opera3SE.Logging.LoggingManager").GetMethod("SetConnectionString", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { null });
-            var manager = server.GetType("Pegasus.Opera3SE.Commands.CommandsManager");
-
-            manager.GetMethod("LoadCommands", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { false });
+            Assert.True(_loaded.Value);
 
             // The server keeps the helpers it found (name and where it loaded each from) in _helperInfo.
-            var helperInfo = (IEnumerable)manager.GetField("_helperInfo", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var helperInfo = (IEnumerable)_commandsManager.GetField("_helperInfo", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             var loaded = helperInfo.Cast<object>().Select(h => (string)h.GetType().GetProperty("Name").GetValue(h)).ToList();
             var declared = DeclaredHelperNames();
             Assert.True(declared.Count > 30, $"only {declared.Count} helper classes");
-            Assert.True(!declared.Except(loaded).Any(), "missing: " + string.Join(", ", declared.Except(loaded)) + " loaded: " + string.Join(", ", loaded));
+            Assert.True(!declared.Except(loaded).Any(), "not loaded: " + string.Join(", ", declared.Except(loaded)));
+        }
+
+        [Fact]
+        public void MakeDatabase_ThroughTheServer_CreatesSystemAndCompanyDatabases()
+        {
+            Assert.True(_loaded.Value);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            using (SqlServerStandIn.Start(port))
+            {
+                string server = $"Data Source=127.0.0.1,{port};User ID=sa;Password=sa";
+                Scalar(server, "CREATE DATABASE O3SYS");
+                Scalar(server, "CREATE DATABASE O3COMPA");
+                var core = new TestCoreObjects(server);
+
+                // As Opera.CreateSystem asks for the main system.
+                var system = new NamedStringsMessage();
+                system.AddItem("DatabaseKeys", "S");
+                system.AddItem("DatabaseType", "System");
+                system.AddItem("SeedCompServerName", "127.0.0.1," + port);
+                system.AddItem("SeedCompDbName", "Opera3SECompany00Z");
+                var systemResult = CallHelper("Opera.MakeDatabase", system, core);
+                Assert.True(systemResult.Success, systemResult.MessageText + string.Join("\n", core.Log));
+                Assert.Equal("Opera3SECompany00Z", Scalar(core.GetOperaSystemConnectionString("S"), "SELECT co_databasename FROM seqco WHERE sysid = ' 0' AND co_code = 'Z'"));
+
+                // As Opera.CreateCompany asks for company A.
+                var company = new NamedStringsMessage();
+                company.AddItem("DatabaseKeys", "A");
+                company.AddItem("DatabaseType", "Company");
+                var companyResult = CallHelper("Opera.MakeDatabase", company, core);
+                Assert.True(companyResult.Success, companyResult.MessageText);
+                Assert.Equal(0, (int)Scalar(core.GetOperaCompanyConnectionString("A"), "SELECT COUNT(*) FROM sname"));
+            }
         }
     }
 }

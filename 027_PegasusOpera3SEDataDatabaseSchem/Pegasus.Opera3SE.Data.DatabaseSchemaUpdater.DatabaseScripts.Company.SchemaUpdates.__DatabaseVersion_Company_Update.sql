@@ -1,0 +1,17 @@
+-- Records the company database version: 'Updating' while an update runs, the schema version when it ends.
+DECLARE @isStartingUpdate bit
+DECLARE @isPartialUpdate bit
+DECLARE @version varchar(40)
+SET @isStartingUpdate = 1
+SET @isPartialUpdate = 0
+IF OBJECT_ID('[__DatabaseVersion]') IS NULL
+    CREATE TABLE [__DatabaseVersion] (
+        [item] varchar(128) NOT NULL,
+        [version_id] varchar(40) NOT NULL,
+        [update_time] datetime NOT NULL,
+        CONSTRAINT [PK___DatabaseVersion] PRIMARY KEY ([item])
+    )
+SET @version = CASE WHEN @isStartingUpdate = 1 THEN 'Updating' WHEN @isPartialUpdate = 1 THEN 'eb521e8e32344355b4ea9f17a315fa7a(P)' ELSE 'eb521e8e32344355b4ea9f17a315fa7a' END
+UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'Database'
+IF @@ROWCOUNT = 0
+    INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('Database', @version, GETDATE())

@@ -1,0 +1,27 @@
+-- Creation of table [abfunc] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'OPekTrQBcZy97x3bFDGmfx+D+zo' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[abfunc]') IS NULL
+    CREATE TABLE [abfunc] (
+        [af_bksoft] varchar(max) NULL DEFAULT '',
+        [af_func] varchar(max) NULL DEFAULT '',
+        [af_name] varchar(max) NULL DEFAULT '',
+        [af_fileno] varchar(max) NULL DEFAULT '',
+        [af_type] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_abfunc] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'abfunc'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('abfunc', @version, GETDATE())
+END
+SELECT 'Created table abfunc'

@@ -1,0 +1,29 @@
+-- Creation of table [abprms] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'IroFvz9aTB8XeYJv7I+5suy2FEQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[abprms]') IS NULL
+    CREATE TABLE [abprms] (
+        [am_bksoft] varchar(max) NULL DEFAULT '',
+        [am_func] varchar(max) NULL DEFAULT '',
+        [am_parm] numeric(20,6) NOT NULL DEFAULT 0,
+        [am_name] varchar(max) NULL DEFAULT '',
+        [am_type] varchar(max) NULL DEFAULT '',
+        [am_ptr] bit NOT NULL DEFAULT 0,
+        [am_retstru] bit NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_abprms] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'abprms'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('abprms', @version, GETDATE())
+END
+SELECT 'Created table abprms'

@@ -1,0 +1,28 @@
+-- Creation of table [accode] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'q5TFHCV0sMxZfQoVCOp2MSd5s1M' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[accode]') IS NULL
+    CREATE TABLE [accode] (
+        [av_bksoft] varchar(max) NULL DEFAULT '',
+        [av_func] varchar(max) NULL DEFAULT '',
+        [av_parm] numeric(20,6) NOT NULL DEFAULT 0,
+        [av_part] numeric(20,6) NOT NULL DEFAULT 0,
+        [av_from] varchar(max) NULL DEFAULT '',
+        [av_to] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_accode] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'accode'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('accode', @version, GETDATE())
+END
+SELECT 'Created table accode'

@@ -1,0 +1,25 @@
+-- Creation of table [ahknam] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = '2hX/oWE9RU/0SpQbSdYrFXHSyzM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[ahknam]') IS NULL
+    CREATE TABLE [ahknam] (
+        [ah_code] varchar(max) NULL DEFAULT '',
+        [ah_name] varchar(max) NULL DEFAULT '',
+        [ah_desc] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_ahknam] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'ahknam'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('ahknam', @version, GETDATE())
+END
+SELECT 'Created table ahknam'

@@ -1,0 +1,27 @@
+-- Creation of table [clist] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'KR5dRN1l6/8q/Kon3VaQFtYzcec' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[clist]') IS NULL
+    CREATE TABLE [clist] (
+        [cl_code] varchar(max) NULL DEFAULT '',
+        [cl_desc] varchar(max) NULL DEFAULT '',
+        [cl_curr] varchar(max) NULL DEFAULT '',
+        [cl_fcdec] numeric(20,6) NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [_fk_company_clist_zxchg_currency_xc_curr] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        CONSTRAINT [PK_clist] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'clist'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('clist', @version, GETDATE())
+END
+SELECT 'Created table clist'

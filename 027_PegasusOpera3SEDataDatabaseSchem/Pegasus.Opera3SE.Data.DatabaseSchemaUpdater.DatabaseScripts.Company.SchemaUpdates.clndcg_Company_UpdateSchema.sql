@@ -1,0 +1,14 @@
+-- Update of table [clndcg] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'P+NBZGVuQGp+N2MIG6A8qoi0oNA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'clndcg'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('clndcg', @version, GETDATE())
+END
+SELECT 'Table clndcg is at version ' + @version

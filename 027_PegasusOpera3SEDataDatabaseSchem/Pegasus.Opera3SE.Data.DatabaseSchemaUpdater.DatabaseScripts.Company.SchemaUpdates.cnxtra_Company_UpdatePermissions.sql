@@ -1,0 +1,2 @@
+-- Permissions of table [cnxtra]: the roles get no grants beyond their membership.
+SELECT ''

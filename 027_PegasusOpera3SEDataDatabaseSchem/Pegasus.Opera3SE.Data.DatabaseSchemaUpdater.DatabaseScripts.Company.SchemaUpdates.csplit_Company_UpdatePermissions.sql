@@ -1,0 +1,2 @@
+-- Permissions of table [csplit]: the roles get no grants beyond their membership.
+SELECT ''

@@ -1,0 +1,33 @@
+-- Creation of table [ctitem] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'EpTkVuJAdUl3GZ5USSfX46kuQRE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[ctitem]') IS NULL
+    CREATE TABLE [ctitem] (
+        [cu_cnref] varchar(max) NULL DEFAULT '',
+        [cu_bref] varchar(max) NULL DEFAULT '',
+        [cu_sref] varchar(max) NULL DEFAULT '',
+        [cu_chref] varchar(max) NULL DEFAULT '',
+        [cu_cgline] numeric(20,6) NOT NULL DEFAULT 0,
+        [cu_alliss] bit NOT NULL DEFAULT 0,
+        [cu_account] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [_fk_company_ctitem_cbatch_stockbatchnumber_cb_cnref] varchar(max) NULL DEFAULT '',
+        [_fk_company_ctitem_cbatch_stockbatchnumber_cb_cubref] varchar(max) NULL DEFAULT '',
+        [_fk_company_ctitem_cserno_stockserialnumber_ce_cnref] varchar(max) NULL DEFAULT '',
+        [_fk_company_ctitem_cserno_stockserialnumber_ce_cusref] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        CONSTRAINT [PK_ctitem] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'ctitem'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('ctitem', @version, GETDATE())
+END
+SELECT 'Created table ctitem'

@@ -1,0 +1,26 @@
+-- Creation of table [cwcat] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'H6dm9r1cvADet2arJhhUgJURyVU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[cwcat]') IS NULL
+    CREATE TABLE [cwcat] (
+        [cg_code] varchar(max) NULL DEFAULT '',
+        [cg_desc] varchar(max) NULL DEFAULT '',
+        [cg_lupdate] datetime NULL,
+        [cg_luptime] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_cwcat] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'cwcat'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('cwcat', @version, GETDATE())
+END
+SELECT 'Created table cwcat'

@@ -1,0 +1,26 @@
+-- Creation of table [ddept] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'aokBFw4BbK/+RZ2e1dcaqyCYtwE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[ddept]') IS NULL
+    CREATE TABLE [ddept] (
+        [dd_ref] varchar(max) NULL DEFAULT '',
+        [dd_name] varchar(max) NULL DEFAULT '',
+        [dd_locatio] varchar(max) NULL DEFAULT '',
+        [sq_memo] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_ddept] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'ddept'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('ddept', @version, GETDATE())
+END
+SELECT 'Created table ddept'

@@ -1,0 +1,33 @@
+-- Creation of table [dmcbal] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = '1/A8uZS5VkZsGhDdq8OqVXSLEOE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcbal]') IS NULL
+    CREATE TABLE [dmcbal] (
+        [servid] int NOT NULL DEFAULT 0,
+        [baltype] varchar(max) NULL DEFAULT '',
+        [startdate] datetime NULL,
+        [enddate] datetime NULL,
+        [resetbal] bit NOT NULL DEFAULT 0,
+        [reference] varchar(max) NULL DEFAULT '',
+        [poval] numeric(20,6) NOT NULL DEFAULT 0,
+        [callcount] numeric(20,6) NOT NULL DEFAULT 0,
+        [hourcount] numeric(20,6) NOT NULL DEFAULT 0,
+        [roundmins] numeric(20,6) NOT NULL DEFAULT 0,
+        [cnotes] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_dmcbal] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmcbal'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dmcbal', @version, GETDATE())
+END
+SELECT 'Created table dmcbal'

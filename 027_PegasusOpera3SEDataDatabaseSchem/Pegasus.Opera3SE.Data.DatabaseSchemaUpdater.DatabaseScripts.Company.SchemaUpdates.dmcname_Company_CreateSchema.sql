@@ -1,0 +1,26 @@
+-- Creation of table [dmcname] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'oevGYLgbfqDJkwm85OtkKGvUWWk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcname]') IS NULL
+    CREATE TABLE [dmcname] (
+        [cn_ref] varchar(max) NULL DEFAULT '',
+        [cn_eimport] bit NOT NULL DEFAULT 0,
+        [cn_modcode] varchar(max) NULL DEFAULT '',
+        [cn_prodtpe] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_dmcname] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmcname'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dmcname', @version, GETDATE())
+END
+SELECT 'Created table dmcname'

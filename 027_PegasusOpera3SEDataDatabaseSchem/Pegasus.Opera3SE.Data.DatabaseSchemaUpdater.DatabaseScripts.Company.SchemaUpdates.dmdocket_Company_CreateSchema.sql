@@ -1,0 +1,30 @@
+-- Creation of table [dmdocket] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'manFxyLVYrvzYZbJfNwVgjCEaBE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[dmdocket]') IS NULL
+    CREATE TABLE [dmdocket] (
+        [docketid] int NOT NULL DEFAULT 0,
+        [docketdesc] varchar(max) NULL DEFAULT '',
+        [docketdate] datetime NULL,
+        [contid] int NOT NULL DEFAULT 0,
+        [createdid] int NOT NULL DEFAULT 0,
+        [engineerid] int NOT NULL DEFAULT 0,
+        [createdon] datetime NULL,
+        [docketno] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_dmdocket] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmdocket'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dmdocket', @version, GETDATE())
+END
+SELECT 'Created table dmdocket'

@@ -1,0 +1,31 @@
+-- Creation of table [dmgroup] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'oho9c49JYPI/10mKRM5CKwrVlxY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[dmgroup]') IS NULL
+    CREATE TABLE [dmgroup] (
+        [groupid] int NOT NULL DEFAULT 0,
+        [parentid] int NOT NULL DEFAULT 0,
+        [createdid] int NOT NULL DEFAULT 0,
+        [ownerid] int NOT NULL DEFAULT 0,
+        [groupname] varchar(max) NULL DEFAULT '',
+        [createdon] datetime NULL,
+        [changedon] datetime NULL,
+        [groupdesc] varchar(max) NULL DEFAULT '',
+        [histtext] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_dmgroup] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmgroup'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dmgroup', @version, GETDATE())
+END
+SELECT 'Created table dmgroup'

@@ -1,0 +1,2 @@
+-- Permissions of table [dmhelp]: the roles get no grants beyond their membership.
+SELECT ''

@@ -1,0 +1,26 @@
+-- Creation of table [dmkeymap] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'kkl0w8kyP8FD4jzH10rWAIpMnAs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[dmkeymap]') IS NULL
+    CREATE TABLE [dmkeymap] (
+        [tablename] varchar(max) NULL DEFAULT '',
+        [remotekey] int NOT NULL DEFAULT 0,
+        [localkey] int NOT NULL DEFAULT 0,
+        [keyname] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_dmkeymap] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmkeymap'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dmkeymap', @version, GETDATE())
+END
+SELECT 'Created table dmkeymap'

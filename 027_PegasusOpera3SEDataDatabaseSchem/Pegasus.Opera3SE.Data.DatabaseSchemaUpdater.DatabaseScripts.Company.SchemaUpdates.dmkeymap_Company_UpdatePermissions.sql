@@ -1,0 +1,2 @@
+-- Permissions of table [dmkeymap]: the roles get no grants beyond their membership.
+SELECT ''

@@ -1,0 +1,14 @@
+-- Indexes of table [dmlaptopcf] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'MCnZ/Jjbht0m7gR2HFUpTPcDL/Q' 
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmlaptopcf'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dmlaptopcf', @version, GETDATE())
+END
+SELECT 'Indexes of dmlaptopcf: primary key [id]'

@@ -1,0 +1,2 @@
+-- Permissions of table [dmphase]: the roles get no grants beyond their membership.
+SELECT ''

@@ -1,0 +1,27 @@
+-- Creation of table [dmphasedet] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'xCD8+3xAfHqBBnVFviFIz+DPSMc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[dmphasedet]') IS NULL
+    CREATE TABLE [dmphasedet] (
+        [phasedetid] int NOT NULL DEFAULT 0,
+        [phasetplid] int NOT NULL DEFAULT 0,
+        [order] numeric(20,6) NOT NULL DEFAULT 0,
+        [days] numeric(20,6) NOT NULL DEFAULT 0,
+        [phasedesc] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_dmphasedet] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmphasedet'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dmphasedet', @version, GETDATE())
+END
+SELECT 'Created table dmphasedet'

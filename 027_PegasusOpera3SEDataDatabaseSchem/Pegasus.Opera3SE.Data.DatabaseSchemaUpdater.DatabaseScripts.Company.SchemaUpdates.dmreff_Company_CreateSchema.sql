@@ -1,0 +1,30 @@
+-- Creation of table [dmreff] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'i2f4VrGh0ar/NFWe1IK3ZpmWNRc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[dmreff]') IS NULL
+    CREATE TABLE [dmreff] (
+        [code] varchar(max) NULL DEFAULT '',
+        [descript] varchar(max) NULL DEFAULT '',
+        [startdate] datetime NULL,
+        [enddate] datetime NULL,
+        [cost] numeric(20,6) NOT NULL DEFAULT 0,
+        [defact] varchar(max) NULL DEFAULT '',
+        [notes] varchar(max) NULL DEFAULT '',
+        [schdays] numeric(20,6) NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_dmreff] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmreff'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dmreff', @version, GETDATE())
+END
+SELECT 'Created table dmreff'

@@ -1,0 +1,2 @@
+-- Permissions of table [dmrsset]: the roles get no grants beyond their membership.
+SELECT ''

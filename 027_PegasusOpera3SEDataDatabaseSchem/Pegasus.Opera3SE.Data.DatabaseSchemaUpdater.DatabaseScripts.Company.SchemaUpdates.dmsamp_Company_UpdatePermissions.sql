@@ -1,0 +1,2 @@
+-- Permissions of table [dmsamp]: the roles get no grants beyond their membership.
+SELECT ''

@@ -1,0 +1,42 @@
+-- Creation of table [dmservitem] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'IZcUCZ6pBBOWQ/WbcL/yEhxokPw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[dmservitem]') IS NULL
+    CREATE TABLE [dmservitem] (
+        [servitemid] int NOT NULL DEFAULT 0,
+        [servid] int NOT NULL DEFAULT 0,
+        [calcvalue] bit NOT NULL DEFAULT 0,
+        [eregid] int NOT NULL DEFAULT 0,
+        [invdesc] varchar(max) NULL DEFAULT '',
+        [value] numeric(20,6) NOT NULL DEFAULT 0,
+        [prodtype] varchar(max) NULL DEFAULT '',
+        [comments] varchar(max) NULL DEFAULT '',
+        [sanalysis] varchar(max) NULL DEFAULT '',
+        [startdate] datetime NULL,
+        [enddate] datetime NULL,
+        [fcurr] varchar(max) NULL DEFAULT '',
+        [fcrate] numeric(20,6) NOT NULL DEFAULT 0,
+        [fcdec] numeric(20,6) NOT NULL DEFAULT 0,
+        [fcvalue] numeric(20,6) NOT NULL DEFAULT 0,
+        [fclvalue] numeric(20,6) NOT NULL DEFAULT 0,
+        [qtytosop] bit NOT NULL DEFAULT 0,
+        [lvalue] numeric(20,6) NOT NULL DEFAULT 0,
+        [ldate] datetime NULL,
+        [lpriceid] int NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_dmservitem] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmservitem'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dmservitem', @version, GETDATE())
+END
+SELECT 'Created table dmservitem'

@@ -1,0 +1,31 @@
+-- Creation of table [dmservper] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = '4ovxgJFMJELblSNADHuMQ3icfy4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[dmservper]') IS NULL
+    CREATE TABLE [dmservper] (
+        [servperid] int NOT NULL DEFAULT 0,
+        [periodno] numeric(20,6) NOT NULL DEFAULT 0,
+        [startdate] datetime NULL,
+        [enddate] datetime NULL,
+        [freehours] numeric(20,6) NOT NULL DEFAULT 0,
+        [freecalls] numeric(20,6) NOT NULL DEFAULT 0,
+        [servid] int NOT NULL DEFAULT 0,
+        [freehoursa] numeric(20,6) NOT NULL DEFAULT 0,
+        [freecallsa] numeric(20,6) NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_dmservper] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmservper'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dmservper', @version, GETDATE())
+END
+SELECT 'Created table dmservper'

@@ -1,0 +1,24 @@
+-- Creation of table [dmskills] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'U1eAh0n4KNezXtdFHAKspdhSU+o' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[dmskills]') IS NULL
+    CREATE TABLE [dmskills] (
+        [code] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [descript] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        CONSTRAINT [PK_dmskills] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmskills'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dmskills', @version, GETDATE())
+END
+SELECT 'Created table dmskills'

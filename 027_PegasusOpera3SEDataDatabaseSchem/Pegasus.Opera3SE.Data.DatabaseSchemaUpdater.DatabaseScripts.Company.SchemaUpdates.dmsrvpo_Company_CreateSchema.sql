@@ -1,0 +1,31 @@
+-- Creation of table [dmsrvpo] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'BXNnK/m9JbosPVTAYrS1BFWmA0I' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[dmsrvpo]') IS NULL
+    CREATE TABLE [dmsrvpo] (
+        [servid] int NOT NULL DEFAULT 0,
+        [supplier] varchar(max) NULL DEFAULT '',
+        [trref] varchar(max) NULL DEFAULT '',
+        [supref] varchar(max) NULL DEFAULT '',
+        [licence] varchar(max) NULL DEFAULT '',
+        [startdate] datetime NULL,
+        [expiry] datetime NULL,
+        [cnotes] varchar(max) NULL DEFAULT '',
+        [descript] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_dmsrvpo] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmsrvpo'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dmsrvpo', @version, GETDATE())
+END
+SELECT 'Created table dmsrvpo'

@@ -1,0 +1,19 @@
+-- Creation of table [dodoc] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'G4tfzCFwzQTgR0jC6+V/JPSdFqY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[dodoc]') IS NULL
+    CREATE TABLE [dodoc] (
+        [id] int NOT NULL,
+        CONSTRAINT [PK_dodoc] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dodoc'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('dodoc', @version, GETDATE())
+END
+SELECT 'Created table dodoc'

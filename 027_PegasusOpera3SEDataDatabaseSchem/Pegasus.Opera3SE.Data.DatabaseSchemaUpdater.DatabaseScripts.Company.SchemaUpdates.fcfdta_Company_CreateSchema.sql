@@ -1,0 +1,26 @@
+-- Creation of table [fcfdta] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'e9qzQS21RFVrUFbV+Sub5XLsKU0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[fcfdta]') IS NULL
+    CREATE TABLE [fcfdta] (
+        [fd_asset] varchar(max) NULL DEFAULT '',
+        [fd_sub] varchar(max) NULL DEFAULT '',
+        [fd_field] varchar(max) NULL DEFAULT '',
+        [fd_value] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_fcfdta] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'fcfdta'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('fcfdta', @version, GETDATE())
+END
+SELECT 'Created table fcfdta'

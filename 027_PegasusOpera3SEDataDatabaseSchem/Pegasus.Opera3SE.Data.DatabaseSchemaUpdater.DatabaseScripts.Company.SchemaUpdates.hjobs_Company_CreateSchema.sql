@@ -1,0 +1,32 @@
+-- Creation of table [hjobs] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'OCnOJMCTC1e9FKIy1iiyRslrKG0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[hjobs]') IS NULL
+    CREATE TABLE [hjobs] (
+        [hz_code] varchar(max) NULL DEFAULT '',
+        [hz_desc] varchar(max) NULL DEFAULT '',
+        [hz_hours] numeric(20,6) NOT NULL DEFAULT 0,
+        [hz_memo] varchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_hjobs] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'hjobs'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('hjobs', @version, GETDATE())
+END
+SELECT 'Created table hjobs'

@@ -1,0 +1,33 @@
+-- Creation of table [hwkpat] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'k2rFJWrdHEj2WHgkCqjJvJodGy0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[hwkpat]') IS NULL
+    CREATE TABLE [hwkpat] (
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [hc_code] varchar(max) NULL DEFAULT '',
+        [hc_desc] varchar(max) NULL DEFAULT '',
+        [hc_igbnk] bit NOT NULL DEFAULT 0,
+        [hc_memo] varchar(max) NULL DEFAULT '',
+        [hc_sdate] datetime NULL,
+        [id] int NOT NULL,
+        [sq_amdate] datetime NULL,
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [state] smallint NOT NULL DEFAULT 0,
+        CONSTRAINT [PK_hwkpat] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'hwkpat'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('hwkpat', @version, GETDATE())
+END
+SELECT 'Created table hwkpat'

@@ -1,0 +1,30 @@
+-- Creation of table [idtab] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'CvGuySZht7Rbzpxl6CNdTeXUBRE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[idtab]') IS NULL
+    CREATE TABLE [idtab] (
+        [id_uniqueid] numeric(20,6) NOT NULL DEFAULT 0,
+        [id_description] varchar(max) NULL DEFAULT '',
+        [id_oldtable_field] varchar(max) NULL DEFAULT '',
+        [id_prefix_text] varchar(max) NULL DEFAULT '',
+        [id_numericid] numeric(20,6) NOT NULL DEFAULT 0,
+        [id_suffix_text] varchar(max) NULL DEFAULT '',
+        [id_max_number] numeric(20,6) NOT NULL DEFAULT 0,
+        [id_max_num_width] numeric(20,6) NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_idtab] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'idtab'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('idtab', @version, GETDATE())
+END
+SELECT 'Created table idtab'

@@ -1,0 +1,46 @@
+-- Creation of table [jparm] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'u1GZH4Klg/tqtNfet2MdKzYrdPw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[jparm]') IS NULL
+    CREATE TABLE [jparm] (
+        [jp_batchno] varchar(max) NULL DEFAULT '',
+        [jp_tperiod] numeric(20,6) NOT NULL DEFAULT 0,
+        [jp_periods] numeric(20,6) NOT NULL DEFAULT 0,
+        [jp_year] numeric(20,6) NOT NULL DEFAULT 0,
+        [jp_maxhrs] numeric(20,6) NOT NULL DEFAULT 0,
+        [jp_backdat] bit NOT NULL DEFAULT 0,
+        [jp_hrsmins] bit NOT NULL DEFAULT 0,
+        [jp_cntract] bit NOT NULL DEFAULT 0,
+        [jp_phase] bit NOT NULL DEFAULT 0,
+        [jp_batchc] bit NOT NULL DEFAULT 0,
+        [jp_batcht] bit NOT NULL DEFAULT 0,
+        [jp_useper] bit NOT NULL DEFAULT 0,
+        [jp_headbud] bit NOT NULL DEFAULT 0,
+        [jp_crcodes] bit NOT NULL DEFAULT 0,
+        [jp_specrtn] varchar(max) NULL DEFAULT '',
+        [jp_invmeth] numeric(20,6) NOT NULL DEFAULT 0,
+        [jp_cstprn] bit NOT NULL DEFAULT 0,
+        [sq_crdate] datetime NULL,
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [jp_pctcomp] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_jparm] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'jparm'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('jparm', @version, GETDATE())
+END
+SELECT 'Created table jparm'

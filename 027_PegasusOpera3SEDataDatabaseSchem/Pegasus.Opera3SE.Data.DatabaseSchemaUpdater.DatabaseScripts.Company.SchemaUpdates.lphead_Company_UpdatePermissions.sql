@@ -1,0 +1,2 @@
+-- Permissions of table [lphead]: the roles get no grants beyond their membership.
+SELECT ''

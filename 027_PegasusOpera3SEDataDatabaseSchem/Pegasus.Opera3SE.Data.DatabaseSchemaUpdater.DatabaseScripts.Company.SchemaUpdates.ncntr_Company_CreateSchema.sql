@@ -1,0 +1,26 @@
+-- Creation of table [ncntr] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'NKJeT0c/imBvpnUdoFGgX2L7KOs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[ncntr]') IS NULL
+    CREATE TABLE [ncntr] (
+        [nc_cntr] varchar(max) NULL DEFAULT '',
+        [nc_desc] varchar(max) NULL DEFAULT '',
+        [nc_extcode] varchar(max) NULL DEFAULT '',
+        [nc_crbudg] bit NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_ncntr] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'ncntr'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('ncntr', @version, GETDATE())
+END
+SELECT 'Created table ncntr'

@@ -1,0 +1,27 @@
+-- Creation of table [njmemo] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'QSwXguIfvUl/IIu1pI33yY1eQpc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[njmemo]') IS NULL
+    CREATE TABLE [njmemo] (
+        [nj_journal] numeric(20,6) NOT NULL DEFAULT 0,
+        [nj_memo] varchar(max) NULL DEFAULT '',
+        [nj_image] varchar(max) NULL DEFAULT '',
+        [nj_txtrep] varchar(max) NULL DEFAULT '',
+        [nj_binrep] bit NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_njmemo] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'njmemo'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('njmemo', @version, GETDATE())
+END
+SELECT 'Created table njmemo'

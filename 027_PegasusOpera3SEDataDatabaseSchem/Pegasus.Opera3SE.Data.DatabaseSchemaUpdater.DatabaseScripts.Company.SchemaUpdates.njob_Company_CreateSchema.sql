@@ -1,0 +1,26 @@
+-- Creation of table [njob] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'xMt/xZAOFb+BzDaPWoJU5Q8zNCk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[njob]') IS NULL
+    CREATE TABLE [njob] (
+        [no_job] varchar(max) NULL DEFAULT '',
+        [no_desc] varchar(max) NULL DEFAULT '',
+        [no_crbudg] bit NOT NULL DEFAULT 0,
+        [no_extcode] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_njob] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'njob'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('njob', @version, GETDATE())
+END
+SELECT 'Created table njob'

@@ -1,0 +1,26 @@
+-- Creation of table [nproj] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'Cq+deAS03AqoJUjhHPrXBCWXU5M' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[nproj]') IS NULL
+    CREATE TABLE [nproj] (
+        [nr_desc] varchar(max) NULL DEFAULT '',
+        [nr_project] varchar(max) NULL DEFAULT '',
+        [nr_crbudg] bit NOT NULL DEFAULT 0,
+        [nr_extcode] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_nproj] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'nproj'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('nproj', @version, GETDATE())
+END
+SELECT 'Created table nproj'

@@ -1,0 +1,2 @@
+-- Permissions of table [nvat]: the roles get no grants beyond their membership.
+SELECT ''

@@ -1,0 +1,98 @@
+-- Creation of table [pline] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'rO71WpZhBniDxfg/1kEpghWD/6M' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[pline]') IS NULL
+    CREATE TABLE [pline] (
+        [pl_account] varchar(max) NULL DEFAULT '',
+        [pl_trref] varchar(max) NULL DEFAULT '',
+        [pl_line] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_supref] varchar(max) NULL DEFAULT '',
+        [pl_cnref] varchar(max) NULL DEFAULT '',
+        [pl_desc] varchar(max) NULL DEFAULT '',
+        [pl_invqua] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_invpri] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_disc] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_fcurr] varchar(max) NULL DEFAULT '',
+        [pl_fcrate] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_fcm] bit NOT NULL DEFAULT 0,
+        [pl_fcdec] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_fcval] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_fcmval] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_vatctry] varchar(max) NULL DEFAULT '',
+        [pl_vattype] varchar(max) NULL DEFAULT '',
+        [pl_anvat] varchar(max) NULL DEFAULT '',
+        [pl_vatrate] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_box7] bit NOT NULL DEFAULT 0,
+        [pl_box9] bit NOT NULL DEFAULT 0,
+        [pl_box2] bit NOT NULL DEFAULT 0,
+        [pl_box4] bit NOT NULL DEFAULT 0,
+        [pl_ssdpre] bit NOT NULL DEFAULT 0,
+        [pl_ssdpost] bit NOT NULL DEFAULT 0,
+        [pl_ssdsupp] bit NOT NULL DEFAULT 0,
+        [pl_commod] varchar(max) NULL DEFAULT '',
+        [pl_netmass] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_suppqty] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_delterm] varchar(max) NULL DEFAULT '',
+        [pl_transac] varchar(max) NULL DEFAULT '',
+        [pl_transpt] varchar(max) NULL DEFAULT '',
+        [pl_ssdval] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_ssdfval] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_ctryorg] varchar(max) NULL DEFAULT '',
+        [pl_avalue] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_avat] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_mqty] numeric(20,6) NOT NULL DEFAULT 0,
+        [sq_crdate] datetime NULL,
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_memo] varchar(max) NULL DEFAULT '',
+        [pl_trvalue] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_vatval] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_posted] bit NOT NULL DEFAULT 0,
+        [pl_fcvat] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_ancode] varchar(max) NULL DEFAULT '',
+        [pl_andesc] varchar(max) NULL DEFAULT '',
+        [pl_nacntr] varchar(max) NULL DEFAULT '',
+        [pl_jcstdoc] varchar(max) NULL DEFAULT '',
+        [pl_jccode] varchar(max) NULL DEFAULT '',
+        [pl_jphase] varchar(max) NULL DEFAULT '',
+        [pl_jline] varchar(max) NULL DEFAULT '',
+        [pl_grnref] varchar(max) NULL DEFAULT '',
+        [pl_dcref] varchar(max) NULL DEFAULT '',
+        [pl_dcline] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_multnm] bit NOT NULL DEFAULT 0,
+        [pl_jlineid] int NOT NULL DEFAULT 0,
+        [pl_project] varchar(max) NULL DEFAULT '',
+        [pl_job] varchar(max) NULL DEFAULT '',
+        [pl_multsu] bit NOT NULL DEFAULT 0,
+        [pl_box1] bit NOT NULL DEFAULT 0,
+        [pl_fasset] varchar(max) NULL DEFAULT '',
+        [pl_fasub] varchar(max) NULL DEFAULT '',
+        [pl_fadesc] varchar(max) NULL DEFAULT '',
+        [pl_facatg] varchar(max) NULL DEFAULT '',
+        [pl_box6] bit NOT NULL DEFAULT 0,
+        [pl_vatset1] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_vatset2] numeric(20,6) NOT NULL DEFAULT 0,
+        [pl_domrc] bit NOT NULL DEFAULT 0,
+        [pl_pvaimp] bit NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [_fk_company_pline_doline_poporderline_id] int NULL DEFAULT 0,
+        [_fk_company_pline_phead_purchasepirheader_ph_trref] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        CONSTRAINT [PK_pline] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'pline'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('pline', @version, GETDATE())
+END
+SELECT 'Created table pline'

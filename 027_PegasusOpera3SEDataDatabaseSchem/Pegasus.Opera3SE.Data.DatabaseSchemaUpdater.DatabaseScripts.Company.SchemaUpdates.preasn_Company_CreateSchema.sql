@@ -1,0 +1,24 @@
+-- Creation of table [preasn] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = '9zw5wdEtiRivxIGnfxSx+jECSlA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[preasn]') IS NULL
+    CREATE TABLE [preasn] (
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [id] int NOT NULL,
+        [po_code] varchar(max) NULL DEFAULT '',
+        [po_desc] varchar(max) NULL DEFAULT '',
+        [state] smallint NOT NULL DEFAULT 0,
+        CONSTRAINT [PK_preasn] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'preasn'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('preasn', @version, GETDATE())
+END
+SELECT 'Created table preasn'

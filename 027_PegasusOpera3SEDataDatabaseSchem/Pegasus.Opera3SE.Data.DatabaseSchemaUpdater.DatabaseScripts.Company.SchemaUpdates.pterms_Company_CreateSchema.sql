@@ -1,0 +1,36 @@
+-- Creation of table [pterms] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'ZL1/+CwZs2Nxo5OM8FpshS+awF8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[pterms]') IS NULL
+    CREATE TABLE [pterms] (
+        [pr_code] varchar(max) NULL DEFAULT '',
+        [pr_account] varchar(max) NULL DEFAULT '',
+        [pr_name] varchar(max) NULL DEFAULT '',
+        [pr_odisc] numeric(20,6) NOT NULL DEFAULT 0,
+        [pr_set1day] numeric(20,6) NOT NULL DEFAULT 0,
+        [pr_set1pct] numeric(20,6) NOT NULL DEFAULT 0,
+        [pr_set2day] numeric(20,6) NOT NULL DEFAULT 0,
+        [pr_set2pct] numeric(20,6) NOT NULL DEFAULT 0,
+        [pr_termtyp] numeric(20,6) NOT NULL DEFAULT 0,
+        [pr_termday] numeric(20,6) NOT NULL DEFAULT 0,
+        [pr_sdscdel] bit NOT NULL DEFAULT 0,
+        [pr_vatincl] bit NOT NULL DEFAULT 0,
+        [pr_lastupd] datetime NULL,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [_fk_company_pterms_pname_termssupplieraccount_pn_account] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        CONSTRAINT [PK_pterms] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'pterms'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('pterms', @version, GETDATE())
+END
+SELECT 'Created table pterms'

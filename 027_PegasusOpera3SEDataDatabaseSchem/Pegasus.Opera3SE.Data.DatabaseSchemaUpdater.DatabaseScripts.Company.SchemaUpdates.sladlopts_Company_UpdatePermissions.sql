@@ -1,0 +1,2 @@
+-- Permissions of table [sladlopts]: the roles get no grants beyond their membership.
+SELECT ''

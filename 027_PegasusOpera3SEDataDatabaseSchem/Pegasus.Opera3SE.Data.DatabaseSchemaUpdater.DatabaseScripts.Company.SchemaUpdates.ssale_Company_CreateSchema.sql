@@ -1,0 +1,28 @@
+-- Creation of table [ssale] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'Hqz7gkrq28mJIWoM+jogKhYfcYg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[ssale]') IS NULL
+    CREATE TABLE [ssale] (
+        [ss_acode] varchar(max) NULL DEFAULT '',
+        [ss_adesc] varchar(max) NULL DEFAULT '',
+        [ss_nominal] varchar(max) NULL DEFAULT '',
+        [ss_vatcode] varchar(max) NULL DEFAULT '',
+        [ss_qtyind] varchar(max) NULL DEFAULT '',
+        [ss_costind] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_ssale] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'ssale'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('ssale', @version, GETDATE())
+END
+SELECT 'Created table ssale'

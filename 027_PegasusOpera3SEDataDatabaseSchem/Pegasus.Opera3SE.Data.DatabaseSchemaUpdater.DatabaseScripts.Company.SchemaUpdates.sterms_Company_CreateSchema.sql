@@ -1,0 +1,40 @@
+-- Creation of table [sterms] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'qlmZdwOkiW6N2MT7FioAOjQ0yxQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[sterms]') IS NULL
+    CREATE TABLE [sterms] (
+        [sr_code] varchar(max) NULL DEFAULT '',
+        [sr_account] varchar(max) NULL DEFAULT '',
+        [sr_name] varchar(max) NULL DEFAULT '',
+        [sr_discgrp] varchar(max) NULL DEFAULT '',
+        [sr_prclist] varchar(max) NULL DEFAULT '',
+        [sr_ovdisc] numeric(20,6) NOT NULL DEFAULT 0,
+        [sr_set1day] numeric(20,6) NOT NULL DEFAULT 0,
+        [sr_set1pct] numeric(20,6) NOT NULL DEFAULT 0,
+        [sr_set2day] numeric(20,6) NOT NULL DEFAULT 0,
+        [sr_set2pct] numeric(20,6) NOT NULL DEFAULT 0,
+        [sr_debtltr] bit NOT NULL DEFAULT 0,
+        [sr_debtmin] numeric(20,6) NOT NULL DEFAULT 0,
+        [sr_termtyp] numeric(20,6) NOT NULL DEFAULT 0,
+        [sr_termday] numeric(20,6) NOT NULL DEFAULT 0,
+        [sr_sdscdel] bit NOT NULL DEFAULT 0,
+        [sr_vatincl] bit NOT NULL DEFAULT 0,
+        [sr_lastupd] datetime NULL,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [_fk_company_sterms_sname_termscustomeraccount_sn_account] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        CONSTRAINT [PK_sterms] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'sterms'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('sterms', @version, GETDATE())
+END
+SELECT 'Created table sterms'

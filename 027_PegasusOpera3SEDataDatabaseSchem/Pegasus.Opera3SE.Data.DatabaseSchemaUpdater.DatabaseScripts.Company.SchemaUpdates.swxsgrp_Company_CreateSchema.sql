@@ -1,0 +1,25 @@
+-- Creation of table [swxsgrp] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'Qoq7iF4Pp0ASSzpL1r5mjr/0SPI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[swxsgrp]') IS NULL
+    CREATE TABLE [swxsgrp] (
+        [sz_group] varchar(max) NULL DEFAULT '',
+        [sz_desc] varchar(max) NULL DEFAULT '',
+        [pwxid] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_swxsgrp] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'swxsgrp'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('swxsgrp', @version, GETDATE())
+END
+SELECT 'Created table swxsgrp'

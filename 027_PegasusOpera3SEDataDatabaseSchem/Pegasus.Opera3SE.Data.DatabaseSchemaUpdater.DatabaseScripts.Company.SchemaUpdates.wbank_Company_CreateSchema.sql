@@ -1,0 +1,33 @@
+-- Creation of table [wbank] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'c1/3r9Yu/1IfepAq/haseb6W9Ks' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[wbank]') IS NULL
+    CREATE TABLE [wbank] (
+        [wk_bksort] varchar(max) NULL DEFAULT '',
+        [wk_bkname] varchar(max) NULL DEFAULT '',
+        [wk_bkbrch] varchar(max) NULL DEFAULT '',
+        [wk_addrs1] varchar(max) NULL DEFAULT '',
+        [wk_addrs2] varchar(max) NULL DEFAULT '',
+        [wk_addrs3] varchar(max) NULL DEFAULT '',
+        [wk_addrs4] varchar(max) NULL DEFAULT '',
+        [wk_addrs5] varchar(max) NULL DEFAULT '',
+        [wk_pcode] varchar(max) NULL DEFAULT '',
+        [wk_telno] varchar(max) NULL DEFAULT '',
+        [wk_contact] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_wbank] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wbank'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('wbank', @version, GETDATE())
+END
+SELECT 'Created table wbank'

@@ -1,0 +1,96 @@
+-- Creation of table [wconf] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'v4G2sotgNuwV57qFnoPrKkpZxec' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[wconf]') IS NULL
+    CREATE TABLE [wconf] (
+        [wco_userti] bit NOT NULL DEFAULT 0,
+        [wco_cmprs] bit NOT NULL DEFAULT 0,
+        [wco_easpts] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_easunq] varchar(max) NULL DEFAULT '',
+        [wco_epsd] datetime NULL,
+        [wco_epst] varchar(max) NULL DEFAULT '',
+        [wco_epsst] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_epsyr] varchar(max) NULL DEFAULT '',
+        [wco_rec01] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec02] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec03] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec04] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec05] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec06] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec07] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec08] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec09] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec10] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec11] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_nopaym] bit NOT NULL DEFAULT 0,
+        [wco_cease] datetime NULL,
+        [wco_q01] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_q02] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_q03] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_q04] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_q05] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_q06] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_nxtrst] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_utrtyp] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_utr] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_pepsst] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_nopfrd] datetime NULL,
+        [wco_noptod] datetime NULL,
+        [wco_pinfrd] datetime NULL,
+        [wco_pintod] datetime NULL,
+        [wco_empal] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_achold] varchar(max) NULL DEFAULT '',
+        [wco_acno] varchar(max) NULL DEFAULT '',
+        [wco_acsor] varchar(max) NULL DEFAULT '',
+        [wco_acbuld] varchar(max) NULL DEFAULT '',
+        [wco_taxmth] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_epstxm] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_lvduey] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_lvalwy] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec12] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_pepsec] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_pepsey] varchar(max) NULL DEFAULT '',
+        [wco_pepsed] datetime NULL,
+        [wco_pepsas] bit NOT NULL DEFAULT 0,
+        [wco_pepsfs] bit NOT NULL DEFAULT 0,
+        [wco_pepsrs] bit NOT NULL DEFAULT 0,
+        [wco_pepsis] bit NOT NULL DEFAULT 0,
+        [wco_pepsns] bit NOT NULL DEFAULT 0,
+        [wco_cepsec] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_cepsey] varchar(max) NULL DEFAULT '',
+        [wco_cepsed] datetime NULL,
+        [wco_cepsas] bit NOT NULL DEFAULT 0,
+        [wco_cepsfs] bit NOT NULL DEFAULT 0,
+        [wco_cepsrs] bit NOT NULL DEFAULT 0,
+        [wco_cepsis] bit NOT NULL DEFAULT 0,
+        [wco_cepsns] bit NOT NULL DEFAULT 0,
+        [wco_dtcdt] datetime NULL,
+        [wco_dtctm] varchar(max) NULL DEFAULT '',
+        [wco_dtcou] varchar(max) NULL DEFAULT '',
+        [wco_dtcgu] varchar(max) NULL DEFAULT '',
+        [wco_dp6hw] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_dp9hw] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_dp6ts] varchar(max) NULL DEFAULT '',
+        [wco_dp9ts] varchar(max) NULL DEFAULT '',
+        [wco_dtcfd] datetime NULL,
+        [wco_rec13] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec14] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec15] numeric(20,6) NOT NULL DEFAULT 0,
+        [wco_rec16] numeric(20,6) NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_wconf] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wconf'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('wconf', @version, GETDATE())
+END
+SELECT 'Created table wconf'

@@ -1,0 +1,36 @@
+-- Creation of table [webp60] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'AYXmk9Qvl0Otvq13/ePeCKLSoFE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[webp60]') IS NULL
+    CREATE TABLE [webp60] (
+        [w6_ref] varchar(max) NULL DEFAULT '',
+        [w6_year] varchar(max) NULL DEFAULT '',
+        [w6_group] varchar(max) NULL DEFAULT '',
+        [w6_p60img] varchar(max) NULL DEFAULT '',
+        [w6_p60date] datetime NULL,
+        [w6_p60time] varchar(max) NULL DEFAULT '',
+        [w6_grspay] numeric(20,6) NOT NULL DEFAULT 0,
+        [w6_taxpay] numeric(20,6) NOT NULL DEFAULT 0,
+        [w6_nipay] numeric(20,6) NOT NULL DEFAULT 0,
+        [w6_webp60] bit NOT NULL DEFAULT 0,
+        [pwxid] varchar(max) NULL DEFAULT '',
+        [w6_ep_pubid] int NOT NULL DEFAULT 0,
+        [w6_ep_date] datetime NULL,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [_fk_company_webp60_zpubhist_salescorresphistory_id] int NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_webp60] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'webp60'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('webp60', @version, GETDATE())
+END
+SELECT 'Created table webp60'

@@ -1,0 +1,2 @@
+-- Permissions of table [webp60]: the roles get no grants beyond their membership.
+SELECT ''

@@ -1,0 +1,97 @@
+-- Creation of table [wepen] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'CG4RoiPlbB4QzXW02cUUUDc5gSI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[wepen]') IS NULL
+    CREATE TABLE [wepen] (
+        [wep_ref] varchar(max) NULL DEFAULT '',
+        [wep_group] varchar(max) NULL DEFAULT '',
+        [wep_code] varchar(max) NULL DEFAULT '',
+        [wep_scon] varchar(max) NULL DEFAULT '',
+        [wep_erct] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_erper] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_eect] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_eeper] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_eeavc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_avcper] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_pnref] varchar(max) NULL DEFAULT '',
+        [wep_jndt] datetime NULL,
+        [wep_lfdt] datetime NULL,
+        [wep_eebtax] bit NOT NULL DEFAULT 0,
+        [wep_ter] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_tee] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_teemc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_termc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_tavc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_ler] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lee] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_leemc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lermc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lavc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_tser] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_tsee] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_tseemc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_tsermc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_tsavc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lser] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lsee] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lseemc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lsermc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lsavc] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_inactv] bit NOT NULL DEFAULT 0,
+        [wep_memo] varchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [wep_erbtax] bit NOT NULL DEFAULT 0,
+        [wep_tpenb] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lpenb] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_tspenb] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lspenb] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_rsn] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_rsndt] datetime NULL,
+        [wep_ovrsn] bit NOT NULL DEFAULT 0,
+        [wep_cpgp] varchar(max) NULL DEFAULT '',
+        [wep_cpps] varchar(max) NULL DEFAULT '',
+        [wep_prpgp] varchar(max) NULL DEFAULT '',
+        [wep_prpps] varchar(max) NULL DEFAULT '',
+        [wep_opgp] varchar(max) NULL DEFAULT '',
+        [wep_opps] varchar(max) NULL DEFAULT '',
+        [wep_prer] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_pree] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_prpenb] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lphold] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_tphold] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_ovsni] bit NOT NULL DEFAULT 0,
+        [wep_nchgdt] datetime NULL,
+        [wep_salsac] bit NOT NULL DEFAULT 0,
+        [wep_tearn] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_learn] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_tsearn] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lsearn] numeric(20,6) NOT NULL DEFAULT 0,
+        [pwxid] varchar(max) NULL DEFAULT '',
+        [wep_overpp] bit NOT NULL DEFAULT 0,
+        [wep_erpp] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_tserpp] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_lserpp] numeric(20,6) NOT NULL DEFAULT 0,
+        [wep_avbtax] bit NOT NULL DEFAULT 0,
+        [wep_offhtp] bit NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_wepen] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wepen'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('wepen', @version, GETDATE())
+END
+SELECT 'Created table wepen'

@@ -1,0 +1,34 @@
+-- Creation of table [wfund] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'itgXYjoX4XPzdLDh/KoqkLXEzqU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[wfund]') IS NULL
+    CREATE TABLE [wfund] (
+        [wv_year] varchar(max) NULL DEFAULT '',
+        [wv_type] numeric(20,6) NOT NULL DEFAULT 0,
+        [wv_dterec] datetime NULL,
+        [wv_amount] numeric(20,6) NOT NULL DEFAULT 0,
+        [wv_ref] varchar(max) NULL DEFAULT '',
+        [wv_memo] varchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_wfund] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wfund'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('wfund', @version, GETDATE())
+END
+SELECT 'Created table wfund'

@@ -1,0 +1,31 @@
+-- Creation of table [wgarc] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'NRRiPPeXQHe/k6U4ZpbtHTCzbhs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[wgarc]') IS NULL
+    CREATE TABLE [wgarc] (
+        [wga_group] varchar(max) NULL DEFAULT '',
+        [wga_year] varchar(max) NULL DEFAULT '',
+        [wga_fnlpyp] numeric(20,6) NOT NULL DEFAULT 0,
+        [wga_fnlpyd] datetime NULL,
+        [wga_fnlapd] datetime NULL,
+        [sq_crdate] datetime NULL,
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [_fk_company_wgarc_wgrup_payrollgroup_wg_group] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        CONSTRAINT [PK_wgarc] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wgarc'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('wgarc', @version, GETDATE())
+END
+SELECT 'Created table wgarc'

@@ -1,0 +1,32 @@
+-- Creation of table [wggaud] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = '1s9xEYO1Rx2kFHWpzDqqEiawP6c' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[wggaud]') IS NULL
+    CREATE TABLE [wggaud] (
+        [wgd_srvice] varchar(max) NULL DEFAULT '',
+        [wgd_norec] numeric(20,6) NOT NULL DEFAULT 0,
+        [wgd_highw] numeric(20,6) NOT NULL DEFAULT 0,
+        [wgd_mdat] bit NOT NULL DEFAULT 0,
+        [wgd_timest] varchar(max) NULL DEFAULT '',
+        [wgd_dttime] datetime NULL,
+        [wgd_usrid] varchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_wggaud] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wggaud'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('wggaud', @version, GETDATE())
+END
+SELECT 'Created table wggaud'

@@ -1,0 +1,2 @@
+-- Permissions of table [wggaud]: the roles get no grants beyond their membership.
+SELECT ''

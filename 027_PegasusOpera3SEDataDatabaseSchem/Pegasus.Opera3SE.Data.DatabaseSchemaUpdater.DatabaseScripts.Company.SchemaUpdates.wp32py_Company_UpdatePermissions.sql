@@ -1,0 +1,2 @@
+-- Permissions of table [wp32py]: the roles get no grants beyond their membership.
+SELECT ''

@@ -1,0 +1,25 @@
+-- Creation of table [wpayes] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'AtH/0ZbQCnq0Jk0iC5hwop8nC8g' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[wpayes]') IS NULL
+    CREATE TABLE [wpayes] (
+        [we_number] numeric(20,6) NOT NULL DEFAULT 0,
+        [we_intx] numeric(20,6) NOT NULL DEFAULT 0,
+        [we_cmbw] numeric(20,6) NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_wpayes] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wpayes'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('wpayes', @version, GETDATE())
+END
+SELECT 'Created table wpayes'

@@ -1,0 +1,26 @@
+-- Creation of table [wpnpy] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'c83YsfVeoix119tjSx91vtz5VCM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[wpnpy]') IS NULL
+    CREATE TABLE [wpnpy] (
+        [wpn_code] varchar(max) NULL DEFAULT '',
+        [wpn_paycde] varchar(max) NULL DEFAULT '',
+        [wpn_comment] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [_fk_company_wpnpy_wpnsc_payrollpaypensionscheme_wps_code] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        CONSTRAINT [PK_wpnpy] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wpnpy'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('wpnpy', @version, GETDATE())
+END
+SELECT 'Created table wpnpy'

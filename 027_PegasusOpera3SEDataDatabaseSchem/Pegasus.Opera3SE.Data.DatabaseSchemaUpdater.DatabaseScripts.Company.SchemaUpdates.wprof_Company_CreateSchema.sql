@@ -1,0 +1,43 @@
+-- Creation of table [wprof] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'pLq+zIl0wQ9EYGJTGVNUjp+YUK4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[wprof]') IS NULL
+    CREATE TABLE [wprof] (
+        [wf_number] numeric(20,6) NOT NULL DEFAULT 0,
+        [wf_comp] bit NOT NULL DEFAULT 0,
+        [wf_sspdays] numeric(20,6) NOT NULL DEFAULT 0,
+        [wf_holent] numeric(20,6) NOT NULL DEFAULT 0,
+        [wf_moddate] datetime NULL,
+        [wf_descrip] varchar(max) NULL DEFAULT '',
+        [wf_paymth] varchar(max) NULL DEFAULT '',
+        [wf_dir] bit NOT NULL DEFAULT 0,
+        [wf_car] bit NOT NULL DEFAULT 0,
+        [wf_payded] varchar(max) NULL DEFAULT '',
+        [wf_trf2cb] bit NOT NULL DEFAULT 0,
+        [wf_nlcd] varchar(max) NULL DEFAULT '',
+        [wf_cbtype] varchar(max) NULL DEFAULT '',
+        [wf_pay] varchar(max) NULL DEFAULT '',
+        [wf_ded] varchar(max) NULL DEFAULT '',
+        [wf_qdcode] varchar(max) NULL DEFAULT '',
+        [wf_trdisp] bit NOT NULL DEFAULT 0,
+        [wf_keepnpr] bit NOT NULL DEFAULT 0,
+        [wf_keepnjb] bit NOT NULL DEFAULT 0,
+        [wf_cptocr] bit NOT NULL DEFAULT 0,
+        [wf_holpayd] numeric(20,6) NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_wprof] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wprof'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('wprof', @version, GETDATE())
+END
+SELECT 'Created table wprof'

@@ -1,0 +1,2 @@
+-- Permissions of table [wscon]: the roles get no grants beyond their membership.
+SELECT ''

@@ -1,0 +1,32 @@
+-- Creation of table [wview] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'kuODr6cCQxV2ev8z3XkB6Dj4aCc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[wview]') IS NULL
+    CREATE TABLE [wview] (
+        [wv_code] varchar(max) NULL DEFAULT '',
+        [wv_name] varchar(max) NULL DEFAULT '',
+        [wv_sysview] bit NOT NULL DEFAULT 0,
+        [wv_lvl1] varchar(max) NULL DEFAULT '',
+        [wv_lvl2] varchar(max) NULL DEFAULT '',
+        [wv_lvl3] varchar(max) NULL DEFAULT '',
+        [wv_lvl4] varchar(max) NULL DEFAULT '',
+        [wv_lvl5] varchar(max) NULL DEFAULT '',
+        [wv_lvl6] varchar(max) NULL DEFAULT '',
+        [wv_default] bit NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_wview] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wview'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('wview', @version, GETDATE())
+END
+SELECT 'Created table wview'

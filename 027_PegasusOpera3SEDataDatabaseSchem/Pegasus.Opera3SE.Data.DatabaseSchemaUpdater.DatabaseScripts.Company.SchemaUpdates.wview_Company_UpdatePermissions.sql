@@ -1,0 +1,2 @@
+-- Permissions of table [wview]: the roles get no grants beyond their membership.
+SELECT ''

@@ -1,0 +1,25 @@
+-- Creation of table [zwximtsh] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'IdbC3nduobGNvCB9WLBwGx65rCg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximtsh]') IS NULL
+    CREATE TABLE [zwximtsh] (
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [id] int NOT NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [zs_eeid] int NOT NULL DEFAULT 0,
+        [zs_hours] float NOT NULL DEFAULT 0,
+        [zs_payded] varchar(max) NULL DEFAULT '',
+        CONSTRAINT [PK_zwximtsh] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'zwximtsh'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('zwximtsh', @version, GETDATE())
+END
+SELECT 'Created table zwximtsh'

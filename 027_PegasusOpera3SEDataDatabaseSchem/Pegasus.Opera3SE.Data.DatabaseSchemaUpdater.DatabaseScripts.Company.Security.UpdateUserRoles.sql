@@ -1,0 +1,2 @@
+-- User roles: the plain schema keeps the database's own roles.
+SET NOCOUNT ON

@@ -1,0 +1,23 @@
+-- Creation of table [addslook] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'OyABwWIbA0L3YlhEEAUyrPZ5r68' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[addslook]') IS NULL
+    CREATE TABLE [addslook] (
+        [lk_type] varchar(max) NULL DEFAULT '',
+        [lk_code] varchar(max) NULL DEFAULT '',
+        [lk_desc] varchar(max) NULL DEFAULT '',
+        [lk_resv] bit NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_addslook] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'addslook'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('addslook', @version, GETDATE())
+END
+SELECT 'Created table addslook'

@@ -1,0 +1,32 @@
+-- Creation of table [frwniage] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'Q6OGhoeXj7dh2IzWkPn0AqCi/Dg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[frwniage]') IS NULL
+    CREATE TABLE [frwniage] (
+        [wni_year] numeric(20,6) NOT NULL DEFAULT 0,
+        [wni_dtfr] datetime NULL,
+        [wni_agefr] numeric(20,6) NOT NULL DEFAULT 0,
+        [wni_ageto] numeric(20,6) NOT NULL DEFAULT 0,
+        [wni_rate] numeric(20,6) NOT NULL DEFAULT 0,
+        [wni_lettrs] varchar(max) NULL DEFAULT '',
+        [wni_mapex] varchar(max) NULL DEFAULT '',
+        [wni_type] numeric(20,6) NOT NULL DEFAULT 0,
+        [wni_freep] bit NOT NULL DEFAULT 0,
+        [wni_izenr] bit NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_frwniage] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'frwniage'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('frwniage', @version, GETDATE())
+END
+SELECT 'Created table frwniage'

@@ -1,0 +1,2 @@
+-- Permissions of table [frwpayes]: the roles get no grants beyond their membership.
+SELECT ''

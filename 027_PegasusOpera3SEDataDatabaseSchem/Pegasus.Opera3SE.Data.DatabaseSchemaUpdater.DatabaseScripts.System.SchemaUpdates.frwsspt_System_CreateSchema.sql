@@ -1,0 +1,25 @@
+-- Creation of table [frwsspt] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'u9jJnOcyEDZMW6kgck5XHeGENhs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[frwsspt]') IS NULL
+    CREATE TABLE [frwsspt] (
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [id] int NOT NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [ws_number] int NOT NULL DEFAULT 0,
+        [ws_ssprg] int NOT NULL DEFAULT 0,
+        [ws_ssprt] int NOT NULL DEFAULT 0,
+        CONSTRAINT [PK_frwsspt] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'frwsspt'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('frwsspt', @version, GETDATE())
+END
+SELECT 'Created table frwsspt'

@@ -1,0 +1,27 @@
+-- Creation of table [seqefld] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'jTZ7YyotLuO+3e6kXYSg/hVzyhI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[seqefld]') IS NULL
+    CREATE TABLE [seqefld] (
+        [ef_group] varchar(max) NULL DEFAULT '',
+        [ef_fldname] varchar(max) NULL DEFAULT '',
+        [ef_fldtext] varchar(max) NULL DEFAULT '',
+        [ef_defexpr] varchar(max) NULL DEFAULT '',
+        [ef_fldno] numeric(20,6) NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_seqefld] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'seqefld'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('seqefld', @version, GETDATE())
+END
+SELECT 'Created table seqefld'

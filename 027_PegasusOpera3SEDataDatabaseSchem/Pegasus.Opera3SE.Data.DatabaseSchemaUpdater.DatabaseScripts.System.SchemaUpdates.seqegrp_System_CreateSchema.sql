@@ -1,0 +1,27 @@
+-- Creation of table [seqegrp] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'zt0+Oym5YkV/Yg/XmH5UQ1tt6r8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[seqegrp]') IS NULL
+    CREATE TABLE [seqegrp] (
+        [eg_reptid] varchar(max) NULL DEFAULT '',
+        [eg_group] varchar(max) NULL DEFAULT '',
+        [eg_grptext] varchar(max) NULL DEFAULT '',
+        [eg_order] numeric(20,6) NOT NULL DEFAULT 0,
+        [eg_modules] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_seqegrp] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'seqegrp'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('seqegrp', @version, GETDATE())
+END
+SELECT 'Created table seqegrp'

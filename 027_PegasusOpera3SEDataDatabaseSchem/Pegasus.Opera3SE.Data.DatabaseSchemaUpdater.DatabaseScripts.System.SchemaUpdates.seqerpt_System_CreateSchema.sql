@@ -1,0 +1,30 @@
+-- Creation of table [seqerpt] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'ECiRYrOQws/oBi3Qsl0dYamE5ec' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[seqerpt]') IS NULL
+    CREATE TABLE [seqerpt] (
+        [er_reptid] varchar(max) NULL DEFAULT '',
+        [er_modules] varchar(max) NULL DEFAULT '',
+        [er_recpnt] varchar(max) NULL DEFAULT '',
+        [er_subject] varchar(max) NULL DEFAULT '',
+        [er_body] varchar(max) NULL DEFAULT '',
+        [er_attname] varchar(max) NULL DEFAULT '',
+        [er_verdgts] numeric(20,6) NOT NULL DEFAULT 0,
+        [er_reptnam] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_seqerpt] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'seqerpt'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('seqerpt', @version, GETDATE())
+END
+SELECT 'Created table seqerpt'

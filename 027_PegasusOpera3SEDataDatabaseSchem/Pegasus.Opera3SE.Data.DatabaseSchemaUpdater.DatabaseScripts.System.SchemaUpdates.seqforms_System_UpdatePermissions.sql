@@ -1,0 +1,2 @@
+-- Permissions of table [seqforms]: the roles get no grants beyond their membership.
+SELECT ''

@@ -1,0 +1,40 @@
+-- Creation of table [seqpeopl] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'y49VGlFKeLeae9QmqAFiY1U2SgE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[seqpeopl]') IS NULL
+    CREATE TABLE [seqpeopl] (
+        [pe_ref] varchar(max) NULL DEFAULT '',
+        [pe_title] varchar(max) NULL DEFAULT '',
+        [pe_surnam] varchar(max) NULL DEFAULT '',
+        [pe_fstnam] varchar(max) NULL DEFAULT '',
+        [pe_addr1] varchar(max) NULL DEFAULT '',
+        [pe_addr2] varchar(max) NULL DEFAULT '',
+        [pe_addr3] varchar(max) NULL DEFAULT '',
+        [pe_addr4] varchar(max) NULL DEFAULT '',
+        [pe_pstcde] varchar(max) NULL DEFAULT '',
+        [sq_memo] varchar(max) NULL DEFAULT '',
+        [pe_phone] varchar(max) NULL DEFAULT '',
+        [pe_fax] varchar(max) NULL DEFAULT '',
+        [pe_mobile] varchar(max) NULL DEFAULT '',
+        [pe_email] varchar(max) NULL DEFAULT '',
+        [pe_emp] bit NOT NULL DEFAULT 0,
+        [pe_subc] bit NOT NULL DEFAULT 0,
+        [pe_projl] bit NOT NULL DEFAULT 0,
+        [sysid] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_seqpeopl] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'seqpeopl'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('seqpeopl', @version, GETDATE())
+END
+SELECT 'Created table seqpeopl'

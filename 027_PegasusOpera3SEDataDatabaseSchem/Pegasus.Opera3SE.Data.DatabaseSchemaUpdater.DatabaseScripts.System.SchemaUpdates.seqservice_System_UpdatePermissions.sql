@@ -1,0 +1,2 @@
+-- Permissions of table [seqservice]: the roles get no grants beyond their membership.
+SELECT ''

@@ -1,0 +1,52 @@
+-- Creation of table [seqsys] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'ZTgl3MnCxJEDahZH2fk+qMqla0g' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[seqsys]') IS NULL
+    CREATE TABLE [seqsys] (
+        [sy_in_use] bit NOT NULL DEFAULT 0,
+        [sy_loguser] bit NOT NULL DEFAULT 0,
+        [sy_jccnt] varchar(max) NULL DEFAULT '',
+        [sy_jcjob] varchar(max) NULL DEFAULT '',
+        [sy_jcphs] varchar(max) NULL DEFAULT '',
+        [sy_txtrep] bit NOT NULL DEFAULT 0,
+        [sy_fundec] bit NOT NULL DEFAULT 0,
+        [sy_wwwdef] varchar(max) NULL DEFAULT '',
+        [sy_results] numeric(20,6) NOT NULL DEFAULT 0,
+        [sy_jcdept] varchar(max) NULL DEFAULT '',
+        [sy_uselogs] bit NOT NULL DEFAULT 0,
+        [sy_pdfdrv] bit NOT NULL DEFAULT 0,
+        [sy_nlproj] varchar(max) NULL DEFAULT '',
+        [sy_nljob] varchar(max) NULL DEFAULT '',
+        [sy_updbals] bit NOT NULL DEFAULT 0,
+        [sy_pdffont] bit NOT NULL DEFAULT 0,
+        [sy_pdffval] numeric(20,6) NOT NULL DEFAULT 0,
+        [sy_rclimit] numeric(20,6) NOT NULL DEFAULT 0,
+        [sy_rcdate] datetime NULL,
+        [sy_pwdays] numeric(20,6) NOT NULL DEFAULT 0,
+        [sy_nswarn1] numeric(20,6) NOT NULL DEFAULT 0,
+        [sy_nswarn2] numeric(20,6) NOT NULL DEFAULT 0,
+        [sy_grperm] bit NOT NULL DEFAULT 0,
+        [sy_pssitvl] numeric(20,6) NOT NULL DEFAULT 0,
+        [sy_pwxdays] numeric(20,6) NOT NULL DEFAULT 0,
+        [sy_tsitvl] numeric(20,6) NOT NULL DEFAULT 0,
+        [sy_msitvl] numeric(20,6) NOT NULL DEFAULT 0,
+        [sy_msdays] numeric(20,6) NOT NULL DEFAULT 0,
+        [sy_nsdefn] numeric(20,6) NOT NULL DEFAULT 0,
+        [sy_nsdefu] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_seqsys] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'seqsys'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('seqsys', @version, GETDATE())
+END
+SELECT 'Created table seqsys'

@@ -1,0 +1,25 @@
+-- Creation of table [sequsrgrp] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+DECLARE @previewChangesOnly bit
+DECLARE @partialUpdate bit
+DECLARE @version varchar(40)
+SET @previewChangesOnly = 0
+SET @partialUpdate = 0
+SET @version = 'hp00xk3HNjQMGbRuKivZAZWIMi4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+IF @previewChangesOnly = 0 AND OBJECT_ID('[sequsrgrp]') IS NULL
+    CREATE TABLE [sequsrgrp] (
+        [ug_grpid] varchar(max) NULL DEFAULT '',
+        [ug_user] varchar(max) NULL DEFAULT '',
+        [ug_sysid] varchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        CONSTRAINT [PK_sequsrgrp] PRIMARY KEY ([id])
+    )
+IF @previewChangesOnly = 0
+BEGIN
+    UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'sequsrgrp'
+    IF @@ROWCOUNT = 0
+        INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('sequsrgrp', @version, GETDATE())
+END
+SELECT 'Created table sequsrgrp'

@@ -1,0 +1,2 @@
+-- Table [addaort] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [addefld] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [addegrp] needs no rows to start with.
+SET NOCOUNT ON

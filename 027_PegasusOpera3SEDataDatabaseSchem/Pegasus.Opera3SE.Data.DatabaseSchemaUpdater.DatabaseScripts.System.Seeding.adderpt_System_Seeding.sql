@@ -1,0 +1,2 @@
+-- Table [adderpt] needs no rows to start with.
+SET NOCOUNT ON

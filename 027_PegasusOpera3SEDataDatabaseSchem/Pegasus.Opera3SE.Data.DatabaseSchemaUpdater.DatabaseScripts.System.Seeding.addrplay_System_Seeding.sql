@@ -1,0 +1,2 @@
+-- Table [addrplay] needs no rows to start with.
+SET NOCOUNT ON

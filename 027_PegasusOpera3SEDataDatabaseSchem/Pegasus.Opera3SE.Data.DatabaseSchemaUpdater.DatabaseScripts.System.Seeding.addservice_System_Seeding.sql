@@ -1,0 +1,2 @@
+-- Table [addservice] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [addslook] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [bacsbank] needs no rows to start with.
+SET NOCOUNT ON

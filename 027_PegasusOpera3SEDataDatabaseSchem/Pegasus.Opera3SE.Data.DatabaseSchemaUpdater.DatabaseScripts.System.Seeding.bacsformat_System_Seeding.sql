@@ -1,0 +1,2 @@
+-- Table [bacsformat] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [bacsstyle] needs no rows to start with.
+SET NOCOUNT ON

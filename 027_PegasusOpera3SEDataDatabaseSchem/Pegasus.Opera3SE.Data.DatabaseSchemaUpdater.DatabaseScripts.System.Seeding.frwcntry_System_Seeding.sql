@@ -1,0 +1,2 @@
+-- Table [frwcntry] needs no rows to start with.
+SET NOCOUNT ON

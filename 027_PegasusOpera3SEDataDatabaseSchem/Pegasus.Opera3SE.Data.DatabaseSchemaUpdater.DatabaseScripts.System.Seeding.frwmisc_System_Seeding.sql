@@ -1,0 +1,2 @@
+-- Table [frwmisc] needs no rows to start with.
+SET NOCOUNT ON

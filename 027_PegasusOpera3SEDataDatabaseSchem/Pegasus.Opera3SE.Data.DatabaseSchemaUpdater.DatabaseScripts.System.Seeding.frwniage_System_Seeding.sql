@@ -1,0 +1,2 @@
+-- Table [frwniage] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [frwnitb] needs no rows to start with.
+SET NOCOUNT ON

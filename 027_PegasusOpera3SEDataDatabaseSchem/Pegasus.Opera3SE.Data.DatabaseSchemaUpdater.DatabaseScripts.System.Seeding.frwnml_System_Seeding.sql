@@ -1,0 +1,2 @@
+-- Table [frwnml] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [frwnrol] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [frwpaye] needs no rows to start with.
+SET NOCOUNT ON

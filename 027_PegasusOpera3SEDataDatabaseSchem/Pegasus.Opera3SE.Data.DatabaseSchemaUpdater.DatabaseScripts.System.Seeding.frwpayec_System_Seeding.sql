@@ -1,0 +1,2 @@
+-- Table [frwpayec] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [frwpayes] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [frwspage] needs no rows to start with.
+SET NOCOUNT ON

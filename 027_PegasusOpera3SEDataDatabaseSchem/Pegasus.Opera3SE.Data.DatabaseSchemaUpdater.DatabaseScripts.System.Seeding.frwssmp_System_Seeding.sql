@@ -1,0 +1,2 @@
+-- Table [frwssmp] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [frwsspt] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [histfields] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [search] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [seqaort] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [seqefld] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [seqegrp] needs no rows to start with.
+SET NOCOUNT ON

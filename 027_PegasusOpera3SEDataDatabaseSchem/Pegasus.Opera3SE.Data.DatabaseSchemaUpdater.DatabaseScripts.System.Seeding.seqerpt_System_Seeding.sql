@@ -1,0 +1,2 @@
+-- Table [seqerpt] needs no rows to start with.
+SET NOCOUNT ON

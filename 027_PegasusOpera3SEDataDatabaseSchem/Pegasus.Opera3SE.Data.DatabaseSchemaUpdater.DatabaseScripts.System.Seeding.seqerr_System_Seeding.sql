@@ -1,0 +1,2 @@
+-- Table [seqerr] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [seqforms] needs no rows to start with.
+SET NOCOUNT ON

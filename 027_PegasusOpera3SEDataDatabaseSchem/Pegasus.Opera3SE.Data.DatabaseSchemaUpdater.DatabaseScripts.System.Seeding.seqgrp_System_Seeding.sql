@@ -1,0 +1,2 @@
+-- Table [seqgrp] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [seqlock] needs no rows to start with.
+SET NOCOUNT ON

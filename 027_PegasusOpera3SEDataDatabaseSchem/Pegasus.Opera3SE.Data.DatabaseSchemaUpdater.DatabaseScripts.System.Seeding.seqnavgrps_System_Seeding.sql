@@ -1,0 +1,2 @@
+-- Table [seqnavgrps] needs no rows to start with.
+SET NOCOUNT ON

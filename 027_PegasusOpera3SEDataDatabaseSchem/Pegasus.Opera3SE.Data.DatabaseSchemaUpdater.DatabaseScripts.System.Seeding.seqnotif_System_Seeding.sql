@@ -1,0 +1,2 @@
+-- Table [seqnotif] needs no rows to start with.
+SET NOCOUNT ON

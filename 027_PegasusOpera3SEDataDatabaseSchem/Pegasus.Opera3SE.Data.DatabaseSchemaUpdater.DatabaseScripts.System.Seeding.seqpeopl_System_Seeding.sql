@@ -1,0 +1,2 @@
+-- Table [seqpeopl] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [seqrepm] needs no rows to start with.
+SET NOCOUNT ON

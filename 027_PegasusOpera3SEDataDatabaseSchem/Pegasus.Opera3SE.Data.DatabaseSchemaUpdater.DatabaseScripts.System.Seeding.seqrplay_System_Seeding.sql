@@ -1,0 +1,2 @@
+-- Table [seqrplay] needs no rows to start with.
+SET NOCOUNT ON

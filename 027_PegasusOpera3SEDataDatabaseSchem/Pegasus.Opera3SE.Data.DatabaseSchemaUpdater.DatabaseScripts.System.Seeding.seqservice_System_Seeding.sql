@@ -1,0 +1,2 @@
+-- Table [seqservice] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Table [seqsys] needs no rows to start with.
+SET NOCOUNT ON

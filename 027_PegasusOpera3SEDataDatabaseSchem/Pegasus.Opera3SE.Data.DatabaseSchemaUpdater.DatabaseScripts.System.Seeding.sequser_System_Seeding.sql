@@ -1,0 +1,2 @@
+-- Table [sequser] needs no rows to start with.
+SET NOCOUNT ON

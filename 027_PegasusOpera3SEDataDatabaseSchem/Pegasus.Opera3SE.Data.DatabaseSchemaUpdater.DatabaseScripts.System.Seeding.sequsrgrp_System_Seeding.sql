@@ -1,0 +1,2 @@
+-- Table [sequsrgrp] needs no rows to start with.
+SET NOCOUNT ON

@@ -1,0 +1,2 @@
+-- Views: the plain schema creates none, so there is none to remove.
+SELECT ''
