@@ -22,6 +22,7 @@ namespace DataConnector.Tests
         public bool IsActivated(bool forceRefresh) => true;
     }
 
+    [Collection("ZalreZa connections")]
     public class CompanyModelTests
     {
         static CompanyModelTests()

@@ -11,6 +11,7 @@ namespace DataConnector.Tests
     /// A company table read through ZalreZa's CompanyContext, as its OData controllers query it,
     /// from the SQL Server stand-in (stubs/SqlServer), with the connection the server would list.
     /// </summary>
+    [Collection("ZalreZa connections")]
     public sealed class StandInQueryTests : IDisposable
     {
         private sealed class StandInComms : ISEServerComms
