@@ -1,7 +1,7 @@
 using System;
 using Pegasus.Opera3SE.OperaComponentsGenerator.GenerateOutputSettings;
 
-namespace Pegasus.Opera3SE.OperaComponentsGenerator
+namespace Pegasus.Opera3SE.OperaComponentsGenerator.GenerateOutputSettings
 {
     /// <summary>
     /// Every area starts switched off; a DoGenerate method must be called to turn one on, and each

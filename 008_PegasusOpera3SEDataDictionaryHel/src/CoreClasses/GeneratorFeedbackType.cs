@@ -10,6 +10,12 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.CoreClasses
         /// </summary>
         Feedback,
         Warning,
-        Error
+        Error,
+        /// <summary>
+        /// Names the generators use for plain feedback.
+        /// </summary>
+        Message = Feedback,
+        Information = Feedback,
+        LogInformation = Feedback
     }
 }

@@ -31,8 +31,8 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 
         protected DDElementModel this[string elementName]
         {
-            // Throws KeyNotFoundException when no element was registered under this name.
-            get { return AllElements[elementName]; }
+            // A name the component generator reads by is looked up as the element it stands for.
+            get { return AllElements.TryGetValue(elementName, out var element) ? element : ElementAliases.Find(this, elementName); }
             set { AllElements[elementName] = value; }
         }
 

@@ -13,7 +13,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         CalculatedFieldType,
         VerboseName,
         Comments,
-        Exclude
+        Exclude,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        CalculationType, Comment, FriendlyName, SuppressCalculatedField
     }
 
     /// <summary>
@@ -23,7 +25,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
     {
         ItemVerboseName,
         Order,
-        Exclude
+        Exclude,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        FieldName, Precedence, AnalysisCodeOnly
     }
 
     /// <summary>
@@ -46,7 +50,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         DistinctRecords,
         DefaultVisibility,
         IncludeDeletedRecords,
-        Exclude
+        Exclude,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        QueryName, VerboseDescription, MainTableName, QueryGroup, CreateSqlServerView, SQLServerViewCreated, TopClause, IsDistinct, DefaultPermissions
     }
 
     /// <summary>
@@ -60,7 +66,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         VerboseName,
         Caption,
         FieldNumber,
-        Exclude
+        Exclude,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Alias, FieldOrFunction, Sequence, IsLocked
     }
 
     /// <summary>
@@ -76,7 +84,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         Value,
         FieldNumber,
         SortOrder,
-        Exclude
+        Exclude,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        AscendingOrDescending, FieldName, FieldOrIndex, Sequence, IsLocked
     }
 
     /// <summary>
@@ -87,7 +97,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         Name,
         ClientContainerName,
         ClientStoredProcedures,
-        Comments
+        Comments,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Code, CompanyCode, DatabaseName, Comment, StoredProcedures
     }
 
     /// <summary>
@@ -98,7 +110,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         Name,
         VerboseName,
         Caption,
-        Comments
+        Comments,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Comment, FriendlyName, Value, Access
     }
 
     /// <summary>
@@ -111,7 +125,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         ComponentName,
         Namespace,
         ClassName,
-        FunctionName
+        FunctionName,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Type, Method, DataHelperComponent, ObjectValue, PropertyOrMethod, Value
     }
 
     /// <summary>
@@ -122,7 +138,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         ParameterName,
         SourceValueType,
         SourceJoin,
-        SourceValue
+        SourceValue,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        ParameterType, Type, ParameterSource, SourceValueObject, ParameterValue, VerboseText
     }
 
     /// <summary>
@@ -209,7 +227,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         DisplayTextVerboseName,
         DisplayTextCaption,
         DisplayTextComments,
-        DisplayTextDefaultValue
+        DisplayTextDefaultValue,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        FieldName, EnumeratorName, ConstantsClassName, VerboseName, FieldVerboseName, Comments, FieldComments, DefaultValue, DisplayPropertyCaption, DisplayPropertyComments, DisplayPropertyDefaultValue, DisplayPropertyVerboseName
     }
 
     /// <summary>
@@ -221,7 +241,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         Value,
         DisplayText,
         ShortDisplayText,
-        Comments
+        Comments,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        EnumeratorValue, ShortlistValue, EnumeratorConstant, EnumeratorConstantName, EnumeratorComments, Translation, ShortTranslation
     }
 
     /// <summary>
@@ -252,7 +274,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         ClientInputMask,
         ClientRuleExpression,
         ClientRuleText,
-        Calculated
+        Calculated,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Name, DataItem, Access, DataType, Type, FieldDataType, ColumnDataType, Length, Decimals, DecimalPlaces, PlaceToRightOfDecimal, Description, FriendlyName, Heading, ShortDescription, FriendlyFieldName, Comment, Notes, Default, DefaultValue, UserDefaultValue, SystemDefaultValue, GeneratedDefaultValue, Expression, Minimum, MinimumValue, Maximum, MaximumValue, CannotBeEmpty, IsUnique, RegularExpression, RegexFormat, DisplayFormat, InputMask, Rule, RuleMessage, IsCalculated, IsExcluded, Order, OrderInFile, Position, Posn, Hidden, ByteOffset, AnonymisationType, GenerateGuid, IncludeFieldList, IsAuto, NullAble, OwnedByRelationship, OwnsRelationship, Persistent, Primary, SystemField
     }
 
     /// <summary>
@@ -272,7 +296,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         ChildJoinType,
         ChildValue,
         ChildValueStart,
-        ChildValueEnd
+        ChildValueEnd,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        ChildField, FromField, ChildType, ChildFieldType, FromType, ChildStart, ChildFieldTextStart, ChildValueStartPosition, FromStart, ChildEnd, ChildFieldTextEnd, ChildValueEndPosition, FromEnd, ParentField, ToField, ParentType, ParentFieldType, ToType, ParentStart, ParentFieldTextStart, ParentValueTextStartPosition, ToStart, ParentEnd, ParentFieldTextEnd, ParentValueTextEndPosition, ToEnd, Access
     }
 
     /// <summary>
@@ -281,7 +307,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
     public enum FieldPDSContextElement
     {
         ContextName,
-        Exclude
+        Exclude,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Name, OwnedByRelationship
     }
 
     /// <summary>
@@ -300,7 +328,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         Exclude,
         PadIndex,
         FillFactor,
-        IgnoreDuplicates
+        IgnoreDuplicates,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        IndexShortName, IsPrimaryKey, Exists
     }
 
     /// <summary>
@@ -310,7 +340,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
     {
         FieldName,
         SortOrder,
-        IndexOrder
+        IndexOrder,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        FieldNumber
     }
 
     /// <summary>
@@ -328,7 +360,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         Filter,
         IndexType,
         SortOrder,
-        SqlServerExpression
+        SqlServerExpression,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Name, Sequence, TagOrder, IndexExpression, CreateIndexExpression, IndexCondition, Order, SortOrderSuffix
     }
 
     /// <summary>
@@ -339,7 +373,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         Name,
         Comments,
         LinkTable,
-        LinkField
+        LinkField,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        LinkedTable, LinkedColumn
     }
 
     /// <summary>
@@ -365,7 +401,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         ModuleCode,
         Name,
         ClientCommandId,
-        ReporterCommandId
+        ReporterCommandId,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Code, CommandId
     }
 
     /// <summary>
@@ -376,7 +414,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         ObsoleteName,
         CreationDate,
         Comments,
-        Exclude
+        Exclude,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        FieldName, AnalysisCodeOnly
     }
 
     /// <summary>
@@ -388,7 +428,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         Caption,
         Group,
         Position,
-        MatchingType
+        MatchingType,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Name
     }
 
     /// <summary>
@@ -404,7 +446,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         MaskContent,
         GridPosition,
         ClientOutputSql,
-        Exclude
+        Exclude,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Field, KeyField, KeyFieldPosition, DisplayAvailability, DisplayMask, SqlExpresion, DisplayDataOrChar, OwnedByRelationship
     }
 
     /// <summary>
@@ -413,7 +457,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
     public enum PermissionElement
     {
         Role,
-        Access
+        Access,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        RoleName, AccessType, PermissionType
     }
 
     /// <summary>
@@ -465,7 +511,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         NavigateWhereClause,
         NavigateWhereClauseComments,
         SendFullFieldLength,
-        UseExcludedUpdateFieldList
+        UseExcludedUpdateFieldList,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Name, FetchOnOpen, IncludeAllFields, ReadWhereClause, NavigatePreviousWhereClause, OptimizeWhereClause, UniqueIdWhereClause, ReturnFieldSize
     }
 
     /// <summary>
@@ -483,7 +531,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
     public enum SqlDefinitionExcludedUpdateFieldElement
     {
         Name,
-        Exclude
+        Exclude,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Deleted
     }
 
     /// <summary>
@@ -492,7 +542,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
     public enum SqlDefinitionIndexElement
     {
         Name,
-        Exclude
+        Exclude,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Deleted
     }
 
     /// <summary>
@@ -501,7 +553,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
     public enum SqlScriptElement
     {
         Name,
-        Contents
+        Contents,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Content
     }
 
     /// <summary>
@@ -535,7 +589,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         DefaultReportingVisibility,
         MirrorTable,
         Minimal,
-        MandatoryIncludes
+        MandatoryIncludes,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Name, FileName, Code, ShortTableName, ModuleName, Group, Description, TableDescription, CollectionCaption, Summary, PluralVerboseName, CollectionOfThisType, DbSetName, SingularVerboseName, VerboseName, TableRowClass, TableClassName, EntityName, KeyField, RelatedTable, KeyFields, TableRowKeyFields, RuleExpression, RuleText, AvailableForReportingServices, IsExposedViaReportingService, AvailableForXRL, IsExcluded, SeedCleanInstallData, SeedDataOnMigration, HasDemoData, IncludeSeedingInDemodata, AutoIncrement, DefaultPermissions, MonitorTablePermissions, ClonableCopyParentTable, Access, IsReadOnlyInMonitor, MustMaintainSeedData, SeedDataOverwriteWithCSharp
     }
 
     /// <summary>
@@ -555,7 +611,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         ChildTableCaption,
         ChildTableComments,
         ChildHasParent,
-        Exclude
+        Exclude,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        JoinName, VerboseName, Cardinality, ConditionExpression, PrimaryTable, LinkedTable, ForeignTable, JoinTable, ThisTable, ParentComment, ParentComments, ChildComment, ChildComments, ParentFieldFriendlyName, ChildFieldFriendlyName, ParentFieldVerboseName, NavigationalProperty, ChildFieldVerboseName, Access, Returned, IsReportable, SuppressParentRelation, ChildUpdateKeyField, ParentUpdateKeyField
     }
 
     /// <summary>
@@ -585,7 +643,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         AccessAllItems,
         SQLServerRole,
         Modules,
-        Exclude
+        Exclude,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        UserRoleName, UserRoleDescription, CanAccessAllItems, IsAdmin, IsAdministrator, IsSQLServerRole, IsSqlServerRole, Inactive, ApiAccess, Visible
     }
 
     /// <summary>
@@ -609,6 +669,8 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         RowId,
         Exclude,
         Deleted,
-        Cells
+        Cells,
+        // Names the component generator reads these elements by; ElementAliases maps them.
+        Ignore, ValidForAllCompanies
     }
 }

@@ -169,14 +169,14 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ComponentGenerators
         {
             // The OleDb and SqlClient assemblies are referenced for the Foxpro and SQL Server
             // connection classes written by GenerateDatabaseHealthCheckerStaticFiles.
-            AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(System.Data.OleDb.OleDbDataReader).Assembly.Location, isEfdbGenerated: false, isFrameworkAssembly: true, isDevExpressAssembly: false);
-            AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(System.Data.SqlClient.SqlDataReader).Assembly.Location, isEfdbGenerated: false, isFrameworkAssembly: true, isDevExpressAssembly: false);
+            AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(System.Data.OleDb.OleDbDataReader).Assembly.Location);
+            AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(System.Data.SqlClient.SqlDataReader).Assembly.Location);
             // The interface and message assemblies are marked as EF-generated references, unlike
             // the framework assemblies referenced here.
-            AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(IHealthChecker).Assembly.Location, isEfdbGenerated: true, isFrameworkAssembly: true, isDevExpressAssembly: false);
-            AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(ProgressMessage).Assembly.Location, isEfdbGenerated: true, isFrameworkAssembly: true, isDevExpressAssembly: false);
+            AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(IHealthChecker).Assembly.Location);
+            AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(ProgressMessage).Assembly.Location);
             // This is the MEF assembly that supplies ExportAttribute to the generated code.
-            AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(System.ComponentModel.Composition.ExportAttribute).Assembly.Location, isEfdbGenerated: false, isFrameworkAssembly: true, isDevExpressAssembly: false);
+            AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(System.ComponentModel.Composition.ExportAttribute).Assembly.Location);
         }
     }
 }

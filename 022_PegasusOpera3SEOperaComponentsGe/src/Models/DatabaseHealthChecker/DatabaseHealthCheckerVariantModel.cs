@@ -177,7 +177,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.Models.DatabaseHealthChecker
         {
             if (DatabaseVariant == "Foxpro")
             {
-                return $"DateTime VariantBlankDate = new DateTime({Constants.Foxpro.EmptyDateValueInOleDb.Year},{Constants.Foxpro.EmptyDateValueInOleDb.Month},{Constants.Foxpro.EmptyDateValueInOleDb.Day})";
+                return $"DateTime VariantBlankDate = new DateTime({DataDictionaryHelper.Constants.Foxpro.EmptyDateValueInOleDb.Year},{DataDictionaryHelper.Constants.Foxpro.EmptyDateValueInOleDb.Month},{DataDictionaryHelper.Constants.Foxpro.EmptyDateValueInOleDb.Day})";
             }
             else
             {
