@@ -40,9 +40,10 @@ namespace ZalreZa.OData.Company.Context
         /// the full record and EFCompanyMinimalInterceptor fills it from ConversionSource when an
         /// entity is read, so it stays out of the EF model. Another reference navigation joins on
         /// the dependent's column named as the principal's key, or as the navigation followed by
-        /// "Code" or "Reference". A collection joins on the reference navigation back to this
-        /// entity, or on the child's column named as this entity's key. A navigation whose join
-        /// cannot be told this way is left out of the model, so it is never queried.
+        /// "Code" or "Reference", but never on a row number ("id"). A collection joins on the
+        /// reference navigation back to this entity, or on the child's column named as this
+        /// entity's key. A navigation whose join cannot be told this way is left out of the model,
+        /// so it is never queried.
         /// </summary>
         protected void AddTableJoins(ModelBuilder modelBuilder)
         {
@@ -163,8 +164,9 @@ namespace ZalreZa.OData.Company.Context
 
         private static bool IsMatchingColumn(IMutableEntityType entityType, string name, Type keyType)
         {
+            // Every table's own row number ("id") identifies only its own rows, so no join is on it.
             var property = entityType.FindProperty(name);
-            return property != null && !property.IsShadowProperty()
+            return property != null && !property.IsShadowProperty() && property.GetColumnName() != "id"
                    && (Nullable.GetUnderlyingType(property.ClrType) ?? property.ClrType) == (Nullable.GetUnderlyingType(keyType) ?? keyType);
         }
 
