@@ -132,8 +132,8 @@ namespace Pegasus.Opera3SE.Reports.CoreReport
         OverwriteFile,
         AppendToFile,
         CancelReport,
-        Overwrite = OverwriteFile,
-        RenameNew
+        RenameNew,
+        Overwrite = OverwriteFile
     }
 
     public enum ReportDestinationTypes

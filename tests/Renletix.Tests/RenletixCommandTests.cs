@@ -10,7 +10,8 @@ namespace Renletix.Tests
     /// The server's own command loading and dispatch (024's internal CommandsManager, reached by
     /// reflection) with Additional1/Renletix.dll beside the exe, and Renletix commands sent as the
     /// Renletix connector sends them: a Renletix user, ClientDLL role, Sync, named strings carrying
-    /// the validation information. This server is not configured, so each stops at its own checks.
+    /// the validation information (a cache command and a plain one). This server has no activation,
+    /// so each stops at the activation check of its base.
     /// </summary>
     public class RenletixCommandTests
     {
@@ -22,6 +23,7 @@ namespace Renletix.Tests
         private static object Load()
         {
             Server.GetType("Pegasus.Opera3SE.Logging.LoggingManager").GetMethod("SetConnectionString", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { null });
+            Server.GetType("Pegasus.Opera3SE.Core.CoreManager").GetMethod("Init").Invoke(null, null);
             return Manager.GetMethod("LoadCommands", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { false });
         }
 
@@ -47,22 +49,15 @@ namespace Renletix.Tests
             Assert.Equal(19, names.FindAll(n => n.StartsWith("Renletix_")).Count);
         }
 
-        [Fact]
-        public void CacheCommand_ForACompany_StopsAtTheActivationCheck()
+        [Theory]
+        [InlineData("Renletix_CacheVatCodes")]
+        [InlineData("Renletix_GetNextOpenPeriod")]
+        public void Command_ForACompany_StopsAtTheActivationCheck(string command)
         {
-            SimpleMessage reply = Send("Renletix_CacheVatCodes", "ValidationInformation", Validation, "TargetSystemId", "1", "TargetCompanyId", "A");
+            SimpleMessage reply = Send(command, "ValidationInformation", Validation, "TargetSystemId", "1", "TargetCompanyId", "A", "TransactionDate", "2026-12-13");
 
             Assert.False(reply.Success);
             Assert.Contains("Activations must not be empty.", reply.MessageText);
-        }
-
-        [Fact]
-        public void Command_WithoutACompany_StopsAtTheSystemDatabase()
-        {
-            SimpleMessage reply = Send("Renletix_GetNextOpenPeriod", "ValidationInformation", Validation, "TransactionDate", "2026-12-13");
-
-            Assert.False(reply.Success);
-            Assert.Contains("Could not open system database.", reply.MessageText);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+extern alias reports;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,9 +9,9 @@ using System.Linq.Expressions;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.System.Context;
-using Pegasus.Opera3SE.Data.OperaORM.System.Models;
-using Pegasus.Opera3SE.Reports.CoreReport;
-using Pegasus.Opera3SE.Reports.StockTransferServerReport;
+using reports::Pegasus.Opera3SE.Reports.CoreReport;
+using reports::Pegasus.Opera3SE.Reports.StockTransferServerReport;
+using SystemCompanyControl = Pegasus.Opera3SE.Data.OperaORM.System.Models.SystemCompanyControl;
 using PdfSharp.Pdf.IO;
 using Xunit;
 
