@@ -1,19 +1,20 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Globalization;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Configuration;
+using Pegasus.Opera3SE.DataConnector;
 using Pegasus.Opera3SE.IMS.Messages;
 
 namespace Pegasus.Opera3SE.InternalCommands
 {
     /// <summary>
     /// Written for this build (DataConnector sends it; no file held it). The DataConnector licence
-    /// check: refreshes the "DA" activation flag from the saved DataConnector licence key
-    /// (ConfigurationManager.UpdateDataConnectorFlags: the key must be unexpired and linked to this
-    /// Opera licence) and, when it is set, answers the DataConnector expiry date as "dd/MM/yyyy".
-    /// DataConnector counts itself activated while that date is today or later.
+    /// check, by the rule Activation.UpdateDataConnectorFlags applies for the "DA" flag: with the
+    /// product activated, the saved DataConnector licence key gives its expiry date, dropped when
+    /// an unexpired key is linked to another Opera licence. The date is answered as "dd/MM/yyyy";
+    /// DataConnector counts itself activated while it is today or later. (UpdateDataConnectorFlags
+    /// itself is not called: on a refusal it would also stop every Opera login.)
     /// </summary>
     [Export(typeof(IServerCommand))]
     [ServerCommand(Name = "DC.GetActivation",
@@ -31,13 +32,19 @@ namespace Pegasus.Opera3SE.InternalCommands
 
         public MessageBase Execute(CommonRequestHeader header, MessageBase details, ICoreObjects coreObjects)
         {
-            ConfigurationManager.UpdateDataConnectorFlags();
+            string licenceNumber = ConfigurationManager.GetActivationDescriptive("LicenceNumber");
+            DateTime? dataConnectorExpiry = null;
+            if (!string.IsNullOrEmpty(licenceNumber))
+            {
+                dataConnectorExpiry = DataConnectorLicenceUtils.GetDataConnectorExpiryDate();
+                bool expired = dataConnectorExpiry == null || DateTime.Now.Date.CompareTo(dataConnectorExpiry) > 0;
+                if (!expired && DataConnectorLicenceUtils.GetDataConnectorLinkedOpera() != int.Parse(licenceNumber))
+                {
+                    dataConnectorExpiry = null;
+                }
+            }
 
-            Dictionary<string, bool> flags = ConfigurationManager.GetActivationFlags();
-            Dictionary<string, DateTime> dates = ConfigurationManager.GetActivationDates();
-
-            bool licensed = flags != null && flags.ContainsKey("DA") && flags["DA"];
-            if (!licensed || dates == null || !dates.ContainsKey("DataConnectorExpiryDate"))
+            if (dataConnectorExpiry == null)
             {
                 return new SimpleMessage { Success = false, MessageText = "DataConnector is not licensed" };
             }
@@ -45,7 +52,7 @@ namespace Pegasus.Opera3SE.InternalCommands
             return new SimpleMessage
             {
                 Success = true,
-                MessageText = dates["DataConnectorExpiryDate"].ToString(StandardDateFormat, CultureInfo.InvariantCulture)
+                MessageText = dataConnectorExpiry.Value.ToString(StandardDateFormat, CultureInfo.InvariantCulture)
             };
         }
 
