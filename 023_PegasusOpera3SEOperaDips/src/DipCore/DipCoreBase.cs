@@ -264,13 +264,13 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore
 
         private void SetTransactionManagerField(string fieldName, object value)
         {
-            // Private static fields are looked up by name. If the field is absent, GetField
-            // returns null and SetValue throws a NullReferenceException. The change applies to
+            // Private static fields are looked up by name. If the field is absent (Mono), GetField
+            // returns null and the cap is left as it is. The change applies to
             // every transaction in the process, not just this instance.
             typeof(TransactionManager)
                 .GetField(
                     fieldName, BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, value);
+                ?.SetValue(null, value);
         }
 
         public bool IsSalesHistoryActivated()

@@ -340,9 +340,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd
         private void SetTransactionManagerField(string fieldName, object value)
         {
             // Sets a private static field of System.Transactions.TransactionManager through
-            // reflection. The field name must match that type exactly, or GetField returns null
-            // and the call throws.
-            typeof(TransactionManager).GetField(fieldName, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
+            // reflection. Where the runtime has no field of that name (Mono), GetField returns
+            // null and the cap is left as it is.
+            typeof(TransactionManager).GetField(fieldName, BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, value);
         }
 
         #endregion

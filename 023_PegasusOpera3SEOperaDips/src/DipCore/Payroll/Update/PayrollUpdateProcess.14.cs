@@ -146,11 +146,11 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
         {
             if(TargetCompanyId== SourceCompanyId)
             {
-                this.TargetCompanyContext.UnlockAllTables();
+                this.TargetCompanyContext?.UnlockAllTables();
             }
             else
             {
-                this.TargetCompanyContext.UnlockAllTables();
+                this.TargetCompanyContext?.UnlockAllTables();
             }
             
         }

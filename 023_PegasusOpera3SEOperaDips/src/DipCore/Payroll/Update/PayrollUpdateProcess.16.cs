@@ -341,7 +341,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
         private void SetTransactionManagerField(string fieldName, object value)
         {
             typeof(TransactionManager).GetField(fieldName,
-                BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
+                BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, value);
         }
 
         #endregion

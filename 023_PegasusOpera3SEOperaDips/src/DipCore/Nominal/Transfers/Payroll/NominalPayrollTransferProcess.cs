@@ -1805,8 +1805,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
 
         private void SetTransactionManagerField(string fieldName, object value)
         {
-            // This throws NullReferenceException if the runtime has no static field of that name.
-            typeof(TransactionManager).GetField(fieldName, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
+            // Where the runtime has no static field of that name (Mono), the cap is left as it is.
+            typeof(TransactionManager).GetField(fieldName, BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, value);
         }
 
         /// <summary>

@@ -20,9 +20,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase
         private void SetTransactionManagerField(string fieldName, object value)
         {
             // Writes a private static field of TransactionManager through reflection; GetField
-            // returns null when no such non-public static field exists, so a wrong name throws
-            // NullReferenceException here.
-            typeof(TransactionManager).GetField(fieldName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, value);
+            // returns null when no such non-public static field exists (Mono), and the cap is then
+            // left as it is.
+            typeof(TransactionManager).GetField(fieldName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.SetValue(null, value);
         }
         /// <summary>
         /// Set once when the process object is created, so a job running past midnight keeps the

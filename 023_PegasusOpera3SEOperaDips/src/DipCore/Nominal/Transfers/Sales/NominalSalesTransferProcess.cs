@@ -753,7 +753,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Sales
         {
             Type ctype = typeof(TransactionManager);
             System.Reflection.FieldInfo fInfo = ctype.GetField(fieldName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            fInfo.SetValue(null, value);
+            fInfo?.SetValue(null, value);
         }
         #endregion
 
