@@ -48,14 +48,11 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
         }
 
         /// <summary>
-        /// Throws when the user's session has gone, so a long run stops once nobody waits for it.
+        /// Like the processes' own IsUserStillConnected: whether the user's session still exists.
         /// </summary>
-        public static void IsUserStillConnected(ICoreObjects coreObjects, string userSessionId)
+        public static bool IsUserStillConnected(ICoreObjects coreObjects, string userSessionId)
         {
-            if (!coreObjects.Sessions.UserSessionExists(userSessionId))
-            {
-                throw new Exception(string.Format("User session {0} is no longer connected.", userSessionId));
-            }
+            return coreObjects.Sessions.UserSessionExists(userSessionId);
         }
 
         public static int SaveChanges(DbContext context)
