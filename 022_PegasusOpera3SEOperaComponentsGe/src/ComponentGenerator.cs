@@ -75,6 +75,8 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator
                 components.Add(new DocumentationComponentGenerator(OutputOptions));
             if (OutputOptions.DatabaseHealthChecker.DoGenerate)
                 components.Add(new DatabaseHealthCheckerComponentGenerator(OutputOptions));
+            if (OutputOptions.DataDictionaryAssistant.DoGenerate)
+                components.Add(new DataDictionaryAssistantComponentGenerator(OutputOptions));
 
             foreach (var component in components)
             {
@@ -101,7 +103,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator
 
                 foreach (string tableName in DataDictHelper.GetTableList(database.Name))
                 {
-                    var table = DataDictHelper.LoadTableDefinition(database.Name, tableName);
+                    var table = DataDictHelper.LoadTableDefinition(database.Name, tableName, false, databaseModel);
                     components.ForEach(c => c.ProcessTable(database, table));
                 }
 

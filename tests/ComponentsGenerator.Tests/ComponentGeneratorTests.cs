@@ -3,26 +3,29 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
+using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DataDictionaryHelper;
 using Pegasus.Opera3SE.DataDictionaryHelper.Helpers;
 using Pegasus.Opera3SE.DataDictionaryHelper.Models;
-using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.OperaComponentsGenerator;
 using Xunit;
 
 namespace ComponentsGenerator.Tests
 {
     /// <summary>
-    /// The generator driven the way the server's AssemblyCreator drives it: earlier metadata sources
-    /// as layers, the last one live, every output switched on, then Generate.
+    /// The generator driven the way the server's AssemblyCreator drives it: the earlier metadata source
+    /// as a layer, the last one live, the outputs switched on, then Generate.
     /// </summary>
     public class ComponentGeneratorTests : IDisposable
     {
         private readonly string _root = Path.Combine(Path.GetTempPath(), "cgen-" + Guid.NewGuid().ToString("N"));
         private string Parent => Path.Combine(_root, "parent");
         private string Live => Path.Combine(_root, "live");
-        private string Model => Path.Combine(_root, "cache", "model");
         private string Cache => Path.Combine(_root, "cache");
+        private string Model => Path.Combine(Cache, "model");
+        private string HealthCheckerDll => Path.Combine(Model, "DatabaseHealthChecker", "PegasusDatabaseHealthChecker.dll");
+        private string AssistantDll => Path.Combine(Model, "ServerSupportFiles", "DataDictionaryAssistant", "DataDictionaryAssistant.dll");
 
         public ComponentGeneratorTests()
         {
@@ -36,25 +39,59 @@ namespace ComponentsGenerator.Tests
         }
 
         /// <summary>
-        /// A company table with two fields in the parent layer, its caption changed in the live one.
+        /// In the parent layer: customers (sname) and their transactions (stran) joined on the account,
+        /// and a sales user role; the live layer changes the customers' caption.
         /// </summary>
-        private void WriteMetadata()
+        private void WriteMetadata(string accountFieldName = "sn_account")
         {
             DataDictHelper.ClearAllDataDictionaries();
             DataDictHelper.SetLiveMetadataProject(Parent, "", false, true);
-            var table = new DDTableModel("Company", "sname");
-            table[TableElement.Caption].SetValue("Customers");
-            table[TableElement.UpdateKeyField].SetValue("sn_account");
-            AddField(table, "sn_account", "Text", "8", "Account");
-            AddField(table, "sn_crlim", "Numeric", "10", "Credit limit", "2");
-            table.SaveToFile();
+
+            var root = new DDDataDictionaryRootModel();
+            root.LoadFromFile();
+            var role = new DDUserRoleModel(root);
+            role[UserRoleElement.Name].SetValue("SalesProcessor");
+            role[UserRoleElement.DisplayName].SetValue("Sales Processor");
+            role[UserRoleElement.Modules].SetValue("Sales Ledger");
+            root.UserRoles.Add(role);
+            root.SaveToFile();
+
+            var customers = new DDTableModel("Company", "sname");
+            customers[TableElement.Caption].SetValue("Customers");
+            customers[TableElement.Module].SetValue("Sales Ledger");
+            customers[TableElement.UpdateKeyField].SetValue(accountFieldName);
+            AddField(customers, accountFieldName, "Text", "8", "Account");
+            AddField(customers, "sn_crlim", "Numeric", "10", "Credit limit", "2");
+            customers.SaveToFile();
+
+            var transactions = new DDTableModel("Company", "stran");
+            transactions[TableElement.Module].SetValue("Sales Ledger");
+            AddField(transactions, "st_account", "Text", "8", "Account");
+            transactions.SaveToFile();
+
+            var database = DataDictHelper.LoadDatabaseModel("Company", root);
+            var join = new DDTableJoinModel(database);
+            join[TableJoinElement.Name].SetValue("CustomerTransactions");
+            join[TableJoinElement.JoinType].SetValue("One to Many");
+            join[TableJoinElement.ParentTable].SetValue("sname");
+            join[TableJoinElement.ParentVerboseName].SetValue("Customer");
+            join[TableJoinElement.ChildTable].SetValue("stran");
+            join[TableJoinElement.ChildVerboseName].SetValue("Transactions");
+            var joinField = new DDFieldJoinModel(join);
+            joinField[FieldJoinElement.ParentJoinType].SetValue("Field");
+            joinField[FieldJoinElement.ParentValue].SetValue(accountFieldName);
+            joinField[FieldJoinElement.ChildJoinType].SetValue("Field");
+            joinField[FieldJoinElement.ChildValue].SetValue("st_account");
+            join.Fields.Add(joinField);
+            database.TableJoins.Add(join);
+            database.SaveToFile();
 
             DataDictHelper.ClearAllDataDictionaries();
             DataDictHelper.AddMetadataProject(Parent, 0);
             DataDictHelper.SetLiveMetadataProject(Live, "", false, true);
-            table = DataDictHelper.LoadTableDefinition("Company", "sname");
-            table[TableElement.Caption].SetValue("Sales accounts");
-            table.SaveToFile();
+            customers = DataDictHelper.LoadTableDefinition("Company", "sname");
+            customers[TableElement.Caption].SetValue("Sales accounts");
+            customers.SaveToFile();
             DataDictHelper.ClearAllDataDictionaries();
         }
 
@@ -69,6 +106,9 @@ namespace ComponentsGenerator.Tests
             table.Fields.Add(field);
         }
 
+        /// <summary>
+        /// The calls AssemblyCreator.Create makes, with this machine's path separators.
+        /// </summary>
         private ComponentGenerator Run(List<string> feedback)
         {
             var cg = new ComponentGenerator();
@@ -76,9 +116,10 @@ namespace ComponentsGenerator.Tests
             cg.LiveDataDictionary = new MetadataFolders(Live, string.Empty, false, true);
             cg.OutputOptions.DoGenerateDocumentation(Path.Combine(Model, "Documentation"));
             cg.OutputOptions.DoGenerateClientSupportFiles(Path.Combine(Model, "ClientSupportFiles"));
-            cg.OutputOptions.DoGenerateDatabaseHealthChecker(true, Path.Combine(Model, "DatabaseHealthChecker", "PegasusDatabaseHealthChecker.dll"), false,
-                Path.Combine(Cache, "CodeGeneratorResult", "DatabaseHealthChecker", "DatabaseHealthChecker.sln"));
-            Directory.CreateDirectory(Path.Combine(Model, "DatabaseHealthChecker"));
+            Directory.CreateDirectory(Path.GetDirectoryName(HealthCheckerDll));
+            cg.OutputOptions.DoGenerateDatabaseHealthChecker(true, HealthCheckerDll, false, Path.Combine(Cache, "CodeGeneratorResult", "DatabaseHealthChecker", "DatabaseHealthChecker.sln"));
+            Directory.CreateDirectory(Path.GetDirectoryName(AssistantDll));
+            cg.OutputOptions.DoGenerateDataDictionaryAssistant(true, AssistantDll, false, Path.Combine(Cache, "CodeGeneratorResult", "DataDictionaryAssistant", "DataDictionaryAssistant.sln"));
             cg.DestinationCacheFolder = Path.Combine(Cache, "CodeGeneratorResult", "CachedFiles");
             cg.ForceCacheFolderReset = false;
             cg.Feedback += feedback.Add;
@@ -87,7 +128,7 @@ namespace ComponentsGenerator.Tests
         }
 
         [Fact]
-        public void GenerateWritesTheMappingFromTheMetadataStackAndCompilesTheHealthChecker()
+        public void GenerateWritesTheMappingAndCompilesTheHealthCheckerAndTheAssistantFromTheMetadataStack()
         {
             WriteMetadata();
             var feedback = new List<string>();
@@ -97,17 +138,44 @@ namespace ComponentsGenerator.Tests
             string log = string.Join(Environment.NewLine, feedback);
             Assert.True(cg.ErrorCount == 0, log);
             string mapping = File.ReadAllText(Path.Combine(Model, "Documentation", "CompanyDatabaseMapping.txt"));
-            Assert.Contains("sname", mapping);
-            Assert.Contains("Sales accounts", mapping);
+            Assert.Contains("sname\tsname\tSales accounts", mapping);
             Assert.Contains("sn_crlim", mapping);
+
             // The compiled checker exports IHealthChecker and checks the table in each storage variant.
-            var checker = Assembly.Load(File.ReadAllBytes(Path.Combine(Model, "DatabaseHealthChecker", "PegasusDatabaseHealthChecker.dll")));
+            var checker = Assembly.Load(File.ReadAllBytes(HealthCheckerDll));
             Assert.Contains(checker.GetTypes(), t => typeof(IHealthChecker).IsAssignableFrom(t));
             foreach (string variant in new[] { "FoxproCompanyDatabaseHealthChecker", "SqlServerCompanyDatabaseHealthChecker" })
             {
                 var type = checker.GetType("Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers." + variant, true);
                 Assert.NotNull(type.GetMethod("ValidateTable_sname", BindingFlags.NonPublic | BindingFlags.Instance));
             }
+
+            // The compiled assistant answers the tables, fields, join and role permissions of the stack.
+            var assistantType = Assembly.Load(File.ReadAllBytes(AssistantDll)).GetTypes().Single(t => typeof(IDataDictionaryAssistant).IsAssignableFrom(t));
+            var assistant = (IDataDictionaryAssistant)Activator.CreateInstance(assistantType);
+            var customers = assistant.CompanyDatabase.Tables("sname");
+            Assert.Equal("Sales accounts", customers.Caption);
+            Assert.Equal("S", customers.ModuleShortCode);
+            Assert.Equal(new[] { "sn_account", "sn_crlim" }, customers.Fields.Select(f => f.FieldName));
+            Assert.Equal(FieldDataTypes.Numeric, customers.Fields.Last().DataType);
+            var join = Assert.Single(customers.ChildJoins);
+            Assert.Same(assistant.CompanyDatabase.Tables("stran"), join.ChildTable);
+            Assert.Equal("st_account", join.Fields.Single().ChildValue);
+            Assert.Contains(assistant.UserRoleTablePermissions, p => p.UserRole.Name == "SalesProcessor" && p.Table == customers);
+        }
+
+        [Fact]
+        public void ACompileErrorInAGeneratedComponentIsReportedAndNoDllIsWritten()
+        {
+            // A field name that is no C# identifier makes the assistant's generated code fail to compile.
+            WriteMetadata("sn-account");
+            var feedback = new List<string>();
+
+            var cg = Run(feedback);
+
+            Assert.True(cg.ErrorCount > 0);
+            Assert.Contains(feedback, f => f.StartsWith("ERROR") && f.Contains("SnameTableModel"));
+            Assert.False(File.Exists(AssistantDll));
         }
     }
 }

@@ -3,6 +3,7 @@
 // FoxPro and C# form, doc comments, and adding a folder to a zip. Only the members the callers use; the
 // forms follow their callers and the health checker sources (e.g. child.[f] = parent.[g], IsNull(x)).
 using Pegasus.Opera3SE.DataDictionaryHelper.Constants;
+using Pegasus.Opera3SE.DataDictionaryHelper.Models;
 using System;
 using System.Globalization;
 using System.IO;
@@ -12,6 +13,18 @@ using System.Security;
 
 namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
 {
+    public static class StringExtensionMethods
+    {
+        /// <summary>
+        /// The first letter upper case and the rest lower case: "aalog" gives "Aalog".
+        /// </summary>
+        public static string ToSentenceCase(string text)
+        {
+            text = text.EmptyIfNull();
+            return text.Length == 0 ? text : char.ToUpperInvariant(text[0]) + text.Substring(1).ToLowerInvariant();
+        }
+    }
+
     public static class CodeGenerationExtensionMethods
     {
         #region Special values
@@ -239,6 +252,26 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
             var pieces = Enumerable.Range(0, (text.Length + pieceLength - 1) / pieceLength)
                 .Select(i => text.Substring(i * pieceLength, Math.Min(pieceLength, text.Length - i * pieceLength)).ToFoxproLiteralValue(DataTypes.Text));
             return $"Go Bottom In {tableName}\r\n" + string.Join("\r\n", pieces.Select(p => $"Replace {fieldName} With {fieldName} + {p} In {tableName}"));
+        }
+
+        #endregion
+
+        #region SQL Server names
+
+        /// <summary>
+        /// The SQL Server role of a user role: "SalesProcessor" gives "opera_se_role_salesprocessor".
+        /// </summary>
+        public static string GetSqlServerRoleName(this DDUserRoleModel userRole)
+        {
+            return "opera_se_role_" + userRole[UserRoleElement.Name].Value.ToAlphaNumeric().ToLowerInvariant();
+        }
+
+        /// <summary>
+        /// The SQL Server view of a data query: "XRL companies" gives "opera_se_view_xrlcompanies".
+        /// </summary>
+        public static string GetSqlServerViewName(this DDDataQueryModel dataQuery)
+        {
+            return "opera_se_view_" + dataQuery[DataQueryElement.Name].Value.ToAlphaNumeric().ToLowerInvariant();
         }
 
         #endregion

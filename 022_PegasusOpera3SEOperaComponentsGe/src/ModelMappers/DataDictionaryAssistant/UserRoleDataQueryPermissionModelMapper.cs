@@ -2,7 +2,7 @@ using Pegasus.Opera3SE.DataDictionaryHelper.Models;
 using Pegasus.Opera3SE.OperaComponentsGenerator.Models.DataDictionaryAssistant;
 using Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods;
 using Pegasus.Opera3SE.DataDictionaryHelper.Helpers;
-using Pegasus.Opera3SE.DataDictionaryHelper.Helpers.PermissionsHelper;
+using static Pegasus.Opera3SE.DataDictionaryHelper.Helpers.PermissionsHelper;
 
 namespace Pegasus.Opera3SE.OperaComponentsGenerator.ModelMappers.DataDictionaryAssistant
 {

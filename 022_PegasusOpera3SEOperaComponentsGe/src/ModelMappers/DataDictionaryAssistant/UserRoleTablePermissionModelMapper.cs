@@ -1,7 +1,7 @@
 using Pegasus.Opera3SE.DataDictionaryHelper.Models;
 using Pegasus.Opera3SE.OperaComponentsGenerator.Models.DataDictionaryAssistant;
 using Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods;
-using Pegasus.Opera3SE.DataDictionaryHelper.Helpers.PermissionsHelper;
+using static Pegasus.Opera3SE.DataDictionaryHelper.Helpers.PermissionsHelper;
 using Pegasus.Opera3SE.DataDictionaryHelper.Helpers;
 
 namespace Pegasus.Opera3SE.OperaComponentsGenerator.ModelMappers.DataDictionaryAssistant

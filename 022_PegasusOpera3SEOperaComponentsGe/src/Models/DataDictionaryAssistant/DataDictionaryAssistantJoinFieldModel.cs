@@ -1,6 +1,5 @@
 using Pegasus.Opera3SE.DataDictionaryHelper;
 using Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods;
-using Pegasus.Opera3SE.OperaComponentsGenerator.Extensions;
 
 namespace Pegasus.Opera3SE.OperaComponentsGenerator.Models.DataDictionaryAssistant
 {
