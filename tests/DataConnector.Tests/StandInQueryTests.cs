@@ -1,4 +1,17 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Claims;
+using System.Text.Encodings.Web;
+using System.Text.Json;
 using DataConnectorServices;
+using Microsoft.AspNetCore.Authentication;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.OData;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Options;
+using Microsoft.OData.Json;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
@@ -8,8 +21,8 @@ using ZalreZa.OData.Company.Context;
 namespace DataConnector.Tests
 {
     /// <summary>
-    /// A company table read through ZalreZa's CompanyContext, as its OData controllers query it,
-    /// from the SQL Server stand-in (stubs/SqlServer), with the connection the server would list.
+    /// Company tables read through ZalreZa's CompanyContext and its OData controllers from the SQL
+    /// Server stand-in (stubs/SqlServer), with the connection the server would list.
     /// </summary>
     [Collection("ZalreZa connections")]
     public sealed class StandInQueryTests : IDisposable
@@ -31,14 +44,23 @@ namespace DataConnector.Tests
         {
             _server = SqlServerStandIn.Program.Start(0, _folder, SqlServerStandIn.Program.ParseUsers("sa:secret"), null);
             Execute("master", "CREATE DATABASE [companyb]");
-            Execute("companyb", "CREATE TABLE [atype] ([ay_cbtype] nvarchar(2) NOT NULL, [id] int NOT NULL, [datecreated] datetime NOT NULL, " +
-                                "[datemodified] datetime NOT NULL, [state] smallint NOT NULL, [ay_desc] nvarchar(30) NULL, [ay_type] nvarchar(1) NULL, " +
-                                "[ay_banklst] bit NULL, [ay_crdtcrd] bit NULL, [ay_batched] bit NULL, [ay_entry] nvarchar(10) NULL, " +
-                                "CONSTRAINT [PK_atype] PRIMARY KEY ([ay_cbtype]))");
+            new OperaServiceHelper().Init(new StandInComms(_server.Port));
+
+            // The tables as the company model maps them (its calculated placeholders are no columns).
+            CompanyContext context = ZenraLin.GetCompanyContext("2", "B");
+            string script = context.Database.GenerateCreateScript();
+            ZenraLin.ReturnCompanyContext(context);
+            foreach (string table in new[] { "atype", "aentry" })
+            {
+                int start = script.IndexOf("CREATE TABLE [" + table + "]");
+                string create = script.Substring(start, script.IndexOf("GO", start) - start);
+                Execute("companyb", string.Join("\n", create.Split('\n').Where(line => !line.Contains("_Calculation_"))));
+            }
             Execute("companyb", "INSERT INTO [atype] ([ay_cbtype], [id], [datecreated], [datemodified], [state], [ay_desc], [ay_type]) VALUES " +
                                 "('P1', 1, '2026-01-01', '2026-01-01', 1, 'Payments      ', 'P'), ('P2', 2, '2026-01-01', '2026-01-01', 2, 'Old payments', 'P'), " +
                                 "('R1', 3, '2026-01-01', '2026-01-01', 1, 'Receipts', 'R'), ('T1', 4, '2026-01-01', '2026-01-01', 1, 'Transfers', 'T')");
-            new OperaServiceHelper().Init(new StandInComms(_server.Port));
+            Execute("companyb", "INSERT INTO [aentry] ([ae_cbtype], [ae_entref], [datecreated], [datemodified], [state], [ae_value], [ae_recbal]) VALUES " +
+                                "('R1', 'REC001', '2026-01-01', '2026-01-01', 1, 12345, 0)");
         }
 
         private void Execute(string database, string sql)
@@ -78,5 +100,73 @@ namespace DataConnector.Tests
                 ZenraLin.ReturnCompanyContext(context);
             }
         }
-    }
+    
+        /// <summary>
+        /// Lets every request in with every permission: DataConnector's own sign-in needs the SE
+        /// server, so here the OData layer alone is answered.
+        /// </summary>
+        private sealed class EveryoneHandler : AuthenticationHandler<AuthenticationSchemeOptions>
+        {
+            public EveryoneHandler(IOptionsMonitor<AuthenticationSchemeOptions> options, ILoggerFactory logger, UrlEncoder encoder)
+                : base(options, logger, encoder) { }
+
+            protected override Task<AuthenticateResult> HandleAuthenticateAsync() =>
+                Task.FromResult(AuthenticateResult.Success(new AuthenticationTicket(
+                    new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "test") }, "basic")), Scheme.Name)));
+        }
+
+        /// <summary>
+        /// ZalreZa's controllers and OData models hosted with the route components and query
+        /// options DataConnector's Program gives them, answering from the stand-in.
+        /// </summary>
+        [Fact]
+        public async Task ODataQueries_OnCompanyTables_AnsweredFromStandIn()
+        {
+            var zenraLin = new ZenraLin();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            var builder = WebApplication.CreateBuilder();
+            builder.Services.AddAuthentication("basic")
+                .AddScheme<AuthenticationSchemeOptions, EveryoneHandler>("basic", null)
+                .AddScheme<AuthenticationSchemeOptions, EveryoneHandler>("Negotiate", null);
+            builder.Services.AddAuthorization(options =>
+            {
+                foreach (string name in zenraLin.AllCompanyTablePhysicalNames().Select(t => "HasTable" + t).Append("HasDatabaseC02B"))
+                {
+                    options.AddPolicy(name, policy => policy.RequireAuthenticatedUser());
+                }
+            });
+            builder.Services.AddControllers().AddApplicationPart(typeof(ZenraLin).Assembly).AddOData(options =>
+                options.Select().Filter().OrderBy().SetMaxTop(10_000).Count().Expand()
+                    .AddRouteComponents("odata/C/{__systemid}/{__companyid}", zenraLin.GetEdmModelForCompany(),
+                        services => services.AddSingleton<IStreamBasedJsonWriterFactory>(_ => DefaultStreamBasedJsonWriterFactory.Default))
+                    .AddRouteComponents("odata/S", zenraLin.GetEdmModelForSystem(),
+                        services => services.AddSingleton<IStreamBasedJsonWriterFactory>(_ => DefaultStreamBasedJsonWriterFactory.Default)));
+            await using var app = builder.Build();
+            app.Urls.Add($"http://127.0.0.1:{port}");
+            app.UseAuthentication();
+            app.UseAuthorization();
+            app.MapControllers();
+            await app.StartAsync();
+
+            using var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}/odata/C/2/B/") };
+            using var types = JsonDocument.Parse(await http.GetStringAsync(
+                "CashbookTypes?$filter=CashbookTypeCode ne 'T1'&$orderby=CashbookTypeCode desc&$top=5&$count=true&$select=CashbookTypeCode,Description"));
+            Assert.Equal(2, types.RootElement.GetProperty("@odata.count").GetInt32());
+            Assert.Equal(new[] { "R1", "P1" }, types.RootElement.GetProperty("value").EnumerateArray().Select(t => t.GetProperty("CashbookTypeCode").GetString()));
+
+            // The entry's stored value 12345 is shown to 2 places; its cashbook type joined on the type code.
+            using var entries = JsonDocument.Parse(await http.GetStringAsync(
+                "CashbookEntries?$expand=CashbookType($select=Description)&$select=EntryReference,Value"));
+            JsonElement entry = entries.RootElement.GetProperty("value")[0];
+            Assert.Equal("REC001", entry.GetProperty("EntryReference").GetString());
+            Assert.Equal(123.45m, entry.GetProperty("Value").GetDecimal());
+            Assert.Equal("Receipts", entry.GetProperty("CashbookType").GetProperty("Description").GetString());
+
+            await app.StopAsync();
+        }
+}
 }
