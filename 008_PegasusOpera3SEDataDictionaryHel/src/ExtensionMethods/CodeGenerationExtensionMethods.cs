@@ -5,6 +5,7 @@
 using Pegasus.Opera3SE.DataDictionaryHelper.Constants;
 using Pegasus.Opera3SE.DataDictionaryHelper.Models;
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.IO.Compression;
@@ -32,6 +33,14 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
         /// <summary>
         /// With convertSpecialValues "&lt;&lt;Empty&gt;&gt;", "&lt;&lt;True&gt;&gt;" and "&lt;&lt;False&gt;&gt;" stand for their values.
         /// </summary>
+        /// <summary>
+        /// An element's value as it is written out: its special values turned into what they stand for.
+        /// </summary>
+        public static string ToElementOutputValue(this string text)
+        {
+            return ConvertSpecialValue(text, true);
+        }
+
         private static string ConvertSpecialValue(string text, bool convertSpecialValues)
         {
             text = text.EmptyIfNull();
@@ -76,7 +85,7 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
         /// "1.5m", Logical gives true/false, a date new DateTime(y, m, d). An empty value gives the type's
         /// empty value, or null when forceIncludeNullInType is set.
         /// </summary>
-        public static string ToDotNetLiteralValue(this string text, string dataType, bool forceIncludeNullInType = false, bool convertSpecialValues = false)
+        public static string ToDotNetLiteralValue(this string text, string dataType = DataTypes.Text, bool forceIncludeNullInType = false, bool convertSpecialValues = false)
         {
             text = ConvertSpecialValue(text, convertSpecialValues);
             bool isText = dataType == DataTypes.Text || dataType == DataTypes.Memo || dataType == DataTypes.Time;
@@ -97,6 +106,61 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
                 default:
                     return "\"" + text.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n").Replace("\t", "\\t") + "\"";
             }
+        }
+
+        /// <summary>
+        /// The C# literal a property of the data type starts with: null when nullable, else the type's
+        /// empty value.
+        /// </summary>
+        public static string ToDotNetDefaultValue(this string dataType, bool isNullable)
+        {
+            return string.Empty.ToDotNetLiteralValue(dataType, isNullable);
+        }
+
+        /// <summary>
+        /// True when the text can name a C# member; otherwise reason says why.
+        /// </summary>
+        public static bool IsValidDotNetVariableName(this string text, ref string reason)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                reason = "is empty";
+                return false;
+            }
+            if (!System.Text.RegularExpressions.Regex.IsMatch(text, "^[A-Za-z_][A-Za-z0-9_]*$"))
+            {
+                reason = $"'{text}' is not a valid name: it must start with a letter or underscore and hold only letters, digits and underscores";
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// "orderNumber" style: the first letter lower case.
+        /// </summary>
+        public static string ToCamelCase(this string text)
+        {
+            text = text.EmptyIfNull();
+            return text.Length == 0 ? text : char.ToLowerInvariant(text[0]) + text.Substring(1);
+        }
+
+        public static string WithSuffix(this string text, string suffix)
+        {
+            return text + suffix;
+        }
+
+        /// <summary>
+        /// Adds the item, or for one already there keeps or replaces it as the option says.
+        /// </summary>
+        public static void Add<T>(this ICollection<T> collection, T item, CollectionAddOptions options)
+        {
+            if (options != CollectionAddOptions.None && collection.Contains(item))
+            {
+                if (options == CollectionAddOptions.IgnoreIfItemExists)
+                    return;
+                collection.Remove(item);
+            }
+            collection.Add(item);
         }
 
         /// <summary>
@@ -170,6 +234,14 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
         public static string ToSqlSubstring(this string text, int startPosition, int length = 0)
         {
             return length > 0 ? $"SUBSTRING({text}, {startPosition}, {length})" : $"SUBSTRING({text}, {startPosition}, LEN({text}))";
+        }
+
+        /// <summary>
+        /// CASE alias.[field] WHEN value THEN text ... ELSE default END, one WHEN per pair.
+        /// </summary>
+        public static string ToSqlCaseStatement(this KeyValuePair<string, string>[] valuesAndResults, string tableAlias, string fieldName, string defaultValue)
+        {
+            return $"CASE {fieldName.ToSqlFieldName(tableAlias)} " + string.Concat(valuesAndResults.Select(v => $"WHEN {v.Key} THEN {v.Value} ")) + $"ELSE {defaultValue} END";
         }
 
         public static string ToSqlEqualsCondition(this string fromExpression, string toExpression)

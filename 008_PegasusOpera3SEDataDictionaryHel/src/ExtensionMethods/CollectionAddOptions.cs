@@ -9,6 +9,10 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
         /// The first member is zero, so by default an existing item is kept and not replaced.
         /// </summary>
         IgnoreIfItemExists,
-        OverwriteIfItemExists
+        OverwriteIfItemExists,
+        /// <summary>
+        /// Added without looking for an existing item.
+        /// </summary>
+        None
     }
 }

@@ -1,7 +1,6 @@
 using Pegasus.Opera3SE.DataDictionaryHelper.Helpers;
 using Pegasus.Opera3SE.DataDictionaryHelper.Models;
 using Pegasus.Opera3SE.OperaComponentsGenerator.Models;
-using Pegasus.Opera3SE.OperaComponentsGenerator.ViewModelMappers;
 using System.Collections.Generic;
 using System.Linq;
 

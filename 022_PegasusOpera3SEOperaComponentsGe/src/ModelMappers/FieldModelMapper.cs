@@ -972,7 +972,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ModelMappers
                     pathStatement = parameter[ComplexMethodParameterElement.SourceValue].Value.ToDotNetLiteralValue(dataType, forceIncludeNullInType: true);
                     break;
                 case "Field":
-                    pathStatement = parameter.GetSourceJoinAsVerbosePath(useLambdaFriendlyObjectValueGetter: true);
+                    pathStatement = parameter.GetSourceJoinAsVerbosePath(true);
                     // Every member access becomes null-conditional, so a null link anywhere along
                     // the path yields null instead of throwing.
                     pathStatement = pathStatement.Replace(".", "?.");

@@ -2,7 +2,6 @@ using Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods;
 using Pegasus.Opera3SE.DataDictionaryHelper.Models;
 using Pegasus.Opera3SE.OperaComponentsGenerator.ExtensionMethods;
 using Pegasus.Opera3SE.OperaComponentsGenerator.Models;
-using Pegasus.Opera3SE.OperaComponentsGenerator.Mapper;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -76,7 +76,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ModelMappers
             foreach (var join in databaseModel.TableJoins.Where(j => j[TableJoinElement.ThisTable].Value == tableDetails[TableElement.TableName].Value))
             {
                 // Only one-to-one complex joins add virtual foreign key fields on the parent side.
-                if (join.IsEntityFrameworkComplexJoin(onlyIncludeParentJoins: false) && join.IsOneToOneJoin())
+                if (join.IsEntityFrameworkComplexJoin(false) && join.IsOneToOneJoin())
                 {
                     foreach (var childForeignKeyField in join.GetParentVirtualForeignKeyFields())
                     {
@@ -94,7 +94,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ModelMappers
             // complex relations where the foreign/child key exists
             foreach (var join in databaseModel.TableJoins.Where(j => j[TableJoinElement.LinkedTable].Value == tableDetails[TableElement.TableName].Value))
             {
-                if (join.IsEntityFrameworkComplexJoin(onlyIncludeParentJoins: false))
+                if (join.IsEntityFrameworkComplexJoin(false))
                 {
                     foreach (var parentForeignKeyField in join.GetChildVirtualForeignKeyFields())
                     {

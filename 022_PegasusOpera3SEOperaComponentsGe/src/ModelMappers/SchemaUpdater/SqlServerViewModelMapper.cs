@@ -1,3 +1,4 @@
+using Pegasus.Opera3SE.DataDictionaryHelper;
 using Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods;
 using Pegasus.Opera3SE.DataDictionaryHelper.Helpers;
 using Pegasus.Opera3SE.DataDictionaryHelper.Models;
@@ -60,7 +61,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ModelMappers.SchemaUpdater
         private string GetViewSelectStatement(DDDataQueryModel dataQuery)
         {
             string sql = string.Empty;
-            DDTableModel primaryTable = DataDictHelper.LoadTableDefinition(dataQuery.ParentDatabase[DatabaseElement.CompanyCode].Value, dataQuery[DataQueryElement.MainTableName].Value, setDBISAMLowerCase: false);
+            DDTableModel primaryTable = DataDictHelper.LoadTableDefinition(dataQuery.ParentDatabase[DatabaseElement.CompanyCode].Value, dataQuery[DataQueryElement.MainTableName].Value);
             if (primaryTable != null)
             {
                 if (primaryTable[TableElement.IsExcluded].Value != "Yes")

@@ -12,6 +12,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.Models.ReportingService
 		/// </summary>
 		UserRoles = 0,
 		SystemId = 1,
-		CompanyId = 2
+		CompanyId = 2,
+		UserRole = UserRoles
 	}
 }
