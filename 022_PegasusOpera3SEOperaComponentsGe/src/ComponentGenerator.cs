@@ -78,6 +78,17 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator
             if (OutputOptions.DataDictionaryAssistant.DoGenerate)
                 components.Add(new DataDictionaryAssistantComponentGenerator(OutputOptions));
 
+            // The generators of these outputs are not built (their templates are in no file); asking for
+            // them is reported so the caller's log shows they were not produced.
+            if (OutputOptions.EntityFrameworkOrm.DoGenerate)
+                ReportNotGenerated("Opera ORM");
+            if (OutputOptions.SchemaUpdater.DoGenerate)
+                ReportNotGenerated("Schema Updater");
+            if (OutputOptions.ReportingService.DoGenerate)
+                ReportNotGenerated("Reporting Service");
+            if (OutputOptions.ZalreZa.DoGenerate)
+                ReportNotGenerated("ZalreZa");
+
             foreach (var component in components)
             {
                 component.Error += (name, message) => { ErrorCount++; OnFeedback($"ERROR: {name}: {message}"); };
@@ -119,6 +130,12 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator
             }
 
             components.ForEach(c => c.Finish());
+        }
+
+        private void ReportNotGenerated(string component)
+        {
+            WarningCount++;
+            OnFeedback($"WARNING: {component}: not generated, this build of the generator has no templates for it");
         }
 
         private void ReportGeneratorFeedback(CoreFeedbackProcess process)

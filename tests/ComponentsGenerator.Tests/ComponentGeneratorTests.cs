@@ -114,6 +114,8 @@ namespace ComponentsGenerator.Tests
             var cg = new ComponentGenerator();
             cg.AddDataDictionary(Parent, 0);
             cg.LiveDataDictionary = new MetadataFolders(Live, string.Empty, false, true);
+            cg.OutputOptions.DoGenerateEntityFrameworkOrm(true, Path.Combine(Model, "OperaORM", "PegasusOperaORM.dll"), false, Path.Combine(Cache, "CodeGeneratorResult", "OperaORM", "OperaORM.sln"), true);
+            cg.OutputOptions.DoGenerateSchemaUpdater(true, Path.Combine(Model, "DatabaseSchemaUpdater", "PegasusDatabaseSchemaUpdater.dll"), false, Path.Combine(Cache, "CodeGeneratorResult", "DatabaseSchemaUpdater", "DatabaseSchemaUpdater.sln"));
             cg.OutputOptions.DoGenerateDocumentation(Path.Combine(Model, "Documentation"));
             cg.OutputOptions.DoGenerateClientSupportFiles(Path.Combine(Model, "ClientSupportFiles"));
             Directory.CreateDirectory(Path.GetDirectoryName(HealthCheckerDll));
