@@ -142,6 +142,9 @@ namespace ComponentsGenerator.Tests
             string mapping = File.ReadAllText(Path.Combine(Model, "Documentation", "CompanyDatabaseMapping.txt"));
             Assert.Contains("sname\tsname\tSales accounts", mapping);
             Assert.Contains("sn_crlim", mapping);
+            // The client support files seed the table under the company container.
+            string tableSeeding = File.ReadAllText(Path.Combine(Model, "ClientSupportFiles", "DataDictionary", "table.seeding"));
+            Assert.Matches("Values \\(\\d+, 1, \"sname\"", tableSeeding);
 
             // The compiled checker exports IHealthChecker and checks the table in each storage variant.
             var checker = Assembly.Load(File.ReadAllBytes(HealthCheckerDll));

@@ -171,8 +171,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ComponentGenerators
             // connection classes written by GenerateDatabaseHealthCheckerStaticFiles.
             AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(System.Data.OleDb.OleDbDataReader).Assembly.Location);
             AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(System.Data.SqlClient.SqlDataReader).Assembly.Location);
-            // The interface and message assemblies are marked as EF-generated references, unlike
-            // the framework assemblies referenced here.
+            // The health checker interfaces and the progress message types the generated code uses.
             AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(IHealthChecker).Assembly.Location);
             AddProjectReference(GeneratedComponents.DatabaseHealthChecker, typeof(ProgressMessage).Assembly.Location);
             // This is the MEF assembly that supplies ExportAttribute to the generated code.
