@@ -1,128 +1,41 @@
 #!/usr/bin/env python3
 # Writes the SQL scripts the schema managers read as embedded resources (no file of the project held
-# them), in their plainest working form, from what the project says about each table: the ORM models
-# in 028 ([Table]/[Column]/property types) and, for tables with no model, the data dictionary in 007.
+# them), in their plainest working form, from what the project says about each table: the columns,
+# store types and nullability of the ORM's EF6 models in 028 (every table the managers name has one).
 # Also writes src/CompanyDatabaseSchemaManager.Tables.cs (the company table list UpdateAllTables walks).
-# Run from anywhere: python3 027_*/DatabaseScripts/generate.py
-import base64, glob, hashlib, os, re, shutil
+# Run from anywhere: python3 027_*/DatabaseScripts/generate.py [folder with the built PegasusOperaORM.dll]
+import base64, glob, hashlib, os, re, shutil, subprocess, sys
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 PART = os.path.dirname(HERE)
 ROOT = os.path.dirname(PART)
-ORM = glob.glob(os.path.join(ROOT, '028_*', 'src'))[0]
-DD = glob.glob(os.path.join(ROOT, '007_*', 'src', 'Opera3SE', 'Data', 'DataDictionaryAssistant', 'Databases'))[0]
-
-CS_TYPES = {
-    'string': 'varchar(max)', 'char': 'char(1)', 'decimal': 'numeric(20,6)', 'double': 'float', 'float': 'real',
-    'bool': 'bit', 'boolean': 'bit', 'datetime': 'datetime', 'short': 'smallint', 'int16': 'smallint',
-    'int': 'int', 'int32': 'int', 'long': 'bigint', 'int64': 'bigint', 'byte': 'tinyint', 'guid': 'uniqueidentifier',
-    'byte[]': 'varbinary(max)', 'timespan': 'time',
-}
-DEFAULTS = {'varchar(max)': "''", 'char(1)': "''", 'numeric(20,6)': '0', 'float': '0', 'real': '0', 'bit': '0',
-            'smallint': '0', 'int': '0', 'bigint': '0', 'tinyint': '0'}
-
-
-def sql_type(cs):
-    cs = cs.strip()
-    nullable = cs.endswith('?') or cs.startswith('Nullable<')
-    cs = re.sub(r'^Nullable<(.*)>$', r'\1', cs.replace('global::', '').replace('System.', '')).rstrip('?')
-    t = CS_TYPES.get(cs.lower())
-    if t is None:
-        # Enums and other value types stored as their number.
-        t = 'int'
-    return t, nullable
-
-
-COLUMN = r'(?:^|[\s,.])Column\(\(?\s*@?"(\w+)"'
-
+# A folder holding the built PegasusOperaORM.dll with EntityFramework.dll beside it (any net48 output that uses it).
+BIN = sys.argv[1] if len(sys.argv) > 1 else os.path.join(ROOT, 'tests', 'ServerHelpers.Tests', 'bin', 'Debug', 'net48')
+DEFAULTS = {'nvarchar(max)': "''", 'decimal': '0', 'float': '0', 'real': '0', 'bit': '0', 'smallint': '0', 'int': '0',
+            'bigint': '0', 'tinyint': '0'}
 
 def orm_tables():
-    """table -> ordered {column: sql type, nullable}"""
-    by_class = {}   # class name -> table name
-    columns = {}    # class name -> list of (column, type, nullable)
-    for f in sorted(glob.glob(os.path.join(ORM, '**', '*.cs'), recursive=True)):
-        text = open(f, encoding='utf-8-sig', errors='ignore').read()
-        cls = None
-        attrs = []
-        for line in text.splitlines():
-            s = line.strip()
-            m = re.match(r'(?:public |internal )?(?:abstract |sealed )?(?:partial )?class (\w+)', s)
-            if m:
-                # Nested helper classes (copy requests and the like) do not take the columns that follow.
-                t = [re.match(r'Table\(\s*@?"(\w+)"', a) for a in attrs if a.startswith('Table(')]
-                if cls is None or (t and t[0]):
-                    cls = m.group(1)
-                t = [re.match(r'Table\(\s*@?"(\w+)"', a) for a in attrs if a.startswith('Table(')]
-                if t and t[0]:
-                    by_class[cls] = t[0].group(1)
-                attrs = []
-                continue
-            if s.startswith('['):
-                attrs += [a.strip() for a in re.findall(r'\[([^\]]*)\]', s)]
-                continue
-            m = re.match(r'(?:virtual\s+)?public\s+(?:(?:virtual|override|new)\s+)*([\w.:<>\[\]?,]+)\s+(\w+)\s*(\{|$)', s)
-            if m and cls:
-                col = [a for a in attrs if re.search(COLUMN, a)]
-                if col and not any(a.startswith('NotMapped') for a in attrs):
-                    name = re.search(COLUMN, col[0]).group(1)
-                    columns.setdefault(cls, []).append((name,) + sql_type(m.group(1)))
-                attrs = []
-                continue
-            if s and not s.startswith('//'):
-                attrs = []
+    """{database: {table: {column: (store type, nullable)}}}, from the EF6 models of 028 as EF builds them
+    (OrmColumns.cs, compiled with mcs and run with mono beside the built ORM and EF assemblies)."""
+    exe = os.path.join('/tmp', 'OrmColumns.exe')
+    refs = ['PegasusOperaORM.dll', 'EntityFramework.dll', 'EntityFramework.SqlServer.dll', 'Pegasus.Opera3SE.Commands.dll']
+    subprocess.check_call(['mcs', '-nowarn:618', os.path.join(HERE, 'OrmColumns.cs'), '-r:System.Data', '-out:' + exe] + ['-r:' + os.path.join(BIN, r) for r in refs])
+    out = subprocess.check_output(['mono', exe], cwd=BIN, env=dict(os.environ, MONO_PATH=BIN)).decode()
     tables = {}
-    for cls, table in by_class.items():
-        cols = tables.setdefault(table, {})
-        for name, t, n in columns.get(cls, []):
-            cols.setdefault(name, (t, n))
+    for line in out.splitlines():
+        db, table, column, t, nullable = line.split('\t')
+        tables.setdefault(db, {}).setdefault(table, {})[column] = (t, nullable == '1')
     return tables
-
-
-DD_KINDS = [('guid', 'uniqueidentifier'), ('uuid', 'uniqueidentifier'), ('memo', 'varchar(max)'), ('blob', 'varbinary(max)'),
-            ('binary', 'varbinary(max)'), ('datetime', 'datetime'), ('date', 'datetime'), ('time', 'varchar(max)'),
-            ('bool', 'bit'), ('logic', 'bit'), ('bit', 'bit'), ('yesno', 'bit'), ('truefalse', 'bit'),
-            ('smallint', 'smallint'), ('int', 'int'), ('long', 'int'), ('auto', 'int'), ('identity', 'int'),
-            ('numeric', 'numeric(20,6)'), ('decimal', 'numeric(20,6)'), ('double', 'float'), ('float', 'float'),
-            ('real', 'float'), ('currency', 'numeric(20,6)'), ('money', 'numeric(20,6)'), ('amount', 'numeric(20,6)'),
-            ('number', 'numeric(20,6)')]
-
-
-def dd_tables(kind):
-    tables = {}
-    for f in glob.glob(os.path.join(DD, kind, 'Tables', '*.cs')):
-        text = open(f, encoding='utf-8-sig', errors='ignore').read()
-        m = re.search(r'TableName\s*(?:=>\s*|\{\s*get\s*\{\s*return\s*)"(\w+)"', text)
-        if not m:
-            continue
-        cols = {}
-        for fm in re.finditer(r'DataDictionaryAssistantField\("(\w+)",[^;]*?FieldDataTypes\.(\w+)', text):
-            t = next((v for k, v in DD_KINDS if k in fm.group(2).lower()), 'varchar(max)')
-            cols.setdefault(fm.group(1), (t, t == 'datetime'))
-        tables[m.group(1)] = cols
-    return tables
-
-
-FIXED = {'id': ('int', False), 'datecreated': ('datetime', True), 'datemodified': ('datetime', True), 'state': ('smallint', False)}
-
-
-def columns_for(table, orm, dd):
-    cols = dict(orm.get(table) or {})
-    if len(cols) <= 1 and len(dd.get(table) or {}) > len(cols):
-        cols = dict(dd.get(table) or {})
-        for k in FIXED:
-            if k in cols:
-                cols[k] = FIXED[k]
-    cols['id'] = ('int', False)
-    return cols
 
 
 def column_sql(name, t, nullable):
     if name == 'id':
         return '[id] int NOT NULL'
-    if nullable or t in ('varchar(max)', 'char(1)', 'datetime', 'uniqueidentifier', 'varbinary(max)', 'time'):
-        d = DEFAULTS.get(t)
+    d = DEFAULTS.get(t.split('(')[0] if t.startswith('decimal') else t)
+    # Text and dates may be left out by a plain INSERT; other value columns default to 0.
+    if nullable or t in ('nvarchar(max)', 'datetime') or d is None:
         return f'[{name}] {t} NULL' + (f' DEFAULT {d}' if d else '')
-    return f'[{name}] {t} NOT NULL DEFAULT {DEFAULTS.get(t, 0)}'
+    return f'[{name}] {t} NOT NULL DEFAULT {d}'
 
 
 def version_of(cols):
@@ -251,9 +164,8 @@ def main():
     # System: the tables and versions SystemDatabaseSchemaManager.UpdateAllTables names.
     sysmgr = open(os.path.join(PART, 'src', 'SystemDatabaseSchemaManager.cs')).read()
     base = os.path.join(HERE, 'System')
-    dd = dd_tables('System')
     for t, v in re.findall(r'UpdateTable\("(\w+)", \d+, "([^"]+)"', sysmgr):
-        table_scripts(os.path.join(base, 'SchemaUpdates'), 'System', t, columns_for(t, orm, dd), v)
+        table_scripts(os.path.join(base, 'SchemaUpdates'), 'System', t, orm['System'][t], v)
     version_script(os.path.join(base, 'SchemaUpdates'), 'System', re.search(r'DatabaseVersionId \{ get; set; \} = "(\w+)"', sysmgr).group(1))
     common_scripts(base, 'System')
     for name, text in PROCS.items():
@@ -266,11 +178,11 @@ def main():
     mgr = open(os.path.join(PART, 'src', 'CompanyDatabaseSchemaManager.cs')).read()
     seeded = re.findall(r'DatabaseScripts\.Company\.Seeding\.(\w+)_Company_Demodata\.sql', open(os.path.join(PART, 'src', 'CompanyDatabaseSchemaManager.3.cs')).read())
     company = sorted(set(seeded) | {'nextid'})
+    assert company == sorted(orm['Company']), set(company) ^ set(orm['Company'])
     base = os.path.join(HERE, 'Company')
-    dd = dd_tables('Company')
     rows = []
     for t in company:
-        cols = columns_for(t, orm, dd)
+        cols = orm['Company'][t]
         v = version_of(cols)
         rows.append((t, v))
         table_scripts(os.path.join(base, 'SchemaUpdates'), 'Company', t, cols, v)

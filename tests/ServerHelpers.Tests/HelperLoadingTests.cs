@@ -45,6 +45,12 @@ namespace ServerHelpers.Tests
             return (SimpleMessage)_commandsManager.GetMethod("CallHelper", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { header, details, coreObjects });
         }
 
+        private static SimpleMessage CallHelperSequence(string sequence, string name, NamedStringsMessage details, ICoreObjects coreObjects)
+        {
+            var header = new CommonRequestHeader { CommandName = name, CorrelationId = Guid.NewGuid().ToString(), UserName = "sam", UserType = "Core", RunMode = "Sync" };
+            return (SimpleMessage)_commandsManager.GetMethod("CallHelperSequence", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { sequence, header, details, coreObjects });
+        }
+
         private static object Scalar(string connectionString, string sql)
         {
             using (var connection = new SqlConnection(connectionString))
@@ -80,7 +86,7 @@ namespace ServerHelpers.Tests
             {
                 string server = $"Data Source=127.0.0.1,{port};User ID=sa;Password=sa";
                 Scalar(server, "CREATE DATABASE O3SYS");
-                Scalar(server, "CREATE DATABASE O3COMPA");
+                Scalar(server, "CREATE DATABASE O3COMPC00A");
                 var core = new TestCoreObjects(server);
 
                 // As Opera.CreateSystem asks for the main system.
@@ -91,15 +97,19 @@ namespace ServerHelpers.Tests
                 system.AddItem("SeedCompDbName", "Opera3SECompany00Z");
                 var systemResult = CallHelper("Opera.MakeDatabase", system, core);
                 Assert.True(systemResult.Success, systemResult.MessageText + string.Join("\n", core.Log));
+                var postSystem = CallHelperSequence("PostSystemUpdate", "Opera.MakeDatabase", system, core);
+                Assert.True(postSystem.Success, postSystem.MessageText + string.Join("\n", core.Log));
                 Assert.Equal("Opera3SECompany00Z", Scalar(core.GetOperaSystemConnectionString("S"), "SELECT co_databasename FROM seqco WHERE sysid = ' 0' AND co_code = 'Z'"));
 
-                // As Opera.CreateCompany asks for company A.
+                // As Opera.CreateCompany asks for company A of the main system.
                 var company = new NamedStringsMessage();
-                company.AddItem("DatabaseKeys", "A");
+                company.AddItem("DatabaseKeys", "C00A");
                 company.AddItem("DatabaseType", "Company");
                 var companyResult = CallHelper("Opera.MakeDatabase", company, core);
                 Assert.True(companyResult.Success, companyResult.MessageText);
-                Assert.Equal(0, (int)Scalar(core.GetOperaCompanyConnectionString("A"), "SELECT COUNT(*) FROM sname"));
+                var postCompany = CallHelperSequence("PostCompanyUpdate", "Opera.MakeDatabase", company, core);
+                Assert.True(postCompany.Success, postCompany.MessageText + string.Join("\n", core.Log));
+                Assert.Equal(0, (int)Scalar(core.GetOperaCompanyConnectionString("C00A"), "SELECT COUNT(*) FROM sname"));
             }
         }
     }

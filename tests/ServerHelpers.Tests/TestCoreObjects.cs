@@ -1,5 +1,5 @@
 // Test double (not the product's code): the core objects a server helper is handed, answering the
-// Opera system and company connection strings for databases on the SQL Server stand-in. It crosses into
+// Opera system and company connection strings for databases on the SQL Server stand-in, with no activation. It crosses into
 // the server's plug-in domain by reference.
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ using Pegasus.Opera3SE.IMS.Messages;
 
 namespace ServerHelpers.Tests
 {
-    public sealed class TestCoreObjects : MarshalByRefObject, ICoreObjects, ICoreDatabases, ICoreLogging, ICoreInternalMessaging
+    public sealed class TestCoreObjects : MarshalByRefObject, ICoreObjects, ICoreDatabases, ICoreLogging, ICoreInternalMessaging, ICoreActivation, ICoreConfiguration
     {
         private readonly string _server;
         public List<string> Log { get; } = new List<string>();
@@ -28,8 +28,16 @@ namespace ServerHelpers.Tests
         public ICoreExternalMessaging ExternalMessaging => null;
         public ICoreLogging Logging => this;
         public ICoreDatabases Databases => this;
-        public ICoreActivation Activation => null;
-        public ICoreConfiguration Configuration => null;
+        public ICoreActivation Activation => this;
+        public ICoreConfiguration Configuration => this;
+
+        // Not activated: no modules, no counts.
+        public Dictionary<string, bool> GetFlags() => new Dictionary<string, bool>();
+        public Dictionary<string, int> GetCountables() => new Dictionary<string, int>();
+        public Dictionary<string, string> GetDescriptives() => new Dictionary<string, string>();
+        public Dictionary<string, DateTime> GetDates() => new Dictionary<string, DateTime>();
+        public string GetSetting(string group, string item, string valueIfMissing) => valueIfMissing;
+        public string GetServiceVersion() => "0";
 
         public string GetOperaSystemConnectionString(string systemIdentifier) => _server + ";Initial Catalog=O3SYS;MultipleActiveResultSets=True";
         public string GetOperaCompanyConnectionString(string companyIdentifier) => _server + ";Initial Catalog=O3COMP" + companyIdentifier + ";MultipleActiveResultSets=True";

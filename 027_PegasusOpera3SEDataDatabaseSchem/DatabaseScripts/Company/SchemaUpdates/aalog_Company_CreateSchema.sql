@@ -4,21 +4,21 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'L4zDWAy7egdl9IyoT7wEUu48UfE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'uoICUvmayZCaCrtKrsk6xN9wDPE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[aalog]') IS NULL
     CREATE TABLE [aalog] (
-        [aa_acnt] varchar(max) NULL DEFAULT '',
-        [aa_cntr] varchar(max) NULL DEFAULT '',
-        [aa_user] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [aa_acnt] nvarchar(max) NULL DEFAULT '',
+        [aa_cntr] nvarchar(max) NULL DEFAULT '',
+        [aa_user] nvarchar(max) NULL DEFAULT '',
         [aa_date] datetime NULL,
-        [aa_time] varchar(max) NULL DEFAULT '',
-        [aa_bksoft] varchar(max) NULL DEFAULT '',
-        [aa_func] varchar(max) NULL DEFAULT '',
-        [aa_extra] varchar(max) NULL DEFAULT '',
+        [aa_time] nvarchar(max) NULL DEFAULT '',
+        [aa_bksoft] nvarchar(max) NULL DEFAULT '',
+        [aa_func] nvarchar(max) NULL DEFAULT '',
+        [aa_extra] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_aalog] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

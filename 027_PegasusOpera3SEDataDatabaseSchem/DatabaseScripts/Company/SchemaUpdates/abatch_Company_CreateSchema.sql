@@ -4,18 +4,18 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'RQflK/DxL/ozlzfewOcQl6X4uMw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'ewPTuvJFpyCLeLFgOZadcPnOQVw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[abatch]') IS NULL
     CREATE TABLE [abatch] (
-        [ab_account] varchar(max) NULL DEFAULT '',
-        [ab_centre] varchar(max) NULL DEFAULT '',
-        [ab_type] varchar(max) NULL DEFAULT '',
-        [ab_entry] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ab_account] nvarchar(max) NULL DEFAULT '',
+        [ab_centre] nvarchar(max) NULL DEFAULT '',
+        [ab_type] nvarchar(max) NULL DEFAULT '',
+        [ab_entry] nvarchar(max) NULL DEFAULT '',
         [ab_complet] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_abatch] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

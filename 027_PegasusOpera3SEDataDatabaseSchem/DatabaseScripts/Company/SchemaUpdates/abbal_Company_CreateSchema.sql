@@ -4,32 +4,32 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '89GY7ATcKsxvGXMqbKy6wuM2B1Q' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Cba5PmQE990cQUV5IFGKH+2bqIY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[abbal]') IS NULL
     CREATE TABLE [abbal] (
-        [ab_acnt] varchar(max) NULL DEFAULT '',
-        [ab_cntr] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ab_acnt] nvarchar(max) NULL DEFAULT '',
+        [ab_cntr] nvarchar(max) NULL DEFAULT '',
         [ab_dldate] datetime NULL,
-        [ab_dltime] varchar(max) NULL DEFAULT '',
-        [ab_timetxt] varchar(max) NULL DEFAULT '',
-        [ab_statbal] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_clrbal] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_1dcbal] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_2dcbal] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_credits] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_debits] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_creval] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_debval] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_ccval] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_ucval] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_curbal] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_recbal] numeric(20,6) NOT NULL DEFAULT 0,
-        [ab_fcurr] varchar(max) NULL DEFAULT '',
-        [ab_user] varchar(max) NULL DEFAULT '',
+        [ab_dltime] nvarchar(max) NULL DEFAULT '',
+        [ab_timetxt] nvarchar(max) NULL DEFAULT '',
+        [ab_statbal] decimal(18,2) NOT NULL DEFAULT 0,
+        [ab_clrbal] decimal(18,2) NOT NULL DEFAULT 0,
+        [ab_1dcbal] decimal(18,2) NOT NULL DEFAULT 0,
+        [ab_2dcbal] decimal(18,2) NOT NULL DEFAULT 0,
+        [ab_credits] decimal(18,2) NOT NULL DEFAULT 0,
+        [ab_debits] decimal(18,2) NOT NULL DEFAULT 0,
+        [ab_creval] decimal(18,2) NOT NULL DEFAULT 0,
+        [ab_debval] decimal(18,2) NOT NULL DEFAULT 0,
+        [ab_ccval] decimal(18,2) NOT NULL DEFAULT 0,
+        [ab_ucval] decimal(18,2) NOT NULL DEFAULT 0,
+        [ab_curbal] decimal(18,2) NOT NULL DEFAULT 0,
+        [ab_recbal] decimal(18,2) NOT NULL DEFAULT 0,
+        [ab_fcurr] nvarchar(max) NULL DEFAULT '',
+        [ab_user] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_abbal] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,18 +4,18 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'OPekTrQBcZy97x3bFDGmfx+D+zo' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'diHkzAiaeeI/NV1woVnbalZvnSY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[abfunc]') IS NULL
     CREATE TABLE [abfunc] (
-        [af_bksoft] varchar(max) NULL DEFAULT '',
-        [af_func] varchar(max) NULL DEFAULT '',
-        [af_name] varchar(max) NULL DEFAULT '',
-        [af_fileno] varchar(max) NULL DEFAULT '',
-        [af_type] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [af_bksoft] nvarchar(max) NULL DEFAULT '',
+        [af_func] nvarchar(max) NULL DEFAULT '',
+        [af_name] nvarchar(max) NULL DEFAULT '',
+        [af_fileno] nvarchar(max) NULL DEFAULT '',
+        [af_type] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_abfunc] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,20 +4,20 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'IroFvz9aTB8XeYJv7I+5suy2FEQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '6BepG2fUVNSpK5j6wMm40LAH9ls' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[abprms]') IS NULL
     CREATE TABLE [abprms] (
-        [am_bksoft] varchar(max) NULL DEFAULT '',
-        [am_func] varchar(max) NULL DEFAULT '',
-        [am_parm] numeric(20,6) NOT NULL DEFAULT 0,
-        [am_name] varchar(max) NULL DEFAULT '',
-        [am_type] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [am_bksoft] nvarchar(max) NULL DEFAULT '',
+        [am_func] nvarchar(max) NULL DEFAULT '',
+        [am_parm] decimal(18,2) NOT NULL DEFAULT 0,
+        [am_name] nvarchar(max) NULL DEFAULT '',
+        [am_type] nvarchar(max) NULL DEFAULT '',
         [am_ptr] bit NOT NULL DEFAULT 0,
         [am_retstru] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_abprms] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

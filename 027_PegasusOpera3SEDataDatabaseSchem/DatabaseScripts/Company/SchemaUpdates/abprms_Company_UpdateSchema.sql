@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'IroFvz9aTB8XeYJv7I+5suy2FEQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '6BepG2fUVNSpK5j6wMm40LAH9ls' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'abprms'

@@ -4,20 +4,20 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '7Do6NUJWVuDVlxLyfTkm/PqpOKs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '0CLJZyFMOcOfwV/Tax16w7t3o18' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[absoft]') IS NULL
     CREATE TABLE [absoft] (
-        [aw_bksoft] varchar(max) NULL DEFAULT '',
-        [aw_bsname] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [aw_bksoft] nvarchar(max) NULL DEFAULT '',
+        [aw_bsname] nvarchar(max) NULL DEFAULT '',
         [aw_dos] bit NOT NULL DEFAULT 0,
         [aw_win] bit NOT NULL DEFAULT 0,
-        [aw_swpath1] varchar(max) NULL DEFAULT '',
-        [aw_swpath2] varchar(max) NULL DEFAULT '',
-        [aw_swpath3] varchar(max) NULL DEFAULT '',
+        [aw_swpath1] nvarchar(max) NULL DEFAULT '',
+        [aw_swpath2] nvarchar(max) NULL DEFAULT '',
+        [aw_swpath3] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_absoft] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

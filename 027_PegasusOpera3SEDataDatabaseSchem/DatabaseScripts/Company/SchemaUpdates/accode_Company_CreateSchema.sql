@@ -4,19 +4,19 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'q5TFHCV0sMxZfQoVCOp2MSd5s1M' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 't15N1A9PkGOCKYxmsD9RRw56cqw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[accode]') IS NULL
     CREATE TABLE [accode] (
-        [av_bksoft] varchar(max) NULL DEFAULT '',
-        [av_func] varchar(max) NULL DEFAULT '',
-        [av_parm] numeric(20,6) NOT NULL DEFAULT 0,
-        [av_part] numeric(20,6) NOT NULL DEFAULT 0,
-        [av_from] varchar(max) NULL DEFAULT '',
-        [av_to] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [av_bksoft] nvarchar(max) NULL DEFAULT '',
+        [av_func] nvarchar(max) NULL DEFAULT '',
+        [av_parm] decimal(18,2) NOT NULL DEFAULT 0,
+        [av_part] decimal(18,2) NOT NULL DEFAULT 0,
+        [av_from] nvarchar(max) NULL DEFAULT '',
+        [av_to] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_accode] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

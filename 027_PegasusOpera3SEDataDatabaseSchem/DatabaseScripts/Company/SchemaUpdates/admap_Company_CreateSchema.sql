@@ -4,27 +4,27 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'i2HyV3Cym4yFtXmu4idx00GyHKE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'XEWinpvCTqn8Akad/YJv7o3b24E' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[admap]') IS NULL
     CREATE TABLE [admap] (
-        [ad_bksoft] varchar(max) NULL DEFAULT '',
-        [ad_func] varchar(max) NULL DEFAULT '',
-        [ad_parm] numeric(20,6) NOT NULL DEFAULT 0,
-        [ad_part] numeric(20,6) NOT NULL DEFAULT 0,
-        [ad_name] varchar(max) NULL DEFAULT '',
-        [ad_type] varchar(max) NULL DEFAULT '',
-        [ad_size] numeric(20,6) NOT NULL DEFAULT 0,
-        [ad_dps] numeric(20,6) NOT NULL DEFAULT 0,
-        [ad_padding] numeric(20,6) NOT NULL DEFAULT 0,
-        [ad_dsend] varchar(max) NULL DEFAULT '',
-        [ad_dstore] varchar(max) NULL DEFAULT '',
-        [ad_csend] varchar(max) NULL DEFAULT '',
-        [ad_cstore] varchar(max) NULL DEFAULT '',
-        [ad_version] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [ad_bksoft] nvarchar(max) NULL DEFAULT '',
+        [ad_func] nvarchar(max) NULL DEFAULT '',
+        [ad_parm] decimal(18,2) NOT NULL DEFAULT 0,
+        [ad_part] decimal(18,2) NOT NULL DEFAULT 0,
+        [ad_name] nvarchar(max) NULL DEFAULT '',
+        [ad_type] nvarchar(max) NULL DEFAULT '',
+        [ad_size] decimal(18,2) NOT NULL DEFAULT 0,
+        [ad_dps] decimal(18,2) NOT NULL DEFAULT 0,
+        [ad_padding] decimal(18,2) NOT NULL DEFAULT 0,
+        [ad_dsend] nvarchar(max) NULL DEFAULT '',
+        [ad_dstore] nvarchar(max) NULL DEFAULT '',
+        [ad_csend] nvarchar(max) NULL DEFAULT '',
+        [ad_cstore] nvarchar(max) NULL DEFAULT '',
+        [ad_version] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_admap] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'i2HyV3Cym4yFtXmu4idx00GyHKE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'XEWinpvCTqn8Akad/YJv7o3b24E' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'admap'

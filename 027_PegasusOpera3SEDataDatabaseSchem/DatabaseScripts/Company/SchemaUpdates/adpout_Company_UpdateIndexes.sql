@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'yMxfKuYY4Ry0V6u0KCnbKxAjXfM' 
+SET @version = 'r7o6RIdN3dretqYIQiGNliqeEeo' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'adpout'

@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '2hX/oWE9RU/0SpQbSdYrFXHSyzM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'p+WtxdksBRmapangmhFXNNZwUmM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ahknam]') IS NULL
     CREATE TABLE [ahknam] (
-        [ah_code] varchar(max) NULL DEFAULT '',
-        [ah_name] varchar(max) NULL DEFAULT '',
-        [ah_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ah_code] nvarchar(max) NULL DEFAULT '',
+        [ah_name] nvarchar(max) NULL DEFAULT '',
+        [ah_desc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_ahknam] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

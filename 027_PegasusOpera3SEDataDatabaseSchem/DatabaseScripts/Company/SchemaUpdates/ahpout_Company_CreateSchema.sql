@@ -4,36 +4,36 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'KtBUzOzJogs1z21j0Det7Y6boy4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'O9iO/RHtpkPSEYSsgy5+KpC5Fs4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ahpout]') IS NULL
     CREATE TABLE [ahpout] (
-        [ao_acnt] varchar(max) NULL DEFAULT '',
-        [ao_cntr] varchar(max) NULL DEFAULT '',
-        [ao_cbtype] varchar(max) NULL DEFAULT '',
-        [ao_entry] varchar(max) NULL DEFAULT '',
-        [ao_status] varchar(max) NULL DEFAULT '',
-        [ao_stattxt] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ao_acnt] nvarchar(max) NULL DEFAULT '',
+        [ao_cntr] nvarchar(max) NULL DEFAULT '',
+        [ao_cbtype] nvarchar(max) NULL DEFAULT '',
+        [ao_entry] nvarchar(max) NULL DEFAULT '',
+        [ao_status] nvarchar(max) NULL DEFAULT '',
+        [ao_stattxt] nvarchar(max) NULL DEFAULT '',
         [ao_stdate] datetime NULL,
-        [ao_sttime] varchar(max) NULL DEFAULT '',
-        [ao_reason] varchar(max) NULL DEFAULT '',
+        [ao_sttime] nvarchar(max) NULL DEFAULT '',
+        [ao_reason] nvarchar(max) NULL DEFAULT '',
         [ao_actpay] datetime NULL,
-        [ao_fcval] numeric(20,6) NOT NULL DEFAULT 0,
-        [ao_fcurr] varchar(max) NULL DEFAULT '',
-        [ao_fcdec] numeric(20,6) NOT NULL DEFAULT 0,
-        [ao_home] numeric(20,6) NOT NULL DEFAULT 0,
-        [ao_totdeb] numeric(20,6) NOT NULL DEFAULT 0,
+        [ao_fcval] decimal(18,2) NOT NULL DEFAULT 0,
+        [ao_fcurr] nvarchar(max) NULL DEFAULT '',
+        [ao_fcdec] decimal(18,2) NOT NULL DEFAULT 0,
+        [ao_home] decimal(18,2) NOT NULL DEFAULT 0,
+        [ao_totdeb] decimal(18,2) NOT NULL DEFAULT 0,
         [ao_lock] bit NOT NULL DEFAULT 0,
-        [ao_payid] numeric(20,6) NOT NULL DEFAULT 0,
-        [ao_batchid] numeric(20,6) NOT NULL DEFAULT 0,
-        [ao_ecbtype] varchar(max) NULL DEFAULT '',
+        [ao_payid] decimal(18,2) NOT NULL DEFAULT 0,
+        [ao_batchid] decimal(18,2) NOT NULL DEFAULT 0,
+        [ao_ecbtype] nvarchar(max) NULL DEFAULT '',
         [ao_raised] datetime NULL,
-        [ao_errno] varchar(max) NULL DEFAULT '',
-        [ao_refer] varchar(max) NULL DEFAULT '',
-        [ao_inputby] varchar(max) NULL DEFAULT '',
+        [ao_errno] nvarchar(max) NULL DEFAULT '',
+        [ao_refer] nvarchar(max) NULL DEFAULT '',
+        [ao_inputby] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_ahpout] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,32 +4,35 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'EQaB7JmrVKrZ/M38ILozBwmUHg8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'KWAoJefDHLVcf4xZ3V0bycroHWM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[anoml]') IS NULL
     CREATE TABLE [anoml] (
-        [ax_nacnt] varchar(max) NULL DEFAULT '',
-        [ax_ncntr] varchar(max) NULL DEFAULT '',
-        [ax_source] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ax_nacnt] nvarchar(max) NULL DEFAULT '',
+        [ax_ncntr] nvarchar(max) NULL DEFAULT '',
+        [ax_source] nvarchar(max) NULL DEFAULT '',
         [ax_date] datetime NULL,
-        [ax_value] numeric(20,6) NOT NULL DEFAULT 0,
-        [ax_tref] varchar(max) NULL DEFAULT '',
-        [ax_comment] varchar(max) NULL DEFAULT '',
-        [ax_done] varchar(max) NULL DEFAULT '',
-        [ax_fcurr] varchar(max) NULL DEFAULT '',
-        [ax_fvalue] numeric(20,6) NOT NULL DEFAULT 0,
-        [ax_fcrate] numeric(20,6) NOT NULL DEFAULT 0,
+        [ax_value] decimal(18,2) NOT NULL DEFAULT 0,
+        [ax_tref] nvarchar(max) NULL DEFAULT '',
+        [ax_comment] nvarchar(max) NULL DEFAULT '',
+        [ax_done] nvarchar(max) NULL DEFAULT '',
+        [ax_fcurr] nvarchar(max) NULL DEFAULT '',
+        [ax_fvalue] decimal(18,2) NOT NULL DEFAULT 0,
+        [ax_fcrate] decimal(17,6) NOT NULL DEFAULT 0,
         [ax_fcmult] bit NOT NULL DEFAULT 0,
-        [ax_fcdec] numeric(20,6) NOT NULL DEFAULT 0,
-        [ax_srcco] varchar(max) NULL DEFAULT '',
-        [ax_unique] varchar(max) NULL DEFAULT '',
-        [ax_project] varchar(max) NULL DEFAULT '',
-        [ax_job] varchar(max) NULL DEFAULT '',
-        [ax_jrnl] numeric(20,6) NOT NULL DEFAULT 0,
+        [ax_fcdec] decimal(18,2) NOT NULL DEFAULT 0,
+        [ax_srcco] nvarchar(max) NULL DEFAULT '',
+        [ax_unique] nvarchar(max) NULL DEFAULT '',
+        [ax_project] nvarchar(max) NULL DEFAULT '',
+        [ax_job] nvarchar(max) NULL DEFAULT '',
+        [ax_jrnl] decimal(18,2) NOT NULL DEFAULT 0,
         [ax_nlpdate] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_anoml_nacnt_intendednominalaccount_id] int NULL DEFAULT 0,
+        [_fk_company_anoml_njob_nominaldepartment_id] int NULL DEFAULT 0,
+        [_fk_company_anoml_nproj_nominalproject_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_anoml] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'EQaB7JmrVKrZ/M38ILozBwmUHg8' 
+SET @version = 'KWAoJefDHLVcf4xZ3V0bycroHWM' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'anoml'

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'mwhYkeu7TFavc58Y1AE6cuY9fnI' 
+SET @version = 'cblnhHBuXXTcspBYYkT+xZxJU2U' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'aparm'

@@ -4,34 +4,35 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '9OqkfFnQC5hilHD9/QsA7ofX9NE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'dHPQ8KBuT7v8Udp+7dzCdTXkjj4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[arhead]') IS NULL
     CREATE TABLE [arhead] (
-        [ae_entry] varchar(max) NULL DEFAULT '',
-        [ae_acnt] varchar(max) NULL DEFAULT '',
-        [ae_cntr] varchar(max) NULL DEFAULT '',
-        [ae_inputby] varchar(max) NULL DEFAULT '',
-        [ae_type] numeric(20,6) NOT NULL DEFAULT 0,
-        [ae_desc] varchar(max) NULL DEFAULT '',
-        [ae_freq] varchar(max) NULL DEFAULT '',
-        [ae_every] numeric(20,6) NOT NULL DEFAULT 0,
-        [ae_topost] numeric(20,6) NOT NULL DEFAULT 0,
-        [ae_posted] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [ae_entry] nvarchar(max) NULL DEFAULT '',
+        [ae_acnt] nvarchar(max) NULL DEFAULT '',
+        [ae_cntr] nvarchar(max) NULL DEFAULT '',
+        [ae_inputby] nvarchar(max) NULL DEFAULT '',
+        [ae_type] decimal(18,2) NOT NULL DEFAULT 0,
+        [ae_desc] nvarchar(max) NULL DEFAULT '',
+        [ae_freq] nvarchar(max) NULL DEFAULT '',
+        [ae_every] decimal(18,2) NOT NULL DEFAULT 0,
+        [ae_topost] decimal(18,2) NOT NULL DEFAULT 0,
+        [ae_posted] decimal(18,2) NOT NULL DEFAULT 0,
         [ae_nxtpost] datetime NULL,
         [ae_lstpost] datetime NULL,
         [ae_vatanal] bit NOT NULL DEFAULT 0,
-        [sq_memo] varchar(max) NULL DEFAULT '',
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [ae_srcco] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [ae_srcco] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_arhead_nacnt_nominalaccountsnl_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_arhead] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '9OqkfFnQC5hilHD9/QsA7ofX9NE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'dHPQ8KBuT7v8Udp+7dzCdTXkjj4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'arhead'

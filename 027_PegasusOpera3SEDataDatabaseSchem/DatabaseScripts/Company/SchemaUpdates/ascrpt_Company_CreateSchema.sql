@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'KhicUiB3xEbH3HLaVX7GMhzQu0Y' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'ne1+N1FRNv79vWAYWTiQyxU3ITg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ascrpt]') IS NULL
     CREATE TABLE [ascrpt] (
-        [ac_hook] varchar(max) NULL DEFAULT '',
-        [ac_bksoft] varchar(max) NULL DEFAULT '',
-        [ac_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ac_hook] nvarchar(max) NULL DEFAULT '',
+        [ac_bksoft] nvarchar(max) NULL DEFAULT '',
+        [ac_desc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_ascrpt] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'KhicUiB3xEbH3HLaVX7GMhzQu0Y' 
+SET @version = 'ne1+N1FRNv79vWAYWTiQyxU3ITg' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'ascrpt'

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '1Y7NCwqy034Dxj/Uo90nDj8QGd4' 
+SET @version = 'vpW2JNv7lNBByXDjaLAaf73PWew' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'atype'

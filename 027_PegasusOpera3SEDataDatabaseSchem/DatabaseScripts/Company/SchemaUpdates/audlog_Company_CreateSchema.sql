@@ -4,28 +4,28 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'yFk0uygBTvTlRkRfqlvdlDYmDAA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '2KjQ7rbM7W6/SRjHdaCUNMN+7uA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[audlog]') IS NULL
     CREATE TABLE [audlog] (
-        [al_type] varchar(max) NULL DEFAULT '',
-        [al_module] varchar(max) NULL DEFAULT '',
-        [al_process] varchar(max) NULL DEFAULT '',
-        [al_user] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [al_type] nvarchar(max) NULL DEFAULT '',
+        [al_module] nvarchar(max) NULL DEFAULT '',
+        [al_process] nvarchar(max) NULL DEFAULT '',
+        [al_user] nvarchar(max) NULL DEFAULT '',
         [al_date] datetime NULL,
-        [al_time] varchar(max) NULL DEFAULT '',
-        [al_table] varchar(max) NULL DEFAULT '',
-        [al_field] varchar(max) NULL DEFAULT '',
-        [al_key1] varchar(max) NULL DEFAULT '',
-        [al_key2] varchar(max) NULL DEFAULT '',
-        [al_oldval] varchar(max) NULL DEFAULT '',
-        [al_newval] varchar(max) NULL DEFAULT '',
-        [al_recno] numeric(20,6) NOT NULL DEFAULT 0,
-        [al_version] varchar(max) NULL DEFAULT '',
+        [al_time] nvarchar(max) NULL DEFAULT '',
+        [al_table] nvarchar(max) NULL DEFAULT '',
+        [al_field] nvarchar(max) NULL DEFAULT '',
+        [al_key1] nvarchar(max) NULL DEFAULT '',
+        [al_key2] nvarchar(max) NULL DEFAULT '',
+        [al_oldval] nvarchar(max) NULL DEFAULT '',
+        [al_newval] nvarchar(max) NULL DEFAULT '',
+        [al_recno] decimal(18,2) NOT NULL DEFAULT 0,
+        [al_version] nvarchar(max) NULL DEFAULT '',
         [al_dttime] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_audlog] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

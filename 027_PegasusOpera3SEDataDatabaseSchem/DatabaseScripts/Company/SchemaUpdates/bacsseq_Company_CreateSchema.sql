@@ -4,15 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'RcBC3bQFjRVNkSv7YyiivkDcypw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'thVvWmlyKuCQXGEKPfHby49VwZU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[bacsseq]') IS NULL
     CREATE TABLE [bacsseq] (
-        [bcs_bnkcde] varchar(max) NULL DEFAULT '',
-        [bcs_seqno] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [bcs_bnkcde] nvarchar(max) NULL DEFAULT '',
+        [bcs_seqno] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_bacsseq] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,20 +4,20 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '3KsTN5ZFaf16n+H8atCHKv86vdQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '9qgLplcK25CNsvL79S68HJm/faQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cbatse]') IS NULL
     CREATE TABLE [cbatse] (
-        [ca_cnref] varchar(max) NULL DEFAULT '',
-        [ca_cubref] varchar(max) NULL DEFAULT '',
-        [ca_cusref] varchar(max) NULL DEFAULT '',
-        [ca_cwref] varchar(max) NULL DEFAULT '',
-        [ca_loc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ca_cnref] nvarchar(max) NULL DEFAULT '',
+        [ca_cubref] nvarchar(max) NULL DEFAULT '',
+        [ca_cusref] nvarchar(max) NULL DEFAULT '',
+        [ca_cwref] nvarchar(max) NULL DEFAULT '',
+        [ca_slotno] nvarchar(max) NULL DEFAULT '',
+        [ca_suppsn] nvarchar(max) NULL DEFAULT '',
         [ca_relsed] bit NOT NULL DEFAULT 0,
-        [ca_slotno] varchar(max) NULL DEFAULT '',
-        [ca_suppsn] varchar(max) NULL DEFAULT '',
+        [ca_loc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_cbatse] PRIMARY KEY ([id])
     )

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '3KsTN5ZFaf16n+H8atCHKv86vdQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '9qgLplcK25CNsvL79S68HJm/faQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'cbatse'

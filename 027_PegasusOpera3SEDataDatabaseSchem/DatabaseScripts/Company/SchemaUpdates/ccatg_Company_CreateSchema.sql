@@ -4,23 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'P3rXkCurChCEZpl/KXY0PphrPwI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'WdAK2PGPYWp2tEatJksFWp1WsN0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ccatg]') IS NULL
     CREATE TABLE [ccatg] (
-        [cg_code] varchar(max) NULL DEFAULT '',
-        [cg_desc] varchar(max) NULL DEFAULT '',
-        [cg_estore] varchar(max) NULL DEFAULT '',
-        [cg_stgdia] varchar(max) NULL DEFAULT '',
-        [cg_stgdoa] varchar(max) NULL DEFAULT '',
-        [cg_stocka] varchar(max) NULL DEFAULT '',
-        [cg_bomwima] varchar(max) NULL DEFAULT '',
-        [cg_bomwia] varchar(max) NULL DEFAULT '',
-        [cg_sttrin] varchar(max) NULL DEFAULT '',
-        [cg_sttrout] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [cg_code] nvarchar(max) NULL DEFAULT '',
+        [cg_desc] nvarchar(max) NULL DEFAULT '',
+        [cg_estore] nvarchar(max) NULL DEFAULT '',
+        [cg_stgdia] nvarchar(max) NULL DEFAULT '',
+        [cg_stgdoa] nvarchar(max) NULL DEFAULT '',
+        [cg_stocka] nvarchar(max) NULL DEFAULT '',
+        [cg_bomwima] nvarchar(max) NULL DEFAULT '',
+        [cg_bomwia] nvarchar(max) NULL DEFAULT '',
+        [cg_sttrin] nvarchar(max) NULL DEFAULT '',
+        [cg_sttrout] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_ccatg] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'TMFP8eqPWD1wJ6Biuq4iCEWoukk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'LLe6s+K+3aUBdV9D33JFJiMgK4o' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'cdisc'

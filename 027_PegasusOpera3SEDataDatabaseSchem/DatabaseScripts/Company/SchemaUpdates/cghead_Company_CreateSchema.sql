@@ -4,31 +4,32 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'CpPftBRleVYZHhvn3Yex4a4Djx8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'H7HyZXloq0i10yDhbjSFDf5alaU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cghead]') IS NULL
     CREATE TABLE [cghead] (
+        [id] int NOT NULL,
+        [ch_ref] nvarchar(max) NULL DEFAULT '',
+        [ch_status] nvarchar(max) NULL DEFAULT '',
+        [ch_dcref] nvarchar(max) NULL DEFAULT '',
         [ch_date] datetime NULL,
-        [ch_dcref] varchar(max) NULL DEFAULT '',
-        [ch_delchg] float NOT NULL DEFAULT 0,
-        [ch_dref] varchar(max) NULL DEFAULT '',
-        [ch_ref] varchar(max) NULL DEFAULT '',
-        [ch_shipref] varchar(max) NULL DEFAULT '',
-        [ch_status] varchar(max) NULL DEFAULT '',
-        [ch_time] varchar(max) NULL DEFAULT '',
-        [ch_user] varchar(max) NULL DEFAULT '',
-        [ch_vat] float NOT NULL DEFAULT 0,
+        [ch_time] nvarchar(max) NULL DEFAULT '',
+        [ch_delchg] decimal(18,2) NOT NULL DEFAULT 0,
+        [ch_vat] decimal(18,2) NOT NULL DEFAULT 0,
+        [ch_user] nvarchar(max) NULL DEFAULT '',
+        [ch_dref] nvarchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
+        [ch_creator] nvarchar(max) NULL DEFAULT '',
+        [ch_shipref] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
-        [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
-        [sq_memo] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [ch_creator] varchar(max) NULL DEFAULT '',
+        [_fk_company_cghead_ccarr_carrier_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_cghead] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

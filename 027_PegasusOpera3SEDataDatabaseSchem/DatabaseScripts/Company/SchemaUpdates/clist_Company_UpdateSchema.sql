@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'KR5dRN1l6/8q/Kon3VaQFtYzcec' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '8IrvUk2uQSd2dNY2CSeZZ9+UTaQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'clist'

@@ -4,19 +4,19 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'P+NBZGVuQGp+N2MIG6A8qoi0oNA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'WvQmavtkCAxkIqhE3t6UWR1tL8w' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[clndcg]') IS NULL
     CREATE TABLE [clndcg] (
-        [clg_code] varchar(max) NULL DEFAULT '',
-        [clg_desc] varchar(max) NULL DEFAULT '',
-        [clg_memo] varchar(max) NULL DEFAULT '',
-        [clg_lcin] varchar(max) NULL DEFAULT '',
-        [clg_lcout] varchar(max) NULL DEFAULT '',
-        [clg_lcst] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [clg_code] nvarchar(max) NULL DEFAULT '',
+        [clg_desc] nvarchar(max) NULL DEFAULT '',
+        [clg_memo] nvarchar(max) NULL DEFAULT '',
+        [clg_lcin] nvarchar(max) NULL DEFAULT '',
+        [clg_lcout] nvarchar(max) NULL DEFAULT '',
+        [clg_lcst] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_clndcg] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

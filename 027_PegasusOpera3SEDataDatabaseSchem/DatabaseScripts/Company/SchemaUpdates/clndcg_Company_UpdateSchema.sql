@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'P+NBZGVuQGp+N2MIG6A8qoi0oNA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'WvQmavtkCAxkIqhE3t6UWR1tL8w' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'clndcg'

@@ -4,22 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'y6UK9zVtVS1lwSTQg4FDNgAKp0A' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '5AKyz5cjrsWxTCQ5eX9OfmzwaH0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[clndct]') IS NULL
     CREATE TABLE [clndct] (
-        [clc_code] varchar(max) NULL DEFAULT '',
-        [clc_grpcde] varchar(max) NULL DEFAULT '',
-        [clc_desc] varchar(max) NULL DEFAULT '',
-        [clc_memo] varchar(max) NULL DEFAULT '',
-        [clc_method] numeric(20,6) NOT NULL DEFAULT 0,
-        [clc_mthval] numeric(20,6) NOT NULL DEFAULT 0,
-        [clc_lcin] varchar(max) NULL DEFAULT '',
-        [clc_lcout] varchar(max) NULL DEFAULT '',
-        [clc_lcst] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [clc_code] nvarchar(max) NULL DEFAULT '',
+        [clc_grpcde] nvarchar(max) NULL DEFAULT '',
+        [clc_desc] nvarchar(max) NULL DEFAULT '',
+        [clc_memo] nvarchar(max) NULL DEFAULT '',
+        [clc_method] decimal(18,2) NOT NULL DEFAULT 0,
+        [clc_mthval] decimal(18,2) NOT NULL DEFAULT 0,
+        [clc_lcin] nvarchar(max) NULL DEFAULT '',
+        [clc_lcout] nvarchar(max) NULL DEFAULT '',
+        [clc_lcst] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_clndct_clndcg_stocklandedcostgroup_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_clndct] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

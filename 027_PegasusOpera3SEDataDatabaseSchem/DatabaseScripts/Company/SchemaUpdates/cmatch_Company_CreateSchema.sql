@@ -4,22 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'OG2OS03WoUI3DwPANmxfwyWr0Lg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'xZuUMBv7GLaqSSycvsu5xkK70CY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cmatch]') IS NULL
     CREATE TABLE [cmatch] (
-        [cm_chref] varchar(max) NULL DEFAULT '',
-        [cm_ciline] numeric(20,6) NOT NULL DEFAULT 0,
-        [cm_dcref] varchar(max) NULL DEFAULT '',
-        [cm_dcline] numeric(20,6) NOT NULL DEFAULT 0,
-        [cm_qty] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [cm_chref] nvarchar(max) NULL DEFAULT '',
+        [cm_ciline] decimal(18,2) NOT NULL DEFAULT 0,
+        [cm_dcref] nvarchar(max) NULL DEFAULT '',
+        [cm_dcline] decimal(18,2) NOT NULL DEFAULT 0,
+        [cm_qty] decimal(18,2) NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
         [_fk_company_cmatch_doline_poporderline_id] int NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_cmatch_cgline_stockgrnline_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_cmatch] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'uyDDmHA8hhgrqT+1KIQp5Tpo0yU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '3qnALSh9j15oQqhjcD6zWBLXtRM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'cname'

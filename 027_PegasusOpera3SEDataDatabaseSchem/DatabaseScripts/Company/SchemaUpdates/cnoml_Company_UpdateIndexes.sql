@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'YK3LzsU+/6KsbYJ1jgX8QfWzJVM' 
+SET @version = 'l+eISRvnVr8JzMCvLrHHlQRJbxU' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'cnoml'

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Oly3veOEez3j/8koD5PUvxcdrss' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'w4KbqRBeWiFTSjXuPGacxo37hkI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'crhead'

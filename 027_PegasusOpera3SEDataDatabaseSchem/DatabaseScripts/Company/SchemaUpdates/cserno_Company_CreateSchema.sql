@@ -4,32 +4,34 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'RhjZ0om1KXxD1afAypOUqO3mtXU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '12WZ9gvhaLxoJ7+rXpu6TvAZpdc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cserno]') IS NULL
     CREATE TABLE [cserno] (
-        [ce_cnref] varchar(max) NULL DEFAULT '',
-        [ce_cusref] varchar(max) NULL DEFAULT '',
-        [ce_cwref] varchar(max) NULL DEFAULT '',
-        [ce_suppsn] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ce_cnref] nvarchar(max) NULL DEFAULT '',
+        [ce_cusref] nvarchar(max) NULL DEFAULT '',
+        [ce_cwref] nvarchar(max) NULL DEFAULT '',
+        [ce_suppsn] nvarchar(max) NULL DEFAULT '',
         [ce_relsed] bit NOT NULL DEFAULT 0,
         [ce_issued] bit NOT NULL DEFAULT 0,
-        [ce_loc] varchar(max) NULL DEFAULT '',
+        [ce_loc] nvarchar(max) NULL DEFAULT '',
         [ce_status] bit NOT NULL DEFAULT 0,
         [ce_return] bit NOT NULL DEFAULT 0,
-        [ce_chref] varchar(max) NULL DEFAULT '',
-        [ce_cgline] numeric(20,6) NOT NULL DEFAULT 0,
-        [ce_crref] varchar(max) NULL DEFAULT '',
-        [ce_crline] numeric(20,6) NOT NULL DEFAULT 0,
+        [ce_chref] nvarchar(max) NULL DEFAULT '',
+        [ce_cgline] decimal(18,2) NOT NULL DEFAULT 0,
+        [ce_crref] nvarchar(max) NULL DEFAULT '',
+        [ce_crline] decimal(18,2) NOT NULL DEFAULT 0,
         [ce_discard] bit NOT NULL DEFAULT 0,
-        [ce_cost] numeric(20,6) NOT NULL DEFAULT 0,
+        [ce_cost] decimal(18,2) NOT NULL DEFAULT 0,
         [ce_takedte] datetime NULL,
-        [ce_lc] numeric(20,6) NOT NULL DEFAULT 0,
+        [ce_lc] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
         [_fk_company_cserno_ctitem_stocktraceableitem_id] int NULL DEFAULT 0,
-        [_fk_company_cserno_cname_stockitem_cn_ref] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
+        [_fk_company_cserno_cname_stockitem_cn_ref] nvarchar(max) NULL DEFAULT '',
+        [_fk_company_cserno_cgline_stockgrnline_id] int NULL DEFAULT 0,
+        [_fk_company_cserno_cname_stockitem_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_cserno] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,30 +4,32 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '4/wTveSUZhzc5b/NZ/SKOoG/Luo' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'mOhnwnWjK0fa3OexBlD1K1FJ31g' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[csplit]') IS NULL
     CREATE TABLE [csplit] (
-        [cz_cnref] varchar(max) NULL DEFAULT '',
-        [cz_cubref] varchar(max) NULL DEFAULT '',
-        [cz_split] numeric(20,6) NOT NULL DEFAULT 0,
-        [cz_cwref] varchar(max) NULL DEFAULT '',
-        [cz_qty] numeric(20,6) NOT NULL DEFAULT 0,
-        [cz_qtyiss] numeric(20,6) NOT NULL DEFAULT 0,
-        [cz_qtyret] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [cz_cnref] nvarchar(max) NULL DEFAULT '',
+        [cz_cubref] nvarchar(max) NULL DEFAULT '',
+        [cz_split] decimal(18,2) NOT NULL DEFAULT 0,
+        [cz_cwref] nvarchar(max) NULL DEFAULT '',
+        [cz_qty] decimal(18,2) NOT NULL DEFAULT 0,
+        [cz_qtyiss] decimal(18,2) NOT NULL DEFAULT 0,
+        [cz_qtyret] decimal(18,2) NOT NULL DEFAULT 0,
         [cz_date] datetime NULL,
         [cz_return] bit NOT NULL DEFAULT 0,
-        [cz_loc] varchar(max) NULL DEFAULT '',
-        [cz_crref] varchar(max) NULL DEFAULT '',
-        [cz_crline] numeric(20,6) NOT NULL DEFAULT 0,
-        [cz_discard] numeric(20,6) NOT NULL DEFAULT 0,
-        [cz_retdsrd] numeric(20,6) NOT NULL DEFAULT 0,
+        [cz_loc] nvarchar(max) NULL DEFAULT '',
+        [cz_crref] nvarchar(max) NULL DEFAULT '',
+        [cz_crline] decimal(18,2) NOT NULL DEFAULT 0,
+        [cz_discard] decimal(18,2) NOT NULL DEFAULT 0,
+        [cz_retdsrd] decimal(18,2) NOT NULL DEFAULT 0,
         [cz_takedte] datetime NULL,
-        [cz_takeqty] numeric(20,6) NOT NULL DEFAULT 0,
-        [cz_takeadj] numeric(20,6) NOT NULL DEFAULT 0,
+        [cz_takeqty] decimal(18,2) NOT NULL DEFAULT 0,
+        [cz_takeadj] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_csplit_cname_stockitem_id] int NULL DEFAULT 0,
+        [_fk_company_csplit_cware_warehouse_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_csplit] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

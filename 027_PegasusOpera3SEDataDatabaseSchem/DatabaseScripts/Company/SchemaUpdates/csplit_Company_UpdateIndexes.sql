@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '4/wTveSUZhzc5b/NZ/SKOoG/Luo' 
+SET @version = 'mOhnwnWjK0fa3OexBlD1K1FJ31g' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'csplit'

@@ -4,24 +4,27 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'XdAY7cOspek1oyIvaIhtRpjmpak' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Yux78MKxAPW1ADWYPjz2CtterPQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cstruc]') IS NULL
     CREATE TABLE [cstruc] (
-        [cv_assembl] varchar(max) NULL DEFAULT '',
-        [cv_compone] varchar(max) NULL DEFAULT '',
-        [cv_coquant] numeric(20,6) NOT NULL DEFAULT 0,
-        [cv_seqno] varchar(max) NULL DEFAULT '',
-        [cv_subseq] varchar(max) NULL DEFAULT '',
-        [cv_coref] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [cv_assembl] nvarchar(max) NULL DEFAULT '',
+        [cv_compone] nvarchar(max) NULL DEFAULT '',
+        [cv_coquant] decimal(18,2) NOT NULL DEFAULT 0,
+        [cv_seqno] nvarchar(max) NULL DEFAULT '',
+        [cv_subseq] nvarchar(max) NULL DEFAULT '',
+        [cv_coref] nvarchar(max) NULL DEFAULT '',
         [cv_subassm] bit NOT NULL DEFAULT 0,
         [cv_phassm] bit NOT NULL DEFAULT 0,
-        [cv_codesc] varchar(max) NULL DEFAULT '',
-        [cv_notes] varchar(max) NULL DEFAULT '',
-        [cv_loc] varchar(max) NULL DEFAULT '',
+        [cv_codesc] nvarchar(max) NULL DEFAULT '',
+        [cv_notes] nvarchar(max) NULL DEFAULT '',
+        [cv_loc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_cstruc_cware_stockwarehouse_id] int NULL DEFAULT 0,
+        [_fk_company_cstruc_cname_assembly_id] int NULL DEFAULT 0,
+        [_fk_company_cstruc_cname_component_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_cstruc] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

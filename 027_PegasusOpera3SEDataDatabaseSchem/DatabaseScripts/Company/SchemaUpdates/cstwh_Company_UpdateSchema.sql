@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'obM+H+XnSMvKYjlfAFU9n3g7l3A' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'mYDiBFmtp8a8I2FR60QxkMiJs2w' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'cstwh'

@@ -4,32 +4,32 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '0DFzL1AuPoKTmzUtl5v9kkon38c' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'wCRAIzD6j76qqXiUJJKh6lV6qZk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cware]') IS NULL
     CREATE TABLE [cware] (
-        [cw_code] varchar(max) NULL DEFAULT '',
-        [cw_desc] varchar(max) NULL DEFAULT '',
-        [cw_addr1] varchar(max) NULL DEFAULT '',
-        [cw_addr2] varchar(max) NULL DEFAULT '',
-        [cw_addr3] varchar(max) NULL DEFAULT '',
-        [cw_addr4] varchar(max) NULL DEFAULT '',
-        [cw_post] varchar(max) NULL DEFAULT '',
-        [cw_ctact] varchar(max) NULL DEFAULT '',
-        [cw_phone] varchar(max) NULL DEFAULT '',
-        [cw_fax] varchar(max) NULL DEFAULT '',
-        [cw_edi] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [cw_code] nvarchar(max) NULL DEFAULT '',
+        [cw_desc] nvarchar(max) NULL DEFAULT '',
+        [cw_addr1] nvarchar(max) NULL DEFAULT '',
+        [cw_addr2] nvarchar(max) NULL DEFAULT '',
+        [cw_addr3] nvarchar(max) NULL DEFAULT '',
+        [cw_addr4] nvarchar(max) NULL DEFAULT '',
+        [cw_post] nvarchar(max) NULL DEFAULT '',
+        [cw_ctact] nvarchar(max) NULL DEFAULT '',
+        [cw_phone] nvarchar(max) NULL DEFAULT '',
+        [cw_fax] nvarchar(max) NULL DEFAULT '',
+        [cw_edi] nvarchar(max) NULL DEFAULT '',
         [cw_rec] bit NOT NULL DEFAULT 0,
         [cw_iss] bit NOT NULL DEFAULT 0,
         [cw_ret] bit NOT NULL DEFAULT 0,
         [cw_tranf] bit NOT NULL DEFAULT 0,
-        [cw_notes] varchar(max) NULL DEFAULT '',
+        [cw_notes] nvarchar(max) NULL DEFAULT '',
         [cw_resneg] bit NOT NULL DEFAULT 0,
         [cw_quant] bit NOT NULL DEFAULT 0,
-        [cw_cntr] varchar(max) NULL DEFAULT '',
+        [cw_cntr] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_cware] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'H6dm9r1cvADet2arJhhUgJURyVU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'da2NEN12sf618y3xYF1uLp3uI88' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[cwcat]') IS NULL
     CREATE TABLE [cwcat] (
-        [cg_code] varchar(max) NULL DEFAULT '',
-        [cg_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [cg_code] nvarchar(max) NULL DEFAULT '',
+        [cg_desc] nvarchar(max) NULL DEFAULT '',
         [cg_lupdate] datetime NULL,
-        [cg_luptime] varchar(max) NULL DEFAULT '',
+        [cg_luptime] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_cwcat] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

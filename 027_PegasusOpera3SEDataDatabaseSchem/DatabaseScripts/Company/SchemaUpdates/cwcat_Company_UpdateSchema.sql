@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'H6dm9r1cvADet2arJhhUgJURyVU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'da2NEN12sf618y3xYF1uLp3uI88' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'cwcat'

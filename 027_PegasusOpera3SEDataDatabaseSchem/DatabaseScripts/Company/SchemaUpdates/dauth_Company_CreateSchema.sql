@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '7Q89CuEhnsxlLhD5XbaECXaamF4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'mVOxn4XTGvjdiBsWi9uSX47Dc10' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dauth]') IS NULL
     CREATE TABLE [dauth] (
-        [da_ddref] varchar(max) NULL DEFAULT '',
-        [da_dnref] varchar(max) NULL DEFAULT '',
-        [da_amount] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [da_ddref] nvarchar(max) NULL DEFAULT '',
+        [da_dnref] nvarchar(max) NULL DEFAULT '',
+        [da_amount] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dauth] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'aokBFw4BbK/+RZ2e1dcaqyCYtwE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Agn4/8ztqiMh1sRTRnIkFsvT3LM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ddept]') IS NULL
     CREATE TABLE [ddept] (
-        [dd_ref] varchar(max) NULL DEFAULT '',
-        [dd_name] varchar(max) NULL DEFAULT '',
-        [dd_locatio] varchar(max) NULL DEFAULT '',
-        [sq_memo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [dd_ref] nvarchar(max) NULL DEFAULT '',
+        [dd_name] nvarchar(max) NULL DEFAULT '',
+        [dd_locatio] nvarchar(max) NULL DEFAULT '',
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_ddept] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'ncbX9QwVgRh1Ra7SZiGwcmFTD08' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'ehBzT1XsX+hIQ6Z6sDC5smlMXlk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmactres]') IS NULL
     CREATE TABLE [dmactres] (
-        [code] varchar(max) NULL DEFAULT '',
-        [descript] varchar(max) NULL DEFAULT '',
-        [formtype] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [code] nvarchar(max) NULL DEFAULT '',
+        [descript] nvarchar(max) NULL DEFAULT '',
+        [formtype] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmactres] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,28 +4,29 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '7oo4vkkiiYVIPgMvTUOaZJq9lhw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'FJgLRFIBNEOo5r23udTQW/4JCHY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmaddr]') IS NULL
     CREATE TABLE [dmaddr] (
+        [id] int NOT NULL,
         [addrid] int NOT NULL DEFAULT 0,
         [compid] int NOT NULL DEFAULT 0,
-        [address1] varchar(max) NULL DEFAULT '',
-        [address2] varchar(max) NULL DEFAULT '',
-        [address3] varchar(max) NULL DEFAULT '',
-        [address4] varchar(max) NULL DEFAULT '',
-        [postcode] varchar(max) NULL DEFAULT '',
+        [address1] nvarchar(max) NULL DEFAULT '',
+        [address2] nvarchar(max) NULL DEFAULT '',
+        [address3] nvarchar(max) NULL DEFAULT '',
+        [address4] nvarchar(max) NULL DEFAULT '',
+        [postcode] nvarchar(max) NULL DEFAULT '',
         [ldelivery] bit NOT NULL DEFAULT 0,
-        [dm_region] varchar(max) NULL DEFAULT '',
-        [dm_terrtry] varchar(max) NULL DEFAULT '',
-        [comp_name] varchar(max) NULL DEFAULT '',
-        [comp_no] varchar(max) NULL DEFAULT '',
-        [site_name] varchar(max) NULL DEFAULT '',
-        [servarea] varchar(max) NULL DEFAULT '',
-        [priorty] varchar(max) NULL DEFAULT '',
+        [dm_region] nvarchar(max) NULL DEFAULT '',
+        [dm_terrtry] nvarchar(max) NULL DEFAULT '',
+        [comp_name] nvarchar(max) NULL DEFAULT '',
+        [comp_no] nvarchar(max) NULL DEFAULT '',
+        [site_name] nvarchar(max) NULL DEFAULT '',
+        [servarea] nvarchar(max) NULL DEFAULT '',
+        [priorty] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_dmaddr_dmcomp_crmcompany_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_dmaddr] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Gye6MDAZWeAC8UV3SK1q+QIT4YY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'A1pShiKJGuQZw0XQCb0QdwO4mVw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcallxs]') IS NULL
     CREATE TABLE [dmcallxs] (
+        [id] int NOT NULL,
         [callxsid] int NOT NULL DEFAULT 0,
         [helpid] int NOT NULL DEFAULT 0,
-        [xscode] varchar(max) NULL DEFAULT '',
-        [serialno] varchar(max) NULL DEFAULT '',
+        [xscode] nvarchar(max) NULL DEFAULT '',
+        [serialno] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmcallxs] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Gye6MDAZWeAC8UV3SK1q+QIT4YY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'A1pShiKJGuQZw0XQCb0QdwO4mVw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmcallxs'

@@ -4,24 +4,24 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '1/A8uZS5VkZsGhDdq8OqVXSLEOE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '4hxovY3ursxrvOLePqDE5QtFvgE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcbal]') IS NULL
     CREATE TABLE [dmcbal] (
+        [id] int NOT NULL,
         [servid] int NOT NULL DEFAULT 0,
-        [baltype] varchar(max) NULL DEFAULT '',
+        [baltype] nvarchar(max) NULL DEFAULT '',
         [startdate] datetime NULL,
         [enddate] datetime NULL,
         [resetbal] bit NOT NULL DEFAULT 0,
-        [reference] varchar(max) NULL DEFAULT '',
-        [poval] numeric(20,6) NOT NULL DEFAULT 0,
-        [callcount] numeric(20,6) NOT NULL DEFAULT 0,
-        [hourcount] numeric(20,6) NOT NULL DEFAULT 0,
-        [roundmins] numeric(20,6) NOT NULL DEFAULT 0,
-        [cnotes] varchar(max) NULL DEFAULT '',
+        [reference] nvarchar(max) NULL DEFAULT '',
+        [poval] decimal(18,2) NOT NULL DEFAULT 0,
+        [callcount] decimal(18,2) NOT NULL DEFAULT 0,
+        [hourcount] decimal(18,2) NOT NULL DEFAULT 0,
+        [roundmins] decimal(18,2) NOT NULL DEFAULT 0,
+        [cnotes] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmcbal] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'H3Y30HxVAHBecdjbrXlfcC2MAhQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'zjUMo+tHhdt0C0UxapEvRIFF2Vs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmchanges]') IS NULL
     CREATE TABLE [dmchanges] (
-        [tablename] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [tablename] nvarchar(max) NULL DEFAULT '',
         [primarykey] int NOT NULL DEFAULT 0,
         [timestamp] datetime NULL,
         [applied] bit NOT NULL DEFAULT 0,
         [cancelled] bit NOT NULL DEFAULT 0,
-        [sessionid] varchar(max) NULL DEFAULT '',
-        [fieldname] varchar(max) NULL DEFAULT '',
-        [oldvalue] varchar(max) NULL DEFAULT '',
-        [newvalue] varchar(max) NULL DEFAULT '',
+        [sessionid] nvarchar(max) NULL DEFAULT '',
+        [fieldname] nvarchar(max) NULL DEFAULT '',
+        [oldvalue] nvarchar(max) NULL DEFAULT '',
+        [newvalue] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmchanges] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

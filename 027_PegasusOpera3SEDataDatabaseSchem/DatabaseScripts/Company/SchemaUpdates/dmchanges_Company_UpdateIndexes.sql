@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'H3Y30HxVAHBecdjbrXlfcC2MAhQ' 
+SET @version = 'zjUMo+tHhdt0C0UxapEvRIFF2Vs' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmchanges'

@@ -7,12 +7,12 @@ SET @partialUpdate = 0
 SET @version = 'Fu6QtZ+5JLwr8MTYG9xwD8is2ko' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmchglog]') IS NULL
     CREATE TABLE [dmchglog] (
+        [id] int NOT NULL,
         [contid] int NOT NULL DEFAULT 0,
         [timestamp] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmchglog] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,26 +4,26 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'caSmOsma6GxI+NEvg6Dw9A2xK1Y' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'qYR9JTFMxrP54vDNq96ZrSFPO9w' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcmpet]') IS NULL
     CREATE TABLE [dmcmpet] (
+        [id] int NOT NULL,
         [compid] int NOT NULL DEFAULT 0,
         [contid] int NOT NULL DEFAULT 0,
-        [competid] varchar(max) NULL DEFAULT '',
-        [pstk] varchar(max) NULL DEFAULT '',
-        [thierpstk] varchar(max) NULL DEFAULT '',
-        [thierdesc] varchar(max) NULL DEFAULT '',
-        [reason] varchar(max) NULL DEFAULT '',
-        [annqty] numeric(20,6) NOT NULL DEFAULT 0,
-        [priceper] numeric(20,6) NOT NULL DEFAULT 0,
+        [competid] nvarchar(max) NULL DEFAULT '',
+        [pstk] nvarchar(max) NULL DEFAULT '',
+        [thierpstk] nvarchar(max) NULL DEFAULT '',
+        [thierdesc] nvarchar(max) NULL DEFAULT '',
+        [reason] nvarchar(max) NULL DEFAULT '',
+        [annqty] decimal(18,2) NOT NULL DEFAULT 0,
+        [priceper] decimal(16,4) NOT NULL DEFAULT 0,
         [date] datetime NULL,
         [nxtorddue] datetime NULL,
         [calldate] datetime NULL,
-        [notes] varchar(max) NULL DEFAULT '',
+        [notes] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmcmpet] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

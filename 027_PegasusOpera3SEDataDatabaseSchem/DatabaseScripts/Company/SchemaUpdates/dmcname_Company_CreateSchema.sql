@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'oevGYLgbfqDJkwm85OtkKGvUWWk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'mZfuG3GY/sV5s1t4x2J15lwZLok' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcname]') IS NULL
     CREATE TABLE [dmcname] (
-        [cn_ref] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [cn_ref] nvarchar(max) NULL DEFAULT '',
         [cn_eimport] bit NOT NULL DEFAULT 0,
-        [cn_modcode] varchar(max) NULL DEFAULT '',
-        [cn_prodtpe] varchar(max) NULL DEFAULT '',
+        [cn_modcode] nvarchar(max) NULL DEFAULT '',
+        [cn_prodtpe] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmcname] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 's9vs26EhMRJ/R5yGqHohWnUi10I' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'r9eL0M/av1R4Fr62JdkfEqdeRCQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmcont'

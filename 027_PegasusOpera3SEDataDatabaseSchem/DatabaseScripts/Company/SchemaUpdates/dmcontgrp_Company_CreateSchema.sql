@@ -4,16 +4,18 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'bA9Wh5uPEBlv4OcK0loXQ+03A7Y' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'zGoTdMr8nqDYEP/j+S+lE6qG3zo' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcontgrp]') IS NULL
     CREATE TABLE [dmcontgrp] (
+        [id] int NOT NULL,
         [contgrpid] int NOT NULL DEFAULT 0,
         [contid] int NOT NULL DEFAULT 0,
         [groupid] int NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_dmcontgrp_dmcont_crmcontact_id] int NULL DEFAULT 0,
+        [_fk_company_dmcontgrp_dmgroup_crmgroup_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_dmcontgrp] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

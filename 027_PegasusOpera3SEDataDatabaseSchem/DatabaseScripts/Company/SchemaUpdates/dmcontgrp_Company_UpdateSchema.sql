@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'bA9Wh5uPEBlv4OcK0loXQ+03A7Y' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'zGoTdMr8nqDYEP/j+S+lE6qG3zo' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmcontgrp'

@@ -4,11 +4,12 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'kYFJBlTAoGiMl5H+GNkkvpylDI0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'isbBiWJ+YWWJUkFJ6p6XjuZORsA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcontprps]') IS NULL
     CREATE TABLE [dmcontprps] (
+        [id] int NOT NULL,
         [contid] int NOT NULL DEFAULT 0,
-        [procprps] varchar(max) NULL DEFAULT '',
+        [procprps] nvarchar(max) NULL DEFAULT '',
         [reviewdate] datetime NULL,
         [cnsntgdate] datetime NULL,
         [cnsntgby] int NOT NULL DEFAULT 0,
@@ -16,12 +17,14 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[dmcontprps]') IS NULL
         [cnsntwdate] datetime NULL,
         [cnsntwby] int NOT NULL DEFAULT 0,
         [cnsntwrec] int NOT NULL DEFAULT 0,
-        [speccnd] varchar(max) NULL DEFAULT '',
-        [details] varchar(max) NULL DEFAULT '',
+        [speccnd] nvarchar(max) NULL DEFAULT '',
+        [details] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_dmcontprps_dmcont_crmcontact_id] int NULL DEFAULT 0,
+        [_fk_company_dmcontprps_dmprocprps_crmgdprprocessingpurpose_id] int NULL DEFAULT 0,
+        [_fk_company_dmcontprps_dmspeccnd_crmgdprspecialcondition_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_dmcontprps] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,21 +4,21 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'manFxyLVYrvzYZbJfNwVgjCEaBE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'ysSCy2FGikF62odWQOTnl0QVY2o' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmdocket]') IS NULL
     CREATE TABLE [dmdocket] (
+        [id] int NOT NULL,
         [docketid] int NOT NULL DEFAULT 0,
-        [docketdesc] varchar(max) NULL DEFAULT '',
+        [docketdesc] nvarchar(max) NULL DEFAULT '',
         [docketdate] datetime NULL,
         [contid] int NOT NULL DEFAULT 0,
         [createdid] int NOT NULL DEFAULT 0,
         [engineerid] int NOT NULL DEFAULT 0,
         [createdon] datetime NULL,
-        [docketno] varchar(max) NULL DEFAULT '',
+        [docketno] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmdocket] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,15 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Qkb970qBi+aRjUt4vK8H9Px6vfI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'YedyfHojVJ/1AtXOJdtNAx+hBvg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmengarea]') IS NULL
     CREATE TABLE [dmengarea] (
+        [id] int NOT NULL,
         [contid] int NOT NULL DEFAULT 0,
-        [code] varchar(max) NULL DEFAULT '',
+        [code] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmengarea] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'WxbNjIl9YBxg3vGeQt4hp8uJWHI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'kOZmwmlZ2agHYl0gg1AD4Ujxdqc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmengskill]') IS NULL
     CREATE TABLE [dmengskill] (
+        [id] int NOT NULL,
         [contid] int NOT NULL DEFAULT 0,
-        [code] varchar(max) NULL DEFAULT '',
-        [skillrate] numeric(20,6) NOT NULL DEFAULT 0,
+        [code] nvarchar(max) NULL DEFAULT '',
+        [skillrate] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmengskill] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'WxbNjIl9YBxg3vGeQt4hp8uJWHI' 
+SET @version = 'kOZmwmlZ2agHYl0gg1AD4Ujxdqc' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmengskill'

@@ -4,15 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'nwBv9CEtnLr50grQ0qEpn6S0+YA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'rW/1C/y/8liH8Tv1LpVxPXuHwD4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmeqskill]') IS NULL
     CREATE TABLE [dmeqskill] (
+        [id] int NOT NULL,
         [eregid] int NOT NULL DEFAULT 0,
-        [code] varchar(max) NULL DEFAULT '',
+        [code] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmeqskill] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

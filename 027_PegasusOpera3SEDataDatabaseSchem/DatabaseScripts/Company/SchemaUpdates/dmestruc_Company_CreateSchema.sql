@@ -4,34 +4,34 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'aK5puJWpfqOejZzyeyxtJPG5eG0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'd5jbuCVRUAOUMJPg3kRBcTT1X34' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmestruc]') IS NULL
     CREATE TABLE [dmestruc] (
+        [id] int NOT NULL,
         [estrucid] int NOT NULL DEFAULT 0,
         [eregid] int NOT NULL DEFAULT 0,
-        [partcode] varchar(max) NULL DEFAULT '',
-        [serialno] varchar(max) NULL DEFAULT '',
-        [quantity] numeric(20,6) NOT NULL DEFAULT 0,
-        [reference] varchar(max) NULL DEFAULT '',
-        [partdesc] varchar(max) NULL DEFAULT '',
-        [comments] varchar(max) NULL DEFAULT '',
+        [partcode] nvarchar(max) NULL DEFAULT '',
+        [serialno] nvarchar(max) NULL DEFAULT '',
+        [quantity] decimal(18,2) NOT NULL DEFAULT 0,
+        [reference] nvarchar(max) NULL DEFAULT '',
+        [partdesc] nvarchar(max) NULL DEFAULT '',
+        [comments] nvarchar(max) NULL DEFAULT '',
         [createdon] datetime NULL,
         [createdid] int NOT NULL DEFAULT 0,
         [changedon] datetime NULL,
         [lactive] bit NOT NULL DEFAULT 0,
-        [softrev] varchar(max) NULL DEFAULT '',
+        [softrev] nvarchar(max) NULL DEFAULT '',
         [helpid] int NOT NULL DEFAULT 0,
-        [docketno] varchar(max) NULL DEFAULT '',
+        [docketno] nvarchar(max) NULL DEFAULT '',
         [effdate] datetime NULL,
-        [servcode] varchar(max) NULL DEFAULT '',
-        [histtext] varchar(max) NULL DEFAULT '',
+        [servcode] nvarchar(max) NULL DEFAULT '',
+        [histtext] nvarchar(max) NULL DEFAULT '',
         [warrexp] datetime NULL,
-        [stockref] varchar(max) NULL DEFAULT '',
+        [stockref] nvarchar(max) NULL DEFAULT '',
         [loperanet] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmestruc] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

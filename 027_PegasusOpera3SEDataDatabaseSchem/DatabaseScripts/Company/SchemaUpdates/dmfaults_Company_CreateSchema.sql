@@ -4,18 +4,18 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'obJMDq62QACPVvtIkHoKG46/XUk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'rQjV9ArprTSV9z6CpZkUOotIOGk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmfaults]') IS NULL
     CREATE TABLE [dmfaults] (
-        [code] varchar(max) NULL DEFAULT '',
-        [descript] varchar(max) NULL DEFAULT '',
-        [schdhours] numeric(20,6) NOT NULL DEFAULT 0,
-        [schdmins] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [code] nvarchar(max) NULL DEFAULT '',
+        [descript] nvarchar(max) NULL DEFAULT '',
+        [schdhours] decimal(18,2) NOT NULL DEFAULT 0,
+        [schdmins] decimal(18,2) NOT NULL DEFAULT 0,
         [workhours] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmfaults] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

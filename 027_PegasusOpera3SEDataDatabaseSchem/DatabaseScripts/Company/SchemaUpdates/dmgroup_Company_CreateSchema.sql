@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'oho9c49JYPI/10mKRM5CKwrVlxY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'UoVfRPjJv87Y38PTazf/IJkGARM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmgroup]') IS NULL
     CREATE TABLE [dmgroup] (
+        [id] int NOT NULL,
         [groupid] int NOT NULL DEFAULT 0,
         [parentid] int NOT NULL DEFAULT 0,
         [createdid] int NOT NULL DEFAULT 0,
         [ownerid] int NOT NULL DEFAULT 0,
-        [groupname] varchar(max) NULL DEFAULT '',
+        [groupname] nvarchar(max) NULL DEFAULT '',
         [createdon] datetime NULL,
         [changedon] datetime NULL,
-        [groupdesc] varchar(max) NULL DEFAULT '',
-        [histtext] varchar(max) NULL DEFAULT '',
+        [groupdesc] nvarchar(max) NULL DEFAULT '',
+        [histtext] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmgroup] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,10 +4,46 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'G4tfzCFwzQTgR0jC6+V/JPSdFqY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'giBWvYhd6i09tOJfQy4lDYuye7g' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmhead]') IS NULL
     CREATE TABLE [dmhead] (
         [id] int NOT NULL,
+        [dc_ref] nvarchar(max) NULL DEFAULT '',
+        [dc_account] nvarchar(max) NULL DEFAULT '',
+        [dc_odisc] decimal(18,2) NOT NULL DEFAULT 0,
+        [dc_cwcode] nvarchar(max) NULL DEFAULT '',
+        [dc_delnam] nvarchar(max) NULL DEFAULT '',
+        [dc_delad1] nvarchar(max) NULL DEFAULT '',
+        [dc_delad2] nvarchar(max) NULL DEFAULT '',
+        [dc_delad3] nvarchar(max) NULL DEFAULT '',
+        [dc_delad4] nvarchar(max) NULL DEFAULT '',
+        [dc_deladpc] nvarchar(max) NULL DEFAULT '',
+        [dc_deltele] nvarchar(max) NULL DEFAULT '',
+        [dc_delfax] nvarchar(max) NULL DEFAULT '',
+        [dc_contact] nvarchar(max) NULL DEFAULT '',
+        [dc_narr1] nvarchar(max) NULL DEFAULT '',
+        [dc_narr2] nvarchar(max) NULL DEFAULT '',
+        [dc_currcy] nvarchar(max) NULL DEFAULT '',
+        [dc_exrate] decimal(17,6) NOT NULL DEFAULT 0,
+        [dc_exmult] bit NOT NULL DEFAULT 0,
+        [dc_dplace] decimal(18,2) NOT NULL DEFAULT 0,
+        [dc_totval] decimal(18,2) NOT NULL DEFAULT 0,
+        [sq_crdate] datetime NULL,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
+        [dc_txtrep] nvarchar(max) NULL DEFAULT '',
+        [dc_binrep] bit NOT NULL DEFAULT 0,
+        [dc_ref2] nvarchar(max) NULL DEFAULT '',
+        [dc_reqdat] datetime NULL,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [_fk_company_dmhead_zxchg_currency_id] int NULL DEFAULT 0,
+        [_fk_company_dmhead_pname_purchaseaccount_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_dmhead] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,18 +4,18 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Y1dx6Pqr71Xu9SbyfgCEeh2PNe4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '2Ey1GM3uHWCh016R9XKqeaiqiso' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmhelpeq]') IS NULL
     CREATE TABLE [dmhelpeq] (
+        [id] int NOT NULL,
         [helpeqid] int NOT NULL DEFAULT 0,
         [helpid] int NOT NULL DEFAULT 0,
         [eregid] int NOT NULL DEFAULT 0,
         [estrucid] int NOT NULL DEFAULT 0,
-        [servicekit] varchar(max) NULL DEFAULT '',
+        [servicekit] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmhelpeq] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,24 +4,25 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'OrzcYts3wd9PhiHsJm/CMY7nLJU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'ttJ2B2UBTmMmnuTm31ns4Lz1x2U' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmhewpr]') IS NULL
     CREATE TABLE [dmhewpr] (
+        [id] int NOT NULL,
         [contid] int NOT NULL DEFAULT 0,
         [hw_date] datetime NULL,
-        [hw_code] varchar(max) NULL DEFAULT '',
+        [hw_code] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [hw_memo] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [hw_memo] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
         [_fk_company_dmhewpr_dmcont_crmcontacts_contid] int NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_dmhewpr_dmcont_crmcontact_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_dmhewpr] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

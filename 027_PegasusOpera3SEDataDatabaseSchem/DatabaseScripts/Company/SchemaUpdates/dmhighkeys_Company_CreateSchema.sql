@@ -4,15 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'NSue6TNl/dljvFPPqhGaJgM153g' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'XhFIw5urx2Zb7gAn1m1BUFVvsSw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmhighkeys]') IS NULL
     CREATE TABLE [dmhighkeys] (
-        [tablename] varchar(max) NULL DEFAULT '',
-        [primarykey] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [tablename] nvarchar(max) NULL DEFAULT '',
+        [primarykey] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmhighkeys] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,15 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'mAm3dWH4Q1vn6fBYazcR1NvUO+4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'pZ1Kj1nCnJ98ivc/iGdTD4BfXBk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmid]') IS NULL
     CREATE TABLE [dmid] (
-        [tablename] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [tablename] nvarchar(max) NULL DEFAULT '',
         [nextid] int NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmid] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

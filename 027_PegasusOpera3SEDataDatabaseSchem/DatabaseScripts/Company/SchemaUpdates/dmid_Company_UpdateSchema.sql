@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'mAm3dWH4Q1vn6fBYazcR1NvUO+4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'pZ1Kj1nCnJ98ivc/iGdTD4BfXBk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmid'

@@ -4,14 +4,14 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'XrthvdlDe55JaA/d9yuW/scLqs0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '62+S4XKOc4geVwDzUTprbOrgcC4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmimplock]') IS NULL
     CREATE TABLE [dmimplock] (
-        [importtype] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [importtype] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmimplock] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

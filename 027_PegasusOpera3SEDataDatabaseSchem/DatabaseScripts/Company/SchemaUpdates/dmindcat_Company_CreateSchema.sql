@@ -4,14 +4,14 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'U1eAh0n4KNezXtdFHAKspdhSU+o' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '8VbrluZ681ibbtmzdALgsuaeQfE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmindcat]') IS NULL
     CREATE TABLE [dmindcat] (
-        [code] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [code] nvarchar(max) NULL DEFAULT '',
+        [descript] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [descript] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_dmindcat] PRIMARY KEY ([id])
     )

@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'kkl0w8kyP8FD4jzH10rWAIpMnAs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Bew44dIlS+Zuvympo11V+83ZnJs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmkeymap]') IS NULL
     CREATE TABLE [dmkeymap] (
-        [tablename] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [tablename] nvarchar(max) NULL DEFAULT '',
         [remotekey] int NOT NULL DEFAULT 0,
         [localkey] int NOT NULL DEFAULT 0,
-        [keyname] varchar(max) NULL DEFAULT '',
+        [keyname] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmkeymap] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,25 +4,25 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'nbPGkRrEH8wiKrXoRT3QeIKr5uo' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'dN9bFNsWYoB7SlEppoCrg4SWgQE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmknowl]') IS NULL
     CREATE TABLE [dmknowl] (
+        [id] int NOT NULL,
         [knowlid] int NOT NULL DEFAULT 0,
         [helpid] int NOT NULL DEFAULT 0,
-        [pstk] varchar(max) NULL DEFAULT '',
-        [knowltype] varchar(max) NULL DEFAULT '',
-        [knowldesc] varchar(max) NULL DEFAULT '',
-        [knowlnotes] varchar(max) NULL DEFAULT '',
-        [keywords] varchar(max) NULL DEFAULT '',
+        [pstk] nvarchar(max) NULL DEFAULT '',
+        [knowltype] nvarchar(max) NULL DEFAULT '',
+        [knowldesc] nvarchar(max) NULL DEFAULT '',
+        [knowlnotes] nvarchar(max) NULL DEFAULT '',
+        [keywords] nvarchar(max) NULL DEFAULT '',
         [lastedit] datetime NULL,
         [createdid] int NOT NULL DEFAULT 0,
         [changedid] int NOT NULL DEFAULT 0,
         [eregid] int NOT NULL DEFAULT 0,
-        [knowlrtf] varchar(max) NULL DEFAULT '',
+        [knowlrtf] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmknowl] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

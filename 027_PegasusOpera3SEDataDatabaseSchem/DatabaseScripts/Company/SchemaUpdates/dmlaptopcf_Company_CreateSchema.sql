@@ -4,29 +4,29 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'MCnZ/Jjbht0m7gR2HFUpTPcDL/Q' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '5fBLg8j8tM/pbDp55sUoxLIg9ok' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmlaptopcf]') IS NULL
     CREATE TABLE [dmlaptopcf] (
-        [compdata] varchar(max) NULL DEFAULT '',
-        [system] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [compdata] nvarchar(max) NULL DEFAULT '',
+        [system] nvarchar(max) NULL DEFAULT '',
         [downloaded] bit NOT NULL DEFAULT 0,
         [changes] bit NOT NULL DEFAULT 0,
-        [sessionid] varchar(max) NULL DEFAULT '',
-        [operadata] varchar(max) NULL DEFAULT '',
-        [operasys] varchar(max) NULL DEFAULT '',
+        [sessionid] nvarchar(max) NULL DEFAULT '',
+        [operadata] nvarchar(max) NULL DEFAULT '',
+        [operasys] nvarchar(max) NULL DEFAULT '',
         [dltasklist] bit NOT NULL DEFAULT 0,
         [dlattach] bit NOT NULL DEFAULT 0,
-        [servervfp] varchar(max) NULL DEFAULT '',
-        [checksum] varchar(max) NULL DEFAULT '',
+        [servervfp] nvarchar(max) NULL DEFAULT '',
+        [checksum] nvarchar(max) NULL DEFAULT '',
         [dlallcont] bit NOT NULL DEFAULT 0,
         [lastupdate] datetime NULL,
-        [compcrit] varchar(max) NULL DEFAULT '',
-        [contcrit] varchar(max) NULL DEFAULT '',
+        [compcrit] nvarchar(max) NULL DEFAULT '',
+        [contcrit] nvarchar(max) NULL DEFAULT '',
         [attachdt] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmlaptopcf] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'MCnZ/Jjbht0m7gR2HFUpTPcDL/Q' 
+SET @version = '5fBLg8j8tM/pbDp55sUoxLIg9ok' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmlaptopcf'

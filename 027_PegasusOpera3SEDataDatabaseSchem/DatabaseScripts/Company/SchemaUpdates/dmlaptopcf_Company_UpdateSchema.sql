@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'MCnZ/Jjbht0m7gR2HFUpTPcDL/Q' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '5fBLg8j8tM/pbDp55sUoxLIg9ok' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmlaptopcf'

@@ -4,23 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'zF7MzjknWU8sGzsy4jxz96WAk0o' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Zakn95vs02vwnZjkTJxAqTCJ4Bc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmoview]') IS NULL
     CREATE TABLE [dmoview] (
-        [op_code] varchar(max) NULL DEFAULT '',
-        [op_name] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [op_code] nvarchar(max) NULL DEFAULT '',
+        [op_name] nvarchar(max) NULL DEFAULT '',
         [op_sysview] bit NOT NULL DEFAULT 0,
-        [op_lvl1] varchar(max) NULL DEFAULT '',
-        [op_lvl2] varchar(max) NULL DEFAULT '',
-        [op_lvl3] varchar(max) NULL DEFAULT '',
-        [op_lvl4] varchar(max) NULL DEFAULT '',
-        [op_lvl5] varchar(max) NULL DEFAULT '',
-        [op_lvl6] varchar(max) NULL DEFAULT '',
+        [op_lvl1] nvarchar(max) NULL DEFAULT '',
+        [op_lvl2] nvarchar(max) NULL DEFAULT '',
+        [op_lvl3] nvarchar(max) NULL DEFAULT '',
+        [op_lvl4] nvarchar(max) NULL DEFAULT '',
+        [op_lvl5] nvarchar(max) NULL DEFAULT '',
+        [op_lvl6] nvarchar(max) NULL DEFAULT '',
         [op_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmoview] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'sZxXJyV3P1FhaCnv7KUz44q6a0g' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'O6hqE3xaRJ74ziVO1Wmd4KyrfI8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmperitem'

@@ -4,32 +4,32 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Q9Nuhbf87zzXehtaCw6HCaNBF94' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 't4GWdRA9h7FRlGTvkX2MzAYWdjk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmphase]') IS NULL
     CREATE TABLE [dmphase] (
+        [id] int NOT NULL,
         [phaseid] int NOT NULL DEFAULT 0,
-        [phasedesc] varchar(max) NULL DEFAULT '',
+        [phasedesc] nvarchar(max) NULL DEFAULT '',
         [startdate] datetime NULL,
         [plancomp] datetime NULL,
         [actcomp] datetime NULL,
         [lcomplete] bit NOT NULL DEFAULT 0,
-        [budget] numeric(20,6) NOT NULL DEFAULT 0,
-        [percentage] numeric(20,6) NOT NULL DEFAULT 0,
-        [jjob] varchar(max) NULL DEFAULT '',
-        [jphase] varchar(max) NULL DEFAULT '',
-        [jccode] varchar(max) NULL DEFAULT '',
-        [jline] varchar(max) NULL DEFAULT '',
-        [jid] numeric(20,6) NOT NULL DEFAULT 0,
+        [budget] decimal(18,2) NOT NULL DEFAULT 0,
+        [percentage] decimal(18,2) NOT NULL DEFAULT 0,
+        [jjob] nvarchar(max) NULL DEFAULT '',
+        [jphase] nvarchar(max) NULL DEFAULT '',
+        [jccode] nvarchar(max) NULL DEFAULT '',
+        [jline] nvarchar(max) NULL DEFAULT '',
+        [jid] decimal(18,2) NOT NULL DEFAULT 0,
         [sprojid] int NOT NULL DEFAULT 0,
         [ownerid] int NOT NULL DEFAULT 0,
         [createdid] int NOT NULL DEFAULT 0,
         [createdon] datetime NULL,
         [changedon] datetime NULL,
-        [comments] varchar(max) NULL DEFAULT '',
+        [comments] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmphase] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,18 +4,18 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'xCD8+3xAfHqBBnVFviFIz+DPSMc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'HXKqU0pr1VW7fSGJQOJfWMiY8Tk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmphasedet]') IS NULL
     CREATE TABLE [dmphasedet] (
+        [id] int NOT NULL,
         [phasedetid] int NOT NULL DEFAULT 0,
         [phasetplid] int NOT NULL DEFAULT 0,
-        [order] numeric(20,6) NOT NULL DEFAULT 0,
-        [days] numeric(20,6) NOT NULL DEFAULT 0,
-        [phasedesc] varchar(max) NULL DEFAULT '',
+        [order] decimal(18,2) NOT NULL DEFAULT 0,
+        [days] decimal(18,2) NOT NULL DEFAULT 0,
+        [phasedesc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmphasedet] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'JmIyVIuYWdu6Rj6LvqJJg6dGK80' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Pbox0XvwdHzgKTBhz/LuK6nMiew' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmphasetpl]') IS NULL
     CREATE TABLE [dmphasetpl] (
+        [id] int NOT NULL,
         [phasetplid] int NOT NULL DEFAULT 0,
-        [code] varchar(max) NULL DEFAULT '',
-        [descript] varchar(max) NULL DEFAULT '',
+        [code] nvarchar(max) NULL DEFAULT '',
+        [descript] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmphasetpl] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

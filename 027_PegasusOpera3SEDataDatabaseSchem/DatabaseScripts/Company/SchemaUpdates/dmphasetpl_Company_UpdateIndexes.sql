@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'JmIyVIuYWdu6Rj6LvqJJg6dGK80' 
+SET @version = 'Pbox0XvwdHzgKTBhz/LuK6nMiew' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmphasetpl'

@@ -4,19 +4,19 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'cng+suDQ4LM8awKQLFRsaRG6jp4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'eLHit2tP1qOt19DSEBDuipu8+Mw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmprocprps]') IS NULL
     CREATE TABLE [dmprocprps] (
-        [code] varchar(max) NULL DEFAULT '',
-        [descript] varchar(max) NULL DEFAULT '',
-        [lawbasis] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [code] nvarchar(max) NULL DEFAULT '',
+        [descript] nvarchar(max) NULL DEFAULT '',
+        [lawbasis] nvarchar(max) NULL DEFAULT '',
         [specialcat] bit NOT NULL DEFAULT 0,
         [crimoffense] bit NOT NULL DEFAULT 0,
-        [details] varchar(max) NULL DEFAULT '',
+        [details] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmprocprps] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,21 +4,21 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'i2f4VrGh0ar/NFWe1IK3ZpmWNRc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'xP1z0ODwFaHUpUDXIZAgWvoQsgc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmreff]') IS NULL
     CREATE TABLE [dmreff] (
-        [code] varchar(max) NULL DEFAULT '',
-        [descript] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [code] nvarchar(max) NULL DEFAULT '',
+        [descript] nvarchar(max) NULL DEFAULT '',
         [startdate] datetime NULL,
         [enddate] datetime NULL,
-        [cost] numeric(20,6) NOT NULL DEFAULT 0,
-        [defact] varchar(max) NULL DEFAULT '',
-        [notes] varchar(max) NULL DEFAULT '',
-        [schdays] numeric(20,6) NOT NULL DEFAULT 0,
+        [cost] decimal(18,2) NOT NULL DEFAULT 0,
+        [defact] nvarchar(max) NULL DEFAULT '',
+        [notes] nvarchar(max) NULL DEFAULT '',
+        [schdays] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmreff] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

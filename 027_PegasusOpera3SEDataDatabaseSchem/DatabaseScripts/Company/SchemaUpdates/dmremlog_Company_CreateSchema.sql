@@ -4,20 +4,20 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'FCID/Wz+/0o8CJOSI+uKhT/7Zr8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '6kp2NWae34rHS/P5bdjgn/YkVvM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmremlog]') IS NULL
     CREATE TABLE [dmremlog] (
+        [id] int NOT NULL,
         [remlogid] int NOT NULL DEFAULT 0,
         [contid] int NOT NULL DEFAULT 0,
-        [userid] varchar(max) NULL DEFAULT '',
-        [sessionid] varchar(max) NULL DEFAULT '',
+        [userid] nvarchar(max) NULL DEFAULT '',
+        [sessionid] nvarchar(max) NULL DEFAULT '',
         [dnloadtime] datetime NULL,
         [uploadtime] datetime NULL,
         [canceltime] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmremlog] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,25 +4,25 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'tbSXQK6/9iS0vkWMJ13L3G1R17I' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'ld9Y6NQHEd2F13xhz3JXzup/aFY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmrlaptop]') IS NULL
     CREATE TABLE [dmrlaptop] (
-        [tablename] varchar(max) NULL DEFAULT '',
-        [mode] varchar(max) NULL DEFAULT '',
-        [joinexpr] varchar(max) NULL DEFAULT '',
-        [primarykey] varchar(max) NULL DEFAULT '',
-        [updateord] numeric(20,6) NOT NULL DEFAULT 0,
-        [fkeys] varchar(max) NULL DEFAULT '',
-        [docpathfld] varchar(max) NULL DEFAULT '',
-        [productid] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [tablename] nvarchar(max) NULL DEFAULT '',
+        [mode] nvarchar(max) NULL DEFAULT '',
+        [joinexpr] nvarchar(max) NULL DEFAULT '',
+        [primarykey] nvarchar(max) NULL DEFAULT '',
+        [updateord] decimal(18,2) NOT NULL DEFAULT 0,
+        [fkeys] nvarchar(max) NULL DEFAULT '',
+        [docpathfld] nvarchar(max) NULL DEFAULT '',
+        [productid] nvarchar(max) NULL DEFAULT '',
         [isopera] bit NOT NULL DEFAULT 0,
         [criteria] bit NOT NULL DEFAULT 0,
         [isdocument] bit NOT NULL DEFAULT 0,
-        [docpath] varchar(max) NULL DEFAULT '',
+        [docpath] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmrlaptop] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

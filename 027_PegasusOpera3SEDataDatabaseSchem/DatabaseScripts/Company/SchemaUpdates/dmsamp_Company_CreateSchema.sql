@@ -4,24 +4,24 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'DdbtHMncKURzsoo3VoRvbu247Lc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'WqlbHgMw8JPjneshpn2lelCVC3Q' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmsamp]') IS NULL
     CREATE TABLE [dmsamp] (
+        [id] int NOT NULL,
         [compid] int NOT NULL DEFAULT 0,
         [contid] int NOT NULL DEFAULT 0,
-        [pstk] varchar(max) NULL DEFAULT '',
-        [qty] numeric(20,6) NOT NULL DEFAULT 0,
+        [pstk] nvarchar(max) NULL DEFAULT '',
+        [qty] decimal(18,2) NOT NULL DEFAULT 0,
         [date] datetime NULL,
-        [ref] varchar(max) NULL DEFAULT '',
+        [ref] nvarchar(max) NULL DEFAULT '',
         [calldate] datetime NULL,
         [action] bit NOT NULL DEFAULT 0,
-        [notes] varchar(max) NULL DEFAULT '',
-        [itemval] numeric(20,6) NOT NULL DEFAULT 0,
-        [totval] numeric(20,6) NOT NULL DEFAULT 0,
+        [notes] nvarchar(max) NULL DEFAULT '',
+        [itemval] decimal(18,2) NOT NULL DEFAULT 0,
+        [totval] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmsamp] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,14 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'X105j2ZGQibnzSg/zcIf4wk/lpI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'dzrEopib7x3QozPOyts/6ewwom8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmschset]') IS NULL
     CREATE TABLE [dmschset] (
-        [userid] varchar(max) NULL DEFAULT '',
-        [sarea] varchar(max) NULL DEFAULT '',
-        [steam] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [userid] nvarchar(max) NULL DEFAULT '',
+        [sarea] nvarchar(max) NULL DEFAULT '',
+        [steam] nvarchar(max) NULL DEFAULT '',
         [southours] bit NOT NULL DEFAULT 0,
-        [jarea] varchar(max) NULL DEFAULT '',
+        [jarea] nvarchar(max) NULL DEFAULT '',
         [jraise] bit NOT NULL DEFAULT 0,
         [jallocate] bit NOT NULL DEFAULT 0,
         [jplan] bit NOT NULL DEFAULT 0,
@@ -22,28 +23,27 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[dmschset]') IS NULL
         [jin] bit NOT NULL DEFAULT 0,
         [jcr] bit NOT NULL DEFAULT 0,
         [jpm] bit NOT NULL DEFAULT 0,
-        [jonhold] varchar(max) NULL DEFAULT '',
-        [jreseller] varchar(max) NULL DEFAULT '',
-        [jpriorty] varchar(max) NULL DEFAULT '',
-        [joutcome] varchar(max) NULL DEFAULT '',
+        [jonhold] nvarchar(max) NULL DEFAULT '',
+        [jreseller] nvarchar(max) NULL DEFAULT '',
+        [jpriorty] nvarchar(max) NULL DEFAULT '',
+        [joutcome] nvarchar(max) NULL DEFAULT '',
         [jowner] int NOT NULL DEFAULT 0,
-        [jcalltype] varchar(max) NULL DEFAULT '',
-        [jcompany] varchar(max) NULL DEFAULT '',
-        [refreshint] numeric(20,6) NOT NULL DEFAULT 0,
+        [jcalltype] nvarchar(max) NULL DEFAULT '',
+        [jcompany] nvarchar(max) NULL DEFAULT '',
+        [refreshint] decimal(18,2) NOT NULL DEFAULT 0,
         [usersched] bit NOT NULL DEFAULT 0,
-        [numdays] numeric(20,6) NOT NULL DEFAULT 0,
-        [expandsize] numeric(20,6) NOT NULL DEFAULT 0,
-        [scplan] numeric(20,6) NOT NULL DEFAULT 0,
-        [scunplan] numeric(20,6) NOT NULL DEFAULT 0,
-        [sdplan] varchar(max) NULL DEFAULT '',
-        [sdunplan] varchar(max) NULL DEFAULT '',
-        [jcompcat] varchar(max) NULL DEFAULT '',
+        [numdays] decimal(18,2) NOT NULL DEFAULT 0,
+        [expandsize] decimal(18,2) NOT NULL DEFAULT 0,
+        [scplan] decimal(18,2) NOT NULL DEFAULT 0,
+        [scunplan] decimal(18,2) NOT NULL DEFAULT 0,
+        [sdplan] nvarchar(max) NULL DEFAULT '',
+        [sdunplan] nvarchar(max) NULL DEFAULT '',
+        [jcompcat] nvarchar(max) NULL DEFAULT '',
         [autorefrsh] bit NOT NULL DEFAULT 0,
         [sbankhols] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmschset] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

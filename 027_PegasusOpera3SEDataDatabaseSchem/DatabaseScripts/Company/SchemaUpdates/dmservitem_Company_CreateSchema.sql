@@ -4,33 +4,33 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'IZcUCZ6pBBOWQ/WbcL/yEhxokPw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'wnCWo7odbVBmDUdcg6Bb6ppPxYw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmservitem]') IS NULL
     CREATE TABLE [dmservitem] (
+        [id] int NOT NULL,
         [servitemid] int NOT NULL DEFAULT 0,
         [servid] int NOT NULL DEFAULT 0,
         [calcvalue] bit NOT NULL DEFAULT 0,
         [eregid] int NOT NULL DEFAULT 0,
-        [invdesc] varchar(max) NULL DEFAULT '',
-        [value] numeric(20,6) NOT NULL DEFAULT 0,
-        [prodtype] varchar(max) NULL DEFAULT '',
-        [comments] varchar(max) NULL DEFAULT '',
-        [sanalysis] varchar(max) NULL DEFAULT '',
+        [invdesc] nvarchar(max) NULL DEFAULT '',
+        [value] decimal(18,2) NOT NULL DEFAULT 0,
+        [prodtype] nvarchar(max) NULL DEFAULT '',
+        [comments] nvarchar(max) NULL DEFAULT '',
+        [sanalysis] nvarchar(max) NULL DEFAULT '',
         [startdate] datetime NULL,
         [enddate] datetime NULL,
-        [fcurr] varchar(max) NULL DEFAULT '',
-        [fcrate] numeric(20,6) NOT NULL DEFAULT 0,
-        [fcdec] numeric(20,6) NOT NULL DEFAULT 0,
-        [fcvalue] numeric(20,6) NOT NULL DEFAULT 0,
-        [fclvalue] numeric(20,6) NOT NULL DEFAULT 0,
+        [fcurr] nvarchar(max) NULL DEFAULT '',
+        [fcrate] decimal(17,6) NOT NULL DEFAULT 0,
+        [fcdec] decimal(18,2) NOT NULL DEFAULT 0,
+        [fcvalue] decimal(18,2) NOT NULL DEFAULT 0,
+        [fclvalue] decimal(18,2) NOT NULL DEFAULT 0,
         [qtytosop] bit NOT NULL DEFAULT 0,
-        [lvalue] numeric(20,6) NOT NULL DEFAULT 0,
+        [lvalue] decimal(18,2) NOT NULL DEFAULT 0,
         [ldate] datetime NULL,
         [lpriceid] int NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmservitem] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '4ovxgJFMJELblSNADHuMQ3icfy4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'MiEKhaK7ekmJDab3XmXE9aWVdkE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmservper]') IS NULL
     CREATE TABLE [dmservper] (
+        [id] int NOT NULL,
         [servperid] int NOT NULL DEFAULT 0,
-        [periodno] numeric(20,6) NOT NULL DEFAULT 0,
+        [periodno] decimal(18,2) NOT NULL DEFAULT 0,
         [startdate] datetime NULL,
         [enddate] datetime NULL,
-        [freehours] numeric(20,6) NOT NULL DEFAULT 0,
-        [freecalls] numeric(20,6) NOT NULL DEFAULT 0,
+        [freehours] decimal(18,2) NOT NULL DEFAULT 0,
+        [freecalls] decimal(18,2) NOT NULL DEFAULT 0,
         [servid] int NOT NULL DEFAULT 0,
-        [freehoursa] numeric(20,6) NOT NULL DEFAULT 0,
-        [freecallsa] numeric(20,6) NOT NULL DEFAULT 0,
+        [freehoursa] decimal(18,2) NOT NULL DEFAULT 0,
+        [freecallsa] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmservper] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,15 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'SdicuJJFmAOLC4v53kmB/ra0PQk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '7X4lagTsIo2cOCappgQM1w9ahJ4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmsession]') IS NULL
     CREATE TABLE [dmsession] (
-        [sessionid] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [sessionid] nvarchar(max) NULL DEFAULT '',
         [contactid] int NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmsession] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

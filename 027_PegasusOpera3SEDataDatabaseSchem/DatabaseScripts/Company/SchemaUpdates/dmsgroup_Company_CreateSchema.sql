@@ -4,30 +4,30 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'DOVEYShNJwoWzeDqa4BlffnGZrc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'DjjZAux4vOa/fPDjL1jMarIzjtY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmsgroup]') IS NULL
     CREATE TABLE [dmsgroup] (
-        [changedon] datetime NULL,
+        [id] int NOT NULL,
+        [sgroupid] int NOT NULL DEFAULT 0,
+        [groupcode] nvarchar(max) NULL DEFAULT '',
+        [groupdesc] nvarchar(max) NULL DEFAULT '',
+        [groupnotes] nvarchar(max) NULL DEFAULT '',
+        [contrdesc] nvarchar(max) NULL DEFAULT '',
+        [contradd1] nvarchar(max) NULL DEFAULT '',
+        [contradd2] nvarchar(max) NULL DEFAULT '',
+        [contradd3] nvarchar(max) NULL DEFAULT '',
+        [contradd4] nvarchar(max) NULL DEFAULT '',
+        [contrpcode] nvarchar(max) NULL DEFAULT '',
+        [contrsite1] nvarchar(max) NULL DEFAULT '',
+        [contrsite2] nvarchar(max) NULL DEFAULT '',
         [contid] int NOT NULL DEFAULT 0,
-        [contradd1] varchar(max) NULL DEFAULT '',
-        [contradd2] varchar(max) NULL DEFAULT '',
-        [contradd3] varchar(max) NULL DEFAULT '',
-        [contradd4] varchar(max) NULL DEFAULT '',
-        [contrdesc] varchar(max) NULL DEFAULT '',
-        [contrpcode] varchar(max) NULL DEFAULT '',
-        [contrsite1] varchar(max) NULL DEFAULT '',
-        [contrsite2] varchar(max) NULL DEFAULT '',
+        [ownerid] int NOT NULL DEFAULT 0,
         [createdid] int NOT NULL DEFAULT 0,
         [createdon] datetime NULL,
+        [changedon] datetime NULL,
+        [servarea] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [groupcode] varchar(max) NULL DEFAULT '',
-        [groupdesc] varchar(max) NULL DEFAULT '',
-        [groupnotes] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
-        [ownerid] int NOT NULL DEFAULT 0,
-        [servarea] varchar(max) NULL DEFAULT '',
-        [sgroupid] int NOT NULL DEFAULT 0,
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_dmsgroup] PRIMARY KEY ([id])
     )

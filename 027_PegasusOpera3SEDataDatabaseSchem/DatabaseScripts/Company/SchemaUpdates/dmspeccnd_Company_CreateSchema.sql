@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'u3sxt6BdvdIP67Ro+YlRsnVP1tM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'B3dI5DxfQxFrQ7p4kOn7abqR25Q' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmspeccnd]') IS NULL
     CREATE TABLE [dmspeccnd] (
-        [code] varchar(max) NULL DEFAULT '',
-        [descript] varchar(max) NULL DEFAULT '',
-        [details] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [code] nvarchar(max) NULL DEFAULT '',
+        [descript] nvarchar(max) NULL DEFAULT '',
+        [details] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmspeccnd] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'u3sxt6BdvdIP67Ro+YlRsnVP1tM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'B3dI5DxfQxFrQ7p4kOn7abqR25Q' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmspeccnd'

@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'BXNnK/m9JbosPVTAYrS1BFWmA0I' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'YJYUYngidasg25tfRUwfVnIt4sQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmsrvpo]') IS NULL
     CREATE TABLE [dmsrvpo] (
+        [id] int NOT NULL,
         [servid] int NOT NULL DEFAULT 0,
-        [supplier] varchar(max) NULL DEFAULT '',
-        [trref] varchar(max) NULL DEFAULT '',
-        [supref] varchar(max) NULL DEFAULT '',
-        [licence] varchar(max) NULL DEFAULT '',
+        [supplier] nvarchar(max) NULL DEFAULT '',
+        [trref] nvarchar(max) NULL DEFAULT '',
+        [supref] nvarchar(max) NULL DEFAULT '',
+        [licence] nvarchar(max) NULL DEFAULT '',
         [startdate] datetime NULL,
         [expiry] datetime NULL,
-        [cnotes] varchar(max) NULL DEFAULT '',
-        [descript] varchar(max) NULL DEFAULT '',
+        [cnotes] nvarchar(max) NULL DEFAULT '',
+        [descript] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmsrvpo] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Wcg6zG6QrD7osLe7rV0vs/vDZTM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '15VSECrwovmhaY/RbJOwSbLDvvQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmsstage]') IS NULL
     CREATE TABLE [dmsstage] (
-        [code] varchar(max) NULL DEFAULT '',
-        [descript] varchar(max) NULL DEFAULT '',
-        [percentage] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [code] nvarchar(max) NULL DEFAULT '',
+        [descript] nvarchar(max) NULL DEFAULT '',
+        [percentage] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmsstage] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,23 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'ob9BYGuK1BviVDMdThmKAAXmQL0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '8Nzss250sTSKBVmDF+9Yyr8IKLk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmstrn]') IS NULL
     CREATE TABLE [dmstrn] (
+        [id] int NOT NULL,
         [strnid] int NOT NULL DEFAULT 0,
-        [contractno] varchar(max) NULL DEFAULT '',
-        [trancode] varchar(max) NULL DEFAULT '',
+        [contractno] nvarchar(max) NULL DEFAULT '',
+        [trancode] nvarchar(max) NULL DEFAULT '',
         [date] datetime NULL,
-        [charge] numeric(20,6) NOT NULL DEFAULT 0,
-        [hours] numeric(20,6) NOT NULL DEFAULT 0,
-        [notes] varchar(max) NULL DEFAULT '',
-        [minutes] numeric(20,6) NOT NULL DEFAULT 0,
+        [charge] decimal(18,2) NOT NULL DEFAULT 0,
+        [hours] decimal(18,2) NOT NULL DEFAULT 0,
+        [notes] nvarchar(max) NULL DEFAULT '',
+        [minutes] decimal(18,2) NOT NULL DEFAULT 0,
         [contid] int NOT NULL DEFAULT 0,
-        [addcost] numeric(20,6) NOT NULL DEFAULT 0,
+        [addcost] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmstrn] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

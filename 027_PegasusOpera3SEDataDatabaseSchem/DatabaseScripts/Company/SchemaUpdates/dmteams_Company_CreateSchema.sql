@@ -4,15 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'e3SKtI7/JaJzE0JQudKyQudhENk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '8VbrluZ681ibbtmzdALgsuaeQfE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmteams]') IS NULL
     CREATE TABLE [dmteams] (
-        [code] varchar(max) NULL DEFAULT '',
-        [descript] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [code] nvarchar(max) NULL DEFAULT '',
+        [descript] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmteams] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

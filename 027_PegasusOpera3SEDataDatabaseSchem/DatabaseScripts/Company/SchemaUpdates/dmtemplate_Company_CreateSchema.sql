@@ -4,18 +4,18 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'c2ZFpeksaHLaKoR2/W2EhbtR/nQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'bnxIAm8rvEWgftDsXINf/VBKmqI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmtemplate]') IS NULL
     CREATE TABLE [dmtemplate] (
-        [code] varchar(max) NULL DEFAULT '',
-        [descript] varchar(max) NULL DEFAULT '',
-        [fileloc] varchar(max) NULL DEFAULT '',
-        [mergetype] varchar(max) NULL DEFAULT '',
-        [activtype] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [code] nvarchar(max) NULL DEFAULT '',
+        [descript] nvarchar(max) NULL DEFAULT '',
+        [fileloc] nvarchar(max) NULL DEFAULT '',
+        [mergetype] nvarchar(max) NULL DEFAULT '',
+        [activtype] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmtemplate] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'c2ZFpeksaHLaKoR2/W2EhbtR/nQ' 
+SET @version = 'bnxIAm8rvEWgftDsXINf/VBKmqI' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dmtemplate'

@@ -4,35 +4,35 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'wfmZm/O+BcBCiG/uHEgsELmCKMU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Y2dJj98zIeeXXAd4AHWVhp1Y/xE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmuserpref]') IS NULL
     CREATE TABLE [dmuserpref] (
+        [id] int NOT NULL,
         [contid] int NOT NULL DEFAULT 0,
-        [fontname] varchar(max) NULL DEFAULT '',
-        [fontsize] numeric(20,6) NOT NULL DEFAULT 0,
+        [fontname] nvarchar(max) NULL DEFAULT '',
+        [fontsize] decimal(18,2) NOT NULL DEFAULT 0,
         [transact] bit NOT NULL DEFAULT 0,
         [dcurruser] bit NOT NULL DEFAULT 0,
-        [datedisp] varchar(max) NULL DEFAULT '',
-        [letttempl] varchar(max) NULL DEFAULT '',
-        [defacttype] varchar(max) NULL DEFAULT '',
-        [emailsig] varchar(max) NULL DEFAULT '',
-        [prefcomp] varchar(max) NULL DEFAULT '',
-        [prefopp] varchar(max) NULL DEFAULT '',
-        [prefquote] varchar(max) NULL DEFAULT '',
-        [prefhelp] varchar(max) NULL DEFAULT '',
-        [prefserv] varchar(max) NULL DEFAULT '',
-        [prefequip] varchar(max) NULL DEFAULT '',
-        [prefhelppm] varchar(max) NULL DEFAULT '',
-        [schddisp] varchar(max) NULL DEFAULT '',
-        [nextquote] varchar(max) NULL DEFAULT '',
+        [datedisp] nvarchar(max) NULL DEFAULT '',
+        [letttempl] nvarchar(max) NULL DEFAULT '',
+        [defacttype] nvarchar(max) NULL DEFAULT '',
+        [emailsig] nvarchar(max) NULL DEFAULT '',
+        [prefcomp] nvarchar(max) NULL DEFAULT '',
+        [prefopp] nvarchar(max) NULL DEFAULT '',
+        [prefquote] nvarchar(max) NULL DEFAULT '',
+        [prefhelp] nvarchar(max) NULL DEFAULT '',
+        [prefserv] nvarchar(max) NULL DEFAULT '',
+        [prefequip] nvarchar(max) NULL DEFAULT '',
+        [prefhelppm] nvarchar(max) NULL DEFAULT '',
+        [schddisp] nvarchar(max) NULL DEFAULT '',
+        [nextquote] nvarchar(max) NULL DEFAULT '',
         [showwonop] bit NOT NULL DEFAULT 0,
         [showlostop] bit NOT NULL DEFAULT 0,
-        [prefcompr] varchar(max) NULL DEFAULT '',
-        [prefoppr] varchar(max) NULL DEFAULT '',
+        [prefcompr] nvarchar(max) NULL DEFAULT '',
+        [prefoppr] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_dmuserpref] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

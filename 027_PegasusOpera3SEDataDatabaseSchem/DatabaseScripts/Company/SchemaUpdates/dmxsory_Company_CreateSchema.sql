@@ -4,12 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'gLY9TPCF5T+NgUnQzlZvbCSr+e4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '25Oh7iK4Xj8MtvimmhBI/dFUzI4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dmxsory]') IS NULL
     CREATE TABLE [dmxsory] (
-        [xscode] varchar(max) NULL DEFAULT '',
-        [xsdesc] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
+        [xscode] nvarchar(max) NULL DEFAULT '',
+        [xsdesc] nvarchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_dmxsory] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

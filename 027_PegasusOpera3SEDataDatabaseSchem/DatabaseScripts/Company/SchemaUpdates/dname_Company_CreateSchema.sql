@@ -4,18 +4,21 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'tNzvAB3qIMmOmLL7zVXOCo2/AFM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'JjUz7E14b5undP9x1nb+3A7RePE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dname]') IS NULL
     CREATE TABLE [dname] (
-        [dn_ref] varchar(max) NULL DEFAULT '',
-        [dn_ddref] varchar(max) NULL DEFAULT '',
-        [dn_jtitle] varchar(max) NULL DEFAULT '',
-        [dn_wteleno] varchar(max) NULL DEFAULT '',
-        [dn_wfaxno] varchar(max) NULL DEFAULT '',
-        [check1] numeric(20,6) NOT NULL DEFAULT 0,
-        [dn_inact] bit NOT NULL DEFAULT 0,
-        [sq_memo] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
+        [dn_ref] nvarchar(max) NULL DEFAULT '',
+        [dn_ddref] nvarchar(max) NULL DEFAULT '',
+        [dn_jtitle] nvarchar(max) NULL DEFAULT '',
+        [dn_wteleno] nvarchar(max) NULL DEFAULT '',
+        [dn_wfaxno] nvarchar(max) NULL DEFAULT '',
+        [check1] decimal(18,2) NOT NULL DEFAULT 0,
+        [dn_inact] bit NOT NULL DEFAULT 0,
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_dname] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,10 +4,56 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'G4tfzCFwzQTgR0jC6+V/JPSdFqY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'I/i2OoFJCMOv1t94al6w55ayN/Y' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dodoc]') IS NULL
     CREATE TABLE [dodoc] (
         [id] int NOT NULL,
+        [dc_ref] nvarchar(max) NULL DEFAULT '',
+        [dc_account] nvarchar(max) NULL DEFAULT '',
+        [dc_odisc] decimal(18,2) NOT NULL DEFAULT 0,
+        [dc_onorder] decimal(18,2) NOT NULL DEFAULT 0,
+        [dc_printed] bit NOT NULL DEFAULT 0,
+        [dc_cwcode] nvarchar(max) NULL DEFAULT '',
+        [dc_delnam] nvarchar(max) NULL DEFAULT '',
+        [dc_delad1] nvarchar(max) NULL DEFAULT '',
+        [dc_delad2] nvarchar(max) NULL DEFAULT '',
+        [dc_delad3] nvarchar(max) NULL DEFAULT '',
+        [dc_delad4] nvarchar(max) NULL DEFAULT '',
+        [dc_deladpc] nvarchar(max) NULL DEFAULT '',
+        [dc_deltele] nvarchar(max) NULL DEFAULT '',
+        [dc_delfax] nvarchar(max) NULL DEFAULT '',
+        [dc_contact] nvarchar(max) NULL DEFAULT '',
+        [dc_narr1] nvarchar(max) NULL DEFAULT '',
+        [dc_narr2] nvarchar(max) NULL DEFAULT '',
+        [dc_currcy] nvarchar(max) NULL DEFAULT '',
+        [dc_exrate] decimal(17,6) NOT NULL DEFAULT 0,
+        [dc_exmult] bit NOT NULL DEFAULT 0,
+        [dc_dplace] decimal(18,2) NOT NULL DEFAULT 0,
+        [dc_totval] decimal(18,2) NOT NULL DEFAULT 0,
+        [sq_crdate] datetime NULL,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
+        [dc_ref2] nvarchar(max) NULL DEFAULT '',
+        [dc_apemail] nvarchar(max) NULL DEFAULT '',
+        [dc_prnstat] nvarchar(max) NULL DEFAULT '',
+        [dc_apstat] decimal(18,2) NOT NULL DEFAULT 0,
+        [dc_reqdat] datetime NULL,
+        [dc_apsmod] datetime NULL,
+        [dc_denial] nvarchar(max) NULL DEFAULT '',
+        [dc_apreca] nvarchar(max) NULL DEFAULT '',
+        [dc_aprecdt] datetime NULL,
+        [dc_apcln1] nvarchar(max) NULL DEFAULT '',
+        [dc_apcln2] nvarchar(max) NULL DEFAULT '',
+        [dc_apclnr] nvarchar(max) NULL DEFAULT '',
+        [dc_apordr] nvarchar(max) NULL DEFAULT '',
+        [dc_aperror] nvarchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_dodoc] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'iFT3OSar84gxu3nFtKy/HJ6E/Ug' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'PYs8oh0o/NqSyzrxe5/Y8A378Dg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'dohead'

@@ -4,29 +4,29 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Ocp1JOk8YsYZXoIpoqmaMjnDi8U' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'uaQiAwP3LAolasqZhnEsHh8eanw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[dparm]') IS NULL
     CREATE TABLE [dparm] (
+        [id] int NOT NULL,
+        [dp_dhref] nvarchar(max) NULL DEFAULT '',
+        [dp_duref] nvarchar(max) NULL DEFAULT '',
+        [dp_dcref] nvarchar(max) NULL DEFAULT '',
+        [dp_crsprod] bit NOT NULL DEFAULT 0,
+        [dp_overrpo] bit NOT NULL DEFAULT 0,
+        [sq_amdate] datetime NULL,
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
+        [dp_mref] nvarchar(max) NULL DEFAULT '',
+        [dp_noimage] bit NOT NULL DEFAULT 0,
+        [dp_prnseq] bit NOT NULL DEFAULT 0,
+        [dp_deldel] bit NOT NULL DEFAULT 0,
+        [dp_months] decimal(18,2) NOT NULL DEFAULT 0,
+        [dp_dorspr] bit NOT NULL DEFAULT 0,
+        [dp_updcspr] bit NOT NULL DEFAULT 0,
+        [dp_sprorder] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [dp_crsprod] varchar(max) NULL DEFAULT '',
-        [dp_dcref] varchar(max) NULL DEFAULT '',
-        [dp_deldel] varchar(max) NULL DEFAULT '',
-        [dp_dhref] varchar(max) NULL DEFAULT '',
-        [dp_dorspr] varchar(max) NULL DEFAULT '',
-        [dp_duref] varchar(max) NULL DEFAULT '',
-        [dp_months] int NOT NULL DEFAULT 0,
-        [dp_mref] varchar(max) NULL DEFAULT '',
-        [dp_noimage] varchar(max) NULL DEFAULT '',
-        [dp_overrpo] varchar(max) NULL DEFAULT '',
-        [dp_prnseq] varchar(max) NULL DEFAULT '',
-        [dp_sprorder] int NOT NULL DEFAULT 0,
-        [dp_updcspr] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
-        [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [sq_memo] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_dparm] PRIMARY KEY ([id])
     )

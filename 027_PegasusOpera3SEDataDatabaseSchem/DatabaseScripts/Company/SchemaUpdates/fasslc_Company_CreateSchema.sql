@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '+Txn7HflYAUWqMApyiZ+mbFhqWA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'N5ljBWUadZxrKq71a9yRqYUAS7E' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[fasslc]') IS NULL
     CREATE TABLE [fasslc] (
-        [fs_asset] varchar(max) NULL DEFAULT '',
-        [fs_sub] varchar(max) NULL DEFAULT '',
-        [fs_loc] varchar(max) NULL DEFAULT '',
-        [fs_cntr] varchar(max) NULL DEFAULT '',
-        [fs_qty] numeric(20,6) NOT NULL DEFAULT 0,
-        [fs_nldp] varchar(max) NULL DEFAULT '',
-        [fs_oldnldp] varchar(max) NULL DEFAULT '',
-        [fs_tmpwrk] numeric(20,6) NOT NULL DEFAULT 0,
-        [sq_memo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [fs_asset] nvarchar(max) NULL DEFAULT '',
+        [fs_sub] nvarchar(max) NULL DEFAULT '',
+        [fs_loc] nvarchar(max) NULL DEFAULT '',
+        [fs_cntr] nvarchar(max) NULL DEFAULT '',
+        [fs_qty] decimal(18,2) NOT NULL DEFAULT 0,
+        [fs_nldp] nvarchar(max) NULL DEFAULT '',
+        [fs_oldnldp] nvarchar(max) NULL DEFAULT '',
+        [fs_tmpwrk] decimal(18,2) NOT NULL DEFAULT 0,
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_fasslc] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

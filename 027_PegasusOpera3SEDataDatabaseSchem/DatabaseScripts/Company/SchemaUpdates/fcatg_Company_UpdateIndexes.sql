@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '1BuNZ2nXyIOddz/oVqu9i9DtKZ4' 
+SET @version = 'HyPPTmsn4KC8lUgSPKqFH6qf9uc' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'fcatg'

@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'e9qzQS21RFVrUFbV+Sub5XLsKU0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Ue9qXVGiqElaeDKyGtFjKlNatdQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[fcfdta]') IS NULL
     CREATE TABLE [fcfdta] (
-        [fd_asset] varchar(max) NULL DEFAULT '',
-        [fd_sub] varchar(max) NULL DEFAULT '',
-        [fd_field] varchar(max) NULL DEFAULT '',
-        [fd_value] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [fd_asset] nvarchar(max) NULL DEFAULT '',
+        [fd_sub] nvarchar(max) NULL DEFAULT '',
+        [fd_field] nvarchar(max) NULL DEFAULT '',
+        [fd_value] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_fcfdta] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,15 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'x92W9JIzQVT9RNEEQCrz7ySv+ag' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'xICHMwFqg6ZgLhJUt8LLtuee958' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[fgroup]') IS NULL
     CREATE TABLE [fgroup] (
-        [fg_cagrp] varchar(max) NULL DEFAULT '',
-        [fg_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [fg_cagrp] nvarchar(max) NULL DEFAULT '',
+        [fg_desc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_fgroup] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'oVCcLIk2ni3DZG9k8AdYCIHYELM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'bwTZ/SuP72JSRMOD/tBpOl6XXbA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[fgrpcf]') IS NULL
     CREATE TABLE [fgrpcf] (
-        [fr_cagrp] varchar(max) NULL DEFAULT '',
-        [fr_field] varchar(max) NULL DEFAULT '',
-        [fr_type] numeric(20,6) NOT NULL DEFAULT 0,
-        [fr_format] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [fr_cagrp] nvarchar(max) NULL DEFAULT '',
+        [fr_field] nvarchar(max) NULL DEFAULT '',
+        [fr_type] decimal(18,2) NOT NULL DEFAULT 0,
+        [fr_format] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_fgrpcf] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'oVCcLIk2ni3DZG9k8AdYCIHYELM' 
+SET @version = 'bwTZ/SuP72JSRMOD/tBpOl6XXbA' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'fgrpcf'

@@ -4,28 +4,28 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '/ksxQgDxAdz69YNZnyG3paHQR38' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'qlha7OAe9G4Hi6tO1CMqrleWg2Q' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[floc]') IS NULL
     CREATE TABLE [floc] (
+        [id] int NOT NULL,
+        [fl_loc] nvarchar(max) NULL DEFAULT '',
+        [fl_name] nvarchar(max) NULL DEFAULT '',
+        [fl_addr1] nvarchar(max) NULL DEFAULT '',
+        [fl_addr2] nvarchar(max) NULL DEFAULT '',
+        [fl_addr3] nvarchar(max) NULL DEFAULT '',
+        [fl_addr4] nvarchar(max) NULL DEFAULT '',
+        [fl_pstcode] nvarchar(max) NULL DEFAULT '',
+        [fl_contact] nvarchar(max) NULL DEFAULT '',
+        [fl_tel] nvarchar(max) NULL DEFAULT '',
+        [fl_faxno] nvarchar(max) NULL DEFAULT '',
+        [fl_key1] nvarchar(max) NULL DEFAULT '',
+        [fl_key2] nvarchar(max) NULL DEFAULT '',
+        [fl_key3] nvarchar(max) NULL DEFAULT '',
+        [fl_key4] nvarchar(max) NULL DEFAULT '',
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
+        [fl_email] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [fl_addr1] varchar(max) NULL DEFAULT '',
-        [fl_addr2] varchar(max) NULL DEFAULT '',
-        [fl_addr3] varchar(max) NULL DEFAULT '',
-        [fl_addr4] varchar(max) NULL DEFAULT '',
-        [fl_contact] varchar(max) NULL DEFAULT '',
-        [fl_email] varchar(max) NULL DEFAULT '',
-        [fl_faxno] varchar(max) NULL DEFAULT '',
-        [fl_key1] varchar(max) NULL DEFAULT '',
-        [fl_key2] varchar(max) NULL DEFAULT '',
-        [fl_key3] varchar(max) NULL DEFAULT '',
-        [fl_key4] varchar(max) NULL DEFAULT '',
-        [fl_loc] varchar(max) NULL DEFAULT '',
-        [fl_name] varchar(max) NULL DEFAULT '',
-        [fl_pstcode] varchar(max) NULL DEFAULT '',
-        [fl_tel] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
-        [sq_memo] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_floc] PRIMARY KEY ([id])
     )

@@ -4,26 +4,26 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Bmd0s9DtGfbF9iJ5fE/zA+1V4M8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'qX5PYTObzqrbgx98FpXBvZRadWs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[fnoml]') IS NULL
     CREATE TABLE [fnoml] (
-        [fx_nacnt] varchar(max) NULL DEFAULT '',
-        [fx_ncntr] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [fx_nacnt] nvarchar(max) NULL DEFAULT '',
+        [fx_ncntr] nvarchar(max) NULL DEFAULT '',
         [fx_date] datetime NULL,
-        [fx_value] numeric(20,6) NOT NULL DEFAULT 0,
-        [fx_tref] varchar(max) NULL DEFAULT '',
-        [fx_comment] varchar(max) NULL DEFAULT '',
-        [fx_done] varchar(max) NULL DEFAULT '',
+        [fx_value] decimal(18,2) NOT NULL DEFAULT 0,
+        [fx_tref] nvarchar(max) NULL DEFAULT '',
+        [fx_comment] nvarchar(max) NULL DEFAULT '',
+        [fx_done] nvarchar(max) NULL DEFAULT '',
         [fx_bsacc] bit NOT NULL DEFAULT 0,
         [fx_nlpdate] datetime NULL,
-        [fx_project] varchar(max) NULL DEFAULT '',
-        [fx_job] varchar(max) NULL DEFAULT '',
-        [fx_unique] varchar(max) NULL DEFAULT '',
-        [fx_jrnl] numeric(20,6) NOT NULL DEFAULT 0,
+        [fx_project] nvarchar(max) NULL DEFAULT '',
+        [fx_job] nvarchar(max) NULL DEFAULT '',
+        [fx_unique] nvarchar(max) NULL DEFAULT '',
+        [fx_jrnl] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_fnoml] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Bmd0s9DtGfbF9iJ5fE/zA+1V4M8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'qX5PYTObzqrbgx98FpXBvZRadWs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'fnoml'

@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'sQEvZ3VgflnGiSfWBg1p27FjPeU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'P8qrdQ4gRcOjRd0Ewr5STZ0cGh0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hbhols]') IS NULL
     CREATE TABLE [hbhols] (
+        [id] int NOT NULL,
         [ha_date] datetime NULL,
-        [ha_desc] varchar(max) NULL DEFAULT '',
+        [ha_desc] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [pwxid] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [pwxid] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_hbhols] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'xO4wDL/kz1kfp3IB6OXKoPsoYhM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'xsJDLfosowpHb08kebZEdw+4nqs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hdiscp]') IS NULL
     CREATE TABLE [hdiscp] (
-        [hd_code] varchar(max) NULL DEFAULT '',
-        [hd_desc] varchar(max) NULL DEFAULT '',
-        [hd_memo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [hd_code] nvarchar(max) NULL DEFAULT '',
+        [hd_desc] nvarchar(max) NULL DEFAULT '',
+        [hd_memo] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_hdiscp] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

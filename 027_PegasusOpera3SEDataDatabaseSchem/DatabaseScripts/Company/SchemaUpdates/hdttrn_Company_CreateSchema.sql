@@ -4,26 +4,29 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'ADNNJDnw497I4PRe/MkM5RP2xsE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'OgMeCV9+80iW208K8p8RNgwN43I' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hdttrn]') IS NULL
     CREATE TABLE [hdttrn] (
-        [hp_ref] varchar(max) NULL DEFAULT '',
-        [hp_group] varchar(max) NULL DEFAULT '',
-        [hp_code] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [hp_ref] nvarchar(max) NULL DEFAULT '',
+        [hp_group] nvarchar(max) NULL DEFAULT '',
+        [hp_code] nvarchar(max) NULL DEFAULT '',
         [hp_date] datetime NULL,
         [hp_rdate] datetime NULL,
         [hp_complet] bit NOT NULL DEFAULT 0,
-        [hp_memo] varchar(max) NULL DEFAULT '',
+        [hp_memo] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_hdttrn_hdiscp_discipline_id] int NULL DEFAULT 0,
+        [_fk_company_hdttrn_wname_employee_id] int NULL DEFAULT 0,
+        [_fk_company_hdttrn_wparm_payrolloption_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_hdttrn] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

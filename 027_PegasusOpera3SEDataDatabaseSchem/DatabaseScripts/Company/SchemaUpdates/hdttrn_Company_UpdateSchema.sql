@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'ADNNJDnw497I4PRe/MkM5RP2xsE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'OgMeCV9+80iW208K8p8RNgwN43I' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'hdttrn'

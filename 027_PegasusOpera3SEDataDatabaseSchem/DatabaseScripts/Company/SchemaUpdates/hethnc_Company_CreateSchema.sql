@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'o4XSwxoMbQt+DqzxLZosIE+GeQQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'fR9l+bcMqeqqM31CUowKnurCklE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hethnc]') IS NULL
     CREATE TABLE [hethnc] (
-        [he_code] varchar(max) NULL DEFAULT '',
-        [he_desc] varchar(max) NULL DEFAULT '',
-        [he_memo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [he_code] nvarchar(max) NULL DEFAULT '',
+        [he_desc] nvarchar(max) NULL DEFAULT '',
+        [he_memo] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_hethnc] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

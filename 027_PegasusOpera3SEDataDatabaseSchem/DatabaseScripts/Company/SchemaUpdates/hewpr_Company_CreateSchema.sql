@@ -4,24 +4,26 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'zPBm42t99nTUwp1Oeu/h0qcW37c' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '4cBGKoMgRvRl0KIkGuJuOIjetwU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hewpr]') IS NULL
     CREATE TABLE [hewpr] (
-        [hw_ref] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [hw_ref] nvarchar(max) NULL DEFAULT '',
         [hw_date] datetime NULL,
-        [hw_code] varchar(max) NULL DEFAULT '',
+        [hw_code] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [hw_memo] varchar(max) NULL DEFAULT '',
-        [pwxid] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [hw_memo] nvarchar(max) NULL DEFAULT '',
+        [pwxid] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_hewpr_wname_employee_id] int NULL DEFAULT 0,
+        [_fk_company_hewpr_hwkpat_pattern_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_hewpr] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'zPBm42t99nTUwp1Oeu/h0qcW37c' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '4cBGKoMgRvRl0KIkGuJuOIjetwU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'hewpr'

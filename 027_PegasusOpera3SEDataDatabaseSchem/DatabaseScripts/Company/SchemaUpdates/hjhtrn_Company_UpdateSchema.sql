@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'NABsfPe520S7I2K8y3WgcfsGHaY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '9Trcwx2dUAp5HzCEz0Thpl9Ua9o' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'hjhtrn'

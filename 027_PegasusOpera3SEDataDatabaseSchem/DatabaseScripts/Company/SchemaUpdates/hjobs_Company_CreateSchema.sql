@@ -4,23 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'OCnOJMCTC1e9FKIy1iiyRslrKG0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'ZgpCj/A6p3I3mtzlW2ItsLO9AWI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hjobs]') IS NULL
     CREATE TABLE [hjobs] (
-        [hz_code] varchar(max) NULL DEFAULT '',
-        [hz_desc] varchar(max) NULL DEFAULT '',
-        [hz_hours] numeric(20,6) NOT NULL DEFAULT 0,
-        [hz_memo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [hz_code] nvarchar(max) NULL DEFAULT '',
+        [hz_desc] nvarchar(max) NULL DEFAULT '',
+        [hz_hours] decimal(18,2) NOT NULL DEFAULT 0,
+        [hz_memo] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_hjobs] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

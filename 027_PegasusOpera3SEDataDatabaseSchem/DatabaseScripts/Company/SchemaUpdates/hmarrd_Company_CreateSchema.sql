@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '812WZQj85ozy3Dh2B3zLEAJWcJs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'gXY5nOWPltpA14udsK/hoVOYJfw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hmarrd]') IS NULL
     CREATE TABLE [hmarrd] (
-        [hy_code] varchar(max) NULL DEFAULT '',
-        [hy_desc] varchar(max) NULL DEFAULT '',
-        [hy_memo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [hy_code] nvarchar(max) NULL DEFAULT '',
+        [hy_desc] nvarchar(max) NULL DEFAULT '',
+        [hy_memo] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_hmarrd] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

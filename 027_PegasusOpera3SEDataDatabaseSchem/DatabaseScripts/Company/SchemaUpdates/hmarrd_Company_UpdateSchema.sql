@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '812WZQj85ozy3Dh2B3zLEAJWcJs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'gXY5nOWPltpA14udsK/hoVOYJfw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'hmarrd'

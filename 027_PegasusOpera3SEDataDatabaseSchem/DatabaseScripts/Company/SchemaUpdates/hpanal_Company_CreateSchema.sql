@@ -4,35 +4,37 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '57cWljRXtyzbpGIb94gLa1zQYEk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '+K1R8CDVj16jofvZchXVDgeQFRc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hpanal]') IS NULL
     CREATE TABLE [hpanal] (
-        [pa_account] varchar(max) NULL DEFAULT '',
-        [pa_daccnt] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [pa_account] nvarchar(max) NULL DEFAULT '',
+        [pa_daccnt] nvarchar(max) NULL DEFAULT '',
         [pa_trdate] datetime NULL,
-        [pa_trref] varchar(max) NULL DEFAULT '',
-        [pa_trtype] varchar(max) NULL DEFAULT '',
-        [pa_ancode] varchar(max) NULL DEFAULT '',
-        [pa_suptype] varchar(max) NULL DEFAULT '',
-        [pa_supanal] varchar(max) NULL DEFAULT '',
-        [pa_trvalue] numeric(20,6) NOT NULL DEFAULT 0,
-        [pa_advance] varchar(max) NULL DEFAULT '',
-        [pa_jcstdoc] varchar(max) NULL DEFAULT '',
-        [pa_jphase] varchar(max) NULL DEFAULT '',
-        [pa_jccode] varchar(max) NULL DEFAULT '',
-        [pa_jline] varchar(max) NULL DEFAULT '',
-        [pa_project] varchar(max) NULL DEFAULT '',
-        [pa_job] varchar(max) NULL DEFAULT '',
-        [pa_qty] numeric(20,6) NOT NULL DEFAULT 0,
+        [pa_trref] nvarchar(max) NULL DEFAULT '',
+        [pa_trtype] nvarchar(max) NULL DEFAULT '',
+        [pa_ancode] nvarchar(max) NULL DEFAULT '',
+        [pa_suptype] nvarchar(max) NULL DEFAULT '',
+        [pa_supanal] nvarchar(max) NULL DEFAULT '',
+        [pa_trvalue] decimal(18,2) NOT NULL DEFAULT 0,
+        [pa_advance] nvarchar(max) NULL DEFAULT '',
+        [pa_jcstdoc] nvarchar(max) NULL DEFAULT '',
+        [pa_jphase] nvarchar(max) NULL DEFAULT '',
+        [pa_jccode] nvarchar(max) NULL DEFAULT '',
+        [pa_jline] nvarchar(max) NULL DEFAULT '',
+        [pa_project] nvarchar(max) NULL DEFAULT '',
+        [pa_job] nvarchar(max) NULL DEFAULT '',
+        [pa_qty] decimal(18,2) NOT NULL DEFAULT 0,
         [pa_box1] bit NOT NULL DEFAULT 0,
         [pa_box6] bit NOT NULL DEFAULT 0,
-        [pa_adjsv] numeric(20,6) NOT NULL DEFAULT 0,
-        [pa_memo] varchar(max) NULL DEFAULT '',
+        [pa_adjsv] decimal(18,2) NOT NULL DEFAULT 0,
+        [pa_memo] nvarchar(max) NULL DEFAULT '',
         [pa_pvaimp] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_hpanal_pname_purchaseaccountspl_id] int NULL DEFAULT 0,
+        [_fk_company_hpanal_ppurch_purchasesupplycode_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_hpanal] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,26 +4,26 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'jHNwtsRx2IBK5Xt7QgyZdS0iJks' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'pvHwjYX4XiDO2eaHyTgEA3PSoLY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hparm]') IS NULL
     CREATE TABLE [hparm] (
-        [hs_retain] numeric(20,6) NOT NULL DEFAULT 0,
-        [hs_an1titl] varchar(max) NULL DEFAULT '',
-        [hs_an2titl] varchar(max) NULL DEFAULT '',
-        [hs_an3titl] varchar(max) NULL DEFAULT '',
-        [hs_an4titl] varchar(max) NULL DEFAULT '',
-        [hs_an5titl] varchar(max) NULL DEFAULT '',
-        [hs_an6titl] varchar(max) NULL DEFAULT '',
-        [hs_an1seq] varchar(max) NULL DEFAULT '',
-        [hs_an2seq] varchar(max) NULL DEFAULT '',
-        [hs_an3seq] varchar(max) NULL DEFAULT '',
-        [hs_an4seq] varchar(max) NULL DEFAULT '',
-        [hs_an5seq] varchar(max) NULL DEFAULT '',
-        [hs_an6seq] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [hs_retain] decimal(18,2) NOT NULL DEFAULT 0,
+        [hs_an1titl] nvarchar(max) NULL DEFAULT '',
+        [hs_an2titl] nvarchar(max) NULL DEFAULT '',
+        [hs_an3titl] nvarchar(max) NULL DEFAULT '',
+        [hs_an4titl] nvarchar(max) NULL DEFAULT '',
+        [hs_an5titl] nvarchar(max) NULL DEFAULT '',
+        [hs_an6titl] nvarchar(max) NULL DEFAULT '',
+        [hs_an1seq] nvarchar(max) NULL DEFAULT '',
+        [hs_an2seq] nvarchar(max) NULL DEFAULT '',
+        [hs_an3seq] nvarchar(max) NULL DEFAULT '',
+        [hs_an4seq] nvarchar(max) NULL DEFAULT '',
+        [hs_an5seq] nvarchar(max) NULL DEFAULT '',
+        [hs_an6seq] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_hparm] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

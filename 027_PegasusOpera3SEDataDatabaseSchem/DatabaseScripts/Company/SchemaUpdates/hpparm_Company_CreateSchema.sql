@@ -4,25 +4,25 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '+DHWbl9XfCjwnTzH+ilnjdQk8+Y' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'ZhUSUIzQ4u9ctzkGUsjglg/TA+4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hpparm]') IS NULL
     CREATE TABLE [hpparm] (
-        [hp_an1titl] varchar(max) NULL DEFAULT '',
-        [hp_an2titl] varchar(max) NULL DEFAULT '',
-        [hp_an3titl] varchar(max) NULL DEFAULT '',
-        [hp_an4titl] varchar(max) NULL DEFAULT '',
-        [hp_an5titl] varchar(max) NULL DEFAULT '',
-        [hp_an6titl] varchar(max) NULL DEFAULT '',
-        [hp_an1seq] varchar(max) NULL DEFAULT '',
-        [hp_an2seq] varchar(max) NULL DEFAULT '',
-        [hp_an3seq] varchar(max) NULL DEFAULT '',
-        [hp_an4seq] varchar(max) NULL DEFAULT '',
-        [hp_an5seq] varchar(max) NULL DEFAULT '',
-        [hp_an6seq] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [hp_an1titl] nvarchar(max) NULL DEFAULT '',
+        [hp_an2titl] nvarchar(max) NULL DEFAULT '',
+        [hp_an3titl] nvarchar(max) NULL DEFAULT '',
+        [hp_an4titl] nvarchar(max) NULL DEFAULT '',
+        [hp_an5titl] nvarchar(max) NULL DEFAULT '',
+        [hp_an6titl] nvarchar(max) NULL DEFAULT '',
+        [hp_an1seq] nvarchar(max) NULL DEFAULT '',
+        [hp_an2seq] nvarchar(max) NULL DEFAULT '',
+        [hp_an3seq] nvarchar(max) NULL DEFAULT '',
+        [hp_an4seq] nvarchar(max) NULL DEFAULT '',
+        [hp_an5seq] nvarchar(max) NULL DEFAULT '',
+        [hp_an6seq] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_hpparm] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

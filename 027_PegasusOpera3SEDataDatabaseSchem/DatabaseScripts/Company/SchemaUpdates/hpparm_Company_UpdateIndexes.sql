@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '+DHWbl9XfCjwnTzH+ilnjdQk8+Y' 
+SET @version = 'ZhUSUIzQ4u9ctzkGUsjglg/TA+4' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'hpparm'

@@ -4,33 +4,33 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '6sbC3CIGAujzrEkm3KHp6Pp2Krw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'O/Tur1IzDuDoPfD4Upe9NTVgvxs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hrparm]') IS NULL
     CREATE TABLE [hrparm] (
-        [hm_keepr] numeric(20,6) NOT NULL DEFAULT 0,
-        [hm_keept] numeric(20,6) NOT NULL DEFAULT 0,
-        [hm_hours] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [hm_keepr] decimal(18,2) NOT NULL DEFAULT 0,
+        [hm_keept] decimal(18,2) NOT NULL DEFAULT 0,
+        [hm_hours] decimal(18,2) NOT NULL DEFAULT 0,
         [hm_hrssal] bit NOT NULL DEFAULT 0,
-        [hm_payno] numeric(20,6) NOT NULL DEFAULT 0,
-        [hm_holsrt] numeric(20,6) NOT NULL DEFAULT 0,
-        [hm_butt4] varchar(max) NULL DEFAULT '',
-        [hm_butt5] varchar(max) NULL DEFAULT '',
-        [hm_basno] numeric(20,6) NOT NULL DEFAULT 0,
+        [hm_payno] decimal(18,2) NOT NULL DEFAULT 0,
+        [hm_holsrt] decimal(18,2) NOT NULL DEFAULT 0,
+        [hm_butt4] nvarchar(max) NULL DEFAULT '',
+        [hm_butt5] nvarchar(max) NULL DEFAULT '',
+        [hm_basno] decimal(18,2) NOT NULL DEFAULT 0,
         [hm_hrsdorm] bit NOT NULL DEFAULT 0,
         [hm_holent] bit NOT NULL DEFAULT 0,
         [hm_hcdate] datetime NULL,
-        [hm_hcdays] numeric(20,6) NOT NULL DEFAULT 0,
+        [hm_hcdays] decimal(18,2) NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [hm_hcactiv] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_hrparm] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

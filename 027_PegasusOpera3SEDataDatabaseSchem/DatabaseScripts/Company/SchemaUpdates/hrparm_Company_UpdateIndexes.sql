@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '6sbC3CIGAujzrEkm3KHp6Pp2Krw' 
+SET @version = 'O/Tur1IzDuDoPfD4Upe9NTVgvxs' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'hrparm'

@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '5XoXLuOrTkedj5OyN2ijXDkuJ6o' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'wVRX0Uk+WbaKT7ldgA49naEm+tQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[htrain]') IS NULL
     CREATE TABLE [htrain] (
-        [ht_code] varchar(max) NULL DEFAULT '',
-        [ht_desc] varchar(max) NULL DEFAULT '',
-        [ht_memo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ht_code] nvarchar(max) NULL DEFAULT '',
+        [ht_desc] nvarchar(max) NULL DEFAULT '',
+        [ht_memo] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_htrain] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,34 +4,37 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'hVvVWG8s+erpqaggF01IrPdzIhw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'gDNXNK5GWvpln+A1o7GA2soIFSA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[htrtrn]') IS NULL
     CREATE TABLE [htrtrn] (
-        [hn_ref] varchar(max) NULL DEFAULT '',
-        [hn_group] varchar(max) NULL DEFAULT '',
-        [hn_code] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [hn_ref] nvarchar(max) NULL DEFAULT '',
+        [hn_group] nvarchar(max) NULL DEFAULT '',
+        [hn_code] nvarchar(max) NULL DEFAULT '',
         [hn_fdate] datetime NULL,
         [hn_tdate] datetime NULL,
-        [hn_days] numeric(20,6) NOT NULL DEFAULT 0,
-        [hn_suppl] varchar(max) NULL DEFAULT '',
-        [hn_venue] varchar(max) NULL DEFAULT '',
-        [hn_ecosts] numeric(20,6) NOT NULL DEFAULT 0,
-        [hn_ccosts] numeric(20,6) NOT NULL DEFAULT 0,
-        [hn_memo] varchar(max) NULL DEFAULT '',
-        [hn_result] varchar(max) NULL DEFAULT '',
+        [hn_days] decimal(18,2) NOT NULL DEFAULT 0,
+        [hn_suppl] nvarchar(max) NULL DEFAULT '',
+        [hn_venue] nvarchar(max) NULL DEFAULT '',
+        [hn_ecosts] decimal(18,2) NOT NULL DEFAULT 0,
+        [hn_ccosts] decimal(18,2) NOT NULL DEFAULT 0,
+        [hn_memo] nvarchar(max) NULL DEFAULT '',
+        [hn_result] nvarchar(max) NULL DEFAULT '',
         [hn_fhalf] bit NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [hn_review] datetime NULL,
-        [pwxid] varchar(max) NULL DEFAULT '',
+        [pwxid] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_htrtrn_wname_employee_id] int NULL DEFAULT 0,
+        [_fk_company_htrtrn_wparm_payrolloption_id] int NULL DEFAULT 0,
+        [_fk_company_htrtrn_htrain_training_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_htrtrn] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

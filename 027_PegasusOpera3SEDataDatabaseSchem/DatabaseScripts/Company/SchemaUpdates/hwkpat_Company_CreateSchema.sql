@@ -4,23 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'k2rFJWrdHEj2WHgkCqjJvJodGy0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'SVs5CgvWCATeQynwiAQbgUjgtgI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hwkpat]') IS NULL
     CREATE TABLE [hwkpat] (
+        [id] int NOT NULL,
+        [hc_code] nvarchar(max) NULL DEFAULT '',
+        [hc_sdate] datetime NULL,
+        [hc_desc] nvarchar(max) NULL DEFAULT '',
+        [hc_igbnk] bit NOT NULL DEFAULT 0,
+        [hc_memo] nvarchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [hc_code] varchar(max) NULL DEFAULT '',
-        [hc_desc] varchar(max) NULL DEFAULT '',
-        [hc_igbnk] bit NOT NULL DEFAULT 0,
-        [hc_memo] varchar(max) NULL DEFAULT '',
-        [hc_sdate] datetime NULL,
-        [id] int NOT NULL,
-        [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_hwkpat] PRIMARY KEY ([id])
     )

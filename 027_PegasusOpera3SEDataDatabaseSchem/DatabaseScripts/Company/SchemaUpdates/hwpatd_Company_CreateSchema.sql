@@ -4,27 +4,28 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Yaw+uy4STTOk2EbxbUCLOVNfwfg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'JKcHl86rj27HbophN9vIXWFOLBg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[hwpatd]') IS NULL
     CREATE TABLE [hwpatd] (
+        [id] int NOT NULL,
+        [hx_code] nvarchar(max) NULL DEFAULT '',
+        [hx_dayno] decimal(18,2) NOT NULL DEFAULT 0,
+        [hx_start] nvarchar(max) NULL DEFAULT '',
+        [hx_end] nvarchar(max) NULL DEFAULT '',
+        [hx_break] decimal(18,2) NOT NULL DEFAULT 0,
+        [hx_wtime] decimal(18,2) NOT NULL DEFAULT 0,
+        [hx_comm] nvarchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [pwxid] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [hx_break] float NOT NULL DEFAULT 0,
-        [hx_code] varchar(max) NULL DEFAULT '',
-        [hx_comm] varchar(max) NULL DEFAULT '',
-        [hx_dayno] float NOT NULL DEFAULT 0,
-        [hx_end] varchar(max) NULL DEFAULT '',
-        [hx_start] varchar(max) NULL DEFAULT '',
-        [hx_wtime] float NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
-        [pwxid] varchar(max) NULL DEFAULT '',
-        [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
+        [_fk_company_hwpatd_hwkpat_pattern_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_hwpatd] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,21 +4,21 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'CvGuySZht7Rbzpxl6CNdTeXUBRE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'D4HtbW27cc5NEAyBkAycz+FVgrM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[idtab]') IS NULL
     CREATE TABLE [idtab] (
-        [id_uniqueid] numeric(20,6) NOT NULL DEFAULT 0,
-        [id_description] varchar(max) NULL DEFAULT '',
-        [id_oldtable_field] varchar(max) NULL DEFAULT '',
-        [id_prefix_text] varchar(max) NULL DEFAULT '',
-        [id_numericid] numeric(20,6) NOT NULL DEFAULT 0,
-        [id_suffix_text] varchar(max) NULL DEFAULT '',
-        [id_max_number] numeric(20,6) NOT NULL DEFAULT 0,
-        [id_max_num_width] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [id_uniqueid] decimal(18,2) NOT NULL DEFAULT 0,
+        [id_description] nvarchar(max) NULL DEFAULT '',
+        [id_oldtable_field] nvarchar(max) NULL DEFAULT '',
+        [id_prefix_text] nvarchar(max) NULL DEFAULT '',
+        [id_numericid] decimal(18,2) NOT NULL DEFAULT 0,
+        [id_suffix_text] nvarchar(max) NULL DEFAULT '',
+        [id_max_number] decimal(18,2) NOT NULL DEFAULT 0,
+        [id_max_num_width] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_idtab] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,32 +4,33 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'oS+dBQGrZwX3/AqoLKoLgDY75qk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'x4KAt3u6+mmJe6XBJhr0FbcmvxM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[iwxtran]') IS NULL
     CREATE TABLE [iwxtran] (
+        [id] int NOT NULL,
         [iu_parent] int NOT NULL DEFAULT 0,
-        [iu_stock] varchar(max) NULL DEFAULT '',
-        [iu_desc] varchar(max) NULL DEFAULT '',
-        [iu_quan] numeric(20,6) NOT NULL DEFAULT 0,
-        [iu_qtdps] numeric(20,6) NOT NULL DEFAULT 0,
-        [iu_price] numeric(20,6) NOT NULL DEFAULT 0,
-        [iu_prdps] numeric(20,6) NOT NULL DEFAULT 0,
-        [iu_disc] numeric(20,6) NOT NULL DEFAULT 0,
+        [iu_stock] nvarchar(max) NULL DEFAULT '',
+        [iu_desc] nvarchar(max) NULL DEFAULT '',
+        [iu_quan] decimal(18,2) NOT NULL DEFAULT 0,
+        [iu_qtdps] decimal(18,2) NOT NULL DEFAULT 0,
+        [iu_price] decimal(18,2) NOT NULL DEFAULT 0,
+        [iu_prdps] decimal(18,2) NOT NULL DEFAULT 0,
+        [iu_disc] decimal(18,2) NOT NULL DEFAULT 0,
         [iu_due] datetime NULL,
-        [iu_memo] varchar(max) NULL DEFAULT '',
+        [iu_memo] nvarchar(max) NULL DEFAULT '',
         [iu_sdisc] bit NOT NULL DEFAULT 0,
         [iu_odisc] bit NOT NULL DEFAULT 0,
-        [iu_exvat] numeric(20,6) NOT NULL DEFAULT 0,
-        [iu_valdps] numeric(20,6) NOT NULL DEFAULT 0,
+        [iu_exvat] decimal(18,2) NOT NULL DEFAULT 0,
+        [iu_valdps] decimal(18,2) NOT NULL DEFAULT 0,
         [iu_povr] bit NOT NULL DEFAULT 0,
         [iu_dovr] bit NOT NULL DEFAULT 0,
-        [iu_factor] numeric(20,6) NOT NULL DEFAULT 0,
-        [iu_ordisc] numeric(20,6) NOT NULL DEFAULT 0,
-        [iu_orprice] numeric(20,6) NOT NULL DEFAULT 0,
+        [iu_factor] decimal(18,2) NOT NULL DEFAULT 0,
+        [iu_ordisc] decimal(18,2) NOT NULL DEFAULT 0,
+        [iu_orprice] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_iwxtran_iwxhead_pegasuswebxchangemobileorderheader_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_iwxtran] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,23 +4,26 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Etn5Q0P3OOqnCYTqsSI1qtuOlJU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Xcs0RPAVaLLsVAX5iv+IwlH4L2A' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jbhead]') IS NULL
     CREATE TABLE [jbhead] (
-        [jg_batch] varchar(max) NULL DEFAULT '',
-        [jg_desc] varchar(max) NULL DEFAULT '',
-        [jg_status] numeric(20,6) NOT NULL DEFAULT 0,
-        [jg_btype] numeric(20,6) NOT NULL DEFAULT 0,
-        [jg_hrsmin] numeric(20,6) NOT NULL DEFAULT 0,
-        [jg_total] numeric(20,6) NOT NULL DEFAULT 0,
-        [sq_memo] varchar(max) NULL DEFAULT '',
-        [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
-        [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
+        [jg_batch] nvarchar(max) NULL DEFAULT '',
+        [jg_desc] nvarchar(max) NULL DEFAULT '',
+        [jg_status] decimal(18,2) NOT NULL DEFAULT 0,
+        [jg_btype] decimal(18,2) NOT NULL DEFAULT 0,
+        [jg_hrsmin] decimal(18,2) NOT NULL DEFAULT 0,
+        [jg_total] decimal(18,2) NOT NULL DEFAULT 0,
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_jbhead] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

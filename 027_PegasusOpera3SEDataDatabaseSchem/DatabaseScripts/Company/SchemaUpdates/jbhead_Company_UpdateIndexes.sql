@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Etn5Q0P3OOqnCYTqsSI1qtuOlJU' 
+SET @version = 'Xcs0RPAVaLLsVAX5iv+IwlH4L2A' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'jbhead'

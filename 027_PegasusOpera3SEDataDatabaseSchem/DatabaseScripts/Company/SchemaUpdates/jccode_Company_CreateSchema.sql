@@ -4,33 +4,37 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'GKwvuw0AdysVN5UmSUihIBJjyFc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'QpdrmUV+Y+/iWOpH/fOlzZ5wcY8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jccode]') IS NULL
     CREATE TABLE [jccode] (
-        [ja_ccode] varchar(max) NULL DEFAULT '',
-        [ja_desc] varchar(max) NULL DEFAULT '',
-        [ja_csttype] numeric(20,6) NOT NULL DEFAULT 0,
-        [ja_scode] varchar(max) NULL DEFAULT '',
-        [ja_pcode] varchar(max) NULL DEFAULT '',
-        [ja_stref] varchar(max) NULL DEFAULT '',
-        [ja_factor] numeric(20,6) NOT NULL DEFAULT 0,
-        [ja_factdps] numeric(20,6) NOT NULL DEFAULT 0,
-        [ja_factdsc] varchar(max) NULL DEFAULT '',
-        [ja_qty] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [ja_ccode] nvarchar(max) NULL DEFAULT '',
+        [ja_desc] nvarchar(max) NULL DEFAULT '',
+        [ja_csttype] decimal(18,2) NOT NULL DEFAULT 0,
+        [ja_scode] nvarchar(max) NULL DEFAULT '',
+        [ja_pcode] nvarchar(max) NULL DEFAULT '',
+        [ja_stref] nvarchar(max) NULL DEFAULT '',
+        [ja_factor] decimal(18,2) NOT NULL DEFAULT 0,
+        [ja_factdps] decimal(18,2) NOT NULL DEFAULT 0,
+        [ja_factdsc] nvarchar(max) NULL DEFAULT '',
+        [ja_qty] decimal(18,2) NOT NULL DEFAULT 0,
         [ja_used] bit NOT NULL DEFAULT 0,
         [ja_wgval] bit NOT NULL DEFAULT 0,
-        [sq_memo] varchar(max) NULL DEFAULT '',
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [ja_empyee] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [ja_empyee] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_jccode_ppurch_purchasesupplycode_id] int NULL DEFAULT 0,
+        [_fk_company_jccode_ssale_salescode_id] int NULL DEFAULT 0,
+        [_fk_company_jccode_jctype_costingtype_id] int NULL DEFAULT 0,
+        [_fk_company_jccode_cname_stockitem_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_jccode] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

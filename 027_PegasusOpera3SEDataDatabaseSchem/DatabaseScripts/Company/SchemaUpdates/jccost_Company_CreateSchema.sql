@@ -4,28 +4,29 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'RjfRHh/1ZBkTOrrFaIn9m+Ll8rc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'wa3O4yrhLTMT99fBNwsJGZ3T8d0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jccost]') IS NULL
     CREATE TABLE [jccost] (
-        [jo_ccode] varchar(max) NULL DEFAULT '',
-        [jo_rate] numeric(20,6) NOT NULL DEFAULT 0,
-        [jo_wgpay] varchar(max) NULL DEFAULT '',
-        [jo_extcost] numeric(20,6) NOT NULL DEFAULT 0,
-        [jo_cstunit] numeric(20,6) NOT NULL DEFAULT 0,
-        [jo_ohval] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [jo_ccode] nvarchar(max) NULL DEFAULT '',
+        [jo_rate] decimal(18,2) NOT NULL DEFAULT 0,
+        [jo_wgpay] nvarchar(max) NULL DEFAULT '',
+        [jo_extcost] decimal(18,2) NOT NULL DEFAULT 0,
+        [jo_cstunit] decimal(18,4) NOT NULL DEFAULT 0,
+        [jo_ohval] decimal(18,2) NOT NULL DEFAULT 0,
         [jo_ohmult] bit NOT NULL DEFAULT 0,
-        [jo_ohperc] numeric(20,6) NOT NULL DEFAULT 0,
+        [jo_ohperc] decimal(18,2) NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_jccost_jccode_costingcostcode_ja_ccode] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
+        [_fk_company_jccost_jccode_costingcostcode_ja_ccode] nvarchar(max) NULL DEFAULT '',
+        [_fk_company_jccost_jccode_costingcostcode_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_jccost] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'RjfRHh/1ZBkTOrrFaIn9m+Ll8rc' 
+SET @version = 'wa3O4yrhLTMT99fBNwsJGZ3T8d0' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'jccost'

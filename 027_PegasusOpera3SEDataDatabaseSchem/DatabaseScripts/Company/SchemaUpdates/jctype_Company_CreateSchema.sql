@@ -4,15 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'sfoI3Ks4kWdoQ0nm7YZlUBNkCrM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'W/HSO+/ciCq1oVEKxeS7TLFMwLU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jctype]') IS NULL
     CREATE TABLE [jctype] (
-        [je_csttype] numeric(20,6) NOT NULL DEFAULT 0,
-        [je_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [je_csttype] decimal(18,2) NOT NULL DEFAULT 0,
+        [je_desc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_jctype] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'sfoI3Ks4kWdoQ0nm7YZlUBNkCrM' 
+SET @version = 'W/HSO+/ciCq1oVEKxeS7TLFMwLU' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'jctype'

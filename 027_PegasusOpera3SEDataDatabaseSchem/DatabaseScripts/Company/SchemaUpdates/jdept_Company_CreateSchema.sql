@@ -4,21 +4,21 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'd3angr7qjqUHb8QKkMs0TYDdPQY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'XgNBqSzHUeuIdpto6sAd6NZiyLM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jdept]') IS NULL
     CREATE TABLE [jdept] (
-        [jm_code] varchar(max) NULL DEFAULT '',
-        [jm_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [jm_code] nvarchar(max) NULL DEFAULT '',
+        [jm_desc] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_jdept] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

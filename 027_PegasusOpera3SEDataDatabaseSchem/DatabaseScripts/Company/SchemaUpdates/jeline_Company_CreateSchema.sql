@@ -4,32 +4,36 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'aE2Sr2aT4sRToY9fMNfAD9VtSBg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '4vPBduPCRflxTKMJCQkQJSQBMnA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jeline]') IS NULL
     CREATE TABLE [jeline] (
-        [jd_estdoc] varchar(max) NULL DEFAULT '',
-        [jd_phase] varchar(max) NULL DEFAULT '',
-        [jd_line] varchar(max) NULL DEFAULT '',
-        [jd_ccode] varchar(max) NULL DEFAULT '',
-        [jd_rate] numeric(20,6) NOT NULL DEFAULT 0,
-        [jd_profile] varchar(max) NULL DEFAULT '',
-        [jd_stref] varchar(max) NULL DEFAULT '',
-        [jd_desc] varchar(max) NULL DEFAULT '',
-        [jd_profqty] numeric(20,6) NOT NULL DEFAULT 0,
-        [jd_qty] numeric(20,6) NOT NULL DEFAULT 0,
-        [jd_cstunit] numeric(20,6) NOT NULL DEFAULT 0,
-        [jd_value] numeric(20,6) NOT NULL DEFAULT 0,
-        [sq_memo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [jd_estdoc] nvarchar(max) NULL DEFAULT '',
+        [jd_phase] nvarchar(max) NULL DEFAULT '',
+        [jd_line] nvarchar(max) NULL DEFAULT '',
+        [jd_ccode] nvarchar(max) NULL DEFAULT '',
+        [jd_rate] decimal(18,2) NOT NULL DEFAULT 0,
+        [jd_profile] nvarchar(max) NULL DEFAULT '',
+        [jd_stref] nvarchar(max) NULL DEFAULT '',
+        [jd_desc] nvarchar(max) NULL DEFAULT '',
+        [jd_profqty] decimal(18,2) NOT NULL DEFAULT 0,
+        [jd_qty] decimal(18,2) NOT NULL DEFAULT 0,
+        [jd_cstunit] decimal(18,4) NOT NULL DEFAULT 0,
+        [jd_value] decimal(18,2) NOT NULL DEFAULT 0,
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_jeline_jccode_costingcostcode_id] int NULL DEFAULT 0,
+        [_fk_company_jeline_jehead_costingestimateheader_id] int NULL DEFAULT 0,
+        [_fk_company_jeline_jphead_costingframework_id] int NULL DEFAULT 0,
+        [_fk_company_jeline_cname_stockitem_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_jeline] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,14 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'u1GZH4Klg/tqtNfet2MdKzYrdPw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'WW4KO5NENnjBvHYumHNqAaSgP9U' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jparm]') IS NULL
     CREATE TABLE [jparm] (
-        [jp_batchno] varchar(max) NULL DEFAULT '',
-        [jp_tperiod] numeric(20,6) NOT NULL DEFAULT 0,
-        [jp_periods] numeric(20,6) NOT NULL DEFAULT 0,
-        [jp_year] numeric(20,6) NOT NULL DEFAULT 0,
-        [jp_maxhrs] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [jp_batchno] nvarchar(max) NULL DEFAULT '',
+        [jp_tperiod] decimal(18,2) NOT NULL DEFAULT 0,
+        [jp_periods] decimal(18,2) NOT NULL DEFAULT 0,
+        [jp_year] decimal(18,2) NOT NULL DEFAULT 0,
+        [jp_maxhrs] decimal(18,2) NOT NULL DEFAULT 0,
         [jp_backdat] bit NOT NULL DEFAULT 0,
         [jp_hrsmins] bit NOT NULL DEFAULT 0,
         [jp_cntract] bit NOT NULL DEFAULT 0,
@@ -21,20 +22,19 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[jparm]') IS NULL
         [jp_useper] bit NOT NULL DEFAULT 0,
         [jp_headbud] bit NOT NULL DEFAULT 0,
         [jp_crcodes] bit NOT NULL DEFAULT 0,
-        [jp_specrtn] varchar(max) NULL DEFAULT '',
-        [jp_invmeth] numeric(20,6) NOT NULL DEFAULT 0,
+        [jp_specrtn] nvarchar(max) NULL DEFAULT '',
+        [jp_invmeth] decimal(18,2) NOT NULL DEFAULT 0,
         [jp_cstprn] bit NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [sq_amtime] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [jp_pctcomp] varchar(max) NULL DEFAULT '',
+        [jp_pctcomp] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_jparm] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

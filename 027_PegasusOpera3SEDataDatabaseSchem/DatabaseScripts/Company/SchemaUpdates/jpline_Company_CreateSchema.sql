@@ -4,25 +4,27 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'THWvwpU+cVVICZAo0yd4FuaVmZs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'vzIHR+TiWPi3vTTbaTParCf/oAk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jpline]') IS NULL
     CREATE TABLE [jpline] (
-        [jr_profile] varchar(max) NULL DEFAULT '',
-        [jr_line] varchar(max) NULL DEFAULT '',
-        [jr_ccode] varchar(max) NULL DEFAULT '',
-        [jr_desc] varchar(max) NULL DEFAULT '',
-        [jr_qty] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [jr_profile] nvarchar(max) NULL DEFAULT '',
+        [jr_line] nvarchar(max) NULL DEFAULT '',
+        [jr_ccode] nvarchar(max) NULL DEFAULT '',
+        [jr_desc] nvarchar(max) NULL DEFAULT '',
+        [jr_qty] decimal(18,2) NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [jr_rate] numeric(20,6) NOT NULL DEFAULT 0,
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [jr_rate] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_jpline_jccode_costingcostcode_id] int NULL DEFAULT 0,
+        [_fk_company_jpline_jphead_costingframework_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_jpline] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

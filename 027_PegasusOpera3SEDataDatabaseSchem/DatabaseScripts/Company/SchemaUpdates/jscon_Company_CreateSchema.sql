@@ -4,28 +4,28 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'dqiiu4Tw6CyBV2H+kXyGzX6miOI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'CyWQ97CTEv8qPymJAM8oVPgnW5o' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jscon]') IS NULL
     CREATE TABLE [jscon] (
+        [id] int NOT NULL,
+        [js_subcnt] nvarchar(max) NULL DEFAULT '',
+        [js_crtcode] nvarchar(max) NULL DEFAULT '',
+        [js_crtregno] decimal(18,2) NOT NULL DEFAULT 0,
+        [js_taxref] nvarchar(max) NULL DEFAULT '',
+        [js_taxrate] decimal(18,2) NOT NULL DEFAULT 0,
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
+        [js_nicomp] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [js_stdate] datetime NULL,
+        [js_expdate] datetime NULL,
+        [sq_amdate] datetime NULL,
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [js_search] nvarchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
-        [js_crtcode] varchar(max) NULL DEFAULT '',
-        [js_crtregno] numeric(20,6) NOT NULL DEFAULT 0,
-        [js_expdate] datetime NULL,
-        [js_nicomp] varchar(max) NULL DEFAULT '',
-        [js_search] varchar(max) NULL DEFAULT '',
-        [js_stdate] datetime NULL,
-        [js_subcnt] varchar(max) NULL DEFAULT '',
-        [js_taxrate] numeric(20,6) NOT NULL DEFAULT 0,
-        [js_taxref] varchar(max) NULL DEFAULT '',
-        [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
-        [sq_memo] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_jscon] PRIMARY KEY ([id])
     )

@@ -4,23 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '76Dav/DClc8S9TzfUlQ/VUHwDnM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'G/fooSkBX4fwu4aJK5dbPJdvXJw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[jview]') IS NULL
     CREATE TABLE [jview] (
-        [jv_code] varchar(max) NULL DEFAULT '',
-        [jv_name] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [jv_code] nvarchar(max) NULL DEFAULT '',
+        [jv_name] nvarchar(max) NULL DEFAULT '',
         [jv_sysview] bit NOT NULL DEFAULT 0,
-        [jv_lvl1] varchar(max) NULL DEFAULT '',
-        [jv_lvl2] varchar(max) NULL DEFAULT '',
-        [jv_lvl3] varchar(max) NULL DEFAULT '',
-        [jv_lvl4] varchar(max) NULL DEFAULT '',
-        [jv_lvl5] varchar(max) NULL DEFAULT '',
-        [jv_lvl6] varchar(max) NULL DEFAULT '',
+        [jv_lvl1] nvarchar(max) NULL DEFAULT '',
+        [jv_lvl2] nvarchar(max) NULL DEFAULT '',
+        [jv_lvl3] nvarchar(max) NULL DEFAULT '',
+        [jv_lvl4] nvarchar(max) NULL DEFAULT '',
+        [jv_lvl5] nvarchar(max) NULL DEFAULT '',
+        [jv_lvl6] nvarchar(max) NULL DEFAULT '',
         [jv_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_jview] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,28 +4,28 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '5CVJ85tTPvtFkfz1yMlsCpnMOHA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '38VfHhvgBk+tluxDvlF6d2yWPkA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[lcprod]') IS NULL
     CREATE TABLE [lcprod] (
-        [lc_cnref] varchar(max) NULL DEFAULT '',
-        [lc_snacct] varchar(max) NULL DEFAULT '',
-        [lc_prodref] varchar(max) NULL DEFAULT '',
-        [lc_desc] varchar(max) NULL DEFAULT '',
-        [lc_barcode] varchar(max) NULL DEFAULT '',
-        [lc_cusref] varchar(max) NULL DEFAULT '',
-        [lc_cswhar] varchar(max) NULL DEFAULT '',
-        [lc_pacsize] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [lc_cnref] nvarchar(max) NULL DEFAULT '',
+        [lc_snacct] nvarchar(max) NULL DEFAULT '',
+        [lc_prodref] nvarchar(max) NULL DEFAULT '',
+        [lc_desc] nvarchar(max) NULL DEFAULT '',
+        [lc_barcode] nvarchar(max) NULL DEFAULT '',
+        [lc_cusref] nvarchar(max) NULL DEFAULT '',
+        [lc_cswhar] nvarchar(max) NULL DEFAULT '',
+        [lc_pacsize] decimal(18,2) NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [sq_memo] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [sq_memo] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_lcprod] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

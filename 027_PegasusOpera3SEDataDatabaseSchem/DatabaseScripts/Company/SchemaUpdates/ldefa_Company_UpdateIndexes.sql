@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '0Pzxqgg5aXMzOXuJnGPvmdx7Ng4' 
+SET @version = 'ob2Wg8I3XPTxHwzMo3/Oi2COqJQ' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'ldefa'

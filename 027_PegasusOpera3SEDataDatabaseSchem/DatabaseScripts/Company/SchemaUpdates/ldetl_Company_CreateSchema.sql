@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'AnNhyfwWY5tj8N0fVyziva9IMus' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '+csP5P+v5r5lWoyW0xTC6LVYpi4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ldetl]') IS NULL
     CREATE TABLE [ldetl] (
-        [ll_code] varchar(max) NULL DEFAULT '',
-        [ll_entry] varchar(max) NULL DEFAULT '',
-        [ll_desc] varchar(max) NULL DEFAULT '',
-        [ll_special] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ll_code] nvarchar(max) NULL DEFAULT '',
+        [ll_entry] nvarchar(max) NULL DEFAULT '',
+        [ll_desc] nvarchar(max) NULL DEFAULT '',
+        [ll_special] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_ldetl] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,21 +4,21 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'SbAN9Otq9oON8TNo/Pwgmw2f4LQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '4CiFrlAXgeACWxppQpr47SVCwtM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[lelem]') IS NULL
     CREATE TABLE [lelem] (
-        [le_field] varchar(max) NULL DEFAULT '',
-        [le_desc] varchar(max) NULL DEFAULT '',
-        [le_length] numeric(20,6) NOT NULL DEFAULT 0,
-        [le_dps] numeric(20,6) NOT NULL DEFAULT 0,
-        [le_type] varchar(max) NULL DEFAULT '',
-        [le_valid] varchar(max) NULL DEFAULT '',
-        [le_mancon] varchar(max) NULL DEFAULT '',
-        [le_memo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [le_field] nvarchar(max) NULL DEFAULT '',
+        [le_desc] nvarchar(max) NULL DEFAULT '',
+        [le_length] decimal(18,2) NOT NULL DEFAULT 0,
+        [le_dps] decimal(18,2) NOT NULL DEFAULT 0,
+        [le_type] nvarchar(max) NULL DEFAULT '',
+        [le_valid] nvarchar(max) NULL DEFAULT '',
+        [le_mancon] nvarchar(max) NULL DEFAULT '',
+        [le_memo] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_lelem] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'NiUY4qI2tw+XFIDNlzFNw5Ph1qQ' 
+SET @version = 'kZcGGs/H7T4kgqI1pLmIFiLqXkg' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'lihead'

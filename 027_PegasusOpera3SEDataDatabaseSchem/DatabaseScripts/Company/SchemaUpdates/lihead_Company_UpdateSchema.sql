@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'NiUY4qI2tw+XFIDNlzFNw5Ph1qQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'kZcGGs/H7T4kgqI1pLmIFiLqXkg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'lihead'

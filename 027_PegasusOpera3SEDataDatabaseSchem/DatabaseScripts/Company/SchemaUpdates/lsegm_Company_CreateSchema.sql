@@ -4,24 +4,24 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'ubHWrYA7vdu5tSZUdehR5LbbCIY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'kRwSpyJ5gfEzgJ8vOsxZi7hFNYc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[lsegm]') IS NULL
     CREATE TABLE [lsegm] (
-        [ls_message] varchar(max) NULL DEFAULT '',
-        [ls_segment] varchar(max) NULL DEFAULT '',
-        [ls_desc] varchar(max) NULL DEFAULT '',
-        [ls_segman] varchar(max) NULL DEFAULT '',
-        [ls_field] varchar(max) NULL DEFAULT '',
-        [ls_length] varchar(max) NULL DEFAULT '',
-        [ls_dps] varchar(max) NULL DEFAULT '',
-        [ls_type] varchar(max) NULL DEFAULT '',
-        [ls_mancon] varchar(max) NULL DEFAULT '',
-        [ls_valid] varchar(max) NULL DEFAULT '',
-        [ls_memo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ls_message] nvarchar(max) NULL DEFAULT '',
+        [ls_segment] nvarchar(max) NULL DEFAULT '',
+        [ls_desc] nvarchar(max) NULL DEFAULT '',
+        [ls_segman] nvarchar(max) NULL DEFAULT '',
+        [ls_field] nvarchar(max) NULL DEFAULT '',
+        [ls_length] nvarchar(max) NULL DEFAULT '',
+        [ls_dps] nvarchar(max) NULL DEFAULT '',
+        [ls_type] nvarchar(max) NULL DEFAULT '',
+        [ls_mancon] nvarchar(max) NULL DEFAULT '',
+        [ls_valid] nvarchar(max) NULL DEFAULT '',
+        [ls_memo] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_lsegm] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

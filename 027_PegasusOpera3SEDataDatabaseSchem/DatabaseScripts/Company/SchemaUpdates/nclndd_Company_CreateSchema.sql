@@ -4,31 +4,31 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'OJ5oTYrjaNkL+VqeGlplzL3gVC0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'd3T6u/66xJMlx9LHSGy5YjjNyac' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nclndd]') IS NULL
     CREATE TABLE [nclndd] (
+        [id] int NOT NULL,
+        [ncd_year] decimal(18,2) NOT NULL DEFAULT 0,
+        [ncd_period] decimal(18,2) NOT NULL DEFAULT 0,
+        [ncd_stdate] datetime NULL,
+        [ncd_endate] datetime NULL,
+        [ncd_desc] nvarchar(max) NULL DEFAULT '',
+        [ncd_nlstat] decimal(18,2) NOT NULL DEFAULT 0,
+        [ncd_slstat] decimal(18,2) NOT NULL DEFAULT 0,
+        [ncd_plstat] decimal(18,2) NOT NULL DEFAULT 0,
+        [ncd_ststat] decimal(18,2) NOT NULL DEFAULT 0,
+        [ncd_wgstat] decimal(18,2) NOT NULL DEFAULT 0,
+        [ncd_memo] nvarchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [ncd_fastat] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
-        [ncd_desc] varchar(max) NULL DEFAULT '',
-        [ncd_endate] datetime NULL,
-        [ncd_memo] varchar(max) NULL DEFAULT '',
-        [ncd_period] int NOT NULL DEFAULT 0,
-        [ncd_stdate] datetime NULL,
-        [ncd_year] int NOT NULL DEFAULT 0,
-        [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [ncd_fastat] int NOT NULL DEFAULT 0,
-        [ncd_nlstat] int NOT NULL DEFAULT 0,
-        [ncd_plstat] int NOT NULL DEFAULT 0,
-        [ncd_slstat] int NOT NULL DEFAULT 0,
-        [ncd_ststat] int NOT NULL DEFAULT 0,
-        [ncd_wgstat] int NOT NULL DEFAULT 0,
         CONSTRAINT [PK_nclndd] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'RtSfHJhWin7yMOohN3Ub0lJcgEw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '2ggdjNbhL9CFLt52y/0wRpfJTMI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nclndh]') IS NULL
     CREATE TABLE [nclndh] (
-        [nch_year] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [nch_year] decimal(18,2) NOT NULL DEFAULT 0,
         [nch_yedate] datetime NULL,
-        [nch_desc] varchar(max) NULL DEFAULT '',
+        [nch_desc] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_nclndh] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

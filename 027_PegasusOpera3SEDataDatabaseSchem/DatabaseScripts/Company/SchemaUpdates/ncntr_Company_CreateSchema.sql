@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'NKJeT0c/imBvpnUdoFGgX2L7KOs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'oZIr7/rkZXOjWPDwvfNvMFy7+G0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ncntr]') IS NULL
     CREATE TABLE [ncntr] (
-        [nc_cntr] varchar(max) NULL DEFAULT '',
-        [nc_desc] varchar(max) NULL DEFAULT '',
-        [nc_extcode] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [nc_cntr] nvarchar(max) NULL DEFAULT '',
+        [nc_desc] nvarchar(max) NULL DEFAULT '',
+        [nc_extcode] nvarchar(max) NULL DEFAULT '',
         [nc_crbudg] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_ncntr] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'NDCyHZa1ggBgX4pwHMz5DVFVJJA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '0t5ny4dU/oag7CGwixeQBPfRoa8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ndist]') IS NULL
     CREATE TABLE [ndist] (
-        [nd_accnt] varchar(max) NULL DEFAULT '',
-        [nd_cntr] varchar(max) NULL DEFAULT '',
-        [nd_percent] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [nd_accnt] nvarchar(max) NULL DEFAULT '',
+        [nd_cntr] nvarchar(max) NULL DEFAULT '',
+        [nd_percent] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_ndist] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'NDCyHZa1ggBgX4pwHMz5DVFVJJA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '0t5ny4dU/oag7CGwixeQBPfRoa8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'ndist'

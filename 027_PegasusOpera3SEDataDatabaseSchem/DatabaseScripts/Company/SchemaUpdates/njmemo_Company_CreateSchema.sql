@@ -4,18 +4,18 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'QSwXguIfvUl/IIu1pI33yY1eQpc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'FQQSja1tPNZk3/np6ovL4TcVqdM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[njmemo]') IS NULL
     CREATE TABLE [njmemo] (
-        [nj_journal] numeric(20,6) NOT NULL DEFAULT 0,
-        [nj_memo] varchar(max) NULL DEFAULT '',
-        [nj_image] varchar(max) NULL DEFAULT '',
-        [nj_txtrep] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [nj_journal] decimal(18,2) NOT NULL DEFAULT 0,
+        [nj_memo] nvarchar(max) NULL DEFAULT '',
+        [nj_image] nvarchar(max) NULL DEFAULT '',
+        [nj_txtrep] nvarchar(max) NULL DEFAULT '',
         [nj_binrep] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_njmemo] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'xMt/xZAOFb+BzDaPWoJU5Q8zNCk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'ikasjvCCPqBH42bjGWzGdY3K61k' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[njob]') IS NULL
     CREATE TABLE [njob] (
-        [no_job] varchar(max) NULL DEFAULT '',
-        [no_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [no_job] nvarchar(max) NULL DEFAULT '',
+        [no_desc] nvarchar(max) NULL DEFAULT '',
         [no_crbudg] bit NOT NULL DEFAULT 0,
-        [no_extcode] varchar(max) NULL DEFAULT '',
+        [no_extcode] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_njob] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

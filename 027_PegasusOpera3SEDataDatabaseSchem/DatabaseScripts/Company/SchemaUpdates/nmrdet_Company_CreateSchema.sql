@@ -4,21 +4,21 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'ZxiXjEUDyI8qhU5HUqnnddj59JE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'hLVA3rwBcd5VhtwU9liHu4LmnQ8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nmrdet]') IS NULL
     CREATE TABLE [nmrdet] (
-        [nmd_report] varchar(max) NULL DEFAULT '',
-        [nmd_row] varchar(max) NULL DEFAULT '',
-        [nmd_col] varchar(max) NULL DEFAULT '',
-        [nmd_con] varchar(max) NULL DEFAULT '',
-        [nmd_al] varchar(max) NULL DEFAULT '',
-        [nmd_fmt] varchar(max) NULL DEFAULT '',
-        [nmd_print] varchar(max) NULL DEFAULT '',
-        [nmd_commnt] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [nmd_report] nvarchar(max) NULL DEFAULT '',
+        [nmd_row] nvarchar(max) NULL DEFAULT '',
+        [nmd_col] nvarchar(max) NULL DEFAULT '',
+        [nmd_con] nvarchar(max) NULL DEFAULT '',
+        [nmd_al] nvarchar(max) NULL DEFAULT '',
+        [nmd_fmt] nvarchar(max) NULL DEFAULT '',
+        [nmd_print] nvarchar(max) NULL DEFAULT '',
+        [nmd_commnt] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_nmrdet] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

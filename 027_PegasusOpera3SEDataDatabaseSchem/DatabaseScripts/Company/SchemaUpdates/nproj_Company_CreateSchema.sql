@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Cq+deAS03AqoJUjhHPrXBCWXU5M' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '9BC0LDp+VKRGjhP/TSk7sH4pqpo' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nproj]') IS NULL
     CREATE TABLE [nproj] (
-        [nr_desc] varchar(max) NULL DEFAULT '',
-        [nr_project] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [nr_desc] nvarchar(max) NULL DEFAULT '',
+        [nr_project] nvarchar(max) NULL DEFAULT '',
         [nr_crbudg] bit NOT NULL DEFAULT 0,
-        [nr_extcode] varchar(max) NULL DEFAULT '',
+        [nr_extcode] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_nproj] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '3CVkG/9VQ27hBpx0lzJ6UKQH2VM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'ukNbwQqHZwmb2MKh0Lj32wJjs9Q' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nrpkey]') IS NULL
     CREATE TABLE [nrpkey] (
-        [nr_key] varchar(max) NULL DEFAULT '',
-        [nr_code] varchar(max) NULL DEFAULT '',
-        [nr_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [nr_key] nvarchar(max) NULL DEFAULT '',
+        [nr_code] nvarchar(max) NULL DEFAULT '',
+        [nr_desc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_nrpkey] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

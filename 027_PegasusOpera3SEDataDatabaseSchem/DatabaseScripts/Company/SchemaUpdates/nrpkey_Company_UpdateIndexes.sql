@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '3CVkG/9VQ27hBpx0lzJ6UKQH2VM' 
+SET @version = 'ukNbwQqHZwmb2MKh0Lj32wJjs9Q' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'nrpkey'

@@ -4,18 +4,19 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'h11+bHHXiGdl17QMfh/2NGH9+z4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Gxk68qAITORfqP7JotNz0fnVvXU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nsubt]') IS NULL
     CREATE TABLE [nsubt] (
-        [ns_subt] varchar(max) NULL DEFAULT '',
-        [ns_desc] varchar(max) NULL DEFAULT '',
-        [ns_type] varchar(max) NULL DEFAULT '',
-        [ns_balance] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [ns_subt] nvarchar(max) NULL DEFAULT '',
+        [ns_desc] nvarchar(max) NULL DEFAULT '',
+        [ns_type] nvarchar(max) NULL DEFAULT '',
+        [ns_balance] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_nsubt_ntype_nominaltype_nt_type] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
+        [_fk_company_nsubt_ntype_nominaltype_nt_type] nvarchar(max) NULL DEFAULT '',
+        [_fk_company_nsubt_ntype_nominaltype_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_nsubt] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

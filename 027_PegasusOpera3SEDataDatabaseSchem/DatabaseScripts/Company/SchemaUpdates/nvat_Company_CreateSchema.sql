@@ -4,28 +4,28 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'GPcJYcaZgAwLMxUhIylszEcUwcA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '7p/AhK/L4V8bpDpczZIdnbSOF/0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nvat]') IS NULL
     CREATE TABLE [nvat] (
-        [nv_acnt] varchar(max) NULL DEFAULT '',
-        [nv_cntr] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [nv_acnt] nvarchar(max) NULL DEFAULT '',
+        [nv_cntr] nvarchar(max) NULL DEFAULT '',
         [nv_date] datetime NULL,
         [nv_crdate] datetime NULL,
         [nv_taxdate] datetime NULL,
-        [nv_ref] varchar(max) NULL DEFAULT '',
-        [nv_type] varchar(max) NULL DEFAULT '',
+        [nv_ref] nvarchar(max) NULL DEFAULT '',
+        [nv_type] nvarchar(max) NULL DEFAULT '',
         [nv_advance] bit NOT NULL DEFAULT 0,
-        [nv_value] numeric(20,6) NOT NULL DEFAULT 0,
-        [nv_vatval] numeric(20,6) NOT NULL DEFAULT 0,
-        [nv_vatctry] varchar(max) NULL DEFAULT '',
-        [nv_vattype] varchar(max) NULL DEFAULT '',
-        [nv_vatcode] varchar(max) NULL DEFAULT '',
-        [nv_vatrate] numeric(20,6) NOT NULL DEFAULT 0,
-        [nv_comment] varchar(max) NULL DEFAULT '',
+        [nv_value] decimal(18,2) NOT NULL DEFAULT 0,
+        [nv_vatval] decimal(18,2) NOT NULL DEFAULT 0,
+        [nv_vatctry] nvarchar(max) NULL DEFAULT '',
+        [nv_vattype] nvarchar(max) NULL DEFAULT '',
+        [nv_vatcode] nvarchar(max) NULL DEFAULT '',
+        [nv_vatrate] decimal(18,2) NOT NULL DEFAULT 0,
+        [nv_comment] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_nvat] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,23 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '9dvDQgdQC937CeoHBRuLnpx5Ldw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '3bNDHxjmZivu9l04XjyKNO33zHA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[nview]') IS NULL
     CREATE TABLE [nview] (
-        [nv_code] varchar(max) NULL DEFAULT '',
-        [nv_name] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [nv_code] nvarchar(max) NULL DEFAULT '',
+        [nv_name] nvarchar(max) NULL DEFAULT '',
         [nv_sysview] bit NOT NULL DEFAULT 0,
-        [nv_lvl1] varchar(max) NULL DEFAULT '',
-        [nv_lvl2] varchar(max) NULL DEFAULT '',
-        [nv_lvl3] varchar(max) NULL DEFAULT '',
-        [nv_lvl4] varchar(max) NULL DEFAULT '',
-        [nv_lvl5] varchar(max) NULL DEFAULT '',
-        [nv_lvl6] varchar(max) NULL DEFAULT '',
+        [nv_lvl1] nvarchar(max) NULL DEFAULT '',
+        [nv_lvl2] nvarchar(max) NULL DEFAULT '',
+        [nv_lvl3] nvarchar(max) NULL DEFAULT '',
+        [nv_lvl4] nvarchar(max) NULL DEFAULT '',
+        [nv_lvl5] nvarchar(max) NULL DEFAULT '',
+        [nv_lvl6] nvarchar(max) NULL DEFAULT '',
         [nv_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_nview] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

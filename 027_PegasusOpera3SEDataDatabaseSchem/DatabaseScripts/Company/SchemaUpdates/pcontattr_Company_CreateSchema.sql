@@ -4,15 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '8SnLnTvq3Mkkcl2DjvNqpGghQzA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '0SKefng+g40rBqEryWjGEvvksTw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pcontattr]') IS NULL
     CREATE TABLE [pcontattr] (
-        [ca_code] varchar(max) NULL DEFAULT '',
-        [ca_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ca_code] nvarchar(max) NULL DEFAULT '',
+        [ca_desc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_pcontattr] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

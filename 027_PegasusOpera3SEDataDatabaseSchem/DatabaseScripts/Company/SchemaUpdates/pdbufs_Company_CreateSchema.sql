@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'b2/+FX111dgMR3pkVWQxdbhJ1RU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'QleERfTc5/e1Q31/zqO72c+PiBA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pdbufs]') IS NULL
     CREATE TABLE [pdbufs] (
-        [db_chart] varchar(max) NULL DEFAULT '',
-        [db_field] varchar(max) NULL DEFAULT '',
-        [db_user] varchar(max) NULL DEFAULT '',
-        [db_choices] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [db_chart] nvarchar(max) NULL DEFAULT '',
+        [db_field] nvarchar(max) NULL DEFAULT '',
+        [db_user] nvarchar(max) NULL DEFAULT '',
+        [db_choices] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_pdbufs] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

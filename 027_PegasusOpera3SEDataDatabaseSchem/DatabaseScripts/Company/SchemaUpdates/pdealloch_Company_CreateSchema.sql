@@ -4,23 +4,24 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'nuvebfE+VvTZvzp7/QUnJS1Mn3I' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'V4MHaiMiuZg/PnRB+vN+nwAaG/o' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pdealloch]') IS NULL
     CREATE TABLE [pdealloch] (
-        [pf_account] varchar(max) NULL DEFAULT '',
-        [pf_payflag] numeric(20,6) NOT NULL DEFAULT 0,
-        [pf_pnbal1] numeric(20,6) NOT NULL DEFAULT 0,
-        [pf_pnbal2] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [pf_account] nvarchar(max) NULL DEFAULT '',
+        [pf_payflag] decimal(18,2) NOT NULL DEFAULT 0,
+        [pf_pnbal1] decimal(18,2) NOT NULL DEFAULT 0,
+        [pf_pnbal2] decimal(18,2) NOT NULL DEFAULT 0,
         [pf_aldate] datetime NULL,
         [pf_remove] bit NOT NULL DEFAULT 0,
-        [pf_comment] varchar(max) NULL DEFAULT '',
+        [pf_comment] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_pdealloch_pname_purchaseaccountspl_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_pdealloch] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

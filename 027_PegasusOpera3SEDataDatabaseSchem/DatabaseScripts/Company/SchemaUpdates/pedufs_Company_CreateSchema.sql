@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'REU1zNRjb1f8qeFgDRpJnhrK8gU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '/Tq65XPYLU1234NSHQo5270luao' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pedufs]') IS NULL
     CREATE TABLE [pedufs] (
-        [chart] varchar(max) NULL DEFAULT '',
-        [choices] int NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [chart] nvarchar(max) NULL DEFAULT '',
+        [field] nvarchar(max) NULL DEFAULT '',
+        [user] nvarchar(max) NULL DEFAULT '',
+        [choices] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [field] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [user] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_pedufs] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,30 +4,31 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'iFCnF7Av/Ofkini8CdPWZXRxe3w' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'owJuHZ5Ee2J72BnpBaUAkeZ7sUQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[phist]') IS NULL
     CREATE TABLE [phist] (
-        [pi_account] varchar(max) NULL DEFAULT '',
-        [pi_age] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [pi_account] nvarchar(max) NULL DEFAULT '',
+        [pi_age] decimal(18,2) NOT NULL DEFAULT 0,
         [pi_pedate] datetime NULL,
-        [pi_perdays] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_turn] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_vat] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_cash] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_adjamt] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_outbal] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_ordbal] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_avgdays] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_current] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_period1] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_period2] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_period3] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_period4] numeric(20,6) NOT NULL DEFAULT 0,
-        [pi_period5] numeric(20,6) NOT NULL DEFAULT 0,
+        [pi_perdays] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_turn] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_vat] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_cash] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_adjamt] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_outbal] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_ordbal] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_avgdays] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_current] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_period1] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_period2] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_period3] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_period4] decimal(18,2) NOT NULL DEFAULT 0,
+        [pi_period5] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_phist_pname_purchaseaccountspl_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_phist] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,23 +4,24 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'xTKOZzrPRLCm7AAG0rercpRntqk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'pSpGIdkKJKBEbAArBfBfZcbiRkw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pmatch]') IS NULL
     CREATE TABLE [pmatch] (
-        [pm_plref] varchar(max) NULL DEFAULT '',
-        [pm_plline] numeric(20,6) NOT NULL DEFAULT 0,
-        [pm_dcref] varchar(max) NULL DEFAULT '',
-        [pm_dcline] numeric(20,6) NOT NULL DEFAULT 0,
-        [pm_qty] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [pm_plref] nvarchar(max) NULL DEFAULT '',
+        [pm_plline] decimal(18,2) NOT NULL DEFAULT 0,
+        [pm_dcref] nvarchar(max) NULL DEFAULT '',
+        [pm_dcline] decimal(18,2) NOT NULL DEFAULT 0,
+        [pm_qty] decimal(18,2) NOT NULL DEFAULT 0,
         [pm_posted] bit NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
         [_fk_company_pmatch_doline_poporderline_id] int NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_pmatch_phead_purchasepirheader_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_pmatch] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

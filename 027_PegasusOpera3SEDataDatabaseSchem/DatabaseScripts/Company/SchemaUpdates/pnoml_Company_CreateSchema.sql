@@ -4,33 +4,33 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '0nsbQbESOmUjs0WRhOc4UAqdKco' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '1q22s7q8IyV1WIlf2OmPm25LNcg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pnoml]') IS NULL
     CREATE TABLE [pnoml] (
-        [px_nacnt] varchar(max) NULL DEFAULT '',
-        [px_ncntr] varchar(max) NULL DEFAULT '',
-        [px_type] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [px_nacnt] nvarchar(max) NULL DEFAULT '',
+        [px_ncntr] nvarchar(max) NULL DEFAULT '',
+        [px_type] nvarchar(max) NULL DEFAULT '',
         [px_date] datetime NULL,
-        [px_value] numeric(20,6) NOT NULL DEFAULT 0,
-        [px_tref] varchar(max) NULL DEFAULT '',
-        [px_comment] varchar(max) NULL DEFAULT '',
-        [px_done] varchar(max) NULL DEFAULT '',
-        [px_fcurr] varchar(max) NULL DEFAULT '',
-        [px_fvalue] numeric(20,6) NOT NULL DEFAULT 0,
-        [px_fcrate] numeric(20,6) NOT NULL DEFAULT 0,
+        [px_value] decimal(18,2) NOT NULL DEFAULT 0,
+        [px_tref] nvarchar(max) NULL DEFAULT '',
+        [px_comment] nvarchar(max) NULL DEFAULT '',
+        [px_done] nvarchar(max) NULL DEFAULT '',
+        [px_fcurr] nvarchar(max) NULL DEFAULT '',
+        [px_fvalue] decimal(18,2) NOT NULL DEFAULT 0,
+        [px_fcrate] decimal(17,6) NOT NULL DEFAULT 0,
         [px_fcmult] bit NOT NULL DEFAULT 0,
-        [px_fcdec] numeric(20,6) NOT NULL DEFAULT 0,
-        [px_srcco] varchar(max) NULL DEFAULT '',
-        [px_unique] varchar(max) NULL DEFAULT '',
-        [px_cdesc] varchar(max) NULL DEFAULT '',
-        [px_project] varchar(max) NULL DEFAULT '',
-        [px_job] varchar(max) NULL DEFAULT '',
-        [px_jrnl] numeric(20,6) NOT NULL DEFAULT 0,
+        [px_fcdec] decimal(18,2) NOT NULL DEFAULT 0,
+        [px_srcco] nvarchar(max) NULL DEFAULT '',
+        [px_unique] nvarchar(max) NULL DEFAULT '',
+        [px_cdesc] nvarchar(max) NULL DEFAULT '',
+        [px_project] nvarchar(max) NULL DEFAULT '',
+        [px_job] nvarchar(max) NULL DEFAULT '',
+        [px_jrnl] decimal(18,2) NOT NULL DEFAULT 0,
         [px_nlpdate] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_pnoml] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '8Jd7jcyn47HIBTvQMMUuOnXTzC8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'TMaidVuxu2VyXKXjzBN1JhYUT7w' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ppurch]') IS NULL
     CREATE TABLE [ppurch] (
+        [id] int NOT NULL,
+        [pp_acode] nvarchar(max) NULL DEFAULT '',
+        [pp_adesc] nvarchar(max) NULL DEFAULT '',
+        [pp_nominal] nvarchar(max) NULL DEFAULT '',
+        [pp_vatcode] nvarchar(max) NULL DEFAULT '',
+        [pp_qtyind] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
-        [pp_acode] varchar(max) NULL DEFAULT '',
-        [pp_adesc] varchar(max) NULL DEFAULT '',
-        [pp_nominal] varchar(max) NULL DEFAULT '',
-        [pp_qtyind] varchar(max) NULL DEFAULT '',
-        [pp_vatcode] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_ppurch] PRIMARY KEY ([id])
     )

@@ -4,14 +4,14 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '9zw5wdEtiRivxIGnfxSx+jECSlA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '8f/Ub4Llki9EOlrHCgN5kA7purs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[preasn]') IS NULL
     CREATE TABLE [preasn] (
+        [id] int NOT NULL,
+        [po_code] nvarchar(max) NULL DEFAULT '',
+        [po_desc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
-        [po_code] varchar(max) NULL DEFAULT '',
-        [po_desc] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_preasn] PRIMARY KEY ([id])
     )

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'jJB1tI0h+/67mtnwo1irymgyiuc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '+cCyficr1TNn2klWhD6CzJznY0s' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'ptran'

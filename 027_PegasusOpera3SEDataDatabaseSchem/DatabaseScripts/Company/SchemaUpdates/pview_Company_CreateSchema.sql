@@ -4,23 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'jqs7nHnUftYf9O1h8iycHEU2oDs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '/ngYwFlxxu2mcuFUIUEsZNOnsoA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[pview]') IS NULL
     CREATE TABLE [pview] (
-        [pv_code] varchar(max) NULL DEFAULT '',
-        [pv_name] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [pv_code] nvarchar(max) NULL DEFAULT '',
+        [pv_name] nvarchar(max) NULL DEFAULT '',
         [pv_sysview] bit NOT NULL DEFAULT 0,
-        [pv_lvl1] varchar(max) NULL DEFAULT '',
-        [pv_lvl2] varchar(max) NULL DEFAULT '',
-        [pv_lvl3] varchar(max) NULL DEFAULT '',
-        [pv_lvl4] varchar(max) NULL DEFAULT '',
-        [pv_lvl5] varchar(max) NULL DEFAULT '',
-        [pv_lvl6] varchar(max) NULL DEFAULT '',
+        [pv_lvl1] nvarchar(max) NULL DEFAULT '',
+        [pv_lvl2] nvarchar(max) NULL DEFAULT '',
+        [pv_lvl3] nvarchar(max) NULL DEFAULT '',
+        [pv_lvl4] nvarchar(max) NULL DEFAULT '',
+        [pv_lvl5] nvarchar(max) NULL DEFAULT '',
+        [pv_lvl6] nvarchar(max) NULL DEFAULT '',
         [pv_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_pview] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,23 +4,24 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'mrOLj9LZQkppmOFLzVc60JxgBKs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'lEX2rwwuhCm0d4DMIM0VOVY7pRY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sdealloch]') IS NULL
     CREATE TABLE [sdealloch] (
-        [sf_account] varchar(max) NULL DEFAULT '',
-        [sf_payflag] numeric(20,6) NOT NULL DEFAULT 0,
-        [sf_snbal1] numeric(20,6) NOT NULL DEFAULT 0,
-        [sf_snbal2] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [sf_account] nvarchar(max) NULL DEFAULT '',
+        [sf_payflag] decimal(18,2) NOT NULL DEFAULT 0,
+        [sf_snbal1] decimal(18,2) NOT NULL DEFAULT 0,
+        [sf_snbal2] decimal(18,2) NOT NULL DEFAULT 0,
         [sf_aldate] datetime NULL,
         [sf_remove] bit NOT NULL DEFAULT 0,
-        [sf_comment] varchar(max) NULL DEFAULT '',
+        [sf_comment] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_sdealloch_sname_salesaccountssl_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_sdealloch] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,30 +4,31 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'fzAoNyRhuR9ZzUWqWkyBHJKnJzM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '0acHBvPJMZJAHHfxhxTE5k/LIMw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[shist]') IS NULL
     CREATE TABLE [shist] (
-        [si_account] varchar(max) NULL DEFAULT '',
-        [si_age] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [si_account] nvarchar(max) NULL DEFAULT '',
+        [si_age] decimal(18,2) NOT NULL DEFAULT 0,
         [si_pedate] datetime NULL,
-        [si_perdays] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_turn] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_vat] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_cash] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_adjamt] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_outbal] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_ordbal] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_avgdays] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_current] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_period1] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_period2] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_period3] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_period4] numeric(20,6) NOT NULL DEFAULT 0,
-        [si_period5] numeric(20,6) NOT NULL DEFAULT 0,
+        [si_perdays] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_turn] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_vat] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_cash] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_adjamt] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_outbal] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_ordbal] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_avgdays] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_current] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_period1] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_period2] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_period3] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_period4] decimal(18,2) NOT NULL DEFAULT 0,
+        [si_period5] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_shist_sname_salesaccountssl_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_shist] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,26 +4,27 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Q3pz2YKb8nWaybgb40otHgXlsdU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Hc5eE/NOCTgJaq1EVz63dsod+go' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sladlett]') IS NULL
     CREATE TABLE [sladlett] (
-        [sb_account] varchar(max) NULL DEFAULT '',
-        [sb_level] numeric(20,6) NOT NULL DEFAULT 0,
-        [sb_type] varchar(max) NULL DEFAULT '',
-        [sb_letter] varchar(max) NULL DEFAULT '',
-        [sb_emlcov] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [sb_account] nvarchar(max) NULL DEFAULT '',
+        [sb_level] decimal(18,2) NOT NULL DEFAULT 0,
+        [sb_type] nvarchar(max) NULL DEFAULT '',
+        [sb_letter] nvarchar(max) NULL DEFAULT '',
+        [sb_emlcov] nvarchar(max) NULL DEFAULT '',
         [sb_lastused] datetime NULL,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [sb_emlsub] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [sb_emlsub] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_sladlett_sname_salesaccountssl_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_sladlett] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,31 +4,31 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'AK6/pMVI3pduYzi9dnYNeKpe340' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '+LrIk8N0HASqDtDZJODv4DVnCuI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sladlopts]') IS NULL
     CREATE TABLE [sladlopts] (
+        [id] int NOT NULL,
         [so_useadl] bit NOT NULL DEFAULT 0,
-        [so_levels] numeric(20,6) NOT NULL DEFAULT 0,
-        [so_frequency] varchar(max) NULL DEFAULT '',
+        [so_levels] decimal(18,2) NOT NULL DEFAULT 0,
+        [so_frequency] nvarchar(max) NULL DEFAULT '',
         [so_resetlev] bit NOT NULL DEFAULT 0,
         [so_adlactive] bit NOT NULL DEFAULT 0,
         [so_emcovl] bit NOT NULL DEFAULT 0,
-        [so_dldays1] numeric(20,6) NOT NULL DEFAULT 0,
-        [so_dldays2] numeric(20,6) NOT NULL DEFAULT 0,
-        [so_dldays3] numeric(20,6) NOT NULL DEFAULT 0,
-        [so_dldays4] numeric(20,6) NOT NULL DEFAULT 0,
-        [so_dldays5] numeric(20,6) NOT NULL DEFAULT 0,
-        [so_dldays6] numeric(20,6) NOT NULL DEFAULT 0,
-        [so_dldays7] numeric(20,6) NOT NULL DEFAULT 0,
-        [so_dldays8] numeric(20,6) NOT NULL DEFAULT 0,
-        [so_dldays9] numeric(20,6) NOT NULL DEFAULT 0,
+        [so_dldays1] decimal(18,2) NOT NULL DEFAULT 0,
+        [so_dldays2] decimal(18,2) NOT NULL DEFAULT 0,
+        [so_dldays3] decimal(18,2) NOT NULL DEFAULT 0,
+        [so_dldays4] decimal(18,2) NOT NULL DEFAULT 0,
+        [so_dldays5] decimal(18,2) NOT NULL DEFAULT 0,
+        [so_dldays6] decimal(18,2) NOT NULL DEFAULT 0,
+        [so_dldays7] decimal(18,2) NOT NULL DEFAULT 0,
+        [so_dldays8] decimal(18,2) NOT NULL DEFAULT 0,
+        [so_dldays9] decimal(18,2) NOT NULL DEFAULT 0,
         [so_adldirty] bit NOT NULL DEFAULT 0,
-        [so_mindebt] numeric(20,6) NOT NULL DEFAULT 0,
+        [so_mindebt] decimal(18,2) NOT NULL DEFAULT 0,
         [so_genrlev] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_sladlopts] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

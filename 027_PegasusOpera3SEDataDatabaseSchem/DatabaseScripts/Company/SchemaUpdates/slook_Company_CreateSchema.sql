@@ -4,17 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'ku9DbxlQHwnnWWm2tQwgIai70v8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '4iLU4WnvWz3kGy8wnlpP7IWsPXA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[slook]') IS NULL
     CREATE TABLE [slook] (
-        [lk_type] varchar(max) NULL DEFAULT '',
-        [lk_code] varchar(max) NULL DEFAULT '',
-        [lk_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [lk_type] nvarchar(max) NULL DEFAULT '',
+        [lk_code] nvarchar(max) NULL DEFAULT '',
+        [lk_desc] nvarchar(max) NULL DEFAULT '',
         [lk_resv] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_slook] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,33 +4,33 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'skDwuBjyamQZqsmt0nYnCbcBQy0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'QQbuKD8W7UTC+ZRZFLHTsq+Hduw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[snoml]') IS NULL
     CREATE TABLE [snoml] (
+        [id] int NOT NULL,
+        [sx_nacnt] nvarchar(max) NULL DEFAULT '',
+        [sx_ncntr] nvarchar(max) NULL DEFAULT '',
+        [sx_type] nvarchar(max) NULL DEFAULT '',
+        [sx_date] datetime NULL,
+        [sx_value] decimal(18,2) NOT NULL DEFAULT 0,
+        [sx_tref] nvarchar(max) NULL DEFAULT '',
+        [sx_comment] nvarchar(max) NULL DEFAULT '',
+        [sx_done] nvarchar(max) NULL DEFAULT '',
+        [sx_fcurr] nvarchar(max) NULL DEFAULT '',
+        [sx_fvalue] decimal(18,2) NOT NULL DEFAULT 0,
+        [sx_fcrate] decimal(17,6) NOT NULL DEFAULT 0,
+        [sx_fcmult] bit NOT NULL DEFAULT 0,
+        [sx_fcdec] decimal(18,2) NOT NULL DEFAULT 0,
+        [sx_srcco] nvarchar(max) NULL DEFAULT '',
+        [sx_cdesc] nvarchar(max) NULL DEFAULT '',
+        [sx_project] nvarchar(max) NULL DEFAULT '',
+        [sx_job] nvarchar(max) NULL DEFAULT '',
+        [sx_unique] nvarchar(max) NULL DEFAULT '',
+        [sx_jrnl] decimal(18,2) NOT NULL DEFAULT 0,
+        [sx_nlpdate] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [sx_cdesc] varchar(max) NULL DEFAULT '',
-        [sx_comment] varchar(max) NULL DEFAULT '',
-        [sx_date] datetime NULL,
-        [sx_fcdec] smallint NOT NULL DEFAULT 0,
-        [sx_fcmult] varchar(max) NULL DEFAULT '',
-        [sx_fcrate] smallint NOT NULL DEFAULT 0,
-        [sx_fcurr] varchar(max) NULL DEFAULT '',
-        [sx_fvalue] smallint NOT NULL DEFAULT 0,
-        [sx_job] varchar(max) NULL DEFAULT '',
-        [sx_jrnl] smallint NOT NULL DEFAULT 0,
-        [sx_nacnt] varchar(max) NULL DEFAULT '',
-        [sx_ncntr] varchar(max) NULL DEFAULT '',
-        [sx_nlpdate] datetime NULL,
-        [sx_project] varchar(max) NULL DEFAULT '',
-        [sx_srcco] varchar(max) NULL DEFAULT '',
-        [sx_tref] varchar(max) NULL DEFAULT '',
-        [sx_unique] varchar(max) NULL DEFAULT '',
-        [sx_value] smallint NOT NULL DEFAULT 0,
-        [sx_done] varchar(max) NULL DEFAULT '',
-        [sx_type] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_snoml] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,15 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'bObQ5CTjVaJembLVK+KnhbIapXY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'OYWJ41BR732muyYeCQHMKpQy54w' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sreasn]') IS NULL
     CREATE TABLE [sreasn] (
-        [so_code] varchar(max) NULL DEFAULT '',
-        [so_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [so_code] nvarchar(max) NULL DEFAULT '',
+        [so_desc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_sreasn] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,19 +4,19 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Hqz7gkrq28mJIWoM+jogKhYfcYg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'em446NkKPRADsU8eKkj+stS5no0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ssale]') IS NULL
     CREATE TABLE [ssale] (
-        [ss_acode] varchar(max) NULL DEFAULT '',
-        [ss_adesc] varchar(max) NULL DEFAULT '',
-        [ss_nominal] varchar(max) NULL DEFAULT '',
-        [ss_vatcode] varchar(max) NULL DEFAULT '',
-        [ss_qtyind] varchar(max) NULL DEFAULT '',
-        [ss_costind] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ss_acode] nvarchar(max) NULL DEFAULT '',
+        [ss_adesc] nvarchar(max) NULL DEFAULT '',
+        [ss_nominal] nvarchar(max) NULL DEFAULT '',
+        [ss_vatcode] nvarchar(max) NULL DEFAULT '',
+        [ss_qtyind] nvarchar(max) NULL DEFAULT '',
+        [ss_costind] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_ssale] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,23 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'tO40KjXGdmhrriN8Ea69ZuTWgyc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'JqK43O0L0XowG8SlX8DeQXrdZi4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sview]') IS NULL
     CREATE TABLE [sview] (
-        [sv_code] varchar(max) NULL DEFAULT '',
-        [sv_name] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [sv_code] nvarchar(max) NULL DEFAULT '',
+        [sv_name] nvarchar(max) NULL DEFAULT '',
         [sv_sysview] bit NOT NULL DEFAULT 0,
-        [sv_lvl1] varchar(max) NULL DEFAULT '',
-        [sv_lvl2] varchar(max) NULL DEFAULT '',
-        [sv_lvl3] varchar(max) NULL DEFAULT '',
-        [sv_lvl4] varchar(max) NULL DEFAULT '',
-        [sv_lvl5] varchar(max) NULL DEFAULT '',
-        [sv_lvl6] varchar(max) NULL DEFAULT '',
+        [sv_lvl1] nvarchar(max) NULL DEFAULT '',
+        [sv_lvl2] nvarchar(max) NULL DEFAULT '',
+        [sv_lvl3] nvarchar(max) NULL DEFAULT '',
+        [sv_lvl4] nvarchar(max) NULL DEFAULT '',
+        [sv_lvl5] nvarchar(max) NULL DEFAULT '',
+        [sv_lvl6] nvarchar(max) NULL DEFAULT '',
         [sv_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_sview] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Qoq7iF4Pp0ASSzpL1r5mjr/0SPI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'FxjJO1TWQ53yFYppR/iugj0l+eM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[swxsgrp]') IS NULL
     CREATE TABLE [swxsgrp] (
-        [sz_group] varchar(max) NULL DEFAULT '',
-        [sz_desc] varchar(max) NULL DEFAULT '',
-        [pwxid] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [sz_group] nvarchar(max) NULL DEFAULT '',
+        [sz_desc] nvarchar(max) NULL DEFAULT '',
+        [pwxid] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_swxsgrp] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Qoq7iF4Pp0ASSzpL1r5mjr/0SPI' 
+SET @version = 'FxjJO1TWQ53yFYppR/iugj0l+eM' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'swxsgrp'

@@ -4,25 +4,25 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'IgkH31GPatE58QfIztva+t1OprU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'kT4WHKs890QqIXl5dKcKmjkGrxw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[vcntry]') IS NULL
     CREATE TABLE [vcntry] (
-        [datecreated] datetime NULL,
-        [datemodified] datetime NULL,
         [id] int NOT NULL,
-        [state] smallint NOT NULL DEFAULT 0,
-        [vt_after] bit NOT NULL DEFAULT 0,
-        [vt_altctry] varchar(max) NULL DEFAULT '',
-        [vt_basecur] varchar(max) NULL DEFAULT '',
-        [vt_country] varchar(max) NULL DEFAULT '',
-        [vt_desc] varchar(max) NULL DEFAULT '',
+        [vt_country] nvarchar(max) NULL DEFAULT '',
+        [vt_altctry] nvarchar(max) NULL DEFAULT '',
+        [vt_numctry] nvarchar(max) NULL DEFAULT '',
+        [vt_desc] nvarchar(max) NULL DEFAULT '',
         [vt_home] bit NOT NULL DEFAULT 0,
         [vt_member] bit NOT NULL DEFAULT 0,
-        [vt_numctry] varchar(max) NULL DEFAULT '',
-        [vt_plcurr] varchar(max) NULL DEFAULT '',
-        [vt_slcurr] varchar(max) NULL DEFAULT '',
-        [vt_taxdesc] varchar(max) NULL DEFAULT '',
         [vt_vatregd] bit NOT NULL DEFAULT 0,
+        [vt_after] bit NOT NULL DEFAULT 0,
+        [vt_basecur] nvarchar(max) NULL DEFAULT '',
+        [vt_slcurr] nvarchar(max) NULL DEFAULT '',
+        [vt_plcurr] nvarchar(max) NULL DEFAULT '',
+        [vt_taxdesc] nvarchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_vcntry] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,20 +4,20 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'zvre6wUAgSNUvIK0liSv58Upajk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Em0jW4X/QyfIAYf6aPpZNxlnM84' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[vcomm]') IS NULL
     CREATE TABLE [vcomm] (
+        [id] int NOT NULL,
+        [vc_commod] nvarchar(max) NULL DEFAULT '',
+        [vc_desc] nvarchar(max) NULL DEFAULT '',
+        [vc_2ndqty] nvarchar(max) NULL DEFAULT '',
+        [vc_key1] nvarchar(max) NULL DEFAULT '',
+        [vc_key2] nvarchar(max) NULL DEFAULT '',
+        [vc_key3] nvarchar(max) NULL DEFAULT '',
+        [vc_key4] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [vc_2ndqty] varchar(max) NULL DEFAULT '',
-        [vc_commod] varchar(max) NULL DEFAULT '',
-        [vc_desc] varchar(max) NULL DEFAULT '',
-        [vc_key1] varchar(max) NULL DEFAULT '',
-        [vc_key2] varchar(max) NULL DEFAULT '',
-        [vc_key3] varchar(max) NULL DEFAULT '',
-        [vc_key4] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_vcomm] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

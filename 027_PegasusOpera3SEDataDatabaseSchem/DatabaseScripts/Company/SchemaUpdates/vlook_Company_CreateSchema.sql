@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'dhunZcPQRjaaQm85mniE+i0b6aA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'DSQLrpzi+WN8HC+yGIMyra8dd9E' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[vlook]') IS NULL
     CREATE TABLE [vlook] (
-        [lk_type] varchar(max) NULL DEFAULT '',
-        [lk_code] varchar(max) NULL DEFAULT '',
-        [lk_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [lk_type] nvarchar(max) NULL DEFAULT '',
+        [lk_code] nvarchar(max) NULL DEFAULT '',
+        [lk_desc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_vlook] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

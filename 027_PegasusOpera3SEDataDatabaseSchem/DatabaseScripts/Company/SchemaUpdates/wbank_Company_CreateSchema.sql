@@ -4,24 +4,24 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'c1/3r9Yu/1IfepAq/haseb6W9Ks' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'KHkQmn+MJMTLmV/MMtbTKcYZjzU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wbank]') IS NULL
     CREATE TABLE [wbank] (
-        [wk_bksort] varchar(max) NULL DEFAULT '',
-        [wk_bkname] varchar(max) NULL DEFAULT '',
-        [wk_bkbrch] varchar(max) NULL DEFAULT '',
-        [wk_addrs1] varchar(max) NULL DEFAULT '',
-        [wk_addrs2] varchar(max) NULL DEFAULT '',
-        [wk_addrs3] varchar(max) NULL DEFAULT '',
-        [wk_addrs4] varchar(max) NULL DEFAULT '',
-        [wk_addrs5] varchar(max) NULL DEFAULT '',
-        [wk_pcode] varchar(max) NULL DEFAULT '',
-        [wk_telno] varchar(max) NULL DEFAULT '',
-        [wk_contact] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wk_bksort] nvarchar(max) NULL DEFAULT '',
+        [wk_bkname] nvarchar(max) NULL DEFAULT '',
+        [wk_bkbrch] nvarchar(max) NULL DEFAULT '',
+        [wk_addrs1] nvarchar(max) NULL DEFAULT '',
+        [wk_addrs2] nvarchar(max) NULL DEFAULT '',
+        [wk_addrs3] nvarchar(max) NULL DEFAULT '',
+        [wk_addrs4] nvarchar(max) NULL DEFAULT '',
+        [wk_addrs5] nvarchar(max) NULL DEFAULT '',
+        [wk_pcode] nvarchar(max) NULL DEFAULT '',
+        [wk_telno] nvarchar(max) NULL DEFAULT '',
+        [wk_contact] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wbank] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

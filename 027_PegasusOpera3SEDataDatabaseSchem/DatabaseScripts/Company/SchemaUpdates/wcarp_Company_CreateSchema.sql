@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'H1HoMrkIAR3jzsJZWUAOz3QkPlk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'pfmYYKJ3inPJibQACwM5HjmuNDg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wcarp]') IS NULL
     CREATE TABLE [wcarp] (
-        [wz_ref] varchar(max) NULL DEFAULT '',
-        [wz_text] varchar(max) NULL DEFAULT '',
-        [wz_group] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wz_ref] nvarchar(max) NULL DEFAULT '',
+        [wz_text] nvarchar(max) NULL DEFAULT '',
+        [wz_group] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wcarp] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

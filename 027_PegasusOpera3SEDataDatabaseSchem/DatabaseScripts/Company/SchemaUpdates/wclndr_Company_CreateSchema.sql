@@ -4,29 +4,29 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'dn9CWLmI/ew+G6/6Jo6qP4vCpg8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '53/Dr8ZDVDQxisrrFikFRZgHz2w' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wclndr]') IS NULL
     CREATE TABLE [wclndr] (
-        [wd_group] varchar(max) NULL DEFAULT '',
-        [wd_payfrq] varchar(max) NULL DEFAULT '',
-        [wd_taxyear] varchar(max) NULL DEFAULT '',
-        [wd_period] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [wd_group] nvarchar(max) NULL DEFAULT '',
+        [wd_payfrq] nvarchar(max) NULL DEFAULT '',
+        [wd_taxyear] nvarchar(max) NULL DEFAULT '',
+        [wd_period] decimal(18,2) NOT NULL DEFAULT 0,
         [wd_startdt] datetime NULL,
         [wd_enddt] datetime NULL,
         [wd_paydt] datetime NULL,
         [wd_updated] bit NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [wd_memo] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [wd_memo] nvarchar(max) NULL DEFAULT '',
         [wd_actpydt] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wclndr] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,27 +4,28 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'WmwP95HslrZCspMRaTfxJ1Frduk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'ESK/tppt2SvUD25RbX0RqFVhI4s' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wcontacts]') IS NULL
     CREATE TABLE [wcontacts] (
-        [wcn_ref] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wcn_ref] nvarchar(max) NULL DEFAULT '',
         [wcn_empay] bit NOT NULL DEFAULT 0,
-        [wcn_ework] varchar(max) NULL DEFAULT '',
-        [wcn_ehome] varchar(max) NULL DEFAULT '',
-        [wcn_pswrd] varchar(max) NULL DEFAULT '',
+        [wcn_ework] nvarchar(max) NULL DEFAULT '',
+        [wcn_ehome] nvarchar(max) NULL DEFAULT '',
+        [wcn_pswrd] nvarchar(max) NULL DEFAULT '',
         [wcn_wrkpay] bit NOT NULL DEFAULT 0,
         [wcn_hmepay] bit NOT NULL DEFAULT 0,
         [wcn_wrkpwd] bit NOT NULL DEFAULT 0,
         [wcn_hmepwd] bit NOT NULL DEFAULT 0,
         [wcn_cnfdte] datetime NULL,
-        [pwxid] varchar(max) NULL DEFAULT '',
+        [pwxid] nvarchar(max) NULL DEFAULT '',
         [wcn_pencom] bit NOT NULL DEFAULT 0,
         [wcn_wrkpen] bit NOT NULL DEFAULT 0,
         [wcn_hmepen] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_wcontacts_wname_employee_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_wcontacts] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

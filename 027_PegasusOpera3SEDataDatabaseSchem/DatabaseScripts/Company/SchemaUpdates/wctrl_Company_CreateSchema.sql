@@ -4,19 +4,19 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '5q785QbqO8LsqDyayGxO77psM28' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'qBDQvZVvKnGp5Yl5Uc0n6wwjnrc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wctrl]') IS NULL
     CREATE TABLE [wctrl] (
+        [id] int NOT NULL,
         [wu_calc] bit NOT NULL DEFAULT 0,
-        [wu_bacs] numeric(20,6) NOT NULL DEFAULT 0,
-        [wu_bobs] numeric(20,6) NOT NULL DEFAULT 0,
-        [wu_nominal] numeric(20,6) NOT NULL DEFAULT 0,
-        [wu_group] varchar(max) NULL DEFAULT '',
+        [wu_bacs] decimal(18,2) NOT NULL DEFAULT 0,
+        [wu_bobs] decimal(18,2) NOT NULL DEFAULT 0,
+        [wu_nominal] decimal(18,2) NOT NULL DEFAULT 0,
+        [wu_group] nvarchar(max) NULL DEFAULT '',
         [wu_cbtrans] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wctrl] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

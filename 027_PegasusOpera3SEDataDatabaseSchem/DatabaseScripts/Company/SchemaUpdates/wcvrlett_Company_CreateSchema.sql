@@ -4,27 +4,28 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'RROHW5hYoQ/KZqJtAR7zCXrMBFE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'Wwc9pxGmkihl6Uhr6KL6WTCnzpQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wcvrlett]') IS NULL
     CREATE TABLE [wcvrlett] (
-        [wcl_ref] varchar(max) NULL DEFAULT '',
-        [wcl_group] varchar(max) NULL DEFAULT '',
-        [wcl_doctyp] varchar(max) NULL DEFAULT '',
-        [wcl_lettyp] varchar(max) NULL DEFAULT '',
-        [wcl_letter] varchar(max) NULL DEFAULT '',
-        [wcl_emlcov] varchar(max) NULL DEFAULT '',
-        [wcl_emlsub] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wcl_ref] nvarchar(max) NULL DEFAULT '',
+        [wcl_group] nvarchar(max) NULL DEFAULT '',
+        [wcl_doctyp] nvarchar(max) NULL DEFAULT '',
+        [wcl_lettyp] nvarchar(max) NULL DEFAULT '',
+        [wcl_letter] nvarchar(max) NULL DEFAULT '',
+        [wcl_emlcov] nvarchar(max) NULL DEFAULT '',
+        [wcl_emlsub] nvarchar(max) NULL DEFAULT '',
         [wcl_lstusd] datetime NULL,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_wcvrlett_wname_employee_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_wcvrlett] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

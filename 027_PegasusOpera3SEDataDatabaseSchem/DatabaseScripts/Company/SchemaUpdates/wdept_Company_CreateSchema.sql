@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'okHU0MmiAdXrZ9C3pxwfq2MzM2U' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'hj0PP6toUZVV3jpAYQP2pixLGRQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wdept]') IS NULL
     CREATE TABLE [wdept] (
-        [wa_dept] varchar(max) NULL DEFAULT '',
-        [wa_name] varchar(max) NULL DEFAULT '',
-        [wa_cntr] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wa_dept] nvarchar(max) NULL DEFAULT '',
+        [wa_name] nvarchar(max) NULL DEFAULT '',
+        [wa_cntr] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wdept] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

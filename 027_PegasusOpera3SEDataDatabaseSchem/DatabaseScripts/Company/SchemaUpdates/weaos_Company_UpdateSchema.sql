@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 's30AUQRpG0o0jput9rtEWvgPrds' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'bXnMMd3HCKvru2jvC+upyP0v3+w' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'weaos'

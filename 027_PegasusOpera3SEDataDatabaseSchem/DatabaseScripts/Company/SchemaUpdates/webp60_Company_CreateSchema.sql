@@ -4,27 +4,28 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'AYXmk9Qvl0Otvq13/ePeCKLSoFE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'pwhNSWdAXwVUci6ApTq3ICdy3z4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[webp60]') IS NULL
     CREATE TABLE [webp60] (
-        [w6_ref] varchar(max) NULL DEFAULT '',
-        [w6_year] varchar(max) NULL DEFAULT '',
-        [w6_group] varchar(max) NULL DEFAULT '',
-        [w6_p60img] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [w6_ref] nvarchar(max) NULL DEFAULT '',
+        [w6_year] nvarchar(max) NULL DEFAULT '',
+        [w6_group] nvarchar(max) NULL DEFAULT '',
+        [w6_p60img] nvarchar(max) NULL DEFAULT '',
         [w6_p60date] datetime NULL,
-        [w6_p60time] varchar(max) NULL DEFAULT '',
-        [w6_grspay] numeric(20,6) NOT NULL DEFAULT 0,
-        [w6_taxpay] numeric(20,6) NOT NULL DEFAULT 0,
-        [w6_nipay] numeric(20,6) NOT NULL DEFAULT 0,
+        [w6_p60time] nvarchar(max) NULL DEFAULT '',
+        [w6_grspay] decimal(18,2) NOT NULL DEFAULT 0,
+        [w6_taxpay] decimal(18,2) NOT NULL DEFAULT 0,
+        [w6_nipay] decimal(18,2) NOT NULL DEFAULT 0,
         [w6_webp60] bit NOT NULL DEFAULT 0,
-        [pwxid] varchar(max) NULL DEFAULT '',
+        [pwxid] nvarchar(max) NULL DEFAULT '',
         [w6_ep_pubid] int NOT NULL DEFAULT 0,
         [w6_ep_date] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_webp60_zpubhist_salescorresphistory_id] int NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_webp60_zpubhist_salescorresphistory_id] int NULL DEFAULT 0,
+        [_fk_company_webp60_wname_employee_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_webp60] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

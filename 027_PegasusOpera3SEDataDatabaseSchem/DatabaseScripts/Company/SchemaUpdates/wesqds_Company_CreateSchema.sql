@@ -4,24 +4,26 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '3yrurgXCV3IR2WXN9HAPHqdn+m8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '++xk5fGwKTcfLdl5LNc8Zwb+xY8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wesqds]') IS NULL
     CREATE TABLE [wesqds] (
-        [wq_ref] varchar(max) NULL DEFAULT '',
-        [wq_group] varchar(max) NULL DEFAULT '',
-        [wq_code] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wq_ref] nvarchar(max) NULL DEFAULT '',
+        [wq_group] nvarchar(max) NULL DEFAULT '',
+        [wq_code] nvarchar(max) NULL DEFAULT '',
         [wq_qdstdt] datetime NULL,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [wq_memo] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [wq_memo] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_wesqds_wname_employee_id] int NULL DEFAULT 0,
+        [_fk_company_wesqds_wsqdhr_sspqualifyingdaypattern_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_wesqds] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

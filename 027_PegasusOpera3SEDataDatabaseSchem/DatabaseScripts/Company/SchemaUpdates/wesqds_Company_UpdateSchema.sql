@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '3yrurgXCV3IR2WXN9HAPHqdn+m8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '++xk5fGwKTcfLdl5LNc8Zwb+xY8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wesqds'

@@ -4,25 +4,25 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'itgXYjoX4XPzdLDh/KoqkLXEzqU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '3NlUHg4sCiEwB//vJfP6ztN0vG4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wfund]') IS NULL
     CREATE TABLE [wfund] (
-        [wv_year] varchar(max) NULL DEFAULT '',
-        [wv_type] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [wv_year] nvarchar(max) NULL DEFAULT '',
+        [wv_type] decimal(18,2) NOT NULL DEFAULT 0,
         [wv_dterec] datetime NULL,
-        [wv_amount] numeric(20,6) NOT NULL DEFAULT 0,
-        [wv_ref] varchar(max) NULL DEFAULT '',
-        [wv_memo] varchar(max) NULL DEFAULT '',
+        [wv_amount] decimal(18,2) NOT NULL DEFAULT 0,
+        [wv_ref] nvarchar(max) NULL DEFAULT '',
+        [wv_memo] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wfund] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,22 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'NRRiPPeXQHe/k6U4ZpbtHTCzbhs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '8M8+BZj2U6xwLS7k/A4YXy+91Pw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wgarc]') IS NULL
     CREATE TABLE [wgarc] (
-        [wga_group] varchar(max) NULL DEFAULT '',
-        [wga_year] varchar(max) NULL DEFAULT '',
-        [wga_fnlpyp] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [wga_group] nvarchar(max) NULL DEFAULT '',
+        [wga_year] nvarchar(max) NULL DEFAULT '',
+        [wga_fnlpyp] decimal(18,2) NOT NULL DEFAULT 0,
         [wga_fnlpyd] datetime NULL,
         [wga_fnlapd] datetime NULL,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_wgarc_wgrup_payrollgroup_wg_group] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
+        [_fk_company_wgarc_wgrup_payrollgroup_wg_group] nvarchar(max) NULL DEFAULT '',
+        [_fk_company_wgarc_wgrup_payrollgroup_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_wgarc] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'NRRiPPeXQHe/k6U4ZpbtHTCzbhs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '8M8+BZj2U6xwLS7k/A4YXy+91Pw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wgarc'

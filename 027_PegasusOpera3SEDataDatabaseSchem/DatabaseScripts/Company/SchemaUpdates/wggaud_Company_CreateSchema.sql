@@ -4,23 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '1s9xEYO1Rx2kFHWpzDqqEiawP6c' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'LtABeQxnTCpzaGkfIX9q8rY0+PA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wggaud]') IS NULL
     CREATE TABLE [wggaud] (
-        [wgd_srvice] varchar(max) NULL DEFAULT '',
-        [wgd_norec] numeric(20,6) NOT NULL DEFAULT 0,
-        [wgd_highw] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [wgd_srvice] nvarchar(max) NULL DEFAULT '',
+        [wgd_norec] decimal(18,2) NOT NULL DEFAULT 0,
+        [wgd_highw] decimal(18,2) NOT NULL DEFAULT 0,
         [wgd_mdat] bit NOT NULL DEFAULT 0,
-        [wgd_timest] varchar(max) NULL DEFAULT '',
+        [wgd_timest] nvarchar(max) NULL DEFAULT '',
         [wgd_dttime] datetime NULL,
-        [wgd_usrid] varchar(max) NULL DEFAULT '',
+        [wgd_usrid] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wggaud] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

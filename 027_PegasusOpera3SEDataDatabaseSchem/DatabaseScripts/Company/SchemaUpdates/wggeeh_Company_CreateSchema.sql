@@ -4,21 +4,21 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'RFXsPsTRTki/6+WbcbDsQ3cxL64' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '79K7mf3p8IFXxQH0krkMHnNFdy0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wggeeh]') IS NULL
     CREATE TABLE [wggeeh] (
-        [wge_ref] varchar(max) NULL DEFAULT '',
-        [wge_group] varchar(max) NULL DEFAULT '',
-        [wge_srvice] varchar(max) NULL DEFAULT '',
-        [wge_frmtyp] varchar(max) NULL DEFAULT '',
-        [wge_commt] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wge_ref] nvarchar(max) NULL DEFAULT '',
+        [wge_group] nvarchar(max) NULL DEFAULT '',
+        [wge_srvice] nvarchar(max) NULL DEFAULT '',
+        [wge_frmtyp] nvarchar(max) NULL DEFAULT '',
+        [wge_commt] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wggeeh] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'RFXsPsTRTki/6+WbcbDsQ3cxL64' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '79K7mf3p8IFXxQH0krkMHnNFdy0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wggeeh'

@@ -4,33 +4,33 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'r5S4zuuTdg4Cr39EpGpIFMCy12Y' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '2UfFsq84eNhx7Y/esMVt0a/nHzk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wgonf]') IS NULL
     CREATE TABLE [wgonf] (
-        [wgo_group] varchar(max) NULL DEFAULT '',
-        [wgo_fpsst] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [wgo_group] nvarchar(max) NULL DEFAULT '',
+        [wgo_fpsst] decimal(18,2) NOT NULL DEFAULT 0,
         [wgo_1fpsd] datetime NULL,
-        [wgo_1fpst] varchar(max) NULL DEFAULT '',
+        [wgo_1fpst] nvarchar(max) NULL DEFAULT '',
         [wgo_fpsd] datetime NULL,
-        [wgo_fpst] varchar(max) NULL DEFAULT '',
-        [wgo_fpsp] numeric(20,6) NOT NULL DEFAULT 0,
-        [wgo_1fpsst] numeric(20,6) NOT NULL DEFAULT 0,
-        [wgo_easst] numeric(20,6) NOT NULL DEFAULT 0,
+        [wgo_fpst] nvarchar(max) NULL DEFAULT '',
+        [wgo_fpsp] decimal(18,2) NOT NULL DEFAULT 0,
+        [wgo_1fpsst] decimal(18,2) NOT NULL DEFAULT 0,
+        [wgo_easst] decimal(18,2) NOT NULL DEFAULT 0,
         [wgo_easd] datetime NULL,
-        [wgo_east] varchar(max) NULL DEFAULT '',
-        [wgo_easp] numeric(20,6) NOT NULL DEFAULT 0,
-        [wgo_nvrst] numeric(20,6) NOT NULL DEFAULT 0,
+        [wgo_east] nvarchar(max) NULL DEFAULT '',
+        [wgo_easp] decimal(18,2) NOT NULL DEFAULT 0,
+        [wgo_nvrst] decimal(18,2) NOT NULL DEFAULT 0,
         [wgo_nvrd] datetime NULL,
-        [wgo_nvrt] varchar(max) NULL DEFAULT '',
-        [wgo_nvrp] numeric(20,6) NOT NULL DEFAULT 0,
-        [wgo_latersn] varchar(max) NULL DEFAULT '',
-        [wgo_prfpsy] varchar(max) NULL DEFAULT '',
+        [wgo_nvrt] nvarchar(max) NULL DEFAULT '',
+        [wgo_nvrp] decimal(18,2) NOT NULL DEFAULT 0,
+        [wgo_latersn] nvarchar(max) NULL DEFAULT '',
+        [wgo_prfpsy] nvarchar(max) NULL DEFAULT '',
         [wgo_prfpsd] datetime NULL,
-        [wgo_prfpst] varchar(max) NULL DEFAULT '',
+        [wgo_prfpst] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wgonf] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

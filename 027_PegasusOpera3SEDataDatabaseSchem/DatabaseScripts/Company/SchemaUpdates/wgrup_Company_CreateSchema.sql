@@ -4,14 +4,18 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'K7S2M04A3rOJrM+Fb7BKN/RSQBU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '1Ic3i2CXy0FHFMGvttA6h+wFfHE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wgrup]') IS NULL
     CREATE TABLE [wgrup] (
-        [wg_group] varchar(max) NULL DEFAULT '',
-        [wg_name] varchar(max) NULL DEFAULT '',
-        [wg_refp] numeric(20,6) NOT NULL DEFAULT 0,
-        [pwxid] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
+        [wg_group] nvarchar(max) NULL DEFAULT '',
+        [wg_name] nvarchar(max) NULL DEFAULT '',
+        [wg_refp] decimal(18,2) NOT NULL DEFAULT 0,
+        [pwxid] nvarchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
+        [_fk_company_wgrup_wctrl_payrollcontrol_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_wgrup] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'G4tfzCFwzQTgR0jC6+V/JPSdFqY' 
+SET @version = 'y3y0w3BiLu7G0iYYVCQxrqYiHHo' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'whtran'

@@ -4,18 +4,18 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'Wfozqv+RRV2kgDMkpfz+kmAZHYc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'TEsqdMkkgrr3d5zU0t4Bs6AVkKY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wmisc]') IS NULL
     CREATE TABLE [wmisc] (
+        [id] int NOT NULL,
         [wms_aestdt] datetime NULL,
         [wms_aergdt] datetime NULL,
-        [wms_aetxt] varchar(max) NULL DEFAULT '',
+        [wms_aetxt] nvarchar(max) NULL DEFAULT '',
         [wms_aecred] datetime NULL,
         [wms_aeredt] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wmisc] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'F5ETD7xyT1422bsX/IW1eLbw87c' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'rB0XT80iCYekMpXqaxeh+jimO1w' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wname'

@@ -4,32 +4,32 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'C1S9Fqf5X3uwqUB9IO/jUrtEkNE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '7C0UI5SRRCN9fhrnzJeOiyVQ7bo' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wnoml]') IS NULL
     CREATE TABLE [wnoml] (
-        [wx_nacnt] varchar(max) NULL DEFAULT '',
-        [wx_ncntr] varchar(max) NULL DEFAULT '',
-        [wx_type] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wx_nacnt] nvarchar(max) NULL DEFAULT '',
+        [wx_ncntr] nvarchar(max) NULL DEFAULT '',
+        [wx_type] nvarchar(max) NULL DEFAULT '',
         [wx_date] datetime NULL,
-        [wx_value] numeric(20,6) NOT NULL DEFAULT 0,
-        [wx_tref] varchar(max) NULL DEFAULT '',
-        [wx_comment] varchar(max) NULL DEFAULT '',
-        [wx_done] varchar(max) NULL DEFAULT '',
-        [wx_fcurr] varchar(max) NULL DEFAULT '',
-        [wx_fvalue] numeric(20,6) NOT NULL DEFAULT 0,
-        [wx_fcrate] numeric(20,6) NOT NULL DEFAULT 0,
+        [wx_value] decimal(18,2) NOT NULL DEFAULT 0,
+        [wx_tref] nvarchar(max) NULL DEFAULT '',
+        [wx_comment] nvarchar(max) NULL DEFAULT '',
+        [wx_done] nvarchar(max) NULL DEFAULT '',
+        [wx_fcurr] nvarchar(max) NULL DEFAULT '',
+        [wx_fvalue] decimal(18,2) NOT NULL DEFAULT 0,
+        [wx_fcrate] decimal(17,6) NOT NULL DEFAULT 0,
         [wx_fcmult] bit NOT NULL DEFAULT 0,
-        [wx_fcdec] numeric(20,6) NOT NULL DEFAULT 0,
-        [wx_srcco] varchar(max) NULL DEFAULT '',
-        [wx_project] varchar(max) NULL DEFAULT '',
-        [wx_job] varchar(max) NULL DEFAULT '',
-        [wx_jrnl] numeric(20,6) NOT NULL DEFAULT 0,
-        [wx_unique] varchar(max) NULL DEFAULT '',
+        [wx_fcdec] decimal(18,2) NOT NULL DEFAULT 0,
+        [wx_srcco] nvarchar(max) NULL DEFAULT '',
+        [wx_project] nvarchar(max) NULL DEFAULT '',
+        [wx_job] nvarchar(max) NULL DEFAULT '',
+        [wx_jrnl] decimal(18,2) NOT NULL DEFAULT 0,
+        [wx_unique] nvarchar(max) NULL DEFAULT '',
         [wx_nlpdate] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wnoml] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

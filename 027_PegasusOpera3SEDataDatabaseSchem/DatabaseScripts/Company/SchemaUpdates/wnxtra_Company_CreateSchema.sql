@@ -4,19 +4,19 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'bO66t1W9jKf9w7/uYnt20cuOZtA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'gzSdt3OZnWR4YDv6ztoC5rTcAPs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wnxtra]') IS NULL
     CREATE TABLE [wnxtra] (
-        [wnx_ref] varchar(max) NULL DEFAULT '',
-        [wnx_group] varchar(max) NULL DEFAULT '',
-        [wnx_rtistr] varchar(max) NULL DEFAULT '',
-        [wnx_spbpni] numeric(20,6) NOT NULL DEFAULT 0,
-        [wnx_spbpnp] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [wnx_ref] nvarchar(max) NULL DEFAULT '',
+        [wnx_group] nvarchar(max) NULL DEFAULT '',
+        [wnx_rtistr] nvarchar(max) NULL DEFAULT '',
+        [wnx_spbpni] decimal(18,2) NOT NULL DEFAULT 0,
+        [wnx_spbpnp] decimal(18,2) NOT NULL DEFAULT 0,
         [wnx_miscar] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wnxtra] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

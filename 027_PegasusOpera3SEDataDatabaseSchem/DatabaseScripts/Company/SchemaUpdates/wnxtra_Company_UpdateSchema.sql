@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'bO66t1W9jKf9w7/uYnt20cuOZtA' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'gzSdt3OZnWR4YDv6ztoC5rTcAPs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wnxtra'

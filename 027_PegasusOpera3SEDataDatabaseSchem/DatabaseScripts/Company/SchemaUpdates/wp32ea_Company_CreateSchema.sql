@@ -4,33 +4,33 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'QxkpzsDxhWKju6agfwBaURquuJM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '1HAz3oPFmO2HfkPx0uhex2y6OOE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wp32ea]') IS NULL
     CREATE TABLE [wp32ea] (
-        [wpe_year] varchar(max) NULL DEFAULT '',
-        [wpe_eamt1] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpe_eamt2] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpe_eamt3] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpe_eamt4] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpe_eamt5] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpe_eamt6] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpe_eamt7] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpe_eamt8] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpe_eamt9] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpe_eamt10] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpe_eamt11] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpe_eamt12] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [wpe_year] nvarchar(max) NULL DEFAULT '',
+        [wpe_eamt1] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpe_eamt2] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpe_eamt3] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpe_eamt4] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpe_eamt5] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpe_eamt6] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpe_eamt7] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpe_eamt8] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpe_eamt9] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpe_eamt10] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpe_eamt11] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpe_eamt12] decimal(18,2) NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [wpe_memo] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [wpe_memo] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wp32ea] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,32 +4,32 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'eD/BToN3Po8C/LgI9fL7XcR0SKs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '/rGZbSnO90FhZT75pk3zscKWbII' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wp32py]') IS NULL
     CREATE TABLE [wp32py] (
+        [id] int NOT NULL,
+        [wpy_comp] nvarchar(max) NULL DEFAULT '',
+        [wpy_year] nvarchar(max) NULL DEFAULT '',
+        [wpy_week] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpy_frmonth] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpy_dtepd] datetime NULL,
+        [wpy_amntpd] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpy_ref] nvarchar(max) NULL DEFAULT '',
+        [wpy_memo] nvarchar(max) NULL DEFAULT '',
+        [wpy_nettax] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpy_netnic] decimal(18,2) NOT NULL DEFAULT 0,
+        [sq_crdate] datetime NULL,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
+        [wpy_tomonth] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpy_eaamnt] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpy_lvdue] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
-        [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [wpy_amntpd] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpy_comp] varchar(max) NULL DEFAULT '',
-        [wpy_dtepd] datetime NULL,
-        [wpy_eaamnt] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpy_frmonth] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpy_lvdue] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpy_memo] varchar(max) NULL DEFAULT '',
-        [wpy_netnic] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpy_nettax] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpy_ref] varchar(max) NULL DEFAULT '',
-        [wpy_tomonth] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpy_week] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpy_year] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_wp32py] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

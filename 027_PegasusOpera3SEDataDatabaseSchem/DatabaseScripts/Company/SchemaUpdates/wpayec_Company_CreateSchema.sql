@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'AtH/0ZbQCnq0Jk0iC5hwop8nC8g' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'lrjb0OQunxURda1j2fYkstUAjYU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wpayec]') IS NULL
     CREATE TABLE [wpayec] (
-        [we_number] numeric(20,6) NOT NULL DEFAULT 0,
-        [we_intx] numeric(20,6) NOT NULL DEFAULT 0,
-        [we_cmbw] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [we_number] decimal(18,2) NOT NULL DEFAULT 0,
+        [we_intx] decimal(18,2) NOT NULL DEFAULT 0,
+        [we_cmbw] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wpayec] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'wxCLl/X799jooQEE2J5RrILJt5s' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'VgGItkEb9MkLxZ/qWrAtN3nhFVQ' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wpdept]') IS NULL
     CREATE TABLE [wpdept] (
-        [wpss_dept] varchar(max) NULL DEFAULT '',
-        [wpss_name] varchar(max) NULL DEFAULT '',
-        [pwxid] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wpss_dept] nvarchar(max) NULL DEFAULT '',
+        [wpss_name] nvarchar(max) NULL DEFAULT '',
+        [pwxid] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wpdept] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

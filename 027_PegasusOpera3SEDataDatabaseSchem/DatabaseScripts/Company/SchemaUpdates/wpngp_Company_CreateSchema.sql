@@ -4,19 +4,19 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'nRsoOWKvD023rPXF6+LEFHP4nx8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '4SJIIxcpHD8+SUEYVp2yj403NMw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wpngp]') IS NULL
     CREATE TABLE [wpngp] (
-        [wpg_code] varchar(max) NULL DEFAULT '',
-        [wpg_desc] varchar(max) NULL DEFAULT '',
-        [wpg_freq] varchar(max) NULL DEFAULT '',
-        [wpg_memo] varchar(max) NULL DEFAULT '',
-        [wpg_prvdr] numeric(20,6) NOT NULL DEFAULT 0,
-        [wpg_schcd] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wpg_code] nvarchar(max) NULL DEFAULT '',
+        [wpg_desc] nvarchar(max) NULL DEFAULT '',
+        [wpg_freq] nvarchar(max) NULL DEFAULT '',
+        [wpg_memo] nvarchar(max) NULL DEFAULT '',
+        [wpg_prvdr] decimal(18,2) NOT NULL DEFAULT 0,
+        [wpg_schcd] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wpngp] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'AupHG40PO9juBN9px86PdPsh/Vg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'c+F/AaZH3hHQlRAE+x6TEHgRoBg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wpnps]') IS NULL
     CREATE TABLE [wpnps] (
-        [wpo_code] varchar(max) NULL DEFAULT '',
-        [wpo_desc] varchar(max) NULL DEFAULT '',
-        [wpo_memo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wpo_code] nvarchar(max) NULL DEFAULT '',
+        [wpo_desc] nvarchar(max) NULL DEFAULT '',
+        [wpo_memo] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wpnps] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,17 +4,18 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'c83YsfVeoix119tjSx91vtz5VCM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'dvGSz0/5Ox46M6mRLApNpFtM9Q0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wpnpy]') IS NULL
     CREATE TABLE [wpnpy] (
-        [wpn_code] varchar(max) NULL DEFAULT '',
-        [wpn_paycde] varchar(max) NULL DEFAULT '',
-        [wpn_comment] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wpn_code] nvarchar(max) NULL DEFAULT '',
+        [wpn_paycde] nvarchar(max) NULL DEFAULT '',
+        [wpn_comment] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [_fk_company_wpnpy_wpnsc_payrollpaypensionscheme_wps_code] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
+        [_fk_company_wpnpy_wpnsc_payrollpaypensionscheme_wps_code] nvarchar(max) NULL DEFAULT '',
+        [_fk_company_wpnpy_wpnsc_payrollpaypensionscheme_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_wpnpy] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

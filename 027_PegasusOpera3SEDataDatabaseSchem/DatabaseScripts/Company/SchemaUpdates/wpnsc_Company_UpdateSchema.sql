@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'MWNa2mItv3xLYWe8cC68Pe64P2g' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'p2B+41gRDD9amfih/LZVvv2w4J4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'wpnsc'

@@ -4,34 +4,34 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'pLq+zIl0wQ9EYGJTGVNUjp+YUK4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'uh2BGnKYbiaPzPaRZVompV+JVOE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wprof]') IS NULL
     CREATE TABLE [wprof] (
-        [wf_number] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [wf_number] decimal(18,2) NOT NULL DEFAULT 0,
         [wf_comp] bit NOT NULL DEFAULT 0,
-        [wf_sspdays] numeric(20,6) NOT NULL DEFAULT 0,
-        [wf_holent] numeric(20,6) NOT NULL DEFAULT 0,
+        [wf_sspdays] decimal(18,2) NOT NULL DEFAULT 0,
+        [wf_holent] decimal(18,2) NOT NULL DEFAULT 0,
         [wf_moddate] datetime NULL,
-        [wf_descrip] varchar(max) NULL DEFAULT '',
-        [wf_paymth] varchar(max) NULL DEFAULT '',
+        [wf_descrip] nvarchar(max) NULL DEFAULT '',
+        [wf_paymth] nvarchar(max) NULL DEFAULT '',
         [wf_dir] bit NOT NULL DEFAULT 0,
         [wf_car] bit NOT NULL DEFAULT 0,
-        [wf_payded] varchar(max) NULL DEFAULT '',
+        [wf_payded] nvarchar(max) NULL DEFAULT '',
         [wf_trf2cb] bit NOT NULL DEFAULT 0,
-        [wf_nlcd] varchar(max) NULL DEFAULT '',
-        [wf_cbtype] varchar(max) NULL DEFAULT '',
-        [wf_pay] varchar(max) NULL DEFAULT '',
-        [wf_ded] varchar(max) NULL DEFAULT '',
-        [wf_qdcode] varchar(max) NULL DEFAULT '',
+        [wf_nlcd] nvarchar(max) NULL DEFAULT '',
+        [wf_cbtype] nvarchar(max) NULL DEFAULT '',
+        [wf_pay] nvarchar(max) NULL DEFAULT '',
+        [wf_ded] nvarchar(max) NULL DEFAULT '',
+        [wf_qdcode] nvarchar(max) NULL DEFAULT '',
         [wf_trdisp] bit NOT NULL DEFAULT 0,
         [wf_keepnpr] bit NOT NULL DEFAULT 0,
         [wf_keepnjb] bit NOT NULL DEFAULT 0,
         [wf_cptocr] bit NOT NULL DEFAULT 0,
-        [wf_holpayd] numeric(20,6) NOT NULL DEFAULT 0,
+        [wf_holpayd] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wprof] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

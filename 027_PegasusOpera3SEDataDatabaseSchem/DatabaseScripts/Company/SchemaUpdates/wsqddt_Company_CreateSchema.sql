@@ -4,10 +4,11 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'L70spci4sq/w/Mtbi3xmnMx3Mco' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'BNqgrXFQP6/ViAORAL1eT9UuqO8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wsqddt]') IS NULL
     CREATE TABLE [wsqddt] (
-        [wo_code] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wo_code] nvarchar(max) NULL DEFAULT '',
         [wo_sspqdsu] bit NOT NULL DEFAULT 0,
         [wo_sspqdmo] bit NOT NULL DEFAULT 0,
         [wo_sspqdtu] bit NOT NULL DEFAULT 0,
@@ -15,18 +16,18 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[wsqddt]') IS NULL
         [wo_sspqdth] bit NOT NULL DEFAULT 0,
         [wo_sspqdfr] bit NOT NULL DEFAULT 0,
         [wo_sspqdsa] bit NOT NULL DEFAULT 0,
-        [wo_qdays] numeric(20,6) NOT NULL DEFAULT 0,
-        [wo_weekno] numeric(20,6) NOT NULL DEFAULT 0,
+        [wo_qdays] decimal(18,2) NOT NULL DEFAULT 0,
+        [wo_weekno] decimal(18,2) NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_wsqddt_wsqdhr_sspqualifyingdaypatterns_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_wsqddt] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,23 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'n4xKstSXiDEwmuzXpV83kTbR0z0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'h28RD6gP96Zv1p3NlMi5WExKeNI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wsqdhr]') IS NULL
     CREATE TABLE [wsqdhr] (
-        [wj_code] varchar(max) NULL DEFAULT '',
-        [wj_desc] varchar(max) NULL DEFAULT '',
-        [wj_memo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wj_code] nvarchar(max) NULL DEFAULT '',
+        [wj_desc] nvarchar(max) NULL DEFAULT '',
+        [wj_memo] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [wj_startdt] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wsqdhr] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 't+yakF4q6x2PyugxExE5bxL4tOE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'XxnvBJABHJ6GQaa5GbXHLcb7wuI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wsspt]') IS NULL
     CREATE TABLE [wsspt] (
-        [ws_number] numeric(20,6) NOT NULL DEFAULT 0,
-        [ws_ssprt] numeric(20,6) NOT NULL DEFAULT 0,
-        [ws_ssprg] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [ws_number] decimal(18,2) NOT NULL DEFAULT 0,
+        [ws_ssprt] decimal(18,2) NOT NULL DEFAULT 0,
+        [ws_ssprg] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wsspt] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,23 +4,23 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'kuODr6cCQxV2ev8z3XkB6Dj4aCc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '6VnNrHSc1x++Y1DESEijuRllPUU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[wview]') IS NULL
     CREATE TABLE [wview] (
-        [wv_code] varchar(max) NULL DEFAULT '',
-        [wv_name] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [wv_code] nvarchar(max) NULL DEFAULT '',
+        [wv_name] nvarchar(max) NULL DEFAULT '',
         [wv_sysview] bit NOT NULL DEFAULT 0,
-        [wv_lvl1] varchar(max) NULL DEFAULT '',
-        [wv_lvl2] varchar(max) NULL DEFAULT '',
-        [wv_lvl3] varchar(max) NULL DEFAULT '',
-        [wv_lvl4] varchar(max) NULL DEFAULT '',
-        [wv_lvl5] varchar(max) NULL DEFAULT '',
-        [wv_lvl6] varchar(max) NULL DEFAULT '',
+        [wv_lvl1] nvarchar(max) NULL DEFAULT '',
+        [wv_lvl2] nvarchar(max) NULL DEFAULT '',
+        [wv_lvl3] nvarchar(max) NULL DEFAULT '',
+        [wv_lvl4] nvarchar(max) NULL DEFAULT '',
+        [wv_lvl5] nvarchar(max) NULL DEFAULT '',
+        [wv_lvl6] nvarchar(max) NULL DEFAULT '',
         [wv_default] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_wview] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

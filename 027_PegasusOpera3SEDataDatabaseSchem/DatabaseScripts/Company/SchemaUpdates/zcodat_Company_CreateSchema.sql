@@ -4,10 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'G4tfzCFwzQTgR0jC6+V/JPSdFqY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'VWWlL0vR6Jua1TYFl3KrJmUmP7M' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zcodat]') IS NULL
     CREATE TABLE [zcodat] (
         [id] int NOT NULL,
+        [co_lastvrn] datetime NULL,
+        [co_lastesl] datetime NULL,
+        [co_lastssd] datetime NULL,
+        [co_lstesl2] datetime NULL,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_zcodat] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

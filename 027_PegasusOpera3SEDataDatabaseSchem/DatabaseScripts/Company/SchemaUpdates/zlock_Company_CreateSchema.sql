@@ -4,15 +4,15 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '61143U2BtgpmcOBDR8vvGXIczG8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'z5RKwih571JdHlICxg7ZXQg9pzE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zlock]') IS NULL
     CREATE TABLE [zlock] (
-        [zp_user] varchar(max) NULL DEFAULT '',
-        [zp_process] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [zp_user] nvarchar(max) NULL DEFAULT '',
+        [zp_process] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_zlock] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,26 +4,26 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'aC5DnDG8jmRG26OtTWatHfacDDg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'wI2JPOX0zci3FIxl+UI5ABbQ4TM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zpool]') IS NULL
     CREATE TABLE [zpool] (
-        [sp_file] varchar(max) NULL DEFAULT '',
-        [sp_desc] varchar(max) NULL DEFAULT '',
-        [sp_ctime] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [sp_file] nvarchar(max) NULL DEFAULT '',
+        [sp_desc] nvarchar(max) NULL DEFAULT '',
+        [sp_ctime] nvarchar(max) NULL DEFAULT '',
         [sp_cdate] datetime NULL,
-        [sp_cby] varchar(max) NULL DEFAULT '',
+        [sp_cby] nvarchar(max) NULL DEFAULT '',
         [sp_pdate] datetime NULL,
-        [sp_ptime] varchar(max) NULL DEFAULT '',
-        [sp_pby] varchar(max) NULL DEFAULT '',
-        [sp_printer] varchar(max) NULL DEFAULT '',
-        [sp_repwide] numeric(20,6) NOT NULL DEFAULT 0,
-        [sp_rephite] numeric(20,6) NOT NULL DEFAULT 0,
-        [sp_platfrm] varchar(max) NULL DEFAULT '',
-        [sp_origin] varchar(max) NULL DEFAULT '',
+        [sp_ptime] nvarchar(max) NULL DEFAULT '',
+        [sp_pby] nvarchar(max) NULL DEFAULT '',
+        [sp_printer] nvarchar(max) NULL DEFAULT '',
+        [sp_repwide] decimal(18,2) NOT NULL DEFAULT 0,
+        [sp_rephite] decimal(18,2) NOT NULL DEFAULT 0,
+        [sp_platfrm] nvarchar(max) NULL DEFAULT '',
+        [sp_origin] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_zpool] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,33 +4,35 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'c5Fl8kB229wG3rvmVz2/Iyve/ww' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'p6yV+NYeMH9rxVytUfqUp9OHqSE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zpubhist]') IS NULL
     CREATE TABLE [zpubhist] (
-        [zh_appcode] varchar(max) NULL DEFAULT '',
-        [zh_function] numeric(20,6) NOT NULL DEFAULT 0,
-        [zh_pubdest] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [zh_appcode] nvarchar(max) NULL DEFAULT '',
+        [zh_function] decimal(18,2) NOT NULL DEFAULT 0,
+        [zh_pubdest] decimal(18,2) NOT NULL DEFAULT 0,
         [zh_date] datetime NULL,
-        [zh_keyfield] varchar(max) NULL DEFAULT '',
-        [zh_level] numeric(20,6) NOT NULL DEFAULT 0,
-        [zh_balance] numeric(20,6) NOT NULL DEFAULT 0,
-        [zh_image] varchar(max) NULL DEFAULT '',
-        [zh_schid] numeric(20,6) NOT NULL DEFAULT 0,
-        [zh_status] varchar(max) NULL DEFAULT '',
-        [zh_message] varchar(max) NULL DEFAULT '',
+        [zh_keyfield] nvarchar(max) NULL DEFAULT '',
+        [zh_level] decimal(18,2) NOT NULL DEFAULT 0,
+        [zh_balance] decimal(18,2) NOT NULL DEFAULT 0,
+        [zh_image] nvarchar(max) NULL DEFAULT '',
+        [zh_schid] decimal(18,2) NOT NULL DEFAULT 0,
+        [zh_status] nvarchar(max) NULL DEFAULT '',
+        [zh_message] nvarchar(max) NULL DEFAULT '',
         [zh_actdate] datetime NULL,
-        [sq_cruser] varchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [zh_value1] numeric(20,6) NOT NULL DEFAULT 0,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [zh_value1] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
         [_fk_company_zpubhist_whist_payrollhistory_id] int NULL DEFAULT 0,
         [_fk_company_zpubhist_webp60_payrollp60history_id] int NULL DEFAULT 0,
-        [_fk_company_zpubhist_sname_salesaccountssl_sn_account] varchar(max) NULL DEFAULT '',
-        [_fk_company_zpubhist_wname_payrollemployee_wn_ref] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
+        [_fk_company_zpubhist_sname_salesaccountssl_sn_account] nvarchar(max) NULL DEFAULT '',
+        [_fk_company_zpubhist_wname_payrollemployee_wn_ref] nvarchar(max) NULL DEFAULT '',
+        [_fk_company_zpubhist_wname_payrollemployee_id] int NULL DEFAULT 0,
+        [_fk_company_zpubhist_sname_salesaccount_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_zpubhist] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

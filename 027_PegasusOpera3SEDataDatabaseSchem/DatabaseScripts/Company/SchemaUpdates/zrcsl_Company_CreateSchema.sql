@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'cOJ0P6pVmCuZErrl6+lK5UbJErw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'hbiWTK+vtQi5DVYw2nuAGi9qJ20' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zrcsl]') IS NULL
     CREATE TABLE [zrcsl] (
+        [id] int NOT NULL,
         [zr_vatpend] datetime NULL,
-        [sq_cruser] varchar(max) NULL DEFAULT '',
-        [sq_crtime] varchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
         [sq_crdate] datetime NULL,
         [zr_rcslsub] bit NOT NULL DEFAULT 0,
-        [zr_mtdkey] varchar(max) NULL DEFAULT '',
+        [zr_mtdkey] nvarchar(max) NULL DEFAULT '',
         [zr_vatpfr] datetime NULL,
         [zr_vatpdue] datetime NULL,
         [zr_vatpsub] datetime NULL,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_zrcsl] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'cOJ0P6pVmCuZErrl6+lK5UbJErw' 
+SET @version = 'hbiWTK+vtQi5DVYw2nuAGi9qJ20' 
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'zrcsl'

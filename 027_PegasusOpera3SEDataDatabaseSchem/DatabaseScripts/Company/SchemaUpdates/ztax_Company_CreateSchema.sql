@@ -4,18 +4,19 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'mijvXIPYCUno6s2kSbpZ4EJR+Is' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'P2K65Hz+aOGRicD42IR6BcwI4F4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[ztax]') IS NULL
     CREATE TABLE [ztax] (
-        [tx_ctrytyp] varchar(max) NULL DEFAULT '',
-        [tx_trantyp] varchar(max) NULL DEFAULT '',
-        [tx_code] varchar(max) NULL DEFAULT '',
-        [tx_desc] varchar(max) NULL DEFAULT '',
-        [tx_rate1] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [tx_ctrytyp] nvarchar(max) NULL DEFAULT '',
+        [tx_trantyp] nvarchar(max) NULL DEFAULT '',
+        [tx_code] nvarchar(max) NULL DEFAULT '',
+        [tx_desc] nvarchar(max) NULL DEFAULT '',
+        [tx_rate1] decimal(18,2) NOT NULL DEFAULT 0,
         [tx_rate1dy] datetime NULL,
-        [tx_rate2] numeric(20,6) NOT NULL DEFAULT 0,
+        [tx_rate2] decimal(18,2) NOT NULL DEFAULT 0,
         [tx_rate2dy] datetime NULL,
-        [tx_nominal] varchar(max) NULL DEFAULT '',
+        [tx_nominal] nvarchar(max) NULL DEFAULT '',
         [tx_box6] bit NOT NULL DEFAULT 0,
         [tx_box7] bit NOT NULL DEFAULT 0,
         [tx_box8] bit NOT NULL DEFAULT 0,
@@ -28,7 +29,7 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[ztax]') IS NULL
         [tx_ssdpre] bit NOT NULL DEFAULT 0,
         [tx_ssdpost] bit NOT NULL DEFAULT 0,
         [tx_ssdsupp] bit NOT NULL DEFAULT 0,
-        [tx_edi] varchar(max) NULL DEFAULT '',
+        [tx_edi] nvarchar(max) NULL DEFAULT '',
         [tx_esltrig] bit NOT NULL DEFAULT 0,
         [tx_eslserv] bit NOT NULL DEFAULT 0,
         [tx_domrc] bit NOT NULL DEFAULT 0,
@@ -42,7 +43,6 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[ztax]') IS NULL
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_ztax] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'V07PADTFgK2dH2ZM2c+2VvjBv38' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'fS6aRBftVNoAfWV4l28nLRUtW/M' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'zvtran'

@@ -4,16 +4,16 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'mMHrCXWqabzAthISIDLwSV8xdtg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'L6B9pwIi3b3/TNuZ+KFLdEm5TYE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zwxaudit]') IS NULL
     CREATE TABLE [zwxaudit] (
-        [au_key] varchar(max) NULL DEFAULT '',
-        [au_table] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [au_table] nvarchar(max) NULL DEFAULT '',
+        [au_key] nvarchar(max) NULL DEFAULT '',
+        [au_action] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [au_action] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_zwxaudit] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

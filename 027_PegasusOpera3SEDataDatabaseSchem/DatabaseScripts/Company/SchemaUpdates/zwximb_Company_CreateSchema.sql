@@ -4,22 +4,22 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '+BL7BK6kuBHBkicLHVLf9f0rJ64' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '1JcDnLG3oTHiAIR60W2jYy2toT8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximb]') IS NULL
     CREATE TABLE [zwximb] (
+        [id] int NOT NULL,
+        [zb_svccode] nvarchar(max) NULL DEFAULT '',
+        [zb_getxml] nvarchar(max) NULL DEFAULT '',
+        [zb_setcsv] nvarchar(max) NULL DEFAULT '',
+        [zb_btchcmt] nvarchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [zb_failure] bit NOT NULL DEFAULT 0,
+        [zb_faildet] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
-        [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [zb_btchcmt] varchar(max) NULL DEFAULT '',
-        [zb_faildet] varchar(max) NULL DEFAULT '',
-        [zb_failure] bit NOT NULL DEFAULT 0,
-        [zb_getxml] varchar(max) NULL DEFAULT '',
-        [zb_setcsv] varchar(max) NULL DEFAULT '',
-        [zb_svccode] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_zwximb] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

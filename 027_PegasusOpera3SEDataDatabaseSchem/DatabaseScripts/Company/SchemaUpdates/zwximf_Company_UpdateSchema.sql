@@ -4,7 +4,7 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'J6dNkmqAIuOkNoZCDwtQ7mMj29Q' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'kc7nf7NsauoA5DCp5girlhiBgyw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0
 BEGIN
     UPDATE [__DatabaseVersion] SET [version_id] = @version, [update_time] = GETDATE() WHERE [item] = 'zwximf'

@@ -4,27 +4,28 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'vAhQIefoCKirVUUbkDTogiX5hj8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'IIygohWrkZxJ9381affKbtgkiRk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximsdd]') IS NULL
     CREATE TABLE [zwximsdd] (
+        [id] int NOT NULL,
         [zsd_parent] int NOT NULL DEFAULT 0,
-        [zsd_doc] varchar(max) NULL DEFAULT '',
-        [zsd_stock] varchar(max) NULL DEFAULT '',
-        [zsd_desc] varchar(max) NULL DEFAULT '',
-        [zsd_quan] numeric(20,6) NOT NULL DEFAULT 0,
-        [zsd_qtdps] numeric(20,6) NOT NULL DEFAULT 0,
-        [zsd_price] numeric(20,6) NOT NULL DEFAULT 0,
-        [zsd_prdps] numeric(20,6) NOT NULL DEFAULT 0,
-        [zsd_excvat] numeric(20,6) NOT NULL DEFAULT 0,
-        [zsd_valdps] numeric(20,6) NOT NULL DEFAULT 0,
+        [zsd_doc] nvarchar(max) NULL DEFAULT '',
+        [zsd_stock] nvarchar(max) NULL DEFAULT '',
+        [zsd_desc] nvarchar(max) NULL DEFAULT '',
+        [zsd_quan] decimal(18,2) NOT NULL DEFAULT 0,
+        [zsd_qtdps] decimal(18,2) NOT NULL DEFAULT 0,
+        [zsd_price] decimal(18,2) NOT NULL DEFAULT 0,
+        [zsd_prdps] decimal(18,2) NOT NULL DEFAULT 0,
+        [zsd_excvat] decimal(18,2) NOT NULL DEFAULT 0,
+        [zsd_valdps] decimal(18,2) NOT NULL DEFAULT 0,
         [zsd_povr] bit NOT NULL DEFAULT 0,
         [zsd_dovr] bit NOT NULL DEFAULT 0,
         [sq_crdate] datetime NULL,
-        [zsd_factor] numeric(20,6) NOT NULL DEFAULT 0,
+        [zsd_factor] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
+        [_fk_company_zwximsdd_zwximsdh_pegasuswebxchangepwxorderheader_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_zwximsdd] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,19 +4,19 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = '76U4Qs0NsKPGOPkul+csmT+FWgU' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'QPOms1ft70m6NvS/vJ/ZkV0RJgs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximt]') IS NULL
     CREATE TABLE [zwximt] (
+        [id] int NOT NULL,
+        [zt_pwxcrid] nvarchar(max) NULL DEFAULT '',
+        [zt_o3table] nvarchar(max) NULL DEFAULT '',
+        [zt_keyfld] nvarchar(max) NULL DEFAULT '',
+        [zt_keyval] nvarchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
-        [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [zt_keyfld] varchar(max) NULL DEFAULT '',
-        [zt_keyval] varchar(max) NULL DEFAULT '',
-        [zt_o3table] varchar(max) NULL DEFAULT '',
-        [zt_pwxcrid] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_zwximt] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,20 +4,21 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'wOFvfrxtw2z4h3kM6q5jy54Uv6s' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'ttqTfBseeup3EHarPZsMWCpvgDw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximtse]') IS NULL
     CREATE TABLE [zwximtse] (
+        [id] int NOT NULL,
+        [ze_batchid] int NOT NULL DEFAULT 0,
+        [ze_eepwxid] nvarchar(max) NULL DEFAULT '',
+        [ze_fmdate] datetime NULL,
+        [ze_todate] datetime NULL,
+        [ze_hours] decimal(18,2) NOT NULL DEFAULT 0,
+        [ze_comment] nvarchar(max) NULL DEFAULT '',
+        [ze_status] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [ze_batchid] int NOT NULL DEFAULT 0,
-        [ze_comment] varchar(max) NULL DEFAULT '',
-        [ze_eepwxid] varchar(max) NULL DEFAULT '',
-        [ze_fmdate] datetime NULL,
-        [ze_hours] float NOT NULL DEFAULT 0,
-        [ze_todate] datetime NULL,
-        [ze_status] varchar(max) NULL DEFAULT '',
+        [_fk_company_zwximtse_zwximb_systempwxbatchheader_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_zwximtse] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

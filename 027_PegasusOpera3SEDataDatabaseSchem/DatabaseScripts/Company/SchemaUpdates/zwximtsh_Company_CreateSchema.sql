@@ -4,16 +4,17 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'IdbC3nduobGNvCB9WLBwGx65rCg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '8YFuz/oJflosSFLBOKuqi9JEgdk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximtsh]') IS NULL
     CREATE TABLE [zwximtsh] (
+        [id] int NOT NULL,
+        [zs_eeid] int NOT NULL DEFAULT 0,
+        [zs_payded] nvarchar(max) NULL DEFAULT '',
+        [zs_hours] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [zs_eeid] int NOT NULL DEFAULT 0,
-        [zs_hours] float NOT NULL DEFAULT 0,
-        [zs_payded] varchar(max) NULL DEFAULT '',
+        [_fk_company_zwximtsh_zwximtse_pegasuswebxchangetimesheetemployeedetail_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_zwximtsh] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

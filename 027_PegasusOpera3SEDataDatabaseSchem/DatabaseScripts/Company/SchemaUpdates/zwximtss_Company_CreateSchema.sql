@@ -4,18 +4,19 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'D1A64hc3VqJhrmHp56wt4nPqaxk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = 'HjyYxnQI7ZqMx2lS0E29YsIVkNE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zwximtss]') IS NULL
     CREATE TABLE [zwximtss] (
+        [id] int NOT NULL,
+        [zo_sectid] decimal(18,2) NOT NULL DEFAULT 0,
+        [zo_appman] nvarchar(max) NULL DEFAULT '',
+        [zo_appdte] datetime NULL,
+        [zo_comment] nvarchar(max) NULL DEFAULT '',
+        [zo_imtseid] int NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [zo_appdte] datetime NULL,
-        [zo_appman] varchar(max) NULL DEFAULT '',
-        [zo_comment] varchar(max) NULL DEFAULT '',
-        [zo_imtseid] int NOT NULL DEFAULT 0,
-        [zo_sectid] int NOT NULL DEFAULT 0,
+        [_fk_company_zwximtss_zwximtse_pegasuswebxchangetimesheetemployeedetail_id] int NULL DEFAULT 0,
         CONSTRAINT [PK_zwximtss] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -4,24 +4,24 @@ DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
 SET @previewChangesOnly = 0
 SET @partialUpdate = 0
-SET @version = 'pd+irBCvaoeswe1vuTWwPF/H02w' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
+SET @version = '6XshlXrfU3xrPS6whHmvvRkQbL0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[zwxtskmp]') IS NULL
     CREATE TABLE [zwxtskmp] (
+        [id] int NOT NULL,
+        [ztm_taskid] decimal(18,2) NOT NULL DEFAULT 0,
+        [ztm_task] nvarchar(max) NULL DEFAULT '',
+        [ztm_shiftid] decimal(18,2) NOT NULL DEFAULT 0,
+        [ztm_shift] nvarchar(max) NULL DEFAULT '',
+        [ztm_payded] nvarchar(max) NULL DEFAULT '',
+        [sq_crdate] datetime NULL,
+        [sq_crtime] nvarchar(max) NULL DEFAULT '',
+        [sq_cruser] nvarchar(max) NULL DEFAULT '',
+        [sq_amdate] datetime NULL,
+        [sq_amtime] nvarchar(max) NULL DEFAULT '',
+        [sq_amuser] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
-        [sq_amdate] datetime NULL,
-        [sq_amtime] varchar(max) NULL DEFAULT '',
-        [sq_amuser] varchar(max) NULL DEFAULT '',
-        [sq_crdate] datetime NULL,
-        [sq_crtime] varchar(max) NULL DEFAULT '',
-        [sq_cruser] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [ztm_payded] varchar(max) NULL DEFAULT '',
-        [ztm_shift] varchar(max) NULL DEFAULT '',
-        [ztm_shiftid] int NOT NULL DEFAULT 0,
-        [ztm_task] varchar(max) NULL DEFAULT '',
-        [ztm_taskid] int NOT NULL DEFAULT 0,
         CONSTRAINT [PK_zwxtskmp] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

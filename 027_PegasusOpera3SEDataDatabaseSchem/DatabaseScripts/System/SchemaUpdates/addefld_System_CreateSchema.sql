@@ -7,18 +7,18 @@ SET @partialUpdate = 0
 SET @version = '07ETAQnLbrIvaT7IKB2Xv54fRKc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[addefld]') IS NULL
     CREATE TABLE [addefld] (
+        [id] int NOT NULL,
+        [ef_group] nvarchar(max) NULL DEFAULT '',
+        [ef_fldname] nvarchar(max) NULL DEFAULT '',
+        [ef_fldtext] nvarchar(max) NULL DEFAULT '',
+        [ef_defexpr] nvarchar(max) NULL DEFAULT '',
+        [ef_fldno] decimal(18,2) NOT NULL DEFAULT 0,
+        [maintag] nvarchar(max) NULL DEFAULT '',
+        [verno] nvarchar(max) NULL DEFAULT '',
+        [product] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [ef_defexpr] varchar(max) NULL DEFAULT '',
-        [ef_fldname] varchar(max) NULL DEFAULT '',
-        [ef_fldno] int NOT NULL DEFAULT 0,
-        [ef_fldtext] varchar(max) NULL DEFAULT '',
-        [ef_group] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
-        [maintag] varchar(max) NULL DEFAULT '',
-        [product] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [verno] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_addefld] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

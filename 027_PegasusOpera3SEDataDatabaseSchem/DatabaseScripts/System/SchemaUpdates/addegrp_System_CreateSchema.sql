@@ -7,18 +7,18 @@ SET @partialUpdate = 0
 SET @version = '9xTs5nNEdfHZVeaaqEPdd3w+eBE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[addegrp]') IS NULL
     CREATE TABLE [addegrp] (
+        [id] int NOT NULL,
+        [eg_reptid] nvarchar(max) NULL DEFAULT '',
+        [eg_group] nvarchar(max) NULL DEFAULT '',
+        [eg_grptext] nvarchar(max) NULL DEFAULT '',
+        [eg_order] decimal(18,2) NOT NULL DEFAULT 0,
+        [eg_modules] nvarchar(max) NULL DEFAULT '',
+        [maintag] nvarchar(max) NULL DEFAULT '',
+        [verno] nvarchar(max) NULL DEFAULT '',
+        [product] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [eg_group] varchar(max) NULL DEFAULT '',
-        [eg_grptext] varchar(max) NULL DEFAULT '',
-        [eg_modules] varchar(max) NULL DEFAULT '',
-        [eg_order] int NOT NULL DEFAULT 0,
-        [eg_reptid] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
-        [maintag] varchar(max) NULL DEFAULT '',
-        [product] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [verno] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_addegrp] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

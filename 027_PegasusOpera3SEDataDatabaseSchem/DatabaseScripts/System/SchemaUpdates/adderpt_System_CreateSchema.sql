@@ -7,21 +7,21 @@ SET @partialUpdate = 0
 SET @version = '3ZLVKy3CvcVG8nxAGD8dLlV5880' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[adderpt]') IS NULL
     CREATE TABLE [adderpt] (
+        [id] int NOT NULL,
+        [er_reptid] nvarchar(max) NULL DEFAULT '',
+        [er_modules] nvarchar(max) NULL DEFAULT '',
+        [er_recpnt] nvarchar(max) NULL DEFAULT '',
+        [er_subject] nvarchar(max) NULL DEFAULT '',
+        [er_body] nvarchar(max) NULL DEFAULT '',
+        [er_attname] nvarchar(max) NULL DEFAULT '',
+        [er_verdgts] decimal(18,2) NOT NULL DEFAULT 0,
+        [er_reptnam] nvarchar(max) NULL DEFAULT '',
+        [maintag] nvarchar(max) NULL DEFAULT '',
+        [verno] nvarchar(max) NULL DEFAULT '',
+        [product] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [er_attname] varchar(max) NULL DEFAULT '',
-        [er_body] varchar(max) NULL DEFAULT '',
-        [er_modules] varchar(max) NULL DEFAULT '',
-        [er_recpnt] varchar(max) NULL DEFAULT '',
-        [er_reptid] varchar(max) NULL DEFAULT '',
-        [er_reptnam] varchar(max) NULL DEFAULT '',
-        [er_subject] varchar(max) NULL DEFAULT '',
-        [er_verdgts] int NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
-        [maintag] varchar(max) NULL DEFAULT '',
-        [product] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
-        [verno] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_adderpt] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,12 +7,12 @@ SET @partialUpdate = 0
 SET @version = 'LfkqDL1XtKlWMO0RHohmagPhZ+0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[addservice]') IS NULL
     CREATE TABLE [addservice] (
-        [sv_service] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [sv_service] nvarchar(max) NULL DEFAULT '',
         [sv_mand] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_addservice] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,11 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'OyABwWIbA0L3YlhEEAUyrPZ5r68' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[addslook]') IS NULL
     CREATE TABLE [addslook] (
-        [lk_type] varchar(max) NULL DEFAULT '',
-        [lk_code] varchar(max) NULL DEFAULT '',
-        [lk_desc] varchar(max) NULL DEFAULT '',
-        [lk_resv] bit NOT NULL DEFAULT 0,
         [id] int NOT NULL,
+        [lk_type] nvarchar(max) NULL DEFAULT '',
+        [lk_code] nvarchar(max) NULL DEFAULT '',
+        [lk_desc] nvarchar(max) NULL DEFAULT '',
+        [lk_resv] bit NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_addslook] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,9 +7,12 @@ SET @partialUpdate = 0
 SET @version = 'l/FIlfkuWlvMIPltjmd2XuPhYLY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[bacsbank]') IS NULL
     CREATE TABLE [bacsbank] (
-        [bankcode] varchar(max) NULL DEFAULT '',
-        [styleid] numeric(20,6) NOT NULL DEFAULT 0,
         [id] int NOT NULL,
+        [bankcode] nvarchar(max) NULL DEFAULT '',
+        [styleid] decimal(18,2) NOT NULL DEFAULT 0,
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_bacsbank] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

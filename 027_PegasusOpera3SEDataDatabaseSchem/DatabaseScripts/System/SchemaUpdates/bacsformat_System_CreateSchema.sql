@@ -7,11 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'AZ3OC7voky7UIqgnJPlO+JY9IDw' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[bacsformat]') IS NULL
     CREATE TABLE [bacsformat] (
-        [formattype] varchar(max) NULL DEFAULT '',
-        [formatid] numeric(20,6) NOT NULL DEFAULT 0,
-        [sequence] numeric(20,6) NOT NULL DEFAULT 0,
-        [formula] varchar(max) NULL DEFAULT '',
         [id] int NOT NULL,
+        [formattype] nvarchar(max) NULL DEFAULT '',
+        [formatid] decimal(18,2) NOT NULL DEFAULT 0,
+        [sequence] decimal(18,2) NOT NULL DEFAULT 0,
+        [formula] nvarchar(max) NULL DEFAULT '',
+        [datecreated] datetime NULL,
+        [datemodified] datetime NULL,
+        [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_bacsformat] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

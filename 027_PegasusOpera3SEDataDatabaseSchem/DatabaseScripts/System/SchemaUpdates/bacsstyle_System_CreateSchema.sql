@@ -7,21 +7,21 @@ SET @partialUpdate = 0
 SET @version = '1ik5jhepdRU/HT8gTMPZt53H/m8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[bacsstyle]') IS NULL
     CREATE TABLE [bacsstyle] (
-        [styleid] numeric(20,6) NOT NULL DEFAULT 0,
-        [hdrformid] numeric(20,6) NOT NULL DEFAULT 0,
-        [bodyformid] numeric(20,6) NOT NULL DEFAULT 0,
-        [footformid] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [styleid] decimal(18,2) NOT NULL DEFAULT 0,
+        [hdrformid] decimal(18,2) NOT NULL DEFAULT 0,
+        [bodyformid] decimal(18,2) NOT NULL DEFAULT 0,
+        [footformid] decimal(18,2) NOT NULL DEFAULT 0,
         [valuedate] bit NOT NULL DEFAULT 0,
         [volid] bit NOT NULL DEFAULT 0,
         [authid] bit NOT NULL DEFAULT 0,
         [volno] bit NOT NULL DEFAULT 0,
-        [validchr] varchar(max) NULL DEFAULT '',
+        [validchr] nvarchar(max) NULL DEFAULT '',
         [currencypr] bit NOT NULL DEFAULT 0,
-        [replacechr] varchar(max) NULL DEFAULT '',
+        [replacechr] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_bacsstyle] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,13 +7,13 @@ SET @partialUpdate = 0
 SET @version = 'ZRMvKSyH8OYVCF5AtLlkd8IfqnE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[frwcntry]') IS NULL
     CREATE TABLE [frwcntry] (
-        [frc_code3] varchar(max) NULL DEFAULT '',
-        [frc_code2] varchar(max) NULL DEFAULT '',
-        [frc_desc] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [frc_code3] nvarchar(max) NULL DEFAULT '',
+        [frc_code2] nvarchar(max) NULL DEFAULT '',
+        [frc_desc] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_frwcntry] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

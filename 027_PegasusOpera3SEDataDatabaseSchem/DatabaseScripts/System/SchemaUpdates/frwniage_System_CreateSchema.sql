@@ -7,20 +7,20 @@ SET @partialUpdate = 0
 SET @version = 'Q6OGhoeXj7dh2IzWkPn0AqCi/Dg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[frwniage]') IS NULL
     CREATE TABLE [frwniage] (
-        [wni_year] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [wni_year] decimal(18,2) NOT NULL DEFAULT 0,
         [wni_dtfr] datetime NULL,
-        [wni_agefr] numeric(20,6) NOT NULL DEFAULT 0,
-        [wni_ageto] numeric(20,6) NOT NULL DEFAULT 0,
-        [wni_rate] numeric(20,6) NOT NULL DEFAULT 0,
-        [wni_lettrs] varchar(max) NULL DEFAULT '',
-        [wni_mapex] varchar(max) NULL DEFAULT '',
-        [wni_type] numeric(20,6) NOT NULL DEFAULT 0,
+        [wni_agefr] decimal(18,2) NOT NULL DEFAULT 0,
+        [wni_ageto] decimal(18,2) NOT NULL DEFAULT 0,
+        [wni_rate] decimal(18,2) NOT NULL DEFAULT 0,
+        [wni_lettrs] nvarchar(max) NULL DEFAULT '',
+        [wni_mapex] nvarchar(max) NULL DEFAULT '',
+        [wni_type] decimal(18,2) NOT NULL DEFAULT 0,
         [wni_freep] bit NOT NULL DEFAULT 0,
         [wni_izenr] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_frwniage] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

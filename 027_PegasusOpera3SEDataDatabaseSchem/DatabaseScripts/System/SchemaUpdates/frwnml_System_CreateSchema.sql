@@ -7,16 +7,16 @@ SET @partialUpdate = 0
 SET @version = '+xcZGDj5h5dmwjkrzb4KPvhgq4c' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[frwnml]') IS NULL
     CREATE TABLE [frwnml] (
+        [id] int NOT NULL,
         [wmw_dtfr] datetime NULL,
-        [wmw_fromag] numeric(20,6) NOT NULL DEFAULT 0,
-        [wmw_toag] numeric(20,6) NOT NULL DEFAULT 0,
-        [wmw_type] varchar(max) NULL DEFAULT '',
-        [wmw_desc] varchar(max) NULL DEFAULT '',
-        [wmw_status] numeric(20,6) NOT NULL DEFAULT 0,
+        [wmw_fromag] decimal(18,2) NOT NULL DEFAULT 0,
+        [wmw_toag] decimal(18,2) NOT NULL DEFAULT 0,
+        [wmw_type] nvarchar(max) NULL DEFAULT '',
+        [wmw_desc] nvarchar(max) NULL DEFAULT '',
+        [wmw_status] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_frwnml] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

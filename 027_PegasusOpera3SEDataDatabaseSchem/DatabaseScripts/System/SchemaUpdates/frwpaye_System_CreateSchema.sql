@@ -7,13 +7,13 @@ SET @partialUpdate = 0
 SET @version = 'ro20Z7mwhDxEaG+HsRFKPHXkSdc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[frwpaye]') IS NULL
     CREATE TABLE [frwpaye] (
-        [we_number] numeric(20,6) NOT NULL DEFAULT 0,
-        [we_intx] numeric(20,6) NOT NULL DEFAULT 0,
-        [we_cmbw] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [we_number] decimal(18,2) NOT NULL DEFAULT 0,
+        [we_intx] decimal(18,2) NOT NULL DEFAULT 0,
+        [we_cmbw] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_frwpaye] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,17 +7,17 @@ SET @partialUpdate = 0
 SET @version = 'HA2Yb70t+efOOukdLRv0/JaJwMM' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[frwspage]') IS NULL
     CREATE TABLE [frwspage] (
+        [id] int NOT NULL,
         [wag_dobfr] datetime NULL,
         [wag_dobto] datetime NULL,
         [wag_spaged] datetime NULL,
-        [wag_gender] varchar(max) NULL DEFAULT '',
-        [wag_bounda] numeric(20,6) NOT NULL DEFAULT 0,
-        [wag_years] numeric(20,6) NOT NULL DEFAULT 0,
-        [wag_months] numeric(20,6) NOT NULL DEFAULT 0,
+        [wag_gender] nvarchar(max) NULL DEFAULT '',
+        [wag_bounda] decimal(18,2) NOT NULL DEFAULT 0,
+        [wag_years] decimal(18,2) NOT NULL DEFAULT 0,
+        [wag_months] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_frwspage] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

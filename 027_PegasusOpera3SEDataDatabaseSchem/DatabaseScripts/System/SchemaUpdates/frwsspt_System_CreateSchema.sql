@@ -7,13 +7,13 @@ SET @partialUpdate = 0
 SET @version = 'u9jJnOcyEDZMW6kgck5XHeGENhs' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[frwsspt]') IS NULL
     CREATE TABLE [frwsspt] (
+        [id] int NOT NULL,
+        [ws_number] decimal(18,2) NOT NULL DEFAULT 0,
+        [ws_ssprt] decimal(18,2) NOT NULL DEFAULT 0,
+        [ws_ssprg] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [ws_number] int NOT NULL DEFAULT 0,
-        [ws_ssprg] int NOT NULL DEFAULT 0,
-        [ws_ssprt] int NOT NULL DEFAULT 0,
         CONSTRAINT [PK_frwsspt] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

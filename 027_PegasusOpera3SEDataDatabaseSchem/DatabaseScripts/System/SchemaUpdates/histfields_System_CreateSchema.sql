@@ -7,13 +7,13 @@ SET @partialUpdate = 0
 SET @version = 'MCUk8vINAdSOgVQgZ1sOGhqY2gk' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[histfields]') IS NULL
     CREATE TABLE [histfields] (
+        [id] int NOT NULL,
+        [tablename] nvarchar(max) NULL DEFAULT '',
+        [fieldname] nvarchar(max) NULL DEFAULT '',
+        [descname] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [descname] varchar(max) NULL DEFAULT '',
-        [fieldname] varchar(max) NULL DEFAULT '',
-        [id] int NOT NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [tablename] varchar(max) NULL DEFAULT '',
         CONSTRAINT [PK_histfields] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,11 +7,11 @@ SET @partialUpdate = 0
 SET @version = 'oXTRPuwIXOEIe4fg7XZj5KdYAwg' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[lastver]') IS NULL
     CREATE TABLE [lastver] (
+        [id] int NOT NULL,
+        [lv_user] nvarchar(max) NULL DEFAULT '',
+        [lv_version] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
-        [id] int NOT NULL,
-        [lv_user] varchar(max) NULL DEFAULT '',
-        [lv_version] varchar(max) NULL DEFAULT '',
         [state] smallint NOT NULL DEFAULT 0,
         CONSTRAINT [PK_lastver] PRIMARY KEY ([id])
     )

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'L8kfscYo9m9az+QjvzjUKPTitE8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[search]') IS NULL
     CREATE TABLE [search] (
-        [table_name] varchar(max) NULL DEFAULT '',
-        [list_seq] numeric(20,6) NOT NULL DEFAULT 0,
-        [field_name] varchar(max) NULL DEFAULT '',
-        [result_seq] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [table_name] nvarchar(max) NULL DEFAULT '',
+        [list_seq] decimal(18,2) NOT NULL DEFAULT 0,
+        [field_name] nvarchar(max) NULL DEFAULT '',
+        [result_seq] decimal(18,2) NOT NULL DEFAULT 0,
         [ticked] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_search] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,20 +7,20 @@ SET @partialUpdate = 0
 SET @version = 'U/fdjvruGWsVe8D8O2M/4jQento' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqaort]') IS NULL
     CREATE TABLE [seqaort] (
-        [war_type] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [war_type] decimal(18,2) NOT NULL DEFAULT 0,
         [war_fromdt] datetime NULL,
         [war_todt] datetime NULL,
-        [war_payfrq] varchar(max) NULL DEFAULT '',
-        [war_band] numeric(20,6) NOT NULL DEFAULT 0,
-        [war_rate] numeric(20,6) NOT NULL DEFAULT 0,
+        [war_payfrq] nvarchar(max) NULL DEFAULT '',
+        [war_band] decimal(18,2) NOT NULL DEFAULT 0,
+        [war_rate] decimal(18,2) NOT NULL DEFAULT 0,
         [war_rtperc] bit NOT NULL DEFAULT 0,
-        [war_rmdr] numeric(20,6) NOT NULL DEFAULT 0,
+        [war_rmdr] decimal(18,2) NOT NULL DEFAULT 0,
         [war_usebnd] bit NOT NULL DEFAULT 0,
-        [war_min] numeric(20,6) NOT NULL DEFAULT 0,
+        [war_min] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqaort] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'jTZ7YyotLuO+3e6kXYSg/hVzyhI' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqefld]') IS NULL
     CREATE TABLE [seqefld] (
-        [ef_group] varchar(max) NULL DEFAULT '',
-        [ef_fldname] varchar(max) NULL DEFAULT '',
-        [ef_fldtext] varchar(max) NULL DEFAULT '',
-        [ef_defexpr] varchar(max) NULL DEFAULT '',
-        [ef_fldno] numeric(20,6) NOT NULL DEFAULT 0,
+        [id] int NOT NULL,
+        [ef_group] nvarchar(max) NULL DEFAULT '',
+        [ef_fldname] nvarchar(max) NULL DEFAULT '',
+        [ef_fldtext] nvarchar(max) NULL DEFAULT '',
+        [ef_defexpr] nvarchar(max) NULL DEFAULT '',
+        [ef_fldno] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqefld] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'zt0+Oym5YkV/Yg/XmH5UQ1tt6r8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqegrp]') IS NULL
     CREATE TABLE [seqegrp] (
-        [eg_reptid] varchar(max) NULL DEFAULT '',
-        [eg_group] varchar(max) NULL DEFAULT '',
-        [eg_grptext] varchar(max) NULL DEFAULT '',
-        [eg_order] numeric(20,6) NOT NULL DEFAULT 0,
-        [eg_modules] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [eg_reptid] nvarchar(max) NULL DEFAULT '',
+        [eg_group] nvarchar(max) NULL DEFAULT '',
+        [eg_grptext] nvarchar(max) NULL DEFAULT '',
+        [eg_order] decimal(18,2) NOT NULL DEFAULT 0,
+        [eg_modules] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqegrp] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

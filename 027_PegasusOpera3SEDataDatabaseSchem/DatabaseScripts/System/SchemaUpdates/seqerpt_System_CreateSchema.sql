@@ -7,18 +7,18 @@ SET @partialUpdate = 0
 SET @version = 'ECiRYrOQws/oBi3Qsl0dYamE5ec' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqerpt]') IS NULL
     CREATE TABLE [seqerpt] (
-        [er_reptid] varchar(max) NULL DEFAULT '',
-        [er_modules] varchar(max) NULL DEFAULT '',
-        [er_recpnt] varchar(max) NULL DEFAULT '',
-        [er_subject] varchar(max) NULL DEFAULT '',
-        [er_body] varchar(max) NULL DEFAULT '',
-        [er_attname] varchar(max) NULL DEFAULT '',
-        [er_verdgts] numeric(20,6) NOT NULL DEFAULT 0,
-        [er_reptnam] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [er_reptid] nvarchar(max) NULL DEFAULT '',
+        [er_modules] nvarchar(max) NULL DEFAULT '',
+        [er_recpnt] nvarchar(max) NULL DEFAULT '',
+        [er_subject] nvarchar(max) NULL DEFAULT '',
+        [er_body] nvarchar(max) NULL DEFAULT '',
+        [er_attname] nvarchar(max) NULL DEFAULT '',
+        [er_verdgts] decimal(18,2) NOT NULL DEFAULT 0,
+        [er_reptnam] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqerpt] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

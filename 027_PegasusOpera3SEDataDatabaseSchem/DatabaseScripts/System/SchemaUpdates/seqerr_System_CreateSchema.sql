@@ -7,12 +7,12 @@ SET @partialUpdate = 0
 SET @version = '51JWXQxKl6fn/AUE79reQySnHE0' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqerr]') IS NULL
     CREATE TABLE [seqerr] (
-        [errkey] varchar(max) NULL DEFAULT '',
-        [errmsg] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [errkey] nvarchar(max) NULL DEFAULT '',
+        [errmsg] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqerr] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

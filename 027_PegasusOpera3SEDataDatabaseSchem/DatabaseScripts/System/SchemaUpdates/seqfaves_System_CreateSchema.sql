@@ -7,18 +7,18 @@ SET @partialUpdate = 0
 SET @version = '72moDx1oIq8K4RUZo8x8qXVVxvc' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqfaves]') IS NULL
     CREATE TABLE [seqfaves] (
-        [fav_user] varchar(max) NULL DEFAULT '',
-        [fav_group] varchar(max) NULL DEFAULT '',
-        [fav_command] varchar(max) NULL DEFAULT '',
-        [fav_caption] varchar(max) NULL DEFAULT '',
-        [fav_image] varchar(max) NULL DEFAULT '',
-        [fav_gord] numeric(20,6) NOT NULL DEFAULT 0,
-        [fav_iord] numeric(20,6) NOT NULL DEFAULT 0,
-        [sysid] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [fav_user] nvarchar(max) NULL DEFAULT '',
+        [fav_group] nvarchar(max) NULL DEFAULT '',
+        [fav_command] nvarchar(max) NULL DEFAULT '',
+        [fav_caption] nvarchar(max) NULL DEFAULT '',
+        [fav_image] nvarchar(max) NULL DEFAULT '',
+        [fav_gord] decimal(18,2) NOT NULL DEFAULT 0,
+        [fav_iord] decimal(18,2) NOT NULL DEFAULT 0,
+        [sysid] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqfaves] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,20 +7,20 @@ SET @partialUpdate = 0
 SET @version = 'BvRqs3XhGeWCkGAqrf/Me4jsD4U' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqforms]') IS NULL
     CREATE TABLE [seqforms] (
-        [per_user] varchar(max) NULL DEFAULT '',
-        [per_resourceid] varchar(max) NULL DEFAULT '',
-        [per_top] numeric(20,6) NOT NULL DEFAULT 0,
-        [per_left] numeric(20,6) NOT NULL DEFAULT 0,
-        [per_height] numeric(20,6) NOT NULL DEFAULT 0,
-        [per_width] numeric(20,6) NOT NULL DEFAULT 0,
-        [per_dockpos] numeric(20,6) NOT NULL DEFAULT 0,
-        [per_cargo] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [per_user] nvarchar(max) NULL DEFAULT '',
+        [per_resourceid] nvarchar(max) NULL DEFAULT '',
+        [per_top] decimal(18,2) NOT NULL DEFAULT 0,
+        [per_left] decimal(18,2) NOT NULL DEFAULT 0,
+        [per_height] decimal(18,2) NOT NULL DEFAULT 0,
+        [per_width] decimal(18,2) NOT NULL DEFAULT 0,
+        [per_dockpos] decimal(18,2) NOT NULL DEFAULT 0,
+        [per_cargo] nvarchar(max) NULL DEFAULT '',
         [lastused] datetime NULL,
-        [sysid] varchar(max) NULL DEFAULT '',
+        [sysid] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqforms] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,23 +7,23 @@ SET @partialUpdate = 0
 SET @version = 'JkCClOW92mb+SF+8aM1Q9kZf0jE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqgrp]') IS NULL
     CREATE TABLE [seqgrp] (
-        [gp_grpid] varchar(max) NULL DEFAULT '',
-        [gp_grpdesc] varchar(max) NULL DEFAULT '',
-        [gp_sysid] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [gp_grpid] nvarchar(max) NULL DEFAULT '',
+        [gp_grpdesc] nvarchar(max) NULL DEFAULT '',
+        [gp_sysid] nvarchar(max) NULL DEFAULT '',
         [cruise] bit NOT NULL DEFAULT 0,
-        [cos] varchar(max) NULL DEFAULT '',
+        [cos] nvarchar(max) NULL DEFAULT '',
         [manager] bit NOT NULL DEFAULT 0,
         [privacc] bit NOT NULL DEFAULT 0,
-        [spmaccess] numeric(20,6) NOT NULL DEFAULT 0,
+        [spmaccess] decimal(18,2) NOT NULL DEFAULT 0,
         [pdmuser] bit NOT NULL DEFAULT 0,
         [cruisepdm] bit NOT NULL DEFAULT 0,
-        [access] varchar(max) NULL DEFAULT '',
-        [count1] numeric(20,6) NOT NULL DEFAULT 0,
-        [count2] numeric(20,6) NOT NULL DEFAULT 0,
+        [access] nvarchar(max) NULL DEFAULT '',
+        [count1] decimal(18,2) NOT NULL DEFAULT 0,
+        [count2] decimal(18,2) NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqgrp] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,17 +7,17 @@ SET @partialUpdate = 0
 SET @version = 'p6ey4MFIEnEwdqLX7WL2zFxJxq4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqlock]') IS NULL
     CREATE TABLE [seqlock] (
-        [lk_userid] varchar(max) NULL DEFAULT '',
-        [lk_code] varchar(max) NULL DEFAULT '',
-        [lk_process] varchar(max) NULL DEFAULT '',
-        [lk_co] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [lk_userid] nvarchar(max) NULL DEFAULT '',
+        [lk_code] nvarchar(max) NULL DEFAULT '',
+        [lk_process] nvarchar(max) NULL DEFAULT '',
+        [lk_co] nvarchar(max) NULL DEFAULT '',
         [lk_crash] bit NOT NULL DEFAULT 0,
-        [lk_tidy] varchar(max) NULL DEFAULT '',
-        [lk_sessionid] varchar(max) NULL DEFAULT '',
+        [lk_tidy] nvarchar(max) NULL DEFAULT '',
+        [lk_sessionid] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqlock] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,13 +7,13 @@ SET @partialUpdate = 0
 SET @version = 'NlJVJZyalR5y7KvKhELbv4Rija8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqmsgdist]') IS NULL
     CREATE TABLE [seqmsgdist] (
-        [md_usrgrp] varchar(max) NULL DEFAULT '',
-        [md_msgid] varchar(max) NULL DEFAULT '',
-        [md_rectype] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [md_usrgrp] nvarchar(max) NULL DEFAULT '',
+        [md_msgid] nvarchar(max) NULL DEFAULT '',
+        [md_rectype] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqmsgdist] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

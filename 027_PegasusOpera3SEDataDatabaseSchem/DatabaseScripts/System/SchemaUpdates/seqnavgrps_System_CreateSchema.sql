@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'e911+I+VVbZu4Eh4rP/X7g0d7u8' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqnavgrps]') IS NULL
     CREATE TABLE [seqnavgrps] (
-        [commandid] varchar(max) NULL DEFAULT '',
-        [order] numeric(20,6) NOT NULL DEFAULT 0,
-        [user] varchar(max) NULL DEFAULT '',
-        [sysid] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [commandid] nvarchar(max) NULL DEFAULT '',
+        [order] decimal(18,2) NOT NULL DEFAULT 0,
+        [user] nvarchar(max) NULL DEFAULT '',
+        [sysid] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqnavgrps] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

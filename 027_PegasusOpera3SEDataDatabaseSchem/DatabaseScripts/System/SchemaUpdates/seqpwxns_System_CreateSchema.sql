@@ -7,14 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'pM8ts8/PNl1NIVQVDLilmDK1ARY' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqpwxns]') IS NULL
     CREATE TABLE [seqpwxns] (
-        [sw_service] varchar(max) NULL DEFAULT '',
-        [sw_users] varchar(max) NULL DEFAULT '',
-        [sw_groups] varchar(max) NULL DEFAULT '',
-        [sw_system] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [sw_service] nvarchar(max) NULL DEFAULT '',
+        [sw_users] nvarchar(max) NULL DEFAULT '',
+        [sw_groups] nvarchar(max) NULL DEFAULT '',
+        [sw_system] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqpwxns] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,13 +7,14 @@ SET @partialUpdate = 0
 SET @version = 'aPqdmdEvIu9fZJsK3O8VISYgtdE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqrplay]') IS NULL
     CREATE TABLE [seqrplay] (
-        [do_reptid] varchar(max) NULL DEFAULT '',
-        [do_docid] varchar(max) NULL DEFAULT '',
-        [do_repdesc] varchar(max) NULL DEFAULT '',
-        [do_margin] numeric(20,6) NOT NULL DEFAULT 0,
-        [do_printername] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [do_reptid] nvarchar(max) NULL DEFAULT '',
+        [do_docid] nvarchar(max) NULL DEFAULT '',
+        [do_repdesc] nvarchar(max) NULL DEFAULT '',
+        [do_margin] decimal(18,2) NOT NULL DEFAULT 0,
+        [do_printername] nvarchar(max) NULL DEFAULT '',
         [do_default] bit NOT NULL DEFAULT 0,
-        [do_repfunc] varchar(max) NULL DEFAULT '',
+        [do_repfunc] nvarchar(max) NULL DEFAULT '',
         [do_psize] int NOT NULL DEFAULT 0,
         [do_pwidth] int NOT NULL DEFAULT 0,
         [do_plength] int NOT NULL DEFAULT 0,
@@ -21,15 +22,14 @@ IF @previewChangesOnly = 0 AND OBJECT_ID('[seqrplay]') IS NULL
         [do_maildef] bit NOT NULL DEFAULT 0,
         [sq_date] datetime NULL,
         [sq_time] datetime NULL,
-        [do_ncopies] numeric(20,6) NOT NULL DEFAULT 0,
-        [do_chain] varchar(max) NULL DEFAULT '',
-        [do_source] numeric(20,6) NOT NULL DEFAULT 0,
-        [do_quality] numeric(20,6) NOT NULL DEFAULT 0,
-        [sysid] varchar(max) NULL DEFAULT '',
+        [do_ncopies] decimal(18,2) NOT NULL DEFAULT 0,
+        [do_chain] nvarchar(max) NULL DEFAULT '',
+        [do_source] decimal(18,2) NOT NULL DEFAULT 0,
+        [do_quality] decimal(18,2) NOT NULL DEFAULT 0,
+        [sysid] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqrplay] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,15 +7,15 @@ SET @partialUpdate = 0
 SET @version = 'DL/Hcs8vqd6qi+M9oX1AkmGkV6U' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[seqservice]') IS NULL
     CREATE TABLE [seqservice] (
-        [sv_system] varchar(max) NULL DEFAULT '',
-        [sv_company] varchar(max) NULL DEFAULT '',
-        [sv_service] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [sv_system] nvarchar(max) NULL DEFAULT '',
+        [sv_company] nvarchar(max) NULL DEFAULT '',
+        [sv_service] nvarchar(max) NULL DEFAULT '',
         [sv_usesvc] bit NOT NULL DEFAULT 0,
         [sv_mand] bit NOT NULL DEFAULT 0,
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_seqservice] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,12 +7,12 @@ SET @partialUpdate = 0
 SET @version = 'c8yvB/5gge/yoKrO49jhNnFGRbE' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sequrmap]') IS NULL
     CREATE TABLE [sequrmap] (
+        [id] int NOT NULL,
         [userid] int NOT NULL DEFAULT 0,
-        [rolename] varchar(max) NULL DEFAULT '',
+        [rolename] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_sequrmap] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0

@@ -7,13 +7,13 @@ SET @partialUpdate = 0
 SET @version = 'hp00xk3HNjQMGbRuKivZAZWIMi4' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sequsrgrp]') IS NULL
     CREATE TABLE [sequsrgrp] (
-        [ug_grpid] varchar(max) NULL DEFAULT '',
-        [ug_user] varchar(max) NULL DEFAULT '',
-        [ug_sysid] varchar(max) NULL DEFAULT '',
+        [id] int NOT NULL,
+        [ug_grpid] nvarchar(max) NULL DEFAULT '',
+        [ug_user] nvarchar(max) NULL DEFAULT '',
+        [ug_sysid] nvarchar(max) NULL DEFAULT '',
         [datecreated] datetime NULL,
         [datemodified] datetime NULL,
         [state] smallint NOT NULL DEFAULT 0,
-        [id] int NOT NULL,
         CONSTRAINT [PK_sequsrgrp] PRIMARY KEY ([id])
     )
 IF @previewChangesOnly = 0
