@@ -20,14 +20,25 @@ namespace OperaDips.Tests
         private static readonly Assembly Server = typeof(Program).Assembly;
         private static readonly Type CommandsManager = Server.GetType("Pegasus.Opera3SE.Commands.CommandsManager");
 
-        public string LoadError { get; }
+        /// <summary>
+        /// The server starts once per test run, however many test classes use it.
+        /// </summary>
+        private static readonly string Started;
 
-        public ServerHost()
+        static ServerHost()
+        {
+            Started = Start();
+        }
+
+        public string LoadError => Started;
+
+        private static string Start()
         {
             Server.GetType("Pegasus.Opera3SE.Logging.LoggingManager").GetMethod("SetConnectionString", Static).Invoke(null, new object[] { null });
-            LoadError = (string)CommandsManager.GetMethod("LoadCommands", Static).Invoke(null, new object[] { false });
+            string loadError = (string)CommandsManager.GetMethod("LoadCommands", Static).Invoke(null, new object[] { false });
             Server.GetType("Pegasus.Opera3SE.Core.CoreManager").GetMethod("Init", Static).Invoke(null, null);
             Server.GetType("Pegasus.Opera3SE.Sessions.SessionManager").GetMethod("Init", Static).Invoke(null, null);
+            return loadError;
         }
 
         public List<string> CommandNames()
@@ -64,10 +75,17 @@ namespace OperaDips.Tests
                 message.AddItem(parameter.Substring(0, split), parameter.Substring(split + 1));
             }
 
-            var core = (ICoreObjects)Server.GetType("Pegasus.Opera3SE.Core.CoreManager").GetMethod("GetCoreObjects", Static)
-                .Invoke(null, new object[] { header.UserSessionId, header.CorrelationId, commandName, header.UserType, header.UserName });
             var command = (IServerCommand)Activator.CreateInstance(type);
-            return command.Execute(header, message, core);
+            return command.Execute(header, message, CoreObjects(header));
+        }
+
+        /// <summary>
+        /// The server's core objects for a request, as CommandObject hands them to a command.
+        /// </summary>
+        public ICoreObjects CoreObjects(CommonRequestHeader header)
+        {
+            return (ICoreObjects)Server.GetType("Pegasus.Opera3SE.Core.CoreManager").GetMethod("GetCoreObjects", Static)
+                .Invoke(null, new object[] { header.UserSessionId, header.CorrelationId, header.CommandName, header.UserType, header.UserName });
         }
     }
 }
