@@ -69,6 +69,8 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator
             }
 
             var components = new List<CoreComponentGenerator>();
+            if (OutputOptions.SchemaUpdater.DoGenerate)
+                components.Add(new SchemaUpdaterComponentGenerator(OutputOptions));
             if (OutputOptions.ClientSupportFiles.DoGenerate)
                 components.Add(new ClientSupportFilesComponentGenerator(OutputOptions));
             if (OutputOptions.Documentation.DoGenerate)
@@ -82,8 +84,6 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator
             // them is reported so the caller's log shows they were not produced.
             if (OutputOptions.EntityFrameworkOrm.DoGenerate)
                 ReportNotGenerated("Opera ORM");
-            if (OutputOptions.SchemaUpdater.DoGenerate)
-                ReportNotGenerated("Schema Updater");
             if (OutputOptions.ReportingService.DoGenerate)
                 ReportNotGenerated("Reporting Service");
             if (OutputOptions.ZalreZa.DoGenerate)

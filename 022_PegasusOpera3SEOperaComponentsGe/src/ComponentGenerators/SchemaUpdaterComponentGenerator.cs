@@ -344,13 +344,13 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ComponentGenerators
 
         protected override void AddProjectReferences()
         {
-            AddProjectReference(GeneratedComponents.SchemaUpdater, typeof(SqlParameter).Assembly.Location, requiresAdminForMSI: false);
+            AddProjectReference(GeneratedComponents.SchemaUpdater, typeof(SqlParameter).Assembly.Location);
 
-            AddProjectReference(GeneratedComponents.SchemaUpdater, typeof(FeedbackDelegate).Assembly.Location);
+            AddProjectReference(GeneratedComponents.SchemaUpdater, typeof(CodeGeneratorInterfaces.FeedbackDelegate).Assembly.Location);
             AddProjectReference(GeneratedComponents.SchemaUpdater, typeof(ProgressMessage).Assembly.Location);
-            AddProjectReference(GeneratedComponents.SchemaUpdater, typeof(System.ComponentModel.Composition.ExportAttribute).Assembly.Location, requiresAdminForMSI: false);
-            AddProjectReference(GeneratedComponents.SchemaUpdater, typeof(ZipArchive).Assembly.Location, requiresAdminForMSI: false);
-            AddProjectReference(GeneratedComponents.SchemaUpdater, typeof(ZipFile).Assembly.Location, requiresAdminForMSI: false);
+            AddProjectReference(GeneratedComponents.SchemaUpdater, typeof(System.ComponentModel.Composition.ExportAttribute).Assembly.Location);
+            AddProjectReference(GeneratedComponents.SchemaUpdater, typeof(ZipArchive).Assembly.Location);
+            AddProjectReference(GeneratedComponents.SchemaUpdater, typeof(ZipFile).Assembly.Location);
         }
 
         #endregion
