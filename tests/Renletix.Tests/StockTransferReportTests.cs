@@ -1,4 +1,3 @@
-extern alias reports;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,8 +8,8 @@ using System.Linq.Expressions;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
 using Pegasus.Opera3SE.Data.OperaORM.System.Context;
-using reports::Pegasus.Opera3SE.Reports.CoreReport;
-using reports::Pegasus.Opera3SE.Reports.StockTransferServerReport;
+using Pegasus.Opera3SE.Reports.CoreReport;
+using Pegasus.Opera3SE.Reports.StockTransferServerReport;
 using SystemCompanyControl = Pegasus.Opera3SE.Data.OperaORM.System.Models.SystemCompanyControl;
 using PdfSharp.Pdf.IO;
 using Xunit;
