@@ -60,6 +60,20 @@ namespace Server.Tests
                 FirstPing = Client.PingServer();
             }
             while (FirstPing.MessageText == "Service is unreachable." && watch.Elapsed < TimeSpan.FromMinutes(1) && !_server.HasExited);
+
+            // The first session a fresh server opens can take longer than the client's open timeout
+            // (4 seconds) while the server warms up: join until one gets through.
+            for (int attempt = 0; attempt < 5; attempt++)
+            {
+                try
+                {
+                    if (Client.JoinServer("Core", "sam", "sam", true).Success) break;
+                }
+                catch (Exception)
+                {
+                    Thread.Sleep(1000);
+                }
+            }
         }
 
         public void Dispose()
