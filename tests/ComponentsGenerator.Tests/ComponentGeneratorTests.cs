@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Data.SqlClient;
 using System.Reflection;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces;
 using Pegasus.Opera3SE.CodeGeneratorInterfaces.DataDictionaryAssistant;
 using Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces;
 using Pegasus.Opera3SE.DataDictionaryHelper;
@@ -25,6 +27,7 @@ namespace ComponentsGenerator.Tests
         private string Cache => Path.Combine(_root, "cache");
         private string Model => Path.Combine(Cache, "model");
         private string HealthCheckerDll => Path.Combine(Model, "DatabaseHealthChecker", "PegasusDatabaseHealthChecker.dll");
+        private string SchemaUpdaterDll => Path.Combine(Model, "DatabaseSchemaUpdater", "PegasusDatabaseSchemaUpdater.dll");
         private string AssistantDll => Path.Combine(Model, "ServerSupportFiles", "DataDictionaryAssistant", "DataDictionaryAssistant.dll");
 
         public ComponentGeneratorTests()
@@ -115,7 +118,8 @@ namespace ComponentsGenerator.Tests
             cg.AddDataDictionary(Parent, 0);
             cg.LiveDataDictionary = new MetadataFolders(Live, string.Empty, false, true);
             cg.OutputOptions.DoGenerateEntityFrameworkOrm(true, Path.Combine(Model, "OperaORM", "PegasusOperaORM.dll"), false, Path.Combine(Cache, "CodeGeneratorResult", "OperaORM", "OperaORM.sln"), true);
-            cg.OutputOptions.DoGenerateSchemaUpdater(true, Path.Combine(Model, "DatabaseSchemaUpdater", "PegasusDatabaseSchemaUpdater.dll"), false, Path.Combine(Cache, "CodeGeneratorResult", "DatabaseSchemaUpdater", "DatabaseSchemaUpdater.sln"));
+            Directory.CreateDirectory(Path.GetDirectoryName(SchemaUpdaterDll));
+            cg.OutputOptions.DoGenerateSchemaUpdater(true, SchemaUpdaterDll, false, Path.Combine(Cache, "CodeGeneratorResult", "DatabaseSchemaUpdater", "DatabaseSchemaUpdater.sln"));
             cg.OutputOptions.DoGenerateDocumentation(Path.Combine(Model, "Documentation"));
             cg.OutputOptions.DoGenerateClientSupportFiles(Path.Combine(Model, "ClientSupportFiles"));
             Directory.CreateDirectory(Path.GetDirectoryName(HealthCheckerDll));
@@ -167,6 +171,39 @@ namespace ComponentsGenerator.Tests
             Assert.Same(assistant.CompanyDatabase.Tables("stran"), join.ChildTable);
             Assert.Equal("st_account", join.Fields.Single().ChildValue);
             Assert.Contains(assistant.UserRoleTablePermissions, p => p.UserRole.Name == "SalesProcessor" && p.Table == customers);
+        }
+
+        [Fact]
+        public void TheGeneratedSchemaUpdaterCreatesTheCompanyTablesAndRecordsTheVersion()
+        {
+            WriteMetadata();
+            var feedback = new List<string>();
+            var cg = Run(feedback);
+            Assert.True(cg.ErrorCount == 0, string.Join(Environment.NewLine, feedback));
+
+            var managerType = Assembly.Load(File.ReadAllBytes(SchemaUpdaterDll)).GetTypes().Single(t => typeof(ICompanyDatabaseSchemaManager).IsAssignableFrom(t));
+            var manager = (ICompanyDatabaseSchemaManager)Activator.CreateInstance(managerType);
+            using (var server = SqlServerStandIn.Start())
+            {
+                using (var connection = new SqlConnection(server.ConnectionString("master")))
+                {
+                    connection.Open();
+                    new SqlCommand("CREATE DATABASE C01A", connection).ExecuteNonQuery();
+                }
+                manager.ConnectionString = server.ConnectionString("C01A");
+                Assert.True(manager.SchemaIsOutOfDate());
+
+                var result = manager.UpdateDatabaseSchema();
+
+                Assert.True(result.Status == UpdateDatabaseSchemaResult.UpdateDatabaseSchemaResultStatus.Success, result.DetailedLog);
+                Assert.False(manager.SchemaIsOutOfDate());
+                using (var connection = new SqlConnection(manager.ConnectionString))
+                {
+                    connection.Open();
+                    var columns = new SqlCommand("SELECT [sn_account], [sn_crlim] FROM [sname]; SELECT [st_account] FROM [stran]", connection).ExecuteReader();
+                    Assert.Equal("sn_account", columns.GetName(0));
+                }
+            }
         }
 
         [Fact]

@@ -23,13 +23,13 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.Templates.SchemaUpdater.Data
             {
                 this.Write("INSERT INTO @keep ([name]) VALUES ('" + tableName + "')\r\n");
             }
-            this.Write("DECLARE @messages varchar(max)\r\nSET @messages = ''\r\nDECLARE @table sysname\r\n" +
-                "DECLARE tidyTables CURSOR LOCAL FOR SELECT [name] FROM sys.objects WHERE [type] = 'U' AND [name] NOT IN (SELECT [name] FROM @keep)\r\n" +
-                "OPEN tidyTables\r\nFETCH NEXT FROM tidyTables INTO @table\r\nWHILE @@FETCH_STATUS = 0\r\nBEGIN\r\n" +
+            this.Write("DECLARE @messages varchar(max)\r\nSET @messages = ''\r\nDECLARE @remove TABLE ([name] sysname)\r\n" +
+                "INSERT INTO @remove ([name]) SELECT [name] FROM sys.objects WHERE [type] = 'U' AND [name] NOT IN (SELECT [name] FROM @keep)\r\n" +
+                "DECLARE @table sysname\r\nSET @table = (SELECT TOP 1 [name] FROM @remove)\r\nWHILE @table IS NOT NULL\r\nBEGIN\r\n" +
                 "    IF @previewChangesOnly = 0\r\n    BEGIN\r\n        EXEC('DROP TABLE [' + @table + ']')\r\n" +
                 "        DELETE FROM [__DatabaseVersion] WHERE [item] = @table\r\n    END\r\n" +
-                "    SET @messages = @messages + 'Table ' + @table + ' removed|'\r\n    FETCH NEXT FROM tidyTables INTO @table\r\nEND\r\n" +
-                "CLOSE tidyTables\r\nDEALLOCATE tidyTables\r\nSELECT @messages\r\n");
+                "    SET @messages = @messages + 'Table ' + @table + ' removed|'\r\n    DELETE FROM @remove WHERE [name] = @table\r\n" +
+                "    SET @table = (SELECT TOP 1 [name] FROM @remove)\r\nEND\r\nSELECT @messages\r\n");
             return this.GenerationEnvironment.ToString();
         }
     }

@@ -20,7 +20,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.Templates.SchemaUpdater.Data
             this.Write("-- Permissions of table [" + Permissions.TableName + "]\r\nDECLARE @previewChangesOnly bit\r\nSET @previewChangesOnly = 0\r\n");
             foreach (KeyValuePair<string, string> roleAccess in Permissions.RoleAccessList)
             {
-                this.Write("IF @previewChangesOnly = 0 AND DATABASE_PRINCIPAL_ID('" + roleAccess.Key + "') IS NOT NULL\r\n");
+                this.Write("IF @previewChangesOnly = 0\r\n");
                 this.Write("    EXEC('" + roleAccess.Value + " SELECT ON [" + Permissions.TableName + "] TO [" + roleAccess.Key + "]')\r\n");
             }
             this.Write("SELECT " + Permissions.FeedbackMessage + "\r\n");

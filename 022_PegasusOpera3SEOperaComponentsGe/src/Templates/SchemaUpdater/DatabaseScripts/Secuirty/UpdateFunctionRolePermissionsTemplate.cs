@@ -19,14 +19,16 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.Templates.SchemaUpdater.Data
         public virtual string TransformText()
         {
             this.Write("-- Function and procedure permissions of the " + Database.DatabaseName + " database\r\nSET NOCOUNT ON\r\n" +
+                "DECLARE @objects TABLE ([name] sysname, [type] char(2))\r\nDECLARE @grant TABLE ([name] sysname, [type] char(2))\r\n" +
+                "INSERT INTO @objects ([name], [type]) SELECT [name], [type] FROM sys.objects WHERE [type] IN ('P', 'FN', 'IF', 'TF') AND ([name] LIKE 'pgfn%' OR [name] LIKE 'pgsp%')\r\n" +
                 "DECLARE @object sysname\r\nDECLARE @type char(2)\r\n");
             foreach (SqlUserRoleModel role in Database.UserRoles)
             {
-                this.Write("DECLARE grantObjects CURSOR LOCAL FOR SELECT [name], [type] FROM sys.objects WHERE [type] IN ('P', 'FN', 'IF', 'TF') AND ([name] LIKE 'pgfn%' OR [name] LIKE 'pgsp%')\r\n" +
-                    "OPEN grantObjects\r\nFETCH NEXT FROM grantObjects INTO @object, @type\r\nWHILE @@FETCH_STATUS = 0\r\nBEGIN\r\n" +
-                    "    IF DATABASE_PRINCIPAL_ID('" + role.SqlServerRoleName + "') IS NOT NULL\r\n" +
-                    "        EXEC('GRANT ' + CASE WHEN @type IN ('IF', 'TF') THEN 'SELECT' ELSE 'EXECUTE' END + ' ON [' + @object + '] TO [" + role.SqlServerRoleName + "]')\r\n" +
-                    "    FETCH NEXT FROM grantObjects INTO @object, @type\r\nEND\r\nCLOSE grantObjects\r\nDEALLOCATE grantObjects\r\n");
+                this.Write("INSERT INTO @grant ([name], [type]) SELECT [name], [type] FROM @objects\r\n" +
+                    "SET @object = (SELECT TOP 1 [name] FROM @grant)\r\nWHILE @object IS NOT NULL\r\nBEGIN\r\n" +
+                    "    SET @type = (SELECT TOP 1 [type] FROM @grant WHERE [name] = @object)\r\n" +
+                    "    EXEC('GRANT ' + CASE WHEN @type IN ('IF', 'TF') THEN 'SELECT' ELSE 'EXECUTE' END + ' ON [' + @object + '] TO [" + role.SqlServerRoleName + "]')\r\n" +
+                    "    DELETE FROM @grant WHERE [name] = @object\r\n    SET @object = (SELECT TOP 1 [name] FROM @grant)\r\nEND\r\n");
             }
             return this.GenerationEnvironment.ToString();
         }

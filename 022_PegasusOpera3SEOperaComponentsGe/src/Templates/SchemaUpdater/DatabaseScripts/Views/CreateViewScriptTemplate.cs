@@ -3,7 +3,7 @@ using Pegasus.Opera3SE.OperaComponentsGenerator.Models.SchemaUpdater;
 namespace Pegasus.Opera3SE.OperaComponentsGenerator.Templates.SchemaUpdater.DatabaseScripts.Views
 {
     /// <summary>
-    /// Makes a data query's view and lets the SQL Server roles that may see the query read it.
+    /// Makes a data query's view and lets the SQL Server roles that may see the query (made by the user roles script) read it.
     /// </summary>
     internal class CreateViewScriptTemplate : TemplateBase
     {
@@ -22,7 +22,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.Templates.SchemaUpdater.Data
             this.Write("\r\nGO\r\n");
             foreach (string role in View.UserRoles)
             {
-                this.Write("IF DATABASE_PRINCIPAL_ID('" + role + "') IS NOT NULL\r\n    GRANT SELECT ON [" + View.ViewName + "] TO [" + role + "]\r\n");
+                this.Write("GRANT SELECT ON [" + View.ViewName + "] TO [" + role + "]\r\n");
             }
             return this.GenerationEnvironment.ToString();
         }

@@ -13,19 +13,18 @@ DECLARE @previewChangesOnly bit
 SET @previewChangesOnly = 0
 DECLARE @messages varchar(max)
 SET @messages = ''
+DECLARE @remove TABLE ([name] sysname)
+INSERT INTO @remove ([name]) SELECT [name] FROM sys.objects WHERE [type] = 'V' AND [name] LIKE 'opera_se_view_%'
 DECLARE @view sysname
-DECLARE removeViews CURSOR LOCAL FOR SELECT [name] FROM sys.objects WHERE [type] = 'V' AND [name] LIKE 'opera[_]se[_]view[_]%'
-OPEN removeViews
-FETCH NEXT FROM removeViews INTO @view
-WHILE @@FETCH_STATUS = 0
+SET @view = (SELECT TOP 1 [name] FROM @remove)
+WHILE @view IS NOT NULL
 BEGIN
     IF @previewChangesOnly = 0
         EXEC('DROP VIEW [' + @view + ']')
     SET @messages = @messages + 'View ' + @view + ' removed|'
-    FETCH NEXT FROM removeViews INTO @view
+    DELETE FROM @remove WHERE [name] = @view
+    SET @view = (SELECT TOP 1 [name] FROM @remove)
 END
-CLOSE removeViews
-DEALLOCATE removeViews
 SELECT @messages
 ".Replace("\r\n", "\n").Replace("\n", "\r\n"));
             return this.GenerationEnvironment.ToString();
