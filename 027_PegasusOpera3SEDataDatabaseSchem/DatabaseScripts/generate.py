@@ -60,7 +60,7 @@ BEGIN
         INSERT INTO [__DatabaseVersion] ([item], [version_id], [update_time]) VALUES ('{t}', @version, GETDATE())
 END"""
 
-HEAD = """-- {what} of table [{t}] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+HEAD = """-- {what} of table [{t}] (written by DatabaseScripts/generate.py from the ORM's EF6 model).
 DECLARE @previewChangesOnly bit
 DECLARE @partialUpdate bit
 DECLARE @version varchar(40)

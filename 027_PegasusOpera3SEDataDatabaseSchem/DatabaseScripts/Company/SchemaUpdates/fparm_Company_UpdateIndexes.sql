@@ -1,4 +1,4 @@
--- Indexes of table [fparm] (written by DatabaseScripts/generate.py from the ORM model / data dictionary).
+-- Indexes of table [fparm] (written by DatabaseScripts/generate.py from the ORM's EF6 model).
 DECLARE @previewChangesOnly bit
 DECLARE @partialUpdate bit
 DECLARE @version varchar(40)
