@@ -61,15 +61,24 @@ namespace Server.Tests
             }
             while (FirstPing.MessageText == "Service is unreachable." && watch.Elapsed < TimeSpan.FromMinutes(1) && !_server.HasExited);
 
-            // The first session a fresh server opens can take longer than the client's open timeout
-            // (4 seconds) while the server warms up: join until one gets through.
-            for (int attempt = 0; attempt < 5; attempt++)
+            Join();
+        }
+
+        /// <summary>
+        /// Joins as sam. A fresh server's first session can take longer to open than the client's
+        /// open timeout (4 seconds), so a join that times out is tried again.
+        /// </summary>
+        public void Join()
+        {
+            for (int attempt = 0; ; attempt++)
             {
                 try
                 {
-                    if (Client.JoinServer("Core", "sam", "sam", true).Success) break;
+                    SimpleMessage join = Client.JoinServer("Core", "sam", "sam", true);
+                    Assert.True(join.Success, join.MessageText);
+                    return;
                 }
-                catch (Exception)
+                catch (InvalidOperationException) when (attempt < 5)
                 {
                     Thread.Sleep(1000);
                 }
@@ -99,8 +108,6 @@ namespace Server.Tests
         public ServerStartTests(RunningServer server)
         {
             _server = server;
-            SimpleMessage join = _server.Client.JoinServer("Core", "sam", "sam", true);
-            Assert.True(join.Success, join.MessageText);
         }
 
         private MessageBase Run(string command, MessageBase details) => _server.Client.DoServerCommand(command, "Sync", details);
@@ -125,11 +132,12 @@ namespace Server.Tests
         [Fact]
         public void JoinServer_WrongPassword_IsRefusedWithTheServersMessage()
         {
-            // A custom user must give its name as its password.
-            var refused = new Connection().JoinServer("Custom", "someone", "not-someone", true);
+            var refused = new Connection().JoinServer("Core", "sam", "not-sam", true);
+            // The client library has one link to the server: join again for the other tests.
+            _server.Join();
 
             Assert.False(refused.Success);
-            Assert.Equal("Join rejected: invalid username or password.", refused.MessageText);
+            Assert.Equal("SAM username or password is invalid.", refused.MessageText);
         }
 
         [Fact]

@@ -783,6 +783,8 @@ namespace Pegasus.Opera3SE.Configuration
         internal static bool CheckSAMUserValid(String username, string password)
         {
             ServiceCoreContext coreContext = EFManager.GetServiceCoreContext();
+            // No Core database (not configured): no SAM user but sam and dit.
+            if (coreContext == null) return false;
 
             password = Cryptography.Encrypt(password, username);
 
