@@ -1,2 +1,0 @@
--- Permissions of table [csplit]: the roles get no grants beyond their membership.
-SELECT ''

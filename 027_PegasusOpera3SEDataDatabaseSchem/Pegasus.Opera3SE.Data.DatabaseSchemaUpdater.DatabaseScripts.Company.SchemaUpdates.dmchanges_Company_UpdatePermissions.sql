@@ -1,2 +1,0 @@
--- Permissions of table [dmchanges]: the roles get no grants beyond their membership.
-SELECT ''

@@ -1,2 +1,0 @@
--- Permissions of table [dmengteam]: the roles get no grants beyond their membership.
-SELECT ''

@@ -1,2 +1,0 @@
--- Permissions of table [dmsamp]: the roles get no grants beyond their membership.
-SELECT ''

@@ -1,2 +1,0 @@
--- Permissions of table [hparm]: the roles get no grants beyond their membership.
-SELECT ''

@@ -1,2 +1,0 @@
--- Permissions of table [jsctr]: the roles get no grants beyond their membership.
-SELECT ''

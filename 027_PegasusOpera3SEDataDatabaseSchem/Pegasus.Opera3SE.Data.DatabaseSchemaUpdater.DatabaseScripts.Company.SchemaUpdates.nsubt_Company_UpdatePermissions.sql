@@ -1,2 +1,0 @@
--- Permissions of table [nsubt]: the roles get no grants beyond their membership.
-SELECT ''

@@ -1,2 +1,0 @@
--- Permissions of table [ntran]: the roles get no grants beyond their membership.
-SELECT ''

@@ -1,2 +1,0 @@
--- Permissions of table [nvat]: the roles get no grants beyond their membership.
-SELECT ''

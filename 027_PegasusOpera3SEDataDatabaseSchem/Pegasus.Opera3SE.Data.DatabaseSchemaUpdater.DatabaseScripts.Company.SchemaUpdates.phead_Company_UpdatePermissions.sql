@@ -1,2 +1,0 @@
--- Permissions of table [phead]: the roles get no grants beyond their membership.
-SELECT ''

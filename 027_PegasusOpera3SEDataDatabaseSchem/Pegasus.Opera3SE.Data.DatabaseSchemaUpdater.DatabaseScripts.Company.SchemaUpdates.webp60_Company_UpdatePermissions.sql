@@ -1,2 +1,0 @@
--- Permissions of table [webp60]: the roles get no grants beyond their membership.
-SELECT ''

@@ -1,2 +1,0 @@
--- Permissions of table [wp32ea]: the roles get no grants beyond their membership.
-SELECT ''

@@ -1,2 +1,0 @@
--- Permissions of table [wview]: the roles get no grants beyond their membership.
-SELECT ''

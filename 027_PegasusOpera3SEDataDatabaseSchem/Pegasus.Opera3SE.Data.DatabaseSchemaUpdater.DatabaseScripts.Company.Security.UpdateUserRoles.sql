@@ -1,2 +1,0 @@
--- User roles: the plain schema keeps the database's own roles.
-SET NOCOUNT ON

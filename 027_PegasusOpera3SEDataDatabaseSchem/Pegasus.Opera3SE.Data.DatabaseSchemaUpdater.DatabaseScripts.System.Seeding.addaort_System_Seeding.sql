@@ -1,2 +1,0 @@
--- Table [addaort] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [addefld] needs no rows to start with.
-SET NOCOUNT ON

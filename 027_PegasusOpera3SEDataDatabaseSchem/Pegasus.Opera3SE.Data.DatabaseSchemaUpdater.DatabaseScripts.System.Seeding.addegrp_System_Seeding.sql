@@ -1,2 +1,0 @@
--- Table [addegrp] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [adderpt] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [addrplay] needs no rows to start with.
-SET NOCOUNT ON

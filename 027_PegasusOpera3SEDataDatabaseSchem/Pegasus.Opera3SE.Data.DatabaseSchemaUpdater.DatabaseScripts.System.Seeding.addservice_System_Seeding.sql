@@ -1,2 +1,0 @@
--- Table [addservice] needs no rows to start with.
-SET NOCOUNT ON

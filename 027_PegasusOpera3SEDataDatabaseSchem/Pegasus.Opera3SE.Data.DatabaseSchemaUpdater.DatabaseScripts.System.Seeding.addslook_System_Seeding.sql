@@ -1,2 +1,0 @@
--- Table [addslook] needs no rows to start with.
-SET NOCOUNT ON

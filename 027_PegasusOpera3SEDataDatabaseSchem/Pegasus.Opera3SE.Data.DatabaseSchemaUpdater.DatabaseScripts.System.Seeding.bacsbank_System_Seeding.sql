@@ -1,2 +1,0 @@
--- Table [bacsbank] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [bacsformat] needs no rows to start with.
-SET NOCOUNT ON

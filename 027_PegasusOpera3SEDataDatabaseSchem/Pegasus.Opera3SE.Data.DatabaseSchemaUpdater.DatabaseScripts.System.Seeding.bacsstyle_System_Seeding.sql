@@ -1,2 +1,0 @@
--- Table [bacsstyle] needs no rows to start with.
-SET NOCOUNT ON

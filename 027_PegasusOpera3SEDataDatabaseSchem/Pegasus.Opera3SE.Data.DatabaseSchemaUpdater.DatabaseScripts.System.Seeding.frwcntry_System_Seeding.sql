@@ -1,2 +1,0 @@
--- Table [frwcntry] needs no rows to start with.
-SET NOCOUNT ON

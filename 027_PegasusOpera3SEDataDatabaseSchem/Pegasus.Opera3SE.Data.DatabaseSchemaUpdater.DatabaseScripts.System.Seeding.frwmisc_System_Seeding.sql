@@ -1,2 +1,0 @@
--- Table [frwmisc] needs no rows to start with.
-SET NOCOUNT ON

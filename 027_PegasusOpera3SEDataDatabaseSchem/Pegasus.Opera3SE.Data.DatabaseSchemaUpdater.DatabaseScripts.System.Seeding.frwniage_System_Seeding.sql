@@ -1,2 +1,0 @@
--- Table [frwniage] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [frwnitb] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [frwnml] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [frwnrol] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [frwpaye] needs no rows to start with.
-SET NOCOUNT ON

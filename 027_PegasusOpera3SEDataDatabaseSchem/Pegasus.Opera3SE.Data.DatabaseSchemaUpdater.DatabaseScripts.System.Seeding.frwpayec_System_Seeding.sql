@@ -1,2 +1,0 @@
--- Table [frwpayec] needs no rows to start with.
-SET NOCOUNT ON

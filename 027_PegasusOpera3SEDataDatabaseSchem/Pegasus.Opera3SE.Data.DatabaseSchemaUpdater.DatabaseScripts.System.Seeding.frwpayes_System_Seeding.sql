@@ -1,2 +1,0 @@
--- Table [frwpayes] needs no rows to start with.
-SET NOCOUNT ON

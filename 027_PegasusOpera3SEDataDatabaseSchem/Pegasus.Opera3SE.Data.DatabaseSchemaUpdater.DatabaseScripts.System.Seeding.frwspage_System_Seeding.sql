@@ -1,2 +1,0 @@
--- Table [frwspage] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [frwssmp] needs no rows to start with.
-SET NOCOUNT ON

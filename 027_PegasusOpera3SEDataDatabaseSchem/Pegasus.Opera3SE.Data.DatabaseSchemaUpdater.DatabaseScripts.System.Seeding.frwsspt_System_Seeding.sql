@@ -1,2 +1,0 @@
--- Table [frwsspt] needs no rows to start with.
-SET NOCOUNT ON

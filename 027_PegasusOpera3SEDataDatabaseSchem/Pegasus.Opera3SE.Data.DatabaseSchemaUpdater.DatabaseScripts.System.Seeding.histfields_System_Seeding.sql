@@ -1,2 +1,0 @@
--- Table [histfields] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [search] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [seqaort] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [seqefld] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [seqegrp] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [seqerpt] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [seqerr] needs no rows to start with.
-SET NOCOUNT ON

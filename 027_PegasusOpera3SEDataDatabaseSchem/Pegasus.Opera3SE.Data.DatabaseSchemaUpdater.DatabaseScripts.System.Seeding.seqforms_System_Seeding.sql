@@ -1,2 +1,0 @@
--- Table [seqforms] needs no rows to start with.
-SET NOCOUNT ON

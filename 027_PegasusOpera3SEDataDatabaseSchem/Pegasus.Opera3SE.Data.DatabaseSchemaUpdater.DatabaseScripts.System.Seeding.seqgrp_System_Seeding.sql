@@ -1,2 +1,0 @@
--- Table [seqgrp] needs no rows to start with.
-SET NOCOUNT ON

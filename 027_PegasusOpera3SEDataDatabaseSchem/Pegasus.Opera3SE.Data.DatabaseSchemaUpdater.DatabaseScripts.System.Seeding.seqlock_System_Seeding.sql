@@ -1,2 +1,0 @@
--- Table [seqlock] needs no rows to start with.
-SET NOCOUNT ON

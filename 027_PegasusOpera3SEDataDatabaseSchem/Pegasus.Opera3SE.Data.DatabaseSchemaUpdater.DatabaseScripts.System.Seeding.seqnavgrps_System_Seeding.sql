@@ -1,2 +1,0 @@
--- Table [seqnavgrps] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [seqnotif] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [seqpeopl] needs no rows to start with.
-SET NOCOUNT ON

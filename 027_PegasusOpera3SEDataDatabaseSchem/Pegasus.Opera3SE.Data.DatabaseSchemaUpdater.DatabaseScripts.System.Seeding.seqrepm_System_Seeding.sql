@@ -1,2 +1,0 @@
--- Table [seqrepm] needs no rows to start with.
-SET NOCOUNT ON

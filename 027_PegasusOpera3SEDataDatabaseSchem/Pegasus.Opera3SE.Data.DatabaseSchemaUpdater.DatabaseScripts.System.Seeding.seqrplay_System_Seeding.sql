@@ -1,2 +1,0 @@
--- Table [seqrplay] needs no rows to start with.
-SET NOCOUNT ON

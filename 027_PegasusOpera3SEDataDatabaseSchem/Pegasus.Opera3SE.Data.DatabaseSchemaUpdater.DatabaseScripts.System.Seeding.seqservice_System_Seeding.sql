@@ -1,2 +1,0 @@
--- Table [seqservice] needs no rows to start with.
-SET NOCOUNT ON

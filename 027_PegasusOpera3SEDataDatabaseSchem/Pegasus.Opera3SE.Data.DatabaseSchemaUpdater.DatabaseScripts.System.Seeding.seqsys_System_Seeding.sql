@@ -1,2 +1,0 @@
--- Table [seqsys] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Table [sequser] needs no rows to start with.
-SET NOCOUNT ON

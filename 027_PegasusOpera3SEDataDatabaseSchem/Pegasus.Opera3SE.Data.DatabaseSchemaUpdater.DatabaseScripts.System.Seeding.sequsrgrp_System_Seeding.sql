@@ -1,2 +1,0 @@
--- Table [sequsrgrp] needs no rows to start with.
-SET NOCOUNT ON

@@ -1,2 +1,0 @@
--- Views: the plain schema creates none, so there is none to remove.
-SELECT ''
