@@ -2,6 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
+using System.Data.Entity;
+using System.Data.Entity.Core.Metadata.Edm;
+using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Net;
@@ -9,6 +12,8 @@ using System.Net.Sockets;
 using System.Reflection;
 using Pegasus.Opera3SE;
 using Pegasus.Opera3SE.Commands;
+using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
+using Pegasus.Opera3SE.Data.OperaORM.System.Context;
 using Pegasus.Opera3SE.IMS.Messages;
 using Xunit;
 
@@ -58,6 +63,16 @@ namespace ServerHelpers.Tests
                 connection.Open();
                 return new SqlCommand(sql, connection).ExecuteScalar();
             }
+        }
+
+        /// <summary>
+        /// Reads every entity set of the context's model (once a query has loaded its types) from its table.
+        /// </summary>
+        private static void LoadEverySet(DbContext db)
+        {
+            var objectTypes = (ObjectItemCollection)((IObjectContextAdapter)db).ObjectContext.MetadataWorkspace.GetItemCollection(DataSpace.OSpace);
+            foreach (var type in objectTypes.GetItems<EntityType>())
+                db.Set(objectTypes.GetClrType(type)).Load();
         }
 
         [Fact]
@@ -110,6 +125,21 @@ namespace ServerHelpers.Tests
                 var postCompany = CallHelperSequence("PostCompanyUpdate", "Opera.MakeDatabase", company, core);
                 Assert.True(postCompany.Success, postCompany.MessageText + string.Join("\n", core.Log));
                 Assert.Equal(0, (int)Scalar(core.GetOperaCompanyConnectionString("C00A"), "SELECT COUNT(*) FROM sname"));
+
+                // The ORM reads what was created, through its own open path: every column it maps, navigations included.
+                using (var db = new CompanyDatabase(core))
+                {
+                    Assert.True(db.OpenDatabase(0, "A"), db.LastException.Details);
+                    Assert.Empty(db.SalesAccounts.Include(a => a.CustomerRegion).ToList());
+                    Assert.Empty(db.CashbookTransactionsLines.Include(l => l.CashbookEntry).ToList());
+                    LoadEverySet(db);
+                }
+                using (var db = new SystemDatabase(core))
+                {
+                    Assert.True(db.OpenDatabase(), db.LastException.Details);
+                    Assert.Equal("Opera3SECompany00Z", db.SystemCompanyControls.Single(c => c.CompanyId == "Z").DatabaseName);
+                    LoadEverySet(db);
+                }
             }
         }
     }
