@@ -1,6 +1,8 @@
 // Tool for generate.py (not built into the assembly): writes the store columns of the ORM's two EF6
 // models (028 PegasusOperaORM.dll), one "database<TAB>table<TAB>column<TAB>type<TAB>nullable" line each,
 // from the model EF builds out of the code (no database is contacted).
+// The store model (SSpace) is what EF selects: it holds the relationship key columns too
+// ("_fk_company_<child>_<parent>_<navigation>_id", named by CompanyDatabase's ForeignKeyColumnConvention).
 using System;
 using System.Data.Entity;
 using System.Data.Entity.Core.Metadata.Edm;
