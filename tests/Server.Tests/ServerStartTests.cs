@@ -196,5 +196,21 @@ namespace Server.Tests
             Assert.False(delete.Success);
             Assert.True(File.Exists(Path.Combine(folder, "TESTREP.FRX")));
         }
+
+        [Fact]
+        public void ServerFileGet_BringsTheReportsFilesToTheClient()
+        {
+            string folder = Path.Combine(_server.ExeDirectory, "ReportDefinitions");
+            // Get looks for the report's pair as .frx and .frt (Exists as .FRX and .FRT).
+            File.WriteAllText(Path.Combine(folder, "GETREP.frx"), "frx content");
+            File.WriteAllText(Path.Combine(folder, "GETREP.frt"), "frt content");
+            string target = Path.Combine(Path.GetTempPath(), "o3se-get-" + Guid.NewGuid().ToString("N"), "MYREP");
+
+            var reply = (SimpleMessage)Run("ServerFile.Get", Items("Area", "Reports", "Options", "DefaultOnly", "Server0", "GETREP", "Client0", target));
+
+            Assert.True(reply.Success, reply.MessageText);
+            Assert.Equal("frx content", File.ReadAllText(target + ".frx"));
+            Assert.Equal("frt content", File.ReadAllText(target + ".frt"));
+        }
     }
 }

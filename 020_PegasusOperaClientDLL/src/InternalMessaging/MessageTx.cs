@@ -4,6 +4,7 @@ namespace Pegasus.OperaClientDLL.InternalMessaging
     using System.Diagnostics;
     using System.IO;
     using System.Management;
+    using System.Threading;
     using System.Threading.Tasks;
     using Pegasus.Opera3SE;
     using Pegasus.Opera3SE.IMS;
@@ -16,6 +17,13 @@ namespace Pegasus.OperaClientDLL.InternalMessaging
     internal static class MessageTx
     {
         /// <summary>
+        /// Calls to the server (joining, leaving, commands) hold this for reading while they await the
+        /// answer; the note that a split file group is saved holds it for writing (see
+        /// SplitFileSavingHelpers.SendGroupAck).
+        /// </summary>
+        internal static readonly ReaderWriterLockSlim CallLock = new ReaderWriterLockSlim(LockRecursionPolicy.SupportsRecursion);
+
+        /// <summary>
         /// Makes contact with server via the IMS and pass user credentials
         /// </summary>
         /// <param name="securityType">Type of user credentials - type"password"</param>
@@ -26,14 +34,30 @@ namespace Pegasus.OperaClientDLL.InternalMessaging
         /// if server handling of the command results in failure</returns>
         public static SimpleMessage JoinServer(string securityType, string data1, string data2, bool replaceExistingUser)
         {
-            RxQueue.Restart();
-            MessagingManager.ResetTxRx();
-            return MessagingManager.Proxy.JoinServer(securityType, data1, data2, replaceExistingUser);
+            CallLock.EnterReadLock();
+            try
+            {
+                RxQueue.Restart();
+                MessagingManager.ResetTxRx();
+                return MessagingManager.Proxy.JoinServer(securityType, data1, data2, replaceExistingUser);
+            }
+            finally
+            {
+                CallLock.ExitReadLock();
+            }
         }
 
         public static SimpleMessage LeaveServer()
         {
-            return MessagingManager.Proxy.LeaveServer();
+            CallLock.EnterReadLock();
+            try
+            {
+                return MessagingManager.Proxy.LeaveServer();
+            }
+            finally
+            {
+                CallLock.ExitReadLock();
+            }
         }
 
         /// <summary>
@@ -53,7 +77,15 @@ namespace Pegasus.OperaClientDLL.InternalMessaging
             }
             else
             {
-                responsehead = MessagingManager.Proxy.DoServerCommand(requestHeader, requestDetails);
+                CallLock.EnterReadLock();
+                try
+                {
+                    responsehead = MessagingManager.Proxy.DoServerCommand(requestHeader, requestDetails);
+                }
+                finally
+                {
+                    CallLock.ExitReadLock();
+                }
             }
 
             if (responsehead.ShortType == nameof(MultiPartMessage))
@@ -237,7 +269,15 @@ namespace Pegasus.OperaClientDLL.InternalMessaging
                 requestHeader.CommandName = commandName;
                 requestHeader.RunMode = runMode;
 
-                return MessagingManager.Proxy.DoServerCommand(requestHeader, requestDetails);
+                CallLock.EnterReadLock();
+                try
+                {
+                    return MessagingManager.Proxy.DoServerCommand(requestHeader, requestDetails);
+                }
+                finally
+                {
+                    CallLock.ExitReadLock();
+                }
             }
             catch (Exception e)
             {

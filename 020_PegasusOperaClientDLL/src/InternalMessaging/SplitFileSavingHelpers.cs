@@ -90,7 +90,18 @@ namespace Pegasus.OperaClientDLL.InternalMessaging
             requestHeader.RunMode = "Sync";
             requestDetails.AddItem("GroupId", groupId);
 
-            _ = MessageTx.DoServerCommand(requestHeader, requestDetails);
+            // Sent only when no command awaits its answer: a server under Mono takes what comes while
+            // it awaits the answer to its own C.SplitEnd as that answer (the command's end tells that
+            // the group was saved).
+            MessageTx.CallLock.EnterWriteLock();
+            try
+            {
+                _ = MessageTx.DoServerCommand(requestHeader, requestDetails);
+            }
+            finally
+            {
+                MessageTx.CallLock.ExitWriteLock();
+            }
         }
     }
 }

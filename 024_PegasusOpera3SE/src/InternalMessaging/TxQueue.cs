@@ -2,6 +2,7 @@ using Pegasus.Opera3SE.Configuration;
 using Pegasus.Opera3SE.IMS;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.Logging;
+using Pegasus.Opera3SE.Sessions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,6 +74,7 @@ namespace Pegasus.Opera3SE.InternalMessaging
                                 if (_callback != null)
                                 {
                                     _callback.DoClientCommand(item.Header, item.Details);
+                                    MarkSplitGroupSaved(item.Header, item.Details);
                                 }
                             }
                         }
@@ -158,6 +160,7 @@ namespace Pegasus.Opera3SE.InternalMessaging
                     foreach (var item in _allQueues[header.CorrelationId])
                     {
                         _callback.DoClientCommand(item.Header, item.Details);
+                        MarkSplitGroupSaved(item.Header, item.Details);
                     }
                     _callback.DoClientCommand(header, details);
                 }
@@ -170,6 +173,19 @@ namespace Pegasus.Opera3SE.InternalMessaging
                     Cancel();
                 }
             }        
+        }
+
+        /// <summary>
+        /// The client answers C.SplitEnd once it has saved the group's files. Mono runs the calls of
+        /// one session one at a time, so the client's UserSession.AckSplitFilesSaved can't run while
+        /// the command waiting for it (WaitUntilSplitGroupSaved) still does: this answer ends the wait.
+        /// </summary>
+        private static void MarkSplitGroupSaved(CommonRequestHeader header, MessageBase details)
+        {
+            if (header.CommandName == "C.SplitEnd")
+            {
+                SessionManager.UserSessions.FirstOrDefault(se => se.SessionId == header.UserSessionId)?.OutgoingSplitFileGroups.Remove((details as NamedStringsMessage).GetItem("GroupId"));
+            }
         }
 
         public void Cancel()
