@@ -176,13 +176,13 @@ namespace Pegasus.Opera3SE
         }
 
         /// <summary>
-        /// Windows authentication with pooling off, so each call opens and closes a real
-        /// connection.
+        /// The Core credentials (Windows authentication when none are set) with pooling off, so
+        /// each call opens and closes a real connection.
         /// </summary>
         internal static string MakeConnectionString(string serverName, string dbName)
         {
             //Build connection
-            return "Data Source=" + serverName + ";Initial Catalog=" + dbName + ";Integrated Security=SSPI;Application Name=" + SqlApplicationName + ";Pooling=False";
+            return "Data Source=" + serverName + ";Initial Catalog=" + dbName + ";" + EF.EFManager.GetServiceCoreCredentials() + ";Application Name=" + SqlApplicationName + ";Pooling=False";
         }
 
         /// <summary>

@@ -44,18 +44,7 @@ namespace Pegasus.Opera3SE.EF
                 if (sqlServer != null)
                 {
                     string sqlDatabase = Registry32.GetString("Core SQL Database", null);
-                    // The stored credentials are decrypted here and, when not empty, decrypted
-                    // again below, so the registry value has to be encrypted twice.
-                    string sqlCredentials = Cryptography.Decrypt(Registry32.GetString("Core SQL Credentials", null), "Core");
-                    if (string.IsNullOrEmpty(sqlCredentials))
-                    {
-                        // With no credentials, Windows integrated security is used.
-                        sqlCredentials = "Integrated Security=SSPI;";
-                    }
-                    else
-                    {
-                        sqlCredentials = Cryptography.Decrypt(sqlCredentials, "Core");
-                    }
+                    string sqlCredentials = GetServiceCoreCredentials();
 
                     // MARS is turned on so several readers can stay open on one connection at
                     // once.
@@ -66,6 +55,16 @@ namespace Pegasus.Opera3SE.EF
             }
 
             return _cachedConnectionString;
+        }
+
+        /// <summary>
+        /// The Core credentials as Config.Initial stores them (encrypted once); with none, Windows
+        /// integrated security is used.
+        /// </summary>
+        internal static string GetServiceCoreCredentials()
+        {
+            string sqlCredentials = Cryptography.Decrypt(Registry32.GetString("Core SQL Credentials", null), "Core");
+            return string.IsNullOrEmpty(sqlCredentials) ? "Integrated Security=SSPI;" : sqlCredentials;
         }
 
         internal static bool UpdateServiceCoreDatabase()

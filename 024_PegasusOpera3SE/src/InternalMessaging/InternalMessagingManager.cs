@@ -82,6 +82,10 @@ namespace Pegasus.Opera3SE.InternalMessaging
                 throw; // Can happen if attempting to restart service (Kill and Start options produce this)
             }
 
+            // Mono's net.tcp listener opens a transaction scope of its own on this thread and keeps it:
+            // the Core database work that follows here must not enlist in it.
+            System.Transactions.Transaction.Current = null;
+
             LoggingManager.Log().WriteInfo("MessagingManager started. Ready to receive messages from clients.");
         }
 

@@ -7,18 +7,18 @@ namespace Pegasus.Opera3SE.Migrations
     {
         public override void Up()
         {
-            // Only Session has a length cap (36). Trigger and Status are required, while Session
-            // and Originator may be null.
+            // Only Keys has a length cap (36). Command and Results are required, while Keys
+            // and Params may be null.
             CreateTable(
                 "dbo.AdditionalLogEntries",
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        Start = c.DateTime(nullable: false),
-                        Session = c.String(maxLength: 36),
-                        Trigger = c.String(nullable: false),
-                        Originator = c.String(),
-                        Status = c.String(nullable: false),
+                        Datestamp = c.DateTime(nullable: false),
+                        Keys = c.String(maxLength: 36),
+                        Command = c.String(nullable: false),
+                        Params = c.String(),
+                        Results = c.String(nullable: false),
                     })
                 .PrimaryKey(t => t.Id);
         }

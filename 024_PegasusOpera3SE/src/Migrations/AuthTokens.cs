@@ -15,13 +15,13 @@ namespace Pegasus.Opera3SE.Migrations
                         Usage = c.String(nullable: false, maxLength: 64),
                         Identity = c.String(nullable: false, maxLength: 64),
                         Sandbox = c.Boolean(nullable: false),
-                        LockedTo = c.String(nullable: false, maxLength: 256),
-                        Claims = c.String(maxLength: 256),
-                        LockedAt = c.Int(nullable: false),
+                        AccessToken = c.String(nullable: false, maxLength: 256),
+                        RefreshToken = c.String(maxLength: 256),
+                        ExpiresIn = c.Int(nullable: false),
                         IssuedAt = c.DateTime(nullable: false),
-                        ExpiresAt = c.DateTime(nullable: false),
-                        IssuedBy = c.String(nullable: false, maxLength: 64),
-                        Signature = c.String(nullable: false, maxLength: 256),
+                        RefreshedAt = c.DateTime(nullable: false),
+                        TokenType = c.String(nullable: false, maxLength: 64),
+                        Scope = c.String(nullable: false, maxLength: 256),
                     })
                 .PrimaryKey(t => t.AuthTokenId);
             

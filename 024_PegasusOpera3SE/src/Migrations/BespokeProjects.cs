@@ -9,23 +9,23 @@ namespace Pegasus.Opera3SE.Migrations
     {
         public override void Up()
         {
-            // Every column except Url is required; an empty string meets that rule but null does
-            // not. OperaCompanyID allows 36 characters here but only 32 in PrimarySessionTokens.
+            // Every column except Dependencies is required; an empty string meets that rule but null does
+            // not. ProjectCode allows 36 characters.
             CreateTable(
                 "dbo.BespokeProjects",
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        OperaCompanyID = c.String(nullable: false, maxLength: 36),
-                        Name = c.String(nullable: false, maxLength: 64),
-                        Notes = c.String(nullable: false, maxLength: 64),
-                        FilePath = c.String(nullable: false, maxLength: 64),
+                        ProjectCode = c.String(nullable: false, maxLength: 36),
+                        AuthorName = c.String(nullable: false, maxLength: 64),
+                        ProjectName = c.String(nullable: false, maxLength: 64),
+                        Check = c.String(nullable: false, maxLength: 64),
                         Version = c.String(nullable: false, maxLength: 16),
-                        Url = c.String(),
-                        HelpFile = c.String(nullable: false, maxLength: 255),
-                        InstalledBy = c.String(nullable: false),
+                        Dependencies = c.String(),
+                        Contact = c.String(nullable: false, maxLength: 255),
+                        Description = c.String(nullable: false),
                         Enabled = c.Boolean(nullable: false),
-                        Status = c.Int(nullable: false),
+                        Sequence = c.Int(nullable: false),
                     })
                 .PrimaryKey(t => t.Id);
             

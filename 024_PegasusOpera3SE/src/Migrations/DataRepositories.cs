@@ -25,19 +25,19 @@ namespace Pegasus.Opera3SE.Migrations {
                 "dbo.DataRepositories",
                 c => new
                     {
-                        Idx = c.Int(nullable: false, identity: true),
-                        Name = c.String(nullable: false, maxLength: 16),
-                        OperaDir = c.String(nullable: false, maxLength: 16),
-                        EmailDir = c.String(nullable: false, maxLength: 128),
-                        FaxDir = c.String(nullable: false, maxLength: 128),
-                        Inactive = c.Boolean(nullable: false),
-                        ReceiptPrinter = c.String(maxLength: 128),
-                        AlertPrinter = c.String(maxLength: 128),
-                        Priority = c.Int(nullable: false),
-                        Company = c.String(nullable: false, maxLength: 16),
-                        FaxServer = c.String(),
+                        Id = c.Int(nullable: false, identity: true),
+                        Purpose = c.String(nullable: false, maxLength: 16),
+                        Keys = c.String(nullable: false, maxLength: 16),
+                        SqlServerName = c.String(nullable: false, maxLength: 128),
+                        SqlDatabaseName = c.String(nullable: false, maxLength: 128),
+                        UseSqlSecurity = c.Boolean(nullable: false),
+                        SqlUserName = c.String(maxLength: 128),
+                        SqlPassword = c.String(maxLength: 128),
+                        UpgradePriority = c.Int(nullable: false),
+                        State = c.String(nullable: false, maxLength: 16),
+                        StateDescription = c.String(),
                     })
-                .PrimaryKey(t => t.Idx);
+                .PrimaryKey(t => t.Id);
             
             this.AddColumn("dbo.Settings", 
                 "Secured",

@@ -37,10 +37,10 @@ namespace Pegasus.Opera3SE.Migrations
                         Id = c.Int(nullable: false, identity: true),
                         GuaranteeId = c.String(nullable: false, maxLength: 36),
                         UserName = c.String(nullable: false, maxLength: 64),
-                        CompanyCode = c.String(nullable: false, maxLength: 64),
-                        DataPath = c.String(nullable: false, maxLength: 64),
-                        RequestHash = c.String(nullable: false, maxLength: 36),
-                        Payload = c.Binary(nullable: false),
+                        UserType = c.String(nullable: false, maxLength: 64),
+                        CommandName = c.String(nullable: false, maxLength: 64),
+                        CorrelationId = c.String(nullable: false, maxLength: 36),
+                        Details = c.Binary(nullable: false),
                     })
                 .PrimaryKey(t => t.Id)
                 .Index(t => t.UserName)

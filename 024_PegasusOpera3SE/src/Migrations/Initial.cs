@@ -35,8 +35,8 @@ namespace Pegasus.Opera3SE.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        Section = c.String(nullable: false, maxLength: 64),
-                        Key = c.String(nullable: false, maxLength: 64),
+                        Group = c.String(nullable: false, maxLength: 64),
+                        Item = c.String(nullable: false, maxLength: 64),
                         Value = c.String(),
                     })
                 .PrimaryKey(t => t.Id);

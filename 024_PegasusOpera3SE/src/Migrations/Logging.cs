@@ -16,11 +16,11 @@ namespace Pegasus.Opera3SE.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        Date = c.DateTime(nullable: false),
-                        Level = c.String(maxLength: 5),
-                        Thread = c.String(maxLength: 36),
-                        User = c.String(nullable: false),
-                        Message = c.String(),
+                        Datestamp = c.DateTime(nullable: false),
+                        LogLevel = c.String(maxLength: 5),
+                        Keys = c.String(maxLength: 36),
+                        Message = c.String(nullable: false),
+                        Exception = c.String(),
                     })
                 .PrimaryKey(t => t.Id);
             

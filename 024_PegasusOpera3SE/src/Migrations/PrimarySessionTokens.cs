@@ -18,14 +18,14 @@ namespace Pegasus.Opera3SE.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        Token = c.String(nullable: false, maxLength: 36),
-                        OperaSession = c.String(nullable: false, maxLength: 36),
-                        OperaCompanyID = c.String(nullable: false, maxLength: 32),
-                        OperaCompanyName = c.String(nullable: false, maxLength: 32),
-                        LastAccess = c.DateTime(),
-                        SessionLock = c.Boolean(nullable: false),
-                        AppID = c.String(maxLength: 64),
-                        Hostname = c.String(),
+                        Data1 = c.String(nullable: false, maxLength: 36),
+                        Data2 = c.String(nullable: false, maxLength: 36),
+                        MapToUserType = c.String(nullable: false, maxLength: 32),
+                        MapToUserName = c.String(nullable: false, maxLength: 32),
+                        ExpiryDate = c.DateTime(),
+                        Enabled = c.Boolean(nullable: false),
+                        AddressLock = c.String(maxLength: 64),
+                        Notes = c.String(),
                     })
                 .PrimaryKey(t => t.Id);
             

@@ -7,7 +7,7 @@ namespace Pegasus.Opera3SE.Migrations
     {
         public override void Up()
         {
-            // Nothing here makes Username or EmailAddress unique. PasswordHash is required and
+            // Nothing here makes Username unique. Rolename is required and
             // unbounded, while the other two are capped at 20 and 200.
             CreateTable(
                 "dbo.SAMUsers",
@@ -15,8 +15,8 @@ namespace Pegasus.Opera3SE.Migrations
                     {
                         Id = c.Int(nullable: false, identity: true),
                         Username = c.String(nullable: false, maxLength: 20),
-                        EmailAddress = c.String(nullable: false, maxLength: 200),
-                        PasswordHash = c.String(nullable: false),
+                        Password = c.String(nullable: false, maxLength: 200),
+                        Rolename = c.String(nullable: false),
                     })
                 .PrimaryKey(t => t.Id);
         }

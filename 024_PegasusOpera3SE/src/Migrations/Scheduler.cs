@@ -39,14 +39,14 @@ namespace Pegasus.Opera3SE.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        PlannedCommandId = c.String(nullable: false, maxLength: 36),
-                        ActionCommand = c.String(nullable: false, maxLength: 64),
-                        ActionSubCommand = c.String(nullable: false, maxLength: 64),
-                        ActionParameters = c.String(nullable: false, maxLength: 64),
-                        Action_Status = c.String(maxLength: 1),
-                        Action_Message = c.String(),
-                        CreatedDateUTC = c.DateTime(nullable: false),
-                        ModifiedDateUTC = c.DateTime(nullable: false),
+                        CorrelationId = c.String(nullable: false, maxLength: 36),
+                        CommandName = c.String(nullable: false, maxLength: 64),
+                        UserName = c.String(nullable: false, maxLength: 64),
+                        UserType = c.String(nullable: false, maxLength: 64),
+                        Status = c.String(maxLength: 1),
+                        LogText = c.String(),
+                        Started = c.DateTime(nullable: false),
+                        Finished = c.DateTime(nullable: false),
                         PlannedCommand_Id = c.Int(),
                     })
                 .PrimaryKey(t => t.Id)
@@ -58,14 +58,14 @@ namespace Pegasus.Opera3SE.Migrations
                 c => new
                     {
                         Id = c.Int(nullable: false, identity: true),
-                        PlannedCommandId = c.String(nullable: false, maxLength: 36),
-                        Description = c.String(nullable: false, maxLength: 50),
-                        Username = c.String(nullable: false, maxLength: 128),
-                        ActionCommand = c.String(nullable: false, maxLength: 64),
-                        ActionSubCommand = c.String(nullable: false, maxLength: 64),
-                        ActionParameters = c.String(nullable: false, maxLength: 64),
-                        ActionPassword = c.Binary(nullable: false),
-                        CreatedDateUtc = c.DateTime(nullable: false),
+                        PlanId = c.String(nullable: false, maxLength: 36),
+                        PlanName = c.String(nullable: false, maxLength: 50),
+                        Schedule = c.String(nullable: false, maxLength: 128),
+                        UserName = c.String(nullable: false, maxLength: 64),
+                        UserType = c.String(nullable: false, maxLength: 64),
+                        CommandName = c.String(nullable: false, maxLength: 64),
+                        Details = c.Binary(nullable: false),
+                        Created = c.DateTime(nullable: false),
                     })
                 .PrimaryKey(t => t.Id);
             
@@ -74,8 +74,8 @@ namespace Pegasus.Opera3SE.Migrations
                 c => new
                     {
                         MessageBatchContentId = c.Int(nullable: false, identity: true),
-                        MessageBatchContentPGP = c.Binary(),
-                        MessageBatchContentMD5 = c.String(maxLength: 64),
+                        Content = c.Binary(),
+                        Name = c.String(maxLength: 64),
                         MessageBatch_MessageBatchId = c.Int(nullable: false),
                     })
                 .PrimaryKey(t => t.MessageBatchContentId)
@@ -87,21 +87,21 @@ namespace Pegasus.Opera3SE.Migrations
                 c => new
                     {
                         MessageBatchId = c.Int(nullable: false, identity: true),
-                        ExtBatchId = c.String(maxLength: 64),
-                        EXTTRANBATCH = c.String(),
-                        Status = c.String(),
-                        AA = c.String(maxLength: 1),
-                        AB = c.String(maxLength: 255),
-                        Broken_up = c.String(maxLength: 1),
-                        Client_Ack = c.String(maxLength: 1),
-                        Date_created = c.DateTime(),
-                        Date_modified = c.DateTime(),
-                        Date_Acknowledge = c.DateTime(),
-                        Direction = c.Int(nullable: false),
-                        Round_that = c.Int(nullable: false),
-                        Messaging_Type = c.Int(nullable: false),
-                        Defence = c.Int(nullable: false),
-                        RetryCount = c.Int(nullable: false),
+                        Origin = c.String(maxLength: 64),
+                        SenderAddress = c.String(),
+                        SenderDisplay = c.String(),
+                        Transport = c.String(maxLength: 1),
+                        TransportSettingsOverride = c.String(maxLength: 255),
+                        Priority = c.String(maxLength: 1),
+                        Status = c.String(maxLength: 1),
+                        LastSent = c.DateTime(),
+                        CreatedDate = c.DateTime(),
+                        ExpiryDate = c.DateTime(),
+                        TransformCount = c.Int(nullable: false),
+                        ReadyCount = c.Int(nullable: false),
+                        PassedCount = c.Int(nullable: false),
+                        FailedCount = c.Int(nullable: false),
+                        CancelledCount = c.Int(nullable: false),
                     })
                 .PrimaryKey(t => t.MessageBatchId);
             
@@ -110,15 +110,15 @@ namespace Pegasus.Opera3SE.Migrations
                 c => new
                     {
                         MessageItemId = c.Int(nullable: false, identity: true),
-                        ItemID = c.String(maxLength: 64),
-                        ItemType = c.String(),
-                        SenderEnvSetting = c.String(),
-                        ReceiverEnvSetting = c.String(),
-                        CreatedDate = c.DateTime(nullable: false),
-                        Payload = c.String(),
-                        ProcessedDate = c.DateTime(),
+                        Reference = c.String(maxLength: 64),
+                        RecipientsTo = c.String(),
+                        RecipientsCC = c.String(),
+                        Subject = c.String(),
+                        HoldUntil = c.DateTime(nullable: false),
+                        HoldOther = c.String(),
+                        LastUpdate = c.DateTime(),
                         Status = c.String(maxLength: 1),
-                        ErrorCode = c.String(),
+                        StatusText = c.String(),
                         MessageBatch_MessageBatchId = c.Int(nullable: false),
                     })
                 .PrimaryKey(t => t.MessageItemId)
@@ -130,15 +130,15 @@ namespace Pegasus.Opera3SE.Migrations
                 c => new
                     {
                         MessageContentId = c.Int(nullable: false, identity: true),
-                        EdiSeparator = c.String(maxLength: 1),
-                        BatchNo = c.String(maxLength: 8),
-                        RefSuffix = c.String(maxLength: 8),
-                        NotiProcLocoUOM = c.Binary(),
-                        RefPrefix = c.String(maxLength: 64),
-                        TrnCode = c.String(maxLength: 64),
-                        UserName = c.String(maxLength: 255),
+                        Usage = c.String(maxLength: 1),
+                        CurrentFormat = c.String(maxLength: 8),
+                        DesiredFormat = c.String(maxLength: 8),
+                        Content = c.Binary(),
+                        Name = c.String(maxLength: 64),
+                        Password = c.String(maxLength: 64),
+                        SaveAs = c.String(maxLength: 255),
                         Status = c.String(maxLength: 1),
-                        ErrorCode = c.String(),
+                        StatusText = c.String(),
                         MessageItem_MessageItemId = c.Int(nullable: false),
                     })
                 .PrimaryKey(t => t.MessageContentId)
