@@ -1,0 +1,144 @@
+using System;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Microsoft.Win32;
+using Pegasus.Opera3SE.IMS.Messages;
+using Pegasus.OperaClientDLL.Managed;
+using Xunit;
+
+namespace ConfiguredServer.Tests
+{
+    /// <summary>
+    /// The SQL Server stand-in (stubs/SqlServer) on a free port with an empty Core database, and the server started
+    /// configured on it: its registry names the Core SQL Server, database and credentials (encrypted by the server's
+    /// own Cryptography class, as Config.Initial stores them). Its start runs the Core migrations and logs there.
+    /// </summary>
+    public sealed class ConfiguredServer : IDisposable
+    {
+        private readonly Process _sqlServer;
+        private readonly Process _server;
+        private readonly string _work = Path.Combine(Path.GetTempPath(), "o3se-configured-" + Guid.NewGuid().ToString("N"));
+
+        public string CoreConnectionString { get; }
+        public Connection Client { get; } = new Connection();
+
+        public ConfiguredServer()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string dll = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll"));
+            _sqlServer = Start("dotnet", $"\"{dll}\" --port {port} --data \"{Path.Combine(_work, "sql")}\" --users sa:Secret1", null);
+            using (var master = new SqlConnection($"Data Source=localhost,{port};Initial Catalog=master;User ID=sa;Password=Secret1"))
+            using (var create = new SqlCommand("CREATE DATABASE [Core]", master))
+            {
+                master.Open();
+                create.ExecuteNonQuery();
+            }
+            CoreConnectionString = $"Data Source=localhost,{port};Initial Catalog=Core;User ID=sa;Password=Secret1";
+
+            var encrypt = typeof(Pegasus.Opera3SE.Program).Assembly.GetType("Pegasus.Opera3SE.Cryptography").GetMethod("Encrypt", new[] { typeof(string), typeof(string) });
+            string credentials = (string)encrypt.Invoke(null, new object[] { "User ID=sa;Password=Secret1", "Core" });
+            string keyFolder = Path.Combine(_work, "registry", "LocalMachine", "software", "pegasus", "o3 se");
+            Directory.CreateDirectory(keyFolder);
+            File.WriteAllText(Path.Combine(keyFolder, "values.xml"), "<values>\n<value name=\"Reliable Timeout\" type=\"string\">0</value>\n"
+                + $"<value name=\"Core SQL Server\" type=\"string\">localhost,{port}</value>\n<value name=\"Core SQL Database\" type=\"string\">Core</value>\n"
+                + $"<value name=\"Core SQL Credentials\" type=\"string\">{credentials}</value>\n</values>\n");
+            using (var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).CreateSubKey(@"SOFTWARE\Pegasus\O3 SE"))
+            {
+                key.SetValue("Client Target", "net.tcp://localhost:51999/Opera");
+                key.SetValue("Reliable Timeout", "0");
+            }
+
+            string exeDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            _server = Start("mono-service", $"--no-daemon -l:{Path.Combine(_work, "lock")} -d:{exeDirectory} Pegasus.Opera3SE.exe", Path.Combine(_work, "registry"));
+            // Configured, the server answers its ping once its start is through.
+            var watch = Stopwatch.StartNew();
+            while (!Client.PingServer().Success && watch.Elapsed < TimeSpan.FromMinutes(2) && !_server.HasExited)
+            {
+                Thread.Sleep(1000);
+            }
+            SimpleMessage join = Client.JoinServer("Core", "sam", "sam", true);
+            Assert.True(join.Success, join.MessageText);
+        }
+
+        private Process Start(string program, string arguments, string registry)
+        {
+            var start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            if (registry != null)
+            {
+                start.EnvironmentVariables["MONO_REGISTRY_PATH"] = registry;
+            }
+            var process = Process.Start(start);
+            process.OutputDataReceived += (s, e) => { };
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginErrorReadLine();
+            if (registry == null)
+            {
+                // The stand-in says when it listens (and writes little more).
+                string line;
+                while ((line = process.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
+            }
+            else
+            {
+                process.BeginOutputReadLine();
+            }
+            return process;
+        }
+
+        public void Dispose()
+        {
+            try { Client.LeaveServer(); } catch { }
+            foreach (var process in new[] { _server, _sqlServer })
+            {
+                if (!process.HasExited)
+                {
+                    process.Kill();
+                }
+                process.WaitForExit(10000);
+            }
+            try { Directory.Delete(_work, true); } catch (IOException) { }
+        }
+    }
+
+    [CollectionDefinition("Configured server")]
+    public class ConfiguredServerCollection : ICollectionFixture<ConfiguredServer> { }
+
+    [Collection("Configured server")]
+    public class ConfiguredServerTests
+    {
+        private readonly ConfiguredServer _server;
+
+        public ConfiguredServerTests(ConfiguredServer server)
+        {
+            _server = server;
+        }
+
+        [Fact]
+        public void ConfiguredStart_LogsToCore_AndSettingsReadBackWhatWasSet()
+        {
+            var set = new NamedStringsMessage();
+            set.AddItem("Test.Colour", "Blue");
+            var setReply = (SimpleMessage)_server.Client.DoServerCommand("Config.SetSettings", "Sync", set);
+            var get = new NamedStringsMessage();
+            get.AddItem("Test.Colour", string.Empty);
+            var getReply = (NamedStringsMessage)_server.Client.DoServerCommand("Config.GetSettings", "Sync", get);
+            var configured = (NamedStringsMessage)_server.Client.DoServerCommand("Config.GetIsConfigured", "Sync", new EmptyMessage());
+
+            Assert.True(setReply.Success, setReply.MessageText);
+            Assert.Equal("Blue", getReply.GetItem("Test.Colour"));
+            Assert.Equal("1", configured.GetItem("Configured"));
+            using (var connection = new SqlConnection(_server.CoreConnectionString))
+            using (var command = new SqlCommand("SELECT COUNT(*) FROM LogEntries WHERE Message LIKE 'EFManager%'", connection))
+            {
+                connection.Open();
+                Assert.True((int)command.ExecuteScalar() > 0);
+            }
+        }
+    }
+}
