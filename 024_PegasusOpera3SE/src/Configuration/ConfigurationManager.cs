@@ -614,7 +614,6 @@ namespace Pegasus.Opera3SE.Configuration
                     builder.DataSource = repository.SqlServerName;
                     builder.InitialCatalog = repository.SqlDatabaseName;
                     builder.ApplicationName = "Opera SE Server";
-                    builder.IntegratedSecurity = !repository.UseSqlSecurity;
                     builder.MultipleActiveResultSets = useMARS;
                     builder.Pooling = false;
                     if (repository.UseSqlSecurity)
@@ -622,7 +621,9 @@ namespace Pegasus.Opera3SE.Configuration
                         builder.UserID = repository.SqlUserName;
                         builder.Password = repository.SqlPassword;
                     }
-                    connectionString = builder.ConnectionString;
+                    // Without SQL security the server connects as itself: the Core credentials, or
+                    // Windows integrated security when none are set.
+                    connectionString = builder.ConnectionString + (repository.UseSqlSecurity ? "" : ";" + EFManager.GetServiceCoreCredentials());
                     rejectionReason = null;
                 }
                 else
