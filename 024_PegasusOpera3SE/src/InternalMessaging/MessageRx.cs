@@ -267,7 +267,9 @@ namespace Pegasus.Opera3SE.InternalMessaging
         {
             try
             {
-                return "N:" + Dns.GetHostEntry(address ?? Environment.MachineName).HostName;
+                // A loopback caller is named as this machine, as Windows' reverse lookup names it.
+                bool loopback = address == null || (IPAddress.TryParse(address, out IPAddress ip) && IPAddress.IsLoopback(ip));
+                return "N:" + Dns.GetHostEntry(loopback ? Environment.MachineName : address).HostName;
             }
             catch
             {
