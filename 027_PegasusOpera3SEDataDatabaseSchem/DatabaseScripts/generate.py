@@ -12,7 +12,13 @@ ROOT = os.path.dirname(PART)
 # A folder holding the built PegasusOperaORM.dll with EntityFramework.dll beside it (any net48 output that uses it).
 BIN = sys.argv[1] if len(sys.argv) > 1 else os.path.join(ROOT, 'tests', 'ServerHelpers.Tests', 'bin', 'Debug', 'net48')
 DEFAULTS = {'nvarchar(max)': "''", 'decimal': '0', 'float': '0', 'real': '0', 'bit': '0', 'smallint': '0', 'int': '0',
-            'bigint': '0', 'tinyint': '0'}
+            'bigint': '0', 'tinyint': '0', 'char': "''"}
+# Columns whose stored form the code relies on, as the real table holds them (the ORM leaves them at EF's
+# defaults): sequser's user id and company list are fixed width (Opera_ValidateLogon hashes them as read,
+# which PopulateAdditionalSystem, DeleteCompany and the migrator form as user.PadRight(8) and cos.PadRight(36)),
+# and its counters are numeric(10,0) (026's table notes; the logon compares count1's text with the password).
+STORE_TYPES = {('sequser', 'user'): 'char(8)', ('sequser', 'cos'): 'char(36)',
+               ('sequser', 'count1'): 'decimal(10,0)', ('sequser', 'count2'): 'decimal(10,0)'}
 
 def orm_tables():
     """{database: {table: {column: (store type, nullable)}}}, from the EF6 models of 028 as EF builds them
@@ -31,7 +37,7 @@ def orm_tables():
 def column_sql(name, t, nullable):
     if name == 'id':
         return '[id] int NOT NULL'
-    d = DEFAULTS.get(t.split('(')[0] if t.startswith('decimal') else t)
+    d = DEFAULTS.get(t.split('(')[0] if t.startswith(('decimal', 'char')) else t)
     # Text and dates may be left out by a plain INSERT; other value columns default to 0.
     if nullable or t in ('nvarchar(max)', 'datetime') or d is None:
         return f'[{name}] {t} NULL' + (f' DEFAULT {d}' if d else '')
@@ -70,7 +76,7 @@ SET @version = '{v}' + CASE WHEN @partialUpdate = 1 THEN '(P)' ELSE '' END"""
 
 
 def table_scripts(folder, db, t, cols, v):
-    body = ',\n'.join('        ' + column_sql(k, *cols[k]) for k in cols)
+    body = ',\n'.join('        ' + column_sql(k, STORE_TYPES.get((t, k), cols[k][0]), cols[k][1]) for k in cols)
     create = HEAD.format(what='Creation', t=t, v=v) + f"""
 IF @previewChangesOnly = 0 AND OBJECT_ID('[{t}]') IS NULL
     CREATE TABLE [{t}] (
@@ -209,6 +215,26 @@ IF @@ROWCOUNT = 0
     INSERT INTO [nextid] ([id], [tablename], [nextid], [datecreated], [datemodified], [state])
     VALUES (ISNULL((SELECT MAX([id]) FROM [nextid]), 0) + 1, 'seqco', (SELECT MAX([id]) FROM [seqco]) + 1, GETDATE(), GETDATE(), 1)""",
 }
+
+# The standard users of system " 0", which Opera.PopulateAdditionalSystem copies for every further system:
+# (user, manager, count2). Each starts as the ORM's SetDefaultValues makes a new user, with no password
+# (count1 0: the password typed is "0"), the system's own company "Z" and an access list that denies nothing.
+# count2 is the logon checksum, FoxSys.Sys2007(user.PadRight(8) + count1.ToString().PadLeft(10) +
+# cos.PadRight(36) + access), worked out with the built OperaServiceHelpers.dll.
+STANDARD_USERS = (('ADMIN', 1, 38589), ('MANAGER', 1, 60408), ('USER', 0, 7935))
+SEEDING['sequser'] = '-- The standard users ADMIN, MANAGER and USER of system " 0" (no password: count1 0; company list "Z";\n' + \
+    '-- count2 = Sys2007(user.PadRight(8) + count1.ToString().PadLeft(10) + cos.PadRight(36) + access)).\n' + '\n'.join(
+    f"""IF NOT EXISTS (SELECT 1 FROM [sequser] WHERE [sysid] = ' 0' AND [user] = '{u}')
+    INSERT INTO [sequser] ([id], [sysid], [user], [username], [count1], [cos], [count2], [access], [manager],
+        [igncase], [navstyle], [navexpanded], [toolbarsize], [vercheck], [spmaccess], [pdmuser], [pwexpdate], [cruisepdm],
+        [highdefprn], [warnbslf], [menutheme], [sopprice], [datecreated], [datemodified], [state])
+    VALUES (ISNULL((SELECT MAX([id]) FROM [sequser]), 0) + 1, ' 0', '{u.ljust(8)}', '{u}', 0, '{'Z'.ljust(36)}', {count2}, '', {manager},
+        1, 'R', 8, 1, 3, 1, 1, '2099-12-31', 1, 1, 1, 'Colourful', 1, GETDATE(), GETDATE(), 1)""" for u, manager, count2 in STANDARD_USERS) + """
+-- pgspTableIDGet hands out the ids after them.
+UPDATE [nextid] SET [nextid] = (SELECT MAX([id]) FROM [sequser]) + 1 WHERE [tablename] = 'sequser'
+IF @@ROWCOUNT = 0
+    INSERT INTO [nextid] ([id], [tablename], [nextid], [datecreated], [datemodified], [state])
+    VALUES (ISNULL((SELECT MAX([id]) FROM [nextid]), 0) + 1, 'sequser', (SELECT MAX([id]) FROM [sequser]) + 1, GETDATE(), GETDATE(), 1)"""
 
 CS = """using System.Collections.Generic;
 using System.Data.SqlClient;

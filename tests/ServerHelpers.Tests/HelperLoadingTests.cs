@@ -142,5 +142,51 @@ namespace ServerHelpers.Tests
                 }
             }
         }
+
+        private static SimpleMessage ValidateLogon(string userType, string userName, string password, ICoreObjects coreObjects)
+        {
+            // As the server's join asks it (MessageRx.JoinServer), naming the Opera user in the details.
+            var details = new NamedStringsMessage();
+            details.AddItem("userType", userType);
+            details.AddItem("userName", userName);
+            details.AddItem("password", password);
+            details.AddItem("ignorePassword", "N");
+            details.AddItem("addressAsName", "N:localhost");
+            details.AddItem("windowsUser", "unknown");
+            return CallHelper("Opera.ValidateLogon", details, coreObjects);
+        }
+
+        [Fact]
+        public void ValidateLogon_StandardUsersOfSystemZero_TemplatesForAnAddedSystem()
+        {
+            Assert.True(_loaded.Value);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            using (SqlServerStandIn.Start(port))
+            {
+                string server = $"Data Source=127.0.0.1,{port};User ID=sa;Password=sa";
+                Scalar(server, "CREATE DATABASE O3SYS");
+                var core = new TestCoreObjects(server);
+                var system = new NamedStringsMessage();
+                system.AddItem("DatabaseKeys", "S");
+                system.AddItem("DatabaseType", "System");
+                system.AddItem("SeedCompServerName", "127.0.0.1," + port);
+                system.AddItem("SeedCompDbName", "Opera3SECompany00Z");
+                Assert.True(CallHelper("Opera.MakeDatabase", system, core).Success, string.Join("\n", core.Log));
+
+                // The created system's MANAGER has no password set (count1 0).
+                var logon = ValidateLogon("Opera/ 0", "MANAGER", "0", core);
+                Assert.True(logon.Success, logon.MessageText);
+                Assert.Equal("Invalid username/password.", ValidateLogon("Opera/ 0", "MANAGER", "1", core).MessageText);
+
+                // Opera.CreateSystem 1 populates the added system from system 0's users (its templates).
+                var added = new NamedStringsMessage();
+                added.AddItem("SystemNumber", "1");
+                Assert.True(CallHelper("Opera.PopulateAdditionalSystem", added, core).Success, string.Join("\n", core.Log));
+            }
+        }
     }
 }

@@ -8,14 +8,14 @@ SET @version = '/9vDMz5EpoB50EGp2RcV4yzggwU' + CASE WHEN @partialUpdate = 1 THEN
 IF @previewChangesOnly = 0 AND OBJECT_ID('[sequser]') IS NULL
     CREATE TABLE [sequser] (
         [id] int NOT NULL,
-        [user] nvarchar(max) NULL DEFAULT '',
-        [count1] decimal(18,2) NOT NULL DEFAULT 0,
+        [user] char(8) NULL DEFAULT '',
+        [count1] decimal(10,0) NOT NULL DEFAULT 0,
         [bellset] bit NOT NULL DEFAULT 0,
         [confirmset] bit NOT NULL DEFAULT 0,
         [autoclear] bit NOT NULL DEFAULT 0,
         [cruise] bit NOT NULL DEFAULT 0,
-        [cos] nvarchar(max) NULL DEFAULT '',
-        [count2] decimal(18,2) NOT NULL DEFAULT 0,
+        [cos] char(36) NULL DEFAULT '',
+        [count2] decimal(10,0) NOT NULL DEFAULT 0,
         [access] nvarchar(max) NULL DEFAULT '',
         [menutype] nvarchar(max) NULL DEFAULT '',
         [manager] bit NOT NULL DEFAULT 0,
