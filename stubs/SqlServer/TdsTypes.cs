@@ -91,7 +91,8 @@ namespace SqlServerStandIn
                     return v is byte[] gb && gb.Length == 16 ? new Guid(gb) : Guid.Parse(System.Convert.ToString(v, CultureInfo.InvariantCulture));
                 default:
                     if (IsBinary(Name)) return v is byte[] b ? b : Encoding.UTF8.GetBytes(System.Convert.ToString(v, CultureInfo.InvariantCulture));
-                    return Values.ToText(v);
+                    // Fixed-length text comes back padded to its length, as SQL Server stores it.
+                    return (Name == "char" || Name == "nchar") && Length > 0 ? Values.ToText(v).PadRight(Length) : Values.ToText(v);
             }
         }
 

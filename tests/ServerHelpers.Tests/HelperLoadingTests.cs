@@ -186,6 +186,8 @@ namespace ServerHelpers.Tests
                 var added = new NamedStringsMessage();
                 added.AddItem("SystemNumber", "1");
                 Assert.True(CallHelper("Opera.PopulateAdditionalSystem", added, core).Success, string.Join("\n", core.Log));
+                logon = ValidateLogon("Opera/ 1", "MANAGER", "0", core);
+                Assert.True(logon.Success, logon.MessageText);
             }
         }
     }
