@@ -1777,8 +1777,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
             // Report-only runs never take locks, so there is nothing to release.
             if (!ReportOnly)
             {
-                TargetCompanyContext.UnlockAllTables();
-                TargetCompanyContext.PayrollToNominalCompany.UnlockAllTables();
+                TargetCompanyContext?.UnlockAllTables();
+                TargetCompanyContext?.PayrollToNominalCompany.UnlockAllTables();
             }
         }
 

@@ -330,11 +330,11 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase
             if (!ReportOnly)
             {
                 if (TargetCompanyId == SourceCompanyId)
-                    TargetCompanyContext.UnlockAllTables();
+                    TargetCompanyContext?.UnlockAllTables();
                 else
                 {
-                    TargetCompanyContext.UnlockAllTables();
-                    TargetCompanyContext.PurchaseToNominalCompany.UnlockAllTables();
+                    TargetCompanyContext?.UnlockAllTables();
+                    TargetCompanyContext?.PurchaseToNominalCompany.UnlockAllTables();
                 }
             }
         }

@@ -477,12 +477,12 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Sales
             {
                 if (TargetCompanyId == SourceCompanyId)
                 {
-                    TargetCompanyContext.UnlockAllTables();
+                    TargetCompanyContext?.UnlockAllTables();
                 }
                 else
                 {
-                    TargetCompanyContext.UnlockAllTables();
-                    TargetCompanyContext.SalesToNominalCompany.UnlockAllTables();
+                    TargetCompanyContext?.UnlockAllTables();
+                    TargetCompanyContext?.SalesToNominalCompany.UnlockAllTables();
                 }
             }
         }

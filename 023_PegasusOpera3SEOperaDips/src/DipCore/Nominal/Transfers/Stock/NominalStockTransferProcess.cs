@@ -1929,12 +1929,12 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Stock
                 if (TargetCompanyId == SourceCompanyId)
                 {
                     // Events in this process will lock tables as required.
-                    TargetCompanyContext.UnlockAllTables();
+                    TargetCompanyContext?.UnlockAllTables();
                 }
                 else
                 {
-                    TargetCompanyContext.UnlockAllTables();
-                    TargetCompanyContext.StockToNominalCompany.UnlockAllTables();
+                    TargetCompanyContext?.UnlockAllTables();
+                    TargetCompanyContext?.StockToNominalCompany.UnlockAllTables();
                 }
             }
         }
