@@ -24,6 +24,7 @@ namespace ConfiguredServer.Tests
         private readonly string _work = Path.Combine(Path.GetTempPath(), "o3se-configured-" + Guid.NewGuid().ToString("N"));
 
         public string CoreConnectionString { get; }
+        public string DataPath => Path.Combine(_work, "data");
         public Connection Client { get; } = new Connection();
 
         public ConfiguredServer()
@@ -40,7 +41,7 @@ namespace ConfiguredServer.Tests
                 master.Open();
                 create.ExecuteNonQuery();
             }
-            CoreConnectionString = $"Data Source=localhost,{port};Initial Catalog=Core;User ID=sa;Password=Secret1";
+            CoreConnectionString = $"Data Source=localhost,{port};Initial Catalog=Core;User ID=sa;Password=Secret1;Enlist=false";
 
             var encrypt = typeof(Pegasus.Opera3SE.Program).Assembly.GetType("Pegasus.Opera3SE.Cryptography").GetMethod("Encrypt", new[] { typeof(string), typeof(string) });
             string credentials = (string)encrypt.Invoke(null, new object[] { "User ID=sa;Password=Secret1", "Core" });
@@ -139,6 +140,41 @@ namespace ConfiguredServer.Tests
                 connection.Open();
                 Assert.True((int)command.ExecuteScalar() > 0);
             }
+        }
+
+        [Fact]
+        public void OperaSystemAndCompany_CreatedThroughTheClient_AreListed_AndACompanyCodeInUseIsRefused()
+        {
+            // The data folder settings Config.Initial writes from its DataPath, and its Temp folder (this server was
+            // configured through its registry).
+            Directory.CreateDirectory(Path.Combine(_server.DataPath, "Temp"));
+            using (var connection = new SqlConnection(_server.CoreConnectionString))
+            using (var command = new SqlCommand("INSERT INTO Settings ([Group], Item, Value, Secured) VALUES ('Opera.Folders', 'Dynamic', @data, 0), ('Opera.Folders', 'Common', @common, 0)", connection))
+            {
+                command.Parameters.AddWithValue("@data", _server.DataPath);
+                command.Parameters.AddWithValue("@common", Path.Combine(_server.DataPath, "Common"));
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+            var system = new NamedStringsMessage();
+            system.AddItem("ServerName", new SqlConnectionStringBuilder(_server.CoreConnectionString).DataSource);
+            system.AddItem("SystemName", "Main");
+            system.AddItem("SystemNumber", "0");
+            var company = new NamedStringsMessage();
+            company.AddItem("SystemNumber", "0");
+            company.AddItem("CompanyCode", "A");
+
+            var systemReply = (SimpleMessage)_server.Client.DoServerCommand("Opera.CreateSystem", "Sync", system);
+            var companyReply = (SimpleMessage)_server.Client.DoServerCommand("Opera.CreateCompany", "Sync", company);
+            var againReply = (SimpleMessage)_server.Client.DoServerCommand("Opera.CreateCompany", "Sync", company);
+            var list = (SystemCompanyDetailsMessage)_server.Client.DoServerCommand("Opera.AllSystemsCompanies", "Sync", new NamedStringsMessage());
+
+            Assert.True(systemReply.Success, systemReply.MessageText);
+            Assert.True(companyReply.Success, companyReply.MessageText);
+            Assert.Equal("Company database already exists", againReply.MessageText);
+            var main = Assert.Single(list.SystemDetails);
+            Assert.Equal("0", main.SystemCode);
+            Assert.Equal("C00A", Assert.Single(main.CompanyDetails).CompositeKey);
         }
     }
 }
