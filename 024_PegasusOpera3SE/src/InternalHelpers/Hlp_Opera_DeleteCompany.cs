@@ -226,12 +226,12 @@ namespace Pegasus.Opera3SE.InternalHelpers
 
             _coreObjects.Logging.WriteAudit("Removing company migration folders");
             var migrationFolder = string.Empty;
-            var suffixFormat = $@"Sys_{systemNumber}\Co_{companyCode}";
+            var suffixFormat = Path.Combine($"Sys_{systemNumber}", $"Co_{companyCode}");
             // The migration path is taken from the common path by putting "Migration\" before the
             // "Sys_{n}\Co_{code}" tail. For example, ...\Sys_3\Co_A becomes
             // ...\Migration\Sys_3\Co_A. If that tail is not in Common, the path is unchanged and
             // the common folder is targeted again.
-            migrationFolder = companyRepository.Common.Replace(suffixFormat, @"Migration\" + suffixFormat);
+            migrationFolder = companyRepository.Common.Replace(suffixFormat, Path.Combine("Migration", suffixFormat));
             if (!SafeDeleteDirectory(migrationFolder))
             {
                 _messages += "Unable to delete migration folder for company. ";
