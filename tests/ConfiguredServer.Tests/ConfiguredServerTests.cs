@@ -143,6 +143,20 @@ namespace ConfiguredServer.Tests
         }
 
         [Fact]
+        public void PlannedCommand_IsSavedAsAPlan_AndTheServerGoesOn()
+        {
+            var details = new NamedStringsMessage();
+            details.AddItem("Foo", string.Empty);
+
+            var planned = (SimpleMessage)_server.Client.DoServerCommand("Logging.SetLevelForCommand", "Planned:name=\"t1\" mode=\"none\"", details);
+            var configured = (NamedStringsMessage)_server.Client.DoServerCommand("Config.GetIsConfigured", "Sync", new EmptyMessage());
+
+            Assert.True(planned.Success, planned.MessageText);
+            Assert.StartsWith("pln:", planned.MessageText);
+            Assert.Equal("1", configured.GetItem("Configured"));
+        }
+
+        [Fact]
         public void OperaSystemAndCompany_CreatedThroughTheClient_AreListed_AndACompanyCodeInUseIsRefused()
         {
             // The data folder settings Config.Initial writes from its DataPath, and its Temp folder (this server was
