@@ -68,6 +68,34 @@ namespace ConfiguredServer.Tests
             Assert.True(join.Success, join.MessageText);
         }
 
+        /// <summary>
+        /// Opera system 0 and company A, created through the client once for the tests that need them: the data folder
+        /// settings Config.Initial writes from its DataPath (this server was configured through its registry), then
+        /// Opera.CreateSystem and Opera.CreateCompany as SAM sends them. Their replies.
+        /// </summary>
+        public Lazy<Tuple<SimpleMessage, SimpleMessage>> OperaSystemAndCompanyA => _operaSystemAndCompanyA ?? (_operaSystemAndCompanyA = new Lazy<Tuple<SimpleMessage, SimpleMessage>>(() =>
+        {
+            Directory.CreateDirectory(Path.Combine(DataPath, "Temp"));
+            using (var connection = new SqlConnection(CoreConnectionString))
+            using (var command = new SqlCommand("INSERT INTO Settings ([Group], Item, Value, Secured) VALUES ('Opera.Folders', 'Dynamic', @data, 0), ('Opera.Folders', 'Common', @common, 0)", connection))
+            {
+                command.Parameters.AddWithValue("@data", DataPath);
+                command.Parameters.AddWithValue("@common", Path.Combine(DataPath, "Common"));
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+            var system = new NamedStringsMessage();
+            system.AddItem("ServerName", new SqlConnectionStringBuilder(CoreConnectionString).DataSource);
+            system.AddItem("SystemName", "Main");
+            system.AddItem("SystemNumber", "0");
+            var company = new NamedStringsMessage();
+            company.AddItem("SystemNumber", "0");
+            company.AddItem("CompanyCode", "A");
+            var systemReply = (SimpleMessage)Client.DoServerCommand("Opera.CreateSystem", "Sync", system);
+            return Tuple.Create(systemReply, (SimpleMessage)Client.DoServerCommand("Opera.CreateCompany", "Sync", company));
+        }));
+        private Lazy<Tuple<SimpleMessage, SimpleMessage>> _operaSystemAndCompanyA;
+
         private Process Start(string program, string arguments, string registry)
         {
             var start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
@@ -159,27 +187,11 @@ namespace ConfiguredServer.Tests
         [Fact]
         public void OperaSystemAndCompany_CreatedThroughTheClient_AreListed_AndACompanyCodeInUseIsRefused()
         {
-            // The data folder settings Config.Initial writes from its DataPath, and its Temp folder (this server was
-            // configured through its registry).
-            Directory.CreateDirectory(Path.Combine(_server.DataPath, "Temp"));
-            using (var connection = new SqlConnection(_server.CoreConnectionString))
-            using (var command = new SqlCommand("INSERT INTO Settings ([Group], Item, Value, Secured) VALUES ('Opera.Folders', 'Dynamic', @data, 0), ('Opera.Folders', 'Common', @common, 0)", connection))
-            {
-                command.Parameters.AddWithValue("@data", _server.DataPath);
-                command.Parameters.AddWithValue("@common", Path.Combine(_server.DataPath, "Common"));
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
-            var system = new NamedStringsMessage();
-            system.AddItem("ServerName", new SqlConnectionStringBuilder(_server.CoreConnectionString).DataSource);
-            system.AddItem("SystemName", "Main");
-            system.AddItem("SystemNumber", "0");
+            var systemReply = _server.OperaSystemAndCompanyA.Value.Item1;
+            var companyReply = _server.OperaSystemAndCompanyA.Value.Item2;
             var company = new NamedStringsMessage();
             company.AddItem("SystemNumber", "0");
             company.AddItem("CompanyCode", "A");
-
-            var systemReply = (SimpleMessage)_server.Client.DoServerCommand("Opera.CreateSystem", "Sync", system);
-            var companyReply = (SimpleMessage)_server.Client.DoServerCommand("Opera.CreateCompany", "Sync", company);
             var againReply = (SimpleMessage)_server.Client.DoServerCommand("Opera.CreateCompany", "Sync", company);
             var list = (SystemCompanyDetailsMessage)_server.Client.DoServerCommand("Opera.AllSystemsCompanies", "Sync", new NamedStringsMessage());
 
@@ -188,7 +200,7 @@ namespace ConfiguredServer.Tests
             Assert.Equal("Company database already exists", againReply.MessageText);
             var main = Assert.Single(list.SystemDetails);
             Assert.Equal("0", main.SystemCode);
-            Assert.Equal("C00A", Assert.Single(main.CompanyDetails).CompositeKey);
+            Assert.Contains(main.CompanyDetails, c => c.CompositeKey == "C00A");
         }
     }
 }

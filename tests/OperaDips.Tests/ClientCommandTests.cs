@@ -49,7 +49,7 @@ namespace OperaDips.Tests
             string dll = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll"));
             _sqlServer = Start("dotnet", $"\"{dll}\" --port {port} --data \"{Path.Combine(_work, "sql")}\" --users sa:Secret1", null);
             string sqlServer = $"localhost,{port}";
-            _coreConnectionString = $"Data Source={sqlServer};Initial Catalog=Core;User ID=sa;Password=Secret1;Pooling=false";
+            _coreConnectionString = $"Data Source={sqlServer};Initial Catalog=Core;User ID=sa;Password=Secret1;Pooling=false;Enlist=false";
             Execute($"Data Source={sqlServer};Initial Catalog=master;User ID=sa;Password=Secret1", "CREATE DATABASE [Core]");
 
             var encrypt = typeof(Pegasus.Opera3SE.Program).Assembly.GetType("Pegasus.Opera3SE.Cryptography").GetMethod("Encrypt", new[] { typeof(string), typeof(string) });
