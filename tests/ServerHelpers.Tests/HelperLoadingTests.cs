@@ -44,10 +44,12 @@ namespace ServerHelpers.Tests
                 .ToList();
         }
 
-        private static SimpleMessage CallHelper(string name, NamedStringsMessage details, ICoreObjects coreObjects)
+        private static SimpleMessage CallHelper(string name, NamedStringsMessage details, ICoreObjects coreObjects) => (SimpleMessage)CallHelperReply(name, details, coreObjects);
+
+        private static MessageBase CallHelperReply(string name, NamedStringsMessage details, ICoreObjects coreObjects)
         {
             var header = new CommonRequestHeader { CommandName = name, CorrelationId = Guid.NewGuid().ToString(), UserName = "sam", UserType = "Core", RunMode = "Sync" };
-            return (SimpleMessage)_commandsManager.GetMethod("CallHelper", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { header, details, coreObjects });
+            return (MessageBase)_commandsManager.GetMethod("CallHelper", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { header, details, coreObjects });
         }
 
         private static SimpleMessage CallHelperSequence(string sequence, string name, NamedStringsMessage details, ICoreObjects coreObjects)
@@ -190,5 +192,53 @@ namespace ServerHelpers.Tests
                 Assert.True(logon.Success, logon.MessageText);
             }
         }
+
+        /// <summary>
+        /// Runs the test on system 0 (with its company Z and standard users), made on the SQL Server stand-in.
+        /// </summary>
+        private static void OnSystemZero(Action<TestCoreObjects> test)
+        {
+            Assert.True(_loaded.Value);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            using (SqlServerStandIn.Start(port))
+            {
+                string server = $"Data Source=127.0.0.1,{port};User ID=sa;Password=sa";
+                Scalar(server, "CREATE DATABASE O3SYS");
+                var core = new TestCoreObjects(server);
+                var system = new NamedStringsMessage();
+                system.AddItem("DatabaseKeys", "S");
+                system.AddItem("DatabaseType", "System");
+                system.AddItem("SeedCompServerName", "127.0.0.1," + port);
+                system.AddItem("SeedCompDbName", "Opera3SECompany00Z");
+                Assert.True(CallHelper("Opera.MakeDatabase", system, core).Success, string.Join("\n", core.Log));
+                test(core);
+            }
+        }
+
+        [Fact]
+        public void SaveCompanyDetailInfo_SavesAndSaysSo() => OnSystemZero(core =>
+        {
+            var company = new NamedStringsMessage();
+            company.AddItem("SystemCode", "0");
+            company.AddItem("CompanyCode", "Z");
+            company.AddItem("CompanyName", "Renamed");
+            var saved = CallHelper("Opera.SaveCompanyDetailInfo", company, core);
+            Assert.True(saved.Success, saved.MessageText);
+            Assert.Equal("Renamed", ((string)Scalar(core.GetOperaSystemConnectionString("S"), "SELECT co_name FROM seqco WHERE co_code = 'Z'")).Trim());
+        });
+
+        [Fact]
+        public void GetUsersAndRoles_FilteredByUserId_FindsTheUser() => OnSystemZero(core =>
+        {
+            var filter = new NamedStringsMessage();
+            filter.AddItem("filter", "userid");
+            filter.AddItem("filterValue", Convert.ToString(Scalar(core.GetOperaSystemConnectionString("S"), "SELECT id FROM sequser WHERE [user] = 'MANAGER'")));
+            var reply = CallHelperReply("Perm.GetUsersAndRoles", filter, core);
+            Assert.True((reply as UserRolesMessage)?.Success, string.Join("\n", core.Log));
+        });
     }
 }

@@ -15,7 +15,7 @@ namespace Pegasus.Opera3SE.InternalCommands
         /// <summary>
         /// Updates the matching SEQCO row, or inserts one if none exists. Missing fields are saved
         /// as empty strings, so omitted fields clear the stored values instead of leaving them
-        /// unchanged. Success is never set on the response.
+        /// unchanged.
         /// </summary>
         public MessageBase Execute(CommonRequestHeader header, MessageBase details, ICoreObjects coreObjects)
         {
@@ -125,6 +125,7 @@ namespace Pegasus.Opera3SE.InternalCommands
                 }
             }
 
+            response.Success = true;
             return response;
         }
     }

@@ -45,10 +45,11 @@ namespace Pegasus.Opera3SE.InternalCommands
                             // stays true.
                             if (database.OpenDatabase())
                             {
-                                // filterValue must parse as an int when the query runs, or
+                                // filterValue must parse as an int, or
                                 // int.Parse throws. Only a user with RecordStatus 1 counts as
                                 // existing, so an inactive user is reported as not existing.
-                                SystemUserControl filteredUser = database.SystemUserControls.AsNoTracking().Where(x => x.RecordStatus == 1 && x.RecordId == int.Parse(filterValue)).FirstOrDefault();
+                                int userId = int.Parse(filterValue);
+                                SystemUserControl filteredUser = database.SystemUserControls.AsNoTracking().Where(x => x.RecordStatus == 1 && x.RecordId == userId).FirstOrDefault();
                                 if (filteredUser is not null)
                                 {
                                     List<SystemUserRoleMap> userRoles = database.SystemUserRoleMaps.AsNoTracking().Where(x => x.RecordStatus == 1 && x.UserId == filteredUser.RecordId).ToList();
