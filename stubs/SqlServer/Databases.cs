@@ -298,6 +298,9 @@ namespace SqlServerStandIn
             c.CreateFunction("len", (object s) => IsNull(s) ? null : (object)(long)Values.ToText(s).TrimEnd(' ').Length);
             c.CreateFunction("datalength", (object s) => IsNull(s) ? null : (object)(long)(s is byte[] b ? b.Length : s is string str ? str.Length * 2 : 8));
             c.CreateFunction("charindex", (object a, object b) => CharIndex(a, b, 1L));
+            c.CreateFunction("str", (object v) => Str(v, 10L, 0L));
+            c.CreateFunction("str", (object v, object length) => Str(v, length, 0L));
+            c.CreateFunction("str", (object v, object length, object decimals) => Str(v, length, decimals));
             c.CreateFunction("charindex", (object a, object b, object start) => CharIndex(a, b, start));
             c.CreateFunction("tsql_left", (object s, object n) => IsNull(s) || IsNull(n) ? null : Values.ToText(s).Substring(0, Math.Max(0, Math.Min(Values.ToText(s).Length, Convert.ToInt32(n)))));
             c.CreateFunction("tsql_right", (object s, object n) =>
@@ -418,6 +421,20 @@ namespace SqlServerStandIn
             string w = Values.ToText(within), f = Values.ToText(find);
             if (st > w.Length + 1) return 0L;
             return (long)(w.IndexOf(f, st - 1, StringComparison.OrdinalIgnoreCase) + 1);
+        }
+
+        /// <summary>STR(number [, length [, decimals]]): the number rounded to the decimals (fewer when it would not fit),
+        /// right-aligned in length characters; stars when even the whole number does not fit.</summary>
+        private static object Str(object v, object length, object decimals)
+        {
+            if (IsNull(v) || IsNull(length) || IsNull(decimals)) return null;
+            int len = Convert.ToInt32(length);
+            for (int dec = Math.Min(16, Convert.ToInt32(decimals)); dec >= 0; dec--)
+            {
+                string s = Math.Round(Convert.ToDouble(v), dec, MidpointRounding.AwayFromZero).ToString("F" + dec, CultureInfo.InvariantCulture);
+                if (s.Length <= len) return s.PadLeft(len);
+            }
+            return new string('*', len);
         }
 
         private static string Part(string part)
