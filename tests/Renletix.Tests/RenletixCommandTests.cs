@@ -18,7 +18,7 @@ namespace Renletix.Tests
         private const string Validation = "4227E0B8-F373-4432-8477-656CC68CFB6B";
         private static readonly Assembly Server = typeof(Pegasus.Opera3SE.Program).Assembly;
         private static readonly Type Manager = Server.GetType("Pegasus.Opera3SE.Commands.CommandsManager");
-        private static readonly object Loaded = Load();
+        internal static readonly object Loaded = Load();
 
         private static object Load()
         {
