@@ -147,9 +147,11 @@ END
 GO""",
 }
 PROCS['pgspJXTableIDGet'] = PROCS['pgspTableIDGet'].replace('pgspTableIDGet', 'pgspJXTableIDGet')
-# OperaLockingApi (ORM): 0 answers "granted". The plain schema keeps no lock bookkeeping, so every request is granted.
+# OperaLockingApi (ORM) and CIS.WriteData (024): 0 answers "granted". The plain schema keeps no lock bookkeeping, so
+# every request is granted.
 for name, args in (('pgspLock', '@tcTable varchar(128), @tcRecord varchar(max)'), ('pgspUnlock', '@tcTable varchar(128), @tcRecord varchar(max)'),
-                   ('pgspUse', '@tcTable varchar(128)'), ('pgspUseExclusive', '@tcTable varchar(128)'), ('pgspRelease', '@tcTables varchar(max)')):
+                   ('pgspUse', '@tcTable varchar(128)'), ('pgspUseExclusive', '@tcTable varchar(128)'), ('pgspRelease', '@tcTables varchar(max)'),
+                   ('pgspLockRecord', '@tcTable varchar(128), @tnRecordID int'), ('pgspUnlockRecords', '@tcTable varchar(128), @tcRecords varchar(max)')):
     PROCS[name] = f"""-- Table and record locks: every request is granted (result 0); the plain schema keeps no lock bookkeeping.
 IF OBJECT_ID('{name}') IS NOT NULL
     DROP PROCEDURE {name}
@@ -161,6 +163,53 @@ BEGIN
 END
 GO"""
 
+
+# ZalreZa's company and system contexts (002) map OperaServiceHelper.PgfnFormatVal and PgfnFormatQty to these: they
+# compute what those do.
+PROCS['pgfnFormatVal'] = """-- A raw value as money: scaled by its first decimal places when a check code is given, else by its second
+-- (a count other than 0, 1 or 3 to 6 scales as 2).
+IF OBJECT_ID('pgfnFormatVal') IS NOT NULL
+    DROP FUNCTION pgfnFormatVal
+GO
+CREATE FUNCTION pgfnFormatVal (@tnRawVal decimal(28, 6), @tcCheck varchar(10), @tnFirstDps decimal(28, 6), @tnSecondDps decimal(28, 6))
+RETURNS decimal(28, 6)
+AS
+BEGIN
+    DECLARE @dps decimal(28, 6)
+    SET @dps = CASE WHEN ISNULL(@tcCheck, '') = '' THEN @tnSecondDps ELSE @tnFirstDps END
+    RETURN @tnRawVal * CASE @dps WHEN 0 THEN 1.000000 WHEN 1 THEN 0.100000 WHEN 3 THEN 0.001000 WHEN 4 THEN 0.000100
+        WHEN 5 THEN 0.000010 WHEN 6 THEN 0.000001 ELSE 0.010000 END
+END
+GO"""
+PROCS['pgfnFormatQty'] = """-- A raw quantity as text: factored ('F') as whole units, a slash and the remainder padded to the factor's digits
+-- (raw 25, factor 12: '2/01'); otherwise with @tnDps decimal places (raw 12345, 3 places: '12.345').
+IF OBJECT_ID('pgfnFormatQty') IS NOT NULL
+    DROP FUNCTION pgfnFormatQty
+GO
+CREATE FUNCTION pgfnFormatQty (@tnRawQty decimal(28, 6), @tcFactDp varchar(10), @tnFactor decimal(28, 6), @tnDps decimal(28, 6))
+RETURNS varchar(50)
+AS
+BEGIN
+    DECLARE @qty decimal(28, 6)
+    DECLARE @scale decimal(28, 6)
+    DECLARE @digits int
+    SET @qty = ABS(@tnRawQty)
+    IF @tcFactDp = 'F'
+    BEGIN
+        SET @scale = @tnFactor
+        SET @digits = CEILING(LOG10(@tnFactor))
+    END
+    ELSE
+    BEGIN
+        SET @qty = ROUND(@qty, 0)
+        SET @scale = POWER(10, @tnDps)
+        SET @digits = @tnDps
+    END
+    RETURN CASE WHEN @tnRawQty < 0 THEN '-' ELSE '' END + CAST(CAST(FLOOR(@qty / @scale) AS bigint) AS varchar(20))
+        + CASE WHEN @tcFactDp = 'F' THEN '/' WHEN @digits >= 1 THEN '.' ELSE '' END
+        + RIGHT(CAST(CAST(@qty % @scale AS bigint) + 1000000 AS varchar(20)), @digits)
+END
+GO"""
 
 def main():
     orm = orm_tables()
