@@ -1,5 +1,7 @@
 using System.ComponentModel.Composition;
+using System.Data.Entity;
 using System.IO.Compression;
+using System.Linq;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.Configuration;
 using Pegasus.Opera3SE.EF;
@@ -24,6 +26,22 @@ namespace Pegasus.Opera3SE.InternalCommands
         public MessageBase Execute(CommonRequestHeader header, MessageBase details, ICoreObjects coreObjects)
         {
             var resultMessage = new CodeToNameMessage();
+            using (var coreContext = EFManager.GetServiceCoreContext())
+            {
+                foreach (var company in coreContext.DataRepositories.AsNoTracking().Where(x => x.Keys != "S"))
+                {
+                    var helperHeader = header.MakeCopy();
+                    helperHeader.CommandName = "Opera.GetCompanyDetailInfo";
+                    var helperDetails = new NamedStringsMessage();
+                    helperDetails.AddItem("SystemCode", company.Keys.Substring(1, 2));
+                    helperDetails.AddItem("CompanyCode", company.Keys.Substring(company.Keys.Length - 1, 1));
+                    var result = CommandsManager.CallHelper(helperHeader, helperDetails, coreObjects) as SimpleMessage;
+                    if (result.Success && !string.IsNullOrEmpty(result.MessageText))
+                    {
+                        resultMessage.AddItem(company.Keys, result.MessageText.Split('|')[1]);
+                    }
+                }
+            }
             return resultMessage;
         }
 
