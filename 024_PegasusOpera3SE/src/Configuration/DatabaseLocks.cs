@@ -49,7 +49,7 @@ namespace Pegasus.Opera3SE.Configuration
 			int sleepTime = Utils.Clamp(waitMs / 10, 10, 200);
 			sw.Start();
 			// Repeat until the lock succeeds or time elapses
-			while (sw.ElapsedMilliseconds < waitMs && !res.Success)
+			do
 			{
 				// First, check the global System lock
 				IMS.Messages.SimpleMessage sysRes = QuerySystemLock(skeys, userTypeAndName);
@@ -98,6 +98,7 @@ namespace Pegasus.Opera3SE.Configuration
 					Thread.Sleep(sleepTime);
 				}
 			}
+			while (sw.ElapsedMilliseconds < waitMs && !res.Success);
 			sw.Stop();
 			return res;
 		}
