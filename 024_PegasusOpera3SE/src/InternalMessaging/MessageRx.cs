@@ -163,7 +163,7 @@ namespace Pegasus.Opera3SE.InternalMessaging
             // Intercept SAM4 Core logins in a similar way
             else if (!String.IsNullOrEmpty(useSecurityType) && String.Equals(useSecurityType, "core", StringComparison.OrdinalIgnoreCase) && !String.IsNullOrEmpty(useUserName))
             {
-                if (!((useUserName.ToLower() == "sam" && usePassword.ToLower() == "sam") ||
+                if (!bypassPassword && !((useUserName.ToLower() == "sam" && usePassword.ToLower() == "sam") ||
                       (useUserName.ToLower() == "dit" && usePassword.ToLower() == "dit") ||
                       ConfigurationManager.CheckSAMUserValid(useUserName, usePassword)))
                 {
