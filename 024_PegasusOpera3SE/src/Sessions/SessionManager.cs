@@ -142,7 +142,7 @@ namespace Pegasus.Opera3SE.Sessions
             lock (_userSessionLocks[sessionId])
             {
                 // When a parent session is closed, you must close the child/secondary sessions first
-                foreach (SecondarySessionToken sst in secondarySessionTokens.Where(sst => sst.ParentSessionId == sessionId))
+                foreach (SecondarySessionToken sst in secondarySessionTokens.Where(sst => sst.ParentSessionId == sessionId && sst.SecondarySessionId != null))
                 {
                     lock (_userSessionLocks[sst.SecondarySessionId])
                     {
