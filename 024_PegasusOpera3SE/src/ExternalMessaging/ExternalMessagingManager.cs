@@ -47,7 +47,7 @@ namespace Pegasus.Opera3SE.ExternalMessaging
 
                 Stage = "Reading control XML main values";
                 string tempTransport = doc.TrapSelectSingleNode("/Control/Transport").InnerText;
-                string transportOverride = doc.TrapSelectSingleNode("/Control/TransportOverride")?.InnerText;
+                string transportOverride = doc.SelectSingleNode("/Control/TransportOverride")?.InnerText;
                 string priority = doc.TrapSelectSingleNode("/Control/Priority").InnerText;
                 int retainDays = int.Parse(doc.SelectSingleNode("/Control/Retain")?.InnerText ?? "32"); if (retainDays < 1 | retainDays > 10000) throw new Exception("Retain days is out of range");
 
