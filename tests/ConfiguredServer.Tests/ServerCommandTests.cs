@@ -1,0 +1,124 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Pegasus.Opera3SE.IMS.Messages;
+using Xunit;
+
+namespace ConfiguredServer.Tests
+{
+    /// <summary>
+    /// Commands and joins of the configured server, through the client library, on Opera system 0 and company A.
+    /// A test that joins as another user joins the fixture's client as Core sam again at its end.
+    /// </summary>
+    [Collection("Configured server")]
+    public class ServerCommandTests
+    {
+        private readonly ConfiguredServer _server;
+
+        public ServerCommandTests(ConfiguredServer server)
+        {
+            _server = server;
+        }
+
+        private MessageBase Run(string command, MessageBase details) => _server.Client.DoServerCommand(command, "Sync", details);
+
+        private static NamedStringsMessage Items(params string[] nameValues)
+        {
+            var message = new NamedStringsMessage();
+            for (int i = 0; i + 1 < nameValues.Length; i += 2)
+            {
+                message.AddItem(nameValues[i], nameValues[i + 1]);
+            }
+            return message;
+        }
+
+        private void JoinAsSam() => Assert.True(_server.Client.JoinServer("Core", "sam", "sam", true).Success);
+
+        [Fact]
+        public void AllCompanies_ListsEachCompanyByKeyWithItsName()
+        {
+            Assert.True(_server.OperaSystemAndCompanyA.Value.Item2.Success);
+
+            var reply = (CodeToNameMessage)Run("Opera.AllCompanies", Items());
+
+            // Opera.CreateCompany names a new company "New Company".
+            Assert.Equal("New Company", reply.CodeToNameMap["C00A"]);
+        }
+
+        [Fact]
+        public void CompanyLocks_LockWithNoWait_LocksAFreeCompany()
+        {
+            Assert.True(_server.OperaSystemAndCompanyA.Value.Item2.Success);
+
+            var locked = (SimpleMessage)Run("Opera.CompanyLocks", Items("SystemNumber", "0", "CompanyCode", "A", "Action", "Lock"));
+            var unlocked = (SimpleMessage)Run("Opera.CompanyLocks", Items("SystemNumber", "0", "CompanyCode", "A", "Action", "Unlock"));
+
+            Assert.True(locked.Success, locked.MessageText);
+            Assert.Null(unlocked.MessageText);
+        }
+
+        [Fact]
+        public void TokenJoin_MappedToACoreUser_Joins()
+        {
+            var token = (SimpleMessage)Run("UserSession.CreatePST", Items("UserType", "Core", "UserName", "sam"));
+            string[] parts = token.MessageText.Split('|');
+            try
+            {
+                var joined = _server.Client.JoinServer("Token", parts[1], parts[2], true);
+
+                Assert.True(joined.Success, joined.MessageText);
+            }
+            finally
+            {
+                JoinAsSam();
+            }
+        }
+
+        [Fact]
+        public void LeaveServer_AfterAnUnusedSecondaryToken_Leaves()
+        {
+            Assert.True(_server.OperaSystemAndCompanyA.Value.Item1.Success);
+            try
+            {
+                var joined = _server.Client.JoinServer("Opera/ 0", "MANAGER", "0", true);
+                var sst = (SimpleMessage)Run("UserSession.CreateSST", Items());
+                var left = _server.Client.LeaveServer();
+
+                Assert.True(joined.Success, joined.MessageText);
+                Assert.True(sst.Success, sst.MessageText);
+                Assert.True(left.Success, left.MessageText);
+            }
+            finally
+            {
+                JoinAsSam();
+            }
+        }
+
+        [Fact]
+        public void CreateMessages_WithoutATransportOverride_CreatesTheBatch()
+        {
+            var message = new EMMessage
+            {
+                ControlXML = "<Control><Transport>E</Transport><Priority>N</Priority><When>01/01/2099 00:00:00</When><Subject>Test</Subject>"
+                    + "<Sender><Origin>Test</Origin><Add>from@localhost</Add><Display>From</Display></Sender>"
+                    + "<Body type=\"text\" source=\"text\" merge=\"0\">Hello</Body><ToList><To><Add>to@localhost</Add></To></ToList></Control>",
+            };
+
+            var reply = (SimpleMessage)Run("EM.CreateMessages", message);
+
+            Assert.True(reply.Success, reply.MessageText);
+        }
+
+        [Fact]
+        public void GetServerInfo_GivesTheBuildsDate()
+        {
+            var reply = (SimpleMessage)Run("Config.GetServerInfo", Items());
+
+            string version = reply.MessageText.Split(new[] { "\r\n" }, StringSplitOptions.None).Single(l => l.StartsWith("Opera SE version:::"));
+            var built = DateTime.ParseExact(version.Substring(version.IndexOf(" Build ") + 7), "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
+            var exe = File.GetLastWriteTime(typeof(Pegasus.Opera3SE.Program).Assembly.Location);
+            Assert.InRange(built, exe.AddDays(-1), DateTime.Now);
+        }
+    }
+}
