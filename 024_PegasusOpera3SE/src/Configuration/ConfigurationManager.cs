@@ -168,8 +168,12 @@ namespace Pegasus.Opera3SE.Configuration
 
                 CommandsManager.BeginBackgroundProcessing();
 
-                _recurringActions = new RecurringActions();
-                _recurringActions.Init();
+                // Only if already configured: the first run reads Core settings, which Config.Initial may still be creating
+                if (configured)
+                {
+                    _recurringActions = new RecurringActions();
+                    _recurringActions.Init();
+                }
 
                 _configured = configured;
                 if (!configured)
