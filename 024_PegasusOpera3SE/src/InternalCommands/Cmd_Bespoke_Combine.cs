@@ -93,7 +93,7 @@ namespace Pegasus.Opera3SE.InternalCommands
 
                             // If no datbases folder then skip this
 
-                            if (Directory.Exists(Path.Combine(metadataRoot, "databases")))
+                            if (Directory.Exists(Path.Combine(metadataRoot, "Databases")))
                             {
                                 coreObjects.Logging.WriteInfo("Adding bespoke metadata for project " + project.ProjectCode + " (" +project.ProjectName + " by " + project.AuthorName + ")");
                                 assemblyBuilder.SourcePaths.Add(metadataRoot);
