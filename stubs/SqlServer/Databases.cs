@@ -91,7 +91,8 @@ namespace SqlServerStandIn
             }
         }
 
-        /// <summary>RESTORE DATABASE ... FROM DISK: the backup file becomes the database's file.</summary>
+        /// <summary>RESTORE DATABASE ... FROM DISK: the backup file's pages are copied into the database's file (SQLite's
+        /// backup), so that sessions which have the database open keep it and read what was restored.</summary>
         public void Restore(string name, string file)
         {
             if (!File.Exists(file)) throw new SqlError(3201, "Cannot open backup device '" + file + "'. Operating system error 2(The system cannot find the file specified.).");
@@ -102,14 +103,14 @@ namespace SqlServerStandIn
             if (found != null && SystemDatabases.Contains(found, StringComparer.OrdinalIgnoreCase)) throw new SqlError(3108, "To restore the master database, the server must be running in single-user mode.");
             int id = found != null ? DatabaseId(found) : 0;
             string target = found ?? name;
-            SqliteConnection.ClearAllPools();
-            foreach (var suffix in new[] { "-wal", "-shm" })
-                if (File.Exists(PathOf(target) + suffix)) File.Delete(PathOf(target) + suffix);
-            File.Copy(file, PathOf(target), true);
             if (id == 0) id = Math.Max(5, All().Where(n => !n.Equals(target, StringComparison.OrdinalIgnoreCase)).Select(DatabaseId).DefaultIfEmpty(4).Max() + 1);
+            using (var backup = new SqliteConnection("Data Source=" + file + ";Mode=ReadOnly;Pooling=False"))
             using (var c = new SqliteConnection("Data Source=" + PathOf(target) + ";Pooling=False"))
             {
+                backup.Open();
                 c.Open();
+                Exec(c, "PRAGMA busy_timeout=60000;");
+                backup.BackupDatabase(c);
                 Exec(c, "PRAGMA journal_mode=WAL; PRAGMA application_id=" + id + ";");
             }
         }

@@ -328,6 +328,12 @@ namespace SqlServerStandIn
 
         private void Exec(TSqlStatement s, Translator t, TdsWriter w, bool inProc)
         {
+            // SET IMPLICIT_TRANSACTIONS ON: a data change outside a transaction begins one, kept until COMMIT or ROLLBACK.
+            if (_implicitTransactions && _transaction == 0 && (s is InsertStatement || s is UpdateStatement || s is DeleteStatement || s is MergeStatement))
+            {
+                BeginTransaction(w);
+                _nesting = 1;
+            }
             switch (s)
             {
                 case SelectStatement sel: ExecSelect(sel, t, w, inProc); break;
@@ -398,6 +404,7 @@ namespace SqlServerStandIn
                 case PredicateSetStatement ps:
                     if ((ps.Options & SetOptions.NoCount) != 0) _noCount = ps.IsOn;
                     if ((ps.Options & SetOptions.FmtOnly) != 0) _fmtOnly = ps.IsOn;
+                    if ((ps.Options & SetOptions.ImplicitTransactions) != 0) _implicitTransactions = ps.IsOn;
                     Done(w, inProc, 0, 0, false);
                     break;
                 case SetVariableStatement sv: SetVariable(sv, t); Done(w, inProc, 0, 0, false); break;

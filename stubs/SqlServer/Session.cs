@@ -35,6 +35,7 @@ namespace SqlServerStandIn
         public string Database = "master";
         public SqliteConnection Connection;
         private bool _noCount;
+        private bool _implicitTransactions;
         private long _transaction;
         private readonly List<string> _savepoints = new List<string>();
         private long _rowCount;
@@ -256,6 +257,7 @@ namespace SqlServerStandIn
         {
             if (_transaction != 0 && !keepTransaction) RollbackTransaction(null, null);
             _noCount = false;
+            _implicitTransactions = false;
             _prepared.Clear();
             if (!Database.Equals(_loginDatabase, StringComparison.OrdinalIgnoreCase))
             {

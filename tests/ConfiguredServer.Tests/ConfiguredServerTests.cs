@@ -70,20 +70,17 @@ namespace ConfiguredServer.Tests
 
         /// <summary>
         /// Opera system 0 and company A, created through the client once for the tests that need them: the data folder
-        /// settings Config.Initial writes from its DataPath (this server was configured through its registry), then
-        /// Opera.CreateSystem and Opera.CreateCompany as SAM sends them. Their replies.
+        /// settings Config.Initial writes from its DataPath (this server was configured through its registry), set by
+        /// Config.SetSettings so that the running server takes them, then Opera.CreateSystem and Opera.CreateCompany as
+        /// SAM sends them. Their replies.
         /// </summary>
         public Lazy<Tuple<SimpleMessage, SimpleMessage>> OperaSystemAndCompanyA => _operaSystemAndCompanyA ?? (_operaSystemAndCompanyA = new Lazy<Tuple<SimpleMessage, SimpleMessage>>(() =>
         {
             Directory.CreateDirectory(Path.Combine(DataPath, "Temp"));
-            using (var connection = new SqlConnection(CoreConnectionString))
-            using (var command = new SqlCommand("INSERT INTO Settings ([Group], Item, Value, Secured) VALUES ('Opera.Folders', 'Dynamic', @data, 0), ('Opera.Folders', 'Common', @common, 0)", connection))
-            {
-                command.Parameters.AddWithValue("@data", DataPath);
-                command.Parameters.AddWithValue("@common", Path.Combine(DataPath, "Common"));
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            var folders = new NamedStringsMessage();
+            folders.AddItem("Opera.Folders|Dynamic", DataPath);
+            folders.AddItem("Opera.Folders|Common", Path.Combine(DataPath, "Common"));
+            Client.DoServerCommand("Config.SetSettings", "Sync", folders);
             var system = new NamedStringsMessage();
             system.AddItem("ServerName", new SqlConnectionStringBuilder(CoreConnectionString).DataSource);
             system.AddItem("SystemName", "Main");
