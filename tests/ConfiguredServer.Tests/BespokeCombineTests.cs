@@ -37,9 +37,8 @@ namespace ConfiguredServer.Tests
         [Fact]
         public void Combine_BuildsModelNextsDataDictionaryFromTheStandardMetadata_AndAgainWithAnUploadedProjectsTable()
         {
-            // The Opera folders in the server's settings at its start, where the upload puts the project.
+            // The Opera folders in the server's settings, where the upload puts the project.
             Assert.True(_server.OperaSystemAndCompanyA.Value.Item1.Success);
-            _server.Restart();
             string exeDirectory = AppDomain.CurrentDomain.BaseDirectory;
             string modelNextAssistant = Path.Combine(exeDirectory, "ModelNext", "ServerSupportFiles", "DataDictionaryAssistant", "DataDictionaryAssistant.dll");
             string[] liveTables = TableNames(Load(Path.Combine(exeDirectory, "ModelLive", "ServerSupportFiles", "DataDictionaryAssistant", "DataDictionaryAssistant.dll")));

@@ -20,7 +20,7 @@ namespace ConfiguredServer.Tests
     public sealed class ConfiguredServer : IDisposable
     {
         private readonly Process _sqlServer;
-        private Process _server;
+        private readonly Process _server;
         private readonly string _work = Path.Combine(Path.GetTempPath(), "o3se-configured-" + Guid.NewGuid().ToString("N"));
 
         public string CoreConnectionString { get; }
@@ -56,54 +56,16 @@ namespace ConfiguredServer.Tests
                 key.SetValue("Reliable Timeout", "0");
             }
 
-            StartServer();
-        }
-
-        /// <summary>
-        /// Stops the server and starts it again, joined as Core sam: its start reads the settings added since (e.g. the
-        /// Opera folders of OperaSystemAndCompanyA), as a server configured by Config.Initial has them at its start.
-        /// </summary>
-        public void Restart()
-        {
-            _server.Kill();
-            _server.WaitForExit(10000);
-            File.Delete(Path.Combine(_work, "lock"));
-            StartServer();
-        }
-
-        private void StartServer()
-        {
             string exeDirectory = AppDomain.CurrentDomain.BaseDirectory;
             _server = Start("mono-service", $"--no-daemon -l:{Path.Combine(_work, "lock")} -d:{exeDirectory} Pegasus.Opera3SE.exe", Path.Combine(_work, "registry"));
-            // Configured, the server answers its ping once its start is through. After a Restart it is pinged only once it
-            // listens again: a ping sent before, by the client that was joined to the stopped server, waits out its timeout.
+            // Configured, the server answers its ping once its start is through.
             var watch = Stopwatch.StartNew();
-            while (!Listening() && watch.Elapsed < TimeSpan.FromMinutes(2) && !_server.HasExited)
-            {
-                Thread.Sleep(500);
-            }
             while (!Client.PingServer().Success && watch.Elapsed < TimeSpan.FromMinutes(2) && !_server.HasExited)
             {
                 Thread.Sleep(1000);
             }
             SimpleMessage join = Client.JoinServer("Core", "sam", "sam", true);
             Assert.True(join.Success, join.MessageText);
-        }
-
-        private static bool Listening()
-        {
-            try
-            {
-                using (var probe = new TcpClient())
-                {
-                    probe.Connect(IPAddress.Loopback, 51999);
-                    return true;
-                }
-            }
-            catch (SocketException)
-            {
-                return false;
-            }
         }
 
         /// <summary>
