@@ -3,6 +3,8 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.IMS.Messages;
+using Pegasus.Opera3SE.OperaDips.DipUtils;
+using ServerHelpers.Tests;
 using Xunit;
 
 namespace OperaDips.Tests
@@ -12,6 +14,7 @@ namespace OperaDips.Tests
     /// database and no activations, so a command that gets past its parameters stops at the
     /// activation check every process makes first.
     /// </summary>
+    [Collection("Activations")]
     public class OperaDipsCommandTests : IClassFixture<ServerHost>
     {
         private const string NoActivations = "Activations must not be empty.";
@@ -133,11 +136,16 @@ namespace OperaDips.Tests
         }
 
         [Fact]
-        public void ResetActivationsCache_Succeeds()
+        public void ResetActivationsCache_SentAsync_EndsWithAFinalProgress()
         {
-            var result = Run("ResetActivationsCache");
+            var core = new TestCoreObjects(null);
+            var header = new CommonRequestHeader { CommandName = "ResetActivationsCache", RunMode = "Async", UserType = "Opera", UserName = "TEST", UserSessionId = "sid-test", CorrelationId = "cid" + Guid.NewGuid().ToString("N") };
 
+            var result = Assert.IsType<SimpleMessage>(new ResetActivationsCache().Execute(header, new NamedStringsMessage(), core));
+
+            // The server takes a progress with Success or Failed set as the final one of an Async run.
             Assert.True(result.Success);
+            Assert.True(core.Progress.Single().Success);
         }
     }
 }

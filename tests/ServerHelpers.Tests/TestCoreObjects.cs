@@ -11,10 +11,11 @@ using Pegasus.Opera3SE.IMS.Messages;
 
 namespace ServerHelpers.Tests
 {
-    public sealed class TestCoreObjects : MarshalByRefObject, ICoreObjects, ICoreDatabases, ICoreLogging, ICoreInternalMessaging, ICoreActivation, ICoreConfiguration
+    public sealed class TestCoreObjects : MarshalByRefObject, ICoreObjects, ICoreDatabases, ICoreLogging, ICoreInternalMessaging, ICoreActivation, ICoreConfiguration, ICoreSessions
     {
         private readonly string _server;
         public List<string> Log { get; } = new List<string>();
+        public List<ProgressMessage> Progress { get; } = new List<ProgressMessage>();
 
         public TestCoreObjects(string serverConnectionString)
         {
@@ -23,13 +24,16 @@ namespace ServerHelpers.Tests
 
         public override object InitializeLifetimeService() => null;
 
-        public ICoreSessions Sessions => null;
+        public ICoreSessions Sessions => this;
         public ICoreInternalMessaging InternalMessaging => this;
         public ICoreExternalMessaging ExternalMessaging => null;
         public ICoreLogging Logging => this;
         public ICoreDatabases Databases => this;
         public ICoreActivation Activation => this;
         public ICoreConfiguration Configuration => this;
+
+        // The requesting user's session is still there.
+        public bool UserSessionExists(string userSessionId) => true;
 
         // Not activated: no modules, no counts.
         public Dictionary<string, bool> GetFlags() => new Dictionary<string, bool>();
@@ -71,7 +75,7 @@ namespace ServerHelpers.Tests
         public void PreventLogAutoDiscard() { }
 
         public bool SendMessage(CommonRequestHeader header, MessageBase details, bool guaranteed) => true;
-        public bool SendProgress(CommonRequestHeader originalHeader, ProgressMessage details, bool guaranteed) => true;
+        public bool SendProgress(CommonRequestHeader originalHeader, ProgressMessage details, bool guaranteed) { Progress.Add((ProgressMessage)((MessageBase)details).MakeCopy()); return true; }
         public string BeginSplitGroup(CommonRequestHeader header) => throw new NotSupportedException();
         public void WaitUntilSplitGroupSaved(CommonRequestHeader header, string groupId) => throw new NotSupportedException();
         public void EndSplitGroup(CommonRequestHeader header, string groupId) => throw new NotSupportedException();

@@ -31,6 +31,12 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
             // Success reports only the result of ResetCache; no other work is done here.
             bool outcome = DipActivationsCache.ResetCache();
 
+            // As the other processes end an Async run: a final progress with the outcome.
+            if (header.RunMode == "Async")
+            {
+                DipUtil.SendProgressUpdate(coreObjects, header, new ProgressMessage() { Success = outcome, Failed = !outcome, Ongoing = false, MessageText1 = "Finished Reset Activations Cache" });
+            }
+
             return new SimpleMessage() { Success = outcome };
         }
 
