@@ -316,7 +316,7 @@ namespace SqlServerStandIn
             var r = new TdsReader(data);
             r.AllHeaders();
             ushort type = r.UShort();
-            Trace("transaction request", type switch { 5 => "begin", 7 => "commit", 8 => "rollback", 9 => "save", _ => type.ToString() });
+            Trace("transaction request", type switch { 1 => "propagate", 5 => "begin", 7 => "commit", 8 => "rollback", 9 => "save", _ => type.ToString() });
             try
             {
                 switch (type)
@@ -339,6 +339,8 @@ namespace SqlServerStandIn
                             break;
                         }
                     case 9: SaveTransaction(r.BVarchar()); break;
+                    // Propagate with no transaction: the connection leaves a distributed transaction it is no longer in.
+                    case 1 when r.UShort() == 0: break;
                     default: throw new SqlError(8524, "Distributed transactions are not supported by the SQL Server stand-in.");
                 }
                 w.Done(0xFD, 0, 0, 0);

@@ -436,7 +436,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
             // Enum values are turned into table names before locking. The lock manager only works
             // with table-name strings, the same strings the GetNew methods check with
             // IsTableLocked.
-            string[] tableNames = tables.Select(t => GetTableNameFromTableEnum(t)).ToArray();
+            string[] tableNames = tables.Select(t => GetTableNameFromTableEnum(t)).Where(n => n.Length > 0).ToArray();
             
             // Any mode other than Shared takes the exclusive path. A new TableLockingMode value
             // would therefore lock exclusively unless it is handled here.

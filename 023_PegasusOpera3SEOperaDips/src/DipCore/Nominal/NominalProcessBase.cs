@@ -2754,12 +2754,12 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal
 
 			// A non-zero period is appended to the property name. For example, "BalancePeriod"
 			// with period 3 becomes "BalancePeriod3". A zero period means the name is used as
-			// given, which is how the to-date and previous-year totals are addressed. Decimal
-			// keeps its scale when formatted, so 3.00M would give "BalancePeriod3.00". The period
-			// must therefore carry no fractional digits.
+			// given, which is how the to-date and previous-year totals are addressed. The period is
+			// taken as a whole number, since a decimal keeps its scale when formatted (3.00M would
+			// give "BalancePeriod3.00").
 			if (currentPeriod != 0.00M)
 			{
-				columnToPopulate = string.Format("{0}{1}", nominalAccountProperty, currentPeriod);
+				columnToPopulate = string.Format("{0}{1}", nominalAccountProperty, (int)currentPeriod);
 			}
 			else
 			{

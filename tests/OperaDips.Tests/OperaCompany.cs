@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using Pegasus.Opera3SE;
+using Pegasus.Opera3SE.Commands;
+using Pegasus.Opera3SE.IMS.Messages;
+using Pegasus.Opera3SE.OperaDips.DipUtils;
+using ServerHelpers.Tests;
+using Xunit;
+
+namespace OperaDips.Tests
+{
+    /// <summary>
+    /// The tests that touch the process-wide activations cache run one after another.
+    /// </summary>
+    [CollectionDefinition("Activations")]
+    public class ActivationsCollection : ICollectionFixture<OperaCompany>
+    {
+    }
+
+    /// <summary>
+    /// System 0 and company A made once, on the SQL Server stand-in, by the server's own creation path (the helpers
+    /// Opera.CreateSystem and Opera.CreateCompany call: Opera.MakeDatabase, the post-update sequences and the company's
+    /// SEQCO row), then backed up; each process test starts from a restored copy. Made on first use only.
+    /// </summary>
+    public sealed class OperaCompany : IDisposable
+    {
+        private static readonly Type CommandsManager = typeof(Program).Assembly.GetType("Pegasus.Opera3SE.Commands.CommandsManager");
+        private readonly string _backup = Path.Combine(Path.GetTempPath(), "operadips-" + Guid.NewGuid().ToString("N"));
+        private SqlServerStandIn _standIn;
+        private string _server;
+
+        public string CompanyConnection => _server + ";Initial Catalog=O3COMPC00A;Enlist=false";
+
+        public string SystemConnection => _server + ";Initial Catalog=O3SYS;Enlist=false";
+
+        /// <summary>
+        /// Core objects on a fresh copy of system 0 and company A.
+        /// </summary>
+        public TestCoreObjects Fresh()
+        {
+            if (_standIn == null)
+            {
+                Create();
+            }
+            SqlConnection.ClearAllPools();
+            foreach (string database in new[] { "O3SYS", "O3COMPC00A" })
+            {
+                Execute(_server, $"DROP DATABASE {database}");
+                Execute(_server, $"RESTORE DATABASE {database} FROM DISK = @file", Path.Combine(_backup, database + ".bak"));
+            }
+            return new TestCoreObjects(_server);
+        }
+
+        private void Create()
+        {
+            Assert.Null(new ServerHost().LoadError);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            _standIn = SqlServerStandIn.Start(port);
+            _server = $"Data Source=127.0.0.1,{port};User ID=sa;Password=sa";
+            Execute(_server, "CREATE DATABASE O3SYS");
+            Execute(_server, "CREATE DATABASE O3COMPC00A");
+            var core = new TestCoreObjects(_server);
+            CallHelper(core, null, "Opera.MakeDatabase", "DatabaseKeys=S", "DatabaseType=System", "SeedCompServerName=127.0.0.1," + port, "SeedCompDbName=Opera3SECompany00Z");
+            CallHelper(core, "PostSystemUpdate", "Opera.MakeDatabase", "DatabaseKeys=S", "DatabaseType=System");
+            CallHelper(core, null, "Opera.MakeDatabase", "DatabaseKeys=C00A", "DatabaseType=Company");
+            CallHelper(core, "PostCompanyUpdate", "Opera.MakeDatabase", "DatabaseKeys=C00A", "DatabaseType=Company");
+            CallHelper(core, null, "Opera.CreateCompany", "ServerName=127.0.0.1," + port, "SystemNumber=0", "CompanyCode=A");
+            Execute(_server, "BACKUP DATABASE O3SYS TO DISK = @file", Path.Combine(_backup, "O3SYS.bak"));
+            Execute(_server, "BACKUP DATABASE O3COMPC00A TO DISK = @file", Path.Combine(_backup, "O3COMPC00A.bak"));
+        }
+
+        private static void CallHelper(TestCoreObjects core, string sequence, string name, params string[] parameters)
+        {
+            var header = new CommonRequestHeader { CommandName = name, CorrelationId = Guid.NewGuid().ToString(), UserName = "sam", UserType = "Core", RunMode = "Sync" };
+            var details = Details(parameters);
+            var result = sequence == null
+                ? CommandsManager.GetMethod("CallHelper", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { header, details, core })
+                : CommandsManager.GetMethod("CallHelperSequence", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { sequence, header, details, core });
+            Assert.True(((SimpleMessage)result).Success, name + ": " + ((SimpleMessage)result).MessageText + string.Join("\n", core.Log));
+        }
+
+        public static NamedStringsMessage Details(IEnumerable<string> parameters)
+        {
+            var details = new NamedStringsMessage();
+            foreach (string parameter in parameters)
+            {
+                details.AddItem(parameter.Substring(0, parameter.IndexOf('=')), parameter.Substring(parameter.IndexOf('=') + 1));
+            }
+            return details;
+        }
+
+        /// <summary>
+        /// Runs SQL with its values as parameters @p0, @p1... (or @file); answers the first column of the first row.
+        /// </summary>
+        public static object Execute(string connectionString, string sql, params object[] values)
+        {
+            using (var connection = new SqlConnection(connectionString))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue(sql.Contains("@file") ? "@file" : "@p" + i, values[i] ?? DBNull.Value);
+                }
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+
+        public void Dispose()
+        {
+            _standIn?.Dispose();
+            try { Directory.Delete(_backup, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>
+    /// A process run as the server runs it: its IServerCommand.Execute with core objects on a fresh system 0 and
+    /// company A, the request sent Async by an Opera user, behind the activation check. The test's own call fills the
+    /// activations cache with the flags the process reads (in this process only); it is emptied again after the test.
+    /// </summary>
+    public abstract class ProcessTests : IDisposable
+    {
+        private readonly OperaCompany _opera;
+        protected readonly TestCoreObjects Core;
+        private int _lastId = 1000;
+
+        protected ProcessTests(OperaCompany opera)
+        {
+            _opera = opera;
+            Core = opera.Fresh();
+        }
+
+        protected SimpleMessage Run(IServerCommand process, string flags, params string[] parameters)
+        {
+            Activate(flags);
+            var details = OperaCompany.Details(new[] { "TargetCompanyId=A", "TargetSystemId=0", "InputBy=MANAGER" }.Concat(parameters));
+            return Assert.IsType<SimpleMessage>(process.Execute(Header(process.GetType().Name), details, Core));
+        }
+
+        /// <summary>
+        /// The activation flags the process reads (e.g. MN, nominal ledger), in this test's process only.
+        /// </summary>
+        protected static void Activate(string flags)
+        {
+            DipActivationsCache.SetCache(new DipActivationsCachable { ActivationFlags = flags.Split(',').ToDictionary(f => f, f => true) });
+        }
+
+        protected static CommonRequestHeader Header(string commandName) => new CommonRequestHeader
+        {
+            CommandName = commandName, RunMode = "Async", UserType = "Opera", UserName = "MANAGER", UserSessionId = "sid-test", CorrelationId = "cid" + Guid.NewGuid().ToString("N")
+        };
+
+        /// <summary>
+        /// The progress the process sent last (the client's final one).
+        /// </summary>
+        protected ProgressMessage FinalProgress => Core.Progress.Last();
+
+        protected string Log => string.Join("\n", Core.Log);
+
+        protected object Company(string sql, params object[] values) => OperaCompany.Execute(_opera.CompanyConnection, sql, values);
+
+        protected object SystemSql(string sql, params object[] values) => OperaCompany.Execute(_opera.SystemConnection, sql, values);
+
+        /// <summary>
+        /// Inserts a row of the test's own in a company table: the named columns' values as parameters, a record id
+        /// above those the company hands out, the record dates and state (1, in use) set, the other columns left to their defaults.
+        /// </summary>
+        protected void Insert(string table, object row)
+        {
+            var values = row.GetType().GetProperties().ToDictionary(c => c.Name, c => c.GetValue(row));
+            values["id"] = ++_lastId;
+            values["datecreated"] = values["datemodified"] = new DateTime(2026, 12, 1);
+            values["state"] = 1;
+            Company($"INSERT INTO [{table}] ({string.Join(", ", values.Keys.Select(c => "[" + c + "]"))}) VALUES ({string.Join(", ", values.Keys.Select((c, i) => "@p" + i))})",
+                values.Values.ToArray());
+        }
+
+        public void Dispose()
+        {
+            DipActivationsCache.ResetCache();
+        }
+    }
+}

@@ -1,0 +1,155 @@
+using System;
+using Pegasus.Opera3SE.IMS.Messages;
+using Pegasus.Opera3SE.OperaDips.DipCore.Nominal;
+using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Models;
+using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Cashbook;
+using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase;
+using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Sales;
+using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Stock;
+using Pegasus.Opera3SE.OperaDips.DipUtils;
+using Xunit;
+
+namespace OperaDips.Tests
+{
+    /// <summary>
+    /// The transfers from the ledgers to the nominal ledger of company A (its own nominal company), run in the current
+    /// period (December 2026) without period control.
+    /// </summary>
+    [Collection("Activations")]
+    public class TransferProcessTests : ProcessTests
+    {
+        private static readonly DateTime Day = new DateTime(2026, 12, 10);
+
+        public TransferProcessTests(OperaCompany opera) : base(opera)
+        {
+        }
+
+        /// <summary>
+        /// Company A's nominal ledger, linked to the named ledger (its seqco switch and link company): December 2026 is
+        /// the current period, with control, suspense, sales and purchase accounts.
+        /// </summary>
+        private void NominalLedger(string linkSwitch, string linkCompany)
+        {
+            SystemSql($"UPDATE seqco SET {linkSwitch} = 1{(linkCompany == null ? "" : ", " + linkCompany + " = 'A'")} WHERE co_code = 'A'");
+            Insert("nparm", new
+            {
+                np_year = 2026m, np_perno = 12m, np_periods = 12m, np_eoy = new DateTime(2026, 12, 31), np_nexjrnl = 1m,
+                np_dca = "C100", np_dsa = "C110", np_cca = "D100", np_csa = "D110", np_pla = "P100", np_stsusp = "K110", np_lcsusp = "K120",
+                np_per1 = Month(1), np_per2 = Month(2), np_per3 = Month(3), np_per4 = Month(4), np_per5 = Month(5), np_per6 = Month(6),
+                np_per7 = Month(7), np_per8 = Month(8), np_per9 = Month(9), np_per10 = Month(10), np_per11 = Month(11), np_per12 = Month(12)
+            });
+            Insert("idtab", new { id_description = "Nominal journal", id_numericid = 7m, id_max_number = 9999999m });
+            Insert("ntype", new { nt_type = "B", nt_desc = "Balance sheet", nt_class = "B" });
+            Insert("ntype", new { nt_type = "P", nt_desc = "Profit and loss", nt_class = "P" });
+            Insert("nsubt", new { ns_type = "B", ns_subt = "10", ns_desc = "Current" });
+            Insert("nsubt", new { ns_type = "P", ns_subt = "20", ns_desc = "Trading" });
+            foreach (string account in new[] { "C100", "C110", "D100", "D110", "F100" })
+            {
+                Insert("nacnt", new { na_acnt = account, na_type = "B", na_subt = "10", na_desc = account });
+            }
+            foreach (string account in new[] { "E100", "K100", "K110", "K120", "P100" })
+            {
+                Insert("nacnt", new { na_acnt = account, na_type = "P", na_subt = "20", na_desc = account });
+            }
+        }
+
+        private static DateTime Month(int month) => new DateTime(2026, month, 1);
+
+        private static string[] Transfer(string report) => new[] { "SourceCompanyId=A", "OPAInUse=false", "SystemDate=2026-12-13", "IgnoreAdvanced=false", "ReportOnly=false",
+            "FileSaveLocation=none", "PublisherDescription=Test", "ReportDesignName=" + report };
+
+        private decimal Posted(string account) => Convert.ToDecimal(Company("SELECT SUM(nt_value) FROM ntran WHERE nt_acnt = @p0", account));
+
+        [Fact]
+        public void SalesTransfer_PostsTheLedgersRows_ARowOfAnUnknownAccountToSuspense()
+        {
+            NominalLedger("co_sl2nl", "co_slnlco");
+            Insert("snoml", new { sx_nacnt = "E100", sx_type = "I", sx_date = Day, sx_value = 100m, sx_tref = "INV1", sx_srcco = "S" });
+            Insert("snoml", new { sx_nacnt = "E999", sx_type = "I", sx_date = Day, sx_value = 50m, sx_tref = "INV2", sx_srcco = "S" });
+
+            var result = Run(new NominalSalesTransferProcess(), "MN", Transfer("NominalSalesTransferReport"));
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal("Finished Nominal Ledger Sales Transfer", FinalProgress.MessageText1);
+            Assert.Equal(-100m, Posted("E100"));
+            Assert.Equal(-50m, Posted("C110"));
+            Assert.Equal(150m, Posted("C100"));
+            Assert.Equal(0, Company("SELECT COUNT(*) FROM snoml WHERE sx_done <> 'Y'"));
+        }
+    
+        [Fact]
+        public void PurchaseTransfer_PostsTheLedgersRows_ARowOfAnUnknownAccountToSuspense()
+        {
+            NominalLedger("co_pl2nl", "co_plnlco");
+            Insert("pnoml", new { px_nacnt = "K100", px_type = "I", px_date = Day, px_value = 80m, px_tref = "PIN1", px_srcco = "P" });
+            Insert("pnoml", new { px_nacnt = "K999", px_type = "I", px_date = Day, px_value = 20m, px_tref = "PIN2", px_srcco = "P" });
+
+            var result = Run(new NominalPurchaseTransferProcess(), "MN", Transfer("NominalPurchaseTransferReport"));
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal("Finished Nominal Ledger Purchase Transfer", FinalProgress.MessageText1);
+            Assert.Equal(80m, Posted("K100"));
+            Assert.Equal(20m, Posted("D110"));
+            Assert.Equal(-100m, Posted("D100"));
+            Assert.Equal(0, Company("SELECT COUNT(*) FROM pnoml WHERE px_done <> 'Y'"));
+        }
+    
+        [Fact]
+        public void StockTransfer_PostsTheMovements_AMovementOfAnUnknownAccountToStockSuspense()
+        {
+            NominalLedger("co_st2nl", "co_stnlco");
+            Insert("cnoml", new { cx_nacnt = "F100", cx_type = "I", cx_mtype = "STOCK_VAL", cx_date = Day, cx_value = -40m, cx_tref = "ISS1", cx_srcco = "C" });
+            Insert("cnoml", new { cx_nacnt = "K999", cx_type = "I", cx_mtype = "GOODS_OUT", cx_date = Day, cx_value = 30m, cx_tref = "ISS1", cx_srcco = "C" });
+
+            var result = Run(new NominalStockTransferProcess(), "MN,MC", Transfer("StockTransferReport"));
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal("Finished Nominal Ledger Stock Transfer", FinalProgress.MessageText1);
+            Assert.Equal(-40m, Posted("F100"));
+            Assert.Equal(30m, Posted("K110"));
+            Assert.Equal(10m, Posted("K120"));
+            Assert.Equal(0, Company("SELECT COUNT(*) FROM cnoml WHERE cx_done <> 'Y'"));
+        }
+    
+        [Fact]
+        public void CashbookTransfer_PostsTheEntries_AnEntryOfAnUnknownAccountToSuspense()
+        {
+            NominalLedger("co_cashb", null);
+            Insert("anoml", new { ax_nacnt = "F100", ax_source = "R", ax_date = Day, ax_value = 70m, ax_tref = "REC1", ax_srcco = "A" });
+            Insert("anoml", new { ax_nacnt = "K999", ax_source = "R", ax_date = Day, ax_value = -70m, ax_tref = "REC1", ax_srcco = "A" });
+
+            var result = Run(new NominalCashbookTransferProcess(), "MN,MA", Transfer("NominalCashbookTransferReport"));
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal("Finished Nominal Ledger Cashbook Transfer", FinalProgress.MessageText1);
+            Assert.Equal(70m, Posted("F100"));
+            Assert.Equal(-70m, Posted("C110"));
+            Assert.Equal(0, Company("SELECT COUNT(*) FROM anoml WHERE ax_done <> 'Y'"));
+        }
+    
+        [Fact]
+        public void PayrollTransfer_RunByTheAllCompanyTransfers_PostsThePayroll_ALineOfAnUnknownAccountToSuspense()
+        {
+            NominalLedger("co_wg2nl", null);
+            Insert("wnoml", new { wx_nacnt = "K100", wx_type = "P", wx_date = Day, wx_value = 500m, wx_tref = "WEEK 50", wx_srcco = "W" });
+            Insert("wnoml", new { wx_nacnt = "K999", wx_type = "P", wx_date = Day, wx_value = -500m, wx_tref = "WEEK 50", wx_srcco = "W" });
+            Activate("MN");
+            var header = Header("NominalPeriodEndProcess");
+
+            // As the period end runs the transfers of the companies linked to its nominal ledger.
+            using (var nominal = DipUtil.GetCompanyContext(Core, 0, "A", header.UserSessionId, header.CorrelationId, "Nominal Ledger Period End"))
+            {
+                new NominalAllCompanyTransfers
+                {
+                    CalledByProcessName = "Nominal Ledger Period End", CoreObjects = Core, RequestHeader = header, MessageDetails = new NamedStringsMessage(), InputBy = "MANAGER",
+                    ProcessProgressMessage = new ProgressMessage(), SystemDate = Day, TargetCompanyContext = nominal,
+                    NominalTransferCompanyModelList = { new NominalTransferCompanyModel { SourceCompanyId = "A", TargetCompanyId = "A", RunPayrollTransfer = true } }
+                }.RunNominalAllCompanyTransfers();
+            }
+
+            Assert.Equal(500m, Posted("K100"));
+            Assert.Equal(-500m, Posted("C110"));
+            Assert.Equal(0, Company("SELECT COUNT(*) FROM wnoml WHERE wx_done <> 'Y'"));
+        }
+    }
+}
