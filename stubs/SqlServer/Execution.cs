@@ -57,6 +57,7 @@ namespace SqlServerStandIn
             var t = new Translator(script)
             {
                 CurrentDatabase = Database,
+                CaseSensitive = CaseSensitive,
                 TableColumns = TableColumns,
                 VariableType = n => _variables.TryGetValue(n, out var v) ? v.Type : null
             };

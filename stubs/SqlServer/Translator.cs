@@ -29,6 +29,8 @@ namespace SqlServerStandIn
         /// <summary>Databases named in three-part names, other than the current one.</summary>
         public readonly HashSet<string> OtherDatabases = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         public string CurrentDatabase = "master";
+        /// <summary>Whether the current database compares text case sensitively.</summary>
+        public Func<bool> CaseSensitive = () => false;
 
         public Translator(TSqlFragment script)
         {
@@ -338,11 +340,9 @@ namespace SqlServerStandIn
                         return null;
                     }
                 case SearchedCaseExpression sc:
-                    return sc.WhenClauses.Select(w => TypeOf(w.ThenExpression, scope, depth + 1)).FirstOrDefault(t => t != null)
-                           ?? (sc.ElseExpression != null ? TypeOf(sc.ElseExpression, scope, depth + 1) : null);
+                    return CaseType(sc.WhenClauses.Select(w => w.ThenExpression).Concat(new[] { sc.ElseExpression }), scope, depth);
                 case SimpleCaseExpression sc2:
-                    return sc2.WhenClauses.Select(w => TypeOf(w.ThenExpression, scope, depth + 1)).FirstOrDefault(t => t != null)
-                           ?? (sc2.ElseExpression != null ? TypeOf(sc2.ElseExpression, scope, depth + 1) : null);
+                    return CaseType(sc2.WhenClauses.Select(w => w.ThenExpression).Concat(new[] { sc2.ElseExpression }), scope, depth);
                 case IIfCall ii: return TypeOf(ii.ThenExpression, scope, depth + 1) ?? TypeOf(ii.ElseExpression, scope, depth + 1);
                 case CoalesceExpression co: return co.Expressions.Select(x => TypeOf(x, scope, depth + 1)).FirstOrDefault(t => t != null);
                 case NullIfExpression ni: return TypeOf(ni.FirstExpression, scope, depth + 1);
@@ -395,6 +395,14 @@ namespace SqlServerStandIn
                     }
             }
             return null;
+        }
+
+        /// <summary>A CASE has the type of highest precedence among its results, as on SQL Server (e.g. 0 or a decimal
+        /// column gives decimal).</summary>
+        private SqlType CaseType(IEnumerable<ScalarExpression> results, QuerySpecification scope, int depth)
+        {
+            var types = results.Where(r => r != null).Select(r => TypeOf(r, scope, depth + 1)).Where(t => t != null).ToList();
+            return types.Where(t => !t.IsStringType).OrderByDescending(Rank).FirstOrDefault() ?? types.FirstOrDefault();
         }
 
         private static int Rank(SqlType t)
@@ -483,6 +491,15 @@ namespace SqlServerStandIn
 
         private QuerySpecification _currentSpec;
 
+        /// <summary>Renders an UPDATE or DELETE with the columns of its FROM tables known, as a SELECT's are.</summary>
+        private string WithFrom(FromClause from, Func<string> render)
+        {
+            var saved = _currentSpec;
+            if (from != null) _currentSpec = new QuerySpecification { FromClause = from };
+            try { return render(); }
+            finally { _currentSpec = saved; }
+        }
+
         private bool IsDate(ScalarExpression e)
         {
             if (e is StringLiteral) return false;
@@ -566,6 +583,16 @@ namespace SqlServerStandIn
             public override void Visit(SchemaObjectName node)
             {
                 _t.Add(node, () => _t.TableName(node));
+            }
+
+            /// <summary>Text compared where no column gives its collation, e.g. 'AB' = 'AB' + SPACE(2): as SQL Server
+            /// compares it, trailing spaces ignored and case as the database has it.</summary>
+            public override void Visit(BooleanComparisonExpression node)
+            {
+                if (node.FirstExpression is ColumnReferenceExpression || node.SecondExpression is ColumnReferenceExpression) return;
+                _t.Add(node, () => "(" + _t.Render(node.FirstExpression) + ")"
+                    + (_t.IsStringy(node.FirstExpression) || _t.IsStringy(node.SecondExpression) ? (_t.CaseSensitive() ? " COLLATE tsql_cs " : " COLLATE tsql_ci ") : " ")
+                    + _t.Render(node.FirstExpression.LastTokenIndex + 1, node.SecondExpression.FirstTokenIndex - 1) + " (" + _t.Render(node.SecondExpression) + ")");
             }
 
             public override void Visit(ColumnReferenceExpression node)
@@ -754,7 +781,7 @@ namespace SqlServerStandIn
 
             public override void Visit(UpdateSpecification node)
             {
-                _t.Add(node, () =>
+                _t.Add(node, () => _t.WithFrom(node.FromClause, () =>
                 {
                     var sb = new StringBuilder("UPDATE ");
                     string from = null;
@@ -807,12 +834,12 @@ namespace SqlServerStandIn
                     }
                     if (node.OutputClause != null) sb.Append(_t.Returning(node.OutputClause));
                     return sb.ToString();
-                });
+                }));
             }
 
             public override void Visit(DeleteSpecification node)
             {
-                _t.Add(node, () =>
+                _t.Add(node, () => _t.WithFrom(node.FromClause, () =>
                 {
                     var sb = new StringBuilder("DELETE FROM ");
                     if (node.FromClause != null && node.Target is NamedTableReference target)
@@ -837,7 +864,7 @@ namespace SqlServerStandIn
                     }
                     if (node.OutputClause != null) sb.Append(_t.Returning(node.OutputClause));
                     return sb.ToString();
-                });
+                }));
             }
         }
 

@@ -54,7 +54,10 @@ namespace OperaDips.Tests
                 Execute(_server, $"DROP DATABASE {database}");
                 Execute(_server, $"RESTORE DATABASE {database} FROM DISK = @file", Path.Combine(_backup, database + ".bak"));
             }
-            return new TestCoreObjects(_server);
+            // The company's folders a report is spooled to, as Opera.CreateCompany makes them.
+            string companyPath = Path.Combine(_backup, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(companyPath, "PDF", "Spool"));
+            return new TestCoreObjects(_server) { CompanyPath = companyPath };
         }
 
         private void Create()
@@ -183,6 +186,44 @@ namespace OperaDips.Tests
             Company($"INSERT INTO [{table}] ({string.Join(", ", values.Keys.Select(c => "[" + c + "]"))}) VALUES ({string.Join(", ", values.Keys.Select((c, i) => "@p" + i))})",
                 values.Values.ToArray());
         }
+
+        protected static readonly DateTime Day = new DateTime(2026, 12, 10);
+
+        protected static DateTime Month(int month) => new DateTime(2026, month, 1);
+
+        /// <summary>
+        /// Company A's nominal ledger: the year 2026 in twelve monthly periods, the given one current; journals numbered
+        /// from 7; control, suspense, stock, sales, purchase and profit and loss accounts of a balance sheet and a
+        /// profit and loss type.
+        /// </summary>
+        protected void NominalLedger(decimal period)
+        {
+            Insert("nparm", new
+            {
+                np_year = 2026m, np_perno = period, np_periods = 12m, np_eoy = new DateTime(2026, 12, 31), np_nexjrnl = 1m,
+                np_dca = "C100", np_dsa = "C110", np_cca = "D100", np_csa = "D110", np_pla = "P100", np_stsusp = "K110", np_lcsusp = "K120",
+                np_per1 = Month(1), np_per2 = Month(2), np_per3 = Month(3), np_per4 = Month(4), np_per5 = Month(5), np_per6 = Month(6),
+                np_per7 = Month(7), np_per8 = Month(8), np_per9 = Month(9), np_per10 = Month(10), np_per11 = Month(11), np_per12 = Month(12)
+            });
+            Insert("idtab", new { id_description = "Nominal journal", id_numericid = 7m, id_max_number = 9999999m });
+            Insert("ntype", new { nt_type = "B", nt_desc = "Balance sheet", nt_class = "A", nt_cat = "D" });
+            Insert("ntype", new { nt_type = "P", nt_desc = "Profit and loss", nt_class = "I", nt_cat = "C" });
+            Insert("nsubt", new { ns_type = "B", ns_subt = "10", ns_desc = "Current" });
+            Insert("nsubt", new { ns_type = "P", ns_subt = "20", ns_desc = "Trading" });
+            foreach (string account in new[] { "C100", "C110", "D100", "D110", "F100" })
+            {
+                Insert("nacnt", new { na_acnt = account, na_type = "B", na_subt = "10", na_desc = account });
+            }
+            foreach (string account in new[] { "E100", "K100", "K110", "K120", "P100" })
+            {
+                Insert("nacnt", new { na_acnt = account, na_type = "P", na_subt = "20", na_desc = account });
+            }
+        }
+
+        /// <summary>
+        /// What the nominal ledger holds posted to an account.
+        /// </summary>
+        protected decimal Posted(string account) => Convert.ToDecimal(Company("SELECT SUM(nt_value) FROM ntran WHERE nt_acnt = @p0", account));
 
         public void Dispose()
         {

@@ -18,47 +18,22 @@ namespace OperaDips.Tests
     [Collection("Activations")]
     public class TransferProcessTests : ProcessTests
     {
-        private static readonly DateTime Day = new DateTime(2026, 12, 10);
-
         public TransferProcessTests(OperaCompany opera) : base(opera)
         {
         }
 
         /// <summary>
-        /// Company A's nominal ledger, linked to the named ledger (its seqco switch and link company): December 2026 is
-        /// the current period, with control, suspense, sales and purchase accounts.
+        /// Company A's nominal ledger (December 2026 its current period), linked to the named ledger (its seqco switch
+        /// and link company).
         /// </summary>
         private void NominalLedger(string linkSwitch, string linkCompany)
         {
             SystemSql($"UPDATE seqco SET {linkSwitch} = 1{(linkCompany == null ? "" : ", " + linkCompany + " = 'A'")} WHERE co_code = 'A'");
-            Insert("nparm", new
-            {
-                np_year = 2026m, np_perno = 12m, np_periods = 12m, np_eoy = new DateTime(2026, 12, 31), np_nexjrnl = 1m,
-                np_dca = "C100", np_dsa = "C110", np_cca = "D100", np_csa = "D110", np_pla = "P100", np_stsusp = "K110", np_lcsusp = "K120",
-                np_per1 = Month(1), np_per2 = Month(2), np_per3 = Month(3), np_per4 = Month(4), np_per5 = Month(5), np_per6 = Month(6),
-                np_per7 = Month(7), np_per8 = Month(8), np_per9 = Month(9), np_per10 = Month(10), np_per11 = Month(11), np_per12 = Month(12)
-            });
-            Insert("idtab", new { id_description = "Nominal journal", id_numericid = 7m, id_max_number = 9999999m });
-            Insert("ntype", new { nt_type = "B", nt_desc = "Balance sheet", nt_class = "B" });
-            Insert("ntype", new { nt_type = "P", nt_desc = "Profit and loss", nt_class = "P" });
-            Insert("nsubt", new { ns_type = "B", ns_subt = "10", ns_desc = "Current" });
-            Insert("nsubt", new { ns_type = "P", ns_subt = "20", ns_desc = "Trading" });
-            foreach (string account in new[] { "C100", "C110", "D100", "D110", "F100" })
-            {
-                Insert("nacnt", new { na_acnt = account, na_type = "B", na_subt = "10", na_desc = account });
-            }
-            foreach (string account in new[] { "E100", "K100", "K110", "K120", "P100" })
-            {
-                Insert("nacnt", new { na_acnt = account, na_type = "P", na_subt = "20", na_desc = account });
-            }
+            NominalLedger(12);
         }
-
-        private static DateTime Month(int month) => new DateTime(2026, month, 1);
 
         private static string[] Transfer(string report) => new[] { "SourceCompanyId=A", "OPAInUse=false", "SystemDate=2026-12-13", "IgnoreAdvanced=false", "ReportOnly=false",
             "FileSaveLocation=none", "PublisherDescription=Test", "ReportDesignName=" + report };
-
-        private decimal Posted(string account) => Convert.ToDecimal(Company("SELECT SUM(nt_value) FROM ntran WHERE nt_acnt = @p0", account));
 
         [Fact]
         public void SalesTransfer_PostsTheLedgersRows_ARowOfAnUnknownAccountToSuspense()
@@ -76,7 +51,7 @@ namespace OperaDips.Tests
             Assert.Equal(150m, Posted("C100"));
             Assert.Equal(0, Company("SELECT COUNT(*) FROM snoml WHERE sx_done <> 'Y'"));
         }
-    
+
         [Fact]
         public void PurchaseTransfer_PostsTheLedgersRows_ARowOfAnUnknownAccountToSuspense()
         {
@@ -93,7 +68,7 @@ namespace OperaDips.Tests
             Assert.Equal(-100m, Posted("D100"));
             Assert.Equal(0, Company("SELECT COUNT(*) FROM pnoml WHERE px_done <> 'Y'"));
         }
-    
+
         [Fact]
         public void StockTransfer_PostsTheMovements_AMovementOfAnUnknownAccountToStockSuspense()
         {
@@ -110,7 +85,7 @@ namespace OperaDips.Tests
             Assert.Equal(10m, Posted("K120"));
             Assert.Equal(0, Company("SELECT COUNT(*) FROM cnoml WHERE cx_done <> 'Y'"));
         }
-    
+
         [Fact]
         public void CashbookTransfer_PostsTheEntries_AnEntryOfAnUnknownAccountToSuspense()
         {
@@ -126,7 +101,7 @@ namespace OperaDips.Tests
             Assert.Equal(-70m, Posted("C110"));
             Assert.Equal(0, Company("SELECT COUNT(*) FROM anoml WHERE ax_done <> 'Y'"));
         }
-    
+
         [Fact]
         public void PayrollTransfer_RunByTheAllCompanyTransfers_PostsThePayroll_ALineOfAnUnknownAccountToSuspense()
         {

@@ -45,7 +45,9 @@ namespace ServerHelpers.Tests
 
         public string GetOperaSystemConnectionString(string systemIdentifier) => _server + ";Initial Catalog=O3SYS;MultipleActiveResultSets=True";
         public string GetOperaCompanyConnectionString(string companyIdentifier) => _server + ";Initial Catalog=O3COMP" + companyIdentifier + ";MultipleActiveResultSets=True";
-        public string GetOperaCompanyPath(string companyIdentifier) => null;
+        // The company's data folder (its reports' spool), where the test gives one.
+        public string CompanyPath { get; set; }
+        public string GetOperaCompanyPath(string companyIdentifier) => CompanyPath;
         public string GetOperaCommmonPath(string companyIdentifier) => throw new NotSupportedException();
         public string GetOperaTempPath() => Path.GetTempPath();
         public SimpleMessage LockCompany(string companyIdentifier, int waitMs, string state = null) => throw new NotSupportedException();

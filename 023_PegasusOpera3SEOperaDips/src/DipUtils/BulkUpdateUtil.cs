@@ -58,6 +58,13 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
                 throw new Exception("Bulk Insert Failed. Connection must be open.");
             }
 
+            // Outside a transaction scope the connection leaves the transaction of one that has ended, as the
+            // company contexts' commands do (Mono never reports that transaction disposed).
+            if (System.Transactions.Transaction.Current == null)
+            {
+                connection.EnlistTransaction(null);
+            }
+
             //Specific to SqlBulkCopy
             DataTable dataTable = new DataTable();
 

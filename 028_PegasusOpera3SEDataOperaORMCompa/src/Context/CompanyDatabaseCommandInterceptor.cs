@@ -17,6 +17,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
 
         public void NonQueryExecuting(DbCommand command, DbCommandInterceptionContext<int> interceptionContext)
         {
+            LeaveEndedTransaction(command);
         }
 
         public void ReaderExecuted(DbCommand command, DbCommandInterceptionContext<DbDataReader> interceptionContext)
@@ -25,6 +26,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
 
         public void ReaderExecuting(DbCommand command, DbCommandInterceptionContext<DbDataReader> interceptionContext)
         {
+            LeaveEndedTransaction(command);
             HandleTableJoins(command);
         }
 
@@ -34,7 +36,20 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
 
         public void ScalarExecuting(DbCommand command, DbCommandInterceptionContext<object> interceptionContext)
         {
+            LeaveEndedTransaction(command);
             HandleTableJoins(command);
+        }
+
+        /// <summary>
+        /// Outside a transaction scope, a connection still bound to the transaction of a scope that has ended is let go of
+        /// it, as .NET does by itself once that transaction is disposed: Mono never reports it disposed, so the connection
+        /// refused every later command ("The transaction associated with the current connection has completed but has not
+        /// been disposed"). Commands of every context come here (the interceptor is registered for the whole process).
+        /// </summary>
+        private static void LeaveEndedTransaction(DbCommand command)
+        {
+            if (global::System.Transactions.Transaction.Current == null && command.Transaction == null)
+                command.Connection.EnlistTransaction(null);
         }
 
         private void HandleTableJoins(DbCommand command)

@@ -516,6 +516,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.PeriodEnd
             ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.PayGrp);
             ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.WTrnHd);
             ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.WEmpHd);
+            // The type and subtype balances TidyNominalPostings resets.
+            ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.NominalTypes);
+            ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.NominalSubTypes);
 
             LogTrace("Finished SetExclusiveCompanyTablesList().");
         }

@@ -659,7 +659,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.RebuildHistory
                                               AccountCostCentreCode = n.CostCentreCode,
                                               AccountSubTypeCode = n.SubtypeCode,
                                               AccountTypeCode = n.TypeCode,
-                                              NominalTypeCategory = n.NominalSubType.NominalType.Category
+                                              // The type is linked by its code, which a query follows itself.
+                                              NominalTypeCategory = TargetCompanyContext.NominalTypes.Where(t => t.TypeCode == n.TypeCode).Select(t => t.Category).FirstOrDefault()
                                           }).Where(n => accountNumberList.Contains(n.AccountCode)).ToList();
 
                 //4.3) If we have account nunbers to search for and account records to save budgets

@@ -318,6 +318,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.RebuildPeriods
             ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.NominalCalendarDetail);
             ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.NominalTranDetail);
             ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.NominalTransaction);
+            // The account balances the rebuild recalculates.
+            ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.NominalAccount);
             if (OpaInUse)
             {
                 ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.ReconcileNominal);
@@ -775,7 +777,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.RebuildPeriods
                 string propertyToUpdate = string.Empty;
                 if(currentPeriod != 0)
                 {
-                    propertyToUpdate = String.Format("{0}{1}", nominalAccountProperty, currentPeriod);
+                    // The period as a whole number, since a decimal keeps its scale when formatted.
+                    propertyToUpdate = String.Format("{0}{1}", nominalAccountProperty, (int)currentPeriod);
                 }
                 else
                 {

@@ -183,20 +183,21 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd
                     return ProcessOpaFinancialCalendar();
                 }
 
-                // Without period control next year's calendar is made from this year's when it is
-                // not there yet, and the options move on to it.
-                bool created = true;
-                if (!IsOpaYearExistsInCalendar(TargetCompanyContext, NominalOptions.Year + 1))
+                // Without period control the options' own period dates move on a year (the financial
+                // calendar belongs to period control; the user is asked to check the dates).
+                NominalOption options = TargetCompanyContext.NominalOptions.First();
+                foreach (var period in GetYearCalendarModel(TargetCompanyContext, OpaInUse))
                 {
-                    created = CreateFinancialCalendar(NominalOptions.Year + 1, NominalOptions.Year);
+                    TargetCompanyContext.Entry(options).Property($"Period{period.Period:00}").CurrentValue = period.StartDate.Value.AddYears(1);
                 }
-                if (created)
-                {
-                    UpdateNominalOptions(NominalOptions.Year);
-                }
+                options.Year += 1;
+                options.PeriodNumber = 1;
+                options.EndOfYear = options.EndOfYear.Value.AddYears(1);
+                DipUtil.SaveChanges(TargetCompanyContext);
+                NominalOptions = BuildNominalOptionsModel(TargetCompanyContext);
                 _listNextYearCalendarDetailsModel = GetYearCalendarModel(TargetCompanyContext, OpaInUse, CurrentYear + 1, 0, false);
                 LogDebug($"Finished {taskId}.");
-                return created;
+                return true;
             }
             catch (Exception ex)
             {
@@ -267,6 +268,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd
                     TargetCompanyContext = TargetCompanyContext,
                     ProcessProgressMessage = ProcessProgressMessage,
                     RebuildHistoryType = RebuildHistoryRunType.BudgetAndAccount.ToString(),
+                    // The year end's own, as opening another inside its transaction would make that distributed.
+                    SystemContext = SystemContext,
                     SystemCompanyRecordSource = SystemCompanyRecordSource,
                     SystemCompanyRecordTarget = SystemCompanyRecordTarget,
                 };

@@ -155,6 +155,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
             ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.SalesDesp);
             ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.SalesForeignTransaction);
             ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.SalesProfile);
+            // The debtors history the period end writes.
+            ExclusiveLocksTargetCompanyTablesList.Add(CompanyTables.SalesDebtorsHistories);
 
             if (OpaInUse)
             {

@@ -1617,8 +1617,6 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Stock
                     ts.Complete();
                 }
 
-                // Mono never reports the scope's transaction disposed, so the connection leaves it here (.NET lets it go by itself).
-                TargetCompanyContext.StockToNominalCompany.Database.Connection.EnlistTransaction(null);
                 // The record is marked transferred only after its transaction scope has completed.
                 UpdateNominalDone(cnoml.RecordId, journalId);
             }

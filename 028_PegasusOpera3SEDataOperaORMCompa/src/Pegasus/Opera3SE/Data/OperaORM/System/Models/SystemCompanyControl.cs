@@ -141,8 +141,8 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
 			// satisfies the OperaRequired rules on those two columns.
 			RecordCreationDate = Now();
 			RecordLastModifiedDate = Now();
-			// A new record starts Active. RecordStatusType reads this short value back as Active.
-			RecordStatus = (short)RecordStatusTypes.Active;
+			// A new record starts Active, stored as its code (1), which the readers of seqco look for.
+			RecordStatus = RecordStatusCodes.Active;
 		}
 
 		/// <summary>
