@@ -171,20 +171,47 @@ namespace OperaDips.Tests
 
         protected object Company(string sql, params object[] values) => OperaCompany.Execute(_opera.CompanyConnection, sql, values);
 
+        /// <summary>
+        /// The first column of the company's rows a query selects, joined by commas.
+        /// </summary>
+        protected string Rows(string sql)
+        {
+            using (var connection = new SqlConnection(_opera.CompanyConnection))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                connection.Open();
+                var rows = new List<string>();
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        rows.Add(Convert.ToString(reader[0]));
+                    }
+                }
+                return string.Join(",", rows);
+            }
+        }
+
         protected object SystemSql(string sql, params object[] values) => OperaCompany.Execute(_opera.SystemConnection, sql, values);
 
         /// <summary>
-        /// Inserts a row of the test's own in a company table: the named columns' values as parameters, a record id
-        /// above those the company hands out, the record dates and state (1, in use) set, the other columns left to their defaults.
+        /// Inserts a row of the test's own in a company (or the system's) table: the named columns' values as parameters, a record id
+        /// above those the company hands out unless given, the record dates set and the state (1, in use) unless given, the other columns left to their defaults.
         /// </summary>
-        protected void Insert(string table, object row)
+        protected void Insert(string table, object row, bool inSystem = false)
         {
             var values = row.GetType().GetProperties().ToDictionary(c => c.Name, c => c.GetValue(row));
-            values["id"] = ++_lastId;
+            if (!values.ContainsKey("id"))
+            {
+                values["id"] = ++_lastId;
+            }
             values["datecreated"] = values["datemodified"] = new DateTime(2026, 12, 1);
-            values["state"] = 1;
-            Company($"INSERT INTO [{table}] ({string.Join(", ", values.Keys.Select(c => "[" + c + "]"))}) VALUES ({string.Join(", ", values.Keys.Select((c, i) => "@p" + i))})",
-                values.Values.ToArray());
+            if (!values.ContainsKey("state"))
+            {
+                values["state"] = 1;
+            }
+            OperaCompany.Execute(inSystem ? _opera.SystemConnection : _opera.CompanyConnection,
+                $"INSERT INTO [{table}] ({string.Join(", ", values.Keys.Select(c => "[" + c + "]"))}) VALUES ({string.Join(", ", values.Keys.Select((c, i) => "@p" + i))})", values.Values.ToArray());
         }
 
         protected static readonly DateTime Day = new DateTime(2026, 12, 10);

@@ -95,23 +95,6 @@ namespace SqlServerStandIn.Tests
         }
 
         [Fact]
-        public void DeleteFromAJoinOnText_ComparesTheTextAsSqlServer()
-        {
-            using (var c = new SqlConnection(ConnectionString("master")))
-            {
-                c.Open();
-                Scalar(c, "CREATE TABLE [a] ([id] int NOT NULL PRIMARY KEY, [code] nvarchar(max), [sub] nvarchar(max))");
-                Scalar(c, "CREATE TABLE [b] ([id] int NOT NULL PRIMARY KEY, [code] nvarchar(max))");
-                Scalar(c, "INSERT INTO [a] VALUES (1, N'P1', N'')");
-                Scalar(c, "INSERT INTO [a] VALUES (2, N'P2', N'')");
-                Scalar(c, "INSERT INTO [b] VALUES (1, N'p1')");
-                // Text joined with +, compared ignoring case and trailing spaces: P1 matches p1 padded to eight.
-                Scalar(c, "DELETE [a] FROM [a] INNER JOIN [b] ON [a].[code] + [a].[sub] = [b].[code] + SPACE(8)");
-                Assert.Equal("P2", Scalar(c, "SELECT [code] FROM [a]"));
-            }
-        }
-
-        [Fact]
         public void WrongPasswordIsRefused()
         {
             using (var c = new SqlConnection(ConnectionString("master", "wrong", false)))

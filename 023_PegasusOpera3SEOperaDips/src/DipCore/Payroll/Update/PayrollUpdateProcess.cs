@@ -339,6 +339,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
 
             this.SetDipRunMode();
             this.SetParameters();
+            // The system context is read before the update's transaction: opened inside it, beside the
+            // company's, it made that transaction distributed.
+            this.SetupDipCoreBase();
             this.BulkUpdateUtil.CommonRequestHeader = this.RequestHeader;
             this.BulkUpdateUtil.CoreObjects = this.CoreObjects;
             this.transactionOptions = new System.Transactions.TransactionOptions();
