@@ -47,6 +47,7 @@ namespace OperaDips.Tests
 
             Assert.Null(_server.LoadError);
             Assert.True(declared.Count >= 20, $"only {declared.Count} OperaDips commands");
+            Assert.Contains("StockPeriodEndProcess", declared);
             Assert.Empty(declared.Except(_server.CommandNames()));
         }
 

@@ -77,7 +77,7 @@ namespace OperaDips.Tests
 
             Assert.True(result.Success, result.MessageText + Log);
             Assert.Equal("Finished Sales Ledger Period End", FinalProgress.MessageText1);
-            Assert.Equal("INV2", Company("SELECT st_trref FROM stran"));
+            Assert.Equal("INV2", Rows("SELECT st_trref FROM stran"));
             Assert.Equal(new DateTime(2026, 11, 30), Company("SELECT st_pedate FROM stran"));
             Assert.Equal(50m, Company("SELECT si_outbal FROM shist WHERE si_account = 'C002'"));
         }
@@ -100,7 +100,7 @@ namespace OperaDips.Tests
 
             Assert.True(result.Success, result.MessageText + Log);
             Assert.Equal("Finished Purchase Ledger Period End", FinalProgress.MessageText1);
-            Assert.Equal("PIN2", Company("SELECT pt_trref FROM ptran"));
+            Assert.Equal("PIN2", Rows("SELECT pt_trref FROM ptran"));
             Assert.Equal(-60m, Company("SELECT pi_outbal FROM phist WHERE pi_account = 'S002'"));
         }
 
@@ -124,8 +124,7 @@ namespace OperaDips.Tests
 
             Assert.True(result.Success, result.MessageText + Log);
             Assert.Equal("Finished Stock Period End", FinalProgress.MessageText1);
-            Assert.Equal(2, Company("SELECT COUNT(*) FROM ctran WHERE ct_referen IN ('GRN2', 'ISS2')"));
-            Assert.Equal(2, Company("SELECT COUNT(*) FROM ctran"));
+            Assert.Equal("GRN2,ISS2", Rows("SELECT ct_referen FROM ctran ORDER BY ct_referen"));
         }
 
         [Fact]
