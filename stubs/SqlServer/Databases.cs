@@ -328,9 +328,6 @@ namespace SqlServerStandIn
             c.CreateFunction("power", (object a, object b) => IsNull(a) || IsNull(b) ? null : (object)Math.Pow(Convert.ToDouble(a), Convert.ToDouble(b)));
             c.CreateFunction("sqrt", (object a) => IsNull(a) ? null : (object)Math.Sqrt(Convert.ToDouble(a)));
             c.CreateFunction("replicate", (object s, object n) => IsNull(s) || IsNull(n) ? null : string.Concat(Enumerable.Repeat(Values.ToText(s), Math.Max(0, Convert.ToInt32(n)))));
-            c.CreateFunction("str", (object v) => Str(v, 10L, 0L));
-            c.CreateFunction("str", (object v, object length) => Str(v, length, 0L));
-            c.CreateFunction("str", (object v, object length, object decimals) => Str(v, length, decimals));
             c.CreateFunction("space", (object n) => IsNull(n) ? null : new string(' ', Math.Max(0, Convert.ToInt32(n))));
             c.CreateFunction("reverse", (object s) => IsNull(s) ? null : new string(Values.ToText(s).Reverse().ToArray()));
             c.CreateFunction("stuff", (object s, object start, object length, object with) =>
@@ -416,17 +413,6 @@ namespace SqlServerStandIn
                 case "isintegratedsecurityonly": return 0L;
                 default: return null;
             }
-        }
-
-        /// <summary>STR(number, length, decimals): the number rounded to the decimals, right-aligned in the length (stars
-        /// when it does not fit).</summary>
-        private static object Str(object v, object length, object decimals)
-        {
-            if (IsNull(v) || IsNull(length) || IsNull(decimals)) return null;
-            int width = Convert.ToInt32(length);
-            string text = Math.Round(Convert.ToDecimal(v), Math.Min(16, Convert.ToInt32(decimals)), MidpointRounding.AwayFromZero)
-                .ToString("F" + Math.Min(16, Convert.ToInt32(decimals)), CultureInfo.InvariantCulture);
-            return text.Length > width ? new string('*', width) : text.PadLeft(width);
         }
 
         private static object CharIndex(object find, object within, object start)
