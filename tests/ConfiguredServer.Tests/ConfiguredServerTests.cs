@@ -64,8 +64,25 @@ namespace ConfiguredServer.Tests
             {
                 Thread.Sleep(1000);
             }
+            JoinAsSam();
+        }
+
+        /// <summary>Joins the client as Core sam, as the fixture's start does.</summary>
+        public void JoinAsSam()
+        {
             SimpleMessage join = Client.JoinServer("Core", "sam", "sam", true);
             Assert.True(join.Success, join.MessageText);
+        }
+
+        /// <summary>The details of a command: its names and values, in turn.</summary>
+        public static NamedStringsMessage Items(params string[] nameValues)
+        {
+            var message = new NamedStringsMessage();
+            for (int i = 0; i + 1 < nameValues.Length; i += 2)
+            {
+                message.AddItem(nameValues[i], nameValues[i + 1]);
+            }
+            return message;
         }
 
         /// <summary>

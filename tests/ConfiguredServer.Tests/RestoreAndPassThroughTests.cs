@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Threading;
 using Pegasus.Opera3SE.IMS.Messages;
 using Xunit;
+using static ConfiguredServer.Tests.ConfiguredServer;
 
 namespace ConfiguredServer.Tests
 {
@@ -25,15 +26,18 @@ namespace ConfiguredServer.Tests
         public void CompanyBackedUpThenChanged_RestoredThroughTheClient_IsAsAtTheBackup_AndOpen()
         {
             Assert.True(_server.OperaSystemAndCompanyA.Value.Item2.Success);
-            var backup = Details("SystemNumber", "0", "CompanyCodes", "A");
+            var backup = Items("SystemNumber", "0", "CompanyCodes", "A");
             var backedUp = (SimpleMessage)_server.Client.DoServerCommand("Opera.BackupCompanies", "Sync", backup);
-            JoinAgainAsSam();
-            var list = (SimpleMessage)_server.Client.DoServerCommand("Opera.ListBackups", "Sync", Details("SystemNumber", "0"));
+            // The backup and the restore send their progress to the client while they run, Sync as they are. Under Mono
+            // the server waits for the client's answer to such a callback and takes the client's next call on that
+            // session for it, so the client joins again (a new session) after each.
+            _server.JoinAsSam();
+            var list = (SimpleMessage)_server.Client.DoServerCommand("Opera.ListBackups", "Sync", Items("SystemNumber", "0"));
             Company("INSERT INTO ntype (id, nt_type) VALUES (901, 'After the backup')");
-            var restore = Details("SystemNumber", "0", "BackupFile", list.MessageText.Split('>')[0] + ".zip");
+            var restore = Items("SystemNumber", "0", "BackupFile", list.MessageText.Split('>')[0] + ".zip");
 
             var restored = (SimpleMessage)_server.Client.DoServerCommand("Opera.RestoreCompanies", "Sync", restore);
-            JoinAgainAsSam();
+            _server.JoinAsSam();
 
             Assert.True(backedUp.Success, backedUp.MessageText);
             Assert.True(restored.Success, restored.MessageText);
@@ -58,16 +62,16 @@ namespace ConfiguredServer.Tests
             {
                 SimpleMessage join = _server.Client.JoinServer("Opera/ 0", "MANAGER", "0", true);
                 Assert.True(join.Success, join.MessageText);
-                var connect = (SimpleMessage)_server.Client.DoServerCommand("SqlStringConnect", "Sync", Details("ConnectionString", "OperaCompany=C00A", "OutputFolder", _server.DataPath));
+                var connect = (SimpleMessage)_server.Client.DoServerCommand("SqlStringConnect", "Sync", Items("ConnectionString", "OperaCompany=C00A", "OutputFolder", _server.DataPath));
                 Assert.True(connect.Success, connect.MessageText);
                 string handle = connect.MessageText;
 
-                var rolledBackUpdate = (SimpleMessage)_server.Client.DoServerCommand("SqlExec", "Sync", Details("Handle", handle, "SetProps", "Transactions=2", "Statement", "UPDATE ntype SET nt_type = 'Rolled back' WHERE id = 902"));
-                var rollBack = (SimpleMessage)_server.Client.DoServerCommand("SqlRollBack", "Sync", Details("Handle", handle));
+                var rolledBackUpdate = (SimpleMessage)_server.Client.DoServerCommand("SqlExec", "Sync", Items("Handle", handle, "SetProps", "Transactions=2", "Statement", "UPDATE ntype SET nt_type = 'Rolled back' WHERE id = 902"));
+                var rollBack = (SimpleMessage)_server.Client.DoServerCommand("SqlRollBack", "Sync", Items("Handle", handle));
                 object afterRollBack = Company("SELECT nt_type FROM ntype WHERE id = 902");
-                var committedUpdate = (SimpleMessage)_server.Client.DoServerCommand("SqlExec", "Sync", Details("Handle", handle, "Statement", "UPDATE ntype SET nt_type = 'Committed' WHERE id = 902"));
-                var commit = (SimpleMessage)_server.Client.DoServerCommand("SqlCommit", "Sync", Details("Handle", handle));
-                _server.Client.DoServerCommand("SqlDisconnect", "Sync", Details("Handle", handle));
+                var committedUpdate = (SimpleMessage)_server.Client.DoServerCommand("SqlExec", "Sync", Items("Handle", handle, "Statement", "UPDATE ntype SET nt_type = 'Committed' WHERE id = 902"));
+                var commit = (SimpleMessage)_server.Client.DoServerCommand("SqlCommit", "Sync", Items("Handle", handle));
+                _server.Client.DoServerCommand("SqlDisconnect", "Sync", Items("Handle", handle));
 
                 Assert.True(rolledBackUpdate.Success, rolledBackUpdate.MessageText);
                 Assert.Equal("1", rollBack.MessageText);
@@ -79,30 +83,8 @@ namespace ConfiguredServer.Tests
             finally
             {
                 _server.Client.LeaveServer();
-                SimpleMessage sam = _server.Client.JoinServer("Core", "sam", "sam", true);
-                Assert.True(sam.Success, sam.MessageText);
+                _server.JoinAsSam();
             }
-        }
-
-        /// <summary>
-        /// The backup and the restore send their progress to the client while they run, Sync as they are. Under Mono
-        /// the server waits for the client's answer to such a callback and takes the client's next call on that
-        /// session for it, so the client joins again (a new session) after each.
-        /// </summary>
-        private void JoinAgainAsSam()
-        {
-            SimpleMessage join = _server.Client.JoinServer("Core", "sam", "sam", true);
-            Assert.True(join.Success, join.MessageText);
-        }
-
-        private static NamedStringsMessage Details(params string[] namesAndValues)
-        {
-            var details = new NamedStringsMessage();
-            for (int i = 0; i < namesAndValues.Length; i += 2)
-            {
-                details.AddItem(namesAndValues[i], namesAndValues[i + 1]);
-            }
-            return details;
         }
 
         /// <summary>Runs SQL on company A's database, as the server names it in Core; the first value it reads.</summary>

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Pegasus.Opera3SE.IMS.Messages;
 using Xunit;
+using static ConfiguredServer.Tests.ConfiguredServer;
 
 namespace ConfiguredServer.Tests
 {
@@ -22,18 +23,6 @@ namespace ConfiguredServer.Tests
         }
 
         private MessageBase Run(string command, MessageBase details) => _server.Client.DoServerCommand(command, "Sync", details);
-
-        private static NamedStringsMessage Items(params string[] nameValues)
-        {
-            var message = new NamedStringsMessage();
-            for (int i = 0; i + 1 < nameValues.Length; i += 2)
-            {
-                message.AddItem(nameValues[i], nameValues[i + 1]);
-            }
-            return message;
-        }
-
-        private void JoinAsSam() => Assert.True(_server.Client.JoinServer("Core", "sam", "sam", true).Success);
 
         [Fact]
         public void AllCompanies_ListsEachCompanyByKeyWithItsName()
@@ -71,7 +60,7 @@ namespace ConfiguredServer.Tests
             }
             finally
             {
-                JoinAsSam();
+                _server.JoinAsSam();
             }
         }
 
@@ -91,7 +80,7 @@ namespace ConfiguredServer.Tests
             }
             finally
             {
-                JoinAsSam();
+                _server.JoinAsSam();
             }
         }
 

@@ -159,39 +159,20 @@ namespace ServerHelpers.Tests
         }
 
         [Fact]
-        public void ValidateLogon_StandardUsersOfSystemZero_TemplatesForAnAddedSystem()
+        public void ValidateLogon_StandardUsersOfSystemZero_TemplatesForAnAddedSystem() => OnSystemZero(core =>
         {
-            Assert.True(_loaded.Value);
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            // The created system's MANAGER has no password set (count1 0).
+            var logon = ValidateLogon("Opera/ 0", "MANAGER", "0", core);
+            Assert.True(logon.Success, logon.MessageText);
+            Assert.Equal("Invalid username/password.", ValidateLogon("Opera/ 0", "MANAGER", "1", core).MessageText);
 
-            using (SqlServerStandIn.Start(port))
-            {
-                string server = $"Data Source=127.0.0.1,{port};User ID=sa;Password=sa";
-                Scalar(server, "CREATE DATABASE O3SYS");
-                var core = new TestCoreObjects(server);
-                var system = new NamedStringsMessage();
-                system.AddItem("DatabaseKeys", "S");
-                system.AddItem("DatabaseType", "System");
-                system.AddItem("SeedCompServerName", "127.0.0.1," + port);
-                system.AddItem("SeedCompDbName", "Opera3SECompany00Z");
-                Assert.True(CallHelper("Opera.MakeDatabase", system, core).Success, string.Join("\n", core.Log));
-
-                // The created system's MANAGER has no password set (count1 0).
-                var logon = ValidateLogon("Opera/ 0", "MANAGER", "0", core);
-                Assert.True(logon.Success, logon.MessageText);
-                Assert.Equal("Invalid username/password.", ValidateLogon("Opera/ 0", "MANAGER", "1", core).MessageText);
-
-                // Opera.CreateSystem 1 populates the added system from system 0's users (its templates).
-                var added = new NamedStringsMessage();
-                added.AddItem("SystemNumber", "1");
-                Assert.True(CallHelper("Opera.PopulateAdditionalSystem", added, core).Success, string.Join("\n", core.Log));
-                logon = ValidateLogon("Opera/ 1", "MANAGER", "0", core);
-                Assert.True(logon.Success, logon.MessageText);
-            }
-        }
+            // Opera.CreateSystem 1 populates the added system from system 0's users (its templates).
+            var added = new NamedStringsMessage();
+            added.AddItem("SystemNumber", "1");
+            Assert.True(CallHelper("Opera.PopulateAdditionalSystem", added, core).Success, string.Join("\n", core.Log));
+            logon = ValidateLogon("Opera/ 1", "MANAGER", "0", core);
+            Assert.True(logon.Success, logon.MessageText);
+        });
 
         /// <summary>
         /// Runs the test on system 0 (with its company Z and standard users), made on the SQL Server stand-in.
