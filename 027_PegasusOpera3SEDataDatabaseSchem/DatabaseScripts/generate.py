@@ -147,18 +147,96 @@ END
 GO""",
 }
 PROCS['pgspJXTableIDGet'] = PROCS['pgspTableIDGet'].replace('pgspTableIDGet', 'pgspJXTableIDGet')
-# OperaLockingApi (ORM) and CIS.WriteData (024): 0 answers "granted". The plain schema keeps no lock bookkeeping, so
-# every request is granted.
-for name, args in (('pgspLock', '@tcTable varchar(128), @tcRecord varchar(max)'), ('pgspUnlock', '@tcTable varchar(128), @tcRecord varchar(max)'),
-                   ('pgspUse', '@tcTable varchar(128)'), ('pgspUseExclusive', '@tcTable varchar(128)'), ('pgspRelease', '@tcTables varchar(max)'),
-                   ('pgspLockRecord', '@tcTable varchar(128), @tnRecordID int'), ('pgspUnlockRecords', '@tcTable varchar(128), @tcRecords varchar(max)')):
-    PROCS[name] = f"""-- Table and record locks: every request is granted (result 0); the plain schema keeps no lock bookkeeping.
-IF OBJECT_ID('{name}') IS NOT NULL
+# OperaLockingApi (ORM) and CIS.WriteData (024): 0 = granted, 2 = record is busy, 3 = table is busy. A table is the
+# resource of its name, a record that of "name|~id = N" (the ORM's pgspLock 'name*0', 'id = N' and pgspUnlock '|name',
+# '|~id = N'; CIS's pgspLockRecord 'name', N and pgspUnlockRecords 'name', '#N#M'); pgspRelease takes keys '|name' or
+# '#name' and frees each table of whatever locks the session took on it. The owner of a lock is the program that
+# connects (its host and Application Name, which tells the server's sessions apart): its sessions never block each
+# other, as the server's commands run on contexts of their own. [pglocks] lists who asked for what; a session holds its
+# part as a shared application lock on "pglock<id>", so a closed connection lets go of it. A resource's own
+# application lock makes one request at a time.
+LOCK_TABLE = """IF OBJECT_ID('pglocks') IS NULL
+    CREATE TABLE [pglocks] ([id] int IDENTITY(1, 1) NOT NULL PRIMARY KEY, [resource] nvarchar(255) NOT NULL, [owner] nvarchar(256) NOT NULL, [mode] char(1) NOT NULL)
+GO
+"""
+LOCKS = {
+    'pgspUse': ('@tcTable varchar(128)', 'S', "@tcTable", 3),
+    'pgspUseExclusive': ('@tcTable varchar(128)', 'X', "@tcTable", 3),
+    'pgspLock': ('@tcTable varchar(128), @tcRecord varchar(max)', 'X', "LEFT(@tcTable, CHARINDEX('*', @tcTable + '*') - 1) + '|~' + @tcRecord", 2),
+    'pgspLockRecord': ('@tcTable varchar(128), @tnRecordID int', 'X', "@tcTable + '|~id = ' + CAST(@tnRecordID AS varchar(12))", 2),
+}
+for name, (args, mode, resource, busy) in LOCKS.items():
+    PROCS[name] = f"""-- {'A shared' if mode == 'S' else 'An exclusive'} lock on {'a table' if busy == 3 else 'a record'} for this program: 0 granted, {busy} held by another.
+{LOCK_TABLE}IF OBJECT_ID('{name}') IS NOT NULL
     DROP PROCEDURE {name}
 GO
 CREATE PROCEDURE {name} @tnResult int OUTPUT, {args}
 AS
 BEGIN
+    DECLARE @resource nvarchar(255)
+    DECLARE @owner nvarchar(256)
+    DECLARE @id int
+    DECLARE @lock nvarchar(255)
+    SET @resource = {resource}
+    SET @owner = HOST_NAME() + '|' + APP_NAME()
+    EXEC sp_getapplock @Resource = @resource, @LockMode = 'Exclusive', @LockOwner = 'Session', @LockTimeout = -1
+    IF EXISTS (SELECT 1 FROM [pglocks] WHERE [resource] = @resource AND [owner] <> @owner AND ([mode] = 'X' OR '{mode}' = 'X')
+               AND APPLOCK_TEST('public', 'pglock' + CAST([id] AS varchar(12)), 'Exclusive', 'Session') = 0)
+        SET @tnResult = {busy}
+    ELSE
+    BEGIN
+        SELECT @id = [id] FROM [pglocks] WHERE [resource] = @resource AND [owner] = @owner AND [mode] = '{mode}'
+        IF @id IS NULL
+        BEGIN
+            INSERT INTO [pglocks] ([resource], [owner], [mode]) VALUES (@resource, @owner, '{mode}')
+            SET @id = SCOPE_IDENTITY()
+        END
+        SET @lock = 'pglock' + CAST(@id AS varchar(12))
+        EXEC sp_getapplock @Resource = @lock, @LockMode = 'Shared', @LockOwner = 'Session', @LockTimeout = 0
+        SET @tnResult = 0
+    END
+    EXEC sp_releaseapplock @Resource = @resource, @LockOwner = 'Session'
+END
+GO"""
+RELEASES = {
+    'pgspRelease': ('@tcTables varchar(max)', "''", "@tcTables"),
+    'pgspUnlock': ('@tcTable varchar(128), @tcRecord varchar(max)', "SUBSTRING(@tcTable, 2, 128) + '|'", "@tcRecord"),
+    'pgspUnlockRecords': ('@tcTable varchar(128), @tcRecords varchar(max)', "@tcTable + '|~id = '", "@tcRecords"),
+}
+for name, (args, prefix, keys) in RELEASES.items():
+    PROCS[name] = f"""-- Frees each key of a list ('|' or '#' before each) of whatever locks this session holds on it; 0 when done.
+{LOCK_TABLE}IF OBJECT_ID('{name}') IS NOT NULL
+    DROP PROCEDURE {name}
+GO
+CREATE PROCEDURE {name} @tnResult int OUTPUT, {args}
+AS
+BEGIN
+    DECLARE @rest varchar(max)
+    DECLARE @resource nvarchar(255)
+    DECLARE @owner nvarchar(256)
+    DECLARE @at int
+    DECLARE @id int
+    DECLARE @lock nvarchar(255)
+    SET @owner = HOST_NAME() + '|' + APP_NAME()
+    SET @rest = SUBSTRING(REPLACE({keys}, '#', '|'), 2, LEN({keys})) + '|'
+    WHILE LEN(@rest) > 1
+    BEGIN
+        SET @at = CHARINDEX('|', @rest)
+        SET @resource = {prefix} + LEFT(@rest, @at - 1)
+        SET @rest = SUBSTRING(@rest, @at + 1, LEN(@rest))
+        EXEC sp_getapplock @Resource = @resource, @LockMode = 'Exclusive', @LockOwner = 'Session', @LockTimeout = -1
+        SELECT @id = MIN([id]) FROM [pglocks] WHERE [resource] = @resource AND [owner] = @owner
+        WHILE @id IS NOT NULL
+        BEGIN
+            SET @lock = 'pglock' + CAST(@id AS varchar(12))
+            WHILE APPLOCK_MODE('public', @lock, 'Session') <> 'NoLock'
+                EXEC sp_releaseapplock @Resource = @lock, @LockOwner = 'Session'
+            IF APPLOCK_TEST('public', @lock, 'Exclusive', 'Session') = 1
+                DELETE FROM [pglocks] WHERE [id] = @id
+            SELECT @id = MIN([id]) FROM [pglocks] WHERE [resource] = @resource AND [owner] = @owner AND [id] > @id
+        END
+        EXEC sp_releaseapplock @Resource = @resource, @LockOwner = 'Session'
+    END
     SET @tnResult = 0
 END
 GO"""

@@ -283,6 +283,8 @@ namespace SqlServerStandIn
             c.CreateFunction("user_name", () => "dbo");
             c.CreateFunction("host_name", () => session.HostName);
             c.CreateFunction("app_name", () => session.AppName);
+            c.CreateFunction("applock_mode", (object principal, object resource, object owner) => AppLockMode(db, Values.ToText(resource), session));
+            c.CreateFunction("applock_test", (object principal, object resource, object mode, object owner) => TestAppLock(db, Values.ToText(resource), session, Values.ToText(mode)) ? 1L : 0L);
             c.CreateFunction("is_member", (object r) => 1L);
             c.CreateFunction("col_name", (object table, object column) => (string)null);
             c.CreateFunction("is_srvrolemember", (object r) => 1L);
@@ -512,6 +514,65 @@ namespace SqlServerStandIn
                 case "second": return (long)v.Second;
                 default: return (long)v.Millisecond;
             }
+        }
+
+        /// <summary>Application locks (sp_getapplock), by database and resource: the mode and count each session holds.
+        /// They are the session's whatever @LockOwner says, and let go when it ends or is reset.</summary>
+        private readonly Dictionary<string, Dictionary<Session, (string Mode, int Count)>> _appLocks = new Dictionary<string, Dictionary<Session, (string, int)>>();
+
+        /// <summary>sp_getapplock: 0 granted, 1 granted after waiting, -1 not granted within the timeout (ms; -1 waits on).
+        /// Shared goes with other sessions' shared locks, any other mode with no other session's lock; a session never
+        /// blocks itself, and keeps the stronger mode.</summary>
+        public int GetAppLock(string db, string resource, Session session, string mode, int timeout)
+        {
+            var started = DateTime.UtcNow;
+            for (int tries = 0; ; tries++)
+            {
+                lock (_appLocks)
+                {
+                    if (!_appLocks.TryGetValue(db + "|" + resource, out var holders)) _appLocks[db + "|" + resource] = holders = new Dictionary<Session, (string, int)>();
+                    bool shared = mode.Equals("Shared", StringComparison.OrdinalIgnoreCase);
+                    if (TestAppLock(db, resource, session, mode))
+                    {
+                        holders.TryGetValue(session, out var held);
+                        holders[session] = (held.Count > 0 && shared ? held.Mode : shared ? "Shared" : mode, held.Count + 1);
+                        return tries == 0 ? 0 : 1;
+                    }
+                }
+                if (timeout >= 0 && (DateTime.UtcNow - started).TotalMilliseconds >= timeout) return -1;
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>APPLOCK_TEST: whether the session could have the resource in this mode now.</summary>
+        public bool TestAppLock(string db, string resource, Session session, string mode)
+        {
+            bool shared = mode.Equals("Shared", StringComparison.OrdinalIgnoreCase);
+            lock (_appLocks) return !_appLocks.TryGetValue(db + "|" + resource, out var holders) || holders.All(h => h.Key == session || shared && h.Value.Mode == "Shared");
+        }
+
+        /// <summary>sp_releaseapplock: one of the session's holds on the resource; false if it holds none.</summary>
+        public bool ReleaseAppLock(string db, string resource, Session session)
+        {
+            lock (_appLocks)
+            {
+                if (!_appLocks.TryGetValue(db + "|" + resource, out var holders) || !holders.TryGetValue(session, out var held)) return false;
+                if (held.Count > 1) holders[session] = (held.Mode, held.Count - 1);
+                else holders.Remove(session);
+                return true;
+            }
+        }
+
+        /// <summary>APPLOCK_MODE: the mode the session holds the resource in, or NoLock.</summary>
+        public string AppLockMode(string db, string resource, Session session)
+        {
+            lock (_appLocks) return _appLocks.TryGetValue(db + "|" + resource, out var holders) && holders.TryGetValue(session, out var held) ? held.Mode : "NoLock";
+        }
+
+        /// <summary>Lets go of every application lock of a session that ends or is reset.</summary>
+        public void ReleaseAppLocks(Session session)
+        {
+            lock (_appLocks) foreach (var holders in _appLocks.Values) holders.Remove(session);
         }
     }
 

@@ -838,6 +838,17 @@ namespace SqlServerStandIn
                 case "sp_addextendedproperty": case "sp_updateextendedproperty": case "sp_dropextendedproperty":
                     // Logins, users, roles and permissions are not kept: every login may do everything.
                     break;
+                case "sp_getapplock":
+                case "sp_releaseapplock":
+                    {
+                        string resource = Values.ToText(Arg("@Resource", 0));
+                        int rc = procName.Equals("sp_getapplock", StringComparison.OrdinalIgnoreCase)
+                            ? _databases.GetAppLock(Database, resource, this, Values.ToText(Arg("@LockMode", 1)), Convert.ToInt32(Arg("@LockTimeout", 3) ?? -1L))
+                            : _databases.ReleaseAppLock(Database, resource, this) ? 0
+                            : throw new SqlError(1223, "Cannot release the application lock (Database Principal: 'public', Resource: '" + resource + "') because it is not currently held.");
+                        if (ex.ExecuteSpecification.Variable != null && _variables.TryGetValue(ex.ExecuteSpecification.Variable.Name, out var lockRc)) lockRc.Value = (long)rc;
+                        break;
+                    }
                 case "sp_executesql":
                     {
                         string sql = Values.ToText(Eval(args[0].value, t));

@@ -88,6 +88,7 @@ namespace SqlServerStandIn
             }
             finally
             {
+                _databases.ReleaseAppLocks(this);
                 Connection?.Dispose();
             }
         }
@@ -259,6 +260,7 @@ namespace SqlServerStandIn
             _noCount = false;
             _implicitTransactions = false;
             _prepared.Clear();
+            _databases.ReleaseAppLocks(this);
             if (!Database.Equals(_loginDatabase, StringComparison.OrdinalIgnoreCase))
             {
                 Connection?.Dispose();

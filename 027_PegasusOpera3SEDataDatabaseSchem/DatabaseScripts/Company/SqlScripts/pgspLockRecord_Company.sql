@@ -1,10 +1,35 @@
--- Table and record locks: every request is granted (result 0); the plain schema keeps no lock bookkeeping.
+-- An exclusive lock on a record for this program: 0 granted, 2 held by another.
+IF OBJECT_ID('pglocks') IS NULL
+    CREATE TABLE [pglocks] ([id] int IDENTITY(1, 1) NOT NULL PRIMARY KEY, [resource] nvarchar(255) NOT NULL, [owner] nvarchar(256) NOT NULL, [mode] char(1) NOT NULL)
+GO
 IF OBJECT_ID('pgspLockRecord') IS NOT NULL
     DROP PROCEDURE pgspLockRecord
 GO
 CREATE PROCEDURE pgspLockRecord @tnResult int OUTPUT, @tcTable varchar(128), @tnRecordID int
 AS
 BEGIN
-    SET @tnResult = 0
+    DECLARE @resource nvarchar(255)
+    DECLARE @owner nvarchar(256)
+    DECLARE @id int
+    DECLARE @lock nvarchar(255)
+    SET @resource = @tcTable + '|~id = ' + CAST(@tnRecordID AS varchar(12))
+    SET @owner = HOST_NAME() + '|' + APP_NAME()
+    EXEC sp_getapplock @Resource = @resource, @LockMode = 'Exclusive', @LockOwner = 'Session', @LockTimeout = -1
+    IF EXISTS (SELECT 1 FROM [pglocks] WHERE [resource] = @resource AND [owner] <> @owner AND ([mode] = 'X' OR 'X' = 'X')
+               AND APPLOCK_TEST('public', 'pglock' + CAST([id] AS varchar(12)), 'Exclusive', 'Session') = 0)
+        SET @tnResult = 2
+    ELSE
+    BEGIN
+        SELECT @id = [id] FROM [pglocks] WHERE [resource] = @resource AND [owner] = @owner AND [mode] = 'X'
+        IF @id IS NULL
+        BEGIN
+            INSERT INTO [pglocks] ([resource], [owner], [mode]) VALUES (@resource, @owner, 'X')
+            SET @id = SCOPE_IDENTITY()
+        END
+        SET @lock = 'pglock' + CAST(@id AS varchar(12))
+        EXEC sp_getapplock @Resource = @lock, @LockMode = 'Shared', @LockOwner = 'Session', @LockTimeout = 0
+        SET @tnResult = 0
+    END
+    EXEC sp_releaseapplock @Resource = @resource, @LockOwner = 'Session'
 END
 GO
