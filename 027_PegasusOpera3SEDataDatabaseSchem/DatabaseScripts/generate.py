@@ -152,9 +152,9 @@ PROCS['pgspJXTableIDGet'] = PROCS['pgspTableIDGet'].replace('pgspTableIDGet', 'p
 # '|~id = N'; CIS's pgspLockRecord 'name', N and pgspUnlockRecords 'name', '#N#M'); pgspRelease takes keys '|name' or
 # '#name' and frees each table of whatever locks the session took on it. The owner of a lock is the program that
 # connects (its host and Application Name, which tells the server's sessions apart): its sessions never block each
-# other, as the server's commands run on contexts of their own. [pglocks] lists who asked for what; a session holds its
-# part as a shared application lock on "pglock<id>", so a closed connection lets go of it. A resource's own
-# application lock makes one request at a time.
+# other, as the server's commands run on contexts of their own. [pglocks] lists who has asked for what (a row is kept
+# for the next time); a session holds its part as a shared application lock on "pglock<id>", so a closed connection
+# lets go of it.
 LOCK_TABLE = """IF OBJECT_ID('pglocks') IS NULL
     CREATE TABLE [pglocks] ([id] int IDENTITY(1, 1) NOT NULL PRIMARY KEY, [resource] nvarchar(255) NOT NULL, [owner] nvarchar(256) NOT NULL, [mode] char(1) NOT NULL)
 GO
@@ -179,27 +179,26 @@ BEGIN
     DECLARE @lock nvarchar(255)
     SET @resource = {resource}
     SET @owner = HOST_NAME() + '|' + APP_NAME()
-    EXEC sp_getapplock @Resource = @resource, @LockMode = 'Exclusive', @LockOwner = 'Session', @LockTimeout = -1
+    SELECT @id = MIN([id]) FROM [pglocks] WHERE [resource] = @resource AND [owner] = @owner AND [mode] = '{mode}'
+    IF @id IS NULL
+    BEGIN
+        INSERT INTO [pglocks] ([resource], [owner], [mode]) VALUES (@resource, @owner, '{mode}')
+        SET @id = SCOPE_IDENTITY()
+    END
+    SET @lock = 'pglock' + CAST(@id AS varchar(12))
+    EXEC sp_getapplock @Resource = @lock, @LockMode = 'Shared', @LockOwner = 'Session', @LockTimeout = 0
+    SET @tnResult = 0
+    -- Taken first, then checked: of two programs asking at once, neither gets what the other holds.
     IF EXISTS (SELECT 1 FROM [pglocks] WHERE [resource] = @resource AND [owner] <> @owner AND ([mode] = 'X' OR '{mode}' = 'X')
                AND APPLOCK_TEST('public', 'pglock' + CAST([id] AS varchar(12)), 'Exclusive', 'Session') = 0)
-        SET @tnResult = {busy}
-    ELSE
     BEGIN
-        SELECT @id = [id] FROM [pglocks] WHERE [resource] = @resource AND [owner] = @owner AND [mode] = '{mode}'
-        IF @id IS NULL
-        BEGIN
-            INSERT INTO [pglocks] ([resource], [owner], [mode]) VALUES (@resource, @owner, '{mode}')
-            SET @id = SCOPE_IDENTITY()
-        END
-        SET @lock = 'pglock' + CAST(@id AS varchar(12))
-        EXEC sp_getapplock @Resource = @lock, @LockMode = 'Shared', @LockOwner = 'Session', @LockTimeout = 0
-        SET @tnResult = 0
+        EXEC sp_releaseapplock @Resource = @lock, @LockOwner = 'Session'
+        SET @tnResult = {busy}
     END
-    EXEC sp_releaseapplock @Resource = @resource, @LockOwner = 'Session'
 END
 GO"""
 RELEASES = {
-    'pgspRelease': ('@tcTables varchar(max)', "''", "@tcTables"),
+    'pgspRelease': ('@tcTables varchar(max)', "", "@tcTables"),
     'pgspUnlock': ('@tcTable varchar(128), @tcRecord varchar(max)', "SUBSTRING(@tcTable, 2, 128) + '|'", "@tcRecord"),
     'pgspUnlockRecords': ('@tcTable varchar(128), @tcRecords varchar(max)', "@tcTable + '|~id = '", "@tcRecords"),
 }
@@ -222,20 +221,16 @@ BEGIN
     WHILE LEN(@rest) > 1
     BEGIN
         SET @at = CHARINDEX('|', @rest)
-        SET @resource = {prefix} + LEFT(@rest, @at - 1)
+        SET @resource = {prefix + ' + ' if prefix else ''}LEFT(@rest, @at - 1)
         SET @rest = SUBSTRING(@rest, @at + 1, LEN(@rest))
-        EXEC sp_getapplock @Resource = @resource, @LockMode = 'Exclusive', @LockOwner = 'Session', @LockTimeout = -1
         SELECT @id = MIN([id]) FROM [pglocks] WHERE [resource] = @resource AND [owner] = @owner
         WHILE @id IS NOT NULL
         BEGIN
             SET @lock = 'pglock' + CAST(@id AS varchar(12))
             WHILE APPLOCK_MODE('public', @lock, 'Session') <> 'NoLock'
                 EXEC sp_releaseapplock @Resource = @lock, @LockOwner = 'Session'
-            IF APPLOCK_TEST('public', @lock, 'Exclusive', 'Session') = 1
-                DELETE FROM [pglocks] WHERE [id] = @id
             SELECT @id = MIN([id]) FROM [pglocks] WHERE [resource] = @resource AND [owner] = @owner AND [id] > @id
         END
-        EXEC sp_releaseapplock @Resource = @resource, @LockOwner = 'Session'
     END
     SET @tnResult = 0
 END

@@ -110,13 +110,14 @@ namespace OperaDips.Tests
         }
 
         /// <summary>
-        /// The server's own log of one command run (its correlation id), once the command has logged how it ended.
+        /// The server's own log of one command run (its correlation id), once the command has logged how it ended. Run
+        /// beside the other tests, the command has been seen to take a minute to get from its start to its failure.
         /// </summary>
         public string Log(string correlationId)
         {
             var watch = Stopwatch.StartNew();
             string log = string.Empty;
-            while (!log.Contains("Error|") && !log.Contains("Fatal|") && watch.Elapsed < TimeSpan.FromSeconds(60))
+            while (!log.Contains("Error|") && !log.Contains("Fatal|") && watch.Elapsed < TimeSpan.FromSeconds(180))
             {
                 Thread.Sleep(500);
                 log = string.Empty;

@@ -19,20 +19,16 @@ BEGIN
     WHILE LEN(@rest) > 1
     BEGIN
         SET @at = CHARINDEX('|', @rest)
-        SET @resource = '' + LEFT(@rest, @at - 1)
+        SET @resource = LEFT(@rest, @at - 1)
         SET @rest = SUBSTRING(@rest, @at + 1, LEN(@rest))
-        EXEC sp_getapplock @Resource = @resource, @LockMode = 'Exclusive', @LockOwner = 'Session', @LockTimeout = -1
         SELECT @id = MIN([id]) FROM [pglocks] WHERE [resource] = @resource AND [owner] = @owner
         WHILE @id IS NOT NULL
         BEGIN
             SET @lock = 'pglock' + CAST(@id AS varchar(12))
             WHILE APPLOCK_MODE('public', @lock, 'Session') <> 'NoLock'
                 EXEC sp_releaseapplock @Resource = @lock, @LockOwner = 'Session'
-            IF APPLOCK_TEST('public', @lock, 'Exclusive', 'Session') = 1
-                DELETE FROM [pglocks] WHERE [id] = @id
             SELECT @id = MIN([id]) FROM [pglocks] WHERE [resource] = @resource AND [owner] = @owner AND [id] > @id
         END
-        EXEC sp_releaseapplock @Resource = @resource, @LockOwner = 'Session'
     END
     SET @tnResult = 0
 END

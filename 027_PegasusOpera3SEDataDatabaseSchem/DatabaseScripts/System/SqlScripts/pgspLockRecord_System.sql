@@ -14,22 +14,21 @@ BEGIN
     DECLARE @lock nvarchar(255)
     SET @resource = @tcTable + '|~id = ' + CAST(@tnRecordID AS varchar(12))
     SET @owner = HOST_NAME() + '|' + APP_NAME()
-    EXEC sp_getapplock @Resource = @resource, @LockMode = 'Exclusive', @LockOwner = 'Session', @LockTimeout = -1
+    SELECT @id = MIN([id]) FROM [pglocks] WHERE [resource] = @resource AND [owner] = @owner AND [mode] = 'X'
+    IF @id IS NULL
+    BEGIN
+        INSERT INTO [pglocks] ([resource], [owner], [mode]) VALUES (@resource, @owner, 'X')
+        SET @id = SCOPE_IDENTITY()
+    END
+    SET @lock = 'pglock' + CAST(@id AS varchar(12))
+    EXEC sp_getapplock @Resource = @lock, @LockMode = 'Shared', @LockOwner = 'Session', @LockTimeout = 0
+    SET @tnResult = 0
+    -- Taken first, then checked: of two programs asking at once, neither gets what the other holds.
     IF EXISTS (SELECT 1 FROM [pglocks] WHERE [resource] = @resource AND [owner] <> @owner AND ([mode] = 'X' OR 'X' = 'X')
                AND APPLOCK_TEST('public', 'pglock' + CAST([id] AS varchar(12)), 'Exclusive', 'Session') = 0)
-        SET @tnResult = 2
-    ELSE
     BEGIN
-        SELECT @id = [id] FROM [pglocks] WHERE [resource] = @resource AND [owner] = @owner AND [mode] = 'X'
-        IF @id IS NULL
-        BEGIN
-            INSERT INTO [pglocks] ([resource], [owner], [mode]) VALUES (@resource, @owner, 'X')
-            SET @id = SCOPE_IDENTITY()
-        END
-        SET @lock = 'pglock' + CAST(@id AS varchar(12))
-        EXEC sp_getapplock @Resource = @lock, @LockMode = 'Shared', @LockOwner = 'Session', @LockTimeout = 0
-        SET @tnResult = 0
+        EXEC sp_releaseapplock @Resource = @lock, @LockOwner = 'Session'
+        SET @tnResult = 2
     END
-    EXEC sp_releaseapplock @Resource = @resource, @LockOwner = 'Session'
 END
 GO
