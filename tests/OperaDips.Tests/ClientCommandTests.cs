@@ -110,14 +110,13 @@ namespace OperaDips.Tests
         }
 
         /// <summary>
-        /// The server's own log of one command run (its correlation id), once the command has logged how it ended. Run
-        /// beside the other tests, the command has been seen to take a minute to get from its start to its failure.
+        /// The server's own log of one command run (its correlation id), once the command has logged how it ended.
         /// </summary>
         public string Log(string correlationId)
         {
             var watch = Stopwatch.StartNew();
             string log = string.Empty;
-            while (!log.Contains("Error|") && !log.Contains("Fatal|") && watch.Elapsed < TimeSpan.FromSeconds(180))
+            while (!log.Contains("Error|") && !log.Contains("Fatal|") && watch.Elapsed < TimeSpan.FromSeconds(60))
             {
                 Thread.Sleep(500);
                 log = string.Empty;
@@ -195,7 +194,9 @@ namespace OperaDips.Tests
         {
             var progress = new ManualResetEvent(false);
             string progressFor = null;
-            _server.Client.ProgressReceived += e => { progressFor = e.CorrelationId; progress.Set(); };
+            // Answered at once by a client that had run the other tests, the server under Mono went on waiting for the
+            // reply to its first progress callback and the command never got to its end; the handler takes a second.
+            _server.Client.ProgressReceived += e => { Thread.Sleep(1000); progressFor = e.CorrelationId; progress.Set(); };
             var details = new NamedStringsMessage();
             foreach (string parameter in new[] { "TargetCompanyId=A", "TargetSystemId=0", "SourceCompanyId=A", "InputBy=MANAGER", "OPAInUse=false",
                 "IgnoreAdvanced=false", "ReportOnly=false", "FileSaveLocation=/tmp", "PublisherDescription=Test", "ReportDesignName=NominalSalesTransferReport" })
