@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -9,9 +11,23 @@ using Microsoft.Win32;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.OperaClientDLL.Managed;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("OperaDips.Tests.ClientCommandsFirst", "OperaDips.Tests")]
 
 namespace OperaDips.Tests
 {
+    /// <summary>
+    /// The client's commands run before the tests that load the server into this process: after them, under Mono, the
+    /// server went on waiting for the reply to its first progress callback (its reply came in as a call it could not
+    /// dispatch). The tests run one collection at a time (xunit.runner.json).
+    /// </summary>
+    public sealed class ClientCommandsFirst : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections) =>
+            testCollections.OrderBy(c => c.DisplayName.Contains(nameof(ClientCommandTests)) ? 0 : 1);
+    }
+
     /// <summary>
     /// The server started configured on the SQL Server stand-in (stubs/SqlServer, a free port), with Opera system 0
     /// and company A created through the client library as a SAM user does it, then joined as system 0's standard
@@ -194,9 +210,7 @@ namespace OperaDips.Tests
         {
             var progress = new ManualResetEvent(false);
             string progressFor = null;
-            // Answered at once by a client that had run the other tests, the server under Mono went on waiting for the
-            // reply to its first progress callback and the command never got to its end; the handler takes a second.
-            _server.Client.ProgressReceived += e => { Thread.Sleep(1000); progressFor = e.CorrelationId; progress.Set(); };
+            _server.Client.ProgressReceived += e => { progressFor = e.CorrelationId; progress.Set(); };
             var details = new NamedStringsMessage();
             foreach (string parameter in new[] { "TargetCompanyId=A", "TargetSystemId=0", "SourceCompanyId=A", "InputBy=MANAGER", "OPAInUse=false",
                 "IgnoreAdvanced=false", "ReportOnly=false", "FileSaveLocation=/tmp", "PublisherDescription=Test", "ReportDesignName=NominalSalesTransferReport" })

@@ -62,6 +62,8 @@ namespace OperaDips.Tests
 
         private void Create()
         {
+            // The client library leaves Transaction.Current set after its calls (under Mono).
+            System.Transactions.Transaction.Current = null;
             Assert.Null(new ServerHost().LoadError);
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
