@@ -530,10 +530,10 @@ namespace SqlServerStandIn
             {
                 lock (_appLocks)
                 {
-                    if (!_appLocks.TryGetValue(db + "|" + resource, out var holders)) _appLocks[db + "|" + resource] = holders = new Dictionary<Session, (string, int)>();
-                    bool shared = mode.Equals("Shared", StringComparison.OrdinalIgnoreCase);
                     if (TestAppLock(db, resource, session, mode))
                     {
+                        if (!_appLocks.TryGetValue(db + "|" + resource, out var holders)) _appLocks[db + "|" + resource] = holders = new Dictionary<Session, (string, int)>();
+                        bool shared = mode.Equals("Shared", StringComparison.OrdinalIgnoreCase);
                         holders.TryGetValue(session, out var held);
                         holders[session] = (held.Count > 0 && shared ? held.Mode : shared ? "Shared" : mode, held.Count + 1);
                         return tries == 0 ? 0 : 1;

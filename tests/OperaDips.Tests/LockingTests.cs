@@ -14,11 +14,8 @@ namespace OperaDips.Tests
     [Collection("Activations")]
     public class LockingTests : ProcessTests
     {
-        private readonly OperaCompany _opera;
-
         public LockingTests(OperaCompany opera) : base(opera)
         {
-            _opera = opera;
         }
 
         /// <summary>
@@ -27,7 +24,7 @@ namespace OperaDips.Tests
         private CompanyDatabase User(string workstation)
         {
             var context = new CompanyDatabase(Core);
-            Assert.True(context.OpenDatabaseWithConnectionString(0, "A", _opera.CompanyConnection + ";MultipleActiveResultSets=True;Pooling=false;Workstation ID=" + workstation));
+            Assert.True(context.OpenDatabaseWithConnectionString(0, "A", CompanyConnection + ";MultipleActiveResultSets=True;Pooling=false;Workstation ID=" + workstation));
             return context;
         }
 

@@ -171,6 +171,8 @@ namespace OperaDips.Tests
 
         protected string Log => string.Join("\n", Core.Log);
 
+        protected string CompanyConnection => _opera.CompanyConnection;
+
         protected object Company(string sql, params object[] values) => OperaCompany.Execute(_opera.CompanyConnection, sql, values);
 
         /// <summary>
