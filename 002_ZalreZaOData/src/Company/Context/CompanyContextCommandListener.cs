@@ -1537,6 +1537,10 @@ namespace ZalreZa.OData.Company.Context
                 // gets the AS alias.
                 if (position3 == 0 || position4 == 0)
                     position2 = 0;
+                // A "SELECT TOP" further on also marks the next select list when it comes before
+                // the next "SELECT [".
+                else if (position4 > 0 && (position2 < 0 || position4 < position2))
+                    position2 = position4;
 
                 // Runs when the next FROM comes before the next SELECT (or for the very first
                 // segment). That text is the select list ending at this FROM, so references in it
@@ -1551,10 +1555,10 @@ namespace ZalreZa.OData.Company.Context
                     result.Append(ExpandCalculatedField(cmdPreTxt, fieldName, "(" + replacementString + ") as " + fieldName));
                 }
 
-                // Checked after the first cut, with positions that are no longer current for the
-                // shortened text. It takes the stretch from a FROM up to the next SELECT: joins or
+                // Runs only when no cut was made above in this pass, so the positions are still
+                // current. It takes the stretch from a FROM up to the next SELECT: joins or
                 // predicates of an outer query, where no column alias may appear.
-                if (position1 < position2)
+                else if (position1 < position2)
                 {
                     string cmdPreTxt = cmdText.Substring(0, position2);
                     cmdText = cmdText.Substring(position2);
