@@ -105,6 +105,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCstruc").Result.Succeeded;
 
