@@ -105,6 +105,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            base.Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // Ok with a null body, not 404, is returned when no works order matches.
             success = _authzService.AuthorizeAsync(User, "HasTableChead").Result.Succeeded;
             if (!success)
@@ -136,13 +141,18 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
 
-            // No OnCompleted release is registered in the single-record or line actions, unlike
+            // An OnCompleted release is registered in the single-record and line actions, as in
             // the collection Get.
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context==null)
             {
                 return StatusCode(404);
             }
+
+            base.Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // Order lines are protected by the Cline table policy rather than the works order
             // policy.
