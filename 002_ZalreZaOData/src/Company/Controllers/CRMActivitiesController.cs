@@ -142,6 +142,12 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            // Recycle SE database connection!
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
+
             advantageErrorOccurred = !(_authzService.AuthorizeAsync(User, "HasTableDmactiv").Result.Succeeded);
             if (advantageErrorOccurred)
             {
@@ -194,6 +200,12 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            // Recycle SE database connection!
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
 
             advantageErrorOccurred = !(_authzService.AuthorizeAsync(User, "HasTableDmactcont").Result.Succeeded);
             if (advantageErrorOccurred)
