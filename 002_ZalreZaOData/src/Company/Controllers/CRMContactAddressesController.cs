@@ -141,6 +141,12 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            // Recycle SE database connection!
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
+
             advantageErrorOccurred = !(_authzService.AuthorizeAsync(User, "HasTableDmaddr").Result.Succeeded);
             if (advantageErrorOccurred)
             {
@@ -193,6 +199,12 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            // Recycle SE database connection!
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
 
             advantageErrorOccurred = !(_authzService.AuthorizeAsync(User, "HasTableDmcont").Result.Succeeded);
             if (advantageErrorOccurred)
