@@ -96,6 +96,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             AuthorizeDatabase = _authzService.AuthorizeAsync(User, "HasTableDmcont").Result.Succeeded;
             if (!AuthorizeDatabase)
             {
@@ -125,6 +126,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             // This checks only the projects table right; the contacts table right comes from the
             // class attribute.
             AuthorizeDatabase = _authzService.AuthorizeAsync(User, "HasTableDmsproj").Result.Succeeded;
@@ -154,6 +156,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             // This needs the activities table right in addition to the class-level contacts right.
             AuthorizeDatabase = _authzService.AuthorizeAsync(User, "HasTableDmactcont").Result.Succeeded;
             if (!AuthorizeDatabase)
@@ -180,6 +183,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             // This needs the notes table right in addition to the class-level contacts right.
             AuthorizeDatabase = _authzService.AuthorizeAsync(User, "HasTableDmnotes").Result.Succeeded;
             if (!AuthorizeDatabase)
@@ -207,6 +211,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             // This needs the group links table right in addition to the class-level contacts
             // right.
             AuthorizeDatabase = _authzService.AuthorizeAsync(User, "HasTableDmcontgrp").Result.Succeeded;
@@ -233,6 +238,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             // This needs the processing purposes table right in addition to the class-level
             // contacts right.
             AuthorizeDatabase = _authzService.AuthorizeAsync(User, "HasTableDmcontprps").Result.Succeeded;
@@ -259,6 +265,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             // This needs the working pattern table right in addition to the class-level contacts
             // right.
             AuthorizeDatabase = _authzService.AuthorizeAsync(User, "HasTableDmhewpr").Result.Succeeded;
@@ -287,6 +294,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             // Sales order headers need their own table right on top of the contacts right.
             AuthorizeDatabase = _authzService.AuthorizeAsync(User, "HasTableIhead").Result.Succeeded;
             if (!AuthorizeDatabase)
