@@ -114,6 +114,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             allowed = _authzService.AuthorizeAsync(User, "HasTableDmgroup").Result.Succeeded;
             if (!allowed)
             {
@@ -153,6 +158,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             allowed = _authzService.AuthorizeAsync(User, "HasTableDmcontgrp").Result.Succeeded;
             if (!allowed)
