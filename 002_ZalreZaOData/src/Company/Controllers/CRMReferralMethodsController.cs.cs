@@ -146,6 +146,8 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
             
+            Response.OnCompleted(async () => {ZenraLin.ReturnCompanyContext(__context);});
+
             // CHECK FOR EACH TABLE ACCESS SEPARATELY
             auth = _authzService.AuthorizeAsync(User, "HasTableDmreff").Result.Succeeded;
 
@@ -200,6 +202,8 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
             
+            Response.OnCompleted(async () => {ZenraLin.ReturnCompanyContext(__context);});
+
             // CHECK FOR EACH TABLE ACCESS SEPARATELY
             auth = _authzService.AuthorizeAsync(User, "HasTableDmcomp").Result.Succeeded;
 
