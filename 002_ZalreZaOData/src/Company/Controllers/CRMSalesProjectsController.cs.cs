@@ -148,6 +148,8 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
             
+            Response.OnCompleted(async () => {ZenraLin.ReturnCompanyContext(__context);});
+
             // CHECK FOR EACH TABLE ACCESS SEPARATELY
             auth = _authzService.AuthorizeAsync(User, "HasTableDmsproj").Result.Succeeded;
 
@@ -205,6 +207,8 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
             
+            Response.OnCompleted(async () => {ZenraLin.ReturnCompanyContext(__context);});
+
             // CHECK FOR EACH TABLE ACCESS SEPARATELY
             auth = _authzService.AuthorizeAsync(User, "HasTableDmnotes").Result.Succeeded;
 
@@ -253,6 +257,8 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
             
+            Response.OnCompleted(async () => {ZenraLin.ReturnCompanyContext(__context);});
+
             // CHECK FOR EACH TABLE ACCESS SEPARATELY
             auth = _authzService.AuthorizeAsync(User, "HasTableIhead").Result.Succeeded;
 
@@ -301,6 +307,8 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
             
+            Response.OnCompleted(async () => {ZenraLin.ReturnCompanyContext(__context);});
+
             // CHECK FOR EACH TABLE ACCESS SEPARATELY
             auth = _authzService.AuthorizeAsync(User, "HasTableDmactiv").Result.Succeeded;
 
