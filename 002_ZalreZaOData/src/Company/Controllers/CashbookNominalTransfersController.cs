@@ -108,13 +108,17 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
 
-            // Unlike the collection Get, this method registers no OnCompleted callback to return
-            // the context.
+            // As in the collection Get, the context is handed back once the response completes.
             CompanyContext __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return  StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             
             flg = _authzService.AuthorizeAsync(User, "HasTableAnoml").Result.Succeeded;  //---CHECK
             if (!flg)
