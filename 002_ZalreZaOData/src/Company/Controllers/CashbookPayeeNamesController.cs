@@ -109,6 +109,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return  StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             
             flg = _authzService.AuthorizeAsync(User, "HasTableApname").Result.Succeeded;  //---CHECK
             if (!flg)
@@ -151,6 +155,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return  StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             
             // This method returns recurring transactions, so it demands HasTableArline as well as
             // the class-level HasTableApname.
@@ -184,6 +192,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return  StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             
             // The lines come from a different table, so HasTableAtran is required on top of the
             // payee table policy.
