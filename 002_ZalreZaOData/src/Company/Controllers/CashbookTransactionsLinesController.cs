@@ -105,6 +105,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return  StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             
             flg = _authzService.AuthorizeAsync(User, "HasTableAtran").Result.Succeeded;  //---CHECK
             if (!flg)
