@@ -124,6 +124,8 @@ namespace ZalreZa.OData.Company.Controllers
             // Permission based approach.
             // https://docs.microsoft.com/en-us/aspnet/core/security/authorization/policies?view=aspnetcore-3.1#before-policy-based-authorization
             // https://docs.microsoft.com/en-us/aspnet/core/security/authorization/resourcebased?view=aspnetcore-6.0
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             bResult = this._authzService.AuthorizeAsync(User, "HasTableAtype").Result.Succeeded;
             if (!bResult) 
             {
@@ -174,6 +176,8 @@ namespace ZalreZa.OData.Company.Controllers
             // Permission based approach.
             // https://docs.microsoft.com/en-us/aspnet/core/security/authorization/policies?view=aspnetcore-3.1#before-policy-based-authorization
             // https://docs.microsoft.com/en-us/aspnet/core/security/authorization/resourcebased?view=aspnetcore-6.0
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             bResult = this._authzService.AuthorizeAsync(User, "HasTableAentry").Result.Succeeded;
             if (!bResult) 
             {
@@ -184,7 +188,7 @@ namespace ZalreZa.OData.Company.Controllers
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // Include loads the entries together with the types before the in-memory match picks
             // one by key.
-            return Ok(__context.CashbookTypes.Include("CashbookEntries").AsEnumerable().FirstOrDefault(x => x.CashbookTypeCode.ToString() == key).CashbookEntries);
+            return Ok(__context.CashbookTypes.Include("CashbookEntries").AsEnumerable().FirstOrDefault(x => x.CashbookTypeCode.ToString() == key)?.CashbookEntries);
 
         }
 
@@ -215,6 +219,8 @@ namespace ZalreZa.OData.Company.Controllers
             // Permission based approach.
             // https://docs.microsoft.com/en-us/aspnet/core/security/authorization/policies?view=aspnetcore-3.1#before-policy-based-authorization
             // https://docs.microsoft.com/en-us/aspnet/core/security/authorization/resourcebased?view=aspnetcore-6.0
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             bResult = this._authzService.AuthorizeAsync(User, "HasTableAtran").Result.Succeeded;
             if (!bResult) 
             {
@@ -223,7 +229,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             // Needs to be exectued if we are returning value to client
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.CashbookTypes.Include("CashbookTransactionsLines").AsEnumerable().FirstOrDefault(x => x.CashbookTypeCode.ToString() == key).CashbookTransactionsLines);
+            return Ok(__context.CashbookTypes.Include("CashbookTransactionsLines").AsEnumerable().FirstOrDefault(x => x.CashbookTypeCode.ToString() == key)?.CashbookTransactionsLines);
 
         }
 
