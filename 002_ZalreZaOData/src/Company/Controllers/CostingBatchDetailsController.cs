@@ -120,6 +120,10 @@ public IActionResult Get(string __systemid,
     {
         return StatusCode(404);
     }
+    Response.OnCompleted(async () =>
+    {
+        ZenraLin.ReturnCompanyContext(__context);
+    });
     authSucceeded = _authzService.AuthorizeAsync(User, "HasTableJbline").Result.Succeeded;
 
     if (!authSucceeded)
