@@ -80,7 +80,7 @@ namespace ZalreZa.OData.Company.Controllers
         }
 
         /// <summary>
-        /// Single-batch lookup; this path registers no context release.
+        /// Single-batch lookup; the context is released once the response completes.
         /// </summary>
         [CustomEnableQuery(PageSize = 10000)]
         public IActionResult Get(string __systemid, string __companyid, string key, string includeDeleted = "")
@@ -101,6 +101,11 @@ namespace ZalreZa.OData.Company.Controllers
 
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             authorized = _authzService.AuthorizeAsync(User, "HasTableJbhead").Result.Succeeded;
             if (!authorized)
@@ -143,6 +148,11 @@ namespace ZalreZa.OData.Company.Controllers
 
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             authorized = _authzService.AuthorizeAsync(User, "HasTableJbline").Result.Succeeded;
             if (!authorized)
