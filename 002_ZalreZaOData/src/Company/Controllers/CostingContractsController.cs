@@ -106,6 +106,10 @@ namespace ZalreZa.OData.Company.Controllers
             if (_context == null)
                 return StatusCode(StatusCodes.Status404NotFound);
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
+
             Authz = _authzService.AuthorizeAsync(User, "HasTableJcntr").Result.Succeeded;
             if (Authz == false)
                 return StatusCode(StatusCodes.Status401Unauthorized);
@@ -141,6 +145,10 @@ namespace ZalreZa.OData.Company.Controllers
             if (_context == null)
                 return StatusCode(StatusCodes.Status404NotFound);
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
+
             // The route exposes estimate headers, so the policy for that table is checked here,
             // not the contract table's.
             Authz = _authzService.AuthorizeAsync(User, "HasTableJehead").Result.Succeeded;
@@ -173,6 +181,10 @@ namespace ZalreZa.OData.Company.Controllers
             var _context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (_context == null)
                 return StatusCode(StatusCodes.Status404NotFound);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
 
             // Job headers need their own table policy, separate from the one for contracts.
             Authz = _authzService.AuthorizeAsync(User, "HasTableJchead").Result.Succeeded;
