@@ -126,6 +126,10 @@ namespace ZalreZa.OData.Company.Controllers
         
             }
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+                });
+
             _isauthorised = _authzService.AuthorizeAsync(User, "HasTableJccost").Result.Succeeded;
 
             if (!_isauthorised){
@@ -171,6 +175,10 @@ namespace ZalreZa.OData.Company.Controllers
         
             }
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+                });
+
             _isauthorised = _authzService.AuthorizeAsync(User, "HasTableJcline").Result.Succeeded;
 
             if (!_isauthorised){
@@ -206,6 +214,10 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
         
             }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+                });
 
             _isauthorised = _authzService.AuthorizeAsync(User, "HasTableJwipr").Result.Succeeded;
 
