@@ -120,6 +120,10 @@ public IActionResult Get(string __systemid,
     {
         return StatusCode(404);
     }
+    Response.OnCompleted(async () =>
+    {
+        ZenraLin.ReturnCompanyContext(__context);
+    });
     authSucceeded = _authzService.AuthorizeAsync(User, "HasTableJccode").Result.Succeeded;
 
     if (!authSucceeded)
@@ -164,6 +168,10 @@ public IActionResult GetCostingBatchDetails(string __systemid,
     {
         return StatusCode(404);
     }
+    Response.OnCompleted(async () =>
+    {
+        ZenraLin.ReturnCompanyContext(__context);
+    });
     // Batch lines are guarded by the batch-line table right, HasTableJbline, not by the cost code
     // right.
     authSucceeded = _authzService.AuthorizeAsync(User, "HasTableJbline").Result.Succeeded;
@@ -177,7 +185,7 @@ public IActionResult GetCostingBatchDetails(string __systemid,
 
     // Include loads the related batch lines with every cost code before the in-memory key match.
     // Only the collection of the matched cost code is returned.
-    return Ok(__context.CostingCostCodes.Include("CostingBatchDetails").AsEnumerable().FirstOrDefault(x => x.CostCode.ToString() == key).CostingBatchDetails);
+    return Ok(__context.CostingCostCodes.Include("CostingBatchDetails").AsEnumerable().FirstOrDefault(x => x.CostCode.ToString() == key)?.CostingBatchDetails);
 }
 
 // GET: odata/CostingCostCodes(5)/CostingCostCodeRates
@@ -203,6 +211,10 @@ public IActionResult GetCostingCostCodeRates(string __systemid,
     {
         return StatusCode(404);
     }
+    Response.OnCompleted(async () =>
+    {
+        ZenraLin.ReturnCompanyContext(__context);
+    });
     // Rates are guarded by the HasTableJccost right of their own table.
     authSucceeded = _authzService.AuthorizeAsync(User, "HasTableJccost").Result.Succeeded;
 
@@ -215,7 +227,7 @@ public IActionResult GetCostingCostCodeRates(string __systemid,
 
     // Include loads the rates with the cost codes before the text key match, and only the rates of
     // the matched code are returned.
-    return Ok(__context.CostingCostCodes.Include("CostingCostCodeRates").AsEnumerable().FirstOrDefault(x => x.CostCode.ToString() == key).CostingCostCodeRates);
+    return Ok(__context.CostingCostCodes.Include("CostingCostCodeRates").AsEnumerable().FirstOrDefault(x => x.CostCode.ToString() == key)?.CostingCostCodeRates);
 }
 
 // GET: odata/CostingCostCodes(5)/CostingEstimateDetails
@@ -241,6 +253,10 @@ public IActionResult GetCostingEstimateDetails(string __systemid,
     {
         return StatusCode(404);
     }
+    Response.OnCompleted(async () =>
+    {
+        ZenraLin.ReturnCompanyContext(__context);
+    });
     // Estimate lines require HasTableJeline, the right for their own table.
     authSucceeded = _authzService.AuthorizeAsync(User, "HasTableJeline").Result.Succeeded;
 
@@ -252,7 +268,7 @@ public IActionResult GetCostingEstimateDetails(string __systemid,
     Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
     // The estimate lines are loaded by Include before the in-memory match on CostCode text.
-    return Ok(__context.CostingCostCodes.Include("CostingEstimateDetails").AsEnumerable().FirstOrDefault(x => x.CostCode.ToString() == key).CostingEstimateDetails);
+    return Ok(__context.CostingCostCodes.Include("CostingEstimateDetails").AsEnumerable().FirstOrDefault(x => x.CostCode.ToString() == key)?.CostingEstimateDetails);
 }
 
 // GET: odata/CostingCostCodes(5)/CostingFrameworkDetails
@@ -278,6 +294,10 @@ public IActionResult GetCostingFrameworkDetails(string __systemid,
     {
         return StatusCode(404);
     }
+    Response.OnCompleted(async () =>
+    {
+        ZenraLin.ReturnCompanyContext(__context);
+    });
     // Framework lines require HasTableJpline, the right for their own table.
     authSucceeded = _authzService.AuthorizeAsync(User, "HasTableJpline").Result.Succeeded;
 
@@ -290,7 +310,7 @@ public IActionResult GetCostingFrameworkDetails(string __systemid,
 
     // The framework lines are loaded by Include, then the matched cost code's collection is
     // returned.
-    return Ok(__context.CostingCostCodes.Include("CostingFrameworkDetails").AsEnumerable().FirstOrDefault(x => x.CostCode.ToString() == key).CostingFrameworkDetails);
+    return Ok(__context.CostingCostCodes.Include("CostingFrameworkDetails").AsEnumerable().FirstOrDefault(x => x.CostCode.ToString() == key)?.CostingFrameworkDetails);
 }
     }
 }
