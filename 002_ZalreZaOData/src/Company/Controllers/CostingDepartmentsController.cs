@@ -88,6 +88,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             var authorizationResult = _authzService.AuthorizeAsync(User, "HasTableJdept");
             succeeded = authorizationResult.Result.Succeeded;
             if (!succeeded)
@@ -127,6 +128,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             // Navigation to job headers needs the job-header table right on top of the department
             // class policy.
             var authorizationResult = _authzService.AuthorizeAsync(User, "HasTableJchead");
@@ -157,6 +159,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             var authorizationResult = _authzService.AuthorizeAsync(User, "HasTableJehead");
             succeeded = authorizationResult.Result.Succeeded;
             if (!succeeded)
