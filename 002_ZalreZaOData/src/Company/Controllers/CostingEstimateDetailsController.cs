@@ -68,7 +68,7 @@ namespace ZalreZa.OData.Company.Controllers
         }
 
         /// <summary>
-        /// This single-row action does not register a completion callback, unlike the collection
+        /// This single-row action registers a completion callback, like the collection
         /// Get.
         /// </summary>
         [CustomEnableQuery(PageSize = 10000)]
@@ -82,6 +82,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             var authorizationResult = _authzService.AuthorizeAsync(User, "HasTableJeline");
             succeeded = authorizationResult.Result.Succeeded;
             if (!succeeded)
