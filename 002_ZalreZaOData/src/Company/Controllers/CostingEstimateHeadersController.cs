@@ -82,6 +82,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             var authorizationResult = _authzService.AuthorizeAsync(User, "HasTableJehead");
             succeeded = authorizationResult.Result.Succeeded;
             if (!succeeded)
@@ -119,6 +120,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
             // Reading estimate lines through a header needs the estimate-line right, not only the
             // header right.
             var authorizationResult = _authzService.AuthorizeAsync(User, "HasTableJeline");
