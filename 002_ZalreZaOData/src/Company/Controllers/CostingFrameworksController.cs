@@ -107,8 +107,8 @@ namespace ZalreZa.OData.Company.Controllers
         [CustomEnableQuery(PageSize = 10000)]
         public IActionResult Get(string __systemid, string __companyid, string key, string includeDeleted = "")
         {
-            // Unlike the collection Get, this action registers no OnCompleted hook for the
-            // context.
+            // Like the collection Get, this action gives the context back once the response has
+            // completed.
             bool __authorised = false;
             string __pnDatabase = OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid);
             __authorised = OperaServiceHelper.IsViableCompany(__systemid, __companyid) && _authzService.AuthorizeAsync(User, "HasDatabase" + __pnDatabase).Result.Succeeded;
@@ -125,6 +125,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode((int)System.Net.HttpStatusCode.NotFound);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
 
             // The single-item fetch is refused under the same table policy as the collection.
@@ -167,6 +171,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode((int)System.Net.HttpStatusCode.NotFound);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
 
             // The policy here is for the child table, not the parent framework table.
@@ -204,6 +212,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode((int)System.Net.HttpStatusCode.NotFound);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
 
             __authorised = _authzService.AuthorizeAsync(User, "HasTableJeline").Result.Succeeded;
@@ -239,6 +251,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode((int)System.Net.HttpStatusCode.NotFound);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
 
             __authorised = _authzService.AuthorizeAsync(User, "HasTableJpline").Result.Succeeded;
