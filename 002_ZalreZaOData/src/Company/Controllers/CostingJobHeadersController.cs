@@ -118,6 +118,10 @@ namespace ZalreZa.OData.Company.Controllers
         
             }
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+                });
+
             _isauthorised = _authzService.AuthorizeAsync(User, "HasTableJchead").Result.Succeeded;
 
             if (!_isauthorised){
@@ -163,6 +167,10 @@ namespace ZalreZa.OData.Company.Controllers
         
             }
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+                });
+
             _isauthorised = _authzService.AuthorizeAsync(User, "HasTableJcline").Result.Succeeded;
 
             if (!_isauthorised){
@@ -198,6 +206,10 @@ namespace ZalreZa.OData.Company.Controllers
         
             }
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+                });
+
             _isauthorised = _authzService.AuthorizeAsync(User, "HasTableJwipr").Result.Succeeded;
 
             if (!_isauthorised){
@@ -231,6 +243,10 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
         
             }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+                });
 
             _isauthorised = _authzService.AuthorizeAsync(User, "HasTablePline").Result.Succeeded;
 
