@@ -105,6 +105,13 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode((int)System.Net.HttpStatusCode.NotFound);
             }
+            else
+            {
+                Response.OnCompleted(async () =>
+                {
+                    ZenraLin.ReturnCompanyContext(__context);
+                });
+            }
 
 
             __authorised = _authzService.AuthorizeAsync(User, "HasTableJrate").Result.Succeeded;
