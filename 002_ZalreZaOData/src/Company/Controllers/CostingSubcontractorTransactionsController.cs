@@ -95,6 +95,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404); //Not Found
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             allowed = _authzService.AuthorizeAsync(this.User, "HasTableJsctr").Result.Succeeded;
             if (!allowed)
