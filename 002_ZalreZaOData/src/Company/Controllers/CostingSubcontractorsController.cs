@@ -106,6 +106,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404); //Not Found
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             allowed = _authzService.AuthorizeAsync(this.User, "HasTableJscon").Result.Succeeded;
             if (!allowed)
             {
@@ -141,6 +146,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404); //Not Found
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // Permission is checked against the batch line table rather than the subcontractor
             // table, because the rows returned come from that table.
             allowed = _authzService.AuthorizeAsync(this.User, "HasTableJbline").Result.Succeeded;
@@ -153,7 +163,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             // Include loads the related rows together with each subcontractor, so the navigation
             // collection is filled when it is read.
-            return Ok(__context.CostingSubcontractors.Include("CostingBatchDetails").AsEnumerable().FirstOrDefault(x => x.SubcontractorCode.ToString() == key).CostingBatchDetails);
+            return Ok(__context.CostingSubcontractors.Include("CostingBatchDetails").AsEnumerable().FirstOrDefault(x => x.SubcontractorCode.ToString() == key)?.CostingBatchDetails);
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
@@ -175,6 +185,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404); //Not Found
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // The rows returned are subcontractor transactions, so their table policy applies
             // here.
             allowed = _authzService.AuthorizeAsync(this.User, "HasTableJsctr").Result.Succeeded;
@@ -185,7 +200,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             Response.Headers.Append(key: "CustomPageSize", value: CustomPageSize.ToString());
 
-            return Ok(__context.CostingSubcontractors.Include("CostingSubcontractorTransactions").AsEnumerable().FirstOrDefault(x => x.SubcontractorCode.ToString() == key).CostingSubcontractorTransactions);
+            return Ok(__context.CostingSubcontractors.Include("CostingSubcontractorTransactions").AsEnumerable().FirstOrDefault(x => x.SubcontractorCode.ToString() == key)?.CostingSubcontractorTransactions);
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
@@ -207,6 +222,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404); //Not Found
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // The rows returned are work-in-progress items, so their table policy applies here.
             allowed = _authzService.AuthorizeAsync(this.User, "HasTableJwipr").Result.Succeeded;
             if (!allowed)
@@ -216,7 +236,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             Response.Headers.Append(key: "CustomPageSize", value: CustomPageSize.ToString());
 
-            return Ok(__context.CostingSubcontractors.Include("CostingWorkInProgressItems").AsEnumerable().FirstOrDefault(x => x.SubcontractorCode.ToString() == key).CostingWorkInProgressItems);
+            return Ok(__context.CostingSubcontractors.Include("CostingWorkInProgressItems").AsEnumerable().FirstOrDefault(x => x.SubcontractorCode.ToString() == key)?.CostingWorkInProgressItems);
         }
     }
 }
