@@ -102,6 +102,10 @@ namespace ZalreZa.OData.Company.Controllers
             if (_context == null)
                 return StatusCode(StatusCodes.Status404NotFound);
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
+
             Authz = _authzService.AuthorizeAsync(User, "HasTableJctype").Result.Succeeded;
             if (Authz == false)
                 return StatusCode(StatusCodes.Status401Unauthorized);
@@ -135,6 +139,10 @@ namespace ZalreZa.OData.Company.Controllers
             var _context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (_context == null)
                 return StatusCode(StatusCodes.Status404NotFound);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
 
             // Cost codes are a separate table, so their own policy governs this navigation.
             Authz = _authzService.AuthorizeAsync(User, "HasTableJccode").Result.Succeeded;
