@@ -96,6 +96,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404); //Not Found
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             allowed = _authzService.AuthorizeAsync(this.User, "HasTableJwipr").Result.Succeeded;
             if (!allowed)
@@ -131,6 +135,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404); //Not Found
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // The rows returned come from the transaction table, so that table's policy is checked
             // instead of the work-in-progress one.
@@ -144,7 +152,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             // Include loads the linked sales order transactions with each item, so the navigation
             // collection is filled when it is read.
-            return Ok(__context.CostingWorkInProgressItems.Include("SOPTransactions").AsEnumerable().FirstOrDefault(x => x.RecordId.ToString() == key).SOPTransactions);
+            return Ok(__context.CostingWorkInProgressItems.Include("SOPTransactions").AsEnumerable().FirstOrDefault(x => x.RecordId.ToString() == key)?.SOPTransactions);
         }
     }
 }
