@@ -122,12 +122,18 @@ namespace ZalreZa.OData.Company.Controllers
             }
 
             CompanyContext __context = null;
-            // The context taken here is not passed back through ReturnCompanyContext.
+            // The context taken here is passed back through ReturnCompanyContext when output is complete.
             __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return this.StatusCode(404);
             }
+
+            // Need a function for when output is complete so we can return the db context
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             isOK = _authzService.AuthorizeAsync(User, "HasTableFasslc").Result.Succeeded;
 
             // Check - If fail then return unauthorised
