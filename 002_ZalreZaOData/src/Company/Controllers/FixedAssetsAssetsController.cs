@@ -123,12 +123,19 @@ namespace ZalreZa.OData.Company.Controllers
             }
 
             CompanyContext __context = null;
-            // This action has no ReturnCompanyContext call for the context it takes.
+            // The context taken here is returned through OnCompleted once the response is done.
             __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return this.StatusCode(404);
             }
+
+            // Need a function for when output is complete so we can return the db context
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isOK = _authzService.AuthorizeAsync(User, "HasTableFasset").Result.Succeeded;
 
             // Check - If fail then return unauthorised
