@@ -90,6 +90,10 @@ namespace ZalreZa.OData.Company.Controllers
             if (___context == null) {
                 return StatusCode(404);
             }                
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(___context);
+            });
             authresult = _authzService.AuthorizeAsync(User, null, "HasTableFinsr").Result.Succeeded;
             if (!authresult)
             {
