@@ -89,6 +89,10 @@ namespace ZalreZa.OData.Company.Controllers
             if (___context == null) {
                 return StatusCode(404);
             }                
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(___context);
+            });
             authresult = _authzService.AuthorizeAsync(User, null, "HasTableFloc").Result.Succeeded;
             if (!authresult)
             {
