@@ -77,6 +77,12 @@ namespace ZalreZa.OData.Company.Controllers
             CompanyContext __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return this.StatusCode(404); }
 
+            Response.OnCompleted(async () =>
+            {
+                //This runs after the response is sent to the client
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             c1 = _authzService.AuthorizeAsync(User, "HasTableFtrex").Result.Succeeded;
             if (c1 == false) { return this.StatusCode(401); }
 
