@@ -126,6 +126,10 @@ namespace ZalreZa.OData.Company.Controllers
             if (__context == null)
                 return StatusCode(404);
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             hasAuth = _authzService.AuthorizeAsync(User, "HasTableNacnt").Result.Succeeded;
 
             if (!hasAuth)
@@ -161,6 +165,10 @@ namespace ZalreZa.OData.Company.Controllers
             if (__context == null)
                 return StatusCode(404);
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // This action reads transfers, so it checks the policy for their table and not only
             // the accounts table that the class attribute covers.
             hasAuth = _authzService.AuthorizeAsync(User, "HasTableAnoml").Result.Succeeded;
@@ -194,6 +202,10 @@ namespace ZalreZa.OData.Company.Controllers
             if (__context == null)
                 return StatusCode(404);
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // The transactions are reached through the account, so this checks the policy for the
             // transactions table.
             hasAuth = _authzService.AuthorizeAsync(User, "HasTableNtran").Result.Succeeded;
@@ -224,6 +236,10 @@ namespace ZalreZa.OData.Company.Controllers
 
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // The recurring entries are reached through the account, so this checks the policy for
             // the recurring entries table.
@@ -256,6 +272,10 @@ namespace ZalreZa.OData.Company.Controllers
             if (__context == null)
                 return StatusCode(404);
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // The history rows are reached through the account, so this checks the policy for the
             // history table.
             hasAuth = _authzService.AuthorizeAsync(User, "HasTableNhist").Result.Succeeded;
@@ -287,6 +307,10 @@ namespace ZalreZa.OData.Company.Controllers
             if (__context == null)
                 return StatusCode(404);
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // The pending journals are reached through the account, so this checks the policy for
             // the journals table.
             hasAuth = _authzService.AuthorizeAsync(User, "HasTableNdetl").Result.Succeeded;
@@ -317,6 +341,10 @@ namespace ZalreZa.OData.Company.Controllers
 
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // The notes are reached through the account, so this checks the policy for the notes
             // table.
