@@ -103,6 +103,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                return StatusCode(404); //Not found;
             }
+            Response.OnCompleted(async () =>
+            {
+               ZenraLin.ReturnCompanyContext(__context);
+            });
             authzResult = _authzService.AuthorizeAsync(User, "HasTableNbank").Result.Succeeded;
             if (!authzResult)
             {
@@ -142,6 +146,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                return StatusCode(404); //Not found;
             }
+            Response.OnCompleted(async () =>
+            {
+               ZenraLin.ReturnCompanyContext(__context);
+            });
             authzResult = _authzService.AuthorizeAsync(User, "HasTableAentry").Result.Succeeded;
             if (!authzResult)
             {
