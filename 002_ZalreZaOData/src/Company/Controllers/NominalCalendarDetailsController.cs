@@ -95,6 +95,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                return StatusCode(404); //Not found;
             }
+            Response.OnCompleted(async () =>
+            {
+               ZenraLin.ReturnCompanyContext(__context);
+            });
             authzResult = _authzService.AuthorizeAsync(User, "HasTableNclndd").Result.Succeeded;
             if (!authzResult)
             {
