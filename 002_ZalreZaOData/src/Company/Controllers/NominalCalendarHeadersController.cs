@@ -96,6 +96,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                return StatusCode(404); //Not found;
             }
+            Response.OnCompleted(async () =>
+            {
+               ZenraLin.ReturnCompanyContext(__context);
+            });
             authzResult = _authzService.AuthorizeAsync(User, "HasTableNclndh").Result.Succeeded;
             if (!authzResult)
             {
