@@ -154,6 +154,12 @@ namespace ZalreZa.OData.Company.Controllers
                 else
                 {
 
+                    Response.OnCompleted(async () =>
+                    {
+                        // After this response is completed, return the context to the cache for reuse, don't waste the context resource if not needed!!
+                        ZenraLin.ReturnCompanyContext(__context);
+                    });
+
                     result = _authzService.AuthorizeAsync(User, "HasTableNcntr").Result.Succeeded;
 
                     if (!result)
@@ -222,6 +228,12 @@ namespace ZalreZa.OData.Company.Controllers
                 }
                 else
                 {
+
+                    Response.OnCompleted(async () =>
+                    {
+                        // After this response is completed, return the context to the cache for reuse, don't waste the context resource if not needed!!
+                        ZenraLin.ReturnCompanyContext(__context);
+                    });
 
                     // This checks the right to the accounts' table rather than the cost-centre
                     // table, since the accounts are what is returned.
