@@ -133,6 +133,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isAuthorised = _authzService.AuthorizeAsync(User, "HasTableNjob").Result.Succeeded;
 
             if (!isAuthorised)
@@ -183,6 +188,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // The policy is named after the table the returned rows come from.
             isAuthorised = _authzService.AuthorizeAsync(User, "HasTableAnoml").Result.Succeeded;
 
@@ -196,7 +206,7 @@ namespace ZalreZa.OData.Company.Controllers
             // Include loads the child collection with the departments before the in-memory key
             // match. Without it, the navigation property would not be populated on the loaded
             // entity.
-            return Ok(__context.NominalDepartments.Include("CashbookNominalTransfers").AsEnumerable().FirstOrDefault(x => x.NominalDepartmentCode.ToString() == key).CashbookNominalTransfers);
+            return Ok(__context.NominalDepartments.Include("CashbookNominalTransfers").AsEnumerable().FirstOrDefault(x => x.NominalDepartmentCode.ToString() == key)?.CashbookNominalTransfers);
         }
 
         /// <summary>
@@ -224,6 +234,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isAuthorised = _authzService.AuthorizeAsync(User, "HasTableArline").Result.Succeeded;
 
             if (!isAuthorised)
@@ -235,7 +250,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             // Include loads the child collection with the departments before the in-memory key
             // match. Without it, the navigation property would not be populated.
-            return Ok(__context.NominalDepartments.Include("CashbookRecurringTrans").AsEnumerable().FirstOrDefault(x => x.NominalDepartmentCode.ToString() == key).CashbookRecurringTrans);
+            return Ok(__context.NominalDepartments.Include("CashbookRecurringTrans").AsEnumerable().FirstOrDefault(x => x.NominalDepartmentCode.ToString() == key)?.CashbookRecurringTrans);
         }
 
         /// <summary>
@@ -263,6 +278,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isAuthorised = _authzService.AuthorizeAsync(User, "HasTableNacnt").Result.Succeeded;
 
             if (!isAuthorised)
@@ -272,7 +292,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             Response.Headers.Append("CustomPageSize", this.CustomPageSize.ToString());
 
-            return Ok(__context.NominalDepartments.Include("NominalAccountsNls").AsEnumerable().FirstOrDefault(x => x.NominalDepartmentCode.ToString() == key).NominalAccountsNls);
+            return Ok(__context.NominalDepartments.Include("NominalAccountsNls").AsEnumerable().FirstOrDefault(x => x.NominalDepartmentCode.ToString() == key)?.NominalAccountsNls);
         }
 
         /// <summary>
@@ -300,6 +320,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isAuthorised = _authzService.AuthorizeAsync(User, "HasTableNdetl").Result.Succeeded;
 
             if (!isAuthorised)
@@ -309,7 +334,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             Response.Headers.Append("CustomPageSize", this.CustomPageSize.ToString());
 
-            return Ok(__context.NominalDepartments.Include("NominalPreJournals").AsEnumerable().FirstOrDefault(x => x.NominalDepartmentCode.ToString() == key).NominalPreJournals);
+            return Ok(__context.NominalDepartments.Include("NominalPreJournals").AsEnumerable().FirstOrDefault(x => x.NominalDepartmentCode.ToString() == key)?.NominalPreJournals);
         }
 
         /// <summary>
@@ -337,6 +362,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isAuthorised = _authzService.AuthorizeAsync(User, "HasTableNhist").Result.Succeeded;
 
             if (!isAuthorised)
@@ -346,7 +376,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             Response.Headers.Append("CustomPageSize", this.CustomPageSize.ToString());
 
-            return Ok(__context.NominalDepartments.Include("NominalHistories").AsEnumerable().FirstOrDefault(x => x.NominalDepartmentCode.ToString() == key).NominalHistories);
+            return Ok(__context.NominalDepartments.Include("NominalHistories").AsEnumerable().FirstOrDefault(x => x.NominalDepartmentCode.ToString() == key)?.NominalHistories);
         }
 
         /// <summary>
@@ -374,6 +404,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isAuthorised = _authzService.AuthorizeAsync(User, "HasTableNtran").Result.Succeeded;
 
             if (!isAuthorised)
@@ -383,7 +418,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             Response.Headers.Append("CustomPageSize", this.CustomPageSize.ToString());
 
-            return Ok(__context.NominalDepartments.Include("NominalTransactions").AsEnumerable().FirstOrDefault(x => x.NominalDepartmentCode.ToString() == key).NominalTransactions);
+            return Ok(__context.NominalDepartments.Include("NominalTransactions").AsEnumerable().FirstOrDefault(x => x.NominalDepartmentCode.ToString() == key)?.NominalTransactions);
         }
     }
 }
