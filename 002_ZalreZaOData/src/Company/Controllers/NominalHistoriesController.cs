@@ -78,6 +78,10 @@ public class NominalHistoriesController : ODataController
         {
             return StatusCode(404);
         }
+        Response.OnCompleted(async () =>
+        {
+            ZenraLin.ReturnCompanyContext(__context);
+        });
 
         bool Failed = _authzService.AuthorizeAsync(User, "HasTableNhist").Result.Failure != null;
         if (Failed)
