@@ -110,6 +110,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isAuthorised = _authzService.AuthorizeAsync(User, "HasTableNparm").Result.Succeeded;
 
             if (!isAuthorised)
