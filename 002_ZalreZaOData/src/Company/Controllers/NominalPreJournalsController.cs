@@ -151,6 +151,12 @@ namespace ZalreZa.OData.Company.Controllers
                 else
                 {
 
+                    Response.OnCompleted(async () =>
+                    {
+                        // After this response is completed, return the context to the cache for reuse
+                        ZenraLin.ReturnCompanyContext(__context);
+                    });
+
                     result = _authzService.AuthorizeAsync(User, "HasTableNdetl").Result.Succeeded;
 
                     if (!result)
