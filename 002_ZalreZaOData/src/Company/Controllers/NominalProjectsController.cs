@@ -92,7 +92,7 @@ public class NominalProjectsController : ODataController
         }
     }
     /// <summary>
-    /// Single-item lookup by key. Unlike the collection Get, this path registers no OnCompleted
+    /// Single-item lookup by key. Like the collection Get, this path registers an OnCompleted
     /// callback for the context.
     /// </summary>
     [CustomEnableQuery(PageSize = 10000)]
@@ -112,6 +112,7 @@ public class NominalProjectsController : ODataController
             return StatusCode(404);
         }
         
+        Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
         authresult = _authzService.AuthorizeAsync(this.User, "HasTableNproj").Result.Succeeded;
         if (!authresult)
         {    
@@ -154,6 +155,7 @@ public class NominalProjectsController : ODataController
             return StatusCode(404);
         }
         
+        Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
         authresult = _authzService.AuthorizeAsync(this.User, "HasTableAnoml").Result.Succeeded;
         if (!authresult)
         {    
@@ -161,10 +163,10 @@ public class NominalProjectsController : ODataController
         }                                                                         
         
         Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());                                
-        // If no project matches the key, FirstOrDefault returns null and reading the navigation
-        // property throws. Include names the navigation as a string, so it must match the model
+        // If no project matches the key, FirstOrDefault returns null and so does the result.
+        // Include names the navigation as a string, so it must match the model
         // property name exactly.
-        return Ok(((IEnumerable<NominalProject>)__context.NominalProjects.Include("CashbookNominalTransfers")).FirstOrDefault(x => x.NominalProjectCode.ToString() == key).CashbookNominalTransfers);
+        return Ok(((IEnumerable<NominalProject>)__context.NominalProjects.Include("CashbookNominalTransfers")).FirstOrDefault(x => x.NominalProjectCode.ToString() == key)?.CashbookNominalTransfers);
     }
     /// <summary>
     /// Recurring cashbook entries for one project, guarded by the Arline table policy.
@@ -187,6 +189,7 @@ public class NominalProjectsController : ODataController
             return StatusCode(404);
         }
         
+        Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
         authresult = _authzService.AuthorizeAsync(this.User, "HasTableArline").Result.Succeeded;
         if (!authresult)
         {    
@@ -194,7 +197,7 @@ public class NominalProjectsController : ODataController
         }                                                                         
         
         Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());                                
-        return Ok(((IEnumerable<NominalProject>)__context.NominalProjects.Include("CashbookRecurringTrans")).FirstOrDefault(x => x.NominalProjectCode.ToString() == key).CashbookRecurringTrans);
+        return Ok(((IEnumerable<NominalProject>)__context.NominalProjects.Include("CashbookRecurringTrans")).FirstOrDefault(x => x.NominalProjectCode.ToString() == key)?.CashbookRecurringTrans);
     }
     /// <summary>
     /// Nominal accounts for one project, guarded by the Nacnt table policy.
@@ -217,6 +220,7 @@ public class NominalProjectsController : ODataController
             return StatusCode(404);
         }
         
+        Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
         authresult = _authzService.AuthorizeAsync(this.User, "HasTableNacnt").Result.Succeeded;
         if (!authresult)
         {    
@@ -224,7 +228,7 @@ public class NominalProjectsController : ODataController
         }                                                                         
         
         Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());                                
-        return Ok(((IEnumerable<NominalProject>)__context.NominalProjects.Include("NominalAccountsNls")).FirstOrDefault(x => x.NominalProjectCode.ToString() == key).NominalAccountsNls);
+        return Ok(((IEnumerable<NominalProject>)__context.NominalProjects.Include("NominalAccountsNls")).FirstOrDefault(x => x.NominalProjectCode.ToString() == key)?.NominalAccountsNls);
     }
     /// <summary>
     /// Pre-journals for one project, guarded by the Ndetl table policy.
@@ -247,6 +251,7 @@ public class NominalProjectsController : ODataController
             return StatusCode(404);
         }
         
+        Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
         authresult = _authzService.AuthorizeAsync(this.User, "HasTableNdetl").Result.Succeeded;
         if (!authresult)
         {    
@@ -254,7 +259,7 @@ public class NominalProjectsController : ODataController
         }                                                                         
         
         Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());                                
-        return Ok(((IEnumerable<NominalProject>)__context.NominalProjects.Include("NominalPreJournals")).FirstOrDefault(x => x.NominalProjectCode.ToString() == key).NominalPreJournals);
+        return Ok(((IEnumerable<NominalProject>)__context.NominalProjects.Include("NominalPreJournals")).FirstOrDefault(x => x.NominalProjectCode.ToString() == key)?.NominalPreJournals);
     }
     /// <summary>
     /// History rows for one project, guarded by the Nhist table policy.
@@ -277,6 +282,7 @@ public class NominalProjectsController : ODataController
             return StatusCode(404);
         }
         
+        Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
         authresult = _authzService.AuthorizeAsync(this.User, "HasTableNhist").Result.Succeeded;
         if (!authresult)
         {    
@@ -284,7 +290,7 @@ public class NominalProjectsController : ODataController
         }                                                                         
         
         Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());                                
-        return Ok(((IEnumerable<NominalProject>)__context.NominalProjects.Include("NominalHistories")).FirstOrDefault(x => x.NominalProjectCode.ToString() == key).NominalHistories);
+        return Ok(((IEnumerable<NominalProject>)__context.NominalProjects.Include("NominalHistories")).FirstOrDefault(x => x.NominalProjectCode.ToString() == key)?.NominalHistories);
     }
     /// <summary>
     /// Transactions for one project, guarded by the Ntran table policy.
@@ -307,6 +313,7 @@ public class NominalProjectsController : ODataController
             return StatusCode(404);
         }
         
+        Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
         authresult = _authzService.AuthorizeAsync(this.User, "HasTableNtran").Result.Succeeded;
         if (!authresult)
         {    
@@ -314,6 +321,6 @@ public class NominalProjectsController : ODataController
         }                                                                         
         
         Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());                                
-        return Ok(((IEnumerable<NominalProject>)__context.NominalProjects.Include("NominalTransactions")).FirstOrDefault(x => x.NominalProjectCode.ToString() == key).NominalTransactions);
+        return Ok(((IEnumerable<NominalProject>)__context.NominalProjects.Include("NominalTransactions")).FirstOrDefault(x => x.NominalProjectCode.ToString() == key)?.NominalTransactions);
     }
 }
