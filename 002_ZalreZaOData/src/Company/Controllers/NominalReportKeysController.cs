@@ -104,6 +104,8 @@ public class NominalReportKeysController : ODataController
             return StatusCode(404);
         }
         
+        Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+        
         authresult = _authzService.AuthorizeAsync(this.User, "HasTableNrpkey").Result.Succeeded;
         if (!authresult)
         {    
