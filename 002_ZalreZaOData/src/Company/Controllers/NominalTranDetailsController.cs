@@ -150,6 +150,11 @@ namespace ZalreZa.OData.Company.Controllers
                 }
                 else
                 {
+                    Response.OnCompleted(async () =>
+                    {
+                        // After this response is completed, return the context to the cache for reuse, don't waste the context resource if not needed!!
+                        ZenraLin.ReturnCompanyContext(__context);
+                    });
 
                     result = _authzService.AuthorizeAsync(User, "HasTableNdetail").Result.Succeeded;
 
