@@ -138,14 +138,20 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
 
-            // Unlike the list action, this context is never returned to the pool, because no
-            // completion callback is registered here.
+            // As in the list action, this context comes from a pool and is handed back by the
+            // completion callback registered below.
             CompanyContext _context = ZenraLin.GetCompanyContext(__systemid, __companyid);
 
             if (_context == null) // This should not happen in practice.
             {
                 return StatusCode(404);
             }
+
+            // Defer context removal until response is sent to client.
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
 
             auth = _authzService.AuthorizeAsync(User, "HasTableNvat").Result.Succeeded;
 
