@@ -100,13 +100,17 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
 
-            // Unlike the list action, this path registers no completion callback to return the
-            // context.
+            // As in the list action, the context is returned when the response completes.
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             allowed = _authzService.AuthorizeAsync(User, "HasTableDmhead").Result.Succeeded;
             if (!allowed)
@@ -146,6 +150,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // The lines are gated by the line table right rather than the header one.
             allowed = _authzService.AuthorizeAsync(User, "HasTableDmline").Result.Succeeded;
