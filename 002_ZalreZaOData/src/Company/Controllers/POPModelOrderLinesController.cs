@@ -98,12 +98,17 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
 
-            // This single-record path registers no completion callback to return the context.
+            // The context goes back to ZenraLin once the response finishes.
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             allowed = _authzService.AuthorizeAsync(User, "HasTableDmline").Result.Succeeded;
             if (!allowed)
