@@ -130,12 +130,16 @@ namespace ZalreZa.OData.Company.Controllers
             }
 
             CompanyContext __context = null;
-            // On this path the context is never handed back through ReturnCompanyContext.
+            // On this path the context is handed back through ReturnCompanyContext once the response completes.
             __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return this.StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             isOK = _authzService.AuthorizeAsync(User, "HasTableDoline").Result.Succeeded;
 
             // Check - If fail then return unauthorised
@@ -186,6 +190,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return this.StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             isOK = _authzService.AuthorizeAsync(User, "HasTableCmatch").Result.Succeeded;
 
             // Check - If fail then return unauthorised
@@ -229,6 +237,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return this.StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             isOK = _authzService.AuthorizeAsync(User, "HasTablePmatch").Result.Succeeded;
 
             // Check - If fail then return unauthorised
