@@ -95,9 +95,14 @@ namespace ZalreZa.OData.Company.Controllers
 
             //Get the Context for the specific Company
             var _context = Helpers.ZenraLin.GetCompanyContext(__systemid, __companyid);
-            // No OnCompleted hand-back is registered in this action.
+            // The context is handed back once the response has completed.
             if (_context == null)
                 return StatusCode(404);   //0 Not Found (User not setup for any company)
+
+            Response.OnCompleted(async () =>
+            {
+                Helpers.ZenraLin.ReturnCompanyContext(_context);
+            });
 
             //Double Check the permission as an extra guard
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableDohead").Result.Succeeded;
@@ -134,6 +139,11 @@ namespace ZalreZa.OData.Company.Controllers
             var _context = Helpers.ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (_context == null)
                 return StatusCode(404);   //0 Not Found (User not setup for any company)
+
+            Response.OnCompleted(async () =>
+            {
+                Helpers.ZenraLin.ReturnCompanyContext(_context);
+            });
 
             //Double Check the permission as an extra guard
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableDoline").Result.Succeeded;
