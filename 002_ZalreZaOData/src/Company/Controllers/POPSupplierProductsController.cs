@@ -123,12 +123,18 @@ namespace ZalreZa.OData.Company.Controllers
             }
 
             CompanyContext __context = null;
-            // This action never returns the context through ReturnCompanyContext.
+            // The context is handed back through ReturnCompanyContext once the response completes.
             __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return this.StatusCode(404);
             }
+
+            // Need a function for when output is complete so we can return the db context
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             isOK = _authzService.AuthorizeAsync(User, "HasTableDsprod").Result.Succeeded;
 
             // Check - If fail then return unauthorised
