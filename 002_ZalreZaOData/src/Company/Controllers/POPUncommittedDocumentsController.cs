@@ -104,9 +104,14 @@ namespace ZalreZa.OData.Company.Controllers
 
             //Get the Context for the specific Company
             var _context = Helpers.ZenraLin.GetCompanyContext(__systemid, __companyid);
-            // Unlike the collection Get, no OnCompleted hand-back is registered here.
+            // As in the collection Get, the context is handed back once the response has completed.
             if (_context == null)
                 return StatusCode(404);   //0 Not Found (User not setup for any company)
+
+            Response.OnCompleted(async () =>
+            {
+                Helpers.ZenraLin.ReturnCompanyContext(_context);
+            });
 
             //Double Check the permission as an extra guard
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableDodoc").Result.Succeeded;
@@ -144,6 +149,11 @@ namespace ZalreZa.OData.Company.Controllers
             if (_context == null)
                 return StatusCode(404);   //0 Not Found (User not setup for any company)
 
+            Response.OnCompleted(async () =>
+            {
+                Helpers.ZenraLin.ReturnCompanyContext(_context);
+            });
+
             //Double Check the permission as an extra guard
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableDoline").Result.Succeeded;
             if (!isAuthorized)
@@ -174,6 +184,11 @@ namespace ZalreZa.OData.Company.Controllers
             var _context = Helpers.ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (_context == null)
                 return StatusCode(404);   //0 Not Found (User not setup for any company)
+
+            Response.OnCompleted(async () =>
+            {
+                Helpers.ZenraLin.ReturnCompanyContext(_context);
+            });
 
             //Double Check the permission as an extra guard
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableDoline").Result.Succeeded;
