@@ -106,13 +106,18 @@ namespace ZalreZa.OData.Company.Controllers
         return this.StatusCode(401);
       }
 
-      // Unlike the collection Get, these single-record actions never register
-      // ReturnCompanyContext, so the context obtained here is not handed back by any shown code.
+      // As in the collection Get, the context obtained here is handed back once the response
+      // completes.
       CompanyContext __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return this.StatusCode(404);
             }
+
+            Response.OnCompleted(async () => 
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
       isAuthorised = _authzService.AuthorizeAsync(User, "HasTableWbank").Result.Succeeded;
       if(!isAuthorised)
@@ -152,6 +157,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () => 
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
       // Navigation to employees is gated by the employee table policy rather than the bank table
       // policy, on top of the class-level bank policy.
       isAuthorised = _authzService.AuthorizeAsync(User, "HasTableWname").Result.Succeeded;
@@ -162,12 +172,11 @@ namespace ZalreZa.OData.Company.Controllers
 
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-      // includeDeleted is ignored here, and an unmatched key makes FirstOrDefault return null
-      // before .PayrollEmployees is read, throwing instead of returning 404.
+      // includeDeleted is ignored here, and an unmatched key gives a null result.
       return Ok(
                   __context.PayrollBankDetails.Include("PayrollEmployees")
                            .FirstOrDefault(x=>x.BankSortCode.ToString() == key)
-                           .PayrollEmployees);
+                           ?.PayrollEmployees);
     }
 
     [CustomEnableQuery(PageSize = 10000)]
@@ -189,6 +198,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () => 
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
       // Options navigation is gated by the options table policy, in addition to the class-level
       // bank policy.
       isAuthorised = _authzService.AuthorizeAsync(User, "HasTableWparm").Result.Succeeded;
@@ -199,11 +213,11 @@ namespace ZalreZa.OData.Company.Controllers
 
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-      // includeDeleted is ignored; an unmatched key throws on the .PayrollOptions access.
+      // includeDeleted is ignored; an unmatched key gives a null result.
       return Ok(
                   __context.PayrollBankDetails.Include("PayrollOptions")
                            .FirstOrDefault(x=>x.BankSortCode.ToString() == key)
-                           .PayrollOptions);
+                           ?.PayrollOptions);
     }
   }
 }
