@@ -96,13 +96,18 @@ namespace ZalreZa.OData.Company.Controllers
         return this.StatusCode(401);
       }
 
-      // No completion callback is registered in this action, so the context is not returned by any
-      // shown code.
+      // The leased context is released on response completion, registered before the table check
+      // so the 401 exit below also releases it.
       CompanyContext __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return this.StatusCode(404);
             }
+
+            Response.OnCompleted(async () => 
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
       isAuthorised = _authzService.AuthorizeAsync(User, "HasTableWclndr").Result.Succeeded;
       if(!isAuthorised)
