@@ -96,12 +96,17 @@ namespace ZalreZa.OData.Company.Controllers
         return this.StatusCode(401);
       }
 
-      // No completion callback here, so this leased context is not handed back by shown code.
+      // The leased context is returned on response completion, including on the 401 path below.
       CompanyContext __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return this.StatusCode(404);
             }
+
+            Response.OnCompleted(async () => 
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
       isAuthorised = _authzService.AuthorizeAsync(User, "HasTableWcrbnft").Result.Succeeded;
       if(!isAuthorised)
