@@ -130,6 +130,10 @@ namespace ZalreZa.OData.Company.Controllers
 
 
 
+         Response.OnCompleted(async () => {
+            ZenraLin.ReturnCompanyContext( __context);
+         });
+
          proceed = _authzService.AuthorizeAsync(User, @"HasTableWdept").Result.Succeeded;
          if (!proceed)
          {
@@ -179,6 +183,10 @@ namespace ZalreZa.OData.Company.Controllers
          }
 
 
+
+         Response.OnCompleted(async () => {
+            ZenraLin.ReturnCompanyContext( __context);
+         });
 
          // The job details come from another table, so this action needs that table's policy, not
          // the department one.
