@@ -117,6 +117,9 @@ namespace ZalreZa.OData.Company.Controllers
          {
             return StatusCode(404);
          }
+         Response.OnCompleted(async () => {
+            ZenraLin.ReturnCompanyContext( __context);
+         });
 
 
 
