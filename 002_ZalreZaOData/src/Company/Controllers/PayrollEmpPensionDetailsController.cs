@@ -106,8 +106,7 @@ namespace ZalreZa.OData.Company.Controllers
         }
         
         /// <summary>
-        /// This keyed lookup has no OnCompleted hook, so the borrowed context is never handed back
-        /// here.
+        /// This keyed lookup hands the borrowed context back once the response completes.
         /// </summary>
         [CustomEnableQuery(PageSize = 10000)]
         public IActionResult Get(string __systemid, string __companyid, string key, string includeDeleted = "")
@@ -128,6 +127,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(() => { ZenraLin.ReturnCompanyContext(__context); return Task.CompletedTask; });
 
             blnIsAuthorised = _authzService.AuthorizeAsync(User, "HasTableWepen").Result.Succeeded;
 
@@ -170,6 +170,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(() => { ZenraLin.ReturnCompanyContext(__context); return Task.CompletedTask; });
 
             blnIsAuthorised = _authzService.AuthorizeAsync(User, "HasTableWephld").Result.Succeeded;
 
