@@ -95,12 +95,17 @@ namespace ZalreZa.OData.Company.Controllers
         return this.StatusCode(401);
       }
 
-      // This action leases a context without registering its return.
+      // This action leases a context and hands it back when the response completes.
       CompanyContext __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return this.StatusCode(404);
             }
+
+            Response.OnCompleted(async () => 
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
       isAuthorised = _authzService.AuthorizeAsync(User, "HasTableWcontacts").Result.Succeeded;
       if(!isAuthorised)
