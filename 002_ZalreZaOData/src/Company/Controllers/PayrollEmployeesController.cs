@@ -127,6 +127,12 @@ namespace ZalreZa.OData.Company.Controllers
             if (__context == null)
                 return StatusCode(404);
 
+            Response.OnCompleted(async () =>
+            {
+                // After sending the response
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // The table policy is the same one the class attribute names, so both must pass.
             _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWname").Result.Succeeded;
             if (!_isAuthorized)
@@ -169,6 +175,12 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+        // After sending the response
+        ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Access to this collection is governed by the HasTableHabtrn policy, not the employee table
       // policy. A caller can be allowed one and denied the other.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableHabtrn").Result.Succeeded;
@@ -183,7 +195,7 @@ namespace ZalreZa.OData.Company.Controllers
       // the property is read after FirstOrDefault.
       return Ok(__context.PayrollEmployees
       .Include("PersonnelAbsenceRecords")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PersonnelAbsenceRecords);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PersonnelAbsenceRecords);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -200,6 +212,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Access to discipline records is tied to the HasTableHdttrn policy.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableHdttrn").Result.Succeeded;
       if (!_isAuthorized)
@@ -210,7 +227,7 @@ namespace ZalreZa.OData.Company.Controllers
       // Otherwise the property is read without having been loaded.
       return Ok(__context.PayrollEmployees
       .Include("PersonnelDisciplineRecords")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PersonnelDisciplineRecords);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PersonnelDisciplineRecords);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -227,6 +244,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Employee patterns are gated by HasTableHewpr.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableHewpr").Result.Succeeded;
       if (!_isAuthorized)
@@ -235,7 +257,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PersonnelEmployeePatterns")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PersonnelEmployeePatterns);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PersonnelEmployeePatterns);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -252,6 +274,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Job details are gated by HasTableHjhtrn.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableHjhtrn").Result.Succeeded;
       if (!_isAuthorized)
@@ -260,7 +287,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PersonnelJobDetails")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PersonnelJobDetails);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PersonnelJobDetails);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -277,6 +304,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Salary histories are gated by HasTableHsltrn.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableHsltrn").Result.Succeeded;
       if (!_isAuthorized)
@@ -285,7 +317,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PersonnelSalaryHistories")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PersonnelSalaryHistories);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PersonnelSalaryHistories);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -302,6 +334,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Training records are gated by HasTableHtrtrn.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableHtrtrn").Result.Succeeded;
       if (!_isAuthorized)
@@ -310,7 +347,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PersonnelTrainingRecords")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PersonnelTrainingRecords);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PersonnelTrainingRecords);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -327,6 +364,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Costing batch details are gated by HasTableJbline.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableJbline").Result.Succeeded;
       if (!_isAuthorized)
@@ -335,7 +377,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("CostingBatchDetails")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).CostingBatchDetails);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.CostingBatchDetails);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -352,6 +394,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Work-in-progress items are gated by HasTableJwipr.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableJwipr").Result.Succeeded;
       if (!_isAuthorized)
@@ -360,7 +407,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("CostingWorkInProgressItems")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).CostingWorkInProgressItems);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.CostingWorkInProgressItems);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -377,6 +424,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Cover letter contents are gated by HasTableWcvrlett.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWcvrlett").Result.Succeeded;
       if (!_isAuthorized)
@@ -385,7 +437,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollCoverLetterContents")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollCoverLetterContents);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollCoverLetterContents);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -402,6 +454,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Attachment orders are gated by HasTableWeaos.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWeaos").Result.Succeeded;
       if (!_isAuthorized)
@@ -410,7 +467,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollEmpAttachOrders")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollEmpAttachOrders);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollEmpAttachOrders);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -427,6 +484,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // P60 histories are gated by HasTableWebp60.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWebp60").Result.Succeeded;
       if (!_isAuthorized)
@@ -435,7 +497,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollP60Histories")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollP60Histories);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollP60Histories);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -452,6 +514,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // NIC records are gated by HasTableWenic.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWenic").Result.Succeeded;
       if (!_isAuthorized)
@@ -460,7 +527,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollNics")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollNics);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollNics);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -477,6 +544,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Pension details are gated by HasTableWepen.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWepen").Result.Succeeded;
       if (!_isAuthorized)
@@ -485,7 +557,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollEmpPensionDetails")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollEmpPensionDetails);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollEmpPensionDetails);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -502,6 +574,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // SMP details are gated by HasTableWesmp.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWesmp").Result.Succeeded;
       if (!_isAuthorized)
@@ -510,7 +587,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollSmpEmpDetails")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollSmpEmpDetails);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollSmpEmpDetails);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -527,6 +604,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Paternity and adoption details are gated by HasTableWespp.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWespp").Result.Succeeded;
       if (!_isAuthorized)
@@ -535,7 +617,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollPaterAdoptEmpDetls")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollPaterAdoptEmpDetls);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollPaterAdoptEmpDetls);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -552,6 +634,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // SSP qualifying days are gated by HasTableWesqds.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWesqds").Result.Succeeded;
       if (!_isAuthorized)
@@ -560,7 +647,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollSspEmployeeQualifyingDays")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollSspEmployeeQualifyingDays);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollSspEmployeeQualifyingDays);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -577,6 +664,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // SSP daily details are gated by HasTableWesspt.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWesspt").Result.Succeeded;
       if (!_isAuthorized)
@@ -585,7 +677,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollSspEmpDailyDetails")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollSspEmpDailyDetails);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollSspEmpDailyDetails);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -602,6 +694,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Tax credits are gated by HasTableWetxc.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWetxc").Result.Succeeded;
       if (!_isAuthorized)
@@ -610,7 +707,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollEmpTaxCredits")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollEmpTaxCredits);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollEmpTaxCredits);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -627,6 +724,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Payroll histories are gated by HasTableWhist.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWhist").Result.Succeeded;
       if (!_isAuthorized)
@@ -635,7 +737,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollHistories")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollHistories);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollHistories);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -652,6 +754,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Transaction histories are gated by HasTableWhtran.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWhtran").Result.Succeeded;
       if (!_isAuthorized)
@@ -660,7 +767,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollTransactionHistories")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollTransactionHistories);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollTransactionHistories);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -677,6 +784,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Current payroll transactions are gated by HasTableWtran.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWtran").Result.Succeeded;
       if (!_isAuthorized)
@@ -685,7 +797,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollTransactions")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollTransactions);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollTransactions);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -702,6 +814,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Company car benefits are gated by HasTableWcrbnft.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWcrbnft").Result.Succeeded;
       if (!_isAuthorized)
@@ -710,7 +827,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("PayrollCompanyCarBenefits")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollCompanyCarBenefits);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollCompanyCarBenefits);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -727,6 +844,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Correspondence histories are gated by HasTableZpubhist.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableZpubhist").Result.Succeeded;
       if (!_isAuthorized)
@@ -735,7 +857,7 @@ namespace ZalreZa.OData.Company.Controllers
       Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
       return Ok(__context.PayrollEmployees
       .Include("SalesCorrespHistories")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).SalesCorrespHistories);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.SalesCorrespHistories);
     }
     [CustomEnableQuery(PageSize = 10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -752,6 +874,11 @@ namespace ZalreZa.OData.Company.Controllers
       if (__context == null)
         return StatusCode(404);
 
+      Response.OnCompleted(async () =>
+      {
+          ZenraLin.ReturnCompanyContext(__context);
+      });
+
       // Archive records are gated by HasTableWenarc.
       _isAuthorized = _authzService.AuthorizeAsync(User, "HasTableWenarc").Result.Succeeded;
       if (!_isAuthorized)
@@ -762,7 +889,7 @@ namespace ZalreZa.OData.Company.Controllers
       // string.
       return Ok(__context.PayrollEmployees
       .Include("PayrollEeMainArchives")
-                .FirstOrDefault(x => x.EmployeeReference.ToString() == key).PayrollEeMainArchives);
+                .FirstOrDefault(x => x.EmployeeReference.ToString() == key)?.PayrollEeMainArchives);
     }
     }
 }
