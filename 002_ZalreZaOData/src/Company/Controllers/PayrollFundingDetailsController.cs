@@ -99,6 +99,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => ZenraLin.ReturnCompanyContext(context));
             bool flagValidateTable = false;
             flagValidateTable = _authzService.AuthorizeAsync(User, "HasTableWfund").Result.Succeeded;
             if (!flagValidateTable)
