@@ -101,6 +101,10 @@ namespace ZalreZa.OData.Company.Controllers
                return new StatusCodeResult((int)System.Net.HttpStatusCode.NotFound);
             }
 
+            // Once we have used the context, return to the pool
+            this.Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Now Check we're allowed to access the correct table in this controller/method
             if (!(_authzService.AuthorizeAsync(User, "HasTableWgrup").Result.Succeeded))
             {
@@ -140,6 +144,10 @@ namespace ZalreZa.OData.Company.Controllers
             }
 
             
+            // Once we have used the context, return to the pool
+            this.Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // apply consistant security at the collection level, even though  these eg "payroll employees" will be tables that we can't normally access
             if (!(_authzService.AuthorizeAsync(User, "HasTableWname").Result.Succeeded))
             {
@@ -175,6 +183,10 @@ namespace ZalreZa.OData.Company.Controllers
             }
 
             
+            // Once we have used the context, return to the pool
+            this.Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // apply consistant security at the collection level, even though  these eg "payroll employees" will be tables that we can't normally access
             if (!(_authzService.AuthorizeAsync(User, "HasTableWgarc").Result.Succeeded))
             {
