@@ -79,8 +79,8 @@ namespace ZalreZa.OData.Company.Controllers
         [Helpers.CustomEnableQuery(PageSize = 10000)]
         public IActionResult Get(string __systemid, string __companyid, string key, string includeDeleted = "")
         {
-            // Unlike the collection Get, this action registers no release for the context, because
-            // its record is read fully before returning.
+            // Like the collection Get, this action hands the context back only after the response
+            // has completed.
             var authorized = false;
             var company = OperaServiceHelper.MakeCompanyCodeString(__systemid, __companyid);
             authorized = OperaServiceHelper.IsViableCompany(__systemid, __companyid) && _authzService.AuthorizeAsync(User, ("HasDatabase" + company)).Result.Succeeded;
@@ -94,6 +94,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+                {
+                    Helpers.ZenraLin.ReturnCompanyContext(__context);
+                });
             authorized = _authzService.AuthorizeAsync(User, "HasTableWenic").Result.Succeeded;
             if (!authorized)
             {
