@@ -102,13 +102,18 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(401);
             }
 
-            // Unlike the listing action, this one registers no completion callback, so the context
-            // taken here is not handed back to the pool on any path.
+            // As in the listing action, a completion callback registered after the null check hands
+            // the context taken here back to the pool on every path.
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return this.StatusCode(404);
             }
+
+            this.Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             ___lbReturn = _authzService.AuthorizeAsync(this.User, "HasTableWnoml").Result.Succeeded;
             if (___lbReturn == false)
