@@ -123,13 +123,16 @@ public class PayrollOptionsController : ODataController
 		if (!isAuthz) {
 			return StatusCode(401);
 		}
-		// In the IActionResult actions, nothing returns this context to ZenraLin. Only the
-		// list Get registers a return through Response.OnCompleted.
+		// In the IActionResult actions, the context is returned to ZenraLin through
+		// Response.OnCompleted, as in the list Get.
 		var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
         if (__context == null)
         {
 			return StatusCode(404);
 		}
+		Response.OnCompleted(async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		});
  
 		isAuthz = _authzService.AuthorizeAsync(User, "HasTableWparm").Result.Succeeded;
 		if (!isAuthz) {
@@ -177,6 +180,9 @@ public class PayrollOptionsController : ODataController
 			return StatusCode(404);
 		}
  
+		Response.OnCompleted(async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		});
 		// Access to the parent table was never checked here. Only the related table's policy is
 		// needed, on top of the company database policy.
 		isAuthz = _authzService.AuthorizeAsync(User, "HasTableHabtrn").Result.Succeeded;
@@ -185,11 +191,10 @@ public class PayrollOptionsController : ODataController
 		}
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-		// Throws a NullReferenceException when no option has this group code, because
-		// FirstOrDefault then returns null and the navigation is read from it. The casts to
+		// Gives a null result when no option has this group code. The casts to
 		// IEnumerable make the key match run in memory, so every PayrollOption row is loaded with
 		// its related records before the filter.
-		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PersonnelAbsenceRecords")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key).PersonnelAbsenceRecords);
+		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PersonnelAbsenceRecords")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key)?.PersonnelAbsenceRecords);
 	}
 	[CustomEnableQuery(PageSize=10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -214,13 +219,16 @@ public class PayrollOptionsController : ODataController
 			return StatusCode(404);
 		}
  
+		Response.OnCompleted(async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		});
 		isAuthz = _authzService.AuthorizeAsync(User, "HasTableHdttrn").Result.Succeeded;
 		if (!isAuthz) {
 			return StatusCode(401);
 		}
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PersonnelDisciplineRecords")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key).PersonnelDisciplineRecords);
+		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PersonnelDisciplineRecords")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key)?.PersonnelDisciplineRecords);
 	}
 	[CustomEnableQuery(PageSize=10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -245,13 +253,16 @@ public class PayrollOptionsController : ODataController
 			return StatusCode(404);
 		}
  
+		Response.OnCompleted(async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		});
 		isAuthz = _authzService.AuthorizeAsync(User, "HasTableHjhtrn").Result.Succeeded;
 		if (!isAuthz) {
 			return StatusCode(401);
 		}
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PersonnelJobDetails")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key).PersonnelJobDetails);
+		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PersonnelJobDetails")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key)?.PersonnelJobDetails);
 	}
 	[CustomEnableQuery(PageSize=10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -276,13 +287,16 @@ public class PayrollOptionsController : ODataController
 			return StatusCode(404);
 		}
  
+		Response.OnCompleted(async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		});
 		isAuthz = _authzService.AuthorizeAsync(User, "HasTableHsltrn").Result.Succeeded;
 		if (!isAuthz) {
 			return StatusCode(401);
 		}
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PersonnelSalaryHistories")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key).PersonnelSalaryHistories);
+		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PersonnelSalaryHistories")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key)?.PersonnelSalaryHistories);
 	}
 	[CustomEnableQuery(PageSize=10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -307,13 +321,16 @@ public class PayrollOptionsController : ODataController
 			return StatusCode(404);
 		}
  
+		Response.OnCompleted(async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		});
 		isAuthz = _authzService.AuthorizeAsync(User, "HasTableHtrtrn").Result.Succeeded;
 		if (!isAuthz) {
 			return StatusCode(401);
 		}
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PersonnelTrainingRecords")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key).PersonnelTrainingRecords);
+		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PersonnelTrainingRecords")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key)?.PersonnelTrainingRecords);
 	}
 	[CustomEnableQuery(PageSize=10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -338,13 +355,16 @@ public class PayrollOptionsController : ODataController
 			return StatusCode(404);
 		}
  
+		Response.OnCompleted(async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		});
 		isAuthz = _authzService.AuthorizeAsync(User, "HasTableWeaos").Result.Succeeded;
 		if (!isAuthz) {
 			return StatusCode(401);
 		}
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PayrollEmpAttachOrders")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key).PayrollEmpAttachOrders);
+		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PayrollEmpAttachOrders")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key)?.PayrollEmpAttachOrders);
 	}
 	[CustomEnableQuery(PageSize=10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -369,13 +389,16 @@ public class PayrollOptionsController : ODataController
 			return StatusCode(404);
 		}
  
+		Response.OnCompleted(async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		});
 		isAuthz = _authzService.AuthorizeAsync(User, "HasTableWenrol").Result.Succeeded;
 		if (!isAuthz) {
 			return StatusCode(401);
 		}
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PayrollEmpAutoEnrols")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key).PayrollEmpAutoEnrols);
+		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PayrollEmpAutoEnrols")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key)?.PayrollEmpAutoEnrols);
 	}
 	[CustomEnableQuery(PageSize=10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -400,13 +423,16 @@ public class PayrollOptionsController : ODataController
 			return StatusCode(404);
 		}
  
+		Response.OnCompleted(async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		});
 		isAuthz = _authzService.AuthorizeAsync(User, "HasTableWhist").Result.Succeeded;
 		if (!isAuthz) {
 			return StatusCode(401);
 		}
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PayrollHistories")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key).PayrollHistories);
+		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PayrollHistories")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key)?.PayrollHistories);
 	}
 	[CustomEnableQuery(PageSize=10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -431,13 +457,16 @@ public class PayrollOptionsController : ODataController
 			return StatusCode(404);
 		}
  
+		Response.OnCompleted(async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		});
 		isAuthz = _authzService.AuthorizeAsync(User, "HasTableWname").Result.Succeeded;
 		if (!isAuthz) {
 			return StatusCode(401);
 		}
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PayrollEmployees")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key).PayrollEmployees);
+		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PayrollEmployees")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key)?.PayrollEmployees);
 	}
 	[CustomEnableQuery(PageSize=10000)]
     [ApiExplorerSettings(IgnoreApi = true)]
@@ -462,13 +491,16 @@ public class PayrollOptionsController : ODataController
 			return StatusCode(404);
 		}
  
+		Response.OnCompleted(async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		});
 		isAuthz = _authzService.AuthorizeAsync(User, "HasTableWcrbnft").Result.Succeeded;
 		if (!isAuthz) {
 			return StatusCode(401);
 		}
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PayrollCompanyCarBenefits")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key).PayrollCompanyCarBenefits);
+		return Ok(((IEnumerable<ZalreZa.OData.Company.Models.PayrollOption>)__context.PayrollOptions.Include($"PayrollCompanyCarBenefits")).FirstOrDefault(x => (x.PayrollGroupCode).ToString() == key)?.PayrollCompanyCarBenefits);
 	}
 }
 }
