@@ -92,13 +92,17 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(401);
             }
 
-            // No completion callback is registered in this action, so this context is not returned
-            // to the pool.
+            // The pooled context is returned to the pool once the response completes.
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return this.StatusCode(404);
             }
+
+            this.Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             ___lbReturn = _authzService.AuthorizeAsync(this.User, "HasTableWp32py").Result.Succeeded;
             if (___lbReturn == false)
