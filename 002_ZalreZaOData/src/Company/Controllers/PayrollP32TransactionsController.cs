@@ -101,6 +101,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            this.Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             ___lbReturn = _authzService.AuthorizeAsync(this.User, "HasTableWp32tr").Result.Succeeded;
             if (___lbReturn == false)
             {
