@@ -102,7 +102,7 @@ namespace ZalreZa.OData.Company.Controllers
         }
         
         /// <summary>
-        /// No return of the borrowed context is registered in this keyed lookup.
+        /// The borrowed context is returned after the response completes in this keyed lookup.
         /// </summary>
         [CustomEnableQuery(PageSize = 10000)]
         public IActionResult Get(string __systemid, string __companyid, string key, string includeDeleted = "")
@@ -123,6 +123,13 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            // Return the context on the way out
+            async Task ReturnContext()
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            }
+            Response.OnCompleted(ReturnContext);
 
             blnIsAuthorised = _authzService.AuthorizeAsync(User, "HasTableWespp").Result.Succeeded;
 
