@@ -94,6 +94,7 @@ using ZalreZa.OData.Company.Models;
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => ZenraLin.ReturnCompanyContext(__context));
             succeeded = _authzService.AuthorizeAsync(User, "HasTableWpnpy").Result.Succeeded;
             if (!succeeded)
             {
