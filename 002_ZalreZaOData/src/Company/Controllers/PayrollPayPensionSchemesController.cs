@@ -94,6 +94,7 @@ using ZalreZa.OData.Company.Models;
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => ZenraLin.ReturnCompanyContext(__context));
             succeeded = _authzService.AuthorizeAsync(User, "HasTableWpnsc").Result.Succeeded;
             if (!succeeded)
             {
@@ -125,6 +126,7 @@ using ZalreZa.OData.Company.Models;
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => ZenraLin.ReturnCompanyContext(__context));
             succeeded = _authzService.AuthorizeAsync(User, "HasTableWepen").Result.Succeeded;
             if (!succeeded)
             {
@@ -132,8 +134,8 @@ using ZalreZa.OData.Company.Models;
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // This needs HasTableWepen, not the scheme policy; includeDeleted is ignored, and an
-            // unmatched key gives null from FirstOrDefault, so the property access throws.
-            return Ok(__context.PayrollPayPensionSchemes.Include("PayrollEmpPensionDetails").FirstOrDefault(x=> x.PensionSchemeCode.ToString() == key).PayrollEmpPensionDetails);
+            // unmatched key gives a null result.
+            return Ok(__context.PayrollPayPensionSchemes.Include("PayrollEmpPensionDetails").FirstOrDefault(x=> x.PensionSchemeCode.ToString() == key)?.PayrollEmpPensionDetails);
         }
 
         [CustomEnableQuery(PageSize = 10000)]
@@ -152,6 +154,7 @@ using ZalreZa.OData.Company.Models;
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => ZenraLin.ReturnCompanyContext(__context));
             // Payment profiles need the HasTableWpnpy policy in addition to the class-level scheme
             // policy.
             succeeded = _authzService.AuthorizeAsync(User, "HasTableWpnpy").Result.Succeeded;
@@ -161,8 +164,8 @@ using ZalreZa.OData.Company.Models;
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // The Include loads the PayrollPayPenSchPaymts collection for the scheme that matches
-            // key; an unmatched key gives null from FirstOrDefault, so the property access throws.
-            return Ok(__context.PayrollPayPensionSchemes.Include("PayrollPayPenSchPaymts").FirstOrDefault(x=> x.PensionSchemeCode.ToString() == key).PayrollPayPenSchPaymts);
+            // key; an unmatched key gives a null result.
+            return Ok(__context.PayrollPayPensionSchemes.Include("PayrollPayPenSchPaymts").FirstOrDefault(x=> x.PensionSchemeCode.ToString() == key)?.PayrollPayPenSchPaymts);
         }
 
     }
