@@ -107,6 +107,9 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+            // Return the context to the cache after the request has been completed
+            Response.OnCompleted(async () =>
+            { ZenraLin.ReturnCompanyContext(__context); });
             authResult = _authzService.AuthorizeAsync(User, "HasTableWpayd").Result.Succeeded;
             if (!authResult)
             {
@@ -147,6 +150,9 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+            // Return the context to the cache after the request has been completed
+            Response.OnCompleted(async () =>
+            { ZenraLin.ReturnCompanyContext(__context); });
             authResult = _authzService.AuthorizeAsync(User, "HasTableJbline").Result.Succeeded;
             if (!authResult)
             {
@@ -180,6 +186,9 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+            // Return the context to the cache after the request has been completed
+            Response.OnCompleted(async () =>
+            { ZenraLin.ReturnCompanyContext(__context); });
             authResult = _authzService.AuthorizeAsync(User, "HasTableJwipr").Result.Succeeded;
             if (!authResult)
             {
@@ -211,6 +220,9 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+            // Return the context to the cache after the request has been completed
+            Response.OnCompleted(async () =>
+            { ZenraLin.ReturnCompanyContext(__context); });
             authResult = _authzService.AuthorizeAsync(User, "HasTableWhtran").Result.Succeeded;
             if (!authResult)
             {
@@ -241,6 +253,9 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+            // Return the context to the cache after the request has been completed
+            Response.OnCompleted(async () =>
+            { ZenraLin.ReturnCompanyContext(__context); });
             authResult = _authzService.AuthorizeAsync(User, "HasTableWtran").Result.Succeeded;
             if (!authResult)
             {
