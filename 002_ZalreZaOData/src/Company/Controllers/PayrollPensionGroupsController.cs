@@ -101,6 +101,12 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+            else
+            {
+                // Return the context to the cache after the request has been completed
+                Response.OnCompleted(async () =>
+                { ZenraLin.ReturnCompanyContext(__context); });
+            }
             authResult = _authzService.AuthorizeAsync(User, "HasTableWpngp").Result.Succeeded;
             if (!authResult)
             {
@@ -139,6 +145,12 @@ namespace ZalreZa.OData.Company.Controllers
             if (__context == null)
             {
                 return StatusCode(StatusCodes.Status404NotFound);
+            }
+            else
+            {
+                // Return the context to the cache after the request has been completed
+                Response.OnCompleted(async () =>
+                { ZenraLin.ReturnCompanyContext(__context); });
             }
             authResult = _authzService.AuthorizeAsync(User, "HasTableWepen").Result.Succeeded;
             if (!authResult)
