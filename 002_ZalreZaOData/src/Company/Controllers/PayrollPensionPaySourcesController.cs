@@ -102,6 +102,7 @@ using ZalreZa.OData.Company.Models;
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => ZenraLin.ReturnCompanyContext(__context));
             succeeded = _authzService.AuthorizeAsync(User, "HasTableWpnps").Result.Succeeded;
             if (!succeeded)
             {
@@ -133,6 +134,7 @@ using ZalreZa.OData.Company.Models;
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => ZenraLin.ReturnCompanyContext(__context));
             succeeded = _authzService.AuthorizeAsync(User, "HasTableWepen").Result.Succeeded;
             if (!succeeded)
             {
@@ -140,9 +142,9 @@ using ZalreZa.OData.Company.Models;
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // Requires the HasTableWepen policy rather than HasTableWpnps; includeDeleted is
-            // ignored here, and an unknown key makes FirstOrDefault return null, so reading
-            // PayrollEmpPensionDetails throws.
-            return Ok(__context.PayrollPensionPaySources.Include("PayrollEmpPensionDetails").FirstOrDefault(x=> x.PensionPaySourceCode.ToString() == key).PayrollEmpPensionDetails);
+            // ignored here, and an unknown key makes FirstOrDefault return null, so the result
+            // is Ok with a null body.
+            return Ok(__context.PayrollPensionPaySources.Include("PayrollEmpPensionDetails").FirstOrDefault(x=> x.PensionPaySourceCode.ToString() == key)?.PayrollEmpPensionDetails);
         }
 
     }
