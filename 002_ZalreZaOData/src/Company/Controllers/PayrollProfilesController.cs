@@ -98,7 +98,7 @@ namespace ZalreZa.OData.Company.Controllers
         }
 
         /// <summary>
-        /// Key lookup for a single profile; unlike the set query, this path registers no callback
+        /// Key lookup for a single profile; like the set query, this path registers a callback
         /// to return the context.
         /// </summary>
         [CustomEnableQuery(PageSize = 10000)]
@@ -120,6 +120,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);   // 404 - Not Found
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(context);
+            });
 
             ok = _authzService.AuthorizeAsync(User, "HasTableWprof").Result.Succeeded;
             if (!ok)
@@ -165,6 +169,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);   // 404 - Not Found
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(context);
+            });
             // The employee list is guarded by the employee table policy rather than the profile
             // policy.
             ok = _authzService.AuthorizeAsync(User, "HasTableWname").Result.Succeeded;
@@ -203,6 +211,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);   // 404 - Not Found
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(context);
+            });
             ok = _authzService.AuthorizeAsync(User, "HasTableWenarc").Result.Succeeded;
             if (!ok)
             {
