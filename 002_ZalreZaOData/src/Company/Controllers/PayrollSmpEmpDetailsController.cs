@@ -101,7 +101,7 @@ namespace ZalreZa.OData.Company.Controllers
         }
         
         /// <summary>
-        /// This keyed lookup registers no context return.
+        /// This keyed lookup returns the context when the response completes.
         /// </summary>
         [CustomEnableQuery(PageSize = 10000)]
         public IActionResult Get(string __systemid, string __companyid, string key, string includeDeleted = "")
@@ -122,6 +122,13 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            // Return the context on the way out
+            async Task ReturnContext()
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            }
+            Response.OnCompleted(ReturnContext);
 
             blnIsAuthorised = _authzService.AuthorizeAsync(User, "HasTableWesmp").Result.Succeeded;
 
