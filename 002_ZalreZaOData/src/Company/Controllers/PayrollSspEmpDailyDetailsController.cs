@@ -100,6 +100,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => ZenraLin.ReturnCompanyContext(context));
             bool flagValidateTable = false;
             flagValidateTable = _authzService.AuthorizeAsync(User, "HasTableWesspt").Result.Succeeded;
             if (!flagValidateTable)
