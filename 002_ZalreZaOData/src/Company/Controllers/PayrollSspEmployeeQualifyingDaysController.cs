@@ -106,6 +106,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => ZenraLin.ReturnCompanyContext(context));
             bool flagValidateTable = false;
             flagValidateTable = _authzService.AuthorizeAsync(User, "HasTableWesqds").Result.Succeeded;
             if (!flagValidateTable)
