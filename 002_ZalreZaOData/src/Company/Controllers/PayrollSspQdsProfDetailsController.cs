@@ -86,7 +86,7 @@ namespace ZalreZa.OData.Company.Controllers
         }
 
         /// <summary>
-        /// Single detail lookup by RecordId; this path registers no callback to return the context.
+        /// Single detail lookup by RecordId; the context is returned to the pool when the response completes.
         /// </summary>
         [CustomEnableQuery(PageSize = 10000)]
         public IActionResult Get(string __systemid, string __companyid, string key, string includeDeleted="")
@@ -107,6 +107,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);   // 404 - Not Found
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(context);
+            });
 
             ok = _authzService.AuthorizeAsync(User, "HasTableWsqddt").Result.Succeeded;
             if (!ok)
