@@ -105,6 +105,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);   // 404 - Not Found
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(context);
+            });
 
             ok = _authzService.AuthorizeAsync(User, "HasTableWsqdhr").Result.Succeeded;
             if (!ok)
@@ -150,6 +154,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);   // 404 - Not Found
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(context);
+            });
             ok = _authzService.AuthorizeAsync(User, "HasTableWesqds").Result.Succeeded;
             if (!ok)
             {
@@ -185,6 +193,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);   // 404 - Not Found
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(context);
+            });
             ok = _authzService.AuthorizeAsync(User, "HasTableWsqddt").Result.Succeeded;
             if (!ok)
             {
