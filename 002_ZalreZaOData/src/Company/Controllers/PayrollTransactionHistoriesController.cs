@@ -99,6 +99,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                return new StatusCodeResult((int)System.Net.HttpStatusCode.NotFound);
             }
+            // Once we have used the context, return to the pool
+            this.Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // Now Check we're allowed to access the correct table in this controller/method
             if (!(_authzService.AuthorizeAsync(User, "HasTableWhtran").Result.Succeeded))
