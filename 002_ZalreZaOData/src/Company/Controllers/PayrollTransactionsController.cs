@@ -94,6 +94,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context);});
             authzResult = _authzService.AuthorizeAsync(User, @"HasTableWtran").Result.Succeeded;
             if (!authzResult)
             {
