@@ -103,6 +103,10 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             success = this._authzService.AuthorizeAsync(this.User, "HasTableHsreas").Result.Succeeded;
             if (!success)
             {
@@ -143,6 +147,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return this.StatusCode(404);
             }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // Listing linked absence records checks the absence-record table policy, not the
             // reason policy. The caller therefore needs both this policy and the class policy
