@@ -98,6 +98,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+                {
+                     ZenraLin.ReturnCompanyContext(__context);
+                });
             permgood = _authzService.AuthorizeAsync(this.User, "HasTableHabtrn").Result.Succeeded;
             if (!permgood)
             {
@@ -133,6 +137,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+                {
+                     ZenraLin.ReturnCompanyContext(__context);
+                });
             // The linked SSP daily details need their own table policy, not the absence table's.
             permgood = _authzService.AuthorizeAsync(this.User, "HasTableWesspt").Result.Succeeded;
             if (!permgood)
