@@ -92,6 +92,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+                {
+                     ZenraLin.ReturnCompanyContext(__context);
+                });
             permgood = _authzService.AuthorizeAsync(this.User, "HasTableHbenft").Result.Succeeded;
             if (!permgood)
             {
