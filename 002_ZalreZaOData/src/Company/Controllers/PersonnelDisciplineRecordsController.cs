@@ -99,6 +99,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
 			auth = _authzService.AuthorizeAsync(User, "HasTableHdttrn").Result.Succeeded;
 			if (!auth)
