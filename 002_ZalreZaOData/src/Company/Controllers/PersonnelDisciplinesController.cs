@@ -92,6 +92,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+                {
+                     ZenraLin.ReturnCompanyContext(__context);
+                });
             permgood = _authzService.AuthorizeAsync(this.User, "HasTableHdiscp").Result.Succeeded;
             if (!permgood)
             {
@@ -126,6 +130,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+                {
+                     ZenraLin.ReturnCompanyContext(__context);
+                });
             // The linked records come from a different table, so this needs the "HasTableHdttrn"
             // policy rather than the code table's.
             permgood = _authzService.AuthorizeAsync(this.User, "HasTableHdttrn").Result.Succeeded;
