@@ -91,12 +91,16 @@ namespace ZalreZa.OData.Company.Controllers
             }
 
 
-            // This context is never handed back through ReturnCompanyContext.
+            // This context is handed back through ReturnCompanyContext once the response is complete.
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             authorised = _authzService.AuthorizeAsync(User, "HasTableHname").Result.Succeeded;
             if (!authorised)
