@@ -97,6 +97,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
 			auth = _authzService.AuthorizeAsync(User, "HasTableHethnc").Result.Succeeded;
 			if (!auth)
@@ -137,6 +141,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
 			// Reading linked employees also needs the employee table grant, on top of the ethnic
 			// table grant required by the class.
