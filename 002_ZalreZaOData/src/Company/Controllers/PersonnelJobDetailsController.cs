@@ -95,6 +95,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
 			auth = _authzService.AuthorizeAsync(User, "HasTableHjhtrn").Result.Succeeded;
 			if (!auth)
