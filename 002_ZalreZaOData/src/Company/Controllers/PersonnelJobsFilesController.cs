@@ -103,13 +103,16 @@ namespace ZalreZa.OData.Company.Controllers
             }
 
 
-            // Unlike the list action, no OnCompleted hook is registered here, so this context is
-            // never passed back to ReturnCompanyContext.
+            // As in the list action, the context is handed back once the response finishes.
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             authorised = _authzService.AuthorizeAsync(User, "HasTableHjobs").Result.Succeeded;
             if (!authorised)
@@ -152,6 +155,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // The related rows come from another table, so that table's policy is checked, on top
             // of the controller's policy for this table.
