@@ -93,12 +93,16 @@ namespace ZalreZa.OData.Company.Controllers
             }
 
 
-            // No completion hook returns this context, unlike the list action.
+            // A completion hook returns this context, as in the list action.
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             authorised = _authzService.AuthorizeAsync(User, "HasTableHmarrd").Result.Succeeded;
             if (!authorised)
@@ -140,6 +144,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // The employee rows linked to the status are guarded by their own table policy as well
             // as the controller's policy.
