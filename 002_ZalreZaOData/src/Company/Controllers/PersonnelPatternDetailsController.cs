@@ -117,6 +117,11 @@ namespace ZalreZa.OData.Company.Controllers
             { 
                 return StatusCode(404);
             }
+            // The context is handed back only after the response completes.
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
                    
             // authorize viewing personnelpatterndetail
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableHwpatd").Result.Succeeded;
