@@ -118,6 +118,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
                    
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // authorize viewing personnelpatternheader
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableHwkpat").Result.Succeeded;
             if (!isAuthorized)
@@ -161,6 +166,11 @@ namespace ZalreZa.OData.Company.Controllers
             { 
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
                    
             // authorize viewing personnelpatternheader and related
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableHewpr").Result.Succeeded;
@@ -199,6 +209,11 @@ namespace ZalreZa.OData.Company.Controllers
             { 
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
                    
             // authorize viewing personnelpatternheader and related
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableHwpatd").Result.Succeeded;
