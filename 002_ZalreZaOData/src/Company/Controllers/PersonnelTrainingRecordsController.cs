@@ -123,6 +123,11 @@ namespace ZalreZa.OData.Company.Controllers
             { 
                 return StatusCode(404);
             }
+            // The context is handed back once the response has completed.
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
                    
             // authorize viewing personneltrainingrecord
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableHtrtrn").Result.Succeeded;
