@@ -102,6 +102,10 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             success = this._authzService.AuthorizeAsync(this.User, "HasTableHtrain").Result.Succeeded;
             if (!success)
             {
@@ -142,6 +146,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return this.StatusCode(404);
             }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // Linked training records need the training-record table policy in addition to the
             // class-level "HasTableHtrain" policy.
