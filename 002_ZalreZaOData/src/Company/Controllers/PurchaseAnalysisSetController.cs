@@ -132,14 +132,20 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
 
-            // This action registers no completion callback, so the context is not returned to the
-            // pool here.
+            // The pooled context is handed back only through the callback below, which covers
+            // every later return.
             CompanyContext _context = ZenraLin.GetCompanyContext(__systemid, __companyid);
 
             if (_context == null) // This should not happen in practice.
             {
                 return StatusCode(404);
             }
+
+            // Defer context removal until response is sent to client.
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
 
             auth = _authzService.AuthorizeAsync(User, "HasTablePanal").Result.Succeeded;
 
