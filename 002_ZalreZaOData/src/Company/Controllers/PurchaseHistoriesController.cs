@@ -90,12 +90,16 @@ namespace ZalreZa.OData.Company.Controllers
             }
 
 
-            // No completion hook is registered here, so this context is not returned to the pool.
+            // The context is returned to the pool after the response completes.
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return StatusCode(404);
             }
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             authorised = _authzService.AuthorizeAsync(User, "HasTableHpanal").Result.Succeeded;
             if (!authorised)
