@@ -105,6 +105,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                return this.StatusCode(StatusCodes.Status404NotFound);
             }
+            //// Set up a callback for the expiry of the context
+            Response.OnCompleted(async () => 
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             isAuthorized = _authzService.AuthorizeAsync(this.User, "HasTablePlook").Result.Succeeded;
             if (!isAuthorized)
@@ -141,6 +146,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                return this.StatusCode(StatusCodes.Status404NotFound);
             }
+            //// Set up a callback for the expiry of the context
+            Response.OnCompleted(async () => 
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // Reading the linked rows needs the permission for their own table, HasTablePname, on
             // top of the HasTablePlook policy on the class.
@@ -173,6 +183,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                return this.StatusCode(StatusCodes.Status404NotFound);
             }
+            //// Set up a callback for the expiry of the context
+            Response.OnCompleted(async () => 
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // Reading the headers needs the HasTablePhead permission, not the lookup table's own
             // policy.
