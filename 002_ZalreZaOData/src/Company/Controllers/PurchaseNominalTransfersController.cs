@@ -85,13 +85,14 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(401);
             }
-            // Unlike the collection action, nothing here registers ReturnCompanyContext for this
-            // context.
+            // As in the collection action, the context goes back to the pool once the response
+            // finishes.
             var _context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (_context is null)
             {
                 return StatusCode(404);
             }
+            this.Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(_context); });
             // Specific database access 
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTablePnoml").Result.Succeeded;
             if (!isAuthorized)
