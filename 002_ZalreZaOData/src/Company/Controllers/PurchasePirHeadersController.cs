@@ -89,7 +89,9 @@ namespace ZalreZa.OData.Company.Controllers
 			{
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
-
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
 				result = _authzService.AuthorizeAsync(User, "HasTablePhead").Result.Succeeded;
 			if (!result)
 			{
@@ -130,8 +132,11 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
-				// The table check happens after a context is obtained. Unlike the collection Get,
-				// no completion callback returns this context to the pool.
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
+				// The table check happens after a context is obtained. As in the collection Get,
+				// a completion callback returns this context to the pool.
 				result = _authzService.AuthorizeAsync(User, "HasTablePline").Result.Succeeded;
 			if (!result)
 			{
@@ -160,6 +165,9 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
 				// The match-table policy is checked in addition to the header policy, so both are
 				// needed to read match records.
 				result = _authzService.AuthorizeAsync(User, "HasTablePmatch").Result.Succeeded;
