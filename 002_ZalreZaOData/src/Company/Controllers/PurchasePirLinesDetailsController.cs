@@ -105,6 +105,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                return this.StatusCode(StatusCodes.Status404NotFound);
             }
+            //// Set up a callback for the expiry of the context
+            Response.OnCompleted(async () => 
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             isAuthorized = _authzService.AuthorizeAsync(this.User, "HasTablePline").Result.Succeeded;
             if (!isAuthorized)
