@@ -106,6 +106,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                return this.StatusCode(StatusCodes.Status404NotFound);
             }
+            //// Set up a callback for the expiry of the context
+            Response.OnCompleted(async () => 
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             isAuthorized = _authzService.AuthorizeAsync(this.User, "HasTablePmatch").Result.Succeeded;
             if (!isAuthorized)
