@@ -82,6 +82,9 @@ namespace ZalreZa.OData.Company.Controllers {
 			if (__context == null) {
 				return StatusCode(404);
 			}
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
 			__authorized = _authzService.AuthorizeAsync(User, "HasTablePreasn").Result.Succeeded;
 			if (!__authorized) {
 				return StatusCode(401);
@@ -115,6 +118,9 @@ namespace ZalreZa.OData.Company.Controllers {
 			if (__context == null) {
 				return StatusCode(404);
 			}
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
 			__authorized = _authzService.AuthorizeAsync(User, "HasTablePtran").Result.Succeeded;
 			if (!__authorized) {
 				return StatusCode(401);
