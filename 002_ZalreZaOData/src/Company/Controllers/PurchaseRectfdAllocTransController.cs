@@ -90,7 +90,9 @@ namespace ZalreZa.OData.Company.Controllers
 			{
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
-
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
 				result = _authzService.AuthorizeAsync(User, "HasTablePdealloct").Result.Succeeded;
 			if (!result)
 			{
