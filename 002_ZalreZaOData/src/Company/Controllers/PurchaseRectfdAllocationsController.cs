@@ -96,7 +96,9 @@ namespace ZalreZa.OData.Company.Controllers
 			{
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
-
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
 				result = _authzService.AuthorizeAsync(User, "HasTablePdealloch").Result.Succeeded;
 			if (!result)
 			{
@@ -132,7 +134,9 @@ namespace ZalreZa.OData.Company.Controllers
 			{
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
-
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
 				result = _authzService.AuthorizeAsync(User, "HasTablePdealloct").Result.Succeeded;
 			if (!result)
 			{
