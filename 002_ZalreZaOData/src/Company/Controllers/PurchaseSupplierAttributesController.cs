@@ -133,14 +133,19 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
 
-            // No completion callback is registered in this action, so this context is not handed
-            // back here.
+            // The pooled context is handed back by the callback below on every later path.
             CompanyContext _context = ZenraLin.GetCompanyContext(__systemid, __companyid);
 
             if (_context == null) // This should not happen in practice.
             {
                 return StatusCode(404);
             }
+
+            // Defer context removal until response is sent to client.
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
 
             auth = _authzService.AuthorizeAsync(User, "HasTablePcontattr").Result.Succeeded;
 
