@@ -83,12 +83,13 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(401);
             }
-            // This context is not handed back with ReturnCompanyContext in this action.
+            // This context is handed back with ReturnCompanyContext once the response completes.
             var _context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (_context is null)
             {
                 return StatusCode(404);
             }
+            this.Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(_context); });
             // Specific database access 
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTablePprfls").Result.Succeeded;
             if (!isAuthorized)
@@ -127,6 +128,7 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+            this.Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(_context); });
             // Specific database access 
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTablePname").Result.Succeeded;
             if (!isAuthorized)
