@@ -123,6 +123,7 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
+			Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
 			// Checking user has access to the table
 			isUserAuthorized = _authzService.AuthorizeAsync(User, "HasTablePpurch").Result.Succeeded;
 			if (!isUserAuthorized)
@@ -171,6 +172,7 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
+			Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
 			// Checking user has access to the table
 			isUserAuthorized = _authzService.AuthorizeAsync(User, "HasTableHpanal").Result.Succeeded;
 			if (!isUserAuthorized)
@@ -209,6 +211,7 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
+			Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
 			// Checking user has access to the table
 			isUserAuthorized = _authzService.AuthorizeAsync(User, "HasTablePline").Result.Succeeded;
 			if (!isUserAuthorized)
@@ -244,6 +247,7 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
+			Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
 			// Checking user has access to the table
 			isUserAuthorized = _authzService.AuthorizeAsync(User, "HasTablePname").Result.Succeeded;
 			if (!isUserAuthorized)
@@ -279,6 +283,7 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
+			Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
 			// Checking user has access to the table
 			isUserAuthorized = _authzService.AuthorizeAsync(User, "HasTableCname").Result.Succeeded;
 			if (!isUserAuthorized)
@@ -313,6 +318,7 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
+			Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
 			// Checking user has access to the table
 			isUserAuthorized = _authzService.AuthorizeAsync(User, "HasTableJbline").Result.Succeeded;
 			if (!isUserAuthorized)
@@ -348,6 +354,7 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
+			Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
 			// Checking user has access to the table
 			isUserAuthorized = _authzService.AuthorizeAsync(User, "HasTableJccode").Result.Succeeded;
 			if (!isUserAuthorized)
@@ -383,6 +390,7 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
+			Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
 			// Checking user has access to the table
 			isUserAuthorized = _authzService.AuthorizeAsync(User, "HasTableJwipr").Result.Succeeded;
 			if (!isUserAuthorized)
