@@ -77,6 +77,9 @@ namespace ZalreZa.OData.Company.Controllers {
 			if (__context == null) {
 				return StatusCode(404);
 			}
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
 			__authorized = _authzService.AuthorizeAsync(User, "HasTablePtran").Result.Succeeded;
 			if (!__authorized) {
 				return StatusCode(401);
@@ -110,6 +113,9 @@ namespace ZalreZa.OData.Company.Controllers {
 			if (__context == null) {
 				return StatusCode(404);
 			}
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
 			__authorized = _authzService.AuthorizeAsync(User, "HasTablePalloc").Result.Succeeded;
 			if (!__authorized) {
 				return StatusCode(401);
@@ -139,6 +145,9 @@ namespace ZalreZa.OData.Company.Controllers {
 			if (__context == null) {
 				return StatusCode(404);
 			}
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
 			__authorized = _authzService.AuthorizeAsync(User, "HasTablePdealloct").Result.Succeeded;
 			if (!__authorized) {
 				return StatusCode(401);
