@@ -129,6 +129,13 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+            
+                ZenraLin.ReturnCompanyContext(__context);
+            
+            });
+
             success = _authzService.AuthorizeAsync(User, "HasTableAentry").Result.Succeeded;
 
             if (!success)
@@ -175,6 +182,13 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+            
+                ZenraLin.ReturnCompanyContext(__context);
+            
+            });
+
             // Transaction lines are checked against the HasTableAtran policy rather than the
             // entry's own table policy. The includeDeleted parameter is not read by this action.
             success = _authzService.AuthorizeAsync(User, "HasTableAtran").Result.Succeeded;
@@ -215,6 +229,13 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+            
+                ZenraLin.ReturnCompanyContext(__context);
+            
+            });
+
             // Sales allocation lines require the HasTableSdealloct policy.
             success = _authzService.AuthorizeAsync(User, "HasTableSdealloct").Result.Succeeded;
 
@@ -251,6 +272,13 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+            
+                ZenraLin.ReturnCompanyContext(__context);
+            
+            });
 
             // Purchase allocation lines require the HasTablePdealloct policy.
             success = _authzService.AuthorizeAsync(User, "HasTablePdealloct").Result.Succeeded;

@@ -131,6 +131,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             IsAuthorized = _authzService.AuthorizeAsync(User, "HasTableJcline").Result.Succeeded;
             if (!IsAuthorized)
             {
@@ -174,6 +179,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             IsAuthorized = _authzService.AuthorizeAsync(User, "HasTableJwipr").Result.Succeeded;
             if (!IsAuthorized)
             {
@@ -207,6 +217,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             IsAuthorized = _authzService.AuthorizeAsync(User, "HasTableDoline").Result.Succeeded;
             if (!IsAuthorized)
             {
@@ -237,6 +252,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             IsAuthorized = _authzService.AuthorizeAsync(User, "HasTablePline").Result.Succeeded;
             if (!IsAuthorized)
@@ -269,6 +289,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             IsAuthorized = _authzService.AuthorizeAsync(User, "HasTableDmline").Result.Succeeded;
             if (!IsAuthorized)
             {
@@ -299,6 +324,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             IsAuthorized = _authzService.AuthorizeAsync(User, "HasTableJbline").Result.Succeeded;
             if (!IsAuthorized)
@@ -331,6 +361,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             IsAuthorized = _authzService.AuthorizeAsync(User, "HasTableItran").Result.Succeeded;
             if (!IsAuthorized)
             {
@@ -362,6 +397,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             IsAuthorized = _authzService.AuthorizeAsync(User, "HasTableItran").Result.Succeeded;
             if (!IsAuthorized)

@@ -83,6 +83,11 @@ public class NominalFactorsController : ODataController
             return StatusCode(404);
         }
 
+        Response.OnCompleted(async () =>
+        {
+            ZenraLin.ReturnCompanyContext(__context);
+        });
+
         bool Failed = _authzService.AuthorizeAsync(User, "HasTableNfact").Result.Failure != null;
         if (Failed)
         {
@@ -109,6 +114,11 @@ public class NominalFactorsController : ODataController
             return StatusCode(404);
         }
 
+        Response.OnCompleted(async () =>
+        {
+            ZenraLin.ReturnCompanyContext(__context);
+        });
+
         // Budgets are guarded by their own table policy, "HasTableNbudg", rather than the factor
         // table's policy.
         bool Failed = _authzService.AuthorizeAsync(User, "HasTableNbudg").Result.Failure != null;
@@ -120,7 +130,7 @@ public class NominalFactorsController : ODataController
 		// The budgets are loaded through the Include and come from the first factor whose code
 		// text equals the key. The includeDeleted value plays no part here, so the default filters
 		// stay applied.
-		return Ok(((IEnumerable<NominalFactor>)__context.NominalFactors.Include("NominalBudgets")).FirstOrDefault(x => x.StockProfileCode.ToString() == key).NominalBudgets);
+		return Ok(((IEnumerable<NominalFactor>)__context.NominalFactors.Include("NominalBudgets")).FirstOrDefault(x => x.StockProfileCode.ToString() == key)?.NominalBudgets);
     }
 
 }

@@ -82,6 +82,11 @@ public class NominalPreJrlHeadersController : ODataController
             return StatusCode(404);
         }
 
+        Response.OnCompleted(async () =>
+        {
+            ZenraLin.ReturnCompanyContext(__context);
+        });
+
         bool Failed = _authzService.AuthorizeAsync(User, "HasTableNhead").Result.Failure != null;
         if (Failed)
         {
@@ -110,6 +115,11 @@ public class NominalPreJrlHeadersController : ODataController
             return StatusCode(404);
         }
 
+        Response.OnCompleted(async () =>
+        {
+            ZenraLin.ReturnCompanyContext(__context);
+        });
+
         // Journal lines are checked against the detail table policy "HasTableNdetl", in addition
         // to the header policy on the class.
         bool Failed = _authzService.AuthorizeAsync(User, "HasTableNdetl").Result.Failure != null;
@@ -120,6 +130,6 @@ public class NominalPreJrlHeadersController : ODataController
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 		// The lines come from the first header whose ReferenceCode text equals the key. The
 		// includeDeleted value is not consulted, so default filters apply.
-		return Ok(((IEnumerable<NominalPreJrlHeader>)__context.NominalPreJrlHeaders.Include("NominalPreJournals")).FirstOrDefault(x => x.ReferenceCode.ToString() == key).NominalPreJournals);
+		return Ok(((IEnumerable<NominalPreJrlHeader>)__context.NominalPreJrlHeaders.Include("NominalPreJournals")).FirstOrDefault(x => x.ReferenceCode.ToString() == key)?.NominalPreJournals);
     }
 }

@@ -142,6 +142,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 	    
             // The policy is the same table policy as the collection Get, so one permission covers
             // both list and single reads.
@@ -191,6 +195,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Each related collection has its own table policy. A caller may read the account but
             // still be refused its related records.
@@ -207,7 +215,7 @@ namespace ZalreZa.OData.Company.Controllers
             // collection included, picks the first whose code text equals the key, and returns
             // that account's collection. The include name is a string, so it must match the
             // navigation property name on PurchaseAccount exactly.
-            return Ok(__context.PurchaseAccounts.Include("PurchaseHistories").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).PurchaseHistories);
+            return Ok(__context.PurchaseAccounts.Include("PurchaseHistories").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.PurchaseHistories);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -228,6 +236,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Allocations are guarded by their own table policy, separate from the account table
             // policy.
@@ -242,7 +254,7 @@ namespace ZalreZa.OData.Company.Controllers
             
             // Include pulls the allocations for every account loaded, not only the one whose key
             // matches.
-            return Ok(__context.PurchaseAccounts.Include("PurchaseAllocations").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).PurchaseAllocations);
+            return Ok(__context.PurchaseAccounts.Include("PurchaseAllocations").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.PurchaseAllocations);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -263,6 +275,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // The analysis set has its own table policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTablePanal").Result.Succeeded;
@@ -274,7 +290,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("PurchaseAnalysisSet").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).PurchaseAnalysisSet);
+            return Ok(__context.PurchaseAccounts.Include("PurchaseAnalysisSet").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.PurchaseAnalysisSet);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -295,6 +311,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // RectfdAllocations is guarded by a table policy distinct from the one used for
             // PurchaseAllocations.
@@ -307,7 +327,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("RectfdAllocations").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).RectfdAllocations);
+            return Ok(__context.PurchaseAccounts.Include("RectfdAllocations").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.RectfdAllocations);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -328,6 +348,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Creditors history is checked against its own table policy, not the one used by
             // GetPurchaseHistories.
@@ -340,7 +364,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("PurchaseCreditorsHistories").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).PurchaseCreditorsHistories);
+            return Ok(__context.PurchaseAccounts.Include("PurchaseCreditorsHistories").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.PurchaseCreditorsHistories);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -361,6 +385,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Transactions are guarded by their own table policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTablePtran").Result.Succeeded;
@@ -372,7 +400,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("PurchaseTransactions").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).PurchaseTransactions);
+            return Ok(__context.PurchaseAccounts.Include("PurchaseTransactions").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.PurchaseTransactions);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -393,6 +421,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Supplier notes and supplier contacts each have a separate policy, even though both
             // hang off the same supplier account.
@@ -405,7 +437,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("SupplierNotes").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).SupplierNotes);
+            return Ok(__context.PurchaseAccounts.Include("SupplierNotes").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.SupplierNotes);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -426,6 +458,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Contacts are readable only with their own table permission.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableZcontacts").Result.Succeeded;
@@ -437,7 +473,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("SupplierContacts").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).SupplierContacts);
+            return Ok(__context.PurchaseAccounts.Include("SupplierContacts").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.SupplierContacts);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -458,6 +494,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // VAT data collections have their own table policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableZvtran").Result.Succeeded;
@@ -469,7 +509,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("PurchaseAccountsVatDataCollections").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).PurchaseAccountsVatDataCollections);
+            return Ok(__context.PurchaseAccounts.Include("PurchaseAccountsVatDataCollections").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.PurchaseAccountsVatDataCollections);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -490,6 +530,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // RTV headers and RTV lines each need their own permission, so a caller can be allowed
             // headers but refused lines.
@@ -502,7 +546,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("StockRTVHeaders").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).StockRTVHeaders);
+            return Ok(__context.PurchaseAccounts.Include("StockRTVHeaders").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.StockRTVHeaders);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -523,6 +567,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Lines are checked against a policy distinct from the one used for headers.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCrline").Result.Succeeded;
@@ -534,7 +582,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("StockRTVLines").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).StockRTVLines);
+            return Ok(__context.PurchaseAccounts.Include("StockRTVLines").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.StockRTVLines);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -555,6 +603,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Model order headers and model order lines are guarded separately.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableDmhead").Result.Succeeded;
@@ -566,7 +618,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("POPModelOrderHeaders").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).POPModelOrderHeaders);
+            return Ok(__context.PurchaseAccounts.Include("POPModelOrderHeaders").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.POPModelOrderHeaders);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -587,6 +639,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Model order lines use their own policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableDmline").Result.Succeeded;
@@ -598,7 +654,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("POPModelOrderLines").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).POPModelOrderLines);
+            return Ok(__context.PurchaseAccounts.Include("POPModelOrderLines").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.POPModelOrderLines);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -619,6 +675,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Requisition lines have their own table policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableDrline").Result.Succeeded;
@@ -630,7 +690,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("POPRequisitionLines").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).POPRequisitionLines);
+            return Ok(__context.PurchaseAccounts.Include("POPRequisitionLines").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.POPRequisitionLines);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -651,6 +711,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Supplier products have their own table policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableDsprod").Result.Succeeded;
@@ -662,7 +726,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("POPSupplierProducts").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).POPSupplierProducts);
+            return Ok(__context.PurchaseAccounts.Include("POPSupplierProducts").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.POPSupplierProducts);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -683,6 +747,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Fixed assets linked to the supplier need the fixed-asset table policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableFasset").Result.Succeeded;
@@ -694,7 +762,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("FixedAssetsAssets").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).FixedAssetsAssets);
+            return Ok(__context.PurchaseAccounts.Include("FixedAssetsAssets").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.FixedAssetsAssets);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -715,6 +783,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Costing work-in-progress items need their own table policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableJwipr").Result.Succeeded;
@@ -726,7 +798,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("CostingWorkInProgressItems").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).CostingWorkInProgressItems);
+            return Ok(__context.PurchaseAccounts.Include("CostingWorkInProgressItems").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.CostingWorkInProgressItems);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -747,6 +819,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // GRN lines need their own table policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCgline").Result.Succeeded;
@@ -758,7 +834,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("StockGRNLines").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).StockGRNLines);
+            return Ok(__context.PurchaseAccounts.Include("StockGRNLines").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.StockGRNLines);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -779,6 +855,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Stock per warehouse needs its own table policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCstwh").Result.Succeeded;
@@ -790,7 +870,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("StockPerWarehouses").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).StockPerWarehouses);
+            return Ok(__context.PurchaseAccounts.Include("StockPerWarehouses").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.StockPerWarehouses);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -811,6 +891,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // Order lines are guarded by this policy. GetPOPOrderLinesOriginalSupplier below uses
             // the same one.
@@ -823,7 +907,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("POPOrderLines").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).POPOrderLines);
+            return Ok(__context.PurchaseAccounts.Include("POPOrderLines").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.POPOrderLines);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -844,6 +928,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // This shares the order-lines policy because it reads the same kind of record through
             // a different relationship to the supplier.
@@ -858,7 +946,7 @@ namespace ZalreZa.OData.Company.Controllers
             
             // The rows come from the navigation that links order lines by their original supplier,
             // which can differ from the POPOrderLines set.
-            return Ok(__context.PurchaseAccounts.Include("POPOrderLinesOriginalSupplier").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).POPOrderLinesOriginalSupplier);
+            return Ok(__context.PurchaseAccounts.Include("POPOrderLinesOriginalSupplier").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.POPOrderLinesOriginalSupplier);
         }
 
         [CustomEnableQuery(PageSize=10000)]
@@ -879,6 +967,10 @@ namespace ZalreZa.OData.Company.Controllers
             if(__context == null) {
 		        return StatusCode(404);
 	        }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 					
             // PIR headers have their own table policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTablePhead").Result.Succeeded;
@@ -890,7 +982,7 @@ namespace ZalreZa.OData.Company.Controllers
 
 	        Response.Headers.Append("CustomPageSize", CustomPageSize.ToString()); 
             
-            return Ok(__context.PurchaseAccounts.Include("PurchasePirHeaders").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key).PurchasePirHeaders);
+            return Ok(__context.PurchaseAccounts.Include("PurchasePirHeaders").AsEnumerable().FirstOrDefault(x => x.PurchaseAccountCode.ToString() == key)?.PurchasePirHeaders);
         }
     }
 }

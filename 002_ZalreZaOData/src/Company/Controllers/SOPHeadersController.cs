@@ -89,7 +89,7 @@ namespace ZalreZa.OData.Company.Controllers
         }
 
         /// <summary>
-        /// Single-entity lookup; unlike the collection Get it registers no release of the context.
+        /// Single-entity lookup; like the collection Get it registers a release of the context.
         /// </summary>
         [CustomEnableQuery(PageSize = 10000)]
         public IActionResult Get(string __systemid, string __companyid, string key, string includeDeleted = "")
@@ -110,6 +110,11 @@ namespace ZalreZa.OData.Company.Controllers
 
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             authorized = _authzService.AuthorizeAsync(User, "HasTableIhead").Result.Succeeded;
             if (!authorized)
@@ -154,6 +159,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             authorized = _authzService.AuthorizeAsync(User, "HasTableCtrack").Result.Succeeded;
             if (!authorized)
             {
@@ -193,6 +203,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             authorized = _authzService.AuthorizeAsync(User, "HasTableIalloc").Result.Succeeded;
             if (!authorized)
             {
@@ -230,6 +245,11 @@ namespace ZalreZa.OData.Company.Controllers
 
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             authorized = _authzService.AuthorizeAsync(User, "HasTableItran").Result.Succeeded;
             if (!authorized)

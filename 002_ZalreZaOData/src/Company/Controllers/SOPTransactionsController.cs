@@ -80,7 +80,7 @@ namespace ZalreZa.OData.Company.Controllers
         }
 
         /// <summary>
-        /// No release callback is registered for the context in this action.
+        /// A release callback is registered for the context in this action.
         /// </summary>
         [CustomEnableQuery(PageSize = 10000)]
         public IActionResult Get(string __systemid, string __companyid, string key, string includeDeleted = "")
@@ -101,6 +101,11 @@ namespace ZalreZa.OData.Company.Controllers
 
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             authorized = _authzService.AuthorizeAsync(User, "HasTableItran").Result.Succeeded;
             if (!authorized)

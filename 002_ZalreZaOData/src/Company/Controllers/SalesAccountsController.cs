@@ -115,6 +115,8 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableSname").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
@@ -149,6 +151,8 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             // Each navigation action checks the policy for the table behind its related
             // collection, not the sales account table. The class-level policy is still required as
             // well.
@@ -159,7 +163,7 @@ namespace ZalreZa.OData.Company.Controllers
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
         // Include by string name loads the related collection along with each account, so the
         // navigation property is filled when it is read after the match in memory.
-        return base.Ok(__context.SalesAccounts.Include("SalesHistories").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).SalesHistories);
+        return base.Ok(__context.SalesAccounts.Include("SalesHistories").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesHistories);
 
         }
 
@@ -180,12 +184,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableSalloc").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesAllocations").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).SalesAllocations);
+        return base.Ok(__context.SalesAccounts.Include("SalesAllocations").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesAllocations);
 
         }
 
@@ -206,12 +212,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableSanal").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesAnalysisSet").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).SalesAnalysisSet);
+        return base.Ok(__context.SalesAccounts.Include("SalesAnalysisSet").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesAnalysisSet);
 
         }
 
@@ -232,12 +240,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableSdealloch").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("RectSalesfdAllocations").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).RectSalesfdAllocations);
+        return base.Ok(__context.SalesAccounts.Include("RectSalesfdAllocations").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.RectSalesfdAllocations);
 
         }
 
@@ -258,12 +268,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableShist").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesDebtorsHistories").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).SalesDebtorsHistories);
+        return base.Ok(__context.SalesAccounts.Include("SalesDebtorsHistories").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesDebtorsHistories);
 
         }
 
@@ -284,12 +296,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableSladlett").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesCorrespContents").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).SalesCorrespContents);
+        return base.Ok(__context.SalesAccounts.Include("SalesCorrespContents").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesCorrespContents);
 
         }
 
@@ -310,12 +324,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableSlcmacts").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesCMDiaryActions").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).SalesCMDiaryActions);
+        return base.Ok(__context.SalesAccounts.Include("SalesCMDiaryActions").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesCMDiaryActions);
 
         }
 
@@ -336,12 +352,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableStran").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesTransactions").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).SalesTransactions);
+        return base.Ok(__context.SalesAccounts.Include("SalesTransactions").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesTransactions);
 
         }
 
@@ -362,12 +380,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableZpubhist").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("CustomerCorrespondenceHistories").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).CustomerCorrespondenceHistories);
+        return base.Ok(__context.SalesAccounts.Include("CustomerCorrespondenceHistories").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.CustomerCorrespondenceHistories);
 
         }
 
@@ -388,12 +408,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableZnotes").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("CustomerNotes").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).CustomerNotes);
+        return base.Ok(__context.SalesAccounts.Include("CustomerNotes").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.CustomerNotes);
 
         }
 
@@ -414,12 +436,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableZcontacts").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("CustomerContacts").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).CustomerContacts);
+        return base.Ok(__context.SalesAccounts.Include("CustomerContacts").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.CustomerContacts);
 
         }
 
@@ -440,12 +464,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableZvtran").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesVatDataCollections").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).SalesVatDataCollections);
+        return base.Ok(__context.SalesAccounts.Include("SalesVatDataCollections").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesVatDataCollections);
 
         }
 
@@ -466,12 +492,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableIalloc").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SOPAllocations").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).SOPAllocations);
+        return base.Ok(__context.SalesAccounts.Include("SOPAllocations").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SOPAllocations);
 
         }
 
@@ -492,12 +520,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableJchead").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("CostingJobHeaders").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).CostingJobHeaders);
+        return base.Ok(__context.SalesAccounts.Include("CostingJobHeaders").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.CostingJobHeaders);
 
         }
 
@@ -518,12 +548,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableJcntr").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("CostingContracts").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).CostingContracts);
+        return base.Ok(__context.SalesAccounts.Include("CostingContracts").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.CostingContracts);
 
         }
 
@@ -544,12 +576,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableJehead").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("CostingEstimateHeaders").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).CostingEstimateHeaders);
+        return base.Ok(__context.SalesAccounts.Include("CostingEstimateHeaders").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.CostingEstimateHeaders);
 
         }
 
@@ -570,12 +604,14 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(404); 
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             auth = _authzService.AuthorizeAsync(User, "HasTableIhead").Result.Succeeded;
             if (!auth) {
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SOPHeaders").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key).SOPHeaders);
+        return base.Ok(__context.SalesAccounts.Include("SOPHeaders").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SOPHeaders);
 
         }
 

@@ -108,6 +108,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
 				return StatusCode(404);  /* 404 not found */
 			}
+
+			Response.OnCompleted( async () =>
+			{
+			ZenraLin.ReturnCompanyContext(__context);
+			});
             
             authorized = _authzService.AuthorizeAsync(User, "HasTableSsale").Result.Succeeded;
             if (!authorized)
@@ -147,6 +152,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
 				return StatusCode(404);  /* 404 not found */
 			}
+
+			Response.OnCompleted( async () =>
+			{
+			ZenraLin.ReturnCompanyContext(__context);
+			});
             
             // Linked collections each need their own table policy on top of the class-level one.
             // This one requires "HasTableHsanal".
@@ -181,6 +191,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
 				return StatusCode(404);  /* 404 not found */
 			}
+
+			Response.OnCompleted( async () =>
+			{
+			ZenraLin.ReturnCompanyContext(__context);
+			});
             
             // Analysis rows are guarded by "HasTableSanal", not the sales-history policy above.
             authorized = _authzService.AuthorizeAsync(User, "HasTableSanal").Result.Succeeded;
@@ -213,6 +228,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
 				return StatusCode(404);  /* 404 not found */
 			}
+
+			Response.OnCompleted( async () =>
+			{
+			ZenraLin.ReturnCompanyContext(__context);
+			});
             
             // Stock items are guarded by "HasTableCname".
             authorized = _authzService.AuthorizeAsync(User, "HasTableCname").Result.Succeeded;
@@ -245,6 +265,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
 				return StatusCode(404);  /* 404 not found */
 			}
+
+			Response.OnCompleted( async () =>
+			{
+			ZenraLin.ReturnCompanyContext(__context);
+			});
             
             // Sales order allocations are guarded by "HasTableIalloc".
             authorized = _authzService.AuthorizeAsync(User, "HasTableIalloc").Result.Succeeded;
@@ -277,6 +302,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
 				return StatusCode(404);  /* 404 not found */
 			}
+
+			Response.OnCompleted( async () =>
+			{
+			ZenraLin.ReturnCompanyContext(__context);
+			});
             
             // Sales order transactions are guarded by "HasTableItran".
             authorized = _authzService.AuthorizeAsync(User, "HasTableItran").Result.Succeeded;
@@ -309,6 +339,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
 				return StatusCode(404);  /* 404 not found */
 			}
+
+			Response.OnCompleted( async () =>
+			{
+			ZenraLin.ReturnCompanyContext(__context);
+			});
             
             // Costing batch details are guarded by "HasTableJbline".
             authorized = _authzService.AuthorizeAsync(User, "HasTableJbline").Result.Succeeded;
@@ -341,6 +376,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
 				return StatusCode(404);  /* 404 not found */
 			}
+
+			Response.OnCompleted( async () =>
+			{
+			ZenraLin.ReturnCompanyContext(__context);
+			});
             
             // Costing cost codes are guarded by "HasTableJccode".
             authorized = _authzService.AuthorizeAsync(User, "HasTableJccode").Result.Succeeded;
@@ -373,6 +413,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
 				return StatusCode(404);  /* 404 not found */
 			}
+
+			Response.OnCompleted( async () =>
+			{
+			ZenraLin.ReturnCompanyContext(__context);
+			});
             
             // Work-in-progress items are guarded by "HasTableJwipr".
             authorized = _authzService.AuthorizeAsync(User, "HasTableJwipr").Result.Succeeded;

@@ -124,13 +124,15 @@ namespace ZalreZa.OData.Company.Controllers
             // *** Get the company context - if none is available return a not found result (404)
             // ***
             __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
-            // This action never registers the context for return to the pool, unlike the
-            // collection action.
             if ( __context == null)
             {
                 // Not found
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () => {
+            	ZenraLin.ReturnCompanyContext(__context);
+            });
             
             // ***
             // *** Check for access by policy for the controller methods - if this fails return an unauthorized result (401)

@@ -117,6 +117,13 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            this.Response.OnCompleted(async () =>
+            {
+            
+                ZenraLin.ReturnCompanyContext(__context);
+            
+            });
+
             isAuthorised = _authzService.AuthorizeAsync(this.User, "HasTableScontattr").Result.Succeeded;
             if (!isAuthorised)
             {

@@ -96,6 +96,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             viable = _authzService.AuthorizeAsync(User, "HasTableSwxsgrp").Result.Succeeded;
             if (!viable)
             {

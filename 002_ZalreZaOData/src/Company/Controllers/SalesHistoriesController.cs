@@ -106,6 +106,10 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             success = this._authzService.AuthorizeAsync(this.User, "HasTableHsanal").Result.Succeeded;
             if (!success)
             {

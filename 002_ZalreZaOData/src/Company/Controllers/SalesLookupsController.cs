@@ -112,6 +112,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             authz = _authzService.AuthorizeAsync(User, "HasTableSlook").Result.Succeeded;
             if (!authz)
             {
@@ -155,6 +160,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // The navigation actions return customer account rows, so they check the
             // "HasTableSname" policy instead of "HasTableSlook".
             authz = _authzService.AuthorizeAsync(User, "HasTableSname").Result.Succeeded;
@@ -166,7 +176,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             // Include loads the related customers with the lookup so the navigation collection is
             // filled when it is read after the in-memory key match.
-            return Ok(__context.SalesLookups.Include("CreditManagementCustomers").AsEnumerable().FirstOrDefault(x => x.RecordId.ToString() == key).CreditManagementCustomers);
+            return Ok(__context.SalesLookups.Include("CreditManagementCustomers").AsEnumerable().FirstOrDefault(x => x.RecordId.ToString() == key)?.CreditManagementCustomers);
         }
         
         [CustomEnableQuery(PageSize = 10000)]
@@ -188,6 +198,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             authz = _authzService.AuthorizeAsync(User, "HasTableSname").Result.Succeeded;
             if (!authz)
             {
@@ -195,7 +210,7 @@ namespace ZalreZa.OData.Company.Controllers
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-            return Ok(__context.SalesLookups.Include("RegionCustomerAccounts").AsEnumerable().FirstOrDefault(x => x.RecordId.ToString() == key).RegionCustomerAccounts);
+            return Ok(__context.SalesLookups.Include("RegionCustomerAccounts").AsEnumerable().FirstOrDefault(x => x.RecordId.ToString() == key)?.RegionCustomerAccounts);
         }
         
         [CustomEnableQuery(PageSize = 10000)]
@@ -217,6 +232,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             authz = _authzService.AuthorizeAsync(User, "HasTableSname").Result.Succeeded;
             if (!authz)
             {
@@ -224,7 +244,7 @@ namespace ZalreZa.OData.Company.Controllers
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-            return Ok(__context.SalesLookups.Include("TerritoryCustomerAccounts").AsEnumerable().FirstOrDefault(x => x.RecordId.ToString() == key).TerritoryCustomerAccounts);
+            return Ok(__context.SalesLookups.Include("TerritoryCustomerAccounts").AsEnumerable().FirstOrDefault(x => x.RecordId.ToString() == key)?.TerritoryCustomerAccounts);
         }
         
         [CustomEnableQuery(PageSize = 10000)]
@@ -246,6 +266,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             authz = _authzService.AuthorizeAsync(User, "HasTableSname").Result.Succeeded;
             if (!authz)
             {
@@ -253,7 +278,7 @@ namespace ZalreZa.OData.Company.Controllers
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 
-            return Ok(__context.SalesLookups.Include("TypeCustomerAccounts").AsEnumerable().FirstOrDefault(x => x.RecordId.ToString() == key).TypeCustomerAccounts);
+            return Ok(__context.SalesLookups.Include("TypeCustomerAccounts").AsEnumerable().FirstOrDefault(x => x.RecordId.ToString() == key)?.TypeCustomerAccounts);
         }
     }
 }

@@ -93,6 +93,11 @@ namespace ZalreZa.OData.Company.Controllers
             if (!AuthZ) { return StatusCode(401); };
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); };
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             AuthZ = _authzService.AuthorizeAsync(this.User, "HasTableSnoml").Result.Succeeded;
             if (!AuthZ) { return StatusCode(401); };
             this.Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
@@ -149,6 +154,11 @@ namespace ZalreZa.OData.Company.Controllers
             if (!AuthZ) { return StatusCode(401); };
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); };
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             AuthZ = _authzService.AuthorizeAsync(this.User, "HasTableSprfls").Result.Succeeded;
             if (!AuthZ) { return StatusCode(401); };
             this.Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
@@ -169,6 +179,11 @@ namespace ZalreZa.OData.Company.Controllers
             if (!AuthZ) { return StatusCode(401); };
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); };
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Reading a profile's accounts needs the accounts table permission as well as the
             // profiles table permission that the class attribute requires.
             AuthZ = _authzService.AuthorizeAsync(this.User, "HasTableSname").Result.Succeeded;
@@ -176,7 +191,7 @@ namespace ZalreZa.OData.Company.Controllers
             this.Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // Include loads the related accounts in the same query so that the navigation property
             // is filled. includeDeleted is not applied on this path.
-            return Ok(__context.SalesCustomerProfiles.Include("ProfileCustomerAccounts").AsEnumerable().FirstOrDefault(x => x.RecordId.ToString() == key).ProfileCustomerAccounts);
+            return Ok(__context.SalesCustomerProfiles.Include("ProfileCustomerAccounts").AsEnumerable().FirstOrDefault(x => x.RecordId.ToString() == key)?.ProfileCustomerAccounts);
         }
     }
 
@@ -222,6 +237,11 @@ namespace ZalreZa.OData.Company.Controllers
             if (!AuthZ) { return StatusCode(401); };
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); };
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             AuthZ = _authzService.AuthorizeAsync(this.User, "HasTableSreasn").Result.Succeeded;
             if (!AuthZ) { return StatusCode(401); };
             this.Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
@@ -243,6 +263,11 @@ namespace ZalreZa.OData.Company.Controllers
             if (!AuthZ) { return StatusCode(401); };
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); };
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Listing transactions under a reason needs the transactions table permission in
             // addition to the reasons one.
             AuthZ = _authzService.AuthorizeAsync(this.User, "HasTableStran").Result.Succeeded;
@@ -250,7 +275,7 @@ namespace ZalreZa.OData.Company.Controllers
             this.Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // The transactions come back as the navigation collection of the first reason whose
             // code text equals the key.
-            return Ok(__context.SalesReasonsForDisputes.Include("SalesTransactions").AsEnumerable().FirstOrDefault(x => x.ReasonCode.ToString() == key).SalesTransactions);
+            return Ok(__context.SalesReasonsForDisputes.Include("SalesTransactions").AsEnumerable().FirstOrDefault(x => x.ReasonCode.ToString() == key)?.SalesTransactions);
         }
     }
 }

@@ -116,6 +116,13 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
 
+            this.Response.OnCompleted(async () =>
+            {
+            
+                ZenraLin.ReturnCompanyContext(__context);
+            
+            });
+
             isAuthorised = _authzService.AuthorizeAsync(this.User, "HasTableSdealloch").Result.Succeeded;
             if (!isAuthorised)
             {
@@ -157,6 +164,13 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode((int)HttpStatusCode.NotFound);
             }
+
+            this.Response.OnCompleted(async () =>
+            {
+            
+                ZenraLin.ReturnCompanyContext(__context);
+            
+            });
 
             // Reading transactions requires the HasTableSdealloct policy here, on top of the
             // class-level HasTableSdealloch policy. A caller holding only one of the two is

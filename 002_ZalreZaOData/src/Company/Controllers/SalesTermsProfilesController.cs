@@ -102,6 +102,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             viable = _authzService.AuthorizeAsync(User, "HasTableSterms").Result.Succeeded;
             if (!viable)
             {
@@ -137,6 +142,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // Listing the customer accounts needs the policy for their own table, not the profiles
             // policy.
             viable = _authzService.AuthorizeAsync(User, "HasTableSname").Result.Succeeded;
@@ -147,7 +157,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             HeaderDictionaryExtensions.Append(Response.Headers, "CustomPageSize", CustomPageSize.ToString());
 
-            return Ok(__context.SalesTermsProfiles.Include(s => s.TermsCustomerAccounts).FirstOrDefault(x => x.RecordId.ToString() == key).TermsCustomerAccounts);
+            return Ok(__context.SalesTermsProfiles.Include(s => s.TermsCustomerAccounts).FirstOrDefault(x => x.RecordId.ToString() == key)?.TermsCustomerAccounts);
 
         }
 

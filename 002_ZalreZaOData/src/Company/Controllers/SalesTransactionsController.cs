@@ -96,6 +96,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             viable = _authzService.AuthorizeAsync(User, "HasTableStran").Result.Succeeded;
             if (!viable)
             {
@@ -131,6 +136,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // Allocations are guarded by their own table policy, so a user may read transactions
             // and still be refused their allocations.
             viable = _authzService.AuthorizeAsync(User, "HasTableSalloc").Result.Succeeded;
@@ -143,7 +153,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             // The allocations are loaded eagerly with the transaction. They are taken from the
             // first transaction whose RecordId text equals the key.
-            return Ok(__context.SalesTransactions.Include(s => s.SalesAllocations).FirstOrDefault(x => x.RecordId.ToString() == key).SalesAllocations);
+            return Ok(__context.SalesTransactions.Include(s => s.SalesAllocations).FirstOrDefault(x => x.RecordId.ToString() == key)?.SalesAllocations);
 
         }
         [CustomEnableQuery(PageSize = 10000)]
@@ -164,6 +174,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // This navigation checks a separate table policy from both the transactions and the
             // allocations.
             viable = _authzService.AuthorizeAsync(User, "HasTableSdealloct").Result.Succeeded;
@@ -174,7 +189,7 @@ namespace ZalreZa.OData.Company.Controllers
 
             HeaderDictionaryExtensions.Append(Response.Headers, "CustomPageSize", CustomPageSize.ToString());
 
-            return Ok(__context.SalesTransactions.Include(s => s.SalesRectfdAllocTrans).FirstOrDefault(x => x.RecordId.ToString() == key).SalesRectfdAllocTrans);
+            return Ok(__context.SalesTransactions.Include(s => s.SalesRectfdAllocTrans).FirstOrDefault(x => x.RecordId.ToString() == key)?.SalesRectfdAllocTrans);
 
         }
 

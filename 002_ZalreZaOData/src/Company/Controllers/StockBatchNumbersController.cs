@@ -110,6 +110,8 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             // Permission based approach.
             // https://docs.microsoft.com/en-us/aspnet/core/security/authorization/policies?view=aspnetcore-3.1#before-policy-based-authorization
             // https://docs.microsoft.com/en-us/aspnet/core/security/authorization/resourcebased?view=aspnetcore-6.0
@@ -160,6 +162,8 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             // Permission based approach.
             // https://docs.microsoft.com/en-us/aspnet/core/security/authorization/policies?view=aspnetcore-3.1#before-policy-based-authorization
             // https://docs.microsoft.com/en-us/aspnet/core/security/authorization/resourcebased?view=aspnetcore-6.0
@@ -173,7 +177,7 @@ namespace ZalreZa.OData.Company.Controllers
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // Include loads the tracking rows with the batches before the in-memory match picks
             // one by both key parts.
-            return Ok(__context.StockBatchNumbers.Include("StockTrackingOfItems").AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.BatchNumber.ToString() == keyBatchNumber).StockTrackingOfItems);
+            return Ok(__context.StockBatchNumbers.Include("StockTrackingOfItems").AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.BatchNumber.ToString() == keyBatchNumber)?.StockTrackingOfItems);
 
         }
 

@@ -110,6 +110,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCsplit").Result.Succeeded;
 
             if (!isAuthorized)

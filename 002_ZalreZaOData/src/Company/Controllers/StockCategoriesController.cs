@@ -102,6 +102,10 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
+
 			isOK = _authzService.AuthorizeAsync(User, "HasTableCcatg").Result.Succeeded;
 			if (!isOK)
 			{
@@ -135,6 +139,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+
+            Response.OnCompleted(async () => {
+            	ZenraLin.ReturnCompanyContext(__context);
+            });
 
 			// The child collection is StockItems, so this action checks that table's policy. The
 			// category table itself is covered only by the class-level attribute.

@@ -96,6 +96,10 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
+
 			isOK = _authzService.AuthorizeAsync(User, "HasTableCdisc").Result.Succeeded;
 			if (!isOK)
 			{

@@ -109,6 +109,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                   ZenraLin.ReturnCompanyContext(__context);
+            });
+
             permOk = _authzService.AuthorizeAsync(User, "HasTableCghead").Result.Succeeded;
 
             if (!permOk)
@@ -150,6 +155,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                   ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // Lines are guarded by HasTableCgline, since they come from a different table than the
             // headers.

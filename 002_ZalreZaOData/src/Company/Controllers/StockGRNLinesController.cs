@@ -112,14 +112,16 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
 
-            // Unlike the collection Get, no OnCompleted callback is registered here or in the
-            // navigation actions, so this context is never handed back through
-            // ReturnCompanyContext.
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context==null)
             {
                 return StatusCode(404);
             }
+
+            base.Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             success = _authzService.AuthorizeAsync(User, "HasTableCgline").Result.Succeeded;
             if (!success)
@@ -158,6 +160,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            base.Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // Batch numbers are guarded by their own table policy as well as the line's database
             // check, so access to GRN lines alone is not enough.
             success = _authzService.AuthorizeAsync(User, "HasTableCbatch").Result.Succeeded;
@@ -192,6 +199,11 @@ if (!success)
                 return StatusCode(404);
             }
 
+            base.Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // Return lines need the Crline table permission on top of the database check.
             success = _authzService.AuthorizeAsync(User, "HasTableCrline").Result.Succeeded;
 if (!success)
@@ -223,6 +235,11 @@ if (!success)
                 return StatusCode(404);
             }
 
+            base.Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // Serial numbers need the Cserno table permission on top of the database check.
             success = _authzService.AuthorizeAsync(User, "HasTableCserno").Result.Succeeded;
 if (!success)
@@ -253,6 +270,11 @@ if (!success)
             {
                 return StatusCode(404);
             }
+
+            base.Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // Tracking records need the Ctrack table permission on top of the database check.
             success = _authzService.AuthorizeAsync(User, "HasTableCtrack").Result.Succeeded;

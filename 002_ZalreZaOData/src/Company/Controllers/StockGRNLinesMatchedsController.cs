@@ -99,6 +99,11 @@ public class StockGRNLinesMatchedsController : ODataController
         {
             return StatusCode(404);
         }
+
+        Response.OnCompleted(async () =>
+        {
+            ZenraLin.ReturnCompanyContext(__context);
+        });
         bAuth = _authzService.AuthorizeAsync(User, "HasTableCmatch").Result.Succeeded;
 
         if (!bAuth)

@@ -81,6 +81,8 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
 
 
             success = _authzService.AuthorizeAsync(User, "HasTableChval").Result.Succeeded;

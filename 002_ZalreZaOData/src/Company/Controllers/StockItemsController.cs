@@ -111,6 +111,10 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCname").Result.Succeeded;
             if (!srtn )
             {
@@ -144,6 +148,10 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             // The right checked is to the table holding the related rows; holding the stock item
             // right alone is not enough.
             srtn = _authzService.AuthorizeAsync(User, "HasTableCdetl").Result.Succeeded;
@@ -156,7 +164,7 @@ namespace ZalreZa.OData.Company.Controllers
             // exactly. A renamed property still compiles but fails when the query runs.
             // FirstOrDefault loads only the first item whose reference text equals key, together
             // with its related records, and returns that item's collection.
-            return Ok(__context.StockItems.Include("StockPriceDetails").FirstOrDefault(x => x.StockReference.ToString() == key).StockPriceDetails);
+            return Ok(__context.StockItems.Include("StockPriceDetails").FirstOrDefault(x => x.StockReference.ToString() == key)?.StockPriceDetails);
 
 }
         /// <summary>
@@ -176,13 +184,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableChead").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("BOMWorkOrders").FirstOrDefault(x => x.StockReference.ToString() == key).BOMWorkOrders);
+            return Ok(__context.StockItems.Include("BOMWorkOrders").FirstOrDefault(x => x.StockReference.ToString() == key)?.BOMWorkOrders);
 
 }
         /// <summary>
@@ -203,13 +215,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableChval").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("StockHistoricalStocks").FirstOrDefault(x => x.StockReference.ToString() == key).StockHistoricalStocks);
+            return Ok(__context.StockItems.Include("StockHistoricalStocks").FirstOrDefault(x => x.StockReference.ToString() == key)?.StockHistoricalStocks);
 
 }
         /// <summary>
@@ -230,13 +246,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCstwh").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("StockPerWarehouses").FirstOrDefault(x => x.StockReference.ToString() == key).StockPerWarehouses);
+            return Ok(__context.StockItems.Include("StockPerWarehouses").FirstOrDefault(x => x.StockReference.ToString() == key)?.StockPerWarehouses);
 
 }
         /// <summary>
@@ -256,13 +276,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCrline").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("StockRTVLines").FirstOrDefault(x => x.StockReference.ToString() == key).StockRTVLines);
+            return Ok(__context.StockItems.Include("StockRTVLines").FirstOrDefault(x => x.StockReference.ToString() == key)?.StockRTVLines);
 
 }
         /// <summary>
@@ -282,13 +306,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCserno").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("StockSerialNumbers").FirstOrDefault(x => x.StockReference.ToString() == key).StockSerialNumbers);
+            return Ok(__context.StockItems.Include("StockSerialNumbers").FirstOrDefault(x => x.StockReference.ToString() == key)?.StockSerialNumbers);
 
 }
         /// <summary>
@@ -308,13 +336,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCsplit").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("StockBatchSplits").FirstOrDefault(x => x.StockReference.ToString() == key).StockBatchSplits);
+            return Ok(__context.StockItems.Include("StockBatchSplits").FirstOrDefault(x => x.StockReference.ToString() == key)?.StockBatchSplits);
 
 }
         /// <summary>
@@ -335,6 +367,10 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             // This is the same policy as in GetBOMAssembly; changing one without the other lets
             // the two views of the same table diverge.
             srtn = _authzService.AuthorizeAsync(User, "HasTableCstruc").Result.Succeeded;
@@ -343,7 +379,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("BOMAssemblyComponents").FirstOrDefault(x => x.StockReference.ToString() == key).BOMAssemblyComponents);
+            return Ok(__context.StockItems.Include("BOMAssemblyComponents").FirstOrDefault(x => x.StockReference.ToString() == key)?.BOMAssemblyComponents);
 
 }
         /// <summary>
@@ -364,13 +400,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCtrack").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("StockTrackingOfItems").FirstOrDefault(x => x.StockReference.ToString() == key).StockTrackingOfItems);
+            return Ok(__context.StockItems.Include("StockTrackingOfItems").FirstOrDefault(x => x.StockReference.ToString() == key)?.StockTrackingOfItems);
 
 }
         /// <summary>
@@ -391,13 +431,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableDmline").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("POPModelOrderLines").FirstOrDefault(x => x.StockReference.ToString() == key).POPModelOrderLines);
+            return Ok(__context.StockItems.Include("POPModelOrderLines").FirstOrDefault(x => x.StockReference.ToString() == key)?.POPModelOrderLines);
 
 }
         /// <summary>
@@ -418,13 +462,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableDrline").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("POPRequisitionLines").FirstOrDefault(x => x.StockReference.ToString() == key).POPRequisitionLines);
+            return Ok(__context.StockItems.Include("POPRequisitionLines").FirstOrDefault(x => x.StockReference.ToString() == key)?.POPRequisitionLines);
 
 }
         /// <summary>
@@ -445,13 +493,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableDsprod").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("POPSupplierProducts").FirstOrDefault(x => x.StockReference.ToString() == key).POPSupplierProducts);
+            return Ok(__context.StockItems.Include("POPSupplierProducts").FirstOrDefault(x => x.StockReference.ToString() == key)?.POPSupplierProducts);
 
 }
         /// <summary>
@@ -471,13 +523,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableHsanal").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("SalesHistories").FirstOrDefault(x => x.StockReference.ToString() == key).SalesHistories);
+            return Ok(__context.StockItems.Include("SalesHistories").FirstOrDefault(x => x.StockReference.ToString() == key)?.SalesHistories);
 
 }
         /// <summary>
@@ -498,13 +554,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableIalloc").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("SOPAllocations").FirstOrDefault(x => x.StockReference.ToString() == key).SOPAllocations);
+            return Ok(__context.StockItems.Include("SOPAllocations").FirstOrDefault(x => x.StockReference.ToString() == key)?.SOPAllocations);
 
 }
         /// <summary>
@@ -525,13 +585,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableItran").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("SOPTransactions").FirstOrDefault(x => x.StockReference.ToString() == key).SOPTransactions);
+            return Ok(__context.StockItems.Include("SOPTransactions").FirstOrDefault(x => x.StockReference.ToString() == key)?.SOPTransactions);
 
 }
         /// <summary>
@@ -552,13 +616,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableJbline").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("CostingBatchDetails").FirstOrDefault(x => x.StockReference.ToString() == key).CostingBatchDetails);
+            return Ok(__context.StockItems.Include("CostingBatchDetails").FirstOrDefault(x => x.StockReference.ToString() == key)?.CostingBatchDetails);
 
 }
         /// <summary>
@@ -579,13 +647,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableJccode").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("CostingCostCodes").FirstOrDefault(x => x.StockReference.ToString() == key).CostingCostCodes);
+            return Ok(__context.StockItems.Include("CostingCostCodes").FirstOrDefault(x => x.StockReference.ToString() == key)?.CostingCostCodes);
 
 }
         /// <summary>
@@ -606,13 +678,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableJcline").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("CostingJobDetails").FirstOrDefault(x => x.StockReference.ToString() == key).CostingJobDetails);
+            return Ok(__context.StockItems.Include("CostingJobDetails").FirstOrDefault(x => x.StockReference.ToString() == key)?.CostingJobDetails);
 
 }
         /// <summary>
@@ -633,13 +709,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableJeline").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("CostingEstimateDetails").FirstOrDefault(x => x.StockReference.ToString() == key).CostingEstimateDetails);
+            return Ok(__context.StockItems.Include("CostingEstimateDetails").FirstOrDefault(x => x.StockReference.ToString() == key)?.CostingEstimateDetails);
 
 }
         /// <summary>
@@ -660,13 +740,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableJwipr").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("CostingWorkInProgressItems").FirstOrDefault(x => x.StockReference.ToString() == key).CostingWorkInProgressItems);
+            return Ok(__context.StockItems.Include("CostingWorkInProgressItems").FirstOrDefault(x => x.StockReference.ToString() == key)?.CostingWorkInProgressItems);
 
 }
         /// <summary>
@@ -687,13 +771,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTablePline").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("PurchasePirLinesDetails").FirstOrDefault(x => x.StockReference.ToString() == key).PurchasePirLinesDetails);
+            return Ok(__context.StockItems.Include("PurchasePirLinesDetails").FirstOrDefault(x => x.StockReference.ToString() == key)?.PurchasePirLinesDetails);
 
 }
         /// <summary>
@@ -714,13 +802,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableSanal").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("SalesAnalysisSet").FirstOrDefault(x => x.StockReference.ToString() == key).SalesAnalysisSet);
+            return Ok(__context.StockItems.Include("SalesAnalysisSet").FirstOrDefault(x => x.StockReference.ToString() == key)?.SalesAnalysisSet);
 
 }
         /// <summary>
@@ -740,13 +832,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCbatch").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("StockBatchNumbers").FirstOrDefault(x => x.StockReference.ToString() == key).StockBatchNumbers);
+            return Ok(__context.StockItems.Include("StockBatchNumbers").FirstOrDefault(x => x.StockReference.ToString() == key)?.StockBatchNumbers);
 
 }
         /// <summary>
@@ -766,13 +862,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCgline").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("StockGRNLines").FirstOrDefault(x => x.StockReference.ToString() == key).StockGRNLines);
+            return Ok(__context.StockItems.Include("StockGRNLines").FirstOrDefault(x => x.StockReference.ToString() == key)?.StockGRNLines);
 
 }
         /// <summary>
@@ -793,13 +893,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCtran").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("StockTransactions").FirstOrDefault(x => x.StockReference.ToString() == key).StockTransactions);
+            return Ok(__context.StockItems.Include("StockTransactions").FirstOrDefault(x => x.StockReference.ToString() == key)?.StockTransactions);
 
 }
         /// <summary>
@@ -819,13 +923,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCnxtra").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("StockNameExtras").FirstOrDefault(x => x.StockReference.ToString() == key).StockNameExtras);
+            return Ok(__context.StockItems.Include("StockNameExtras").FirstOrDefault(x => x.StockReference.ToString() == key)?.StockNameExtras);
 
 }
         /// <summary>
@@ -846,13 +954,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableDoline").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("POPOrderLines").FirstOrDefault(x => x.StockReference.ToString() == key).POPOrderLines);
+            return Ok(__context.StockItems.Include("POPOrderLines").FirstOrDefault(x => x.StockReference.ToString() == key)?.POPOrderLines);
 
 }
         /// <summary>
@@ -873,13 +985,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCstruc").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("BOMAssembly").FirstOrDefault(x => x.StockReference.ToString() == key).BOMAssembly);
+            return Ok(__context.StockItems.Include("BOMAssembly").FirstOrDefault(x => x.StockReference.ToString() == key)?.BOMAssembly);
 
 }
         /// <summary>
@@ -900,13 +1016,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCline").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("BOMWOrderLines").FirstOrDefault(x => x.StockReference.ToString() == key).BOMWOrderLines);
+            return Ok(__context.StockItems.Include("BOMWOrderLines").FirstOrDefault(x => x.StockReference.ToString() == key)?.BOMWOrderLines);
 
 }
         /// <summary>
@@ -927,13 +1047,17 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
                 return StatusCode(404);
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(__context);
+             });
             srtn = _authzService.AuthorizeAsync(User, "HasTableCline").Result.Succeeded;
             if (!srtn )
             {
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize",CustomPageSize.ToString());
-            return Ok(__context.StockItems.Include("BOMWOrderLinesComp").FirstOrDefault(x => x.StockReference.ToString() == key).BOMWOrderLinesComp);
+            return Ok(__context.StockItems.Include("BOMWOrderLinesComp").FirstOrDefault(x => x.StockReference.ToString() == key)?.BOMWOrderLinesComp);
 
 }
     }

@@ -76,6 +76,8 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
 
 
             success = _authzService.AuthorizeAsync(User, "HasTableClndcg").Result.Succeeded;
@@ -105,6 +107,8 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
 
 
             // Cost types belong to the Clndct table, so this action checks that permission here in
@@ -115,7 +119,7 @@ namespace ZalreZa.OData.Company.Controllers
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // Include loads StockLandedCostTypes together with the groups, so the navigation is
             // filled in once the matching group has been found in memory.
-            return Ok(__context.StockLandedCostGroups.Include("StockLandedCostTypes").AsEnumerable().FirstOrDefault(x => (x.Code).ToString() == key).StockLandedCostTypes);
+            return Ok(__context.StockLandedCostGroups.Include("StockLandedCostTypes").AsEnumerable().FirstOrDefault(x => (x.Code).ToString() == key)?.StockLandedCostTypes);
         }
     }
 }

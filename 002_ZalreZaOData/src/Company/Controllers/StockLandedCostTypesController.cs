@@ -97,8 +97,6 @@ public class StockLandedCostTypesController : ODataController
 
         if (!bAuth)
         {
-            // Unlike the collection Get, the single-record actions register no OnCompleted
-            // callback, so the context obtained below is never returned.
             return StatusCode(401);
             
         }
@@ -109,6 +107,11 @@ public class StockLandedCostTypesController : ODataController
         {
             return StatusCode(404);
         }
+
+        Response.OnCompleted(async () =>
+        {
+            ZenraLin.ReturnCompanyContext(__context);
+        });
         bAuth = _authzService.AuthorizeAsync(User, "HasTableClndct").Result.Succeeded;
 
         if (!bAuth)
@@ -152,6 +155,11 @@ public class StockLandedCostTypesController : ODataController
         {
             return StatusCode(404);
         }
+
+        Response.OnCompleted(async () =>
+        {
+            ZenraLin.ReturnCompanyContext(__context);
+        });
         // Navigation to linked extras is checked against the extras table's own policy, not the
         // landed cost types table.
         bAuth = _authzService.AuthorizeAsync(User, "HasTableCnxtra").Result.Succeeded;
@@ -190,6 +198,11 @@ public class StockLandedCostTypesController : ODataController
         {
             return StatusCode(404);
         }
+
+        Response.OnCompleted(async () =>
+        {
+            ZenraLin.ReturnCompanyContext(__context);
+        });
         // Same pattern as GetStockNameExtras, with the transaction extras table policy.
         bAuth = _authzService.AuthorizeAsync(User, "HasTableCtxtra").Result.Succeeded;
 

@@ -87,6 +87,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             st = _authzService.AuthorizeAsync(User, "HasTableCnoml").Result.Succeeded;
             if (!st) { return StatusCode(401); }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());

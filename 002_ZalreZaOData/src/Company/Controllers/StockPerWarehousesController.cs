@@ -133,14 +133,16 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(401);
             }
 
-            // This overload and every navigation action below never register ReturnCompanyContext,
-            // so a context taken here is never handed back by this controller. Keep this in mind
-            // before changing the order of the checks or adding early returns.
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return this.StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             OK = _authzService.AuthorizeAsync(User, "HasTableCstwh").Result.Succeeded;
 
@@ -185,6 +187,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // Navigation actions check the policy for the related table, not HasTableCstwh at the
             // method level. The class-level attribute still requires HasTableCstwh as well, so the
             // caller needs both.
@@ -197,11 +204,11 @@ namespace ZalreZa.OData.Company.Controllers
 
             // Unlike the list Get, this navigation ignores includeDeleted and never calls
             // IgnoreQueryFilters, so deleted parent or child rows are hidden whatever the caller
-            // passes. If no parent matches the two keys, FirstOrDefault yields null and reading
-            // .StockHistoricalStocks throws instead of returning 404.
+            // passes. If no parent matches the two keys, FirstOrDefault yields null and so does the
+            // result, as for the single-record Get.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("StockHistoricalStocks").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference).StockHistoricalStocks);
+            return Ok(__context.StockPerWarehouses.Include("StockHistoricalStocks").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.StockHistoricalStocks);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -223,6 +230,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // The caller needs the related table's policy in addition to the class-level
             // HasTableCstwh requirement.
             OK = _authzService.AuthorizeAsync(User, "HasTableCgline").Result.Succeeded;
@@ -233,10 +245,10 @@ namespace ZalreZa.OData.Company.Controllers
             }
 
             // The same rules apply as for StockHistoricalStocks: includeDeleted has no effect, and
-            // a missing parent throws on the property access.
+            // a missing parent gives a null result.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("StockGRNLines").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference).StockGRNLines);
+            return Ok(__context.StockPerWarehouses.Include("StockGRNLines").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.StockGRNLines);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -258,6 +270,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             OK = _authzService.AuthorizeAsync(User, "HasTableCtran").Result.Succeeded;
 
             if (!OK)
@@ -265,11 +282,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(401);
             }
 
-            // A missing parent throws rather than returning 404. The whole table is loaded
+            // A missing parent gives a null result. The whole table is loaded
             // together with the included child rows before filtering.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("StockTransactions").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference).StockTransactions);
+            return Ok(__context.StockPerWarehouses.Include("StockTransactions").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.StockTransactions);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -291,6 +308,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             OK = _authzService.AuthorizeAsync(User, "HasTableCtrack").Result.Succeeded;
 
             if (!OK)
@@ -298,11 +320,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(401);
             }
 
-            // A missing parent throws here as well. The Include loads child rows for every parent
+            // A missing parent gives a null result here as well. The Include loads child rows for every parent
             // row in the table, not only for the one that matches.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("StockTrackingOfItems").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference).StockTrackingOfItems);
+            return Ok(__context.StockPerWarehouses.Include("StockTrackingOfItems").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.StockTrackingOfItems);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -324,6 +346,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             OK = _authzService.AuthorizeAsync(User, "HasTableDmline").Result.Succeeded;
 
             if (!OK)
@@ -331,11 +358,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(401);
             }
 
-            // A missing parent throws here. The related table's policy is checked above, in
+            // A missing parent gives a null result here. The related table's policy is checked above, in
             // addition to the class-level policy.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("POPModelOrderLines").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference).POPModelOrderLines);
+            return Ok(__context.StockPerWarehouses.Include("POPModelOrderLines").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.POPModelOrderLines);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -357,6 +384,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             OK = _authzService.AuthorizeAsync(User, "HasTableDoline").Result.Succeeded;
 
             if (!OK)
@@ -364,10 +396,10 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(401);
             }
 
-            // A missing parent throws here. includeDeleted is accepted but never read.
+            // A missing parent gives a null result here. includeDeleted is accepted but never read.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("POPOrderLines").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference).POPOrderLines);
+            return Ok(__context.StockPerWarehouses.Include("POPOrderLines").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.POPOrderLines);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -389,6 +421,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             OK = _authzService.AuthorizeAsync(User, "HasTableJbline").Result.Succeeded;
 
             if (!OK)
@@ -396,10 +433,10 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(401);
             }
 
-            // A missing parent throws here. includeDeleted is accepted but never read.
+            // A missing parent gives a null result here. includeDeleted is accepted but never read.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("CostingBatchDetails").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference).CostingBatchDetails);
+            return Ok(__context.StockPerWarehouses.Include("CostingBatchDetails").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.CostingBatchDetails);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -421,6 +458,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             OK = _authzService.AuthorizeAsync(User, "HasTableJwipr").Result.Succeeded;
 
             if (!OK)
@@ -428,10 +470,10 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(401);
             }
 
-            // A missing parent throws here. includeDeleted is accepted but never read.
+            // A missing parent gives a null result here. includeDeleted is accepted but never read.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("CostingWorkInProgressItems").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference).CostingWorkInProgressItems);
+            return Ok(__context.StockPerWarehouses.Include("CostingWorkInProgressItems").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.CostingWorkInProgressItems);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -453,6 +495,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             OK = _authzService.AuthorizeAsync(User, "HasTableChead").Result.Succeeded;
 
             if (!OK)
@@ -460,10 +507,10 @@ namespace ZalreZa.OData.Company.Controllers
                 return this.StatusCode(401);
             }
 
-            // A missing parent throws here. includeDeleted is accepted but never read.
+            // A missing parent gives a null result here. includeDeleted is accepted but never read.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("BOMWorkOrders").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference).BOMWorkOrders);
+            return Ok(__context.StockPerWarehouses.Include("BOMWorkOrders").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.BOMWorkOrders);
         }
     }
 }

@@ -95,6 +95,10 @@ namespace ZalreZa.OData.Company.Controllers
 				return StatusCode(StatusCodes.Status404NotFound);
 			}
 
+			Response.OnCompleted(async () => {
+				ZenraLin.ReturnCompanyContext(__context);
+			});
+
 			// Table access is checked only after the company database has been resolved. A refusal
 			// is reported as 401, not 403.
 			isOK = _authzService.AuthorizeAsync(User, "HasTableCdetl").Result.Succeeded;

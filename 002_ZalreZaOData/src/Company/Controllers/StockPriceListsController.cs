@@ -77,6 +77,8 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
 
 
             success = _authzService.AuthorizeAsync(User, "HasTableClist").Result.Succeeded;
@@ -106,6 +108,8 @@ namespace ZalreZa.OData.Company.Controllers
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null) { return StatusCode(404); }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
 
 
             // The detail lines live in a separate table, so this action checks the Cdetl
@@ -116,7 +120,7 @@ namespace ZalreZa.OData.Company.Controllers
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // Include loads each list's StockPriceDetails with the lists, so the navigation is
             // populated once the match is found in memory.
-            return Ok(__context.StockPriceLists.Include("StockPriceDetails").AsEnumerable().FirstOrDefault(x => (x.PriceListCode).ToString() == keyPriceListCode && (x.CurrencyCode).ToString() == keyCurrencyCode).StockPriceDetails);
+            return Ok(__context.StockPriceLists.Include("StockPriceDetails").AsEnumerable().FirstOrDefault(x => (x.PriceListCode).ToString() == keyPriceListCode && (x.CurrencyCode).ToString() == keyCurrencyCode)?.StockPriceDetails);
         }
     }
 }

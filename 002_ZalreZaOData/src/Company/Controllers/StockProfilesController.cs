@@ -116,6 +116,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                   ZenraLin.ReturnCompanyContext(__context);
+            });
+
             permOk = _authzService.AuthorizeAsync(User, "HasTableCfact").Result.Succeeded;
 
             if (!permOk)
@@ -158,6 +163,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                   ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // Stock items need HasTableCname rather than the profile table's permission, because
             // those rows are what this action returns.
             var r = _authzService.AuthorizeAsync(User, "HasTableCname").Result;
@@ -196,6 +206,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                   ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // Supplier products need HasTableDsprod, the table whose rows this action returns.
             var r = _authzService.AuthorizeAsync(User, "HasTableDsprod").Result;

@@ -85,6 +85,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             st = _authzService.AuthorizeAsync(User, "HasTableCrhead").Result.Succeeded;
             if (!st) { return StatusCode(401); }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
@@ -111,13 +116,16 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(401);
             }
-            // This action and the keyed Get never return the context through OnCompleted, unlike
-            // the collection Get.
             CompanyContext __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // The lines navigation needs the line-table policy, not the header policy, on top of
             // the header policy applied at class level.
             st = _authzService.AuthorizeAsync(User, "HasTableCrline").Result.Succeeded;

@@ -85,6 +85,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             st = _authzService.AuthorizeAsync(User, "HasTableCrline").Result.Succeeded;
             if (!st) { return StatusCode(401); }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
@@ -116,6 +121,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // The tracking navigation is gated by the tracking-table policy in addition to the
             // line-table policy.
             st = _authzService.AuthorizeAsync(User, "HasTableCtrack").Result.Succeeded;

@@ -115,6 +115,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCserno").Result.Succeeded;
 
             if (!isAuthorized)
@@ -157,6 +162,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCtrack").Result.Succeeded;
 

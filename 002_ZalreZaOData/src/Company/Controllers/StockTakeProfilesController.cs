@@ -85,8 +85,7 @@ namespace ZalreZa.OData.Company.Controllers
 		
 		
 		/// <summary>
-		/// No OnCompleted callback is registered here, so the context obtained by this action is
-		/// not returned to ZenraLin by this method.
+		/// An OnCompleted callback returns the context obtained by this action to ZenraLin.
 		/// </summary>
 		[CustomEnableQuery(PageSize = 10000)]public IActionResult Get(string __systemid,string __companyid,string key,string includeDeleted="")
 		{	
@@ -101,6 +100,10 @@ namespace ZalreZa.OData.Company.Controllers
 		{
 			return StatusCode(404);
 		}
+
+		this.Response.OnCompleted((async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		}));
 
 		
 		granted = _authzService.AuthorizeAsync(User, "HasTableCtakepr").Result.Succeeded;
@@ -138,6 +141,10 @@ namespace ZalreZa.OData.Company.Controllers
 			return StatusCode(404);
 		}
 
+		this.Response.OnCompleted((async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		}));
+
 		
 		// Reading a profile's stock checks the "HasTableCfact" policy in addition to the
 		// controller-level policy.
@@ -148,7 +155,7 @@ namespace ZalreZa.OData.Company.Controllers
 		}
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
 		// includeDeleted is accepted but not used here, so the query filters always apply.
-		return Ok(__context.StockTakeProfiles.Include("StockProfiles").FirstOrDefault(x => x.Code.ToString() == key).StockProfiles);
+		return Ok(__context.StockTakeProfiles.Include("StockProfiles").FirstOrDefault(x => x.Code.ToString() == key)?.StockProfiles);
 		}
 		[CustomEnableQuery(PageSize = 10000)]
 		[ApiExplorerSettings(IgnoreApi = true)]
@@ -167,6 +174,10 @@ namespace ZalreZa.OData.Company.Controllers
 			return StatusCode(404);
 		}
 
+		this.Response.OnCompleted((async () => {
+			ZenraLin.ReturnCompanyContext(__context);
+		}));
+
 		
 		// Reading per-warehouse stock checks the "HasTableCstwh" policy in addition to the
 		// controller-level policy.
@@ -176,7 +187,7 @@ namespace ZalreZa.OData.Company.Controllers
 			return StatusCode(401);
 		}
 		Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-		return Ok(__context.StockTakeProfiles.Include("StockPerWarehouses").FirstOrDefault(x => x.Code.ToString() == key).StockPerWarehouses);
+		return Ok(__context.StockTakeProfiles.Include("StockPerWarehouses").FirstOrDefault(x => x.Code.ToString() == key)?.StockPerWarehouses);
 		}
 	}
 }

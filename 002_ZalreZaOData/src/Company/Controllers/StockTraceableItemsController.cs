@@ -94,6 +94,11 @@ namespace ZalreZa.OData.Company.Controllers
 			return StatusCode(404);
 		}
 
+		Response.OnCompleted(async () =>
+		{
+		    ZenraLin.ReturnCompanyContext(__context);
+		});
+
 		
 		granted = _authzService.AuthorizeAsync(User, "HasTableCtitem").Result.Succeeded;
 		if (!granted)

@@ -96,6 +96,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
             // evaluate authorization policy - based on table
             pass = _authzService.AuthorizeAsync(User, "HasTableCtran").Result.Succeeded;
             if (!pass)
@@ -127,6 +131,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
             // evaluate authorization policy - based on table
             pass = _authzService.AuthorizeAsync(User, "HasTableCtrack").Result.Succeeded;
             if (!pass)
@@ -162,6 +170,10 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () => {
+                ZenraLin.ReturnCompanyContext(_context);
+            });
             // evaluate authorization policy - based on table
             pass = _authzService.AuthorizeAsync(User, "HasTableCtxtra").Result.Succeeded;
             if (!pass)

@@ -124,13 +124,16 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(401);
             }
-            // This context is not registered for return on completion here, unlike in the list
-            // action.
             var __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
             if (__context == null)
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCware").Result.Succeeded;
             if (!isAuthorized)
             {
@@ -173,6 +176,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Historical stock needs the Chval table right. Database rights alone are not enough.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableChval").Result.Succeeded;
             if (!isAuthorized)
@@ -183,7 +191,7 @@ namespace ZalreZa.OData.Company.Controllers
             // The Include string must match the navigation property name exactly, or the query
             // fails at runtime. The warehouse is matched in memory by the string form of its
             // reference, and the child collection is returned as loaded.
-            return Ok(__context.StockWarehouses.Include("StockHistoricalStocks").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).StockHistoricalStocks);
+            return Ok(__context.StockWarehouses.Include("StockHistoricalStocks").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.StockHistoricalStocks);
         }
         
         /// <summary>
@@ -205,6 +213,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Needs the Crline table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCrline").Result.Succeeded;
             if (!isAuthorized)
@@ -213,7 +226,7 @@ namespace ZalreZa.OData.Company.Controllers
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // Include name and property name must stay in step if the navigation is renamed.
-            return Ok(__context.StockWarehouses.Include("StockRTVLines").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).StockRTVLines);
+            return Ok(__context.StockWarehouses.Include("StockRTVLines").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.StockRTVLines);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -232,6 +245,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Batch splits need the Csplit table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCsplit").Result.Succeeded;
             if (!isAuthorized)
@@ -239,7 +257,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("StockBatchSplits").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).StockBatchSplits);
+            return Ok(__context.StockWarehouses.Include("StockBatchSplits").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.StockBatchSplits);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -258,6 +276,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Item tracking needs the Ctrack table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCtrack").Result.Succeeded;
             if (!isAuthorized)
@@ -265,7 +288,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("StockTrackingOfItems").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).StockTrackingOfItems);
+            return Ok(__context.StockWarehouses.Include("StockTrackingOfItems").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.StockTrackingOfItems);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -284,6 +307,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Stock transactions need the Ctran table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCtran").Result.Succeeded;
             if (!isAuthorized)
@@ -291,7 +319,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("StockTransactions").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).StockTransactions);
+            return Ok(__context.StockWarehouses.Include("StockTransactions").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.StockTransactions);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -310,6 +338,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Model purchase order lines need the Dmline table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableDmline").Result.Succeeded;
             if (!isAuthorized)
@@ -317,7 +350,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("POPModelOrderLines").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).POPModelOrderLines);
+            return Ok(__context.StockWarehouses.Include("POPModelOrderLines").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.POPModelOrderLines);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -336,6 +369,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Sales allocations need the Ialloc table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableIalloc").Result.Succeeded;
             if (!isAuthorized)
@@ -343,7 +381,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("SOPAllocations").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).SOPAllocations);
+            return Ok(__context.StockWarehouses.Include("SOPAllocations").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.SOPAllocations);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -362,6 +400,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Sales headers need the Ihead table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableIhead").Result.Succeeded;
             if (!isAuthorized)
@@ -369,7 +412,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("SOPHeaders").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).SOPHeaders);
+            return Ok(__context.StockWarehouses.Include("SOPHeaders").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.SOPHeaders);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -388,6 +431,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Sales transactions need the Itran table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableItran").Result.Succeeded;
             if (!isAuthorized)
@@ -395,7 +443,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("SOPTransactions").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).SOPTransactions);
+            return Ok(__context.StockWarehouses.Include("SOPTransactions").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.SOPTransactions);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -414,6 +462,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Costing batch details need the Jbline table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableJbline").Result.Succeeded;
             if (!isAuthorized)
@@ -421,7 +474,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("CostingBatchDetails").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).CostingBatchDetails);
+            return Ok(__context.StockWarehouses.Include("CostingBatchDetails").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.CostingBatchDetails);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -440,6 +493,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Work-in-progress items need the Jwipr table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableJwipr").Result.Succeeded;
             if (!isAuthorized)
@@ -447,7 +505,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("CostingWorkInProgressItems").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).CostingWorkInProgressItems);
+            return Ok(__context.StockWarehouses.Include("CostingWorkInProgressItems").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.CostingWorkInProgressItems);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -466,6 +524,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Sales accounts linked to the warehouse need the Sname table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableSname").Result.Succeeded;
             if (!isAuthorized)
@@ -473,7 +536,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("SalesAccounts").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).SalesAccounts);
+            return Ok(__context.StockWarehouses.Include("SalesAccounts").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.SalesAccounts);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -492,6 +555,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Goods received lines need the Cgline table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCgline").Result.Succeeded;
             if (!isAuthorized)
@@ -499,7 +567,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("StockGRNLines").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).StockGRNLines);
+            return Ok(__context.StockWarehouses.Include("StockGRNLines").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.StockGRNLines);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -518,6 +586,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Per-warehouse stock levels need the Cstwh table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCstwh").Result.Succeeded;
             if (!isAuthorized)
@@ -525,7 +598,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("StockPerWarehouses").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).StockPerWarehouses);
+            return Ok(__context.StockWarehouses.Include("StockPerWarehouses").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.StockPerWarehouses);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -544,6 +617,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Purchase order lines need the Doline table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableDoline").Result.Succeeded;
             if (!isAuthorized)
@@ -551,7 +629,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("POPOrderLines").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).POPOrderLines);
+            return Ok(__context.StockWarehouses.Include("POPOrderLines").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.POPOrderLines);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -570,6 +648,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Bill of materials components need the Cstruc table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableCstruc").Result.Succeeded;
             if (!isAuthorized)
@@ -577,7 +660,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(401);
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-            return Ok(__context.StockWarehouses.Include("BOMAssemblyComponents").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).BOMAssemblyComponents);
+            return Ok(__context.StockWarehouses.Include("BOMAssemblyComponents").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.BOMAssemblyComponents);
         }
         
         [CustomEnableQuery( PageSize = 10000)]
@@ -596,6 +679,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
             // Work orders need the Chead table right.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableChead").Result.Succeeded;
             if (!isAuthorized)
@@ -605,7 +693,7 @@ namespace ZalreZa.OData.Company.Controllers
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // As with the other navigation actions, the whole warehouse set with this collection
             // is loaded before the key is matched.
-            return Ok(__context.StockWarehouses.Include("BOMWorkOrders").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key).BOMWorkOrders);
+            return Ok(__context.StockWarehouses.Include("BOMWorkOrders").AsEnumerable().FirstOrDefault(x => x.WarehouseReference.ToString() == key)?.BOMWorkOrders);
         }
     }
 }

@@ -108,6 +108,8 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(404);
             }
 
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context); });
+
             // Permission based approach.
             // https://docs.microsoft.com/en-us/aspnet/core/security/authorization/policies?view=aspnetcore-3.1#before-policy-based-authorization
             // https://docs.microsoft.com/en-us/aspnet/core/security/authorization/resourcebased?view=aspnetcore-6.0

@@ -87,6 +87,8 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context);});
             authzResult = _authzService.AuthorizeAsync(User, @"HasTableZcodat").Result.Succeeded;
             if (!authzResult)
             {

@@ -87,6 +87,8 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context);});
             authzResult = _authzService.AuthorizeAsync(User, @"HasTableZcontacts").Result.Succeeded;
             if (!authzResult)
             {
@@ -120,6 +122,8 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(404);
             }
+
+            Response.OnCompleted(async () => { ZenraLin.ReturnCompanyContext(__context);});
             authzResult = _authzService.AuthorizeAsync(User, @"HasTableSlcmacts").Result.Succeeded;
             if (!authzResult)
             {

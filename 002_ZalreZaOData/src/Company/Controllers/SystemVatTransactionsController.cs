@@ -99,10 +99,13 @@ namespace ZalreZa.OData.Company.Controllers
       Authorised = (OperaServiceHelper.IsViableCompany(__systemid, __companyid) && _authzService.AuthorizeAsync(User, "HasDatabase" + companyCodeString).Result.Succeeded);
       if (!Authorised) { return StatusCode((int)HttpStatusCode.Unauthorized); }
 
-      // No OnCompleted callback is registered on this path, so this context is never handed back
-      // through ReturnCompanyContext.
       CompanyContext __context = ZenraLin.GetCompanyContext(__systemid, __companyid);
       if (__context == null) { return StatusCode((int)HttpStatusCode.NotFound); }
+
+      Response.OnCompleted(async () =>
+      {
+        ZenraLin.ReturnCompanyContext(__context);
+      });
 
       Authorised = _authzService.AuthorizeAsync(User, "HasTableZvtran").Result.Succeeded;
       if (!Authorised) { return StatusCode((int)HttpStatusCode.Unauthorized); }

@@ -108,6 +108,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(StatusCodes.Status404NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableNsubt").Result.Succeeded;
             if (!isAuthorized)
             {
@@ -157,6 +162,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(StatusCodes.Status404NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             // This navigation returns nominal accounts, so it is gated by the accounts table
             // policy instead of this controller's subtype table policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableNacnt").Result.Succeeded;
@@ -197,6 +207,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // This navigation returns history rows, so it is gated by the history table policy.
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableNhist").Result.Succeeded;

@@ -105,6 +105,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(StatusCodes.Status404NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableNtran").Result.Succeeded;
             if (!isAuthorized)
             {

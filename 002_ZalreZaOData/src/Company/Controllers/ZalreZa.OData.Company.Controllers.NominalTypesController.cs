@@ -104,6 +104,11 @@ namespace ZalreZa.OData.Company.Controllers
                 return StatusCode(StatusCodes.Status404NotFound);
             }
 
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
+
             isAuthorized = _authzService.AuthorizeAsync(User, "HasTableNtype").Result.Succeeded;
             if (!isAuthorized)
             {
@@ -149,6 +154,11 @@ namespace ZalreZa.OData.Company.Controllers
             {
                 return StatusCode(StatusCodes.Status404NotFound);
             }
+
+            Response.OnCompleted(async () =>
+            {
+                ZenraLin.ReturnCompanyContext(__context);
+            });
 
             // This returns subtypes, so it checks the subtype table policy rather than the type
             // table policy of this controller.

@@ -82,13 +82,15 @@ namespace ZalreZa.OData.SystemData.Controllers
         [CustomEnableQuery(PageSize = 10000)]
 		public IActionResult Get(string key, string includeDeleted = "")
 		{
-			// This action never registers OnCompleted, so the context is not handed back through
-			// ReturnSystemContext on this path.
 			SystemContext __context = ZalreZa.Helpers.ZenraLin.GetSystemContext();
 			if (__context == null)
 			{
 				return StatusCode(404);
 			}
+
+			Response.OnCompleted(async () => {
+				ZalreZa.Helpers.ZenraLin.ReturnSystemContext(__context);
+			});
 
 			
 
