@@ -94,6 +94,12 @@ namespace DataConnector.Tests
                 Assert.Equal(new[] { "Receipt", "Payment" }, rows.Select(r => r.TypeDisplayText));
                 Assert.Equal(3, context.CashbookTypes.Count());
                 Assert.Equal(4, context.CashbookTypes.IgnoreQueryFilters().Count());
+
+                // The entries' distinct types: a calculated field in a select list that isn't "SELECT [",
+                // with a joined subquery after its FROM (its rewrite once went round for ever).
+                var types = Task.Run(() => context.CashbookEntries.Select(e => e.CashbookType).Distinct().ToList());
+                Assert.True(types.Wait(TimeSpan.FromMinutes(1)));
+                Assert.Equal("Receipt", types.Result.Single().TypeDisplayText);
             }
             finally
             {
@@ -165,6 +171,11 @@ namespace DataConnector.Tests
             Assert.Equal("REC001", entry.GetProperty("EntryReference").GetString());
             Assert.Equal(123.45m, entry.GetProperty("Value").GetDecimal());
             Assert.Equal("Receipts", entry.GetProperty("CashbookType").GetProperty("Description").GetString());
+
+            // A type's entries through the navigation action; a type that isn't there gives no content.
+            using var typeEntries = JsonDocument.Parse(await http.GetStringAsync("CashbookTypes('R1')/CashbookEntries"));
+            Assert.Equal("REC001", typeEntries.RootElement.GetProperty("value")[0].GetProperty("EntryReference").GetString());
+            Assert.Equal(HttpStatusCode.NoContent, (await http.GetAsync("CashbookTypes('ZZ')/CashbookEntries")).StatusCode);
 
             await app.StopAsync();
         }
