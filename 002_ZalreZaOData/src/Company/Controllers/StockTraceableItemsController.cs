@@ -78,7 +78,7 @@ namespace ZalreZa.OData.Company.Controllers
 		
 		
 		/// <summary>
-		/// This action does not register a release callback for its context.
+		/// This action returns its context to ZenraLin when the response is complete.
 		/// </summary>
 		[CustomEnableQuery(PageSize = 10000)]public IActionResult Get(string __systemid,string __companyid,string key,string includeDeleted="")
 		{	
