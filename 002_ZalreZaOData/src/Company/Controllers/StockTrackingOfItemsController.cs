@@ -79,7 +79,7 @@ namespace ZalreZa.OData.Company.Controllers
 		
 		
 		/// <summary>
-		/// This action does not register a release callback for its context.
+		/// This action registers a release callback for its context.
 		/// </summary>
 		[CustomEnableQuery(PageSize = 10000)]public IActionResult Get(string __systemid,string __companyid,string key,string includeDeleted="")
 		{	
