@@ -308,11 +308,11 @@ namespace ZalreZa.OData.Company.Models
 		#region GenerateObjectORMPreserveFunction
 
 		/// <summary>
-		/// Not mapped; source key for the interface link, taken from AssemblyReference and not
-		/// StockReference.
+		/// Not mapped; source key for the interface link, taken from StockReference and not
+		/// AssemblyReference.
 		/// </summary>
 		[System.ComponentModel.DataAnnotations.Schema.NotMapped]
-		public string ConversionSource => this.AssemblyReference;
+		public string ConversionSource => this.StockReference;
 
 		/// <summary>
 		/// Not mapped; reads and writes the StockItemMinimal navigation, so setting it replaces the
