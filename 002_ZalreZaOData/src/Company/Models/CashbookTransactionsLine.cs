@@ -7,8 +7,6 @@ using ZalreZa.Helpers;
 
 namespace ZalreZa.OData.Company.Models;
 
-[Keyless]
-[Table("dtype")]
 public partial class CashbookTransactionsLine : IPGEntityModel
 {
     /// <summary>
