@@ -95,7 +95,7 @@ namespace ZalreZa.OData.Company.Models
         /// </summary>
         [Column("rh_date")]
 		[Display ( Name = "DeliveryDate" )]
-        public virtual System.DateTime DeliveryDate {get;set;}
+        public virtual System.Nullable<System.DateTime> DeliveryDate {get;set;}
 
         /// <summary>
         /// Database Column Name rh_time
