@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using System.Runtime.Serialization;
 using Microsoft.EntityFrameworkCore;
 
 namespace ZalreZa.OData.Company.Models;
@@ -218,9 +219,10 @@ public class SystemExchangeRate
 	}
 
 	/// <summary>
-	/// Returned like any other column, so an OData query without a select will include it.
+	/// Stored like any other column, but kept out of the OData model and serialized output.
 	/// </summary>
 	[Column("xc_passwd")]
+	[IgnoreDataMember]
 	[Display(Name="EmuPassword")]
 	public virtual string? EmuPassword
 	{
