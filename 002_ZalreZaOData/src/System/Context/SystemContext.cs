@@ -28,6 +28,10 @@ namespace ZalreZa.OData.SystemData.Context
         public SystemContext() : base()
         { }
 
+        // One instance of each interceptor is shared by all contexts, so EF can reuse its internal service provider.
+        private static readonly EFInterceptor SharedEFInterceptor = new EFInterceptor();
+        private static readonly EFSystemMinimalInterceptor SharedEFSystemMinimalInterceptor = new EFSystemMinimalInterceptor();
+
         public DbSet<LatestAttachmentOrderRatesAndBand> LatestAttachmentOrderRatesAndBands { get; set; }
         public DbSet<SystemReportEmailFieldAdd> SystemReportEmailFieldsAdd { get; set; }
         public DbSet<SystemReportEmailGroupAdd> SystemReportEmailGroupsAdd { get; set; }
@@ -123,8 +127,8 @@ namespace ZalreZa.OData.SystemData.Context
                 // see every command it sends to SQL Server.
                 optionsBuilder.AddInterceptors(new List<IInterceptor>
             {
-                new EFInterceptor(),
-                new EFSystemMinimalInterceptor()
+                SharedEFInterceptor,
+                SharedEFSystemMinimalInterceptor
             });
 
                 // Full compatibility mode lets the projectable members expand inside queries that
