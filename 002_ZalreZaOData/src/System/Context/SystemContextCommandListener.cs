@@ -95,17 +95,17 @@ namespace ZalreZa.OData.SystemData.Context
                 // When FROM comes first, the text before the next SELECT is a FROM/WHERE/ORDER
                 // section, so the field is expanded without an "as" alias, since that would be
                 // invalid outside a select list.
-                if (from < select1)
+                else if (from < select1)
                 {
                     string cmdTextToLeft = cmdText.Substring(0, select1);
                     cmdText = cmdText.Substring(select1);
                     response.Append(ExpandCalculatedField(cmdTextToLeft, fieldName, "(" + replacementString + ")"));
                 }
-                // With no further SELECT, the rest of the text is the tail of the query. Clearing
-                // cmdText ends the loop.
-                if (from >= 0 && select1 == -1)
+                // With no further SELECT or bracketed FROM, the rest of the text is the tail of
+                // the query. Clearing cmdText ends the loop.
+                if (from == -1 || select1 == -1)
                 {
-                    // Select bit not found, so add the remaining text and exit
+                    // Select or bracketed from bit not found, so add the remaining text and exit
                     string cmdTextToLeft = cmdText;
                     cmdText = string.Empty;
                     response.Append(ExpandCalculatedField(cmdTextToLeft, fieldName, "(" + replacementString + ")"));
