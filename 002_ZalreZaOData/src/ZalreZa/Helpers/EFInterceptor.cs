@@ -99,5 +99,16 @@ namespace ZalreZa.Helpers
         public override bool NextResult() => _original.NextResult();
 
         public override bool Read() => _original.Read();
+
+        public override void Close() => _original.Close();
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _original.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }
