@@ -24,7 +24,7 @@ namespace RENLETIX.Extensions
                     CountryTypeCode = s.CountryTypeCode.Trim(),
                     TransactionTypeCode = s.TransactionTypeCode.Trim(),
                     Description = s.Description.Trim(),
-                    Rate = SqlFunctions.StringConvert(s.Rate2Date.HasValue && s.Rate2Date.Value < DateTime.Now ? s.Rate2Percentage : s.Rate1Percentage).Trim(),
+                    Rate = SqlFunctions.StringConvert(s.Rate2Date.HasValue && s.Rate2Date.Value < DateTime.Now ? s.Rate2Percentage : s.Rate1Percentage, 10, 2).Trim(),
                     PvaAdjustment = s.PvaAdjustment,
                     PvaImport = s.PvaImport,
                     DomesticReverseCharge = s.DomesticReverseCharge
