@@ -48,10 +48,14 @@ namespace DataConnector {
         {
             OverviewData.AppendLine("Initialising SE Server communications");
             bool init_ok = _seServerComms.Init();
+            bool loaded_ok = false;
             if (init_ok)
             {
                 OverviewData.AppendLine("Loading DataConnector components");
-                bool loaded_ok = LoadComponentsNow();
+                loaded_ok = LoadComponentsNow();
+            }
+            if (loaded_ok)
+            {
                 OverviewData.AppendLine("Initialising OperaServiceHelper");
                 _operaServiceHelper.Init(_seServerComms);
 
@@ -324,6 +328,10 @@ namespace DataConnector {
             // Create helper instances from the loaded assembly
             _zenraLin = _zalreZaAssembly.CreateInstance("ZalreZa.Helpers.ZenraLin") as IZenraLin;
             _operaServiceHelper = _zalreZaAssembly.CreateInstance("ZalreZa.Helpers.OperaServiceHelper") as IOperaServiceHelper;
+            if (_zenraLin == null || _operaServiceHelper == null) {
+                OverviewData.AppendLine("ERROR: Components did not provide the expected helpers");
+                return false;
+            }
 
             return true;
         }
