@@ -171,7 +171,9 @@ namespace DataConnectorServices
             MessageBase response = new SimpleMessage { Success = false };
             try
             {
-                response = cnx.DoServerCommand(header, msg);
+                if (cnx != null) {
+                    response = cnx.DoServerCommand(header, msg);
+                }
             }
             catch (System.ServiceModel.CommunicationObjectFaultedException) {
                 if (Init()) {
