@@ -186,7 +186,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 
             _fields.Add(new DataDictionaryAssistantField("sq_memo", "Memo", "Memo", FieldDataTypes.Memo));
 
-            _fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Binary));
+            _fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Integer));
 
 
         }
