@@ -139,7 +139,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
             _fields.Add(new DataDictionaryAssistantField("id", "Id", "Id", FieldDataTypes.String));
             _fields.Add(new DataDictionaryAssistantField("nextid", "NEXTID", "NEXTID", FieldDataTypes.String));
             _fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Int));
-            _fields.Add(new DataDictionaryAssistantField("tablename", "TABLENAME", "TABLENAME", FieldDataTypes.Bool));
+            _fields.Add(new DataDictionaryAssistantField("tablename", "TABLENAME", "TABLENAME", FieldDataTypes.String));
         }
     }
 }
