@@ -136,7 +136,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
             _fields.Add(new DataDictionaryAssistantField("datecreated", "Date created", "Date created", FieldDataTypes.DateTime));
             _fields.Add(new DataDictionaryAssistantField("datemodified", "Date modified", "Date modified", FieldDataTypes.DateTime));
             _fields.Add(new DataDictionaryAssistantField("id", "Id", "Id", FieldDataTypes.String));
-            _fields.Add(new DataDictionaryAssistantField("nf_desc", "Description", "Description", FieldDataTypes.Bool));
+            _fields.Add(new DataDictionaryAssistantField("nf_desc", "Description", "Description", FieldDataTypes.String));
             _fields.Add(new DataDictionaryAssistantField("nf_fact", "Factor", "Factor", FieldDataTypes.Bool));
             // Period factors, one column per period from 1 to 24, all typed Decimal; adding or
             // removing a period means adding or removing a column here so the count stays in line
