@@ -82,9 +82,9 @@ _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_distrib", "By di
 _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_entr", "Entry Date", "Entry Date", FieldDataTypes.Date));
 _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_fcdec", "FC.Decimals", "FC.Decimals", FieldDataTypes.Integer));
 _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_fcmult", "FC.Multiply", "FC.Multiply", FieldDataTypes.Boolean));
-_fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_fcrate", "Exchange Rate", "Exchange Rate", FieldDataTypes.Integer));
+_fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_fcrate", "Exchange Rate", "Exchange Rate", FieldDataTypes.Decimal));
 _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_fcurr", "Currency", "Currency", FieldDataTypes.Text));
-_fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_fvalue", "Foreign Value", "Foreign Value", FieldDataTypes.Integer));
+_fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_fvalue", "Foreign Value", "Foreign Value", FieldDataTypes.Decimal));
 _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_inp", "Input By", "Input By", FieldDataTypes.Text));
 _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_job", "Nominal Department", "Nominal Department", FieldDataTypes.Text));
 _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_jrnl", "Journal Number", "Journal Number", FieldDataTypes.Integer));
@@ -108,7 +108,7 @@ _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_subt", "SubType"
 _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_trnref", "Trans. Reference", "Trans. Reference", FieldDataTypes.Text));
 _fields.Add(Field_nt_trtype());
 _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_type", "Type", "Type", FieldDataTypes.Text));
-_fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_value", "Value", "Value", FieldDataTypes.Integer));
+_fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_value", "Value", "Value", FieldDataTypes.Decimal));
 _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_vatanal", "VAT Analysis", "VAT Analysis", FieldDataTypes.Boolean));
 _fields.Add(new Databases.Core.DataDictionaryAssistantField("nt_year", "Year", "Year", FieldDataTypes.Integer));
 _fields.Add(new Databases.Core.DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.RecordDeletedFlag));
