@@ -85,13 +85,13 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 			_fields.Add(new DataDictionaryAssistantField("al_cntr", "Cost Centre", "Cost Centre", FieldDataTypes.Character));
 			_fields.Add(Field_al_ctype( ));
 			_fields.Add(new DataDictionaryAssistantField("al_date", "Date", "Date", FieldDataTypes.Date));
-			_fields.Add(new DataDictionaryAssistantField("al_dval", "Debit Value", "Debit Value", FieldDataTypes.Logical));
+			_fields.Add(new DataDictionaryAssistantField("al_dval", "Debit Value", "Debit Value", FieldDataTypes.Currency));
 			_fields.Add(new DataDictionaryAssistantField("al_fcurr", "F.Currency", "F.Currency", FieldDataTypes.Character));
 			_fields.Add(new DataDictionaryAssistantField("al_fdec", "F.Decimal Places", "F.Decimal Places", FieldDataTypes.Logical));
-			_fields.Add(new DataDictionaryAssistantField("al_fdval", "Foreign Disc. Value", "Foreign Disc. Value", FieldDataTypes.Logical));
-			_fields.Add(new DataDictionaryAssistantField("al_forigvl", "Foreign Orignal Val", "Foreign Orignal Val", FieldDataTypes.Logical));
-			_fields.Add(new DataDictionaryAssistantField("al_fval", "Foreign Value", "Foreign Value", FieldDataTypes.Logical));
-			_fields.Add(new DataDictionaryAssistantField("al_origval", "Original Value", "Original Value", FieldDataTypes.Logical));
+			_fields.Add(new DataDictionaryAssistantField("al_fdval", "Foreign Disc. Value", "Foreign Disc. Value", FieldDataTypes.Currency));
+			_fields.Add(new DataDictionaryAssistantField("al_forigvl", "Foreign Orignal Val", "Foreign Orignal Val", FieldDataTypes.Currency));
+			_fields.Add(new DataDictionaryAssistantField("al_fval", "Foreign Value", "Foreign Value", FieldDataTypes.Currency));
+			_fields.Add(new DataDictionaryAssistantField("al_origval", "Original Value", "Original Value", FieldDataTypes.Currency));
 			_fields.Add(new DataDictionaryAssistantField("al_payday", "Paid Date", "Paid Date", FieldDataTypes.Date));
 			_fields.Add(new DataDictionaryAssistantField("al_payee", "Payee Name", "Payee Name", FieldDataTypes.Character));
 			_fields.Add(new DataDictionaryAssistantField("al_payflag", "Paid Flag", "Paid Flag", FieldDataTypes.Logical));
@@ -102,17 +102,17 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 			_fields.Add(Field_al_rem( ));
 			_fields.Add(Field_al_type( ));
 			_fields.Add(new DataDictionaryAssistantField("al_unique", "Unique field", "Unique field", FieldDataTypes.Memo));
-			_fields.Add(new DataDictionaryAssistantField("al_val", "Value", "Value", FieldDataTypes.Logical));
+			_fields.Add(new DataDictionaryAssistantField("al_val", "Value", "Value", FieldDataTypes.Currency));
 			_fields.Add(new DataDictionaryAssistantField("datecreated", "Date created", "Date created", FieldDataTypes.Date));
 			_fields.Add(new DataDictionaryAssistantField("datemodified", "Date modified", "Date modified", FieldDataTypes.Date));
-			_fields.Add(new DataDictionaryAssistantField("id", "Id", "Id", FieldDataTypes.Memo));
-			_fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.DateTime));
+			_fields.Add(new DataDictionaryAssistantField("id", "Id", "Id", FieldDataTypes.Integer));
+			_fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Integer));
         }
 		private DataDictionaryAssistantField Field_al_adjsv()
 		{
 			// Shortlist entries give the stored code, an identifier name and two display texts.
 			// Here the codes are the digits "0" to "2".
-			DataDictionaryAssistantField field =	new DataDictionaryAssistantField("al_adjsv", "Sett. Disc. VAT Adj.", "Sett. Disc. VAT Adj.", FieldDataTypes.Logical);
+			DataDictionaryAssistantField field =	new DataDictionaryAssistantField("al_adjsv", "Sett. Disc. VAT Adj.", "Sett. Disc. VAT Adj.", FieldDataTypes.Number);
 			field.AddShortlistValue(new DataDictionaryAssistentFieldShortlistValue( "0",	"NoAdjustment", "No Adjustment", "No Adjustment"));
 			field.AddShortlistValue(new DataDictionaryAssistentFieldShortlistValue( "1",	"SettDiscVATAdjustment", "Settlement Discount VAT Adjustment", "Settlement Discount VAT Adjustment"));
 			field.AddShortlistValue(new DataDictionaryAssistentFieldShortlistValue( "2",	"GeneralVATAdjustment", "General VAT Adjustment", "General VAT Adjustment"));
