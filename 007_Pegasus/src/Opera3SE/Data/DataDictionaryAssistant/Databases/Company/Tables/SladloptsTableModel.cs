@@ -139,9 +139,9 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
       _fields.Add(Field_so_frequency());
       _fields.Add(new DataDictionaryAssistantField("so_genrlev", "Generation level indicator", "Generation level indicator", FieldDataTypes.Boolean)); // so_genrlev	L
       _fields.Add(new DataDictionaryAssistantField("so_levels", "Number of levels", "Number of levels", FieldDataTypes.Int)); // so_levels	N	8
-      // The trailing comment records a width of 20 with 2 decimal places, while the declared type
-      // here is Int.
-      _fields.Add(new DataDictionaryAssistantField("so_mindebt", "Minimum Debt", "Minimum Debt", FieldDataTypes.Int)); // so_mindebt	N	20,2
+      // The trailing comment records a width of 20 with 2 decimal places, matching the declared type
+      // here, Decimal.
+      _fields.Add(new DataDictionaryAssistantField("so_mindebt", "Minimum Debt", "Minimum Debt", FieldDataTypes.Decimal)); // so_mindebt	N	20,2
       _fields.Add(new DataDictionaryAssistantField("so_resetlev", "Reset level indctr", "Reset level indctr", FieldDataTypes.Boolean)); // so_resetlev	L
       _fields.Add(new DataDictionaryAssistantField("so_useadl", "Use Debt Management", "Use Debt Management", FieldDataTypes.Boolean)); // so_useadl	L
       _fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Binary)); // state	X
