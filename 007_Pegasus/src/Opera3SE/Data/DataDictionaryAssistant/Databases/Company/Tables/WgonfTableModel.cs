@@ -128,7 +128,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
         {
             // The stored value is one of the shortlist codes below. These run from the empty code
             // through the letters A to H.
-            var ret = new DataDictionaryAssistantField("wgo_latersn", "Late PAYE Reason", "Late PAYE Reason", FieldDataTypes.Numeric);
+            var ret = new DataDictionaryAssistantField("wgo_latersn", "Late PAYE Reason", "Late PAYE Reason", FieldDataTypes.String);
             // The empty code stands for "Not Applicable" when no late reason applies. Its captions
             // start with a space.
             ret.AddShortlistValue(new DataDictionaryAssistentFieldShortlistValue("", "NotApplicable", " Not Applicable", " Not Applicable"));
