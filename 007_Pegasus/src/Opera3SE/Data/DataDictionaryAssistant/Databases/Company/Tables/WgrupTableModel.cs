@@ -102,7 +102,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
             _fields.Add(new DataDictionaryAssistantField("pwxid", "PWX Unique ID", "PWX Unique ID", FieldDataTypes.Numeric));
             _fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Memo));
             _fields.Add(new DataDictionaryAssistantField("wg_group", "Group Code", "Group Code", FieldDataTypes.Numeric));
-            _fields.Add(new DataDictionaryAssistantField("wg_name", "Group Name", "Group Name", FieldDataTypes.Numeric));
+            _fields.Add(new DataDictionaryAssistantField("wg_name", "Group Name", "Group Name", FieldDataTypes.String));
             _fields.Add(new DataDictionaryAssistantField("wg_refp", "Checksum", "Checksum", FieldDataTypes.String));
         }
 
