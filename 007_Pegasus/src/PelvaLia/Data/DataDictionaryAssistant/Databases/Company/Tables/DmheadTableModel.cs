@@ -123,9 +123,8 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 			_fields.Add(new DataDictionaryAssistantField("dc_totval", "Total Value" ,"Total Value",FieldDataTypes.Float));
 			_fields.Add(new DataDictionaryAssistantField("dc_txtrep", "Text Image" ,"Text Image",FieldDataTypes.Memo));
 			_fields.Add(new DataDictionaryAssistantField("id", "Id" ,"Id",FieldDataTypes.AutoInc));
-			// The caption repeats the one on sq_cruser, although this column is typed as a date;
-			// callers that key on caption cannot tell the two apart.
-			_fields.Add(new DataDictionaryAssistantField("sq_amdate", "User Created" ,"User Created",FieldDataTypes.Date));
+			// The caption pairs with the one on sq_amtime; this column holds the amendment date.
+			_fields.Add(new DataDictionaryAssistantField("sq_amdate", "Date Last Amendment" ,"Date Last Amendment",FieldDataTypes.Date));
 			_fields.Add(new DataDictionaryAssistantField("sq_amtime", "Time Last Amendment" ,"Time Last Amendment",FieldDataTypes.String));
 			_fields.Add(new DataDictionaryAssistantField("sq_amuser", "User Last Amended" ,"User Last Amended",FieldDataTypes.String));
 			_fields.Add(new DataDictionaryAssistantField("sq_crdate", "Date Created" ,"Date Created",FieldDataTypes.Date));
