@@ -101,9 +101,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 
         public override void RemoveFromParent()
         {
-            // Removal only happens for items whose verbose name came from the live data
-            // dictionary; items from any other origin stay in the parent's collection.
-            if (ParentField != null && ParentField.ComplexValues.Contains(this) && this[ComplexFieldValueElement.VerboseName].Origin == ElementOrigin.LiveDataDictionary)
+            // The item is removed from the parent's collection whatever the origin of its
+            // verbose name.
+            if (ParentField != null && ParentField.ComplexValues.Contains(this))
                 ParentField.ComplexValues.Remove(this);
         }
 
