@@ -84,11 +84,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 
         public override void RemoveFromParent()
         {
-            // Removal happens only for a method whose type came from the live data dictionary.
-            // Otherwise the method stays in the parent's list.
+            // The method is removed from the parent's list whenever it is present there.
             if (ParentComplexFieldValue != null && 
-                ParentComplexFieldValue.ComplexMethods.Contains(this) &&
-                this[ComplexMethodElement.MethodType].Origin == ElementOrigin.LiveDataDictionary)
+                ParentComplexFieldValue.ComplexMethods.Contains(this))
             {
                 ParentComplexFieldValue.ComplexMethods.Remove(this);
             }
