@@ -75,7 +75,7 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 
         public override void RemoveFromParent()
         {
-            if (ParentMethod != null && ParentMethod.Parameters.Contains(this) && this[ComplexMethodParameterElement.ParameterName].Origin == ElementOrigin.LiveDataDictionary)
+            if (ParentMethod != null && ParentMethod.Parameters.Contains(this))
                 ParentMethod.Parameters.Remove(this);
         }
 
@@ -211,10 +211,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         {
             DDTableModel lastMatchingJoinTable = null;
             // Requires the full chain of method, complex value, field and table to exist. If
-            // includeField is set and no join table matched, lastMatchingJoinTable is null and the
-            // next lookup throws.
+            // includeField is set and no join table matched, no field name is appended.
             string verboseJoinPath = ParentMethod.ParentComplexFieldValue.ParentField.ParentTable.GetJoinVerbosePathFromNames(this[ComplexMethodParameterElement.SourceJoin].Value, ref lastMatchingJoinTable);
-            if (includeField)
+            if (includeField && lastMatchingJoinTable != null)
             {
                 // The source value is trimmed here but not in GetSourceDataField, so a value with
                 // surrounding spaces can resolve here yet fail validation.
