@@ -84,12 +84,11 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
             }
         }
         /// <summary>
-        /// Only items whose name came from the live data dictionary are removed. Other enumerated
-        /// fields stay in the parent's list.
+        /// The item is removed from the parent's list whatever the origin of its name.
         /// </summary>
         public override void RemoveFromParent()
         {
-            if (this.ParentField != null && this.ParentField.EnumeratedFields.Contains(this) && this[EnumeratedFieldElement.Name].Origin == ElementOrigin.LiveDataDictionary)
+            if (this.ParentField != null && this.ParentField.EnumeratedFields.Contains(this))
             {
                 this.ParentField.EnumeratedFields.Remove(this);
             }
