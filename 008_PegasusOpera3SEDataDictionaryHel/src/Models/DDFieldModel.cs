@@ -101,9 +101,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
             if (ParentTable != null)
             {
                 // Field numbers of 1000 and above are left out, so the new number follows the
-                // highest ordinary field. Max throws on an empty sequence, so this needs at least
-                // one existing field under 1000.
-                int maxExistingFieldNumber = ParentTable.Fields.Where(f => f[FieldElement.FieldNumber].Value.ToInt() < 1000).Max(f => f[FieldElement.FieldNumber].Value.ToInt());
+                // highest ordinary field. With no existing field under 1000, the highest number
+                // counts as 0.
+                int maxExistingFieldNumber = ParentTable.Fields.Where(f => f[FieldElement.FieldNumber].Value.ToInt() < 1000).Select(f => f[FieldElement.FieldNumber].Value.ToInt()).DefaultIfEmpty(0).Max();
                 // Math.Max keeps the first number at 1 or more when all existing numbers are zero
                 // or negative (the minimum allowed is -10). Example: existing 3, 7 and 1005 give
                 // 8.
