@@ -49,8 +49,8 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 				// The file name without the extension becomes the script name, so 'Foo.sql' gives
 				// 'Foo'.
 				this[SqlScriptElement.Name].SetValue(Path.GetFileNameWithoutExtension(file.Name));
-				// Encoding.Default reads with the machine's ANSI code page, not UTF-8.
-				this[SqlScriptElement.Contents].SetValue(File.ReadAllText(file.FullName, Encoding.Default));
+				// Read as UTF-8, matching the encoding used when the script is saved.
+				this[SqlScriptElement.Contents].SetValue(File.ReadAllText(file.FullName, Encoding.UTF8));
 			}
 
 			ParentDatabase = parentDatabase;
@@ -108,8 +108,8 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 			var valid = base.IsModelValid(errorMessages, includeAttributeValidation);
 
 			// Only new scripts are checked against the scripts already listed for the database,
-			// and names are compared exactly, with case.
-			if (IsNewItem && DataDictHelper.GetSqlScriptsList(ParentDatabaseName).Any(s => s[SqlScriptElement.Name].Value == this[SqlScriptElement.Name].Value))
+			// and names are compared ignoring case.
+			if (IsNewItem && DataDictHelper.GetSqlScriptsList(ParentDatabaseName).Any(s => string.Equals(s[SqlScriptElement.Name].Value, this[SqlScriptElement.Name].Value, StringComparison.OrdinalIgnoreCase)))
 			{
 				errorMessages.Add(IsModelValidMessage(this[SqlScriptElement.Name], "SQL Script name '" + this[SqlScriptElement.Name].Value + "' already exists"));
 				valid = false;
