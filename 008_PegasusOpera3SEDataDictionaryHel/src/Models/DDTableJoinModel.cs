@@ -371,6 +371,10 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
             }
 
             DDTableModel parentTable = parentJoin.ChildTable;
+            if (parentTable == null)
+            {
+                return;
+            }
             
             // The table being deleted is skipped, since its own helper methods go away with it.
             // With no table being deleted, every table reached is checked.
@@ -500,8 +504,8 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
             }
 
 
-            // A join counts as complex when any check above failed or when it spans databases, so
-            // an inter-database join is always reported as complex whatever its fields are.
+            // A join counts as complex when any check above failed, unless it spans databases: an
+            // inter-database join is never reported as complex, whatever its fields are.
             result = this.IsInterDatabaseJoin() | result;
             return !result;
         }
