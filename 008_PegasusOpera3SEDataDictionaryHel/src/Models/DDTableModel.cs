@@ -445,6 +445,7 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
             return AllElements.Any(e => e.Value.Origin == ElementOrigin.LiveDataDictionary) ||
                    Fields.Any(f => f.HasChanges()) ||
                    ServerIndexes.Any(f => f.HasChanges()) ||
+                   ClientIndexes.Any(f => f.HasChanges()) ||
                    PwxServices.Any(f => f.HasChanges()) ||
                    CalculatedFields.Any(f => f.HasChanges()) ||
                    SqlDefinitions.Any(f => f.HasChanges()) ||
