@@ -93,11 +93,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
 
         public override void RemoveFromParent()
         {
-            // Only enumerators whose key came from the live data dictionary are taken out of the
-            // parent's list; others stay in it.
+            // Takes this enumerator out of the parent's list when the parent holds it.
             if (ParentEnumeratedField != null &&
-                ParentEnumeratedField.Enumerators.Contains(this) &&
-                this[EnumeratorElement.Key].Origin == ElementOrigin.LiveDataDictionary)
+                ParentEnumeratedField.Enumerators.Contains(this))
             {
                 ParentEnumeratedField.Enumerators.Remove(this);
             }
