@@ -168,8 +168,7 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
         public override void RemoveFromParent()
         {
             if (ParentJoin != null &&
-                ParentJoin.Fields.Contains(this) &&
-                this[FieldJoinElement.JoinId].Origin == ElementOrigin.LiveDataDictionary)
+                ParentJoin.Fields.Contains(this))
             {
                 ParentJoin.Fields.Remove(this);
             }
