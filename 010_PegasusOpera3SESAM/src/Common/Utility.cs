@@ -248,8 +248,13 @@ namespace Pegasus.Opera3SE.SAM.Common
                                 // throws for entries of 2 GB or more.
                                 while (totalBytesRead < entry.Length)
                                 {
-                                    totalBytesRead += contentStream.Read(content, totalBytesRead,
+                                    int bytesRead = contentStream.Read(content, totalBytesRead,
                                         Convert.ToInt32(entry.Length) - totalBytesRead);
+                                    if (bytesRead == 0)
+                                    {
+                                        throw new InvalidDataException("Archive entry '" + entry.FullName + "' ended before its declared length.");
+                                    }
+                                    totalBytesRead += bytesRead;
                                 }
 
                                 files.Add(new MultiFileMessage.FileWithContent(entry.FullName, content));
