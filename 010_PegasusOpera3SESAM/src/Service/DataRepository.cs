@@ -737,9 +737,8 @@ namespace Pegasus.Opera3SE.SAM.Service
             ims.AddItem("ThirdEORINumber", company.ThirdEORINumber);
             ims.AddItem("IossOssNumber", company.IossOssNumber);
 
-            // The server's reply is ignored, so this method always returns true unless the call
-            // throws.
-            _client.DoServerCommand("Opera.SaveCompanyDetailInfo", RunModeSync, ims);
+            // The server's reply decides the result.
+            isSuccess = ((SimpleMessage)_client.DoServerCommand("Opera.SaveCompanyDetailInfo", RunModeSync, ims)).Success;
 
             return isSuccess;
         }
