@@ -385,7 +385,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
       // cleared. A later build then resolves a new repository rather than reusing this one.
       if (!e.Message.Ongoing)
       {
-        Application.Current.Dispatcher.Invoke(() => { progressBarWindow.Hide(); });
+        Application.Current.Dispatcher.Invoke(() => { Application.Current.MainWindow = progressBarWindow.Owner; progressBarWindow.Close(); });
         server.RemoveEventHandler();
         server.ProgressEventHandler -= Client_ProgressReceived;
         server = null;
@@ -588,8 +588,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
       catch (Exception _ex)
       {
         // Only these two communication failures are reported, and they shut the application down
-        // with exit code 59. Any other exception is swallowed, which leaves the grid empty or
-        // partly filled.
+        // with exit code 59. Any other exception is shown to the user as an error message.
         if (_ex.Message.ToLower().Contains("the server did not provide a meaningful reply") || _ex.Message.ToLower().Contains("the communication object, system.servicemodel.channels.servicechannel, cannot be used for communication because it is in the faulted state"))
         {
           Application.Current.Dispatcher.Invoke(() => { DisplayMessage("Unable to communicate with the Opera 3 SQL SE service. \r\nConsult with your Pegasus Opera administrator to ensure \r\nthe 'Pegasus Opera Service' is running and available.\nPlease try again once the service issue has been resolved.", true); });
@@ -597,6 +596,10 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
           {
             System.Windows.Application.Current.Shutdown(59);
           });
+        }
+        else
+        {
+          Application.Current.Dispatcher.Invoke(() => { DisplayMessage(_ex.Message, true); });
         }
       }
     }
@@ -622,7 +625,16 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
 
         if (myFile.Extension.ToLower() == ".zip")
         {
-          List<MultiFileMessage.FileWithContent> ff = Utility.ExpandZip(File.ReadAllBytes(myFile.FullName));
+          List<MultiFileMessage.FileWithContent> ff;
+          try
+          {
+            ff = Utility.ExpandZip(File.ReadAllBytes(myFile.FullName));
+          }
+          catch (InvalidDataException)
+          {
+            Application.Current.Dispatcher.Invoke(() => { DisplayMessage("Invalid file.", true); });
+            return;
+          }
 
           if (ff.Exists((MultiFileMessage.FileWithContent f) => f.TargetFileName.ToLower() == "summary.txt"))
           {
@@ -638,9 +650,15 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
               if (_summaryFileVersion != default(DateTime))
               {
                 string hashValue = listBespoke[0].Trim();
-                // First throws if the archive holds no check.txt. The hash folder is the archive's
-                // own directory, not the extracted content.
-                string checkFile = ff.First<MultiFileMessage.FileWithContent>((MultiFileMessage.FileWithContent f) => f.TargetFileName.ToLower() == "check.txt").TargetFileName;
+                // An archive with no check.txt is rejected. The hash folder is the archive's own
+                // directory, not the extracted content.
+                MultiFileMessage.FileWithContent checkEntry = ff.FirstOrDefault<MultiFileMessage.FileWithContent>((MultiFileMessage.FileWithContent f) => f.TargetFileName.ToLower() == "check.txt");
+                if (checkEntry.TargetFileName == null)
+                {
+                  Application.Current.Dispatcher.Invoke(() => { DisplayMessage("Invalid file.", true); });
+                  return;
+                }
+                string checkFile = checkEntry.TargetFileName;
                 string hashFolder = operaDirectory + "\\";
                 if (new Authenticity().Verify(hashValue, hashFolder, checkFile).ToLower() == "passed")
                 {
