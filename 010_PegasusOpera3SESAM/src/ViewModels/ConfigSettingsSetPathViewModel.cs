@@ -242,7 +242,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
         /// <summary>
         /// Runs inside the progress-bar callback, so form flags go through the dispatcher. Only the
         /// two communication failures matched by message text are handled: they show a message and
-        /// shut the application down with exit code 59. Any other exception is silently swallowed.
+        /// shut the application down with exit code 59. Any other exception shows its message.
         /// </summary>
         void LoadFolders()
         {
@@ -280,6 +280,10 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
                         Application.Current.Shutdown(59);
                     }
                         ));
+                }
+                else
+                {
+                    Application.Current.Dispatcher.Invoke(() => { DisplayMessage(ex.Message, true); });
                 }
             }
         }
@@ -385,6 +389,10 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
                         Application.Current.Shutdown(59);
                     }
                     ));
+                }
+                else
+                {
+                    Application.Current.Dispatcher.Invoke(() => { DisplayMessage(ex.Message, true); });
                 }
             }
         }
