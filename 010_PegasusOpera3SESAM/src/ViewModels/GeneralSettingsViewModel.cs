@@ -308,10 +308,14 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
                 if (ex.Message.ToLower().Contains("the server did not provide a meaningful reply") ||
                     ex.Message.ToLower().Contains("the communication object, system.servicemodel.channels.servicechannel, cannot be used for communication because it is in the faulted state"))
                 {
-                    // Only these two communication failures are reported, followed by exit code
-                    // 59; any other exception is swallowed without a message.
+                    // These two communication failures are reported, followed by exit code
+                    // 59; any other exception is reported with its own message.
                     System.Windows.Application.Current.Dispatcher.Invoke(() => DisplayMessage("Unable to communicate with the Opera 3 SQL SE service. \r\nConsult with your Pegasus Opera administrator to ensure \r\nthe 'Pegasus Opera Service' is running and available." + '\n' + "Please try again once the service issue has been resolved.", true));
                     System.Windows.Application.Current.Dispatcher.Invoke(() => System.Windows.Application.Current.Shutdown(59));
+                }
+                else
+                {
+                    System.Windows.Application.Current.Dispatcher.Invoke(() => DisplayMessage(ex.Message, true));
                 }
             }
         }
