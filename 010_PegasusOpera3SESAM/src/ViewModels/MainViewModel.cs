@@ -173,7 +173,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
         #region private methods
         /// <summary>
         /// With a null or empty role nothing is assigned, FirstGeneration stays null and the tree
-        /// stays empty; NavigateToActivation would then fail on the null collection.
+        /// stays empty; NavigateToActivation then selects no node.
         /// </summary>
         private void FilterMenuTree(NodeModel rootNode, string samUserRole)
         {
@@ -301,7 +301,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
 
             // Searches the whole tree under the root by exact, case-sensitive name; nothing is
             // selected when no "Activation" node exists.
-            NodeViewModel nvm = GetChildNode(FirstGeneration.FirstOrDefault().Children, "Activation");
+            NodeViewModel nvm = FirstGeneration == null ? null : GetChildNode(FirstGeneration.FirstOrDefault().Children, "Activation");
 
             if (nvm != null)
             {
@@ -384,17 +384,17 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
         }
         /// <summary>
         /// Clears the old collection first so anything still bound to it empties, then sets a new
-        /// one so the view rebinds. This rebuild skips the role filter used at startup.
+        /// one so the view rebinds. This rebuild applies the role filter used at startup.
         /// </summary>
         public void Reload()
         {
             _firstGeneration.Clear();
 
             NodeModel configModel = Pegasus.Opera3SE.SAM.Service.Repository.ReadConfigXMLFile(reIntialize: false);
-            _rootNode = new NodeViewModel(configModel);
+            string sUserRole = DependencyFactory.Resolve<IDataRepository>().GetSAMUserRole();
+            this.FilterMenuTree(configModel, sUserRole);
 
-            FirstGeneration = new ObservableCollection<NodeViewModel>(
-            new[] { _rootNode });
+            FirstGeneration = _firstGeneration;
         }
     }
 }
