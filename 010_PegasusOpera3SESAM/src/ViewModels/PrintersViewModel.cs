@@ -270,6 +270,13 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
                         System.Windows.Application.Current.Shutdown(59);
                     });
                 }
+                else
+                {
+                    System.Windows.Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        DisplayMessage("Printers not saved.", true);
+                    });
+                }
             }   
         }
 
