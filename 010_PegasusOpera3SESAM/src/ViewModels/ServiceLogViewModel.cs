@@ -754,9 +754,9 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
                                 DisplayMessage($"Filename must not contain special characters.", true);
                             }
                         }
-                        // This limit applies to the full path returned by the dialog, directory
-                        // included, not just the name.
-                        if (extvalid && filename.Length > 50)
+                        // This limit applies to the file name returned by the dialog, extension
+                        // included, not to the directory.
+                        if (extvalid && Path.GetFileName(filename).Length > 50)
                         {
                             extvalid = false;
                             DisplayMessage($"Filename must not exceed 50 characters.", true);
@@ -799,6 +799,13 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
                     Application.Current.Dispatcher.Invoke(() =>
                     {
                         Application.Current.Shutdown(59);
+                    });
+                }
+                else
+                {
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        DisplayMessage(ex.Message, true);
                     });
                 }
             }
