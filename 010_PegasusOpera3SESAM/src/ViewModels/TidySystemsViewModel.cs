@@ -217,10 +217,10 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
         {
             try
             {
-                IEnumerable<IMS.Messages.OperaSystemMessage.OperaSystem> operaSystems = DependencyFactory.Resolve<IDataRepository>().GetOperaSystems();
                 // A new list replaces any earlier baseline, so reloading never leaves duplicate
                 // systems.
                 TidySystemListOriginal = new List<TidySystemItemModel>();
+                IEnumerable<IMS.Messages.OperaSystemMessage.OperaSystem> operaSystems = DependencyFactory.Resolve<IDataRepository>().GetOperaSystems();
                 TidySystemListOriginal.Clear();
                 foreach (var item in operaSystems)
                 {
@@ -447,6 +447,10 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
                 {
                     System.Windows.Application.Current.Dispatcher.Invoke(() => DisplayMessage("Unable to communicate with the Opera 3 SQL SE service. \r\nConsult with your Pegasus Opera administrator to ensure \r\nthe 'Pegasus Opera Service' is running and available." + '\n' + "Please try again once the service issue has been resolved.", true));
                     System.Windows.Application.Current.Dispatcher.Invoke(() => System.Windows.Application.Current.Shutdown(59));
+                }
+                else
+                {
+                    System.Windows.Application.Current.Dispatcher.Invoke(() => DisplayMessage(ex.Message, true));
                 }
             }
         }
