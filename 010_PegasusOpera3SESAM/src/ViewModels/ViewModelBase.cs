@@ -255,6 +255,10 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
         private void ProgressBarBackGroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             CloseProgressBarWindow(null);
+            if (e.Error != null)
+            {
+                Application.Current.Dispatcher.Invoke(() => DisplayMessage(e.Error.Message, true));
+            }
         }
 
         private void ProgressBarBackGroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -285,6 +289,7 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
                 {
                     progressBarWindow.Close();
                 });
+                progressBarWindow = null;
 
                 // Handlers are unhooked and the field cleared so that later ReportProgress calls
                 // do nothing.
