@@ -76,10 +76,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.ExtensionMethods
         /// <returns>System.String.</returns>
         public static string ToStandardFormattedString(this DateTime date)
         {
-            // No culture is passed, so the current culture is used. Its date separator can differ
-            // from "/", and ToDateTime then fails to read the text back with the invariant
-            // culture.
-            return date.ToString(StandardDateFormat);
+            // The invariant culture is used, so the date separator is always "/" and ToDateTime
+            // can read the text back with the invariant culture.
+            return date.ToString(StandardDateFormat, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
