@@ -218,10 +218,8 @@ namespace Pegasus.Opera3SE.DatabaseHealthCheckerInterfaces.ExtensionMethods
         /// <param name="document">The document.</param>
         internal static bool IsMetadataXmlEmpty(this XmlDocument document)
         {
-            // Only the first child is checked. A document that starts with an XML declaration or a
-            // comment counts as not empty, because that node's ChildNodes is empty only in the
-            // other direction.
-            return document.ChildNodes.Count == 0 || document.FirstChild.ChildNodes.Count == 0;
+            // Only the root element is checked, so a leading XML declaration or comment is ignored.
+            return document.DocumentElement == null || document.DocumentElement.ChildNodes.Count == 0;
         }
     }
 }
