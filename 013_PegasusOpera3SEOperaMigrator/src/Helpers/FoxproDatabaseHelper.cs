@@ -2,6 +2,7 @@ using Pegasus.Opera3SE.OperaMigrator.Feedback.CoreFeedback;
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -93,12 +94,12 @@ namespace Pegasus.Opera3SE.OperaMigrator.Helpers
             bool Status = false;
             // Only the value goes in as a parameter; the table, field and condition are spliced
             // into the text as given. The table name here gets no prefix from GetSqlTable.
-            string tcCommand = "Update " + tcTableName + " set " + tcFldName + " = @fldvalue" + " where " + tcCondition;
+            string tcCommand = "Update " + tcTableName + " set " + tcFldName + " = ?" + " where " + tcCondition;
             try
             {
                 using (OleDbCommand loCommand = new OleDbCommand(tcCommand, (OleDbConnection)DatabaseConnection))
                 {
-                    // OLE DB binds parameters by position, so the name only needs to match the
+                    // OLE DB binds parameters by position, so the name is not matched against the
                     // single placeholder.
                     loCommand.Parameters.Add("@fldvalue", OleDbType.VarChar);
                     loCommand.Parameters["@fldvalue"].Value = tcValue;
@@ -177,9 +178,9 @@ namespace Pegasus.Opera3SE.OperaMigrator.Helpers
                     }
                     else
                     {
-                        // Numbers use ToString under the current culture, so a comma decimal
-                        // separator would break the literal.
-                        return reader[fieldNo].ToString();
+                        // Numbers use the invariant culture, so the decimal separator is always
+                        // a point.
+                        return Convert.ToString(reader[fieldNo], CultureInfo.InvariantCulture);
                     }
             }
             // Any other data type yields an empty string, which leaves a gap in the built
