@@ -55,8 +55,8 @@ namespace Pegasus.Opera3SE.OperaMigrator.Helpers
                 // Connect to the service.
                 try
                 {
-                    // The connection is kept even when ping or join fails, so later calls skip the
-                    // connect step and return true without retrying.
+                    // The connection is dropped when ping or join fails, so later calls retry the
+                    // connect step.
                     OperaSEService = new Connection();
 
                     // Check to ensure that we are connected to the service.
@@ -89,6 +89,10 @@ namespace Pegasus.Opera3SE.OperaMigrator.Helpers
                 {
                     success = false;
                     LogTaskMessage(SeverityTypes.Error, "Error whilst trying to connect to service. Reason: " + exception.Message);
+                }
+                if (!success)
+                {
+                    OperaSEService = null;
                 }
             }
             return success;
@@ -313,7 +317,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Helpers
                     string server = string.Empty;
                     string dbName = string.Empty;
                     // If the call failed or the text has no '|', server and database stay empty,
-                    // yet a connection string is still built from the empty values and returned.
+                    // and an empty connection string is returned.
                     if (serviceConnection && result.MessageText.Contains("|"))
                     {
                         string[] values = result.MessageText.Split('|');
@@ -334,7 +338,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Helpers
                         IntegratedSecurity = true,
                     };
 
-                    connectionString = sqlBuilder.ConnectionString;
+                    connectionString = serviceConnection ? sqlBuilder.ConnectionString : string.Empty;
 
                 }
                 catch (Exception exception)
