@@ -446,7 +446,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
             // not-yet-started companies never grant access.
             string[] migratedCompanies = CompanyMigrations.Where(c => c.Value == CompanyMigrateStatus.Successful).Select(c => c.Key.CompanyId.ToString()).ToArray();
             string[] preMigratedCompanies = StringHelperMethods.Plus(migratedCompanies, PreMigrationCompanies);
-            if (result)
+            if (result && migratedCompanies.Length > 0)
             {
                 // Builds FoxPro '$' tests joined by OR, so a source user is selected when its
                 // 'cos' string contains any migrated company code. For example, companies A and C
@@ -457,7 +457,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
             }
 
             string[] allFieldsInSourceUsers = new string[0];
-            if (result)
+            if (result && sourceUsers != null)
             {
                 allFieldsInSourceUsers = DataReaderHelper.GetAllFieldNames(sourceUsers);
             }
@@ -465,7 +465,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
             // Merge users from selected list
             List<string> allExistingUsers = new List<string>();
             var totalUpdated = 0;
-            if (result)
+            if (result && sourceUsers != null)
             {
                 string[] usersFieldWithCompaniesAccess = new string[] { "cos", "count2" };
                 string[] usersKeyField = new string[] { "sysid", "user" };
@@ -668,7 +668,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
                 // Copy record information from system
                 IDataReader sourceReports = null;
 
-                GetTableData(sourceSystemDatabase, ref sourceReports, "seqrplay");
+                GetTableData(sourceSystemDatabase, ref sourceReports, "seqrplay", "");
 
                 if (sourceReports != null)
                 {
@@ -887,9 +887,8 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
 
                     string sqlReportName = "Sq" + reportName.Substring(2, reportName.Length - 2);
                     string sqlReportDefinitionFile = Path.Combine(FileHelper.GetOperaSEFileCompanyFolder(migratorParameters.Destination.OperaRepositoryFilePath, migratorParameters.Source.OperaSystemId, company[0]), "ReportDefinitions", sqlReportName);
-                    // The file copied is taken from the root Reports folder under the same name,
-                    // not from the system folder being scanned.
-                    string reportToCopy = Path.Combine(migratorParameters.Source.OperaRootPath, "Reports", reportName);
+                    // The file copied is taken from the system folder being scanned.
+                    string reportToCopy = reportFile;
 
                     if (File.Exists(sqlReportDefinitionFile))
                     {
@@ -946,7 +945,11 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
                     IDataReader seqrplayDR = null;
                     string seqrplayQuery = "SELECT * FROM seqrplay where do_docid = " + otherSystemDB.GetSqlValue(reportName) + ";";
                     GetTableData(otherSystemDB, ref seqrplayDR, seqrplayQuery);
-                    if (seqrplayDR == null) continue;
+                    if (seqrplayDR == null)
+                    {
+                        otherSystemDB.Close();
+                        continue;
+                    }
 
                     string otherReportName = string.Empty;
                     // Only the last matching row is kept. An empty document id is treated as the
@@ -955,6 +958,8 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
                     {
                         otherReportName = seqrplayDR["do_docid"].ToString();
                     }
+                    seqrplayDR.Close();
+                    otherSystemDB.Close();
                     if (string.IsNullOrEmpty(otherReportName))
                         continue;
 
@@ -1140,7 +1145,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
 
                 IDataReader sourceTable = null;
 
-                result = sourceDatabase.GetDataReader(ref sourceTable, tableName);
+                result = result && sourceDatabase.GetDataReader(ref sourceTable, tableName);
 
                 if (result)
                 {
