@@ -63,9 +63,9 @@ namespace Pegasus.Opera3SE.SQLServerDataHelper.Parsers
             func.Name = s.Name.BaseIdentifier.Value;
             // Each name part is bracketed and joined, e.g. dbo and fnTotal give "[dbo].[fnTotal]".
             func.FullName = $"{string.Join(".", s.Name.Identifiers.Select(i => $"[{i.Value}]"))}";
-            // Assumes a scalar function with a built-in type; a table-valued or user-typed return
-            // makes a cast yield null and this line throws.
-            func.ReturnDataType = ((s.ReturnType as ScalarFunctionReturnType).DataType as SqlDataTypeReference).SqlDataTypeOption.ToString().ToLower();
+            // Reads a scalar function with a built-in type; a table-valued or user-typed return
+            // leaves the return data type null.
+            func.ReturnDataType = ((s.ReturnType as ScalarFunctionReturnType)?.DataType as SqlDataTypeReference)?.SqlDataTypeOption.ToString().ToLower();
 
             foreach (ProcedureParameter parameter in s.Parameters)
             {
