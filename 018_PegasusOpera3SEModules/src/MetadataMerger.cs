@@ -158,6 +158,10 @@ namespace Pegasus.Opera3SE.Modules
         {
             foreach (XmlNode overrideNode in overrideNodes)
             {
+                if (overrideNode.NodeType == XmlNodeType.XmlDeclaration || overrideNode.NodeType == XmlNodeType.Comment)
+                {
+                    continue;
+                }
                 // Text nodes and childless elements are leaves; everything else is matched by path
                 // and recursed into.
                 if ((overrideNode.Name == "#text") || !overrideNode.HasChildNodes)
@@ -196,6 +200,7 @@ namespace Pegasus.Opera3SE.Modules
                         // Overwrites the base leaf's text with the override's Value, or an empty
                         // string when that is null.
                         baseLeafNode.InnerText = overrideNode.Value ?? string.Empty;
+                        MergeAttributes(baseLeafNode, overrideNode);
                     }
                 }
                 else
@@ -219,9 +224,25 @@ namespace Pegasus.Opera3SE.Modules
                     }
                     else
                     {
+                        MergeAttributes(_workingCopy.SelectSingleNode(nextXPath), overrideNode);
                         TraverseNodes(overrideNode.ChildNodes, nextXPath);
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Copies each attribute of the override node onto the base node, replacing same-named ones.
+        /// </summary>
+        private void MergeAttributes(XmlNode baseNode, XmlNode overrideNode)
+        {
+            if (overrideNode.Attributes == null || baseNode.Attributes == null)
+            {
+                return;
+            }
+            foreach (XmlAttribute attribute in overrideNode.Attributes)
+            {
+                baseNode.Attributes.SetNamedItem(_workingCopy.ImportNode(attribute, true));
             }
         }
 
