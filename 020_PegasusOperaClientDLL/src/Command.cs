@@ -50,6 +50,7 @@ namespace Pegasus.OperaClientDLL
             }
             else if (Opera3SE.Utils.InCSVList(Opera3SE.Utils.BeforeFirst(runMode, ':', DelimiterNotFoundOption.ReturnOriginal), "Sync,Async,GAsync,Planned"))
             {
+                _alreadyUsed = true;
                 SendOrBufferCommand(commandName, runMode);
             }
             else
@@ -303,9 +304,9 @@ namespace Pegasus.OperaClientDLL
 
             #region Gov-Client-Timezone
 
-            // The one-second offset keeps a difference just under a whole hour from truncating,
-            // e.g. 0:59:59.999 becomes 1:00:00.999 and reads as 01:00.
-            TimeSpan localUtc = DateTime.Now - DateTime.UtcNow + new TimeSpan(0, 0, 1);  // Rounding compensation
+            // Rounding to the nearest minute keeps a difference just under a whole hour from truncating,
+            // e.g. 0:59:59.999 becomes 1:00:00 and reads as 01:00.
+            TimeSpan localUtc = TimeSpan.FromMinutes(Math.Round((DateTime.Now - DateTime.UtcNow).TotalMinutes));  // Rounding compensation
             string timezone = "UTC" + (localUtc.TotalMinutes >= 0 ? "+" : "-") + String.Format((Math.Abs(localUtc.Hours)).ToString("D2")) + ":" + String.Format((Math.Abs(localUtc.Minutes)).ToString("D2"));
             // Any result not in the form UTC±hh:mm falls back to UTC+00:00.
             if (!Regex.IsMatch(timezone, @"^UTC[+-]\d{2}:\d{2}$"))
