@@ -66,7 +66,7 @@ namespace Pegasus.OperaClientDLL
                 // A failure is also reported as a failed progress event so event-driven callers
                 // see it.
                 UpdateProgess(new RxQueue.ProgressArgs { Failed       = true,
-                                                         MessageText1 = (response as SimpleMessage).MessageText});
+                                                         MessageText1 = _lastMessageText});
                 RxQueue.RaiseMessages = false;
             }
             else
