@@ -119,7 +119,17 @@ namespace Pegasus.OperaClientDLL.InternalMessaging
             }
             else
             {
-                _ = Task.Run(() => SplitAndSendFilesPostInit(headerCopy, details, out results));
+                _ = Task.Run(() =>
+                {
+                    try
+                    {
+                        SplitAndSendFilesPostInit(headerCopy, details, out results);
+                    }
+                    catch (Exception e)
+                    {
+                        Log.WriteError("Problem in SplitAndSendFiles", e);
+                    }
+                });
 
                 // Return the message that indicates it is being processed separately.
                 return results;
