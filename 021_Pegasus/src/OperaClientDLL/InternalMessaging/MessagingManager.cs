@@ -28,7 +28,14 @@ namespace Pegasus.OperaClientDLL.InternalMessaging
             if (_proxyCreated)
             {
                 _proxyCreated = false;
-                _tcpFactory.Close();
+                try
+                {
+                    _tcpFactory.Close();
+                }
+                catch (Exception)
+                {
+                    _tcpFactory.Abort();
+                }
                 _tcpProxy = null;
                 _tcpFactory = null;
             }
