@@ -159,10 +159,9 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ComponentGenerators
 
             StringBuilder sSeeding = new StringBuilder();
             int order = 1;
-            // Fields that are owned by a relationship, or whose OwnsRelationship is "No", are
-            // skipped.
+            // Fields that are owned by a relationship are skipped.
             foreach (DDFieldModel field in tableModel.Fields
-                .Where(f => f[FieldElement.OwnedByRelationship].Value != "Yes" && f[FieldElement.OwnsRelationship].Value != "No" &&
+                .Where(f => f[FieldElement.OwnedByRelationship].Value != "Yes" &&
                     !excludedFields.Contains(f[FieldElement.Name].Value))
                 .OrderBy(f => string.IsNullOrEmpty(f[FieldElement.Position].Value) ? 9998 : f[FieldElement.Position].Value.ToInt()))
             {
