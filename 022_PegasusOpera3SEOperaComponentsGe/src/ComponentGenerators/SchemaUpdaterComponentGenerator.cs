@@ -190,11 +190,9 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ComponentGenerators
             {
                 // Create the Seed Table Model and the seeding files if appropriate
                 var seedTableModelMapper = new SeedTableModelMapper();
-                // This flag stays set until ResetDatabase runs. Once any table has HasDemoData =
-                // "Yes", every later table in the same database also gets a demo data script.
-                // Tables processed before that point get none, so the output depends on table
-                // order.
-                SchemaUpdaterCache.CreateDemodata |= tableDefinition[TableElement.HasDemoData].Value == "Yes";
+                // This flag is set for each table from its own HasDemoData value, so only tables
+                // with HasDemoData = "Yes" get a demo data script.
+                SchemaUpdaterCache.CreateDemodata = tableDefinition[TableElement.HasDemoData].Value == "Yes";
                 var seedTableHashModel = seedTableModelMapper.BuildContentsHash(tableDefinition);
                 var seedTableModel = seedTableModelMapper.BuildModel(tableDefinition);
                 ReportMapperFeedback(seedTableModelMapper);
@@ -402,8 +400,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ComponentGenerators
             public static List<KeyValuePair<String, String>> AllCreateViewScripts { get; set; }
 
             /// <summary>
-            /// ProcessTable sets this with OR, so it can only change from false to true within a
-            /// database.
+            /// ProcessTable sets this for each table from that table's HasDemoData value.
             /// </summary>
             public static bool CreateDemodata { get; set; }
 
