@@ -230,8 +230,8 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.Constants
 			/// <remarks>Initial version 4.0</remarks>
 			public static string ODataModels(string databaseName)
 			{
-				// The models folder is not in GetAllDatabaseDependentPaths, so a caller creating
-				// folders from that list alone gets no models folder for the database.
+				// The models folder is in GetAllDatabaseDependentPaths, so a caller creating
+				// folders from that list gets a models folder for the database.
 				return ODataDatabaseRoot(databaseName) + "\\Models";
 			}
 
@@ -268,14 +268,14 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.Constants
 			/// <remarks>Initial version 4.0</remarks>
 			public static string[] GetAllDatabaseDependentPaths(string databaseName)
 			{
-				// The list holds only the root, context and controllers folders; the models path
-				// is left out.
+				// The list holds the root, context, controllers and models folders.
 				return
 					new[]
 					{
 						ODataDatabaseRoot(databaseName),
 						ODataContext(databaseName),
 						ODataControllers(databaseName),
+						ODataModels(databaseName),
 					};
 			}
 		}
