@@ -201,6 +201,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.Generators
                 foreach (string generatedFile in allFilesUnderSubPath.Where(f => includedFileTypes.Contains(Path.GetExtension(f).ToLower())))
                 {
                     var componentFilename = Path.Combine(subPath, Path.GetFileName(generatedFile));
+                    itemGroup ??= projectDocument.DocumentElement.AppendChild(projectDocument.CreateElement("ItemGroup", projectDocument.DocumentElement.NamespaceURI));
                     itemGroup.AppendChild(projectDocument.CreateElement(GetProjectFileType(generatedFile), projectDocument.DocumentElement.NamespaceURI)).
                         AppendAttribute("Include", componentFilename);
                 }
