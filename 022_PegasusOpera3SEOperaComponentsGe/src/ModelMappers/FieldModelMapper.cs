@@ -805,9 +805,9 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ModelMappers
                     // condition.
                     break;
                 case "string":
-                    // The generated check calls Trim on the item before IsNullOrEmpty, so
-                    // whitespace-only text counts as empty.
-                    return $"!string.IsNullOrEmpty({item}.Trim())";
+                    // The generated check uses IsNullOrWhiteSpace, so null and whitespace-only
+                    // text count as empty.
+                    return $"!string.IsNullOrWhiteSpace({item})";
                 case "int":
                 case "double":
                 case "short":
