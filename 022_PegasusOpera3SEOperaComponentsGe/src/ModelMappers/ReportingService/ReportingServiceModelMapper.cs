@@ -22,9 +22,9 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ModelMappers.ReportingServic
             ReportingServiceModel model = new ReportingServiceModel();
 
             ReportingServiceUserRoleModelMapper userRoleMapper = new ReportingServiceUserRoleModelMapper();
-            // Roles with API access set exactly to "Yes" are left out, and any other value,
-            // including an empty one, is kept.
-            model.UserRoles = userRoles.Where(r => r[UserRoleElement.ApiAccess].Value != "Yes").Select(r => userRoleMapper.BuildModel(r)).ToList();
+            // Only roles with API access set exactly to "Yes" are kept, and any other value,
+            // including an empty one, is left out.
+            model.UserRoles = userRoles.Where(r => r[UserRoleElement.ApiAccess].Value == "Yes").Select(r => userRoleMapper.BuildModel(r)).ToList();
 
             return model;
         }
