@@ -146,7 +146,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.Templates.DatabaseHealthChec
 		}
 		private void DecimalPlaceValidation(DatabaseHealthCheckerTableModel table)
 		{
-			if (table.DecimalPlaceSuspects.Count > 0 || table.InvalidDateSuspects.Count > 0)
+			if (table.DecimalPlaceSuspects.Count > 0 || table.InvalidDateSuspects.Count > 0 || table.FieldRuleSuspects.Count > 0)
 			{
 			this.Write("                // Check for decimal place issues\r\n                List<stri" +
 					"ng> allSuspectFields = new List<string>();\r\n");
