@@ -333,7 +333,9 @@ if (Database.DatabaseName == "Company") {
             #line default
             #line hidden
             this.Write(");\r\n            if (__context == null)\r\n\t\t    {\r\n                return (" +
-                    "StatusCode(StatusCodes.Status404NotFound));\r\n            } \r\n            __resu" +
+                    "StatusCode(StatusCodes.Status404NotFound));\r\n            } \r\n            Response.OnCompleted(async () => ZenraLin.Return");
+            this.Write(this.ToStringHelper.ToStringWithCulture(Database.DatabaseName));
+            this.Write("Context(__context));\r\n            __resu" +
                     "lt = (_authzService.AuthorizeAsync(User, \"HasTable");
             
             #line 90 "ODataControllerTemplate.cs"
@@ -579,7 +581,9 @@ if (Database.DatabaseName == "Company") {
             #line default
             #line hidden
             this.Write(");\r\n            if (__context == null)\r\n\t\t    {\r\n                return (" +
-                    "StatusCode(StatusCodes.Status404NotFound));\r\n            } \r\n            __resu" +
+                    "StatusCode(StatusCodes.Status404NotFound));\r\n            } \r\n            Response.OnCompleted(async () => ZenraLin.Return");
+            this.Write(this.ToStringHelper.ToStringWithCulture(Database.DatabaseName));
+            this.Write("Context(__context));\r\n            __resu" +
                     "lt = (_authzService.AuthorizeAsync(User, \"HasTable");
             
             #line 131 "ODataControllerTemplate.cs"
