@@ -113,7 +113,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.Templates.ZalreZa.OData.Mode
 					}
 				}
 
-				if (Table.EntityClassName.Contains("Minimal"))
+				if (Table.EntityClassName.Contains("Minimal") && string.IsNullOrEmpty(field.Calculated))
 				{
 					Write("\t\tpublic virtual ");
 					Write(ToStringHelper.ToStringWithCulture(field.DataType.TrimEnd(new char[] { '?' })));
@@ -239,7 +239,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.Templates.ZalreZa.OData.Mode
 							}
 							else
 							{
-								minimalFields += $"{field.PropertyName} = this.{field.PropertyName} ?? \"{field.DefaultLiteral}" + "\"".WithSuffix(",\n\t\t\t\t");
+								minimalFields += $"{field.PropertyName} = this.{field.PropertyName} ?? " + (type == "string" ? $"\"{field.DefaultLiteral}\"" : (string.IsNullOrEmpty(field.DefaultLiteral) ? "default" : field.DefaultLiteral)).WithSuffix(",\n\t\t\t\t");
 							}
 
 
