@@ -258,9 +258,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Generic
                 {
                     LogTrace($"Sending Final Progress notification to client.");
                     var notificationMessage = string.Empty;
-                    // The subject always begins with this same fixed text, whatever ProcessName
-                    // is.
-                    var notificationSubject = $"Nominal Rebuild History";
+                    // The subject always begins with ProcessName.
+                    var notificationSubject = $"{ProcessName}";
                     if (success)
                     {
                         notificationSubject = notificationSubject + " completed";
