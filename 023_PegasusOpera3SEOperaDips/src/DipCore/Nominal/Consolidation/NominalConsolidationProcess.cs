@@ -328,9 +328,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Consolidation
                     nominalPosting.DistributeAccountSubTypeCode = _discrepancyAccountSubType;
                     nominalPosting.EntryDate = entryDate;
                     nominalPosting.InputBy = InputBy;
-                    // The credit flag follows the sign of the accumulated balance, not of the
-                    // posted value, which is its negation.
-                    nominalPosting.IsCreditAccount = Math.Sign(balance) == -1;
+                    // The credit flag follows the sign of the posted value, which is the negation
+                    // of the accumulated balance.
+                    nominalPosting.IsCreditAccount = Math.Sign(-balance) == -1;
                     nominalPosting.IsPostingToCurrentPeriod = currentPeriod == discrepencyPeriodNumber;
                     nominalPosting.IsPostingToCurrentYear = currentYear == discrepencyYear;
                     nominalPosting.IsPostingToPreviousPeriod = currentPeriod > discrepencyPeriodNumber;
@@ -542,6 +542,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Consolidation
                         LogTrace("Type = '" + nominalType + "' not found in Target and will be created with source data.");
 
                         targetNominalType = TargetCompanyContext.GetNewNominalType(true, true);
+                        targetNominalType.TypeCode = sourceNominalType.TypeCode;
                         targetNominalType.Balance = 0;
                         targetNominalType.Category = sourceNominalType.Category;
                         targetNominalType.Class = sourceNominalType.Class;
@@ -1498,7 +1499,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Consolidation
                     {
                         LogTrace("The account " + targetAccount + " and CostCentre " + targetAccountCostCentre + " could not be found in Target Company " + TargetCompanyId + ".");
 
-                        var sourceNominalAccount = nominalAccountSourceList.Where(a => (a.NominalAccountCode == targetAccount) && (a.CostCentreCode == targetAccountCostCentre)).FirstOrDefault();
+                        var sourceNominalAccount = nominalAccountSourceList.Where(a => (a.NominalAccountCode == targetAccount) && (a.CostCentreCode == ntran.CostCentreCode)).FirstOrDefault();
 
                         if (sourceNominalAccount != null)
                         {
