@@ -271,8 +271,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal
                             {
                                 // Only transactions with a blank currency code are recalculated
                                 // and queued for update. Transactions that already carry a
-                                // currency keep their foreign value. Either way, the stored
-                                // ForeignValue is what gets added to the foreign balances below.
+                                // currency keep their foreign value. Either way, the transaction's
+                                // ForeignValue, as recalculated where queued, is what gets added
+                                // to the foreign balances below.
                                 if (string.IsNullOrEmpty(ntran.CurrencyCode.Trim()))
                                 {
                                     // Revaluation journals keep their stored foreign values and
@@ -298,10 +299,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal
                                                 0.00m,
                                                 nominalAccount.CurrencyCode,
                                                 string.Empty, ntran.EntryDate, "N", false, 2);
-                                        // The home value is scaled by 10 to the power of the
-                                        // foreign decimals returned above. Worked example: a value
-                                        // of 12.34 with 2 decimals gives 1234.
-                                        var pence = ntran.Value * (decimal)Math.Pow(10.0, ForeignCurrencyDecimals);
+                                        // The home value is scaled to home pence. Worked example:
+                                        // a value of 12.34 gives 1234.
+                                        var pence = ntran.Value * 100m;
                                         FValue = CurrencyHandler.sqg_emufunc_n(CompanyContext,
                                             CurrencyHandlerAction.HF,
                                             pence,
@@ -314,9 +314,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal
                                             nominalAccount.CurrencyCode, string.Empty, ntran.EntryDate, "", false);
 
                                         // The queued update is written to the transaction row
-                                        // later. The foreign balances below still use the
-                                        // transaction's current ForeignValue, not the FValue just
+                                        // later. The foreign balances below use the FValue just
                                         // computed.
+                                        ntran.ForeignValue = FValue;
                                         lstOfForeignTransactionsToUpdate.Add(
                                             new NominalForeignTransactionUpdateModel()
                                             {
