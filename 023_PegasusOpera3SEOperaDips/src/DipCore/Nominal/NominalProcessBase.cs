@@ -2510,11 +2510,11 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal
 
 			if (currentYearCalendarModelList.Count > 0)
 			{
-				// These are read untracked but saved through the same context below, so changes
-				// persist only if that save attaches them.
-				List<NominalTransaction> lstNominalTransactionModel = companyContext.NominalTransactions.AsNoTracking().Where(t => t.Year <= NominalOptions.Year && t.ReversingJournal == true).ToList();
+				// These are read with tracking, so the saves through the same context below
+				// persist the changes.
+				List<NominalTransaction> lstNominalTransactionModel = companyContext.NominalTransactions.Where(t => t.Year <= NominalOptions.Year && t.ReversingJournal == true).ToList();
 
-				List<NominalTranDetail> lstNominalTransactionDetailModel = companyContext.NominalTranDetails.AsNoTracking().Where(t => t.Year <= NominalOptions.Year && t.ReversingJournal == true).ToList();
+				List<NominalTranDetail> lstNominalTransactionDetailModel = companyContext.NominalTranDetails.Where(t => t.Year <= NominalOptions.Year && t.ReversingJournal == true).ToList();
 
 				YearCalendarModel currentYearCalendarModelRow;
 				decimal period, year;
