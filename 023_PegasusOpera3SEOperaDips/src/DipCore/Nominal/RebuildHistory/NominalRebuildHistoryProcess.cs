@@ -230,22 +230,22 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.RebuildHistory
             {
                 //1) check to see if there are any records to process
                 List<NominalBudget> nominalBudgetHistoryList = GetNominalBudgetHistoryRecords();
-                // When there are no budget rows, nothing is cleared or rebuilt, including account
-                // history, but the result is still reported as completed.
-                if (nominalBudgetHistoryList.Count > 0)
+                // Account history is always cleared and rebuilt. Budget history is rebuilt only
+                // when there are budget rows.
+                SetBulkUpdateUtil();
+                // Clearing, rebuilding account history and rebuilding budgets share one
+                // transaction, with the maximum timeout because the work can be long. If any
+                // step throws, Complete is never reached and the deleted history is restored.
+                using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required, TransactionManager.MaximumTimeout))
                 {
-                    SetBulkUpdateUtil();
-                    // Clearing, rebuilding account history and rebuilding budgets share one
-                    // transaction, with the maximum timeout because the work can be long. If any
-                    // step throws, Complete is never reached and the deleted history is restored.
-                    using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required, TransactionManager.MaximumTimeout))
-                    {
 
-                        ClearNominalHistory(RebuildHistoryRunType.BudgetAndAccount);
-                        RebuildAccountHistory();
+                    ClearNominalHistory(RebuildHistoryRunType.BudgetAndAccount);
+                    RebuildAccountHistory();
+                    if (nominalBudgetHistoryList.Count > 0)
+                    {
                         RebuildBudgetHistory(nominalBudgetHistoryList);
-                        scope.Complete();
                     }
+                    scope.Complete();
                 }
 
                 // ProcessResult is null when ExecuteProcess is called directly through the API
@@ -1364,6 +1364,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.RebuildHistory
             {
                 LogTrace("Rebuild History process failed at GetRebuildHistoryAccountModel. Exception " + ex.Message + " " + ex.StackTrace);
                 LogTrace("Rebuild History process failed at GetRebuildHistoryAccountModel. Exception " + ex.Message + " " + ex.StackTrace);
+                throw;
             }
 
             LogTrace($"lstRebuildHistoryAccountModel.Count = {lstRebuildHistoryAccountModel.Count}");
