@@ -506,6 +506,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.RebuildPeriods
                     transactionScope.Dispose();
 
                     LogError("Error occured : " + ex.Message, null);
+                    throw;
                 }
             }
         }
