@@ -2,6 +2,7 @@ using Pegasus.Opera3SE.OperaMigrator.Feedback.CoreFeedback;
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 
 namespace Pegasus.Opera3SE.OperaMigrator.Helpers
 {
@@ -158,7 +159,7 @@ namespace Pegasus.Opera3SE.OperaMigrator.Helpers
                     }
                     else
                     {
-                        return reader[fieldNo].ToString();
+                        return Convert.ToString(reader[fieldNo], CultureInfo.InvariantCulture);
                     }
             }
             return string.Empty;
