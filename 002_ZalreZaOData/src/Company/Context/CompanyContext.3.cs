@@ -12,6 +12,10 @@ namespace ZalreZa.OData.Company.Context
 {
     public partial class CompanyContext : DbContext
     {
+        // One instance of each interceptor is shared by all contexts, so EF can reuse its internal service provider.
+        private static readonly EFInterceptor SharedEFInterceptor = new EFInterceptor();
+        private static readonly EFCompanyMinimalInterceptor SharedEFCompanyMinimalInterceptor = new EFCompanyMinimalInterceptor();
+
         public DbSet<PayrollView> PayrollViews { get; set; }
         public DbSet<SystemCompanyControl> SystemCompanyControls { get; set; }
         public DbSet<SystemContact> SystemContacts { get; set; }
@@ -71,8 +75,8 @@ namespace ZalreZa.OData.Company.Context
                 optionsBuilder.AddInterceptors(
                     new List<Microsoft.EntityFrameworkCore.Diagnostics.IInterceptor>
                     {
-                new EFInterceptor(),
-                new EFCompanyMinimalInterceptor()
+                SharedEFInterceptor,
+                SharedEFCompanyMinimalInterceptor
                     });
                 // Projectables with compatibility mode Full.
                 optionsBuilder.UseProjectables(projectableOptions => projectableOptions.CompatibilityMode(EntityFrameworkCore.Projectables.Infrastructure.CompatibilityMode.Full));

@@ -9,11 +9,14 @@ namespace ZalreZa.OData.Company.Context
 {
     /// <summary>
     /// Fills each loaded entity's ConversionTarget with a short summary of a related record, found
-    /// by matching the entity's ConversionSource text against that record's key. One instance
-    /// serves every context it is registered with, so the caches below are shared across requests.
+    /// by matching the entity's ConversionSource text against that record's key. One instance is
+    /// registered with every context; it hands each entity to an instance of the entity's own
+    /// context, so the caches below are kept per context, as one request at a time uses them.
     /// </summary>
     internal class EFCompanyMinimalInterceptor : IMaterializationInterceptor, ISingletonInterceptor
     {
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Microsoft.EntityFrameworkCore.DbContext, EFCompanyMinimalInterceptor> PerContext = new();
+
         /// <summary>
         /// Each cache holds summaries keyed by ConversionSource text and is built with a 60-second
         /// lifetime, so a looked-up summary can be up to a minute older than the database.
@@ -72,6 +75,8 @@ namespace ZalreZa.OData.Company.Context
         public virtual object InitializedInstance(
             MaterializationInterceptionData materializationData, object entity)
         {
+            var contextInterceptor = PerContext.GetValue(materializationData.Context, _ => new EFCompanyMinimalInterceptor());
+            if (contextInterceptor != this) return contextInterceptor.InitializedInstance(materializationData, entity);
             // One entity may implement several of these interfaces, and each block runs
             // independently on the same entity. The blocks run in a fixed order: stock profile,
             // GRN line, stock item, nominal account, bank, purchase line detail, exchange rate.
