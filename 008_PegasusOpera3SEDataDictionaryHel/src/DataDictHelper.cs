@@ -204,8 +204,8 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper
                     sqlScriptsList.Add(sqlScriptDefinition);
                 }
 
-                // Read with the system ANSI code page rather than UTF-8.
-                sqlScriptDefinition[SqlScriptElement.Contents].SetValue(File.ReadAllText(file.FullName, Encoding.Default), !liveDataDictionary, false, false);
+                // Read as UTF-8, matching the encoding used when the script is saved.
+                sqlScriptDefinition[SqlScriptElement.Contents].SetValue(File.ReadAllText(file.FullName, Encoding.UTF8), !liveDataDictionary, false, false);
             }
         }
         #endregion
