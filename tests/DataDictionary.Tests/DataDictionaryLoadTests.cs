@@ -46,6 +46,18 @@ namespace DataDictionary.Tests
         }
 
         [Fact]
+        public void MoneyAndTextColumnsAreTypedByWhatTheyHold()
+        {
+            IDataDictionaryAssistant assistant = LoadLikeTheServer();
+
+            IDataDictionaryTable nominalTransactions = assistant.CompanyDatabase.Tables("ntran");
+            Assert.Equal(FieldDataTypes.Numeric, nominalTransactions.Fields.Single(f => f.FieldName == "nt_value").DataType);
+            Assert.Equal(FieldDataTypes.Numeric, nominalTransactions.Fields.Single(f => f.FieldName == "nt_fcrate").DataType);
+            Assert.Equal(FieldDataTypes.Numeric, assistant.CompanyDatabase.Tables("palloc").Fields.Single(f => f.FieldName == "al_val").DataType);
+            Assert.Equal(FieldDataTypes.Text, assistant.CompanyDatabase.Tables("nfact").Fields.Single(f => f.FieldName == "nf_desc").DataType);
+        }
+
+        [Fact]
         public void RoleReadsOnlyTheTablesOfItsModules()
         {
             IDataDictionaryAssistant assistant = LoadLikeTheServer();

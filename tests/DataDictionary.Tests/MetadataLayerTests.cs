@@ -57,5 +57,16 @@ namespace DataDictionary.Tests
                     if (Directory.Exists(folder)) Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void FirstFieldOfANewTableIsNumberedOne()
+        {
+            var table = new DDTableModel("Company", "zzwidget");
+            var field = new DDFieldModel(table);
+
+            field.SetDefaultModelValues();
+
+            Assert.Equal("1", field[FieldElement.FieldNumber].Value);
+        }
     }
 }
