@@ -207,6 +207,26 @@ namespace ComponentsGenerator.Tests
         }
 
         [Fact]
+        public void OnlyATableWithDemoDataGetsADemoDataScript()
+        {
+            WriteMetadata();
+            DataDictHelper.AddMetadataProject(Parent, 0);
+            DataDictHelper.SetLiveMetadataProject(Live, "", false, true);
+            var customers = DataDictHelper.LoadTableDefinition("Company", "sname");
+            customers[TableElement.HasDemoData].SetValue("Yes");
+            customers.SaveToFile();
+            DataDictHelper.ClearAllDataDictionaries();
+            var feedback = new List<string>();
+
+            var cg = Run(feedback);
+
+            Assert.True(cg.ErrorCount == 0, string.Join(Environment.NewLine, feedback));
+            var names = Assembly.Load(File.ReadAllBytes(SchemaUpdaterDll)).GetManifestResourceNames();
+            var demodata = names.Where(n => n.EndsWith("_Demodata.sql")).ToArray();
+            Assert.True(demodata.Length == 1 && demodata[0].Contains("sname_"), string.Join(", ", names));
+        }
+
+        [Fact]
         public void ACompileErrorInAGeneratedComponentIsReportedAndNoDllIsWritten()
         {
             // A field name that is no C# identifier makes the assistant's generated code fail to compile.

@@ -173,6 +173,19 @@ namespace OperaDips.Tests
         }
 
         [Fact]
+        public void NominalRebuildHistory_WithNoBudgets_StillRebuildsTheAccountHistory()
+        {
+            NominalLedger(12);
+            Journal(3, 11, false, "C100", "E100", 200m);
+            Insert("nhist", new { nh_rectype = 1m, nh_ntype = "B", nh_nsubt = "10", nh_nacnt = "C100", nh_year = 2026m, nh_period = 11m, nh_bal = 999m });
+
+            var result = Run(new NominalRebuildHistoryProcess(), "MN", "OPAInUse=false");
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal(200m, Company("SELECT nh_bal FROM nhist WHERE nh_rectype = 1 AND nh_nacnt = 'C100' AND nh_period = 11"));
+        }
+
+        [Fact]
         public void NominalRebuildPeriods_RecalculatesTheAccountsPeriodBalances_PassesOverALineOfNoAccount()
         {
             NominalLedger(12);
