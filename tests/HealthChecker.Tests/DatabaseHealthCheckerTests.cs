@@ -86,6 +86,28 @@ namespace HealthChecker.Tests
             Assert.Equal(1, result.ErrorCount);
         }
 
+        [Fact]
+        public void SavedResult_UnderACultureWithAnotherDateSeparator_ReadsBackItsDate()
+        {
+            var saved = new HealthCheckerResult();
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.True(saved.SaveToFile(file).FileSavedSuccessfully);
+                var loaded = new HealthCheckerResult();
+                Assert.True(loaded.LoadFromFile(file).FileOpenedSuccessfully);
+
+                Assert.Equal(saved.DateOfHealthCheck.AddTicks(-(saved.DateOfHealthCheck.Ticks % TimeSpan.TicksPerMinute)), loaded.DateOfHealthCheck);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                File.Delete(file);
+            }
+        }
+
         private static void Execute(SqlConnection connection, string sql)
         {
             using (var command = new SqlCommand(sql, connection))

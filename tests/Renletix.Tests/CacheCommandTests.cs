@@ -31,7 +31,7 @@ namespace Renletix.Tests
             c.Rows("ncntr", "nc_cntr, nc_desc", new object[] { "CC1", "Head office" });
             c.Rows("nacnt", "na_acnt, na_cntr, na_desc", new object[] { "4000", "CC1", "Sales" }, new object[] { "5000", "CC1", "Purchases" }, new object[] { "9000", "CC9", "No cost centre" });
             c.Rows("ztax", "tx_code, tx_ctrytyp, tx_trantyp, tx_desc, tx_rate1, tx_dormant, tx_pvaimp",
-                new object[] { "1", "H", "P", "Standard", 20m, false, false }, new object[] { "2", "H", "P", "Postponed", 20m, false, true },
+                new object[] { "1", "H", "P", "Standard", 17.5m, false, false }, new object[] { "2", "H", "P", "Postponed", 20m, false, true },
                 new object[] { "3", "H", "S", "Sales", 20m, false, false }, new object[] { "4", "H", "P", "Dormant", 5m, true, false }, new object[] { "5", "R", "P", "EC", 0m, false, false });
             c.Rows("zxchg", "xc_curr, xc_desc, xc_mult, xc_prate, xc_dec, xc_home, state",
                 new object[] { "EUR", "Euro", true, 1m, 2m, true, 1 }, new object[] { "USD", "Dollar", false, 1.25m, 2m, false, 1 }, new object[] { "JPY", "Yen", false, 150m, 0m, false, 2 });
@@ -68,7 +68,7 @@ namespace Renletix.Tests
         {
             var codes = Run<Renletix_CacheVatCodes, VatCodeDTO>();
 
-            Assert.Equal(new[] { "HP1 Standard 20/20", "HP2 Postponed 20/0", "RP5 EC 0/0" }, codes.Select(v => $"{v.Code} {v.Name} {v.DisplayRate}/{v.ActualRate}").OrderBy(v => v));
+            Assert.Equal(new[] { "HP1 Standard 17.50/17.50", "HP2 Postponed 20.00/0", "RP5 EC 0.00/0.00" }, codes.Select(v => $"{v.Code} {v.Name} {v.DisplayRate}/{v.ActualRate}").OrderBy(v => v));
             Assert.True(codes.Single(v => v.Code == "HP2").IsPvaImport);
         }
 
