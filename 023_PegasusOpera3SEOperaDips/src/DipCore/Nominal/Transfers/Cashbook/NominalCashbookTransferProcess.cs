@@ -383,7 +383,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Cashbook
             if (SystemContext != null)
             {
                 SystemContext.Dispose();
-                TargetCompanyContext = null;
+                SystemContext = null;
             }
 
             LogTrace("Finished Clean().");
@@ -833,7 +833,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Cashbook
                             reportModel.PeriodYear = model.CurrentYear;
                             reportModel.ReportDesignName = ReportDesignName;
                             reportModel.ReportOnly = ReportOnly;
-                            reportModel.StartDate = model.PeriodStartDate.Value;
+                            reportModel.StartDate = model.PeriodStartDate ?? NominalCurrentPeriodModel.PeriodStartDate.Value;
                             reportModel.SystemContext = SystemContext;
                             reportModel.SystemDate = SystemDate;
                             reportModel.TargetCompanyContext = TargetCompanyContext;
@@ -2198,54 +2198,51 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Cashbook
                                     lstRecordLockNominalType.Add(type);
                                 }
                             }
+                        }
 
+                        // The subtype and history locks are checked for every newly locked
+                        // account, whether or not its type code was seen before in this batch.
+                        if (!lstRecordLockNominalSubType.Any(x => x.TypeCode == lockedAccountTypeToLock
+                         && x.SubtypeCode == lockedAccountSubTypeToLock))
+                        {
+                            var typeSubTypeToLock = TargetCompanyContext.NominalSubTypes.AsNoTracking()
+                                .Where(t => t.TypeCode == lockedAccountTypeToLock && t.SubtypeCode == lockedAccountSubTypeToLock).ToList();
 
-                            // The subtype and history locks are nested inside the new-type branch.
-                            // They are taken only the first time a type code is seen in this
-                            // batch.
-                            if (!lstRecordLockNominalSubType.Any(x => x.TypeCode == lockedAccountTypeToLock
-                             && x.SubtypeCode == lockedAccountSubTypeToLock))
+                            if (typeSubTypeToLock.Count > 0)
                             {
-                                var typeSubTypeToLock = TargetCompanyContext.NominalSubTypes.AsNoTracking()
-                                    .Where(t => t.TypeCode == lockedAccountTypeToLock && t.SubtypeCode == lockedAccountSubTypeToLock).ToList();
-
-                                if (typeSubTypeToLock.Count > 0)
+                                foreach (var subType in typeSubTypeToLock)
                                 {
-                                    foreach (var subType in typeSubTypeToLock)
+                                    if (!subType.LockRecord())
                                     {
-                                        if (!subType.LockRecord())
-                                        {
-                                            throw new Exception(string.Format("Unable to lock record id={0} on table={1}", subType.RecordId, CompanyTables.NominalSubType));
-                                        }
-                                        LogTrace(string.Format("Locked {0} record id={1}", CompanyTables.NominalSubType, subType.RecordId));
-
-                                        lstRecordLockNominalSubType.Add(subType);
+                                        throw new Exception(string.Format("Unable to lock record id={0} on table={1}", subType.RecordId, CompanyTables.NominalSubType));
                                     }
+                                    LogTrace(string.Format("Locked {0} record id={1}", CompanyTables.NominalSubType, subType.RecordId));
 
-                                    // The history is matched on the configured current year and
-                                    // period, whatever period the rows are actually posted to.
-                                    var anomh = TargetCompanyContext.NominalHistories.AsNoTracking().Where(nh => nh.NominalAccountCode == accountModel.AccountCode
-                                                                                                   && nh.CostCentreCode == accountModel.CostCentreCode
-                                                                                                   && nh.Year == NominalOptions.Year
-                                                                                                   && nh.Period == NominalOptions.PeriodNumber
-                                                                                                   && nh.TypeCode == lockedAccountTypeToLock
-                                                                                                   && nh.SubTypeCode == lockedAccountSubTypeToLock
-                                                                                                   && nh.NominalDepartmentCode == anoml.NominalDepartmentCode
-                                                                                                   && nh.NominalProjectCode == anoml.NominalProjectCode).FirstOrDefault();
-
-                                    if (anomh != null && !lstRecordLockNominalHistory.Contains(anomh))
-                                    {
-                                        if (!anomh.LockRecord())
-                                        {
-                                            throw new Exception(string.Format("Unable to lock record id={0} on table={1}", anomh.RecordId, CompanyTables.NominalHistory));
-                                        }
-                                        LogTrace(string.Format("Locked {0} record id={1}", CompanyTables.NominalHistory, anomh.RecordId));
-
-                                        lstRecordLockNominalHistory.Add(anomh);
-                                    }
-
+                                    lstRecordLockNominalSubType.Add(subType);
                                 }
                             }
+                        }
+
+                        // The history is matched on the configured current year and
+                        // period, whatever period the rows are actually posted to.
+                        var anomh = TargetCompanyContext.NominalHistories.AsNoTracking().Where(nh => nh.NominalAccountCode == accountModel.AccountCode
+                                                                                       && nh.CostCentreCode == accountModel.CostCentreCode
+                                                                                       && nh.Year == NominalOptions.Year
+                                                                                       && nh.Period == NominalOptions.PeriodNumber
+                                                                                       && nh.TypeCode == lockedAccountTypeToLock
+                                                                                       && nh.SubTypeCode == lockedAccountSubTypeToLock
+                                                                                       && nh.NominalDepartmentCode == anoml.NominalDepartmentCode
+                                                                                       && nh.NominalProjectCode == anoml.NominalProjectCode).FirstOrDefault();
+
+                        if (anomh != null && !lstRecordLockNominalHistory.Contains(anomh))
+                        {
+                            if (!anomh.LockRecord())
+                            {
+                                throw new Exception(string.Format("Unable to lock record id={0} on table={1}", anomh.RecordId, CompanyTables.NominalHistory));
+                            }
+                            LogTrace(string.Format("Locked {0} record id={1}", CompanyTables.NominalHistory, anomh.RecordId));
+
+                            lstRecordLockNominalHistory.Add(anomh);
                         }
                     }
                 }
