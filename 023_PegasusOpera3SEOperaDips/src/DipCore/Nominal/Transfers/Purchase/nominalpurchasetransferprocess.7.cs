@@ -42,8 +42,8 @@ using System.Transactions;
                  if (accountModel != null)
                  {
                      // Each account is locked once per run. Later transfers to an account that is
-                     // already locked skip the whole block, including the type, subtype and
-                     // history checks.
+                     // already locked skip only the account lock; the type, subtype and history
+                     // checks below still run.
                      if (!lstRecordLockNominalAccount.Any(a => a.NominalAccountCode == pnoml.NominalAccountCode))
                      {
                          // Account rows are read AsNoTracking, so the locked entity is a detached
@@ -60,13 +60,13 @@ using System.Transactions;
                          LogTrace(string.Format("Locked {0} record id={1}", CompanyTables.NominalAccount, accountToLock.RecordId));
                          lstRecordLockNominalAccount.Add(accountToLock);
  
+                     }
                          //NOMT - Nominal Type
                          var lockedAccountTypeToLock = lstNominalAccountModel.Where(z => z.AccountCode == pnoml.NominalAccountCode).Select(s => s.TypeCode).FirstOrDefault();
                          var lockedAccountSubTypeToLock = lstNominalAccountModel.Where(z => z.AccountCode == pnoml.NominalAccountCode).Select(s => s.SubTypeCode).FirstOrDefault();
  
-                         // Type rows are locked once per type code. When the type is already
-                         // locked, the subtype and history locks for this account are skipped too,
-                         // because they sit inside this block.
+                         // Type rows are locked once per type code. The subtype and history locks
+                         // below run whether or not the type was already locked.
                          if (!lstRecordLockNominalType.Any(a => a.TypeCode == lockedAccountTypeToLock))
                          {
                              var nominalTypeToLock = TargetCompanyContext.PurchaseToNominalCompany.NominalTypes.AsNoTracking().Where(t => t.TypeCode == lockedAccountTypeToLock).ToList();
@@ -84,6 +84,7 @@ using System.Transactions;
                                  }
                              }
  
+                         }
                              //NOMS -  Nominal Subtype
                              if (!lstRecordLockNominalSubType.Any(a => a.TypeCode == lockedAccountTypeToLock && a.SubtypeCode == lockedAccountSubTypeToLock))
                              {
@@ -100,6 +101,8 @@ using System.Transactions;
                                          lstRecordLockNominalSubType.Add(t);
                                      }
  
+                                 }
+                             }
                                      //NCBT - Nominal History
                                      var nominalHistory = TargetCompanyContext.PurchaseToNominalCompany.NominalHistories
                                      .AsNoTracking()
@@ -116,11 +119,9 @@ using System.Transactions;
                                      // than treated as an error.
                                      if (nominalHistory != null)
                                      {
-                                         // Contains compares entities fetched with AsNoTracking.
-                                         // Two separate reads of the same row can give different
-                                         // instances, so this check may not catch a row read
-                                         // again.
-                                         if (!lstRecordLockNominalHistory.Contains(nominalHistory))
+                                         // Rows are compared by record id, since entities fetched
+                                         // with AsNoTracking give a new instance on each read.
+                                         if (!lstRecordLockNominalHistory.Any(h => h.RecordId == nominalHistory.RecordId))
                                          {
                                              if (!nominalHistory.LockRecord())
                                              {
@@ -130,10 +131,6 @@ using System.Transactions;
                                              lstRecordLockNominalHistory.Add(nominalHistory);
                                          }
                                      }
-                                 }
-                             }
-                         }
-                     }
                  }
              }
          }
