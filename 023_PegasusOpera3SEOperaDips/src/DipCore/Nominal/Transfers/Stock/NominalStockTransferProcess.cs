@@ -1924,7 +1924,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Stock
         /// </summary>
         private void UnlockAllTables()
         {
-            if (!ReportOnly)
+            if (!ReportOnly && TargetCompanyContext != null)
             {
                 if (TargetCompanyId == SourceCompanyId)
                 {
