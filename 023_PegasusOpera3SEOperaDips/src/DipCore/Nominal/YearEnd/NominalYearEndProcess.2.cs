@@ -64,6 +64,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd
                             catch (Exception )
                             {
                                 tran.Dispose();
+                                throw;
                             }
                             startNum += BulkBatchSize;
                             if ((ntranIDs.Count - startNum) < BulkBatchSize)
@@ -186,6 +187,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd
                                 catch (Exception)
                                 {
                                     tran.Dispose();
+                                    throw;
                                 }
                                 startNum += BulkBatchSize;
                                 if ((journalsToDelete.Count - startNum) < BulkBatchSize)
