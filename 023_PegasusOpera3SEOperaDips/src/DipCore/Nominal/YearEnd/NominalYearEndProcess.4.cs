@@ -48,11 +48,10 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd
                     // 12-character key.
                     accountCostCentre = nominalAccount.AccountCode.PadRight(8) + nominalAccount.CostCentreCode.PadLeft(4);
 
-                    // The check matches the account code joined to the cost centre with no
-                    // padding. The fetch at the next step uses the code padded to 8 plus the cost
-                    // centre padded to 4. When the two forms differ, the check can fail and the
-                    // account is skipped.
-                    if (TargetCompanyContext.NominalBudgets.Any(b => b.NominalAccountCode == nominalAccount.AccountCode + nominalAccount.CostCentreCode))
+                    // The check matches the same combined key, the code padded to 8 plus the cost
+                    // centre padded to 4, that the fetch at the next step uses. Accounts with no
+                    // budget row are skipped.
+                    if (TargetCompanyContext.NominalBudgets.Any(b => b.NominalAccountCode == accountCostCentre))
                     {
                         // FirstOrDefault can return null. Passing null to Entry in the period loop
                         // would throw, and the catch below would then end the whole task with
@@ -328,7 +327,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd
                                     postModel.TransferValue = transactionValue;
                                     postModel.CostCentreCode = account.CostCentreCode;
                                     postModel.ExchangeRate = xRate;
-                                    postModel.ForeignValue = prevYearForeignValue;
+                                    postModel.ForeignValue = transactionForeignValue;
 
                                     CreateNominalTransaction(TargetCompanyContext, postModel);
                                 }
