@@ -180,9 +180,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd
                     YearCalendarModel selectedModel = GetYearCalendarModel(TargetCompanyContext, OpaInUse, modelYear, currentPeriod, false)
                         .FirstOrDefault();
 
-                    // Only the result of the last line is kept, so a failure on an earlier period
-                    // is logged but is overwritten by a later success.
-                    retVal = CreateCalendarDetailLine(selectedModel, _listCurrentYearCalendarDetailsModel.Count, (int)monthsInYear, nextId++);
+                    // The results of all lines are combined, so a failure on any period is logged
+                    // and makes the method report failure.
+                    retVal &= CreateCalendarDetailLine(selectedModel, _listCurrentYearCalendarDetailsModel.Count, (int)monthsInYear, nextId++);
                 }
             }
             catch (Exception ex)
