@@ -47,7 +47,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                         FreeFuelLastperiod = p.FreeFuelThisPeriod,
                         FreeFuelProvidedLastperiod = p.FreeFuelProvidedThisPeriod,
                         CashEquivalentFuelLastperiod = p.CashEquivalentFuelThisPeriod,
-                        FreeFuelWithdrawnThisPeriod = p.FreeFuelWithdrawnThisPeriod,
+                        FreeFuelWithdrawnLastperiod = p.FreeFuelWithdrawnThisPeriod,
                         NoApprovedCo2Lastperiod = p.NoApprovedCo2ThisPeriod
                     });
 
