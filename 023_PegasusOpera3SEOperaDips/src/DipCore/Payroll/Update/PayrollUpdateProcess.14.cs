@@ -231,18 +231,18 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
             var tempSpp6 = emp.Ssp6CalculationGrossPay;
             var tempSpp7 = emp.Ssp7CalculationGrossPay;
             // This runs tempCompHolidays + 1 times, and a negative count leaves the fields
-            // untouched. Every pass shifts from the snapshots taken above, so the slots are not
-            // cascaded further. storePay lands in slot 1 only on the first pass, and later passes
+            // untouched. Every pass shifts the current slots down by one, so the history moves one
+            // slot per pass. storePay lands in slot 1 only on the first pass, and later passes
             // write 0 there.
             while (tempCompHolidays >= 0)
             {
-                emp.Ssp8CalculationGrossPay = tempSpp7;
-                emp.Ssp7CalculationGrossPay = tempSpp6;
-                emp.Ssp6CalculationGrossPay = tempSpp5;
-                emp.Ssp5CalculationGrossPay = tempSpp4;
-                emp.Ssp4CalculationGrossPay = tempSpp3;
-                emp.Ssp3CalculationGrossPay = tempSpp2;
-                emp.Ssp2CalculationGrossPay = tempSpp1;
+                emp.Ssp8CalculationGrossPay = emp.Ssp7CalculationGrossPay;
+                emp.Ssp7CalculationGrossPay = emp.Ssp6CalculationGrossPay;
+                emp.Ssp6CalculationGrossPay = emp.Ssp5CalculationGrossPay;
+                emp.Ssp5CalculationGrossPay = emp.Ssp4CalculationGrossPay;
+                emp.Ssp4CalculationGrossPay = emp.Ssp3CalculationGrossPay;
+                emp.Ssp3CalculationGrossPay = emp.Ssp2CalculationGrossPay;
+                emp.Ssp2CalculationGrossPay = emp.Ssp1CalculationGrossPay;
                 emp.Ssp1CalculationGrossPay = storePay;
                 tempCompHolidays = tempCompHolidays - 1;
                 storePay = 0;
@@ -289,7 +289,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                     quotient = (emp.Ssp1CalculationGrossPay + emp.Ssp2CalculationGrossPay + emp.Ssp3CalculationGrossPay + emp.Ssp4CalculationGrossPay) / (weekCount * 2);
                     break;
                 case "4":
-                    quotient = (emp.Ssp1CalculationGrossPay + emp.Ssp2CalculationGrossPay) * 8;
+                    quotient = (emp.Ssp1CalculationGrossPay + emp.Ssp2CalculationGrossPay) / 8;
                     break;
                 case "W":
                     // Up to eight weekly slots are divided by the number of weeks counted, so a
