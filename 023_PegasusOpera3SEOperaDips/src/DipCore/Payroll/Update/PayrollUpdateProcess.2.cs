@@ -237,7 +237,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
 
             payrollGroupName = (from pg in TargetCompanyContext.PayrollGroups
                                 where pg.PayrollGroupCode == SelectedPayrollGroup
-                                select pg).SingleOrDefault().GroupName;
+                                select pg).SingleOrDefault()?.GroupName ?? string.Empty;
 
             var payPeriodDecimal = Convert.ToDecimal(PayPeriodToBeUpdated);
 
