@@ -120,15 +120,14 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                     {
                         if (payrollGroupHasWeek53)
                         {
-                            // The new week is CurrentPeriod minus the weeks in the year. With week
-                            // 53 and current week 52 plus 2 holiday weeks, this gives -1, because
-                            // it subtracts from the old period and not from thisPeriod.
-                            thisPeriod = payrollOption.CurrentPeriod - 53;
+                            // The new week is thisPeriod minus the weeks in the year. With week
+                            // 53 and current week 52 plus 2 holiday weeks, this gives 2.
+                            thisPeriod = thisPeriod - 53;
                             lastPeriod = 0;
                         }
                         else
                         {
-                            thisPeriod = payrollOption.CurrentPeriod - 52;
+                            thisPeriod = thisPeriod - 52;
                             lastPeriod = 0;
                         }
                     }
