@@ -18,8 +18,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
         /// <summary>
         /// Archives this period's pay transactions for the payroll group into history, then resets
         /// period values and balances per deduction type and the payroll settings. Returns false
-        /// only if an exception escapes to the outer handler; failures inside the inner try blocks
-        /// are logged and processing goes on.
+        /// if an exception escapes to the outer handler, including a failed final history insert or
+        /// per-record update; other failures inside the inner try blocks are logged and processing
+        /// goes on.
         /// </summary>
         protected virtual bool ProcessPayrollTransactions()
         {
@@ -87,7 +88,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                     }
 
                     List<PayrollTransactionHistory> transactionHistories = new List<PayrollTransactionHistory>();
-                    int id = 0;
+                    var historyCount = keepHistoryTransaction > 0 ? viewOperaPayrollTrans.Count(t => t.ThisPeriodValue != 0) : 0;
+                    // Allocate record ids for every history row before any row is built
+                    int id = historyCount > 0 ? TargetCompanyContext.GetNewRecordIdBatch(PayrollTransactionHistory.GetDatabaseTableName(), historyCount) : 0;
                     try
                     {
                         foreach (var tran in viewOperaPayrollTrans)
@@ -99,20 +102,16 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                             // Only rows with a value for this period are written to history.
                             if (tran.ThisPeriodValue != 0)
                             {
-                                // The id passed here counts up from the last allocated batch
-                                // start. It begins at 0 for the first batch, before any allocation
-                                // has been made.
+                                // The id passed here counts up from the start of the block
+                                // allocated before the loop.
                                 transactionHistories.Add(this.CreateTransactionHistory(tran, id++));
 
-                                // Flushing in batches of 500 caps memory use. A batch of 500 gets
-                                // 500 ids allocated at flush time, and the next batch numbers on
-                                // from the returned value.
+                                // Flushing in batches of 500 caps memory use. Ids were already
+                                // allocated for all rows before the loop.
                                 if (transactionHistories.Count >= 500)
                                 {
                                     try
                                     {
-                                        // Allocate new record ids for the batch
-                                        id = TargetCompanyContext.GetNewRecordIdBatch(PayrollTransactionHistory.GetDatabaseTableName(), transactionHistories.Count);
 
                                         BulkUpdateUtil.BulkInsert(transactionHistories, TargetCompanyContext.Database.Connection as SqlConnection,
                                             PayrollTransactionHistory.GetDatabaseTableName(), false,
@@ -148,8 +147,6 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                     {
                         try
                         {
-                            // Allocate new record ids for the batch
-                            id = TargetCompanyContext.GetNewRecordIdBatch(PayrollTransactionHistory.GetDatabaseTableName(), transactionHistories.Count);
 
                             BulkUpdateUtil.BulkInsert(transactionHistories, TargetCompanyContext.Database.Connection as SqlConnection,
                             PayrollTransactionHistory.GetDatabaseTableName(), false,
@@ -161,6 +158,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                         catch (Exception ex)
                         {
                             LogError($"Error occured while calling BulkInsert, trying to insert {transactionHistories.Count} records. " + ex.Message, ex);
+                            throw;
                         }
 
                     }
@@ -215,7 +213,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                                 // period, unless the employee has a holiday accrual code or an
                                 // LvrStatus of L, D or R.
                                 if ((tran.ToDateThisPeriodBalance != 0 || tran.ThisPeriodValue != 0) ||
-                                    ("HA".Contains(deduction.Type) && !holidayAccrualTransCodes.Contains(employee.HolLastPeriod) && !"LDR".Contains(employee.LvrStatus)))
+                                    ("HA".Contains(deduction.Type) && !holidayAccrualTransCodes.Contains(employee.HolLastPeriod) && (string.IsNullOrEmpty(employee.LvrStatus) || !"LDR".Contains(employee.LvrStatus))))
                                 {
                                     toDateBal = tran.ToDateThisPeriodBalance;
                                     toDateThisPeriodBal = 0;
@@ -290,6 +288,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                             catch (Exception ex)
                             {
                                 LogError("Error occured while processing " + taskName + " Updating permvalue: " + ex.Message, ex);
+                                throw;
                             }
                         }
                     }
