@@ -54,12 +54,11 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                         );
 
                     // This runs after the deletion, so it only copies records that still exist. It
-                    // moves this period's values into the to-date fields for completed records.
-                    // ActiveToDateThisPeriod is cleared as well, because the filter only selects
-                    // completed records.
+                    // moves this period's values into the to-date fields.
+                    // ActiveToDateThisPeriod is cleared as well for records completed this
+                    // period.
                     updateCount += TargetCompanyContext.PayrollEmpTaxCredits
                         .Where(tc => tc.PayrollGroupCode == payrollOption.PayrollGroupCode
-                            && tc.CompletedToDateThisPeriod
                         )
                         .Update(p => new PayrollEmpTaxCredit()
                         {
@@ -139,9 +138,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
 
                     var thisCurrentTaxYear = Convert.ToString(payrollOption.CurrentYear).Trim().PadLeft(4, '0');
 
-                    // Convert.ToInt32 rounds to nearest, not down. So a remainder above half a
-                    // year raises yearCount, e.g. 40/52 gives 1, not 0.
-                    decimal yearCount = Convert.ToInt32((transHistPurgingAmtPeriods / thisPayPeriods));
+                    // The whole number of years is taken rounding down, e.g. 40/52 gives 0.
+                    decimal yearCount = Convert.ToInt32(Math.Floor(transHistPurgingAmtPeriods / thisPayPeriods));
                     decimal periodCount = Convert.ToInt32((transHistPurgingAmtPeriods % thisPayPeriods));
 
                     // Tax years are compared as a sortable code. Each two-digit half of the year
