@@ -207,6 +207,10 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
                                 totalUnpaid = months[currentMonth - 1];
                                 months[currentMonth - 1] = Decimal.Zero;
                             }
+                            // A month left holding a value it had no item of is dated the first of that
+                            // month, in the year before the system month's when it comes after it.
+                            if (months[currentMonth - 1] != Decimal.Zero && dates[currentMonth - 1] == default(DateTime))
+                                dates[currentMonth - 1] = new DateTime(currentMonth > SystemDate.Month ? SystemDate.Year - 1 : SystemDate.Year, currentMonth, 1);
 
                             currentMonth++;
 
@@ -218,7 +222,11 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
                         // system month itself. This keeps the sum of the months equal to the
                         // account's unpaid total.
                         if (totalUnpaid != Decimal.Zero)
+                        {
                             months[SystemDate.Month - 1] += totalUnpaid;
+                            if (dates[SystemDate.Month - 1] == default(DateTime))
+                                dates[SystemDate.Month - 1] = new DateTime(SystemDate.Year, SystemDate.Month, 1);
+                        }
 
                         // start jira ELWO-787
                         var newRecordCount = months.Count(b => b != decimal.Zero);
@@ -380,6 +388,16 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
                     // Clear any deleted suppliers
                     TargetCompanyContext.PurchaseAccounts.Where(sn => sn.RecordStatus == (short)RecordStatusTypes.Deleted).Delete();
 
+                    // The summary items are inserted inside the same transaction as the deletes
+                    // they replace.
+                    if (_bulkPtran.Count > 0)
+                    {
+                        var conn = TargetCompanyContext.Database.Connection as SqlConnection;
+
+                        BulkUpdateUtil.BulkInsert(_bulkPtran, conn, ptrnmode, false, 180, 10000);
+                        _resultBuilder.AppendLine($"{stp1Name} (Inserted {_bulkPtran.Count})");
+                    }
+
                     // Complete is called before the lists are cleared. Clearing only releases
                     // memory and has no effect on the committed data.
                     transaction.Complete();
@@ -389,16 +407,6 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
                     // JIRA ELWO-949 end
                     deletePname.Clear();
                     supplierList.Clear();
-                }
-
-                // This insert runs after the transaction scope has been disposed, so it is not
-                // covered by that transaction.
-                if (_bulkPtran.Count > 0)
-                {
-                    var conn = TargetCompanyContext.Database.Connection as SqlConnection;
-
-                    BulkUpdateUtil.BulkInsert(_bulkPtran, conn, ptrnmode, false, 180, 10000);
-                    _resultBuilder.AppendLine($"{stp1Name} (Inserted {_bulkPtran.Count})");
                 }
             }
             else
