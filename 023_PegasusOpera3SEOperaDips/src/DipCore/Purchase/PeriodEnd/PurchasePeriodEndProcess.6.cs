@@ -515,9 +515,10 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
                             }
                             catch (Exception)
                             {
-                                // Disposing the scope after a failure leaves the remaining slices
-                                // and the Complete call below running against a disposed scope.
+                                // Disposing the scope after a failure rolls back the slices already
+                                // deleted, and the original error is passed on to the caller.
                                 transaction.Dispose();
+                                throw;
                             }
 
                             skip += BulkBatchSize;
