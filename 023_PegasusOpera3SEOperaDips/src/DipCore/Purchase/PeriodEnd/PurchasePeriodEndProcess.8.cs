@@ -125,6 +125,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
                                 catch (Exception)
                                 {
                                     scope.Dispose();
+                                    throw;
                                 }
                                 // Next BulkBatchSize
                                 rangeStart += BulkBatchSize;
@@ -162,6 +163,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
                                 catch (Exception)
                                 {
                                     scope.Dispose();
+                                    throw;
                                 }
                                 // Next BulkBatchSize
                                 rangeStart += BulkBatchSize;
