@@ -137,11 +137,11 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
         {
             foreach (string accountDeleted in accountsDeleted)
             {
-                // The match uses Contains, not equality, so headers whose SalesAccountCode only
-                // includes the deleted code as a substring are also picked up and deleted.
+                // The match uses equality, so only headers whose SalesAccountCode is exactly the
+                // deleted code are picked up and deleted.
                 // Prospect documents are left alone.
                 var queryableSopHeaders =
-                    TargetCompanyContext.SOPHeaders.Include(x => x.SOPTransactions).Where(x => x.ProspectDocument == false && x.SalesAccountCode.Contains(accountDeleted));
+                    TargetCompanyContext.SOPHeaders.Include(x => x.SOPTransactions).Where(x => x.ProspectDocument == false && x.SalesAccountCode == accountDeleted);
 
                 //Need to store the record Ids of any SopTransactions that are part of a SOPHeader to be deleted, so that they can be updated with the lastest record status
                 //after we perform our update on the database
@@ -199,10 +199,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                 bool hsanalRecsFoundSales = queryableHsanalRecs.Any(x => x.SalesAccountCode == accountDeleted && x.DeliveryAccountCode != accountDeleted);
                 bool hsanalRecsFoundDelivery = queryableHsanalRecs.Any(x => x.SalesAccountCode != accountDeleted && x.DeliveryAccountCode == accountDeleted);
 
-                // The branches are exclusive. If one account has rows in more than one category,
-                // only the first matching category is cleared on this run. For example, rows where
-                // sales and delivery both equal the code are cleared, but rows where only the
-                // delivery code matches stay untouched.
+                // The branches are independent. If one account has rows in more than one category,
+                // every matching category is cleared on this run.
                 if (hsanalRecsFoundSalesAndDelivery)
                 {
                     // The memo overwrites any existing Memo on the row and records which codes
@@ -216,7 +214,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                             Memo = memo
                         });
                 }
-                else if (hsanalRecsFoundSales)
+                if (hsanalRecsFoundSales)
                 {
                     string memo = "Account = " + accountDeleted + ", Period End Date = " + PeriodEndDate.ToString("dd/MM/yyyy");
                     TargetCompanyContext.SalesHistories.Where(x => x.SalesAccountCode == accountDeleted && x.DeliveryAccountCode != accountDeleted).Update(
@@ -226,7 +224,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                             Memo = memo
                         });
                 }
-                else if (hsanalRecsFoundDelivery)
+                if (hsanalRecsFoundDelivery)
                 {
                     string memo = "Delivery Account = " + accountDeleted + ", Period End Date = " + PeriodEndDate.ToString("dd/MM/yyyy");
                     TargetCompanyContext.SalesHistories.Where(x => x.SalesAccountCode != accountDeleted && x.DeliveryAccountCode == accountDeleted).Update(
@@ -257,7 +255,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                 bool sysVatTransRecsFoundAccount = queryableSysVatTrans.Any(x => x.AccountCode == accountDeleted && x.LedgerAccountCode != accountDeleted);
                 bool sysVatTransRecsFoundLedgerAccount = queryableSysVatTrans.Any(x => x.AccountCode != accountDeleted && x.LedgerAccountCode == accountDeleted);
 
-                // As with the sales history rows, only the first matching category is cleared for
+                // As with the sales history rows, every matching category is cleared for
                 // each account per call.
                 if (sysVatTransRecsFoundBothAccounts)
                 {
@@ -272,7 +270,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                             Memo = memo
                         });
                 }
-                else if (sysVatTransRecsFoundAccount)
+                if (sysVatTransRecsFoundAccount)
                 {
                     string memo = "Account = " + accountDeleted + ", Period End Date = " + PeriodEndDate.ToString("dd/MM/yyyy");
                     TargetCompanyContext.SystemVatTransactions.Where(x => x.Source == "S" && (x.AccountCode == accountDeleted && x.LedgerAccountCode != accountDeleted))
@@ -283,7 +281,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                             Memo = memo 
                         });
                 }
-                else if (sysVatTransRecsFoundLedgerAccount)
+                if (sysVatTransRecsFoundLedgerAccount)
                 {
                     string memo = "Ledger Account = " + accountDeleted + ", Period End Date = " + PeriodEndDate.ToString("dd/MM/yyyy");
                     TargetCompanyContext.SystemVatTransactions.Where(x => x.Source == "S" && (x.AccountCode != accountDeleted && x.LedgerAccountCode == accountDeleted))
