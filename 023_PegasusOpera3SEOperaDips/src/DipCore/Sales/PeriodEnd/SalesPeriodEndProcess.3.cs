@@ -113,6 +113,10 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                                     {
                                         batchProcessDetail = true;
                                     }
+                                    else
+                                    {
+                                        throw new Exception($"Deleting {nameof(SalesRectfdAllocTran)}s failed in a {nameof(this.TidySalesAllocationsTidySalesDeAllocation)}() : {ex}");
+                                    }
                                 }
                             }
 
@@ -179,6 +183,10 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                                     {
                                         batchProcessDetail = true;
                                     }
+                                    else
+                                    {
+                                        throw new Exception($"Deleting {nameof(SalesRectfdAllocation)}s failed in a {nameof(this.TidySalesAllocationsTidySalesDeAllocation)}() : {ex}");
+                                    }
                                 }
                             }
 
@@ -242,6 +250,10 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                                     if (ex.InnerException != null && ex.InnerException is NullReferenceException)
                                     {
                                         batchProcessDetail = true;
+                                    }
+                                    else
+                                    {
+                                        throw new Exception($"Updating {nameof(SalesRectfdAllocTran)}s failed in a {nameof(this.TidySalesAllocationsTidySalesDeAllocation)}() : {ex}");
                                     }
                                 }
                             }
