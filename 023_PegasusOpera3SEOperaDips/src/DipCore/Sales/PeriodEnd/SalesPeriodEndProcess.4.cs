@@ -121,8 +121,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                             {
                                 // The accumulators are cleared after every flush, so an account
                                 // that shows up again in a later batch is re-seeded from
-                                // sname.Turnover. That value was loaded into _salesNamesList
-                                // before this step and is not refreshed by the bulk Update.
+                                // sname.Turnover. That value is kept in step with the running
+                                // total, so the re-seed starts from what was already written.
                                 if (batchUpdateTurnover.Any(x => x.Key == sname.RecordId))
                                 {
                                     // Value minus VatValue means turnover is kept net of VAT.
@@ -136,11 +136,11 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                                     // 60 (VAT 10) and 30 (VAT 5) give 100 + 50 + 25 = 175.
                                     batchUpdateTurnover.Add(sname.RecordId, sname.Turnover + s.Value - s.VatValue);
                                 }
+                                sname.Turnover = batchUpdateTurnover[sname.RecordId];
 
                                 // Only dates later than the stored LastInvoiced are kept. Results
-                                // are ordered by account code only, not by date, so a later row
-                                // for the same account overwrites an earlier one even when its
-                                // date is earlier, as long as it is still past LastInvoiced.
+                                // are ordered by account code only, not by date, so the kept
+                                // date is also stored on sname and later rows must beat it.
                                 if (s.Date > sname.LastInvoiced)
                                 {
                                     if (batchUpdateInvoiced.Any(x => x.Key == sname.RecordId))
@@ -154,6 +154,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                                     {
                                         batchUpdateInvoiced.Add(sname.RecordId, s.Date.Value);
                                     }
+                                    sname.LastInvoiced = s.Date.Value;
                                 }
                             }
 
@@ -171,6 +172,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                                 {
                                     batchUpdateTurnover.Add(sname.RecordId, sname.Turnover + s.Value - s.VatValue);
                                 }
+                                sname.Turnover = batchUpdateTurnover[sname.RecordId];
                             }
 
                             //Receipt
@@ -188,6 +190,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                                     {
                                         batchUpdateReceived.Add(sname.RecordId, s.Date.Value);
                                     }
+                                    sname.LastReceived = s.Date.Value;
                                 }
                             }
                         }
