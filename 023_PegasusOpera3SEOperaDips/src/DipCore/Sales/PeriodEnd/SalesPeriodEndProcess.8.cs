@@ -191,7 +191,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
 						{
 							if (sname != null)
 							{
-								var tidySalesHistory = tidySalesDebtHistoryList.Where(vSH => vSH.Account == sname.SalesAccountCode && vSH.Age == 0.0M).FirstOrDefault();
+								var tidySalesHistory = tidySalesDebtHistoryList.Where(vSH => vSH.Account == sname.SalesAccountCode && vSH.Age == 1.0M).FirstOrDefault();
 								// The company total includes every non-zero order balance, whether
 								// or not a matching history record was found.
 								companyBalance += sname.OrderBalance;
