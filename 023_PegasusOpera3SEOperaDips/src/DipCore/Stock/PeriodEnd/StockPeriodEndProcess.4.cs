@@ -192,7 +192,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                                         }
                                         catch (Exception)
                                         {
-                                            scope.Dispose();
+                                            throw;
                                         }
 
                                         skip += BulkBatchSize;
@@ -222,13 +222,6 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                         // part-made orders and their lines outright instead of closing them.
                         if (RemovePartCompletedWorksOrder && !RemoveCompletedWorksOrder)
                         {
-                            // Remove works order quantities
-                            TargetCompanyContext.StockItems
-                                .Update(si => new StockItem { WorksOrderQuantity = 0 });
-
-                            TargetCompanyContext.StockPerWarehouses
-                                .Update(sp => new StockPerWarehouse { WorksOrderQuantity = 0 });
-
                             List<StockTransaction> StockTransactions = new List<StockTransaction>();
 
                             foreach (var workOrder in WorkOrders)
@@ -258,8 +251,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                                 foreach(var tran in FilterStockTran)
                                 {
                                     // The same free-stock return as in the combined pass. Here the
-                                    // update sets neither RecordLastModifiedDate nor
-                                    // WorksOrderQuantity.
+                                    // update does not set RecordLastModifiedDate.
                                     freeStockQuan += tran.Quantity - tran.QuantityMoved;
                                     freeStockQuanWh += tran.Quantity - tran.QuantityMoved;
 
@@ -274,6 +266,9 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                                 .Where(si => si.StockReference == workOrder.AssemblyReference)
                                 .Update(s => new StockItem
                                 {
+                                    // The removed order's unmade balance comes off the works
+                                    // order quantity, as in the combined pass.
+                                    WorksOrderQuantity = s.WorksOrderQuantity - (workOrder.QuantityOrdered - workOrder.QuantityMade),
                                     WorksOrderAllocated = 0,
                                     FreeStockQuantity = freeStockQuan
                                 });
@@ -282,14 +277,15 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                                     .Where(sp => sp.StockReference == workOrder.AssemblyReference)
                                     .Update(s => new StockPerWarehouse
                                     {
+                                        WorksOrderQuantity = s.WorksOrderQuantity - (workOrder.QuantityOrdered - workOrder.QuantityMade),
                                         WorksOrderAllocated = 0,
                                         FreeStock = freeStockQuanWh
                                     });
 
-                                // This is called once per order inside the loop, unlike the
-                                // combined path, which calls it once after all deletions.
-                                totalUpdated += UpdateQuantityWipNumbers(totalUpdated);
                             }
+
+                            // This is called once after all deletions, as in the combined path.
+                            totalUpdated += UpdateQuantityWipNumbers(totalUpdated);
 
                             if (StockTransactions.Count > 0)
                             {
