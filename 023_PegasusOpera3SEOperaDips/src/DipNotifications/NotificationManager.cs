@@ -135,10 +135,12 @@ namespace Pegasus.Opera3SE.OperaDips.DipNotifications
                 targetSystemId = DipUtil.GetSpaces(1) + targetSystemId;
             }
 
+            bool tablesLocked = false;
+
             try
             {
-                // The unlock runs only after a successful save. If anything throws first, the
-                // catch does not release these locks.
+                // The unlock runs after a successful save. If anything throws first, the
+                // catch releases these locks.
                 SystemContext.LockTables(TableLockingMode.Lock_MERGE_OR_SERIALIZABLE_Tables_With_NoLock_NORMAL_Tables,
                     new SystemTables[]
                     {
@@ -146,6 +148,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipNotifications
                         SystemTables.SysNotificationDetail
                     }
                 );
+                tablesLocked = true;
 
                 SystemNotification newSysNotification = SystemContext.GetNewSystemNotification(true, true);
                 // The same id links the header row (UniqueId) to its detail row (MessageId), so
@@ -202,10 +205,28 @@ namespace Pegasus.Opera3SE.OperaDips.DipNotifications
                         SystemTables.SysNotificationDetail
                     }
                 );
+                tablesLocked = false;
             }
             catch (Exception ex)
             {
                 CoreObjects.Logging.WriteError("Exception occured. " + ex.Message);
+
+                if (tablesLocked)
+                {
+                    try
+                    {
+                        SystemContext.UnlockTables(new SystemTables[]
+                            {
+                                SystemTables.SysCredentials,
+                                SystemTables.SysNotificationDetail
+                            }
+                        );
+                    }
+                    catch (Exception unlockEx)
+                    {
+                        CoreObjects.Logging.WriteError("Exception occured. " + unlockEx.Message);
+                    }
+                }
             }
 
             CoreObjects.Logging.WriteTrace(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + " Finished SendOperaNotification().");
