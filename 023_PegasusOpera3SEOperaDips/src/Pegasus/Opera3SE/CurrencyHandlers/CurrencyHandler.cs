@@ -543,6 +543,7 @@ namespace Pegasus.Opera3SE.CurrencyHandlers
             {
                 // no conversion necessary!
                 foundMatch = true;
+                destinationValue = sourceValue;
             }
 
             if (!foundMatch && sourceCurrency == destinationCurrency)
