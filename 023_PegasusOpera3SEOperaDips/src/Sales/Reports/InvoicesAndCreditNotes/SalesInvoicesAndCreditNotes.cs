@@ -175,6 +175,7 @@ namespace Pegasus.Opera3SE.OperaDips.Sales.Reports.InvoicesAndCreditNotes
                 // Today
                 case 1:
                 _reportScope = " for today";
+                OperaSystemDate = SystemDate.Date;
 
                     if (IncludeSettlementDiscount)
                     {
