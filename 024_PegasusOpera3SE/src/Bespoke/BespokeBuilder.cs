@@ -173,6 +173,7 @@ namespace Pegasus.Opera3SE.Bespoke
                 foreach (string dll in Directory.GetFiles(Path.Combine(sourceFolder, subsource), "*.dll", SearchOption.AllDirectories))
                 {
                     string dllname = Path.Combine(targetFolder, Path.GetFileName(dll));
+                    if (File.Exists(dllname)) continue;
                     File.Copy(dll, dllname);
                     BuildLog("Copied file: " + Path.GetFileName(dll) + " (" + note + ")");
                 }
