@@ -577,7 +577,14 @@ namespace Pegasus.Opera3SE.Commands
 
                             // Guaranteed commands use the same queue rule as live requests: names
                             // starting with "Sql" go to the multi queue.
-                            if (UseMultiQueue(GetCommand(header.CommandName)))
+                            CommandObject gcCommand = GetCommand(header.CommandName);
+                            if (gcCommand == null)
+                            {
+                                LoggingManager.Log().WriteWarn($"Guaranteed command is not loaded: {header.CommandName}");
+                                continue;
+                            }
+
+                            if (UseMultiQueue(gcCommand))
                             {
                                 _multiQueue.Enqueue(header, SerializationTools.FromByteArray<MessageBase>(gc.Details), false);
                             }
@@ -918,7 +925,10 @@ namespace Pegasus.Opera3SE.Commands
             string unique = Utils.TaggedGuid("act");
 
             // Make a usage tracking entry.
-            _activeCommands.Add(new ActiveCommand(header.MakeCopy(), unique));
+            lock (_activeCommands)
+            {
+                _activeCommands.Add(new ActiveCommand(header.MakeCopy(), unique));
+            }
 
             // Increment the used commands list.
             IncrementUsedCommands(command.Name);
@@ -957,7 +967,10 @@ namespace Pegasus.Opera3SE.Commands
             CoreManager.Return(_core as CoreObjects);
 
             // Remove the active command from the active command list.
-            _activeCommands.RemoveAll(ac => (ac.UniqueId == unique) || ac.Header == null);
+            lock (_activeCommands)
+            {
+                _activeCommands.RemoveAll(ac => (ac.UniqueId == unique) || ac.Header == null);
+            }
 
             // Forget the command.
             SessionManager.ForgetCommand(header.CorrelationId);
@@ -1303,7 +1316,12 @@ namespace Pegasus.Opera3SE.Commands
 
             // The correlation id is forgotten only when no running command owns it. A helper
             // called from inside a command leaves it for ExecuteNow to forget.
-            if(!_activeCommands.Exists(ac=> ac.Header?.CorrelationId == header.CorrelationId))
+            bool helperOwned;
+            lock (_activeCommands)
+            {
+                helperOwned = _activeCommands.Exists(ac=> ac.Header?.CorrelationId == header.CorrelationId);
+            }
+            if(!helperOwned)
             {
                 // Forget the command.
                 SessionManager.ForgetCommand(header.CorrelationId);
@@ -1370,7 +1388,12 @@ namespace Pegasus.Opera3SE.Commands
                 results = new SimpleMessage() { Success = false, MessageText = ex.Message};
             }
 
-            if (!_activeCommands.Exists(ac => ac.Header?.CorrelationId == header.CorrelationId))
+            bool sequenceOwned;
+            lock (_activeCommands)
+            {
+                sequenceOwned = _activeCommands.Exists(ac => ac.Header?.CorrelationId == header.CorrelationId);
+            }
+            if (!sequenceOwned)
             {
                 // Forget the command.
                 SessionManager.ForgetCommand(header.CorrelationId);
