@@ -16,7 +16,7 @@ namespace Pegasus.Opera3SE.Configuration
         /// </summary>
         internal static bool PatchOnStartUp()
         {
-            // Cleared by any failed move or replace; an invalid or missing hash only logs and
+            // Cleared by any failed read, move or replace; an invalid or missing hash only logs and
             // leaves this true.
             bool result = true;
             // Set once a name long enough to hold a hash is found, so an empty or all-invalid
@@ -49,7 +49,19 @@ namespace Pegasus.Opera3SE.Configuration
 
                         // The file is moved only when the hash of its bytes matches the name
                         // prefix; otherwise it stays in the patch folder.
-                        if (Opera3SE.Utils.MakeHash(File.ReadAllBytes(source), 16) == hash.Substring(0, 16))
+                        bool hashOk;
+                        try
+                        {
+                            hashOk = Opera3SE.Utils.MakeHash(File.ReadAllBytes(source), 16) == hash.Substring(0, 16);
+                        }
+                        catch (Exception ex)
+                        {
+                            log.AppendLine(" - FAILED - " + ex.Message);
+                            result = false;
+                            continue;
+                        }
+
+                        if (hashOk)
                         {
                             try
                             {
