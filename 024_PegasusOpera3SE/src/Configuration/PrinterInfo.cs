@@ -72,7 +72,10 @@ namespace Pegasus.Opera3SE.Configuration
             sourceCodesXml = "<PaperSources>" + sourceCodesXml + "</PaperSources>";
             info.PaperSources = sourceCodesXml;
 
-            _printerInfoCache.Add(info);
+            lock (_printerInfoCache)
+            {
+                _printerInfoCache.Add(info);
+            }
         }
 
         /// <summary>
@@ -92,15 +95,22 @@ namespace Pegasus.Opera3SE.Configuration
                     break;
 
                 case "*":
-                    var info = string.Join(string.Empty, _printerInfoCache.Select(p => p.AsXml()));
+                    string info;
+                    lock (_printerInfoCache)
+                    {
+                        info = string.Join(string.Empty, _printerInfoCache.Select(p => p.AsXml()));
+                    }
                     result = "<Printers>" + info + "</Printers>";
                     break;
 
                 default:
                     string content = string.Empty;
-                    if(_printerInfoCache.Exists(p => p.Name == filter))
+                    lock (_printerInfoCache)
                     {
-                        content = _printerInfoCache.First(p => p.Name == filter).AsXml();
+                        if(_printerInfoCache.Exists(p => p.Name == filter))
+                        {
+                            content = _printerInfoCache.First(p => p.Name == filter).AsXml();
+                        }
                     }
                     result = "<Printers>" + content + "</Printers>";
                     break;
