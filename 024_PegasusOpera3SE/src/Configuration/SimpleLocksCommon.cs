@@ -150,9 +150,12 @@ namespace Pegasus.Opera3SE.Configuration
 
         internal string GetListOfLocks()
         {
-            // One "type|keys|owner" line per lock, joined with "\n"; the list is read here without
-            // taking _listLock.
-            return String.Join("\n", _locks.Select(l => _lockType + "|" + l.Keys + "|" + l.Owner));
+            // One "type|keys|owner" line per lock, joined with "\n"; the list is read here under
+            // _listLock.
+            lock (_listLock)
+            {
+                return String.Join("\n", _locks.Select(l => _lockType + "|" + l.Keys + "|" + l.Owner));
+            }
         }
 
         #region Remoting
