@@ -84,9 +84,7 @@ namespace Pegasus.Opera3SE
             CommonRequestHeader requestHeader = header.MakeCopy();
             requestHeader.CommandName = "C.SplitPart";
 
-            InternalMessagingManager.SendMessage(requestHeader, details, false);
-
-            return true;
+            return InternalMessagingManager.SendMessage(requestHeader, details, false);
 		}
 
 		bool ICoreInternalMessaging.SplitAndSend(CommonRequestHeader header, string groupId, string sourceFileName, string targetFileName)
@@ -139,12 +137,12 @@ namespace Pegasus.Opera3SE
 				{
 					// Current chunk is the last, since there are no more
 					// bytes available
-					SendSplitPart(header, groupId, partNumber, partNumber + 1, chunks[i], targetFileName);
+					if (!SendSplitPart(header, groupId, partNumber, partNumber + 1, chunks[i], targetFileName)) return false;
 				}
 				else
 				{
 					// New buffer is full, so current chunk can't be the last
-					SendSplitPart(header, groupId, partNumber, targetPartsCount, chunks[i], targetFileName);
+					if (!SendSplitPart(header, groupId, partNumber, targetPartsCount, chunks[i], targetFileName)) return false;
 				}
 
 				count = newcount;
@@ -159,7 +157,7 @@ namespace Pegasus.Opera3SE
 				if (partNumber == 0)
 				{
 					// Empty file
-					SendSplitPart(header, groupId, 0, 1, null, targetFileName);
+					if (!SendSplitPart(header, groupId, 0, 1, null, targetFileName)) return false;
 				}
 			}
 			else
@@ -167,7 +165,7 @@ namespace Pegasus.Opera3SE
 				// Final small chunk
 				byte[] partContent = new byte[count];
 				Array.Copy(chunks[i], partContent, count);
-				SendSplitPart(header, groupId, partNumber, partNumber + 1, partContent, targetFileName);
+				if (!SendSplitPart(header, groupId, partNumber, partNumber + 1, partContent, targetFileName)) return false;
 			}
 
 			return true;
