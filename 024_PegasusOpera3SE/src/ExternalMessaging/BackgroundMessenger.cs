@@ -41,6 +41,7 @@ namespace Pegasus.Opera3SE.ExternalMessaging
     private static BackgroundWorker _worker = null;
     static TimeSpan _intervalNext;
     static bool isConfigured = false;
+    private static readonly object _executeLock = new object();
 
     public static bool IsConfigured()
     {
@@ -225,6 +226,8 @@ namespace Pegasus.Opera3SE.ExternalMessaging
     /// </summary>
     public static string Execute()
     {
+      lock (_executeLock)
+      {
       _intervalNext = _intervalBusy; // by default (guess it's busy anyway if the user is asking for the messages to be sent)
       var progBatchIds = new List<int>();
 
@@ -272,7 +275,7 @@ namespace Pegasus.Opera3SE.ExternalMessaging
             {
               _intervalNext = _intervalIdle; // no huge hurry to retry ourselves if the SMTP server was busy
             }
-            if (emailServerType == "MSGraph" && _intervalNext == _intervalNever)
+            if (emailServerType == "MSGraph" && !abandonAll)
             {
               Thread.Sleep(GraphSpacingMilliseconds);
             }
@@ -294,6 +297,7 @@ namespace Pegasus.Opera3SE.ExternalMessaging
         }
       }
       return string.Empty;
+      }
     }
 
     private static string SendOneItem(MessageItem item, List<SMTPAttach> commonAttachments)
