@@ -365,7 +365,8 @@ namespace Pegasus.Opera3SE.ExternalMessaging
                 catch (Exception ex)
                 {
                     creationErrors.Add(new CreationError(reference ?? "(no reference)", $"{ex.Message} ({Stage})"));
-                    context.MessageItems.Remove(messageItem);
+                    if (context.Entry(messageItem).State != EntityState.Detached)
+                        context.MessageItems.Remove(messageItem);
                 }
             }
         }
@@ -485,9 +486,9 @@ namespace Pegasus.Opera3SE.ExternalMessaging
                 doc.LoadXml(controlXML);
 
                 currentStep = "Reading control XML main values";
-                string xxx = doc.TrapSelectSingleNode("/Control/SystemNumber")?.InnerText;
+                string xxx = doc.SelectSingleNode("/Control/SystemNumber")?.InnerText;
                 int? systemNumber = xxx == null ? (int?)null : int.Parse(xxx);
-                string companyCode = doc.TrapSelectSingleNode("/Control/CompanyCode")?.InnerText;
+                string companyCode = doc.SelectSingleNode("/Control/CompanyCode")?.InnerText;
 
                 XmlNode nodTransform = doc.TrapSelectSingleNode("/Control/Transform");
                 string tempIn = nodTransform.TrapGetAttribute("source");
