@@ -27,7 +27,7 @@ namespace Pegasus.Opera3SE.InternalCommands
     {
         /// <summary>
         /// A SystemCode such as "05" also matches the setting item "5". If no setting matches,
-        /// reading Value fails because SingleOrDefault returns null. More than one match throws.
+        /// or more than one matches, a failure message is returned.
         /// </summary>
         public MessageBase Execute(CommonRequestHeader header, MessageBase details, ICoreObjects coreObjects)
         {
@@ -43,7 +43,14 @@ namespace Pegasus.Opera3SE.InternalCommands
 
             using (ServiceCoreContext context = EFManager.GetServiceCoreContext())
             {
-                systemName = context.Settings.Where(x => x.Group == "Opera.System" && (x.Item == systemCode || x.Item == compCodeExtra)).SingleOrDefault().Value;
+                var matches = context.Settings.Where(x => x.Group == "Opera.System" && (x.Item == systemCode || x.Item == compCodeExtra)).ToList();
+                if (matches.Count != 1)
+                {
+                    results.Success = false;
+                    results.MessageText = "System " + systemCode + " not found or not unique";
+                    return results;
+                }
+                systemName = matches[0].Value;
             }
             results.MessageText = systemName;
             results.Success = true;
