@@ -41,7 +41,9 @@ namespace Pegasus.Opera3SE.InternalCommands
                             // The folder is deleted before the row is removed; if the deletion
                             // throws, SaveChanges is never reached, so no row from this request is
                             // removed even when earlier folders are already gone.
-                            Directory.Delete(ConfigurationManager.Opera.GetBespokePath(item.ItemName), true);
+                            string bespokePath = ConfigurationManager.Opera.GetBespokePath(item.ItemName);
+                            if (Directory.Exists(bespokePath))
+                                Directory.Delete(bespokePath, true);
                             coreContext.BespokeProjects.Remove(delete);
                         }
                     }
