@@ -146,6 +146,11 @@ namespace Pegasus.Opera3SE.InternalCommands
 						serverCore.SaveChanges();
 					}
 				}
+				else
+				{
+					response.Success = false;
+					response.MessageText = "Bespoke project summary file is incomplete.";
+				}
 			}
 			else
 			{
@@ -196,7 +201,12 @@ namespace Pegasus.Opera3SE.InternalCommands
 								int pos = 0;
 								while (pos < entry.Length)
 								{
-									pos += stream.Read(newBuff, pos, System.Convert.ToInt32(entry.Length) - pos);
+									var read = stream.Read(newBuff, pos, System.Convert.ToInt32(entry.Length) - pos);
+									if (read == 0)
+									{
+										throw new InvalidDataException("Zip entry is shorter than its declared length.");
+									}
+									pos += read;
 								}
 								expanded.Add(new MultiFileMessage.FileWithContent(entry.FullName, newBuff));
 							}
