@@ -61,7 +61,7 @@ namespace Pegasus.Opera3SE.InternalCommands
 
 			string connectionString = ConfigurationManager.GetConnectionString((dbId == "S") ? "OperaSystem" : "OperaCompany", dbId, "CISDirect", false, out rejectionReason);
 
-			if (ValidateParameters(out rejectionReason))
+			if (string.IsNullOrEmpty(rejectionReason) && ValidateParameters(out rejectionReason))
 			{
 				connection = new SqlConnection(connectionString);
 				connection.Open();
@@ -91,13 +91,16 @@ namespace Pegasus.Opera3SE.InternalCommands
 		private void ApplyUpdates()
 		{
 			bool termsLocked = AttemptLock(prefix + "terms", idTerms);
-			bool profileLocked = AttemptLock(prefix + "profile", idProfile);
+			bool profileLocked = AttemptLock(prefix + "prfls", idProfile);
 			bool baseLocked = AttemptLock(prefix + "name", idBase);
 
+			try
+			{
 			if (string.IsNullOrEmpty(rejectionReason))
 			{
 				StringBuilder sqlCommandBuilder = new StringBuilder("");
 
+				sqlCommandBuilder.AppendLine("SET XACT_ABORT ON");
 				sqlCommandBuilder.AppendLine("BEGIN TRAN");
 				sqlCommandBuilder.AppendLine("DECLARE @nextId INT");
 				sqlCommandBuilder.AppendLine("DECLARE @tnResult INT");
@@ -117,6 +120,9 @@ namespace Pegasus.Opera3SE.InternalCommands
 				}
 			}
 
+			}
+			finally
+			{
 			if (termsLocked)
 			{
 				AttemptUnlock(prefix + "terms", idTerms);
@@ -124,12 +130,13 @@ namespace Pegasus.Opera3SE.InternalCommands
 
 			if (profileLocked)
 			{
-				AttemptUnlock(prefix + "profile", idProfile);
+				AttemptUnlock(prefix + "prfls", idProfile);
 			}
 
 			if (baseLocked)
 			{
 				AttemptUnlock(prefix + "name", idBase);
+			}
 			}
 		}
 
@@ -141,19 +148,19 @@ namespace Pegasus.Opera3SE.InternalCommands
 			{
 				if (string.IsNullOrEmpty(rejectionReason))
 				{
-					using (SqlCommand command = new SqlCommand(string.Format(@"DECLARE @tnResult INT
+					using (SqlCommand command = new SqlCommand(string.Format(@"DECLARE @tnRelease INT
 EXECUTE dbo.pgspUse @tnResult OUTPUT, '{0}'
 IF @tnResult >= 0
 	BEGIN
 		EXECUTE dbo.pgspLockRecord @tnResult OUTPUT, '{1}','{2}'
 		IF @tnResult < 0
-			EXECUTE dbo.pgspRelease @tnResult OUTPUT, '#{3}'
+			EXECUTE dbo.pgspRelease @tnRelease OUTPUT, '#{3}'
 	END", table, table, recordId, table), connection))
 					{
-						SqlParameter outputParameter = command.Parameters.Add(new SqlParameter() { Direction = ParameterDirection.ReturnValue, DbType = DbType.Int32 });
+						SqlParameter outputParameter = command.Parameters.Add(new SqlParameter() { ParameterName = "@tnResult", Direction = ParameterDirection.Output, DbType = DbType.Int32 });
 						command.ExecuteScalar();
 
-						if ((int)outputParameter.Value >= 0)
+						if (outputParameter.Value is int && (int)outputParameter.Value >= 0)
 						{
 							result = true;
 						}
@@ -292,13 +299,13 @@ EXECUTE dbo.pgspRelease @tnResult OUTPUT, '#{2}'", table, recordId, table), conn
 				{
 					addTerms = true;
 
-					updatesForTerms.Add(prefix + "r_code", "");
-					updatesForTerms.Add(prefix + "r_account", baseKey);
-					updatesForTerms.Add(prefix + "r_name", "");
+					updatesForTerms[prefix + "r_code"] = "";
+					updatesForTerms[prefix + "r_account"] = baseKey;
+					updatesForTerms[prefix + "r_name"] = "";
 
 					CopyOtherExistingFields(sqlData1, timeStamp, ref updatesForTerms, ref fieldTypesForTerms);
 
-					updatesForBase.Add(prefix + "n_tprfl", "");
+					updatesForBase[prefix + "n_tprfl"] = "";
 
 				}
 				else
@@ -314,8 +321,8 @@ EXECUTE dbo.pgspRelease @tnResult OUTPUT, '#{2}'", table, recordId, table), conn
 			{
 				addTerms = true;
 
-				updatesForTerms.Add(prefix + "r_code", "");
-				updatesForTerms.Add(prefix + "r_account", baseKey);
+				updatesForTerms[prefix + "r_code"] = "";
+				updatesForTerms[prefix + "r_account"] = baseKey;
 				updatesForTerms.Add("datecreated", timeStamp);
 				updatesForTerms.Add("datemodified", timeStamp);
 				updatesForTerms.Add("state", "1");
@@ -337,13 +344,13 @@ EXECUTE dbo.pgspRelease @tnResult OUTPUT, '#{2}'", table, recordId, table), conn
 				{
 					addProfile = true;
 
-					updatesForProfile.Add(prefix + "c_code", "");
-					updatesForProfile.Add(prefix + "c_account", baseKey);
-					updatesForProfile.Add(prefix + "c_name", "");
+					updatesForProfile[prefix + "c_code"] = "";
+					updatesForProfile[prefix + "c_account"] = baseKey;
+					updatesForProfile[prefix + "c_name"] = "";
 
 					CopyOtherExistingFields(sqlData1, timeStamp, ref updatesForProfile, ref fieldTypesForProfile);
 
-					updatesForBase.Add(prefix + "n_" + profileLead + "prfl", "");
+					updatesForBase[prefix + "n_" + profileLead + "prfl"] = "";
 				}
 				else
 				{
@@ -358,8 +365,8 @@ EXECUTE dbo.pgspRelease @tnResult OUTPUT, '#{2}'", table, recordId, table), conn
 			{
 				addProfile = true;
 
-				updatesForProfile.Add(prefix + "c_code", "");
-				updatesForProfile.Add(prefix + "c_account", baseKey);
+				updatesForProfile[prefix + "c_code"] = "";
+				updatesForProfile[prefix + "c_account"] = baseKey;
 				updatesForProfile.Add("datecreated", timeStamp);
 				updatesForProfile.Add("datemodified", timeStamp);
 				updatesForProfile.Add("state", "1");
@@ -386,7 +393,7 @@ EXECUTE dbo.pgspRelease @tnResult OUTPUT, '#{2}'", table, recordId, table), conn
 			{
 				addBase = true;
 
-				updatesForBase.Add(prefix + "n_account", baseKey);
+				updatesForBase[prefix + "n_account"] = baseKey;
 				updatesForBase.Add("datecreated", timeStamp);
 				updatesForBase.Add("datemodified", timeStamp);
 				updatesForBase.Add("state", "1");
