@@ -62,8 +62,14 @@ namespace Pegasus.Opera3SE.InternalCommands
 			resultMessage = BackupPreChecks(systemNumber, companyCodes);
 			if (resultMessage.Success)
 			{
-				resultMessage = BackupMainProcessing(systemNumber, companyCodes, flags, backupsFolder, backupFile);
-				BackupPostActions(systemNumber, companyCodes);
+				try
+				{
+					resultMessage = BackupMainProcessing(systemNumber, companyCodes, flags, backupsFolder, backupFile);
+				}
+				finally
+				{
+					BackupPostActions(systemNumber, companyCodes);
+				}
 			}
 			else
 			{
@@ -122,8 +128,9 @@ namespace Pegasus.Opera3SE.InternalCommands
 
 		private void BackupPostActions(int systemNumber, string companyCodes)
 		{
-			using (EFManager.GetServiceCoreContext())
+			using (var context = EFManager.GetServiceCoreContext())
 			{
+				ChangeRepositoryStatus(systemNumber, companyCodes, "Open", null, context);
 				foreach (var ch in companyCodes.ToCharArray())
 				{
 					var companyKey = $"C{systemNumber:D2}{ch}";
