@@ -89,6 +89,8 @@ namespace Pegasus.Opera3SE.InternalCommands
                         SimpleMessage preChecks = RestorePreChecks(systemNumber, companyCodes);
                         if (preChecks.Success)
                         {
+                            try
+                            {
                             foreach (char companyCode in companyCodes.ToCharArray())
                             {
                                 // After the first failure the remaining companies are skipped, and
@@ -119,6 +121,15 @@ namespace Pegasus.Opera3SE.InternalCommands
                             _progressCounter++;
                             SendProgress("Completing restore", null);
                             RestorePostActions(systemNumber, companyCodes, header, coreObjects);
+                            }
+                            catch
+                            {
+                                foreach (char companyCode in companyCodes.ToCharArray())
+                                {
+                                    _ = _coreObjects.Databases.UnlockCompany($"C{systemNumber:D2}{companyCode}");
+                                }
+                                throw;
+                            }
                         }
                         else
                         {
@@ -308,7 +319,7 @@ namespace Pegasus.Opera3SE.InternalCommands
 
             using (SqlDataReader reader = GetSqlDataReader(sqlServer, "master", sqlTemplate))
             {
-                while (reader.Read())
+                while (reader != null && reader.Read())
                 {
                     oldLogicalPhysical.Add((string)reader["LogicalName"], (string)reader["Type"]);
                 }
@@ -318,7 +329,7 @@ namespace Pegasus.Opera3SE.InternalCommands
             string newLdfPath = null;
             using (SqlDataReader reader = GetSqlDataReader(sqlServer, "master", existingFiles))
             {
-                while (reader.Read())
+                while (reader != null && reader.Read())
                 {
                     if ((string)reader["type_desc"] == "ROWS")
                     {
