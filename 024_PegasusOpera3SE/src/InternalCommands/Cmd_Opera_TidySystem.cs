@@ -48,6 +48,7 @@ namespace Pegasus.Opera3SE.InternalCommands
 
             StringBuilder executionLogs = new StringBuilder();
             DateTime processStartDate = DateTime.Now;
+            List<int> lockedSystems = new List<int>();
            
             try
             {
@@ -131,7 +132,6 @@ namespace Pegasus.Opera3SE.InternalCommands
                     return resultMessage;
                 }
 
-                List<int> lockedSystems = new List<int>();
                 coreObjects.Logging.WriteTrace("Starting to lock selected systems");
                 // Locking stops at the first failure. lockedSystems holds only the ones already
                 // locked, so only those are unlocked later.
@@ -247,8 +247,8 @@ namespace Pegasus.Opera3SE.InternalCommands
 
                         _sendEmail = false;
                         _defaultToEmailAddress = string.Empty;
-                        // Returning here skips UnlockSystems, so the systems locked above stay
-                        // locked.
+                        // Releases the systems locked above before returning.
+                        UnlockSystems(lockedSystems, coreObjects);
                         return resultMessage;
                     }
 
@@ -318,7 +318,8 @@ namespace Pegasus.Opera3SE.InternalCommands
                 resultMessage.Success = false;
                 resultMessage.MessageText = er.Message;
 
-                // Locks taken before an exception are not released in this path.
+                // Releases any locks taken before the exception.
+                UnlockSystems(lockedSystems, coreObjects);
                 DateTime processEndDate = DateTime.Now;
                 if (_sendEmail && !string.IsNullOrEmpty(_defaultToEmailAddress))
                 {
@@ -422,6 +423,7 @@ namespace Pegasus.Opera3SE.InternalCommands
                     coreObjects.Logging.WriteFatal(string.Format("Unable to unlock system. {0}.", val));
                 }
             }
+            lockedSystems.Clear();
             coreObjects.Logging.WriteTrace("Finished UnlockSystems");
         }
 
