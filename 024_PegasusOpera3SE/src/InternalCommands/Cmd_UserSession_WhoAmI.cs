@@ -35,7 +35,8 @@ namespace Pegasus.Opera3SE.InternalCommands
             {
                 me += "|" + header.UserSessionId;
             }
-            else if (header.RunMode == CommandRunMode.Async.ToString())
+
+            if (header.RunMode == CommandRunMode.Async.ToString())
             {
                 coreObjects.InternalMessaging.SendProgress(header, new ProgressMessage
                 {
