@@ -97,7 +97,8 @@ namespace Pegasus.Opera3SE.InternalCommands.ServerFiles
 
             if (File.Exists(source1Full))
             {
-                if (File.Exists(target1Full))
+                if (File.Exists(target1Full)
+                    && !string.Equals(Path.GetFullPath(source1Full), Path.GetFullPath(target1Full), StringComparison.OrdinalIgnoreCase))
                 {
                     if (overwrite)
                     {
