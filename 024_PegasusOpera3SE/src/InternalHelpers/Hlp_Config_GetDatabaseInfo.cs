@@ -70,6 +70,8 @@ namespace Pegasus.Opera3SE.InternalHelpers
 
                         foreach (var dataRepositoryItem in coreContext.DataRepositories)
                         {
+                            try
+                            {
                             if (dataRepositoryItem.Keys == storedKeys)
                             {
 
@@ -84,12 +86,20 @@ namespace Pegasus.Opera3SE.InternalHelpers
                                 }
                                 else
                                 {
-                                    // This runs the query on the core context again, so the values
-                                    // still describe the current server, not
-                                    // dataRepositoryItem.SqlServerName.
-                                    var linkedDbResult = coreContext.Database.SqlQuery<SqlQueryDbInfoModel>(fullQuery).FirstOrDefault();
+                                    // The query runs directly on dataRepositoryItem.SqlServerName.
+                                    using (var conn = new SqlConnection(SqlTools.MakeConnectionString(dataRepositoryItem.SqlServerName)))
+                                    {
+                                        conn.Open();
+                                        var command = new SqlCommand(fullQuery, conn) { CommandTimeout = 3600 };
 
-                                    result.AddItem(string.Empty, string.Empty, systemName, storedKeys, linkedDbResult.ServerInstanceName, companyDb, linkedDbResult.VersionName, linkedDbResult.ProductVersion, linkedDbResult.Edition, dataRepositoryItem.State, string.Empty);
+                                        using (IDataReader reader = command.ExecuteReader())
+                                        {
+                                            if (reader.Read())
+                                            {
+                                                result.AddItem(string.Empty, string.Empty, systemName, storedKeys, reader.GetString(reader.GetOrdinal("ServerInstanceName")), companyDb, reader.GetString(reader.GetOrdinal("VersionName")), reader.GetString(reader.GetOrdinal("ProductVersion")), reader.GetString(reader.GetOrdinal("Edition")), dataRepositoryItem.State, string.Empty);
+                                            }
+                                        }
+                                    }
                                 }
                             }
                             else
@@ -106,9 +116,8 @@ namespace Pegasus.Opera3SE.InternalHelpers
                                 var systemCodeForSeqLookUp = systemInt < 10 ? $" {systemInt}" : systemInt.ToString();
 
                                 var companyName = seqCoCodesNames.Where(x => x.CompanyCode == companyCode && x.SystemCode == systemCodeForSeqLookUp).Select(x => x.CompanyName).FirstOrDefault();
-                                // Indexing throws for a system number with no setting; the outer
-                                // catch then ends the whole listing, keeping only the rows added
-                                // so far.
+                                // Indexing throws for a system number with no setting; that
+                                // repository is then logged and skipped.
                                 var systemName = systemSettings[systemInt.ToString()];
 
                                 if (dataRepositoryItem.SqlServerName == currentServerName)
@@ -140,6 +149,11 @@ namespace Pegasus.Opera3SE.InternalHelpers
                                         }
                                     }
                                 }
+                            }
+                            }
+                            catch (Exception ex)
+                            {
+                                coreObjects.Logging.WriteError(ex.Message);
                             }
                         }
                     }
