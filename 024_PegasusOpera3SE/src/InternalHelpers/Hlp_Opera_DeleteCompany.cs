@@ -183,13 +183,12 @@ namespace Pegasus.Opera3SE.InternalHelpers
 
             // now update the flag in the SEQCO for the company to make it not visible in Opera
             _coreObjects.Logging.WriteAudit("Marking company as deleted in SEQCO");
-            // The seqco result is ignored, and the method always returns true. A seqco failure
-            // shows only in _messages, which the soft-delete branch never returns to the caller.
-            SoftDeleteSeqCoRecord(systemNumber, companyCode, coreObjects);
+            // A seqco failure fails a soft delete. A hard delete goes on regardless, since its own
+            // later steps remove the seqco row.
+            var seqCoUpdated = SoftDeleteSeqCoRecord(systemNumber, companyCode, coreObjects);
 
-            // Because of this, the "Could not delete company." branches in Execute can only be
-            // reached through an exception.
-            return true;
+            // The "Could not delete company." branches in Execute are reached when this is false.
+            return hardDelete || seqCoUpdated;
         }
 
         // 
