@@ -158,11 +158,13 @@ namespace Pegasus.Opera3SE.InternalHelpers
                     var commonHeader = header.MakeCopy();
                     commonHeader.CommandName = "C.MultiPart";
 
-                    multiMessage.AddPart("C.UpdateProgress", response);
-
-                    // For async calls the files and the progress go together in one C.MultiPart
-                    // message, and the caller gets only the plain result.
+                    // For async calls the files go in one C.MultiPart message, followed by a plain
+                    // progress message, and the caller gets only the plain result.
                     InternalMessagingManager.SendMessage(commonHeader, multiMessage, false);
+
+                    var progressHeader = header.MakeCopy();
+                    progressHeader.CommandName = "C.UpdateProgress";
+                    InternalMessagingManager.SendMessage(progressHeader, response, false);
 
                     return successMessage;
                 }
