@@ -74,7 +74,18 @@ namespace Pegasus.Opera3SE
                 // Runs in the background so OnStart returns promptly to the Service Control
                 // Manager. Under the debugger it stays synchronous, so Program can read InitPassed
                 // straight after StartDebug.
-                Task.Run(() => { ActualStartup(); });
+                Task.Run(() =>
+                {
+                    try
+                    {
+                        ActualStartup();
+                    }
+
+                    catch (Exception ex)
+                    {
+                        Utils.WriteToEventLog(Utils.FormatException(ex, "While in ActualStartup"));
+                    }
+                });
             }
         }
 
