@@ -44,9 +44,10 @@ namespace Pegasus.Opera3SE.SPT {
             .ToUpper();
 
       int suffixNumber = 2;
+      var baseCandidate = candidate;
       while (Values.ToList().Exists(x => x.ShortName == candidate)) {
         var suffixString = suffixNumber++.ToString();
-        candidate = candidate.Substring(0, MaxShortNameLength - suffixString.Length) + suffixString;
+        candidate = baseCandidate.Substring(0, Math.Min(baseCandidate.Length, MaxShortNameLength - suffixString.Length)) + suffixString;
       }
       return candidate;
     }
