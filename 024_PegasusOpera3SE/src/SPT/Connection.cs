@@ -164,7 +164,7 @@ namespace Pegasus.Opera3SE.SPT {
     private SPTResults SQLExecute(string statement) {
       var results = new SPTResults();
       var statement1 = statement.Replace(" ,", ",").Replace(", ", ",");
-      var parametersString = statement1.Split()[2];
+      var parametersString = statement1.Split().Length > 2 ? statement1.Split()[2] : null;
       var procName = statement1.Split()[1];
       int index = 0;
       var command = new SqlCommand(procName, _sqlConnection);
@@ -204,7 +204,7 @@ namespace Pegasus.Opera3SE.SPT {
         parameters[0].Value = 0;
         index = 1;
       }
-      foreach (string parameterString in parametersString.Split(',')) {
+      foreach (string parameterString in parametersString?.Split(',') ?? new string[0]) {
         parameters[index].Value = parameterString.StartsWith("?@") ? (object)0 : parameterString.Replace("'", string.Empty);
         index++;
       }
@@ -212,7 +212,7 @@ namespace Pegasus.Opera3SE.SPT {
         command.ExecuteNonQuery();
         results.Outcome = string.Empty;
         index = firstIndex;
-        foreach (string parameterString in parametersString.Split(',')) {
+        foreach (string parameterString in parametersString?.Split(',') ?? new string[0]) {
           if (parameterString.StartsWith("?@")) {
             results.Outcome = results.Outcome + (results.Outcome == string.Empty ? string.Empty : ",") + parameters[index].Value.ToString();
           }
@@ -256,15 +256,18 @@ namespace Pegasus.Opera3SE.SPT {
           _splitThisFile = false;
           _anySplitFiles = false;
           _combinedSend = new MultiFileMessage();
-          do {
-            CreateOutput(reader, cursor, ++_selections);
-          } while (!_abandonSelect && reader.NextResult());
-
           try {
-            command.Cancel();
-            reader.Close();
+            do {
+              CreateOutput(reader, cursor, ++_selections);
+            } while (!_abandonSelect && reader.NextResult());
           }
-          catch (Exception) { }
+          finally {
+            try {
+              command.Cancel();
+              reader.Close();
+            }
+            catch (Exception) { }
+          }
         }
 
         if (_abandonSelect) {
@@ -505,11 +508,12 @@ namespace Pegasus.Opera3SE.SPT {
 
     private DataSet GetQueryPlanForLastSelect() {
       var statistics = new DataSet();
-      var newSqlConnection = new SqlConnection(_sqlConnection.ConnectionString);
-      newSqlConnection.Open();
-      new SqlCommand("SET SHOWPLAN_ALL ON", newSqlConnection).ExecuteNonQuery();
-      using (var dataAdapter = new SqlDataAdapter(_lastSelect, newSqlConnection)) {
-        dataAdapter.Fill(statistics);
+      using (var newSqlConnection = new SqlConnection(_sqlConnection.ConnectionString)) {
+        newSqlConnection.Open();
+        new SqlCommand("SET SHOWPLAN_ALL ON", newSqlConnection).ExecuteNonQuery();
+        using (var dataAdapter = new SqlDataAdapter(_lastSelect, newSqlConnection)) {
+          dataAdapter.Fill(statistics);
+        }
       }
       return statistics;
     }
