@@ -40,12 +40,27 @@ namespace Pegasus.Opera3SE.SPT
             if (handle == 0)
             {
 
-                for (int i = 0; i < _connections.Count; i++)
+                List<Connection> snapshot;
+                lock (_lockConnectDisconnect)
                 {
-                    _connections[i].SQLRollBack(true);
-                    _connections[i].Dispose();
+                    snapshot = new List<Connection>(_connections);
                 }
-                _connections.Clear();
+                foreach (Connection c in snapshot)
+                {
+                    if (c.ConnectionHandle > 0 && c.ConnectionHandle < _lockConnection.Length)
+                    {
+                        SQLDisconnect(c.ConnectionHandle);
+                    }
+                    else
+                    {
+                        lock (_lockConnectDisconnect)
+                        {
+                            c.SQLRollBack(true);
+                            c.Dispose();
+                            _connections.Remove(c);
+                        }
+                    }
+                }
             }
             else
             {
