@@ -31,6 +31,7 @@ namespace Pegasus.Opera3SE.Transformation
         /// </summary>
         private static TimeSpan _intervalNever = TimeSpan.FromMilliseconds(-1);
         private static string _lastLoggedError = string.Empty;
+        private static volatile bool _enabled;
 
         internal static void EnableTransformations(string workPath)
         {
@@ -40,6 +41,7 @@ namespace Pegasus.Opera3SE.Transformation
             _workerTimer = new Timer(Run);
             _worker = new BackgroundWorker();
             _worker.DoWork += DoRunAsync;
+            _enabled = true;
             // The first poll runs 7 seconds after start; later intervals come from the config
             // values read above.
             _workerTimer.Change(_intervalFirst, _intervalNever);
@@ -47,6 +49,7 @@ namespace Pegasus.Opera3SE.Transformation
 
         internal static void DisableTransformations()
         {
+            _enabled = false;
             _workerTimer.Change(_intervalNever, _intervalNever);
         }
 
@@ -85,6 +88,10 @@ namespace Pegasus.Opera3SE.Transformation
             // The timer is stopped before starting the worker so a second tick cannot call
             // RunWorkerAsync while it is busy, which would throw.
             _workerTimer.Change(_intervalNever, _intervalNever);
+            if (!_enabled)
+            {
+                return;
+            }
             _worker.RunWorkerAsync();
         }
 
@@ -145,6 +152,7 @@ namespace Pegasus.Opera3SE.Transformation
                 if (errorText != _lastLoggedError)
                 {
                     _lastLoggedError = errorText;
+                    LoggingManager.Log().WriteError(errorText);
                 }
                 _workerTimer.Change(_intervalIdle, _intervalNever);
             }
