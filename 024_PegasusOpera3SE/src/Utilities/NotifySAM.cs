@@ -72,10 +72,13 @@ namespace Pegasus.Opera3SE.Utilities
         {
             UserSession session = SessionManager.UserSessions.FirstOrDefault(x => x.SessionId == clientSessionId);
 
-            string userName = session.UserName;
+            string userName = session?.UserName;
             payload.User = userName;
 
-            payload.System = ConfigurationManager.Opera.GetSystemNameFromUserType(session.UserType);
+            if (session != null)
+            {
+                payload.System = ConfigurationManager.Opera.GetSystemNameFromUserType(session.UserType);
+            }
             payload.LastLoggedIn = session?.PreviousLoginAt ?? System.DateTime.Now;
             payload.LoggedInAt = session?.CurrentLoginAt ?? System.DateTime.Now;
 
