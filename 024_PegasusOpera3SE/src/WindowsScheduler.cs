@@ -135,7 +135,7 @@ namespace Pegasus.Opera3SE
             {
                 // The start boundary is today at the given time. The weekly pattern then picks the
                 // actual days.
-                DateTime dt = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy") + " " + time, "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
+                DateTime dt = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + " " + time, "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
 
                 DaysOfTheWeek dotw = DaysOfTheWeek.AllDays;
 
@@ -222,7 +222,7 @@ namespace Pegasus.Opera3SE
             {
                 // An empty days string, or any item that is neither a number nor exactly "Last",
                 // throws FormatException when the days are parsed below.
-                DateTime dt = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy") + " " + time, "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
+                DateTime dt = DateTime.ParseExact(DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + " " + time, "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
 
                 // "1,6,15,Last"
 
