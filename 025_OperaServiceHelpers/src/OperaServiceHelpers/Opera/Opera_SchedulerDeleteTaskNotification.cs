@@ -25,6 +25,8 @@ namespace OperaServiceHelpers.Opera
             // Failure is the default; any exception is caught and its message returned rather than
             // thrown.
             SimpleMessage msgResult = new SimpleMessage() { Success = false };
+            SystemDatabase database = null;
+            bool tablesLocked = false;
 
             try
             {
@@ -50,12 +52,13 @@ namespace OperaServiceHelpers.Opera
                 string messageSubject = $"Scheduled plan {taskName} deleted";
                 string messageText = $"System administrator has deleted {taskName} ({taskId})";
 
-                SystemDatabase database = new SystemDatabase(coreObjects);
+                database = new SystemDatabase(coreObjects);
                 database.OpenDatabase();
 
                 // Both tables are locked so the notification and its detail row are written
-                // together; an exception before the unlock below leaves them locked.
+                // together; if an exception comes before the unlock below, the catch releases them.
                 database.LockTables(TableLockingMode.WriteExclusive, SystemTables.SystemNotifications, SystemTables.SystemNotificationDetails);
+                tablesLocked = true;
 
                 SystemNotification notification = database.GetNewSystemNotification(true, true);
 
@@ -101,12 +104,18 @@ namespace OperaServiceHelpers.Opera
                 database.SystemNotificationDetails.Add(notificationDetail);
                 database.SaveChanges();
 
+                tablesLocked = false;
                 database.UnlockTables(SystemTables.SystemNotifications, SystemTables.SystemNotificationDetails);
 
                 msgResult.Success = true;
             }
             catch (Exception ex)
             {
+                if (tablesLocked)
+                {
+                    tablesLocked = false;
+                    database.UnlockTables(SystemTables.SystemNotifications, SystemTables.SystemNotificationDetails);
+                }
                 msgResult.Success = false;
                 msgResult.MessageText = ex.Message;
             }
