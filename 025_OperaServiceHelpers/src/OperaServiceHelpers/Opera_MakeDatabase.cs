@@ -48,13 +48,15 @@ namespace OperaServiceHelpers
 						logging.WriteDebug("Opera.MakeDatabase for System (S) - Updating SeqCo");
 
 						// Update the SeqCo value
-						var system = new SystemDatabase(coreObjects);
-						system.OpenDatabase();
-						var seqCo = system.SystemCompanyControls.FirstOrDefault(co => co.SystemId == " 0" && co.CompanyId == "Z");
-						seqCo.LockRecord();
-						seqCo.ServerName = seedCompServerName;
-						seqCo.DatabaseName = seedCompDbName;
-						system.SaveChanges();
+						using (var system = new SystemDatabase(coreObjects))
+						{
+							system.OpenDatabase();
+							var seqCo = system.SystemCompanyControls.FirstOrDefault(co => co.SystemId == " 0" && co.CompanyId == "Z");
+							seqCo.LockRecord();
+							seqCo.ServerName = seedCompServerName;
+							seqCo.DatabaseName = seedCompDbName;
+							system.SaveChanges();
+						}
 					}
 
 					logging.WriteDebug("Opera.MakeDatabase for System (S) - Finished");
