@@ -286,7 +286,7 @@ namespace OperaServiceHelpers
         #region Helpers
         /// <summary>
         /// companyDb is only assigned when a connection string is found, so callers must check
-        /// Success before using it. The failure message includes the full connection string.
+        /// Success before using it. The failure message includes the company code.
         /// </summary>
         private SimpleMessage OpenCompanyContext(ref CompanyDatabase companyDb, string companyCode, ICoreObjects coreObjects, SimpleMessage result)
         {
@@ -305,7 +305,7 @@ namespace OperaServiceHelpers
                 if (!companyDb.OpenDatabaseWithConnectionString(connStr))
                 {
                     result.Success = false;
-                    result.MessageText = $"Unable to open database with connection string '{connStr}'";
+                    result.MessageText = "Unable to open database for company code " + companyCode;
                 }
             }
             return result;
@@ -454,6 +454,7 @@ namespace OperaServiceHelpers
                 }
                 dt.Rows.Add(dr);
             }
+            reader.Close();
 
             SqlCommandBuilder sqlCommands = new SqlCommandBuilder(da);
 
