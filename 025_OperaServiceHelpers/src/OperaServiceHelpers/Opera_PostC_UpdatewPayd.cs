@@ -34,9 +34,10 @@ namespace OperaServiceHelpers
             {
                 if (hasPayroll)
                 {
+                    foreach (var code in companyCode.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(c => c.Trim()))
                     using (CompanyDatabase companyDb = new CompanyDatabase(coreObjects))
                     {
-                        string connStr = coreObjects.Databases.GetOperaCompanyConnectionString(companyCode);
+                        string connStr = coreObjects.Databases.GetOperaCompanyConnectionString(code);
                         // If the company database cannot be opened, nothing is changed and success
                         // is still returned.
                         if (companyDb.OpenDatabaseWithConnectionString(connStr))
