@@ -185,8 +185,7 @@ namespace OperaServiceHelpers
                 ProcessTable(connection, systemsMax, "erpt", "er_reptid");
 
                 // seqaort is fully replaced by addaort, so any local rows in seqaort are lost.
-                RunSqlStatement(connection, "delete from seqaort");
-                RunSqlStatement(connection, "insert into seqaort select * from addaort");
+                RunSqlStatement(connection, "set xact_abort on; begin transaction; delete from seqaort; insert into seqaort select * from addaort; commit transaction;");
             }
 
 
@@ -292,13 +291,14 @@ namespace OperaServiceHelpers
             int id = 0;
             // Reading the next id and writing it back are two separate statements with no lock
             // between them.
-            var reader = GetReader(connection, "select nextid from nextid where tablename = '" + tableName + "'");
-
-            // If the table has no nextid row, ids start at 0, and the update that follows changes
-            // nothing.
-            if (reader.Read())
+            using (var reader = GetReader(connection, "select nextid from nextid where tablename = '" + tableName + "'"))
             {
-                id = (int)reader["nextId"];
+                // If the table has no nextid row, ids start at 0, and the update that follows changes
+                // nothing.
+                if (reader.Read())
+                {
+                    id = (int)reader["nextId"];
+                }
             }
 
             RunSqlStatement(connection, string.Format("update nextid set nextid = {0} where tablename = '{1}';", id + 1, tableName));
@@ -324,11 +324,13 @@ namespace OperaServiceHelpers
         /// </summary>
         private bool IsRecordMissing(SqlConnection connection, string tableName, string whereClause, Dictionary<string, object> parameters = null)
         {
-            var reader = GetReader(connection, "SELECT COUNT(*) as c FROM " + tableName + " " + whereClause, parameters);
-            // COUNT(*) always returns one row, so this Read always succeeds.
-            reader.Read();
+            using (var reader = GetReader(connection, "SELECT COUNT(*) as c FROM " + tableName + " " + whereClause, parameters))
+            {
+                // COUNT(*) always returns one row, so this Read always succeeds.
+                reader.Read();
 
-            return (int)reader["c"] == 0;
+                return (int)reader["c"] == 0;
+            }
         }
 
         private bool AreAllValuesPopulated(params string[] values)
