@@ -31,6 +31,10 @@ namespace OperaServiceHelpers
 			{
 				system.OpenDatabase();
 				var seqco = system.SystemCompanyControls.FirstOrDefault(co => co.SystemId == sysNo && co.CompanyId == compCode);
+				if (seqco == null)
+				{
+					return result;
+				}
 				seqco.LockRecord();
 
 				PropertyInfo[] companyProperties = typeof(SystemCompanyControl).GetProperties();
