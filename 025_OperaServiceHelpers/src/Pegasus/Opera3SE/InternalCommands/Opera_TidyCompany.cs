@@ -125,10 +125,9 @@ namespace Pegasus.Opera3SE.InternalCommands
                                         {
                                             bool success = companyDatabaseContext.OpenDatabase(GetSystemId(companyShellAndOptions.CompositeKey), GetCompanyCode(companyShellAndOptions.CompositeKey));
                                             // If the company database fails to open, no steps run
-                                            // and no failure is reported. This path also never
-                                            // reaches the unlock below, so the company remains
-                                            // locked and lockedCompanyCompositeOnError keeps its
-                                            // key.
+                                            // and no failure is reported. The company is unlocked
+                                            // in the else branch and lockedCompanyCompositeOnError
+                                            // is cleared.
                                             if (success)
                                             {
                                                 progressMessage.Bar1Max = totalNumberOfJobsToComplete;
@@ -179,11 +178,11 @@ namespace Pegasus.Opera3SE.InternalCommands
                                                     progressMessage.Bar1Current = percentCompleteOnBar1;
                                                     SendProgressUpdate(coreObjects, header, progressMessage, false);
 
-                                                    // The first flag passed here is the Invoice/SOP
+                                                    // The first flag passed here is the cashbook
                                                     // activation combined with the company's cashbook
-                                                    // setting. The second is the cashbook activation.
+                                                    // setting. The second is the Invoice/SOP activation.
                                                     // TidyLocks receives them in that order.
-                                                    if (TidyLocks(companyDatabaseContext, coreObjects, isActiveAndEnabledForInvoiceSOP && isCashbookEnabledForCompany, isActiveAndEnabledForCashbook))
+                                                    if (TidyLocks(companyDatabaseContext, coreObjects, isActiveAndEnabledForCashbook && isCashbookEnabledForCompany, isActiveAndEnabledForInvoiceSOP))
                                                     {
                                                         sbProcess.AppendLine(progressMessage.MessageText1 + " - Passed? Yes <BR/>");
                                                     }
@@ -233,6 +232,15 @@ namespace Pegasus.Opera3SE.InternalCommands
                                                 SendProgressUpdate(coreObjects, header, progressMessage, false);
 
                                                 sbProcess.AppendLine(progressMessage.MessageText1 + "<BR/>");
+                                            }
+                                            else
+                                            {
+                                                SimpleMessage unlockResponse = coreObjects.Databases.UnlockCompany(companyShellAndOptions.CompositeKey);
+                                                if (!unlockResponse.Success)
+                                                {
+                                                    coreObjects.Logging.WriteFatal("Unable to unlock company. " + unlockResponse.MessageText);
+                                                }
+                                                lockedCompanyCompositeOnError = string.Empty;
                                             }
                                         }
                                     }
@@ -524,9 +532,9 @@ namespace Pegasus.Opera3SE.InternalCommands
                     }).Where(x => x.Ledger == "S").ToList();
                     if (salesNotes.Count > 0)
                     {
-                        // Sales accounts with record status 2 are left out of the comparison, so
-                        // notes for those accounts are not queued by this step.
-                        List<string> allSalesAccounts = companyContext.SalesAccounts.Where(x => x.RecordStatus != 2).Select(x => x.SalesAccountCode).ToList();
+                        // Only sales accounts with record status 2 are used in the comparison, so
+                        // only notes for those accounts are queued by this step.
+                        List<string> allSalesAccounts = companyContext.SalesAccounts.Where(x => x.RecordStatus == 2).Select(x => x.SalesAccountCode).ToList();
                         foreach (var salesNote in salesNotes)
                         {
                             if (allSalesAccounts.Contains(salesNote.AccountCode.Substring(0, 8)))
