@@ -89,8 +89,7 @@ namespace Pegasus.Opera3SE.InternalCommands
                         if (inactiveMessages.Count > 0)
                         {
                             // The exclusive lock is taken only when there is something to delete,
-                            // and it is released on both the success path and the validation
-                            // failure path.
+                            // and it is released on the success path and on every failure path.
                             systemDB.LockTables(Core.TableLockingMode.Exclusive, SystemTables.SystemNotification);
                             systemDB.SystemNotifications.RemoveRange(inactiveMessages);
 
@@ -108,6 +107,11 @@ namespace Pegasus.Opera3SE.InternalCommands
                                 // validation text becomes this exception's message, not the reply
                                 // text.
                                 throw new Exception(errorMsg, ex);
+                            }
+                            catch (Exception)
+                            {
+                                systemDB.UnlockTables(SystemTables.SystemNotification);
+                                throw;
                             }
                         }
                     }
