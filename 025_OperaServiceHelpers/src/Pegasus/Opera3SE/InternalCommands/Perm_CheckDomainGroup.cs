@@ -34,6 +34,8 @@ namespace Pegasus.Opera3SE.InternalCommands
             catch (Exception ex)
             {
                 coreObjects.Logging.WriteError("Failed to check domain group.", ex);
+                reply.Success = false;
+                reply.MessageText = "Failed to check domain group.";
             }
 
             return reply;
