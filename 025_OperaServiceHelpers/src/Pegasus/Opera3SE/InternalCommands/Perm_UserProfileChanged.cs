@@ -92,7 +92,7 @@ namespace Pegasus.Opera3SE.InternalCommands
                         {
                             // domain user removed.
 
-                            reply = DroppingSecurityUserFromDatabase(seqUser, assignedCompanies, coreObjects);
+                            reply = DroppingSecurityUserFromDatabase(seqUser, seqUser.Cos.Trim(), coreObjects);
                         }
                     }
                 }
