@@ -150,6 +150,8 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
             // before the loop stops.
             while ((!HealthCheckerFeedback.Result.ProcessCancelled) && readerTable.Read())
             {
+              try
+              {
               // Only fields whose read threw InvalidOperationException are listed here. The blank
               // and range checks then skip them, since a second read of the same value would fail
               // again.
@@ -746,6 +748,12 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                 }
               }
               #endregion
+              }
+              catch (Exception ex)
+              {
+                HealthCheckerFeedback.LogTableError("iwxhead", readerTable, "Cannot read value from 'iwxhead'. Reason: " + ex.Message + ".", "id", "Unique ID", firstError);
+                firstError = false;
+              }
             }
             // The reader is closed before the duplicate query opens a second one on the same
             // database.
