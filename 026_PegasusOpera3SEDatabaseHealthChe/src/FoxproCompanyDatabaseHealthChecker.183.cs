@@ -118,6 +118,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                 catch (Exception ex)
                                 {
                                     HealthCheckerFeedback.LogTableError("salloc", rs, "Cannot read value from 'salloc." + item + "'. Reason: " + ex.Message + ".", "id", "Id", firstRow);
+                                    fieldsInError.Add(item);
                                     firstRow = false;
                                 }
 
