@@ -130,6 +130,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                             catch (Exception e)
                             {
                                 HealthCheckerFeedback.LogTableError("sterms", reader, "Cannot read value from '" + "sterms." + field + "'. Reason: " + e.Message + ".", "id", "Id", showHeaderMessage);
+                                errorFields.Add(field);
                                 showHeaderMessage = false;
                             }
 
