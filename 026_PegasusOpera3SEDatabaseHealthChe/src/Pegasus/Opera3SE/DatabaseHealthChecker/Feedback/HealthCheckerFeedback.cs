@@ -22,7 +22,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.Feedback
         {
             ProgressStatus.ErrorCount = Result.ErrorCount;
             ProgressStatus.WarningCount = Result.WarningCount;
-            HealthCheckerProgressEvent(ProgressStatus, cancelArgs);
+            HealthCheckerProgressEvent?.Invoke(ProgressStatus, cancelArgs);
             if (cancelArgs.Cancel)
             {
                 Result.ProcessCancelled = true;
@@ -33,7 +33,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.Feedback
         {
             Result = new HealthCheckerResult();
             ProgressStatus = new ProgressMessage();
-
+            cancelArgs = new CancelEventArgs();
         }
 
         public static void LogError(string exceptionMessage)
