@@ -157,6 +157,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                 catch (Exception ex)
                                 {
                                     HealthCheckerFeedback.LogTableError(tableName, reader, "Cannot read value from 'anoml." + fieldName + "'. Reason: " + ex.Message + ".", "id", "Unique ID", isFirstMessage);
+                                    unreadableFields.Add(fieldName);
                                     isFirstMessage = false;
                                 }
                                 readCount++;
