@@ -116,6 +116,7 @@ string readValue = string.Empty;
                         catch(Exception ex)
                         {
                             HealthCheckerFeedback.LogTableError(@"arline", reader, "Cannot read value from '" + "arline" + "." + field + "'. Reason: " + ex.Message + ".", "id", "Id", headerHasBeenLogged);
+                            invalidFieldList.Add(field);
                             headerHasBeenLogged = false;
                         }
 
