@@ -111,6 +111,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                 catch (Exception e)
                                 {
                                     HealthCheckerFeedback.LogTableError("wprof", dataReader, "Cannot read value from 'wprof." + textField + "'. Reason: " + e.Message + ".", "wf_number", "Profile Number", isFirstErrorFlag);
+                                    failedFields.Add(textField);
                                     isFirstErrorFlag = false;
                                 }
                                 recordsReadCount++;
