@@ -98,9 +98,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                     {
                                         HealthCheckerFeedback.LogTableError("zpool", cursor_distinctRows, "Cannot read value from 'zpool." + fieldName + "'. Reason: " + io.Message + ".", "id", "Id", okayToAddColumnValue);
                                     }
-                                    // Only this branch records the field as broken. The general
-                                    // catch below logs the error but leaves the field in the
-                                    // not-nullable checks.
+                                    // This branch records the field as broken, as does the
+                                    // general catch below, so the not-nullable checks skip
+                                    // the field.
                                     brokenFields.Add(fieldName);
                                     // Once cleared, okayToAddColumnValue is never set back to true
                                     // during the scan. Every later log call for this table gets
@@ -110,6 +110,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                 catch (Exception ex)
                                 {
                                     HealthCheckerFeedback.LogTableError("zpool", cursor_distinctRows, "Cannot read value from 'zpool." + fieldName + "'. Reason: " + ex.Message + ".", "id", "Id", okayToAddColumnValue);
+                                    brokenFields.Add(fieldName);
                                     okayToAddColumnValue = false;
                                 }
 
