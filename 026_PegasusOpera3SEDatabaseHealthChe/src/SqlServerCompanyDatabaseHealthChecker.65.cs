@@ -137,16 +137,14 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                     else
                                         HealthCheckerFeedback.LogTableError("dmnotes", SQLNativeData, "Cannot read value from 'dmnotes." + FieldName + "'. Reason: " + ex.Message + ".", "id", "Id", ThisTableIsInvalid);
 
-                                    // Only this exception type marks the field as unreadable for
-                                    // the later checks. A field that fails with any other
-                                    // exception type is still logged, but it is then checked again
-                                    // below.
+                                    // The field is marked as unreadable for the later checks.
                                     InvalidCharacterFields.Add(FieldName);
                                     ThisTableIsInvalid = false;
                                 }
                                 catch (Exception ex)
                                 {
                                     HealthCheckerFeedback.LogTableError("dmnotes", SQLNativeData, "Cannot read value from 'dmnotes." + FieldName + "'. Reason: " + ex.Message + ".", "id", "Id", ThisTableIsInvalid);
+                                    InvalidCharacterFields.Add(FieldName);
                                     ThisTableIsInvalid = false;
                                 }
 
