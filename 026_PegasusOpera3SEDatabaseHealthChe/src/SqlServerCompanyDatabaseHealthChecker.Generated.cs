@@ -211,6 +211,7 @@ internal partial class SqlServerCompanyDatabaseHealthChecker : CoreHealthChecker
 							{
 								HealthCheckerFeedback.LogTableError("dmcomp", fileStructure, "Cannot read value from 'dmcomp." + fldName +
 								   "'. Reason: " + ex.Message + ".", "compid", "Company ID", logAllFieldReadFieldFail);
+								NotAllFieldsCanBeRead.Add(fldName);
 								logAllFieldReadFieldFail = false;
 							}
 
