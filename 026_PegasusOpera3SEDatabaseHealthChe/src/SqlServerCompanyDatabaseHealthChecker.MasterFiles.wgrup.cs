@@ -113,6 +113,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                 catch (Exception ex)
                                 {
                                     HealthCheckerFeedback.LogTableError("wgrup", dr, "Cannot read value from 'wgrup." + fieldName + "'. Reason: " + ex.Message + ".", "wg_group", "Group Code", firstErrorInGroup);
+                                    fieldsCausingExceptions.Add(fieldName);
                                     firstErrorInGroup = false;
                                 }
 
