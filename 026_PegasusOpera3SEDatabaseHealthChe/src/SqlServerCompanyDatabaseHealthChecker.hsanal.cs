@@ -190,15 +190,15 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                     {
                                         HealthCheckerFeedback.LogTableError("hsanal", readerForInvalid, "Cannot read value from 'hsanal." + fieldName + "'. Reason: " + iex.Message + ".", "id", "Unique ID", isFirstErrorInRecord);
                                     }
-                                    // Only the InvalidOperationException path records the field as
-                                    // failed. A field that failed with any other exception is
-                                    // still read by its switch case below.
+                                    // Every failed read records the field as failed, so its
+                                    // switch case below does not read it again.
                                     fieldsWithManualErrors.Add(fieldName);
                                     isFirstErrorInRecord = false;
                                 }
                                 catch (Exception ex)
                                 {
                                     HealthCheckerFeedback.LogTableError("hsanal", readerForInvalid, "Cannot read value from 'hsanal." + fieldName + "'. Reason: " + ex.Message + ".", "id", "Unique ID", isFirstErrorInRecord);
+                                    fieldsWithManualErrors.Add(fieldName);
                                     isFirstErrorInRecord = false;
                                 }
 
