@@ -260,15 +260,19 @@ namespace Pegasus.Opera3SE.Data.DatabaseSchemaUpdater.DatabaseSchemaModels
 
             try
             {
-                SqlConnection connection = new SqlConnection(this.ConnectionString);
-                connection.Open();
+                using (SqlConnection connection = new SqlConnection(this.ConnectionString))
+                {
+                    connection.Open();
 
-                SqlCommand command = new SqlCommand("SELECT [version_id] FROM [__DatabaseVersion] Where [item] = 'Database'", connection);
-                SqlDataReader reader = command.ExecuteReader();
-                // If no 'Database' row exists, the result stays true and the schema is treated as
-                // out of date.
-                if (reader.Read())
-                    outOfDate = reader.GetString(0) != DatabaseVersionId;
+                    using (SqlCommand command = new SqlCommand("SELECT [version_id] FROM [__DatabaseVersion] Where [item] = 'Database'", connection))
+                    using (SqlDataReader reader = command.ExecuteReader())
+                    {
+                        // If no 'Database' row exists, the result stays true and the schema is treated as
+                        // out of date.
+                        if (reader.Read())
+                            outOfDate = reader.GetString(0) != DatabaseVersionId;
+                    }
+                }
             }
             catch
             {
@@ -286,13 +290,17 @@ namespace Pegasus.Opera3SE.Data.DatabaseSchemaUpdater.DatabaseSchemaModels
 
             try
             {
-                SqlConnection connection = new SqlConnection(this.ConnectionString);
-                connection.Open();
+                using (SqlConnection connection = new SqlConnection(this.ConnectionString))
+                {
+                    connection.Open();
 
-                SqlCommand command = new SqlCommand("SELECT [update_time] FROM [__DatabaseVersion] Where [item] = 'Database'", connection);
-                SqlDataReader reader = command.ExecuteReader();
-                if (reader.Read())
-                    version = reader.GetDateTime(0);
+                    using (SqlCommand command = new SqlCommand("SELECT [update_time] FROM [__DatabaseVersion] Where [item] = 'Database'", connection))
+                    using (SqlDataReader reader = command.ExecuteReader())
+                    {
+                        if (reader.Read())
+                            version = reader.GetDateTime(0);
+                    }
+                }
             }
             catch
             {
