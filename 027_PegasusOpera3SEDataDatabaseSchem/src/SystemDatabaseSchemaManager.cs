@@ -1325,6 +1325,7 @@ namespace Pegasus.Opera3SE.Data.DatabaseSchemaUpdater.DatabaseSchemaModels
             // Attaching this handler keeps ProcessFeedback non-null when ReportFeedback invokes
             // it. StopFeedback removes it again.
             ProcessFeedback += new FeedbackDelegate(DatabaseSchemaManager_Progress);
+            CancelArgs.Cancel = false;
             // Nine major stages are numbered 0 to 8. A demo run adds two to the maximum.
             Feedback.Bar1Max = 9;
             if (isDemodataSeeded)
