@@ -94,8 +94,8 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Core
                 }
                 catch (Exception ex)
                 {
-                    // The message includes the full connection string.
-                    this.LastException = new DatabaseContextException(DatabaseContextExceptionTypes.CannotOpenDatabase, "Cannot open database", "Cannot open database with connection string '" + connectionString + "'. Reason: " + ex.Message);
+                    // The message includes the database id.
+                    this.LastException = new DatabaseContextException(DatabaseContextExceptionTypes.CannotOpenDatabase, "Cannot open database", "Cannot open database '" + databaseId + "'. Reason: " + ex.Message);
                     result = false;
                 }
             }
