@@ -151,7 +151,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Core
 
         protected string ___InsertText(string ___source, string ___destination, int ___startPosition, int ___length)
         {
-            ___source = ___source.PadRight(___startPosition + ___length);
+            ___source = ___source.PadRight(___length).Substring(0, ___length);
             // A null destination is treated as empty, then padded so that both substrings below
             // stay within range.
             ___destination = ___destination.EmptyIfNull().PadRight(___startPosition + ___length);
