@@ -30,6 +30,8 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Core
                 get;
                 set;
             }
+
+            public List<CoreContext> Older { get; } = new List<CoreContext>();
         }
 
         static object ContextsLock = new object();
@@ -52,6 +54,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Core
                     if (Contexts.ContainsKey(connectionString))
                     {
                         var useDataContext = Contexts[connectionString];
+                        useDataContext.Older.Add(useDataContext.Context);
                         useDataContext.Context = context;
                         useDataContext.UsageCount++;
                     }
@@ -80,6 +83,14 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Core
                     {
                         if (Contexts.ContainsKey(connectionString))
                         {
+                            var stored = Contexts[connectionString];
+                            if (ReferenceEquals(stored.Context, context) && stored.Older.Count > 0)
+                            {
+                                stored.Context = stored.Older[stored.Older.Count - 1];
+                                stored.Older.RemoveAt(stored.Older.Count - 1);
+                            }
+                            else
+                                stored.Older.Remove(context);
                             Contexts[connectionString].UsageCount--;
                             if (Contexts[connectionString].UsageCount < 1)
                                 Contexts.Remove(connectionString);
