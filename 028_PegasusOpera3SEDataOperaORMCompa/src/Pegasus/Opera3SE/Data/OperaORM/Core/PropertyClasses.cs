@@ -30,7 +30,10 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Core
                 return true;
             }
             else
-                return this.Regex.IsMatch(input);
+            {
+                Match m = this.Regex.Match(input);
+                return m.Success && m.Index == 0 && m.Length == input.Length;
+            }
         }
 
         private void SetupRegex()
