@@ -31,7 +31,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.Feedback
         {
             ProgressStatus.ErrorCount = Result.ErrorCount;
             ProgressStatus.WarningCount = Result.WarningCount;
-            HealthCheckerProgressEvent(ProgressStatus, cancelArgs);
+            HealthCheckerProgressEvent?.Invoke(ProgressStatus, cancelArgs);
             if (cancelArgs.Cancel)
             {
                 Result.ProcessCancelled = true;
@@ -42,7 +42,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.Feedback
         {
             Result = new HealthCheckerResult();
             ProgressStatus = new ProgressMessage();
-
+            cancelArgs = new CancelEventArgs();
         }
 
         public static void LogError(string exceptionMessage)
