@@ -87,6 +87,23 @@ namespace HealthChecker.Tests
         }
 
         [Fact]
+        public void CompanyCheck_AfterACancelledCheck_RunsUncancelled()
+        {
+            var cancelled = ComposeHealthChecker();
+            cancelled.SetDatabaseType(OperaDatabaseTypes.Company);
+            cancelled.SetDatabaseDetails("127.0.0.1," + FreePort(), "HCTEST", true, "sa", "sa");
+            bool cancelSent = false;
+            cancelled.HealthCheckerProgress += (feedback, args) => { if (!cancelSent) { args.Cancel = true; cancelSent = true; } };
+            Assert.True(cancelled.CheckDatabase().ProcessCancelled);
+
+            var healthChecker = ComposeHealthChecker();
+            healthChecker.SetDatabaseType(OperaDatabaseTypes.Company);
+            healthChecker.SetDatabaseDetails("127.0.0.1," + FreePort(), "HCTEST", true, "sa", "sa");
+
+            Assert.False(healthChecker.CheckDatabase().ProcessCancelled);
+        }
+
+        [Fact]
         public void SavedResult_UnderACultureWithAnotherDateSeparator_ReadsBackItsDate()
         {
             var saved = new HealthCheckerResult();
