@@ -119,6 +119,10 @@ namespace OperaServiceHelpers.Opera
                 msgResult.Success = false;
                 msgResult.MessageText = ex.Message;
             }
+            finally
+            {
+                database?.Dispose();
+            }
 
             return msgResult;
         }
