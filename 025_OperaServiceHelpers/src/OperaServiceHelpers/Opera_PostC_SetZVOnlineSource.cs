@@ -37,9 +37,11 @@ namespace OperaServiceHelpers
 
             try
             {
+                foreach (var key in companyDbKey.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(c => c.Trim()))
                 using (var db = new CompanyDatabase(coreObjects))
                 {
-                    var connString = coreObjects.Databases.GetOperaCompanyConnectionString(companyDbKey);
+                    companySourceCode = key.Substring(3, 1);
+                    var connString = coreObjects.Databases.GetOperaCompanyConnectionString(key);
 
                     if (db.OpenDatabaseWithConnectionString(connString))
                     {

@@ -47,7 +47,12 @@ namespace OperaServiceHelpers
             coreObjects.Logging.WriteInfo("Performing Post-Update payroll rates for Company " + (companyCode ?? "Unkonwn") + ".");
 
             if (ShouldDeployRates(details, coreObjects, result))
-                result = ProcessCompany(header, details, coreObjects, result);
+                foreach (var code in companyCode.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(c => c.Trim()))
+                {
+                    var companyDetails = new NamedStringsMessage();
+                    companyDetails.AddItem(CommandParameters.DatabaseKeys, code);
+                    result = ProcessCompany(header, companyDetails, coreObjects, result);
+                }
 
             return result;
         }
