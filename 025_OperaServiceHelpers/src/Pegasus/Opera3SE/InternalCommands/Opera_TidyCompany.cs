@@ -456,12 +456,12 @@ namespace Pegasus.Opera3SE.InternalCommands
                     }).Where(x => x.Ledger == "C" && !recordIdsToDelete.Contains(x.RecordId)).ToList();
                     if (companyNotes.Count > 0)
                     {
-                        List<string> allStockItems = companyContext.StockItems.Select(x => x.StockReference).ToList();
+                        List<string> allStockItems = companyContext.StockItems.Where(x => x.RecordStatus == 2).Select(x => x.StockReference).ToList();
                         foreach (var companyNote in companyNotes)
                         {
                             // Only the first 16 characters of the note's account code are compared
                             // with stock references, so a note matches when its code starts with
-                            // an existing stock reference of that length.
+                            // a deleted (record status 2) stock reference of that length.
                             if (allStockItems.Contains(companyNote.AccountCode.Substring(0, 16)))
                             {
                                 coreObjects.Logging.WriteTrace($"Deleting stock system note (RecordId = {companyNote.RecordId})");
@@ -484,7 +484,7 @@ namespace Pegasus.Opera3SE.InternalCommands
                     }).Where(x => x.Ledger == "N").ToList();
                     if (nominalNotes.Count > 0)
                     {
-                        List<string> allNominalAccounts = companyContext.NominalAccounts.Select(x => x.NominalAccountCode).ToList();
+                        List<string> allNominalAccounts = companyContext.NominalAccounts.Where(x => x.RecordStatus == 2).Select(x => x.NominalAccountCode).ToList();
                         foreach (var nominalNote in nominalNotes)
                         {
                             // Nominal notes are compared on their first 12 characters against
@@ -508,7 +508,7 @@ namespace Pegasus.Opera3SE.InternalCommands
                     }).Where(x => x.Ledger == "P").ToList();
                     if (purchaseNotes.Count > 0)
                     {
-                        List<string> allPurchaseAccounts = companyContext.PurchaseAccounts.Select(x => x.PurchaseAccountCode).ToList();
+                        List<string> allPurchaseAccounts = companyContext.PurchaseAccounts.Where(x => x.RecordStatus == 2).Select(x => x.PurchaseAccountCode).ToList();
                         foreach (var purchaseNote in purchaseNotes)
                         {
                             // Purchase notes are compared on their first 8 characters against
