@@ -499,6 +499,7 @@ namespace Pegasus.Opera3SE.Data.DatabaseSchemaUpdater.DatabaseSchemaModels
         private void StartFeedback(bool isDemodataSeeded)
         {
             ProcessFeedback += new FeedbackDelegate(DatabaseSchemaManager_Progress);
+            CancelArgs.Cancel = false;
             Feedback.Bar1Max = 9;
 
             if (isDemodataSeeded)
