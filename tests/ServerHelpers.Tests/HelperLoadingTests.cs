@@ -11,7 +11,9 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using Pegasus.Opera3SE;
+using Pegasus.Opera3SE.CodeGeneratorInterfaces;
 using Pegasus.Opera3SE.Commands;
+using Pegasus.Opera3SE.Data.DatabaseSchemaUpdater.DatabaseSchemaModels;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.System.Context;
 using Pegasus.Opera3SE.IMS.Messages;
@@ -199,6 +201,32 @@ namespace ServerHelpers.Tests
                 test(core);
             }
         }
+
+        [Fact]
+        public void SchemaManagers_AfterACancelledUpdate_TheNextUpdateIsNotCancelled()
+        {
+            var cancelled = UpdateDatabaseSchemaResult.UpdateDatabaseSchemaResultStatus.Cancelled;
+            foreach (ICoreDatabaseSchemaManager manager in new ICoreDatabaseSchemaManager[] { new SystemDatabaseSchemaManager(), new CompanyDatabaseSchemaManager() })
+            {
+                FeedbackDelegate cancel = (feedback, args) => args.Cancel = true;
+                manager.ProcessFeedback += cancel;
+                Assert.Equal(cancelled, manager.UpdateDatabaseSchema().Status);
+                manager.ProcessFeedback -= cancel;
+                // No connection string: the next update fails, but it is not cancelled.
+                Assert.NotEqual(cancelled, manager.UpdateDatabaseSchema().Status);
+            }
+        }
+
+        [Fact]
+        public void UpdateSeqcoFromBackup_CompanyNotInSeqco_DoesNotFail() => OnSystemZero(core =>
+        {
+            var restored = new NamedStringsMessage();
+            restored.AddItem("SystemNumber", " 0");
+            restored.AddItem("CompanyCode", "B");
+            restored.AddItem("CompanyInfo", "Name|B");
+            var reply = CallHelperReply("Opera.UpdateSeqcoFromBackup", restored, core);
+            Assert.False(reply is SimpleMessage failed && !failed.Success, string.Join("\n", core.Log));
+        });
 
         [Fact]
         public void SaveCompanyDetailInfo_SavesAndSaysSo() => OnSystemZero(core =>
