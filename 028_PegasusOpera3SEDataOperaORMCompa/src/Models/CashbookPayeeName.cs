@@ -187,9 +187,8 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
         [NotMapped, Obsolete("Use property 'Contact' instead.", true)]
         public virtual string _an_contact { get; set; }
         /// <summary>
-        /// The pattern is not anchored, so any text that contains a match passes, for example
-        /// "x12-34-56y". An empty string passes or fails according to how OperaRegularExpression
-        /// treats empty values.
+        /// The whole text must match, so "x12-34-56y" fails. An empty string passes or fails
+        /// according to how OperaRegularExpression treats empty values.
         /// </summary>
         [Column("an_sort")]
         [Display(Name = "Sort Code")]

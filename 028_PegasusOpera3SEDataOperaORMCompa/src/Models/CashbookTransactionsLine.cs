@@ -272,8 +272,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 
         /// <summary>
         /// Accepts digits as 12-34-56, an all-blank pattern of spaces around dashes, or a shorter
-        /// blank form; the pattern is not anchored, so any text containing one of these forms
-        /// passes.
+        /// blank form; the whole text must be one of these forms.
         /// </summary>
         [Column("at_sort"), Display(Name = "Sort Code")] 
         [OperaRegularExpression("[0-9]{2}-[0-9]{2}-[0-9]{2}|[ ]{2}-[ ]{2}-[ ]{2}|-[ ]{2}-", ErrorMessage = "Value of Sort Code (SortCode) does not match the required text pattern")]
