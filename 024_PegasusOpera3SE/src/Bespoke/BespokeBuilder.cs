@@ -45,7 +45,7 @@ namespace Pegasus.Opera3SE.Bespoke
             _dataFooters = new Dictionary<string, string>();
 
             // The model folder is rebuilt from empty each time; the later File.Copy calls do not
-            // overwrite, so a file name repeated across projects throws.
+            // overwrite, so a file name repeated in a shared folder keeps its first copy.
             if (Directory.Exists(modelPath)) Directory.Delete(modelPath, true);
             Utils.SafeCreateDirectory(modelPath, false);
             using(var serviceCore = EFManager.GetServiceCoreContext())
@@ -158,6 +158,7 @@ namespace Pegasus.Opera3SE.Bespoke
             foreach (string path in Directory.GetFiles(sourceFolder))
             {
                 string target = Path.Combine(targetFolder, Path.GetFileName(path));
+                if (File.Exists(target)) continue;
                 File.Copy(path, target);
                 BuildLog("Copied file: " + Path.GetFileName(path) + " (" + note + ")");
             }
