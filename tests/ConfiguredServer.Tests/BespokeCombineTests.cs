@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -66,6 +67,39 @@ namespace ConfiguredServer.Tests
             var assistant = Load(modelNextAssistant);
             Assert.Equal(liveTables.Concat(new[] { "zzwidget" }).OrderBy(n => n), TableNames(assistant));
             Assert.Equal("zw_code", assistant.CompanyDatabase.Tables("zzwidget").Fields.Single().FieldName);
+        }
+
+        [Fact]
+        public void UploadProject_WithAnIncompleteSummary_Fails()
+        {
+            Assert.True(_server.OperaSystemAndCompanyA.Value.Item1.Success);
+            var project = new MultiFileMessage();
+            project.AddItem("summary.txt", Encoding.UTF8.GetBytes("ZZSHORT\nTester\nShort\n"));
+
+            var upload = (SimpleMessage)_server.Client.DoServerCommand("Bespoke.UploadProject", "Sync", project);
+
+            Assert.False(upload.Success);
+        }
+
+        [Fact]
+        public void DeleteProjects_AProjectWhoseFolderIsGone_IsDeleted()
+        {
+            Assert.True(_server.OperaSystemAndCompanyA.Value.Item1.Success);
+            var project = new MultiFileMessage();
+            project.AddItem("summary.txt", Encoding.UTF8.GetBytes("ZZGONE\nTester\nGone\nx\n1.0\n\nnobody\nIts folder goes\n"));
+            var upload = (SimpleMessage)_server.Client.DoServerCommand("Bespoke.UploadProject", "Sync", project);
+            Assert.True(upload.Success, upload.MessageText);
+            Directory.Delete(Directory.GetDirectories(_server.DataPath, "ZZGONE", SearchOption.AllDirectories).Single(), true);
+
+            var delete = (SimpleMessage)_server.Client.DoServerCommand("Bespoke.DeleteProjects", "Sync", ConfiguredServer.Items("ZZGONE", ""));
+
+            Assert.True(delete.Success, delete.MessageText);
+            using (var connection = new SqlConnection(_server.CoreConnectionString))
+            using (var count = new SqlCommand("SELECT COUNT(*) FROM BespokeProjects WHERE ProjectCode = 'ZZGONE'", connection))
+            {
+                connection.Open();
+                Assert.Equal(0, (int)count.ExecuteScalar());
+            }
         }
     }
 }

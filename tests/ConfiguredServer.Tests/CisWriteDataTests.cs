@@ -49,6 +49,33 @@ namespace ConfiguredServer.Tests
             }
         }
 
+        [Fact]
+        public void WriteData_AsCis_AddsACustomerGivenWithItsAccountField()
+        {
+            Assert.True(_server.OperaSystemAndCompanyA.Value.Item2.Success, _server.OperaSystemAndCompanyA.Value.Item2.MessageText);
+            SimpleMessage added;
+            _server.Client.LeaveServer();
+            try
+            {
+                _server.Client.JoinServer("CIS", "cisu_test", "cisp_test", true);
+                var details = new NamedStringsMessage();
+                details.AddItem("Database", "C00A");
+                details.AddItem("BaseTable", "sname");
+                details.AddItem("BaseKey", "CIS002");
+                details.AddItem("Username", "test");
+                details.AddItem("sn_account", "CIS002");
+                details.AddItem("sn_name", "Given account");
+                added = (SimpleMessage)_server.Client.DoServerCommand("CIS.WriteData", "Sync", details);
+            }
+            finally
+            {
+                _server.Client.LeaveServer();
+                _server.Client.JoinServer("Core", "sam", "sam", true);
+            }
+
+            Assert.True(added.Success, added.MessageText);
+        }
+
         private SimpleMessage WriteCustomerName(string name)
         {
             var details = new NamedStringsMessage();

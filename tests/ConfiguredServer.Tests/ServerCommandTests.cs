@@ -100,6 +100,26 @@ namespace ConfiguredServer.Tests
         }
 
         [Fact]
+        public void CreateMessages_ARecipientWithoutAnAddress_FailsAlone_AndTheBatchIsSaved()
+        {
+            var message = new EMMessage
+            {
+                ControlXML = "<Control><Transport>E</Transport><Priority>N</Priority><When>01/01/2099 00:00:00</When><Subject>Test</Subject>"
+                    + "<Sender><Origin>Test</Origin><Add>from@localhost</Add><Display>From</Display></Sender>"
+                    + "<Body type=\"text\" source=\"text\" merge=\"0\">Hello</Body><ToList><To ref=\"one\"><Add>to@localhost</Add></To>"
+                    + "<To ref=\"two\"><Add></Add></To></ToList></Control>",
+            };
+
+            var reply = (SimpleMessage)Run("EM.CreateMessages", message);
+
+            // The batch's id, then one "reference,error" per recipient that failed.
+            string[] parts = reply.MessageText.Split('|');
+            Assert.True(int.Parse(parts[0]) > 0, reply.MessageText);
+            Assert.Equal(2, parts.Length);
+            Assert.StartsWith("two,ToAdd must be specified", parts[1]);
+        }
+
+        [Fact]
         public void GetServerInfo_GivesTheBuildsDate()
         {
             var reply = (SimpleMessage)Run("Config.GetServerInfo", Items());
