@@ -170,6 +170,7 @@ namespace Pegasus.Opera3SE.InternalCommands
             catch (Exception ex)
             {
                 coreObjects.Logging.WriteError($"Unable to run SQL statement ({statement})", ex);
+                throw;
             }
 
             return dsData;

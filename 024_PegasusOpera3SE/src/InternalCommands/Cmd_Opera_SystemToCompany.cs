@@ -48,8 +48,7 @@ namespace Pegasus.Opera3SE.InternalCommands
                 result.AddItem(system, code);
             }
 
-            // If the query fails, SelectFromSystemDatabase logs the error and returns an empty
-            // DataSet with no tables, so Tables[0] then throws.
+            // If the query fails, SelectFromSystemDatabase logs the error and rethrows it.
             DataSet data = SelectFromSystemDatabase("SELECT co_code, co_name, sysid FROM seqco ORDER BY sysid, co_code", coreObjects);
             foreach (DataRow row in data.Tables[0].Rows)
             {
@@ -84,6 +83,7 @@ namespace Pegasus.Opera3SE.InternalCommands
             catch (Exception exc)
             {
                 coreObjects.Logging.WriteError("Unable to run SQL statement (" + statement + ")", exc);
+                throw;
             }
             return result;
         }
