@@ -64,8 +64,7 @@ namespace Pegasus.Opera3SE.InternalCommands
                     // the later update fails.
                     DoUndoClearMarkedCompanyUsers(coreObjects, hdr2, systemNumber.ToString(), companyCode);
 
-                    // UndoSoftDelete always returns true as written, so this failure branch is not
-                    // reached from the seqco update result.
+                    // UndoSoftDelete returns the seqco update result, so a failed update lands here.
                     if (!UndoSoftDelete(coreObjects, systemNumber, companyCode, coreContext, companyRepository))
                     {
                         resultMessage = FailResult("Could not undo soft delete company.");
@@ -103,9 +102,7 @@ namespace Pegasus.Opera3SE.InternalCommands
             coreContext.SaveChanges();
 
             coreObjects.Logging.WriteAudit("Marking company as active in SEQCO");
-            UndoSoftDeleteSeqCoRecord(systemNumber, companyCode, coreObjects);
-
-            return true;
+            return UndoSoftDeleteSeqCoRecord(systemNumber, companyCode, coreObjects);
         }
 
         private bool UndoSoftDeleteSeqCoRecord(int systemNumber, string companyCode, ICoreObjects coreObjects)
