@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -45,6 +46,26 @@ namespace ConfiguredServer.Tests
 
             Assert.True(locked.Success, locked.MessageText);
             Assert.Null(unlocked.MessageText);
+        }
+
+        [Fact]
+        public void ServerFileRename_OfACompanyFileToItsOwnName_KeepsTheFile()
+        {
+            Assert.True(_server.OperaSystemAndCompanyA.Value.Item2.Success);
+            string folder;
+            using (var connection = new SqlConnection(_server.CoreConnectionString))
+            using (var command = new SqlCommand("SELECT Path FROM DataRepositories WHERE Keys = 'C00A'", connection))
+            {
+                connection.Open();
+                folder = ((string)command.ExecuteScalar()).Replace('\\', '/');
+            }
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "SAME.TXT"), "kept");
+
+            var reply = (SimpleMessage)Run("ServerFile.Rename", Items("Area", "Company", "SystemNumber", "0", "CompanyCode", "A", "Overwrite", "1", "Server0", "SAME.TXT", "NewServer0", "SAME.TXT"));
+
+            Assert.True(reply.Success, reply.MessageText);
+            Assert.Equal("kept", File.ReadAllText(Path.Combine(folder, "SAME.TXT")));
         }
 
         [Fact]

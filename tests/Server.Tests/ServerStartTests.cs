@@ -177,6 +177,30 @@ namespace Server.Tests
         }
 
         [Fact]
+        public void WhoAmI_AsyncWithTheSessionId_SaysWhoInItsProgress()
+        {
+            var progress = new ManualResetEvent(false);
+            ProgressMessage received = null;
+            ProgressReceivedHandler handler = e => { received = e.Message; progress.Set(); };
+            _server.Client.ProgressReceived += handler;
+            try
+            {
+                var queued = (SimpleMessage)_server.Client.DoServerCommand("UserSession.WhoAmI", "Async", Items("Sid", "1"));
+
+                Assert.True(queued.Success, queued.MessageText);
+                Assert.True(progress.WaitOne(TimeSpan.FromSeconds(30)));
+                Assert.True(received.Success, received.MessageText1);
+                Assert.StartsWith("Core|sam|", received.MessageText1);
+            }
+            finally
+            {
+                _server.Client.ProgressReceived -= handler;
+                // The server's callback with the progress takes the client's next call on the session: join again.
+                _server.Join();
+            }
+        }
+
+        [Fact]
         public void ServerFiles_InTheStandardReportsArea()
         {
             string folder = Path.Combine(_server.ExeDirectory, "ReportDefinitions");
