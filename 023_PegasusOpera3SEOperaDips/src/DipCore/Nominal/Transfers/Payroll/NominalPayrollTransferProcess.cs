@@ -355,7 +355,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
             if (SystemContext != null)
             {
                 SystemContext.Dispose();
-                TargetCompanyContext = null;
+                SystemContext = null;
             }
 
             LogTrace("Finished Clean().");
@@ -1953,35 +1953,31 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
                                                 lstRecordLockNominalSubType.Add(subType);
                                             }
                                         }
+                                    }
+                                }
 
-                                        // The history row is looked up only when sub type rows
-                                        // exist, and only for the nominal current period and year.
-                                        // Rows of other periods posted under open-period
-                                        // accounting are not locked.
-                                        var nominalHistory = TargetCompanyContext.PayrollToNominalCompany.NominalHistories.AsNoTracking().Where(nh => nh.NominalAccountCode == accountModel.AccountCode &&
-                                        nh.CostCentreCode == accountModel.CostCentreCode &&
-                                        nh.Year == NominalOptions.Year &&
-                                        nh.Period == NominalOptions.PeriodNumber &&
-                                        nh.TypeCode == lockedAccountTypeToLock &&
-                                        nh.SubTypeCode == lockedAccountSubTypeToLock &&
-                                        nh.NominalDepartmentCode == wnoml.NominalDepartmentCode &&
-                                        nh.NominalProjectCode == wnoml.NominalProjectCode).FirstOrDefault();
+                                var nominalHistory = TargetCompanyContext.PayrollToNominalCompany.NominalHistories.AsNoTracking().Where(nh => nh.NominalAccountCode == accountModel.AccountCode &&
+                                nh.CostCentreCode == accountModel.CostCentreCode &&
+                                nh.Year == NominalOptions.Year &&
+                                nh.Period == NominalOptions.PeriodNumber &&
+                                nh.TypeCode == lockedAccountTypeToLock &&
+                                nh.SubTypeCode == lockedAccountSubTypeToLock &&
+                                nh.NominalDepartmentCode == wnoml.NominalDepartmentCode &&
+                                nh.NominalProjectCode == wnoml.NominalProjectCode).FirstOrDefault();
 
-                                        // Rows are read untracked, so Contains compares instances.
-                                        // Duplicate detection therefore depends on the entity's
-                                        // equality.
-                                        if ((nominalHistory != null) && ((!lstRecordLockNominalHistory.Contains(nominalHistory))))
-                                        {
-                                            if (!nominalHistory.LockRecord())
-                                            {
-                                                throw new Exception(string.Format("Unable to lock record id={0} on table={1}", nominalHistory.RecordId, CompanyTables.NominalHistories));
-                                            }
-                                            else
-                                            {
-                                                LogTrace(string.Format("Locked {0} record id={1}", CompanyTables.NominalHistories, nominalHistory.RecordId));
-                                                lstRecordLockNominalHistory.Add(nominalHistory);
-                                            }
-                                        }
+                                // Rows are read untracked, so Contains compares instances.
+                                // Duplicate detection therefore depends on the entity's
+                                // equality.
+                                if ((nominalHistory != null) && ((!lstRecordLockNominalHistory.Contains(nominalHistory))))
+                                {
+                                    if (!nominalHistory.LockRecord())
+                                    {
+                                        throw new Exception(string.Format("Unable to lock record id={0} on table={1}", nominalHistory.RecordId, CompanyTables.NominalHistories));
+                                    }
+                                    else
+                                    {
+                                        LogTrace(string.Format("Locked {0} record id={1}", CompanyTables.NominalHistories, nominalHistory.RecordId));
+                                        lstRecordLockNominalHistory.Add(nominalHistory);
                                     }
                                 }
                             }

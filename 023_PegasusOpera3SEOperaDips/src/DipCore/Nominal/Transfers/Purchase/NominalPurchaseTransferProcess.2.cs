@@ -400,7 +400,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase
                             aGeneratePurchaseReportModel.PeriodYear = model.CurrentYear;
                             aGeneratePurchaseReportModel.ReportDesignName = ReportDesignName;
                             aGeneratePurchaseReportModel.ReportOnly = ReportOnly;
-                            aGeneratePurchaseReportModel.StartDate = model.PeriodStartDate.Value;
+                            aGeneratePurchaseReportModel.StartDate = model.PeriodStartDate ?? NominalCurrentPeriodModel.PeriodStartDate.Value;
                             aGeneratePurchaseReportModel.SystemContext = SystemContext;
                             aGeneratePurchaseReportModel.SystemDate = SystemDate;
                             aGeneratePurchaseReportModel.TargetCompanyContext = TargetCompanyContext;

@@ -721,24 +721,21 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Sales
                                     LogTrace(string.Format("Locked {0} record id={1}", CompanyTables.NominalSubType, nominalSubType.RecordId));
                                     lstRecordLockNominalSubType.Add(nominalSubType);
                                 }
-
-                                // The history row is only looked up when the subtype was newly
-                                // locked in this pass, so a second account sharing that subtype
-                                // does not lock its own history row here.
-                                NominalHistory nominalHistory = TargetCompanyContext.SalesToNominalCompany.NominalHistories.AsNoTracking().Where(nh => nh.NominalAccountCode == accountModel.AccountCode && nh.CostCentreCode == accountModel.CostCentreCode && nh.Year == NominalOptions.Year && nh.Period == NominalOptions.PeriodNumber && nh.TypeCode == lockedAccountTypeToLock && nh.SubTypeCode == lockedAccountSubTypeToLock && nh.NominalDepartmentCode == snoml.NominalDepartmentCode && nh.NominalProjectCode == snoml.NominalProjectCode).FirstOrDefault();
-                                // Contains uses reference equality on untracked entities. A second
-                                // query for the same row would return a new instance and would not
-                                // match.
-                                if (nominalHistory != null && !lstRecordLockNominalHistory.Contains(nominalHistory))
-                                {
-                                    if (!nominalHistory.LockRecord())
-                                    {
-                                        throw new Exception(string.Format("Unable to lock record id={0} on table={1}", nominalHistory.RecordId, CompanyTables.NominalHistory));
-                                    }
-                                    LogTrace(string.Format("Locked {0} record id={1}", CompanyTables.NominalHistory, nominalHistory.RecordId));
-                                    lstRecordLockNominalHistory.Add(nominalHistory);
-                                }
                             }
+                        }
+
+                        NominalHistory nominalHistory = TargetCompanyContext.SalesToNominalCompany.NominalHistories.AsNoTracking().Where(nh => nh.NominalAccountCode == accountModel.AccountCode && nh.CostCentreCode == accountModel.CostCentreCode && nh.Year == NominalOptions.Year && nh.Period == NominalOptions.PeriodNumber && nh.TypeCode == lockedAccountTypeToLock && nh.SubTypeCode == lockedAccountSubTypeToLock && nh.NominalDepartmentCode == snoml.NominalDepartmentCode && nh.NominalProjectCode == snoml.NominalProjectCode).FirstOrDefault();
+                        // Contains uses reference equality on untracked entities. A second
+                        // query for the same row would return a new instance and would not
+                        // match.
+                        if (nominalHistory != null && !lstRecordLockNominalHistory.Contains(nominalHistory))
+                        {
+                            if (!nominalHistory.LockRecord())
+                            {
+                                throw new Exception(string.Format("Unable to lock record id={0} on table={1}", nominalHistory.RecordId, CompanyTables.NominalHistory));
+                            }
+                            LogTrace(string.Format("Locked {0} record id={1}", CompanyTables.NominalHistory, nominalHistory.RecordId));
+                            lstRecordLockNominalHistory.Add(nominalHistory);
                         }
                     }
                 }
@@ -831,7 +828,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Sales
             if (SystemContext != null)
             {
                 SystemContext.Dispose();
-                TargetCompanyContext = null;
+                SystemContext = null;
             }
             LogTrace("Finished Clean().");
         }
@@ -1487,7 +1484,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Sales
                                 PeriodYear = model.CurrentYear,
                                 ReportDesignName = ReportDesignName,
                                 ReportOnly = ReportOnly,
-                                StartDate = model.PeriodStartDate.Value,
+                                StartDate = model.PeriodStartDate ?? NominalCurrentPeriodModel.PeriodStartDate.Value,
                                 SystemContext = SystemContext,
                                 SystemDate = SystemDate,
                                 TargetCompanyContext = TargetCompanyContext,

@@ -167,7 +167,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Stock
             if (SystemContext != null)
             {
                 SystemContext.Dispose();
-                TargetCompanyContext = null;
+                SystemContext = null;
             }
         }
 
@@ -909,7 +909,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Stock
                             generateStockReportModel.PeriodYear = model.CurrentYear;
                             generateStockReportModel.ReportDesignName = ReportDesignName;
                             generateStockReportModel.ReportOnly = ReportOnly;
-                            generateStockReportModel.StartDate = model.PeriodStartDate.Value;
+                            generateStockReportModel.StartDate = model.PeriodStartDate ?? NominalCurrentPeriodModel.PeriodStartDate.Value;
                             generateStockReportModel.SystemContext = SystemContext;
                             generateStockReportModel.SystemDate = SystemDate;
                             generateStockReportModel.TargetCompanyContext = TargetCompanyContext;
