@@ -53,14 +53,14 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
                             .Where(x => x.PurchaseAccountCode == accountDeleted && x.SupplyAccountNumber == accountDeleted)
                             .Update(x => new PurchaseHistory { PurchaseAccountCode = string.Empty, SupplyAccountNumber = string.Empty, Memo = memo });
                 }
-                else if (accountMatches)
+                if (accountMatches)
                 {
                     var memo = "Account = " + accountDeleted + ", Period End Date = " + PeriodEndDate.ToString("dd/MM/yyyy");
                     TargetCompanyContext.PurchaseHistories
                             .Where(x => x.PurchaseAccountCode == accountDeleted && x.SupplyAccountNumber != accountDeleted)
                             .Update(x => new PurchaseHistory { PurchaseAccountCode = string.Empty, Memo = memo });
                 }
-                else if (deliveryAccountMatches)
+                if (deliveryAccountMatches)
                 {
                     var memo = "Delivery Account = " + accountDeleted + ", Period End Date = " + PeriodEndDate.ToString("dd/MM/yyyy");
                     TargetCompanyContext.PurchaseHistories
@@ -102,14 +102,14 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Purchase.PeriodEnd
                             .Where(x => x.Source == "P" && (x.AccountCode == accountDeleted && x.LedgerAccountCode == accountDeleted))
                             .Update(x => new SystemVatTransaction { AccountCode = string.Empty, LedgerAccountCode = string.Empty, Memo = memo });
                 }
-                else if (accountMatches)
+                if (accountMatches)
                 {
                     var memo = "Account = " + accountDeleted + ", Period End Date = " + PeriodEndDate.ToString("dd/MM/yyyy");
                     TargetCompanyContext.SystemVatTransactions
                             .Where(x => x.Source == "P" && (x.AccountCode == accountDeleted && x.LedgerAccountCode != accountDeleted))
                             .Update(x => new SystemVatTransaction { AccountCode = string.Empty, Memo = memo });
                 }
-                else if (ledgerAccountMatches)
+                if (ledgerAccountMatches)
                 {
                     var memo = "Ledger Account = " + accountDeleted + ", Period End Date = " + PeriodEndDate.ToString("dd/MM/yyyy");
                     TargetCompanyContext.SystemVatTransactions
