@@ -83,6 +83,25 @@ namespace OperaDips.Tests
         }
 
         [Fact]
+        public void SalesPeriodEnd_KeepsTheLatestAdvancedInvoiceDate_WritesTheOrderBalanceToTheHistory()
+        {
+            Insert("sparm", new { sp_period = "Monthly", sp_retain = 0m, sp_perdday = 3m });
+            Insert("sprfls", new { sc_code = "P1", sc_name = "Standard", sc_open = true });
+            Insert("sname", new { sn_account = "C002", sn_name = "Second", sn_cprfl = "P1", sn_currbal = 50m, sn_ordrbal = 75m, sn_lastinv = new DateTime(2026, 11, 10) });
+            Insert("stran", new { st_account = "C002", st_trdate = new DateTime(2026, 11, 10), st_trref = "INV2", st_trtype = "I", st_trvalue = 50m, st_trbal = 50m, st_advance = "N" });
+            // Posted in advance, the later one first: the account's last invoice date is the later one.
+            Insert("stran", new { st_account = "C002", st_trdate = new DateTime(2026, 12, 10), st_trref = "INV4", st_trtype = "I", st_trvalue = 30m, st_vatval = 5m, st_trbal = 30m, st_advance = "Y" });
+            Insert("stran", new { st_account = "C002", st_trdate = new DateTime(2026, 12, 5), st_trref = "INV5", st_trtype = "I", st_trvalue = 12m, st_vatval = 2m, st_trbal = 12m, st_advance = "Y" });
+
+            var result = Run(new SalesPeriodEndProcess(), "MN", "OPAInUse=false", "SystemDate=2026-11-30", "PeriodEndDate=2026-11-30", "PeriodNoOfDays=30", "ZeroiseTurnOver=false",
+                "BlockSalesPostings=false", "RemoveCompleted=true", "RemoveLapsed=false");
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal(new DateTime(2026, 12, 10), Company("SELECT sn_lastinv FROM sname WHERE sn_account = 'C002'"));
+            Assert.Equal(75m, Company("SELECT si_ordbal FROM shist WHERE si_account = 'C002' AND si_age = 1"));
+        }
+
+        [Fact]
         public void PurchasePeriodEnd_RemovesPaidTransactions_AndOnesOfNoSupplier_KeepsTheOutstanding()
         {
             Insert("pparm", new { pp_period = "Monthly", pp_retain = 0m });
@@ -102,6 +121,22 @@ namespace OperaDips.Tests
             Assert.Equal("Finished Purchase Ledger Period End", FinalProgress.MessageText1);
             Assert.Equal("PIN2", Rows("SELECT pt_trref FROM ptran"));
             Assert.Equal(-60m, Company("SELECT pi_outbal FROM phist WHERE pi_account = 'S002'"));
+        }
+
+        [Fact]
+        public void PurchasePeriodEnd_BringsABalanceForwardSuppliersOlderInvoiceForwardToTheSystemMonth()
+        {
+            Insert("pparm", new { pp_period = "Monthly", pp_retain = 0m });
+            Insert("pprfls", new { pc_code = "P2", pc_name = "Balance forward", pc_open = false });
+            Insert("pname", new { pn_account = "S002", pn_name = "Second", pn_sprfl = "P2", pn_currbal = -60m });
+            Insert("ptran", new { pt_account = "S002", pt_trdate = new DateTime(2026, 10, 10), pt_trref = "PIN2", pt_trtype = "I", pt_trvalue = -60m, pt_trbal = -60m, pt_advance = "N" });
+
+            var result = Run(new PurchasePeriodEndProcess(), "MN", "OPAInUse=false", "SystemDate=2026-11-30", "PeriodEndDate=2026-11-30", "PeriodNoOfDays=30",
+                "ZeroiseTurnOver=false", "BlockPurchasePostings=false");
+
+            Assert.True(result.Success, result.MessageText + Log);
+            // The invoice gives way to a balance brought forward, dated the first of the system month it is carried to.
+            Assert.Equal(-60m, Company("SELECT pt_trbal FROM ptran WHERE pt_account = 'S002' AND pt_trtype = 'B' AND pt_trdate = @p0", new DateTime(2026, 11, 1)));
         }
 
         [Fact]
