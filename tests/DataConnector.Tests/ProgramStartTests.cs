@@ -77,11 +77,11 @@ namespace DataConnector.Tests
             var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
             string configuration = output.Parent.Name;
             var dir = output;
-            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "006_DataConnector")))
+            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "DataConnector")))
             {
                 dir = dir.Parent;
             }
-            return Path.Combine(dir.FullName, "006_DataConnector", "bin", configuration, "net10.0", "DataConnector.dll");
+            return Path.Combine(dir.FullName, "DataConnector", "bin", configuration, "net10.0", "DataConnector.dll");
         }
     }
 }
