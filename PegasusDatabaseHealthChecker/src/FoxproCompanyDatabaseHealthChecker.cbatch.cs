@@ -297,7 +297,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 							// Null dates are skipped. Only years before 1899 are reported.
 							foreach (var TKPstrField in dateLessThanMinimumValueCheckFields)
 							{
-								// Issue 9323. Data not valid dates so cannot convert
+								// Data not valid dates so cannot convert
 								if (!reader.IsDBNull(TKPstrField.Key) && 
 									 reader.GetDateTime(TKPstrField.Key).Year < 1899)
 								{
@@ -431,7 +431,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													// maximum.
 													decimal decMinValue = -99999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsLess(intField.Key, decMinValue))
 													{
 														HealthCheckerFeedback.LogTableError("cbatch", reader,
@@ -448,7 +448,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													decimal decTest = reader.GetDecimalSafe(intField.Key);
 													decimal decMaxValue = 999999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsGreater(intField.Key, decMaxValue))
 													{
 														HealthCheckerFeedback.LogTableError("cbatch", reader,
@@ -468,7 +468,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													decimal decTest = reader.GetDecimalSafe(intField.Key);
 													decimal decMinValue = -99999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsLess(intField.Key, decMinValue))
 													{
 														HealthCheckerFeedback.LogTableError("cbatch", reader,
@@ -485,7 +485,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													decimal decTest = reader.GetDecimalSafe(intField.Key);
 													decimal decMaxValue = 999999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsGreater(intField.Key, decMaxValue))
 													{
 														HealthCheckerFeedback.LogTableError("cbatch", reader,
@@ -505,7 +505,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													decimal decTest = reader.GetDecimalSafe(intField.Key);
 													decimal decMinValue = -99999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsLess(intField.Key, decMinValue))
 													{
 														HealthCheckerFeedback.LogTableError("cbatch", reader,
@@ -522,7 +522,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													decimal decTest = reader.GetDecimalSafe(intField.Key);
 													decimal decMaxValue = 999999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsGreater(intField.Key, decMaxValue))
 													{
 														HealthCheckerFeedback.LogTableError("cbatch", reader,
@@ -544,7 +544,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													// from -999999 to 9999999.
 													decimal decMinValue = -999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsLess(intField.Key, decMinValue))
 													{
 														HealthCheckerFeedback.LogTableError("cbatch", reader,
@@ -561,7 +561,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													decimal decTest = reader.GetDecimalSafe(intField.Key);
 													decimal decMaxValue = 9999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsGreater(intField.Key, decMaxValue))
 													{
 														HealthCheckerFeedback.LogTableError("cbatch", reader,
@@ -581,7 +581,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													decimal decTest = reader.GetDecimalSafe(intField.Key);
 													decimal decMinValue = -999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsLess(intField.Key, decMinValue))
 													{
 														HealthCheckerFeedback.LogTableError("cbatch", reader,
@@ -598,7 +598,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													decimal decTest = reader.GetDecimalSafe(intField.Key);
 													decimal decMaxValue = 9999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsGreater(intField.Key, decMaxValue))
 													{
 														HealthCheckerFeedback.LogTableError("cbatch", reader,
@@ -618,7 +618,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													decimal decTest = reader.GetDecimalSafe(intField.Key);
 													decimal decMinValue = -99999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsLess(intField.Key, decMinValue))
 													{
 														HealthCheckerFeedback.LogTableError("cbatch", reader,
@@ -635,7 +635,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													decimal decTest = reader.GetDecimalSafe(intField.Key);
 													decimal decMaxValue = 999999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsGreater(intField.Key, decMaxValue))
 													{
 														HealthCheckerFeedback.LogTableError("cbatch", reader,
@@ -659,7 +659,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													// "allowed" in the text.
 													decimal decMinValue = -99999999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsLess(intField.Key, decMinValue))
 													{
 														HealthCheckerFeedback.LogTableWarning("cbatch", reader,
@@ -676,7 +676,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 													decimal decTest = reader.GetDecimalSafe(intField.Key);
 													decimal decMaxValue = 999999999999;
 
-													// Issue 9323. Zero values are not checked.
+													// Zero values are not checked.
 													if (decTest != 0 && reader.FieldValueIsGreater(intField.Key, decMaxValue))
 													{
 														HealthCheckerFeedback.LogTableWarning("cbatch", reader,
