@@ -11,7 +11,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Context
 {
     public partial class CompanyDatabase : CoreContext
     {
-#if false // repeats of these DbSets in CompanyDatabase.3/.5/.6/.7.cs, which are built
+#if false // repeats of these DbSets in the built CompanyDatabase.DbSets_*.cs pieces
         public virtual DbSet<StockParameter> StockParameters { get; set; }
         public virtual DbSet<FixedAssetsOption> FixedAssetsOptions { get; set; }
         public virtual DbSet<PurchaseOption> PurchaseOptions { get; set; }
