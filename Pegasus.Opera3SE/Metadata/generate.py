@@ -4,7 +4,7 @@
 # user roles, databases, tables and fields as the live data dictionary the server already uses (007's
 # DataDictionaryAssistant.dll, read by MetadataFromAssistant.cs through 008's own models), and pegasus_check.txt, the
 # key of that metadata (a SHA-256 over the layer's files), which the server compares with its models' keys.
-# Run from anywhere: python3 024_*/Metadata/generate.py [folder with the built DataDictionaryAssistant.dll]
+# Run from anywhere: python3 Pegasus.Opera3SE/Metadata/generate.py [folder with the built DataDictionaryAssistant.dll]
 import hashlib, os, shutil, subprocess, sys
 
 HERE = os.path.dirname(os.path.abspath(__file__))

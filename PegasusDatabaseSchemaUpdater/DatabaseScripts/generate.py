@@ -3,7 +3,7 @@
 # them), in their plainest working form, from what the project says about each table: the columns,
 # store types and nullability of the ORM's EF6 models in 028 (every table the managers name has one).
 # Also writes src/CompanyDatabaseSchemaManager.Tables.cs (the company table list UpdateAllTables walks).
-# Run from anywhere: python3 027_*/DatabaseScripts/generate.py [folder with the built PegasusOperaORM.dll]
+# Run from anywhere: python3 PegasusDatabaseSchemaUpdater/DatabaseScripts/generate.py [folder with the built PegasusOperaORM.dll]
 import base64, glob, hashlib, os, re, shutil, subprocess, sys
 
 HERE = os.path.dirname(os.path.abspath(__file__))
@@ -304,7 +304,7 @@ def main():
 
     # Company: the tables demodata seeding walks, plus nextid (374, the count UpdateDatabaseSchema reports).
     mgr = open(os.path.join(PART, 'src', 'CompanyDatabaseSchemaManager.cs')).read()
-    seeded = re.findall(r'DatabaseScripts\.Company\.Seeding\.(\w+)_Company_Demodata\.sql', open(os.path.join(PART, 'src', 'CompanyDatabaseSchemaManager.3.cs')).read())
+    seeded = re.findall(r'DatabaseScripts\.Company\.Seeding\.(\w+)_Company_Demodata\.sql', open(os.path.join(PART, 'src', 'CompanyDatabaseSchemaManager.SeedDemodataData.cs')).read())
     company = sorted(set(seeded) | {'nextid'})
     assert company == sorted(orm['Company']), set(company) ^ set(orm['Company'])
     base = os.path.join(HERE, 'Company')
@@ -314,7 +314,7 @@ def main():
         v = version_of(cols)
         rows.append((t, v))
         table_scripts(os.path.join(base, 'SchemaUpdates'), 'Company', t, cols, v)
-    version_script(os.path.join(base, 'SchemaUpdates'), 'Company', re.search(r'DatabaseVersionId \{ get; set; \} = "(\w+)"', open(os.path.join(PART, 'src', 'CompanyDatabaseSchemaManager.4.cs')).read()).group(1))
+    version_script(os.path.join(base, 'SchemaUpdates'), 'Company', re.search(r'DatabaseVersionId \{ get; set; \} = "(\w+)"', open(os.path.join(PART, 'src', 'CompanyDatabaseSchemaManager.SqlScriptsFilesAndProgress.cs')).read()).group(1))
     common_scripts(base, 'Company')
     for name, text in PROCS.items():
         write(os.path.join(base, 'SqlScripts', f'{name}_Company.sql'), text)
