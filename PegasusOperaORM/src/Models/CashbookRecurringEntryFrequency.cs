@@ -11,7 +11,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
         public const string Weekly = "W";
     }
 
-#if false // repeat of CashbookRecurringEntryFrequencyEnums in 1KVT.cs, which is built
+#if false // repeat of CashbookRecurringEntryFrequencyEnums in CashbookRecurringEntry.cs, which is built
     /// <summary>
     /// Frequency identifiers. They reuse the CRM activity frequency numbers for the same names.
     /// </summary>
