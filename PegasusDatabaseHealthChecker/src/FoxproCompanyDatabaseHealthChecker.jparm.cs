@@ -310,7 +310,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                             // error.
                                             if (value != 1m && value != 2m && value != 3m && value != 4m && value != 5m && value != 6m)
                                             {
-                                                HealthCheckerFeedback.LogTableWarning("jparm", invalidValuesDataReader, "Unrecognized code '" + ((object)value).ToKeyDisplayText() + "' in field 'jparm." + field.Value + "'. Recognized codes are '1, 2, 3, 4, 5, 6'", "id", "Id", tableHeaderLogged);
+                                                HealthCheckerFeedback.LogTableWarning("jparm", invalidValuesDataReader, "Unrecognized code '" + value.ToKeyDisplayText() + "' in field 'jparm." + field.Value + "'. Recognized codes are '1, 2, 3, 4, 5, 6'", "id", "Id", tableHeaderLogged);
                                                 tableHeaderLogged = false;
                                             }
                                         }

@@ -18,84 +18,84 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
       if (this.Database.DoesTableExist("wpayec"))
       {
         string[] allFieldNames = this.Database.GetAllFieldNames("wpayec", "");
-        List<string> stringList1 = new List<string>();
+        List<string> decimalFields = new List<string>();
         if (DoCheckRule(HealthCheckerRuleTypes.CheckForInvalidDBNull))
         {
-          if (((IEnumerable<string>) allFieldNames).Contains<string>("id"))
-            stringList1.Add("id");
-                if (DoCheckRule(HealthCheckerRuleTypes.CheckForInvalidDBNull) && ((IEnumerable<string>)allFieldNames).Contains<string>("we_number"))
-                    stringList1.Add("we_number");
-                if (DoCheckRule(HealthCheckerRuleTypes.CheckForInvalidDBNull) && ((IEnumerable<string>)allFieldNames).Contains<string>("we_intx"))
-                    stringList1.Add("we_intx");
-                if (DoCheckRule(HealthCheckerRuleTypes.CheckForInvalidDBNull) && ((IEnumerable<string>)allFieldNames).Contains<string>("we_cmbw"))
-                    stringList1.Add("we_cmbw");
+          if (allFieldNames.Contains("id"))
+            decimalFields.Add("id");
+                if (DoCheckRule(HealthCheckerRuleTypes.CheckForInvalidDBNull) && allFieldNames.Contains("we_number"))
+                    decimalFields.Add("we_number");
+                if (DoCheckRule(HealthCheckerRuleTypes.CheckForInvalidDBNull) && allFieldNames.Contains("we_intx"))
+                    decimalFields.Add("we_intx");
+                if (DoCheckRule(HealthCheckerRuleTypes.CheckForInvalidDBNull) && allFieldNames.Contains("we_cmbw"))
+                    decimalFields.Add("we_cmbw");
             }
-            List<KeyValuePair<int, string>> keyValuePairList1 = new List<KeyValuePair<int, string>>();
+            List<KeyValuePair<int, string>> dateFields = new List<KeyValuePair<int, string>>();
         if (DoCheckRule(HealthCheckerRuleTypes.CheckForDateOldestCommonYear))
         {
-          if (((IEnumerable<string>) allFieldNames).Contains<string>("datecreated"))
-            keyValuePairList1.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datecreated") + 1, "datecreated"));
-                if (DoCheckRule(HealthCheckerRuleTypes.CheckForDateOldestCommonYear) && ((IEnumerable<string>)allFieldNames).Contains<string>("datemodified"))
-                    keyValuePairList1.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datemodified") + 1, "datemodified"));
+          if (allFieldNames.Contains("datecreated"))
+            dateFields.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datecreated") + 1, "datecreated"));
+                if (DoCheckRule(HealthCheckerRuleTypes.CheckForDateOldestCommonYear) && allFieldNames.Contains("datemodified"))
+                    dateFields.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datemodified") + 1, "datemodified"));
             }
-            List<KeyValuePair<int, string>> keyValuePairList2 = new List<KeyValuePair<int, string>>();
-        if (((IEnumerable<string>) allFieldNames).Contains<string>("id"))
-          keyValuePairList2.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("id") + 1, "id"));
-        if (((IEnumerable<string>) allFieldNames).Contains<string>("datecreated"))
-          keyValuePairList2.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datecreated") + 1, "datecreated"));
-        if (((IEnumerable<string>) allFieldNames).Contains<string>("datemodified"))
-          keyValuePairList2.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datemodified") + 1, "datemodified"));
-        if (((IEnumerable<string>) allFieldNames).Contains<string>("state"))
-          keyValuePairList2.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("state") + 1, "state"));
-                if (((IEnumerable<string>)allFieldNames).Contains<string>("we_number"))
-                    keyValuePairList2.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("we_number") + 1, "we_number"));
-                if (((IEnumerable<string>)allFieldNames).Contains<string>("we_intx"))
-                    keyValuePairList2.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("we_intx") + 1, "we_intx"));
-                if (((IEnumerable<string>)allFieldNames).Contains<string>("we_cmbw"))
-                    keyValuePairList2.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("we_cmbw") + 1, "we_cmbw"));
-            if (stringList1.Count > 0 || keyValuePairList1.Count > 0 || keyValuePairList2.Count > 0)
+            List<KeyValuePair<int, string>> fieldsToCheck = new List<KeyValuePair<int, string>>();
+        if (allFieldNames.Contains("id"))
+          fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("id") + 1, "id"));
+        if (allFieldNames.Contains("datecreated"))
+          fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datecreated") + 1, "datecreated"));
+        if (allFieldNames.Contains("datemodified"))
+          fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datemodified") + 1, "datemodified"));
+        if (allFieldNames.Contains("state"))
+          fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("state") + 1, "state"));
+                if (allFieldNames.Contains("we_number"))
+                    fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("we_number") + 1, "we_number"));
+                if (allFieldNames.Contains("we_intx"))
+                    fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("we_intx") + 1, "we_intx"));
+                if (allFieldNames.Contains("we_cmbw"))
+                    fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("we_cmbw") + 1, "we_cmbw"));
+            if (decimalFields.Count > 0 || dateFields.Count > 0 || fieldsToCheck.Count > 0)
           {
                     HealthCheckerFeedback.LogPhaseMessage("Checking for invalid values");
                     HealthCheckerFeedback.LogStartTime("DHC.Table.wpayec,Summary,Invalid values");
                     OleDbDataReader oleDbDataReader = this.Database.GetDataReader("SELECT RecNo() as recno, * FROM wpayec", "wpayec", "");
                     if (oleDbDataReader != null)
                     {
-                        int num1 = 0;
+                        int count = 0;
                         bool isNewTable = true;
-                        int num2 = 0;
-                        string str = string.Empty;
+                        int batchCount = 0;
+                        string fieldValue = string.Empty;
                         while (!HealthCheckerFeedback.Result.ProcessCancelled && oleDbDataReader.Read())
                         {
-                            List<string> stringList2 = new List<string>();
-                            foreach (string str1 in stringList1)
+                            List<string> invalidFields = new List<string>();
+                            foreach (string fieldName in decimalFields)
                             {
                                 try
                                 {
-                                    str = oleDbDataReader[str1].ToString();
+                                    fieldValue = oleDbDataReader[fieldName].ToString();
                                 }
                                 catch (InvalidOperationException ex)
                                 {
                                     if (ex.Message.StartsWith("The provider could not determine the Decimal value"))
-                                        HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, "Cannot read value from 'wpayec." + str1 + "'. The most likely reason for this is that the value assigned to the field is too large for the field to hold.", "id", "Id", isNewTable);
+                                        HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, "Cannot read value from 'wpayec." + fieldName + "'. The most likely reason for this is that the value assigned to the field is too large for the field to hold.", "id", "Id", isNewTable);
                                     else
-                                        HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, "Cannot read value from 'wpayec." + str1 + "'. Reason: " + ex.Message + ".", "id", "Id", isNewTable);
-                                    stringList2.Add(str1);
+                                        HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, "Cannot read value from 'wpayec." + fieldName + "'. Reason: " + ex.Message + ".", "id", "Id", isNewTable);
+                                    invalidFields.Add(fieldName);
                                     isNewTable = false;
                                 }
                                 catch (Exception ex)
                                 {
-                                    HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, "Cannot read value from 'wpayec." + str1 + "'. Reason: " + ex.Message + ".", "id", "Id", isNewTable);
+                                    HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, "Cannot read value from 'wpayec." + fieldName + "'. Reason: " + ex.Message + ".", "id", "Id", isNewTable);
                                     isNewTable = false;
                                 }
-                                ++num1;
-                                if (num1 == 100000)
+                                ++count;
+                                if (count == 100000)
                                 {
-                                    ++num2;
-                                    HealthCheckerFeedback.LogPhaseMessage(string.Format("Checking for invalid values batch {0}", (object)num2));
-                                    num1 = 0;
+                                    ++batchCount;
+                                    HealthCheckerFeedback.LogPhaseMessage(string.Format("Checking for invalid values batch {0}", batchCount));
+                                    count = 0;
                                 }
                             }
-                            foreach (KeyValuePair<int, string> keyValuePair in keyValuePairList1)
+                            foreach (KeyValuePair<int, string> keyValuePair in dateFields)
                             {
                                 if (!oleDbDataReader.IsDBNull(keyValuePair.Key) && oleDbDataReader.GetDateTime(keyValuePair.Key).Year < 1899)
                                 {
@@ -106,10 +106,10 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                         HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, "Suspect date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + keyValuePair.Value + "'. Very old date encountered.", "id", "Unique ID", true);
                                 }
                             }
-                            bool flag2 = ((IEnumerable<string>)allFieldNames).Contains<string>("state") && oleDbDataReader["state"].ToString() == "2";
-                            foreach (KeyValuePair<int, string> keyValuePair in keyValuePairList2)
+                            bool isDeleted = allFieldNames.Contains("state") && oleDbDataReader["state"].ToString() == "2";
+                            foreach (KeyValuePair<int, string> keyValuePair in fieldsToCheck)
                             {
-                                if (!stringList2.Contains(keyValuePair.Value))
+                                if (!invalidFields.Contains(keyValuePair.Value))
                                 {
                                 string index = keyValuePair.Value;
                                 switch (index)
@@ -119,7 +119,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                         {
                                           if (oleDbDataReader.IsDBNull(keyValuePair.Key) || oleDbDataReader.GetDecimalSafe(keyValuePair.Key) == new Decimal(0) && !IsPreMigrationHealthCheck)
                                           {
-                                            if (flag2)
+                                            if (isDeleted)
                                               HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, "Field 'wpayec.id' value is empty but should have a value", "id", "Id", isNewTable);
                                             else
                                               HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, "Field 'wpayec.id' value is empty but should have a value", "id", "Id", isNewTable);
@@ -132,7 +132,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                         {
                                           if (oleDbDataReader.IsDBNull(keyValuePair.Key) || oleDbDataReader.GetDateTime(keyValuePair.Key) == VariantBlankDate)
                                           {
-                                            if (flag2)
+                                            if (isDeleted)
                                               HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, "Field 'wpayec.datecreated' value is empty but should have a value", "id", "Id", isNewTable);
                                             else
                                               HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, "Field 'wpayec.datecreated' value is empty but should have a value", "id", "Id", isNewTable);
@@ -145,7 +145,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                         {
                                           if (oleDbDataReader.IsDBNull(keyValuePair.Key) || oleDbDataReader.GetDateTime(keyValuePair.Key) == VariantBlankDate)
                                           {
-                                            if (flag2)
+                                            if (isDeleted)
                                               HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, "Field 'wpayec.datemodified' value is empty but should have a value", "id", "Id", isNewTable);
                                             else
                                               HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, "Field 'wpayec.datemodified' value is empty but should have a value", "id", "Id", isNewTable);
@@ -156,9 +156,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                     case "state":
                                         if (DoCheckRule(HealthCheckerRuleTypes.CheckForBlankOrEmptyValues))
                                         {
-                                          if (oleDbDataReader.IsDBNull(keyValuePair.Key) || oleDbDataReader.GetInt16Safe(keyValuePair.Key) == (short) 0)
+                                          if (oleDbDataReader.IsDBNull(keyValuePair.Key) || oleDbDataReader.GetInt16Safe(keyValuePair.Key) == 0)
                                           {
-                                            if (flag2)
+                                            if (isDeleted)
                                               HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, "Field 'wpayec.state' value is empty but should have a value", "id", "Id", isNewTable);
                                             else
                                               HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, "Field 'wpayec.state' value is empty but should have a value", "id", "Id", isNewTable);
@@ -173,9 +173,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                           {
                                             Decimal decimalSafe = oleDbDataReader.GetDecimalSafe(keyValuePair.Key);
                                             Decimal valueToCompare = new Decimal(-9);
-                                            if (decimalSafe != new Decimal(0) && oleDbDataReader.FieldValueIsLess<Decimal>(keyValuePair.Key, valueToCompare))
+                                            if (decimalSafe != new Decimal(0) && oleDbDataReader.FieldValueIsLess(keyValuePair.Key, valueToCompare))
                                             {
-                                              HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, string.Format("Field 'wpayec.we_number' value '{0}' is less than the allowed minimum value '-9' that should be stored in the database field", (object) decimalSafe), "id", "Id", isNewTable);
+                                              HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, string.Format("Field 'wpayec.we_number' value '{0}' is less than the allowed minimum value '-9' that should be stored in the database field", decimalSafe), "id", "Id", isNewTable);
                                               isNewTable = false;
                                             }
                                           }
@@ -186,9 +186,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                           {
                                             Decimal decimalSafe = oleDbDataReader.GetDecimalSafe(keyValuePair.Key);
                                             Decimal valueToCompare = 99M;
-                                            if (decimalSafe != new Decimal(0) && oleDbDataReader.FieldValueIsGreater<Decimal>(keyValuePair.Key, valueToCompare))
+                                            if (decimalSafe != new Decimal(0) && oleDbDataReader.FieldValueIsGreater(keyValuePair.Key, valueToCompare))
                                             {
-                                              HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, string.Format("Field 'wpayec.we_number' value '{0}' is greater than the allowed maximum value '99' that should be stored in the database field", (object) decimalSafe), "id", "Id", isNewTable);
+                                              HealthCheckerFeedback.LogTableError("wpayec", oleDbDataReader, string.Format("Field 'wpayec.we_number' value '{0}' is greater than the allowed maximum value '99' that should be stored in the database field", decimalSafe), "id", "Id", isNewTable);
                                               isNewTable = false;
                                             }
                                           }
@@ -201,9 +201,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                           {
                                             Decimal decimalSafe = oleDbDataReader.GetDecimalSafe(keyValuePair.Key);
                                             Decimal valueToCompare = new Decimal(-9999);
-                                            if (decimalSafe != new Decimal(0) && oleDbDataReader.FieldValueIsLess<Decimal>(keyValuePair.Key, valueToCompare))
+                                            if (decimalSafe != new Decimal(0) && oleDbDataReader.FieldValueIsLess(keyValuePair.Key, valueToCompare))
                                             {
-                                              HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, string.Format("Field 'wpayec.we_intx' value '{0}' is less than the expected minimum value '-9999' for this field", (object) decimalSafe), "id", "Id", isNewTable);
+                                              HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, string.Format("Field 'wpayec.we_intx' value '{0}' is less than the expected minimum value '-9999' for this field", decimalSafe), "id", "Id", isNewTable);
                                               isNewTable = false;
                                             }
                                           }
@@ -214,9 +214,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                           {
                                             Decimal decimalSafe = oleDbDataReader.GetDecimalSafe(keyValuePair.Key);
                                             Decimal valueToCompare = new Decimal(99999);
-                                            if (decimalSafe != new Decimal(0) && oleDbDataReader.FieldValueIsGreater<Decimal>(keyValuePair.Key, valueToCompare))
+                                            if (decimalSafe != new Decimal(0) && oleDbDataReader.FieldValueIsGreater(keyValuePair.Key, valueToCompare))
                                             {
-                                              HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, string.Format("Field 'wpayec.we_intx' value '{0}' is greater than the expected maximum value '99999' for this field", (object) decimalSafe), "id", "Id", isNewTable);
+                                              HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, string.Format("Field 'wpayec.we_intx' value '{0}' is greater than the expected maximum value '99999' for this field", decimalSafe), "id", "Id", isNewTable);
                                               isNewTable = false;
                                             }
                                           }
@@ -229,9 +229,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                           {
                                             Decimal decimalSafe = oleDbDataReader.GetDecimalSafe(keyValuePair.Key);
                                             Decimal valueToCompare = new Decimal(-999999999);
-                                            if (decimalSafe != new Decimal(0) && oleDbDataReader.FieldValueIsLess<Decimal>(keyValuePair.Key, valueToCompare))
+                                            if (decimalSafe != new Decimal(0) && oleDbDataReader.FieldValueIsLess(keyValuePair.Key, valueToCompare))
                                             {
-                                              HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, string.Format("Field 'wpayec.we_cmbw' value '{0}' is less than the expected minimum value '-999999999' for this field", (object) decimalSafe), "id", "Id", isNewTable);
+                                              HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, string.Format("Field 'wpayec.we_cmbw' value '{0}' is less than the expected minimum value '-999999999' for this field", decimalSafe), "id", "Id", isNewTable);
                                               isNewTable = false;
                                             }
                                           }
@@ -242,9 +242,9 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                           {
                                             Decimal decimalSafe = oleDbDataReader.GetDecimalSafe(keyValuePair.Key);
                                             Decimal valueToCompare = new Decimal(9999999999L);
-                                            if (decimalSafe != new Decimal(0) && oleDbDataReader.FieldValueIsGreater<Decimal>(keyValuePair.Key, valueToCompare))
+                                            if (decimalSafe != new Decimal(0) && oleDbDataReader.FieldValueIsGreater(keyValuePair.Key, valueToCompare))
                                             {
-                                              HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, string.Format("Field 'wpayec.we_cmbw' value '{0}' is greater than the expected maximum value '9999999999' for this field", (object) decimalSafe), "id", "Id", isNewTable);
+                                              HealthCheckerFeedback.LogTableWarning("wpayec", oleDbDataReader, string.Format("Field 'wpayec.we_cmbw' value '{0}' is greater than the expected maximum value '9999999999' for this field", decimalSafe), "id", "Id", isNewTable);
                                               isNewTable = false;
                                             }
                                           }
@@ -255,14 +255,14 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                             }
                         }
                         oleDbDataReader.Close();
-                        oleDbDataReader = (OleDbDataReader) null;
+                        oleDbDataReader = null;
                     }
                     HealthCheckerFeedback.LogEndTime("DHC.Table.wpayec,Summary,Invalid values");
                 }
         if (DoCheckRule(HealthCheckerRuleTypes.CheckForDuplicateValues))
         {
           HealthCheckerFeedback.LogStartTime("DHC.Table.wpayec,Summary,Duplicates");
-          if (!HealthCheckerFeedback.Result.ProcessCancelled && !this.IsPreMigrationHealthCheck && ((IEnumerable<string>) allFieldNames).Contains<string>("id"))
+          if (!HealthCheckerFeedback.Result.ProcessCancelled && !this.IsPreMigrationHealthCheck && allFieldNames.Contains("id"))
           {
             HealthCheckerFeedback.LogPhaseMessage("Checking for duplicates");
             OleDbDataReader oleDbDataReader = this.Database.GetDataReader("SELECT id, count(*) FROM wpayec GROUP BY id HAVING count(*) > 1", "wpayec", "");
@@ -277,7 +277,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                   num = 0;
               }
               oleDbDataReader.Close();
-              oleDbDataReader = (OleDbDataReader) null;
+              oleDbDataReader = null;
             }
           }
           HealthCheckerFeedback.LogEndTime("DHC.Table.wpayec,Summary,Duplicates");

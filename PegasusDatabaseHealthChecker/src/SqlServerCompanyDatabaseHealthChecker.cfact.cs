@@ -27,132 +27,132 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 				// order.
 				string[] allFieldNames = Database.GetAllFieldNames("cfact", "");
 				// Fields whose raw read is attempted first. A field that throws here is listed in
-				// list4, and its later checks are skipped for that row.
-				List<string> list = new List<string>();
+				// invalidFields, and its later checks are skipped for that row.
+				List<string> decimalFields = new List<string>();
 				if (DoCheckRule(HealthCheckerRuleTypes.InvalidValue) && allFieldNames.Contains("id"))
 				{
-					list.Add("id");
+					decimalFields.Add("id");
 				}
 				if (DoCheckRule(HealthCheckerRuleTypes.InvalidValue) && allFieldNames.Contains("cf_factor"))
 				{
-					list.Add("cf_factor");
+					decimalFields.Add("cf_factor");
 				}
 				if (DoCheckRule(HealthCheckerRuleTypes.InvalidValue) && allFieldNames.Contains("cf_dps"))
 				{
-					list.Add("cf_dps");
+					decimalFields.Add("cf_dps");
 				}
 				if (DoCheckRule(HealthCheckerRuleTypes.InvalidValue) && allFieldNames.Contains("cf_uplift"))
 				{
-					list.Add("cf_uplift");
+					decimalFields.Add("cf_uplift");
 				}
 				if (DoCheckRule(HealthCheckerRuleTypes.InvalidValue) && allFieldNames.Contains("cf_selldps"))
 				{
-					list.Add("cf_selldps");
+					decimalFields.Add("cf_selldps");
 				}
 				if (DoCheckRule(HealthCheckerRuleTypes.InvalidValue) && allFieldNames.Contains("cf_sellupl"))
 				{
-					list.Add("cf_sellupl");
+					decimalFields.Add("cf_sellupl");
 				}
 				if (DoCheckRule(HealthCheckerRuleTypes.InvalidValue) && allFieldNames.Contains("cf_isqty"))
 				{
-					list.Add("cf_isqty");
+					decimalFields.Add("cf_isqty");
 				}
 				// Date fields with their ordinals, checked for years before 1899.
-				List<KeyValuePair<int, string>> list2 = new List<KeyValuePair<int, string>>();
+				List<KeyValuePair<int, string>> dateFields = new List<KeyValuePair<int, string>>();
 				if (DoCheckRule(HealthCheckerRuleTypes.InvalidDateTime) && allFieldNames.Contains("datecreated"))
 				{
-					list2.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datecreated"), "datecreated"));
+					dateFields.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datecreated"), "datecreated"));
 				}
 				if (DoCheckRule(HealthCheckerRuleTypes.InvalidDateTime) && allFieldNames.Contains("datemodified"))
 				{
-					list2.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datemodified"), "datemodified"));
+					dateFields.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datemodified"), "datemodified"));
 				}
 				if (DoCheckRule(HealthCheckerRuleTypes.InvalidDateTime) && allFieldNames.Contains("cf_moddate"))
 				{
-					list2.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_moddate"), "cf_moddate"));
+					dateFields.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_moddate"), "cf_moddate"));
 				}
 				// Unlike the lists above, these fields are added whatever rule types are enabled.
 				// Each check in the switch below is guarded by its own rule type instead.
-				List<KeyValuePair<int, string>> list3 = new List<KeyValuePair<int, string>>();
+				List<KeyValuePair<int, string>> fieldsToCheck = new List<KeyValuePair<int, string>>();
 				if (allFieldNames.Contains("id"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("id"), "id"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("id"), "id"));
 				}
 				if (allFieldNames.Contains("datecreated"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datecreated"), "datecreated"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datecreated"), "datecreated"));
 				}
 				if (allFieldNames.Contains("datemodified"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datemodified"), "datemodified"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("datemodified"), "datemodified"));
 				}
 				if (allFieldNames.Contains("state"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("state"), "state"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("state"), "state"));
 				}
 				if (allFieldNames.Contains("cf_code"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_code"), "cf_code"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_code"), "cf_code"));
 				}
 				if (allFieldNames.Contains("cf_name"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_name"), "cf_name"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_name"), "cf_name"));
 				}
 				if (allFieldNames.Contains("cf_factor"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_factor"), "cf_factor"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_factor"), "cf_factor"));
 				}
 				if (allFieldNames.Contains("cf_factdp"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_factdp"), "cf_factdp"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_factdp"), "cf_factdp"));
 				}
 				if (allFieldNames.Contains("cf_dps"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_dps"), "cf_dps"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_dps"), "cf_dps"));
 				}
 				if (allFieldNames.Contains("cf_uplift"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_uplift"), "cf_uplift"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_uplift"), "cf_uplift"));
 				}
 				if (allFieldNames.Contains("cf_selldps"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_selldps"), "cf_selldps"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_selldps"), "cf_selldps"));
 				}
 				if (allFieldNames.Contains("cf_sellupl"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_sellupl"), "cf_sellupl"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_sellupl"), "cf_sellupl"));
 				}
 				if (allFieldNames.Contains("cf_isqty"))
 				{
-					list3.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_isqty"), "cf_isqty"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(allFieldNames.GetArrayIndex("cf_isqty"), "cf_isqty"));
 				}
 				// With no field to check, the full table read is skipped entirely.
-				if (list.Count > 0 || list2.Count > 0 || list3.Count > 0)
+				if (decimalFields.Count > 0 || dateFields.Count > 0 || fieldsToCheck.Count > 0)
 				{
 					HealthCheckerFeedback.LogPhaseMessage("Checking for invalid values");
 					HealthCheckerFeedback.LogStartTime("DHC.Table.cfact,Summary,Invalid values");
 					SqlDataReader dataReader = Database.GetDataReader("SELECT * FROM [cfact]", "cfact", "");
 					if (dataReader != null)
 					{
-						// num counts field reads, not rows. With all seven read fields present,
+						// count tallies field reads, not rows. With all seven read fields present,
 						// the batch message appears about every 14286 rows (100000 / 7).
-						int num = 0;
+						int count = 0;
 						// Passed as the last argument of each report. It is true only until the
 						// first issue of this scan is logged, then false for every later row, and
 						// it is never reset per row.
-						bool flag = true;
-						int num2 = 0;
-						string text = string.Empty;
+						bool firstError = true;
+						int batchCount = 0;
+						string fieldValue = string.Empty;
 						// Cancellation is checked only between rows, so a row in progress is
 						// always finished.
 						while (!HealthCheckerFeedback.Result.ProcessCancelled && dataReader.Read())
 						{
-							List<string> list4 = new List<string>();
-							foreach (string item in list)
+							List<string> invalidFields = new List<string>();
+							foreach (string fieldName in decimalFields)
 							{
 								try
 								{
-									text = dataReader[item].ToString();
+									fieldValue = dataReader[fieldName].ToString();
 								}
 								catch (InvalidOperationException ex)
 								{
@@ -160,61 +160,61 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 									// overflow explanation only appears for this exact wording.
 									if (ex.Message.StartsWith("The provider could not determine the Decimal value"))
 									{
-										HealthCheckerFeedback.LogTableError("cfact", dataReader, "Cannot read value from 'cfact." + item + "'. The most likely reason for this is that the value assigned to the field is too large for the field to hold.", "cf_code", "Profile Code", flag);
+										HealthCheckerFeedback.LogTableError("cfact", dataReader, "Cannot read value from 'cfact." + fieldName + "'. The most likely reason for this is that the value assigned to the field is too large for the field to hold.", "cf_code", "Profile Code", firstError);
 									}
 									else
 									{
-										HealthCheckerFeedback.LogTableError("cfact", dataReader, "Cannot read value from 'cfact." + item + "'. Reason: " + ex.Message + ".", "cf_code", "Profile Code", flag);
+										HealthCheckerFeedback.LogTableError("cfact", dataReader, "Cannot read value from 'cfact." + fieldName + "'. Reason: " + ex.Message + ".", "cf_code", "Profile Code", firstError);
 									}
 									// Remembering the failed field keeps the value checks below
 									// from reading it again in this row.
-									list4.Add(item);
-									flag = false;
+									invalidFields.Add(fieldName);
+									firstError = false;
 								}
-								catch (Exception ex2)
+								catch (Exception ex)
 								{
-									HealthCheckerFeedback.LogTableError("cfact", dataReader, "Cannot read value from 'cfact." + item + "'. Reason: " + ex2.Message + ".", "cf_code", "Profile Code", flag);
-									flag = false;
+									HealthCheckerFeedback.LogTableError("cfact", dataReader, "Cannot read value from 'cfact." + fieldName + "'. Reason: " + ex.Message + ".", "cf_code", "Profile Code", firstError);
+									firstError = false;
 								}
-								num++;
-								if (num == 100000)
+								count++;
+								if (count == 100000)
 								{
-									num2++;
-									HealthCheckerFeedback.LogPhaseMessage(string.Format("Checking for invalid values batch {0}", num2));
-									num = 0;
+									batchCount++;
+									HealthCheckerFeedback.LogPhaseMessage(string.Format("Checking for invalid values batch {0}", batchCount));
+									count = 0;
 								}
 							}
-							foreach (KeyValuePair<int, string> item2 in list2)
+							foreach (KeyValuePair<int, string> dateField in dateFields)
 							{
 								// Only years before 1899 are examined. Years 1753 to 1898 are
 								// warnings, and years before 1753 are errors because SQL Server's
 								// datetime type cannot hold dates before 01/01/1753. For example,
 								// 1820 is a warning and 1700 is an error.
-								if (!dataReader.IsDBNull(item2.Key) && dataReader.GetDateTime(item2.Key).Year < 1899)
+								if (!dataReader.IsDBNull(dateField.Key) && dataReader.GetDateTime(dateField.Key).Year < 1899)
 								{
-									DateTime dateTime = dataReader.GetDateTime(item2.Key);
+									DateTime dateTime = dataReader.GetDateTime(dateField.Key);
 									if (dateTime.Year < 1753)
 									{
-										HealthCheckerFeedback.LogTableError("cfact", dataReader, "Invalid date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + item2.Value + "'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", doGiveImmediateFeedback: true);
+										HealthCheckerFeedback.LogTableError("cfact", dataReader, "Invalid date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + dateField.Value + "'. Cannot have a date prior to 01/01/1753.", "id", "Unique ID", doGiveImmediateFeedback: true);
 									}
 									else
 									{
-										HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Suspect date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + item2.Value + "'. Very old date encountered.", "id", "Unique ID", doGiveImmediateFeedback: true);
+										HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Suspect date '" + dateTime.ToString("dd/MM/yyyy") + "' in field '" + dateField.Value + "'. Very old date encountered.", "id", "Unique ID", doGiveImmediateFeedback: true);
 									}
 								}
 							}
 							// A row whose state reads "2" has its empty-field problems downgraded
 							// from errors to warnings below. If the state column is absent,
 							// nothing is downgraded.
-							bool flag2 = allFieldNames.Contains("state") && dataReader["state"].ToString() == "2";
-							foreach (KeyValuePair<int, string> item3 in list3)
+							bool isDeleted = allFieldNames.Contains("state") && dataReader["state"].ToString() == "2";
+							foreach (KeyValuePair<int, string> field in fieldsToCheck)
 							{
 								// Skips fields whose raw read already failed in this row.
-								if (list4.Contains(item3.Value))
+								if (invalidFields.Contains(field.Value))
 								{
 									continue;
 								}
-								string value = item3.Value;
+								string value = field.Value;
 								if (!(value == "id"))
 								{
 									if (!(value == "datecreated"))
@@ -244,22 +244,22 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 																					// Zero is never reported in any of the range checks
 																					// below, even when it lies outside the limits. A
 																					// NULL value is not checked either.
-																					if (DoCheckRule(HealthCheckerRuleTypes.FieldIsLessThan) && !dataReader.IsDBNull(item3.Key))
+																					if (DoCheckRule(HealthCheckerRuleTypes.FieldIsLessThan) && !dataReader.IsDBNull(field.Key))
 																					{
-																						decimal decimalSafe = dataReader.GetDecimalSafe(item3.Key);
-																						if (decimalSafe != 0m && dataReader.FieldValueIsLess(item3.Key, -99999999m))
+																						decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+																						if (decimalSafe != 0m && dataReader.FieldValueIsLess(field.Key, -99999999m))
 																						{
-																							HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_isqty' value '{decimalSafe}' is less than the allowed minimum value '-99999999' that should be stored in the database field", "cf_code", "Profile Code", flag);
-																							flag = false;
+																							HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_isqty' value '{decimalSafe}' is less than the allowed minimum value '-99999999' that should be stored in the database field", "cf_code", "Profile Code", firstError);
+																							firstError = false;
 																						}
 																					}
-																					if (DoCheckRule(HealthCheckerRuleTypes.FieldIsGreaterThan) && !dataReader.IsDBNull(item3.Key))
+																					if (DoCheckRule(HealthCheckerRuleTypes.FieldIsGreaterThan) && !dataReader.IsDBNull(field.Key))
 																					{
-																						decimal decimalSafe2 = dataReader.GetDecimalSafe(item3.Key);
-																						if (decimalSafe2 != 0m && dataReader.FieldValueIsGreater(item3.Key, 999999999m))
+																						decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+																						if (decimalSafe != 0m && dataReader.FieldValueIsGreater(field.Key, 999999999m))
 																						{
-																							HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_isqty' value '{decimalSafe2}' is greater than the allowed maximum value '999999999' that should be stored in the database field", "cf_code", "Profile Code", flag);
-																							flag = false;
+																							HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_isqty' value '{decimalSafe}' is greater than the allowed maximum value '999999999' that should be stored in the database field", "cf_code", "Profile Code", firstError);
+																							firstError = false;
 																						}
 																					}
 																				}
@@ -270,22 +270,22 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 																				// are warnings ("expected" limits). cf_isqty,
 																				// cf_selldps, cf_dps and cf_factor breaches are
 																				// errors ("allowed" limits).
-																				if (DoCheckRule(HealthCheckerRuleTypes.FieldIsLessThan) && !dataReader.IsDBNull(item3.Key))
+																				if (DoCheckRule(HealthCheckerRuleTypes.FieldIsLessThan) && !dataReader.IsDBNull(field.Key))
 																				{
-																					decimal decimalSafe3 = dataReader.GetDecimalSafe(item3.Key);
-																					if (decimalSafe3 != 0m && dataReader.FieldValueIsLess(item3.Key, -99999m))
+																					decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+																					if (decimalSafe != 0m && dataReader.FieldValueIsLess(field.Key, -99999m))
 																					{
-																						HealthCheckerFeedback.LogTableWarning("cfact", dataReader, $"Field 'cfact.cf_sellupl' value '{decimalSafe3}' is less than the expected minimum value '-99999' for this field", "cf_code", "Profile Code", flag);
-																						flag = false;
+																						HealthCheckerFeedback.LogTableWarning("cfact", dataReader, $"Field 'cfact.cf_sellupl' value '{decimalSafe}' is less than the expected minimum value '-99999' for this field", "cf_code", "Profile Code", firstError);
+																						firstError = false;
 																					}
 																				}
-																				if (DoCheckRule(HealthCheckerRuleTypes.FieldIsGreaterThan) && !dataReader.IsDBNull(item3.Key))
+																				if (DoCheckRule(HealthCheckerRuleTypes.FieldIsGreaterThan) && !dataReader.IsDBNull(field.Key))
 																				{
-																					decimal decimalSafe4 = dataReader.GetDecimalSafe(item3.Key);
-																					if (decimalSafe4 != 0m && dataReader.FieldValueIsGreater(item3.Key, 999999m))
+																					decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+																					if (decimalSafe != 0m && dataReader.FieldValueIsGreater(field.Key, 999999m))
 																					{
-																						HealthCheckerFeedback.LogTableWarning("cfact", dataReader, $"Field 'cfact.cf_sellupl' value '{decimalSafe4}' is greater than the expected maximum value '999999' for this field", "cf_code", "Profile Code", flag);
-																						flag = false;
+																						HealthCheckerFeedback.LogTableWarning("cfact", dataReader, $"Field 'cfact.cf_sellupl' value '{decimalSafe}' is greater than the expected maximum value '999999' for this field", "cf_code", "Profile Code", firstError);
+																						firstError = false;
 																					}
 																				}
 																			}
@@ -294,66 +294,66 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 																		{
 																			// The decimal-place fields cf_selldps and cf_dps
 																			// must lie between 0 and 9.
-																			if (DoCheckRule(HealthCheckerRuleTypes.FieldIsLessThan) && !dataReader.IsDBNull(item3.Key))
+																			if (DoCheckRule(HealthCheckerRuleTypes.FieldIsLessThan) && !dataReader.IsDBNull(field.Key))
 																			{
-																				decimal decimalSafe5 = dataReader.GetDecimalSafe(item3.Key);
-																				if (decimalSafe5 != 0m && dataReader.FieldValueIsLess(item3.Key, 0m))
+																				decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+																				if (decimalSafe != 0m && dataReader.FieldValueIsLess(field.Key, 0m))
 																				{
-																					HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_selldps' value '{decimalSafe5}' is less than the allowed minimum value '0' that should be stored in the database field", "cf_code", "Profile Code", flag);
-																					flag = false;
+																					HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_selldps' value '{decimalSafe}' is less than the allowed minimum value '0' that should be stored in the database field", "cf_code", "Profile Code", firstError);
+																					firstError = false;
 																				}
 																			}
-																			if (DoCheckRule(HealthCheckerRuleTypes.FieldIsGreaterThan) && !dataReader.IsDBNull(item3.Key))
+																			if (DoCheckRule(HealthCheckerRuleTypes.FieldIsGreaterThan) && !dataReader.IsDBNull(field.Key))
 																			{
-																				decimal decimalSafe6 = dataReader.GetDecimalSafe(item3.Key);
-																				if (decimalSafe6 != 0m && dataReader.FieldValueIsGreater(item3.Key, 9m))
+																				decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+																				if (decimalSafe != 0m && dataReader.FieldValueIsGreater(field.Key, 9m))
 																				{
-																					HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_selldps' value '{decimalSafe6}' is greater than the allowed maximum value '9' that should be stored in the database field", "cf_code", "Profile Code", flag);
-																					flag = false;
+																					HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_selldps' value '{decimalSafe}' is greater than the allowed maximum value '9' that should be stored in the database field", "cf_code", "Profile Code", firstError);
+																					firstError = false;
 																				}
 																			}
 																		}
 																	}
 																	else
 																	{
-																		if (DoCheckRule(HealthCheckerRuleTypes.FieldIsLessThan) && !dataReader.IsDBNull(item3.Key))
+																		if (DoCheckRule(HealthCheckerRuleTypes.FieldIsLessThan) && !dataReader.IsDBNull(field.Key))
 																		{
-																			decimal decimalSafe7 = dataReader.GetDecimalSafe(item3.Key);
-																			if (decimalSafe7 != 0m && dataReader.FieldValueIsLess(item3.Key, -9999m))
+																			decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+																			if (decimalSafe != 0m && dataReader.FieldValueIsLess(field.Key, -9999m))
 																			{
-																				HealthCheckerFeedback.LogTableWarning("cfact", dataReader, $"Field 'cfact.cf_uplift' value '{decimalSafe7}' is less than the expected minimum value '-9999' for this field", "cf_code", "Profile Code", flag);
-																				flag = false;
+																				HealthCheckerFeedback.LogTableWarning("cfact", dataReader, $"Field 'cfact.cf_uplift' value '{decimalSafe}' is less than the expected minimum value '-9999' for this field", "cf_code", "Profile Code", firstError);
+																				firstError = false;
 																			}
 																		}
-																		if (DoCheckRule(HealthCheckerRuleTypes.FieldIsGreaterThan) && !dataReader.IsDBNull(item3.Key))
+																		if (DoCheckRule(HealthCheckerRuleTypes.FieldIsGreaterThan) && !dataReader.IsDBNull(field.Key))
 																		{
-																			decimal decimalSafe8 = dataReader.GetDecimalSafe(item3.Key);
-																			if (decimalSafe8 != 0m && dataReader.FieldValueIsGreater(item3.Key, 99999m))
+																			decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+																			if (decimalSafe != 0m && dataReader.FieldValueIsGreater(field.Key, 99999m))
 																			{
-																				HealthCheckerFeedback.LogTableWarning("cfact", dataReader, $"Field 'cfact.cf_uplift' value '{decimalSafe8}' is greater than the expected maximum value '99999' for this field", "cf_code", "Profile Code", flag);
-																				flag = false;
+																				HealthCheckerFeedback.LogTableWarning("cfact", dataReader, $"Field 'cfact.cf_uplift' value '{decimalSafe}' is greater than the expected maximum value '99999' for this field", "cf_code", "Profile Code", firstError);
+																				firstError = false;
 																			}
 																		}
 																	}
 																}
 																else
 																{
-																	if (DoCheckRule(HealthCheckerRuleTypes.FieldIsLessThan) && !dataReader.IsDBNull(item3.Key))
+																	if (DoCheckRule(HealthCheckerRuleTypes.FieldIsLessThan) && !dataReader.IsDBNull(field.Key))
 																	{
-																		decimal decimalSafe9 = dataReader.GetDecimalSafe(item3.Key);
-																		if (decimalSafe9 != 0m && dataReader.FieldValueIsLess(item3.Key, 0m))
+																		decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+																		if (decimalSafe != 0m && dataReader.FieldValueIsLess(field.Key, 0m))
 																		{
-																			HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_dps' value '{decimalSafe9}' is less than the allowed minimum value '0' that should be stored in the database field", "cf_code", "Profile Code", flag);
-																			flag = false;
+																			HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_dps' value '{decimalSafe}' is less than the allowed minimum value '0' that should be stored in the database field", "cf_code", "Profile Code", firstError);
+																			firstError = false;
 																		}
 																	}
-																	if (DoCheckRule(HealthCheckerRuleTypes.FieldIsGreaterThan) && !dataReader.IsDBNull(item3.Key))
+																	if (DoCheckRule(HealthCheckerRuleTypes.FieldIsGreaterThan) && !dataReader.IsDBNull(field.Key))
 																	{
-																		decimal decimalSafe10 = dataReader.GetDecimalSafe(item3.Key);
-																		if (decimalSafe10 != 0m && dataReader.FieldValueIsGreater(item3.Key, 9m))
+																		decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+																		if (decimalSafe != 0m && dataReader.FieldValueIsGreater(field.Key, 9m))
 																		{
-																			HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_dps' value '{decimalSafe10}' is greater than the allowed maximum value '9' that should be stored in the database field", "cf_code", "Profile Code", flag);
-																			flag = false;
+																			HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_dps' value '{decimalSafe}' is greater than the allowed maximum value '9' that should be stored in the database field", "cf_code", "Profile Code", firstError);
+																			firstError = false;
 																		}
 																	}
 																}
@@ -363,85 +363,85 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 																// cf_factdp must hold exactly "D" or "F". The
 																// comparison is case-sensitive and not trimmed, so
 																// "d" or "D " are reported. NULL is not checked.
-																if (DoCheckRule(HealthCheckerRuleTypes.FieldIsOneOf) && !dataReader.IsDBNull(item3.Key))
+																if (DoCheckRule(HealthCheckerRuleTypes.FieldIsOneOf) && !dataReader.IsDBNull(field.Key))
 																{
-																	string stringSafe = dataReader.GetStringSafe(item3.Key);
+																	string stringSafe = dataReader.GetStringSafe(field.Key);
 																	if (stringSafe != "D" && stringSafe != "F")
 																	{
-																		HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Unrecognized code '" + stringSafe.ToKeyDisplayText() + "' in field 'cfact." + item3.Value + "'. Recognized codes are 'D, F'", "cf_code", "Profile Code", flag);
-																		flag = false;
+																		HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Unrecognized code '" + stringSafe.ToKeyDisplayText() + "' in field 'cfact." + field.Value + "'. Recognized codes are 'D, F'", "cf_code", "Profile Code", firstError);
+																		firstError = false;
 																	}
 																}
 															}
 														}
 														else
 														{
-															if (DoCheckRule(HealthCheckerRuleTypes.FieldIsLessThan) && !dataReader.IsDBNull(item3.Key))
+															if (DoCheckRule(HealthCheckerRuleTypes.FieldIsLessThan) && !dataReader.IsDBNull(field.Key))
 															{
-																decimal decimalSafe11 = dataReader.GetDecimalSafe(item3.Key);
-																if (decimalSafe11 != 0m && dataReader.FieldValueIsLess(item3.Key, -99999m))
+																decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+																if (decimalSafe != 0m && dataReader.FieldValueIsLess(field.Key, -99999m))
 																{
-																	HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_factor' value '{decimalSafe11}' is less than the allowed minimum value '-99999' that should be stored in the database field", "cf_code", "Profile Code", flag);
-																	flag = false;
+																	HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_factor' value '{decimalSafe}' is less than the allowed minimum value '-99999' that should be stored in the database field", "cf_code", "Profile Code", firstError);
+																	firstError = false;
 																}
 															}
-															if (DoCheckRule(HealthCheckerRuleTypes.FieldIsGreaterThan) && !dataReader.IsDBNull(item3.Key))
+															if (DoCheckRule(HealthCheckerRuleTypes.FieldIsGreaterThan) && !dataReader.IsDBNull(field.Key))
 															{
-																decimal decimalSafe12 = dataReader.GetDecimalSafe(item3.Key);
-																if (decimalSafe12 != 0m && dataReader.FieldValueIsGreater(item3.Key, 999999m))
+																decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+																if (decimalSafe != 0m && dataReader.FieldValueIsGreater(field.Key, 999999m))
 																{
-																	HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_factor' value '{decimalSafe12}' is greater than the allowed maximum value '999999' that should be stored in the database field", "cf_code", "Profile Code", flag);
-																	flag = false;
+																	HealthCheckerFeedback.LogTableError("cfact", dataReader, $"Field 'cfact.cf_factor' value '{decimalSafe}' is greater than the allowed maximum value '999999' that should be stored in the database field", "cf_code", "Profile Code", firstError);
+																	firstError = false;
 																}
 															}
 														}
 													}
 													else
 													{
-														if (DoCheckRule(HealthCheckerRuleTypes.NullEmpty) && (dataReader.IsDBNull(item3.Key) || dataReader.GetStringSafe(item3.Key) == ""))
+														if (DoCheckRule(HealthCheckerRuleTypes.NullEmpty) && (dataReader.IsDBNull(field.Key) || dataReader.GetStringSafe(field.Key) == ""))
 														{
-															if (flag2)
+															if (isDeleted)
 															{
-																HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Field 'cfact.cf_name' value is empty but should have a value", "cf_code", "Profile Code", flag);
+																HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Field 'cfact.cf_name' value is empty but should have a value", "cf_code", "Profile Code", firstError);
 															}
 															else
 															{
-																HealthCheckerFeedback.LogTableError("cfact", dataReader, "Field 'cfact.cf_name' value is empty but should have a value", "cf_code", "Profile Code", flag);
+																HealthCheckerFeedback.LogTableError("cfact", dataReader, "Field 'cfact.cf_name' value is empty but should have a value", "cf_code", "Profile Code", firstError);
 															}
-															flag = false;
+															firstError = false;
 														}
 													}
 												}
 												else
 												{
-													if (DoCheckRule(HealthCheckerRuleTypes.NullEmpty) && (dataReader.IsDBNull(item3.Key) || dataReader.GetStringSafe(item3.Key) == ""))
+													if (DoCheckRule(HealthCheckerRuleTypes.NullEmpty) && (dataReader.IsDBNull(field.Key) || dataReader.GetStringSafe(field.Key) == ""))
 													{
-														if (flag2)
+														if (isDeleted)
 														{
-															HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Field 'cfact.cf_code' value is empty but should have a value", "cf_code", "Profile Code", flag);
+															HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Field 'cfact.cf_code' value is empty but should have a value", "cf_code", "Profile Code", firstError);
 														}
 														else
 														{
-															HealthCheckerFeedback.LogTableError("cfact", dataReader, "Field 'cfact.cf_code' value is empty but should have a value", "cf_code", "Profile Code", flag);
+															HealthCheckerFeedback.LogTableError("cfact", dataReader, "Field 'cfact.cf_code' value is empty but should have a value", "cf_code", "Profile Code", firstError);
 														}
-														flag = false;
+														firstError = false;
 													}
 												}
 											}
 											else
 											{
 												// A state of zero counts as empty, the same as NULL.
-												if (DoCheckRule(HealthCheckerRuleTypes.NullEmpty) && (dataReader.IsDBNull(item3.Key) || dataReader.GetInt16Safe(item3.Key) == 0))
+												if (DoCheckRule(HealthCheckerRuleTypes.NullEmpty) && (dataReader.IsDBNull(field.Key) || dataReader.GetInt16Safe(field.Key) == 0))
 												{
-													if (flag2)
+													if (isDeleted)
 													{
-														HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Field 'cfact.state' value is empty but should have a value", "cf_code", "Profile Code", flag);
+														HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Field 'cfact.state' value is empty but should have a value", "cf_code", "Profile Code", firstError);
 													}
 													else
 													{
-														HealthCheckerFeedback.LogTableError("cfact", dataReader, "Field 'cfact.state' value is empty but should have a value", "cf_code", "Profile Code", flag);
+														HealthCheckerFeedback.LogTableError("cfact", dataReader, "Field 'cfact.state' value is empty but should have a value", "cf_code", "Profile Code", firstError);
 													}
-													flag = false;
+													firstError = false;
 												}
 											}
 										}
@@ -449,33 +449,33 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 										{
 											// A date equal to VariantBlankDate counts as empty,
 											// the same as NULL.
-											if (DoCheckRule(HealthCheckerRuleTypes.NullEmpty) && (dataReader.IsDBNull(item3.Key) || dataReader.GetDateTime(item3.Key) == VariantBlankDate))
+											if (DoCheckRule(HealthCheckerRuleTypes.NullEmpty) && (dataReader.IsDBNull(field.Key) || dataReader.GetDateTime(field.Key) == VariantBlankDate))
 											{
-												if (flag2)
+												if (isDeleted)
 												{
-													HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Field 'cfact.datemodified' value is empty but should have a value", "cf_code", "Profile Code", flag);
+													HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Field 'cfact.datemodified' value is empty but should have a value", "cf_code", "Profile Code", firstError);
 												}
 												else
 												{
-													HealthCheckerFeedback.LogTableError("cfact", dataReader, "Field 'cfact.datemodified' value is empty but should have a value", "cf_code", "Profile Code", flag);
+													HealthCheckerFeedback.LogTableError("cfact", dataReader, "Field 'cfact.datemodified' value is empty but should have a value", "cf_code", "Profile Code", firstError);
 												}
-												flag = false;
+												firstError = false;
 											}
 										}
 									}
 									else
 									{
-										if (DoCheckRule(HealthCheckerRuleTypes.NullEmpty) && (dataReader.IsDBNull(item3.Key) || dataReader.GetDateTime(item3.Key) == VariantBlankDate))
+										if (DoCheckRule(HealthCheckerRuleTypes.NullEmpty) && (dataReader.IsDBNull(field.Key) || dataReader.GetDateTime(field.Key) == VariantBlankDate))
 										{
-											if (flag2)
+											if (isDeleted)
 											{
-												HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Field 'cfact.datecreated' value is empty but should have a value", "cf_code", "Profile Code", flag);
+												HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Field 'cfact.datecreated' value is empty but should have a value", "cf_code", "Profile Code", firstError);
 											}
 											else
 											{
-												HealthCheckerFeedback.LogTableError("cfact", dataReader, "Field 'cfact.datecreated' value is empty but should have a value", "cf_code", "Profile Code", flag);
+												HealthCheckerFeedback.LogTableError("cfact", dataReader, "Field 'cfact.datecreated' value is empty but should have a value", "cf_code", "Profile Code", firstError);
 											}
-											flag = false;
+											firstError = false;
 										}
 									}
 								}
@@ -483,17 +483,17 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 								{
 									// A zero id counts as empty only outside a pre-migration
 									// check. Before migration only a NULL id is reported.
-									if (DoCheckRule(HealthCheckerRuleTypes.NullEmpty) && (dataReader.IsDBNull(item3.Key) || (dataReader.GetInt32Safe(item3.Key) == 0 && !IsPreMigrationHealthCheck)))
+									if (DoCheckRule(HealthCheckerRuleTypes.NullEmpty) && (dataReader.IsDBNull(field.Key) || (dataReader.GetInt32Safe(field.Key) == 0 && !IsPreMigrationHealthCheck)))
 									{
-										if (flag2)
+										if (isDeleted)
 										{
-											HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Field 'cfact.id' value is empty but should have a value", "cf_code", "Profile Code", flag);
+											HealthCheckerFeedback.LogTableWarning("cfact", dataReader, "Field 'cfact.id' value is empty but should have a value", "cf_code", "Profile Code", firstError);
 										}
 										else
 										{
-											HealthCheckerFeedback.LogTableError("cfact", dataReader, "Field 'cfact.id' value is empty but should have a value", "cf_code", "Profile Code", flag);
+											HealthCheckerFeedback.LogTableError("cfact", dataReader, "Field 'cfact.id' value is empty but should have a value", "cf_code", "Profile Code", firstError);
 										}
-										flag = false;
+										firstError = false;
 									}
 								}
 							}
@@ -515,23 +515,23 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 						HealthCheckerFeedback.LogPhaseMessage("Checking for duplicates");
 						// Each returned row is one duplicated cf_code value, not one row per
 						// duplicate record.
-						SqlDataReader dataReader2 = Database.GetDataReader("SELECT [cf_code], count(*) FROM [cfact] GROUP BY [cf_code] HAVING count(*) > 1", "cfact", "");
-						if (dataReader2 != null)
+						SqlDataReader dataReader = Database.GetDataReader("SELECT [cf_code], count(*) FROM [cfact] GROUP BY [cf_code] HAVING count(*) > 1", "cfact", "");
+						if (dataReader != null)
 						{
-							int num3 = 0;
-							while (dataReader2.Read())
+							int counter = 0;
+							while (dataReader.Read())
 							{
-								// num3 == 0 is true for the first group and again after every
+								// counter == 0 is true for the first group and again after every
 								// 100000 groups, because the counter resets.
-								HealthCheckerFeedback.LogTableError("cfact", dataReader2, "Duplicate values '" + dataReader2.GetExpression("cf_code") + "' found in 'cf_code'. This should be unique.", "cf_code", "Profile Code", num3 == 0);
-								num3++;
-								if (num3 == 100000)
+								HealthCheckerFeedback.LogTableError("cfact", dataReader, "Duplicate values '" + dataReader.GetExpression("cf_code") + "' found in 'cf_code'. This should be unique.", "cf_code", "Profile Code", counter == 0);
+								counter++;
+								if (counter == 100000)
 								{
-									num3 = 0;
+									counter = 0;
 								}
 							}
-							dataReader2.Close();
-							dataReader2 = null;
+							dataReader.Close();
+							dataReader = null;
 						}
 					}
 					// id duplicates are not checked before migration, matching the rule that a
@@ -539,23 +539,23 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 					if (!HealthCheckerFeedback.Result.ProcessCancelled && !IsPreMigrationHealthCheck && allFieldNames.Contains("id"))
 					{
 						HealthCheckerFeedback.LogPhaseMessage("Checking for duplicates");
-						SqlDataReader dataReader3 = Database.GetDataReader("SELECT [id], count(*) FROM [cfact] GROUP BY [id] HAVING count(*) > 1", "cfact", "");
-						if (dataReader3 != null)
+						SqlDataReader dataReader = Database.GetDataReader("SELECT [id], count(*) FROM [cfact] GROUP BY [id] HAVING count(*) > 1", "cfact", "");
+						if (dataReader != null)
 						{
 							// Like the other query loops here, this one does not check for
 							// cancellation while reading.
-							int num4 = 0;
-							while (dataReader3.Read())
+							int counter = 0;
+							while (dataReader.Read())
 							{
-								HealthCheckerFeedback.LogTableError("cfact", dataReader3, "Duplicate values '" + dataReader3.GetExpression("id") + "' found in 'id'. This should be unique.", "id", "Id", num4 == 0);
-								num4++;
-								if (num4 == 100000)
+								HealthCheckerFeedback.LogTableError("cfact", dataReader, "Duplicate values '" + dataReader.GetExpression("id") + "' found in 'id'. This should be unique.", "id", "Id", counter == 0);
+								counter++;
+								if (counter == 100000)
 								{
-									num4 = 0;
+									counter = 0;
 								}
 							}
-							dataReader3.Close();
-							dataReader3 = null;
+							dataReader.Close();
+							dataReader = null;
 						}
 					}
 					HealthCheckerFeedback.LogEndTime("DHC.Table.cfact,Summary,Duplicates");
@@ -569,26 +569,26 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 						HealthCheckerFeedback.LogPhaseMessage("Checking for orphaned records");
 						// The second argument names the child table. If ctakepr lacks ctk_code,
 						// the join is skipped.
-						string[] allFieldNames2 = Database.GetAllFieldNames("ctakepr", "cfact");
-						if (allFieldNames2.Contains("ctk_code"))
+						string[] parentFields = Database.GetAllFieldNames("ctakepr", "cfact");
+						if (parentFields.Contains("ctk_code"))
 						{
 							// Blank foreign keys are excluded. NULL keys are excluded too, because
 							// NULL <> '' is not true in SQL.
-							SqlDataReader dataReader4 = Database.GetDataReader("SELECT child.* FROM [cfact] child LEFT OUTER JOIN [ctakepr] parent on child.[cf_takepr] = parent.[ctk_code] where parent.[ctk_code] is null and (child.[cf_takepr] <> '') ", "cfact", "");
-							if (dataReader4 != null)
+							SqlDataReader dataReader = Database.GetDataReader("SELECT child.* FROM [cfact] child LEFT OUTER JOIN [ctakepr] parent on child.[cf_takepr] = parent.[ctk_code] where parent.[ctk_code] is null and (child.[cf_takepr] <> '') ", "cfact", "");
+							if (dataReader != null)
 							{
-								int num5 = 0;
-								while (dataReader4.Read())
+								int counter = 0;
+								while (dataReader.Read())
 								{
-									HealthCheckerFeedback.LogTableError("cfact", dataReader4, "Referential integrity issue. No matching record can be found in 'ctakepr' for foreign key '" + dataReader4["cf_takepr"].ToKeyDisplayText() + "'", "cf_code", "Profile Code", num5 == 0);
-									num5++;
-									if (num5 == 100000)
+									HealthCheckerFeedback.LogTableError("cfact", dataReader, "Referential integrity issue. No matching record can be found in 'ctakepr' for foreign key '" + dataReader["cf_takepr"].ToKeyDisplayText() + "'", "cf_code", "Profile Code", counter == 0);
+									counter++;
+									if (counter == 100000)
 									{
-										num5 = 0;
+										counter = 0;
 									}
 								}
-								dataReader4.Close();
-								dataReader4 = null;
+								dataReader.Close();
+								dataReader = null;
 							}
 						}
 						HealthCheckerFeedback.LogEndTime("DHC.Table.cfact,ctakepr,Orphans");

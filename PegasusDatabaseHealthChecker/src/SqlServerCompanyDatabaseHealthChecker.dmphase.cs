@@ -327,18 +327,18 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                         case "budget":
                                             if (DoCheckRule(HealthCheckerRuleTypes.invalid_range_field_value_attempt1)) {
                                                 if (!rd.IsDBNull(kvp.Key)) {
-                                                    decimal num1 = rd.GetDecimalSafe(kvp.Key);
+                                                    decimal decimalSafe = rd.GetDecimalSafe(kvp.Key);
                                                     decimal fVal = -99999999999.00M;
                                                     // A budget of exactly 0 is never range-checked. The
                                                     // comparison is made through FieldValueIsLess on the
-                                                    // stored field, not on num1. Budget range problems
+                                                    // stored field, not on decimalSafe. Budget range problems
                                                     // are logged as warnings, while the percentage and
                                                     // jid range problems below are errors.
-                                                    if (num1 != 0 && rd.FieldValueIsLess(kvp.Key, fVal)) {
+                                                    if (decimalSafe != 0 && rd.FieldValueIsLess(kvp.Key, fVal)) {
                                                         HealthCheckerFeedback.LogTableWarning(
                                                             tableName: "dmphase",
                                                             reader: rd,
-                                                            exceptionMessage: $"Field 'dmphase.budget' value '{num1}' is less than the expected minimum value '-99999999999' for this field",
+                                                            exceptionMessage: $"Field 'dmphase.budget' value '{decimalSafe}' is less than the expected minimum value '-99999999999' for this field",
                                                             keyFields: "id",
                                                             keyFieldCaptions: "Id",
                                                             doGiveImmediateFeedback: firstRecord
@@ -349,17 +349,17 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                             }
                                             if (DoCheckRule(HealthCheckerRuleTypes.invalid_range_field_value_attempt2)) {
                                                 if (!rd.IsDBNull(kvp.Key)) {
-                                                    decimal num1 = rd.GetDecimalSafe(kvp.Key);
+                                                    decimal decimalSafe = rd.GetDecimalSafe(kvp.Key);
                                                     decimal fVal = 999999999999.00M;
                                                     // The upper bound is 999999999999 and the lower
                                                     // bound is -99999999999, so the range is not
                                                     // symmetric. For example, -100000000000 is reported
                                                     // as below the minimum, while 100000000000 passes.
-                                                    if (num1 != 0 && rd.FieldValueIsGreater(kvp.Key, fVal)) {
+                                                    if (decimalSafe != 0 && rd.FieldValueIsGreater(kvp.Key, fVal)) {
                                                         HealthCheckerFeedback.LogTableWarning(
                                                             tableName: "dmphase",
                                                             reader: rd,
-                                                            exceptionMessage: $"Field 'dmphase.budget' value '{num1}' is greater than the expected maximum value '999999999999' for this field",
+                                                            exceptionMessage: $"Field 'dmphase.budget' value '{decimalSafe}' is greater than the expected maximum value '999999999999' for this field",
                                                             keyFields: "id",
                                                             keyFieldCaptions: "Id",
                                                             doGiveImmediateFeedback: firstRecord
@@ -372,16 +372,16 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                         case "percentage":
                                             if (DoCheckRule(HealthCheckerRuleTypes.invalid_range_field_value_attempt1)) {
                                                 if (!rd.IsDBNull(kvp.Key)) {
-                                                    decimal num1 = rd.GetDecimalSafe(kvp.Key);
+                                                    decimal decimalSafe = rd.GetDecimalSafe(kvp.Key);
                                                     decimal fVal = -99.00M;
                                                     // The range -99 to 999 applies only to non-zero
                                                     // values. For example, 1000 is reported as too large
                                                     // and -100 as too small, but 0 is not checked.
-                                                    if (num1 != 0 && rd.FieldValueIsLess(kvp.Key, fVal)) {
+                                                    if (decimalSafe != 0 && rd.FieldValueIsLess(kvp.Key, fVal)) {
                                                         HealthCheckerFeedback.LogTableError(
                                                             tableName: "dmphase",
                                                             reader: rd,
-                                                            exceptionMessage: $"Field 'dmphase.percentage' value '{num1}' is less than the allowed minimum value '-99' that should be stored in the database field",
+                                                            exceptionMessage: $"Field 'dmphase.percentage' value '{decimalSafe}' is less than the allowed minimum value '-99' that should be stored in the database field",
                                                             keyFields: "id",
                                                             keyFieldCaptions: "Id",
                                                             doGiveImmediateFeedback: firstRecord
@@ -392,13 +392,13 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                             }
                                             if (DoCheckRule(HealthCheckerRuleTypes.invalid_range_field_value_attempt2)) {
                                                 if (!rd.IsDBNull(kvp.Key)) {
-                                                    decimal num1 = rd.GetDecimalSafe(kvp.Key);
+                                                    decimal decimalSafe = rd.GetDecimalSafe(kvp.Key);
                                                     decimal fVal = 999.00M;
-                                                    if (num1 != 0 && rd.FieldValueIsGreater(kvp.Key, fVal)) {
+                                                    if (decimalSafe != 0 && rd.FieldValueIsGreater(kvp.Key, fVal)) {
                                                         HealthCheckerFeedback.LogTableError(
                                                             tableName: "dmphase",
                                                             reader: rd,
-                                                            exceptionMessage: $"Field 'dmphase.percentage' value '{num1}' is greater than the allowed maximum value '999' that should be stored in the database field",
+                                                            exceptionMessage: $"Field 'dmphase.percentage' value '{decimalSafe}' is greater than the allowed maximum value '999' that should be stored in the database field",
                                                             keyFields: "id",
                                                             keyFieldCaptions: "Id",
                                                             doGiveImmediateFeedback: firstRecord
@@ -411,15 +411,15 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                         case "jid":
                                             if (DoCheckRule(HealthCheckerRuleTypes.invalid_range_field_value_attempt1)) {
                                                 if (!rd.IsDBNull(kvp.Key)) {
-                                                    decimal num1 = rd.GetDecimalSafe(kvp.Key);
+                                                    decimal decimalSafe = rd.GetDecimalSafe(kvp.Key);
                                                     decimal fVal = -999999999.00M;
                                                     // jid values from -999999999 to 9999999999 pass.
                                                     // Zero and NULL are never range-checked.
-                                                    if (num1 != 0 && rd.FieldValueIsLess(kvp.Key, fVal)) {
+                                                    if (decimalSafe != 0 && rd.FieldValueIsLess(kvp.Key, fVal)) {
                                                         HealthCheckerFeedback.LogTableError(
                                                             tableName: "dmphase",
                                                             reader: rd,
-                                                            exceptionMessage: $"Field 'dmphase.jid' value '{num1}' is less than the allowed minimum value '-999999999' that should be stored in the database field",
+                                                            exceptionMessage: $"Field 'dmphase.jid' value '{decimalSafe}' is less than the allowed minimum value '-999999999' that should be stored in the database field",
                                                             keyFields: "id",
                                                             keyFieldCaptions: "Id",
                                                             doGiveImmediateFeedback: firstRecord
@@ -430,13 +430,13 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers {
                                             }
                                             if (DoCheckRule(HealthCheckerRuleTypes.invalid_range_field_value_attempt2)) {
                                                 if (!rd.IsDBNull(kvp.Key)) {
-                                                    decimal num1 = rd.GetDecimalSafe(kvp.Key);
+                                                    decimal decimalSafe = rd.GetDecimalSafe(kvp.Key);
                                                     decimal fVal = 9999999999.00M;
-                                                    if (num1 != 0 && rd.FieldValueIsGreater(kvp.Key, fVal)) {
+                                                    if (decimalSafe != 0 && rd.FieldValueIsGreater(kvp.Key, fVal)) {
                                                         HealthCheckerFeedback.LogTableError(
                                                             tableName: "dmphase",
                                                             reader: rd,
-                                                            exceptionMessage: $"Field 'dmphase.jid' value '{num1}' is greater than the allowed maximum value '9999999999' that should be stored in the database field",
+                                                            exceptionMessage: $"Field 'dmphase.jid' value '{decimalSafe}' is greater than the allowed maximum value '9999999999' that should be stored in the database field",
                                                             keyFields: "id",
                                                             keyFieldCaptions: "Id",
                                                             doGiveImmediateFeedback: firstRecord

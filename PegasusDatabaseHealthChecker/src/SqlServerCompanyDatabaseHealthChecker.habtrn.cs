@@ -36,31 +36,31 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 
 			if ((DoCheckRule(HealthCheckerRuleTypes.ValidValue)))
 			{
-				if ((tableFields.Contains<string>("id")))
+				if ((tableFields.Contains("id")))
 					validationFieldValueData.Add("id");
-				if ((tableFields.Contains<string>("hb_days")))
+				if ((tableFields.Contains("hb_days")))
 					validationFieldValueData.Add("hb_days");
-				if ((tableFields.Contains<string>("hb_cost")))
+				if ((tableFields.Contains("hb_cost")))
 					validationFieldValueData.Add("hb_cost");
-				if ((tableFields.Contains<string>("hb_units")))
+				if ((tableFields.Contains("hb_units")))
 					validationFieldValueData.Add("hb_units");
-				if ((tableFields.Contains<string>("hb_sspspc")))
+				if ((tableFields.Contains("hb_sspspc")))
 					validationFieldValueData.Add("hb_sspspc");
-				if ((tableFields.Contains<string>("hb_piwind")))
+				if ((tableFields.Contains("hb_piwind")))
 					validationFieldValueData.Add("hb_piwind");
-				if ((tableFields.Contains<string>("hb_tssppd")))
+				if ((tableFields.Contains("hb_tssppd")))
 					validationFieldValueData.Add("hb_tssppd");
-				if ((tableFields.Contains<string>("hb_lssppd")))
+				if ((tableFields.Contains("hb_lssppd")))
 					validationFieldValueData.Add("hb_lssppd");
-				if ((tableFields.Contains<string>("hb_qdays")))
+				if ((tableFields.Contains("hb_qdays")))
 					validationFieldValueData.Add("hb_qdays");
-				if ((tableFields.Contains<string>("hb_avgern")))
+				if ((tableFields.Contains("hb_avgern")))
 					validationFieldValueData.Add("hb_avgern");
-				if ((tableFields.Contains<string>("hb_oavgern")))
+				if ((tableFields.Contains("hb_oavgern")))
 					validationFieldValueData.Add("hb_oavgern");
-				if ((tableFields.Contains<string>("hb_tosppd")))
+				if ((tableFields.Contains("hb_tosppd")))
 					validationFieldValueData.Add("hb_tosppd");
-				if ((tableFields.Contains<string>("hb_losppd")))
+				if ((tableFields.Contains("hb_losppd")))
 					validationFieldValueData.Add("hb_losppd");
 			}
 
@@ -71,25 +71,25 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 
 			if ((DoCheckRule(HealthCheckerRuleTypes.ValidDate)))
 			{
-				if ((tableFields.Contains<string>("datecreated")))
+				if ((tableFields.Contains("datecreated")))
 					validationFieldDateData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("datecreated"), "datecreated"));
-				if ((tableFields.Contains<string>("datemodified")))
+				if ((tableFields.Contains("datemodified")))
 					validationFieldDateData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("datemodified"), "datemodified"));
-				if ((tableFields.Contains<string>("hb_fdate")))
+				if ((tableFields.Contains("hb_fdate")))
 					validationFieldDateData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_fdate"), "hb_fdate"));
-				if ((tableFields.Contains<string>("hb_tdate")))
+				if ((tableFields.Contains("hb_tdate")))
 					validationFieldDateData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_tdate"), "hb_tdate"));
-				if ((tableFields.Contains<string>("hb_expdte")))
+				if ((tableFields.Contains("hb_expdte")))
 					validationFieldDateData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_expdte"), "hb_expdte"));
-				if ((tableFields.Contains<string>("sq_crdate")))
+				if ((tableFields.Contains("sq_crdate")))
 					validationFieldDateData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("sq_crdate"), "sq_crdate"));
-				if ((tableFields.Contains<string>("sq_amdate")))
+				if ((tableFields.Contains("sq_amdate")))
 					validationFieldDateData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("sq_amdate"), "sq_amdate"));
-				if ((tableFields.Contains<string>("hb_spcdt")))
+				if ((tableFields.Contains("hb_spcdt")))
 					validationFieldDateData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_spcdt"), "hb_spcdt"));
-				if ((tableFields.Contains<string>("hb_rpstdt")))
+				if ((tableFields.Contains("hb_rpstdt")))
 					validationFieldDateData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_rpstdt"), "hb_rpstdt"));
-				if ((tableFields.Contains<string>("hb_rpendt")))
+				if ((tableFields.Contains("hb_rpendt")))
 					validationFieldDateData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_rpendt"), "hb_rpendt"));
 			}
 
@@ -98,39 +98,39 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 			// reporting.
 			List<KeyValuePair<int, string>> invalidValueCheckData = new List<KeyValuePair<int, string>>();
 
-			if ((tableFields.Contains<string>("id")))
+			if ((tableFields.Contains("id")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("id"), "id"));
-			if ((tableFields.Contains<string>("datecreated")))
+			if ((tableFields.Contains("datecreated")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("datecreated"), "datecreated"));
-			if ((tableFields.Contains<string>("datemodified")))
+			if ((tableFields.Contains("datemodified")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("datemodified"), "datemodified"));
-			if ((tableFields.Contains<string>("state")))
+			if ((tableFields.Contains("state")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("state"), "state"));
-			if ((tableFields.Contains<string>("hb_ref")))
+			if ((tableFields.Contains("hb_ref")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_ref"), "hb_ref"));
-			if ((tableFields.Contains<string>("hb_days")))
+			if ((tableFields.Contains("hb_days")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_days"), "hb_days"));
-			if ((tableFields.Contains<string>("hb_cost")))
+			if ((tableFields.Contains("hb_cost")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_cost"), "hb_cost"));
-			if ((tableFields.Contains<string>("hb_units")))
+			if ((tableFields.Contains("hb_units")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_units"), "hb_units"));
-			if ((tableFields.Contains<string>("hb_sspspc")))
+			if ((tableFields.Contains("hb_sspspc")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_sspspc"), "hb_sspspc"));
-			if ((tableFields.Contains<string>("hb_piwind")))
+			if ((tableFields.Contains("hb_piwind")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_piwind"), "hb_piwind"));
-			if ((tableFields.Contains<string>("hb_tssppd")))
+			if ((tableFields.Contains("hb_tssppd")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_tssppd"), "hb_tssppd"));
-			if ((tableFields.Contains<string>("hb_lssppd")))
+			if ((tableFields.Contains("hb_lssppd")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_lssppd"), "hb_lssppd"));
-			if ((tableFields.Contains<string>("hb_qdays")))
+			if ((tableFields.Contains("hb_qdays")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_qdays"), "hb_qdays"));
-			if ((tableFields.Contains<string>("hb_avgern")))
+			if ((tableFields.Contains("hb_avgern")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_avgern"), "hb_avgern"));
-			if ((tableFields.Contains<string>("hb_oavgern")))
+			if ((tableFields.Contains("hb_oavgern")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_oavgern"), "hb_oavgern"));
-			if ((tableFields.Contains<string>("hb_tosppd")))
+			if ((tableFields.Contains("hb_tosppd")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_tosppd"), "hb_tosppd"));
-			if ((tableFields.Contains<string>("hb_losppd")))
+			if ((tableFields.Contains("hb_losppd")))
 				invalidValueCheckData.Add(new KeyValuePair<int, string>(tableFields.GetArrayIndex("hb_losppd"), "hb_losppd"));
 
 			// The table is scanned only if at least one list has work to do. Otherwise no reader
@@ -230,7 +230,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 						}
 
 						//now look at performing the invalid value check on the converted data
-						bool isRecordCompleted = (tableFields.Contains<string>("state") && row["state"].ToString() == "2");
+						bool isRecordCompleted = (tableFields.Contains("state") && row["state"].ToString() == "2");
 
 						foreach (KeyValuePair<int, string> fieldName in invalidValueCheckData)
 						{
@@ -720,7 +720,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 				HealthCheckerFeedback.LogStartTime("DHC.Table.habtrn,Summary,Duplicates");
 
 				// Cancellation is checked once before the query, not while reading its results.
-				if (!(HealthCheckerFeedback.Result.ProcessCancelled) && tableFields.Contains<string>("id"))
+				if (!(HealthCheckerFeedback.Result.ProcessCancelled) && tableFields.Contains("id"))
 				{
 					HealthCheckerFeedback.LogPhaseMessage("Checking for duplicates");
 
@@ -755,13 +755,13 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 			{
 				// Cancellation is tested before each of the three parent checks, so a cancelled
 				// run can stop between them.
-				if (!(HealthCheckerFeedback.Result.ProcessCancelled) && tableFields.Contains<string>("hb_group"))
+				if (!(HealthCheckerFeedback.Result.ProcessCancelled) && tableFields.Contains("hb_group"))
 				{
 					HealthCheckerFeedback.LogStartTime("DHC.Table.habtrn,wparm,Orphans");
 					HealthCheckerFeedback.LogPhaseMessage("Checking for orphaned records");
 
 					string[] foreignTableFields = Database.GetAllFieldNames("wparm", "habtrn");
-					if ((foreignTableFields.Contains<string>("wp_group")))
+					if ((foreignTableFields.Contains("wp_group")))
 					{
 						// Child rows with an empty hb_group are excluded. Rows with a NULL
 						// hb_group are also excluded, because NULL <> '' is not true in SQL. Only
@@ -785,13 +785,13 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 					}
 					HealthCheckerFeedback.LogEndTime("DHC.Table.habtrn,wparm,Orphans");
 				}
-				if (!(HealthCheckerFeedback.Result.ProcessCancelled) && tableFields.Contains<string>("hb_reason"))
+				if (!(HealthCheckerFeedback.Result.ProcessCancelled) && tableFields.Contains("hb_reason"))
 				{
 					HealthCheckerFeedback.LogStartTime("DHC.Table.habtrn,hsreas,Orphans");
 					HealthCheckerFeedback.LogPhaseMessage("Checking for orphaned records");
 
 					string[] foreignTableFields = Database.GetAllFieldNames("hsreas", "habtrn");
-					if ((foreignTableFields.Contains<string>("hs_code")))
+					if ((foreignTableFields.Contains("hs_code")))
 					{
 						// Empty and NULL hb_reason values are excluded in the same way. Only
 						// non-empty codes missing from hsreas are reported.
@@ -812,13 +812,13 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 					}
 					HealthCheckerFeedback.LogEndTime("DHC.Table.habtrn,hsreas,Orphans");
 				}
-				if (!(HealthCheckerFeedback.Result.ProcessCancelled) && tableFields.Contains<string>("hb_ref"))
+				if (!(HealthCheckerFeedback.Result.ProcessCancelled) && tableFields.Contains("hb_ref"))
 				{
 					HealthCheckerFeedback.LogStartTime("DHC.Table.habtrn,wname,Orphans");
 					HealthCheckerFeedback.LogPhaseMessage("Checking for orphaned records");
 
 					string[] foreignTableFields = Database.GetAllFieldNames("wname", "habtrn");
-					if ((foreignTableFields.Contains<string>("wn_ref")))
+					if ((foreignTableFields.Contains("wn_ref")))
 					{
 						// Empty and NULL hb_ref values are excluded here. Missing values in hb_ref
 						// are reported by the required-value check in the row scan instead.

@@ -24,175 +24,175 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 			HealthCheckerFeedback.LogPhaseStart("Table hsltrn", "hsltrn", "Salary History");
 			if (Database.DoesTableExist("hsltrn"))
 			{
-				string[] str = Database.GetAllFieldNames("hsltrn", "");
-				List<string> strs = new List<string>();
+				string[] allFieldNames = Database.GetAllFieldNames("hsltrn", "");
+				List<string> decimalFields = new List<string>();
 				if (DoCheckRule(HealthCheckerRuleTypes.NonEmptyString))
 				{
-					if (str.Contains("id"))
+					if (allFieldNames.Contains("id"))
 					{
-						strs.Add("id");
+						decimalFields.Add("id");
 					}
-					if (str.Contains("hl_oldsal"))
+					if (allFieldNames.Contains("hl_oldsal"))
 					{
-						strs.Add("hl_oldsal");
+						decimalFields.Add("hl_oldsal");
 					}
-					if (str.Contains("hl_salary"))
+					if (allFieldNames.Contains("hl_salary"))
 					{
-						strs.Add("hl_salary");
+						decimalFields.Add("hl_salary");
 					}
 				}
-				List<KeyValuePair<int, string>> nums = new List<KeyValuePair<int, string>>();
+				List<KeyValuePair<int, string>> dateFields = new List<KeyValuePair<int, string>>();
 				if (DoCheckRule(HealthCheckerRuleTypes.NonEmptyDate))
 				{
-					if (str.Contains("datecreated"))
+					if (allFieldNames.Contains("datecreated"))
 					{
-						nums.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "datecreated"), "datecreated"));
+						dateFields.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "datecreated"), "datecreated"));
 					}
-					if (str.Contains("datemodified"))
+					if (allFieldNames.Contains("datemodified"))
 					{
-						nums.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "datemodified"), "datemodified"));
+						dateFields.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "datemodified"), "datemodified"));
 					}
-					if (str.Contains("hl_fdate"))
+					if (allFieldNames.Contains("hl_fdate"))
 					{
-						nums.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "hl_fdate"), "hl_fdate"));
+						dateFields.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "hl_fdate"), "hl_fdate"));
 					}
-					if (str.Contains("hl_review"))
+					if (allFieldNames.Contains("hl_review"))
 					{
-						nums.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "hl_review"), "hl_review"));
+						dateFields.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "hl_review"), "hl_review"));
 					}
-					if (str.Contains("sq_crdate"))
+					if (allFieldNames.Contains("sq_crdate"))
 					{
-						nums.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "sq_crdate"), "sq_crdate"));
+						dateFields.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "sq_crdate"), "sq_crdate"));
 					}
-					if (str.Contains("sq_amdate"))
+					if (allFieldNames.Contains("sq_amdate"))
 					{
-						nums.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "sq_amdate"), "sq_amdate"));
+						dateFields.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "sq_amdate"), "sq_amdate"));
 					}
 				}
 				// This list is filled whenever these columns exist, whatever rules are enabled.
 				// The rule for each field is checked inside the scan instead.
-				List<KeyValuePair<int, string>> nums1 = new List<KeyValuePair<int, string>>();
-				if (str.Contains("id"))
+				List<KeyValuePair<int, string>> fieldsToCheck = new List<KeyValuePair<int, string>>();
+				if (allFieldNames.Contains("id"))
 				{
-					nums1.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "id"), "id"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "id"), "id"));
 				}
-				if (str.Contains("datecreated"))
+				if (allFieldNames.Contains("datecreated"))
 				{
-					nums1.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "datecreated"), "datecreated"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "datecreated"), "datecreated"));
 				}
-				if (str.Contains("datemodified"))
+				if (allFieldNames.Contains("datemodified"))
 				{
-					nums1.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "datemodified"), "datemodified"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "datemodified"), "datemodified"));
 				}
-				if (str.Contains("state"))
+				if (allFieldNames.Contains("state"))
 				{
-					nums1.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "state"), "state"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "state"), "state"));
 				}
-				if (str.Contains("hl_ref"))
+				if (allFieldNames.Contains("hl_ref"))
 				{
-					nums1.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "hl_ref"), "hl_ref"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "hl_ref"), "hl_ref"));
 				}
-				if (str.Contains("hl_oldsal"))
+				if (allFieldNames.Contains("hl_oldsal"))
 				{
-					nums1.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "hl_oldsal"), "hl_oldsal"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "hl_oldsal"), "hl_oldsal"));
 				}
-				if (str.Contains("hl_salary"))
+				if (allFieldNames.Contains("hl_salary"))
 				{
-					nums1.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(str, "hl_salary"), "hl_salary"));
+					fieldsToCheck.Add(new KeyValuePair<int, string>(HealthCheckerExtensionMethods.GetArrayIndex(allFieldNames, "hl_salary"), "hl_salary"));
 				}
 				// The full-table scan runs only if at least one of the listed columns exists.
-				if (strs.Count > 0 || nums.Count > 0 || nums1.Count > 0)
+				if (decimalFields.Count > 0 || dateFields.Count > 0 || fieldsToCheck.Count > 0)
 				{
 					HealthCheckerFeedback.LogPhaseMessage("Checking for invalid values");
 					HealthCheckerFeedback.LogStartTime("DHC.Table.hsltrn,Summary,Invalid values");
 					SqlDataReader dataReader = Database.GetDataReader("SELECT * FROM [hsltrn]", "hsltrn", "");
 					if (dataReader != null)
 					{
-						int num = 0;
+						int count = 0;
 						// Starts true and becomes false after the first report in this scan. It is
 						// never reset between rows, so only the first logged entry of the whole
 						// scan gets true as the last argument.
-						bool flag = true;
-						int num1 = 0;
-						string str1 = string.Empty;
+						bool firstError = true;
+						int batchCount = 0;
+						string fieldValue = string.Empty;
 						// Cancellation is checked before each row, so the scan can stop partway
 						// through.
 						while (!HealthCheckerFeedback.Result.ProcessCancelled && dataReader.Read())
 						{
-							List<string> strs1 = new List<string>();
-							foreach (string str2 in strs)
+							List<string> invalidFields = new List<string>();
+							foreach (string fieldName in decimalFields)
 							{
 								try
 								{
 									// Converting the value to a string makes the provider read it,
 									// so an unreadable value, such as a decimal too large to
 									// convert, throws here and gets reported.
-									str1 = dataReader[str2].ToString();
+									fieldValue = dataReader[fieldName].ToString();
 								}
 								catch (InvalidOperationException invalidOperationException)
 								{
 									if (invalidOperationException.Message.StartsWith("The provider could not determine the Decimal value"))
 									{
-										HealthCheckerFeedback.LogTableError("hsltrn", dataReader, string.Concat("Cannot read value from 'hsltrn.", str2, "'. The most likely reason for this is that the value assigned to the field is too large for the field to hold."), "id", "Unique ID", flag);
+										HealthCheckerFeedback.LogTableError("hsltrn", dataReader, string.Concat("Cannot read value from 'hsltrn.", fieldName, "'. The most likely reason for this is that the value assigned to the field is too large for the field to hold."), "id", "Unique ID", firstError);
 									}
 									else
 									{
-										HealthCheckerFeedback.LogTableError("hsltrn", dataReader, string.Concat("Cannot read value from 'hsltrn.", str2, "'. Reason: ", invalidOperationException.Message, "."), "id", "Unique ID", flag);
+										HealthCheckerFeedback.LogTableError("hsltrn", dataReader, string.Concat("Cannot read value from 'hsltrn.", fieldName, "'. Reason: ", invalidOperationException.Message, "."), "id", "Unique ID", firstError);
 									}
 									// Only columns that failed with InvalidOperationException are
 									// recorded here, and the empty and range checks below skip
 									// them. A column that failed with any other exception is not
 									// recorded, so those checks still run on it.
-									strs1.Add(str2);
-									flag = false;
+									invalidFields.Add(fieldName);
+									firstError = false;
 								}
 								catch (Exception exception)
 								{
-									HealthCheckerFeedback.LogTableError("hsltrn", dataReader, string.Concat("Cannot read value from 'hsltrn.", str2, "'. Reason: ", exception.Message, "."), "id", "Unique ID", flag);
-									flag = false;
+									HealthCheckerFeedback.LogTableError("hsltrn", dataReader, string.Concat("Cannot read value from 'hsltrn.", fieldName, "'. Reason: ", exception.Message, "."), "id", "Unique ID", firstError);
+									firstError = false;
 								}
 								// This counts column reads, not rows. With three string columns,
 								// the batch message comes about every 33,334 rows.
-								num++;
-								if (num == 100000)
+								count++;
+								if (count == 100000)
 								{
-									num1++;
-									HealthCheckerFeedback.LogPhaseMessage(string.Format("Checking for invalid values batch {0}", num1));
-									num = 0;
+									batchCount++;
+									HealthCheckerFeedback.LogPhaseMessage(string.Format("Checking for invalid values batch {0}", batchCount));
+									count = 0;
 								}
 							}
-							foreach (KeyValuePair<int, string> num2 in nums)
+							foreach (KeyValuePair<int, string> dateField in dateFields)
 							{
 								// Only non-null dates with a year before 1899 get past this line.
 								// A year before 1753 is logged as an error, because 01/01/1753 is
 								// the lowest value SQL Server's datetime type holds. A year from
 								// 1753 to 1898 is logged as a warning. For example, 1700 gives an
 								// error and 1850 gives a warning.
-								if (dataReader.IsDBNull(num2.Key) || dataReader.GetDateTime(num2.Key).Year >= 1899)
+								if (dataReader.IsDBNull(dateField.Key) || dataReader.GetDateTime(dateField.Key).Year >= 1899)
 								{
 									continue;
 								}
-								System.DateTime dateTime = dataReader.GetDateTime(num2.Key);
+								System.DateTime dateTime = dataReader.GetDateTime(dateField.Key);
 								if (dateTime.Year < 1753)
 								{
-									HealthCheckerFeedback.LogTableError("hsltrn", dataReader, string.Concat("Invalid date '", dateTime.ToString("dd/MM/yyyy"), "' in field '", num2.Value, "'. Cannot have a date prior to 01/01/1753."), "id", "Unique ID", true);
+									HealthCheckerFeedback.LogTableError("hsltrn", dataReader, string.Concat("Invalid date '", dateTime.ToString("dd/MM/yyyy"), "' in field '", dateField.Value, "'. Cannot have a date prior to 01/01/1753."), "id", "Unique ID", true);
 								}
 								else
 								{
-									HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, string.Concat("Suspect date '", dateTime.ToString("dd/MM/yyyy"), "' in field '", num2.Value, "'. Very old date encountered."), "id", "Unique ID", true);
+									HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, string.Concat("Suspect date '", dateTime.ToString("dd/MM/yyyy"), "' in field '", dateField.Value, "'. Very old date encountered."), "id", "Unique ID", true);
 								}
 							}
 							// Rows whose 'state' is "2" have their empty-value problems logged as
 							// warnings instead of errors. If the table has no 'state' column, this
 							// is always false.
-							bool flag1 = (!str.Contains("state") ? false : dataReader["state"].ToString() == "2");
-							foreach (KeyValuePair<int, string> num3 in nums1)
+							bool isDeleted = (!allFieldNames.Contains("state") ? false : dataReader["state"].ToString() == "2");
+							foreach (KeyValuePair<int, string> field in fieldsToCheck)
 							{
-								if (strs1.Contains(num3.Value))
+								if (invalidFields.Contains(field.Value))
 								{
 									continue;
 								}
-								string value = num3.Value;
+								string value = field.Value;
 								if (value == null)
 								{
 									continue;
@@ -205,32 +205,32 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 										{
 											continue;
 										}
-										if (dataReader.IsDBNull(num3.Key))
+										if (dataReader.IsDBNull(field.Key))
 										{
-											if (flag1)
+											if (isDeleted)
 											{
-												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, "Field 'hsltrn.id' value is empty but should have a value", "id", "Unique ID", flag);
+												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, "Field 'hsltrn.id' value is empty but should have a value", "id", "Unique ID", firstError);
 											}
 											else
 											{
-												HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Field 'hsltrn.id' value is empty but should have a value", "id", "Unique ID", flag);
+												HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Field 'hsltrn.id' value is empty but should have a value", "id", "Unique ID", firstError);
 											}
-											flag = false;
+											firstError = false;
 											continue;
 										}
-										else if (!(dataReader.GetInt32Safe(num3.Key) == 0) || IsPreMigrationHealthCheck)
+										else if (!(dataReader.GetInt32Safe(field.Key) == 0) || IsPreMigrationHealthCheck)
 										{
 											continue;
 										}
-										if (flag1)
+										if (isDeleted)
 										{
-											HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, "Field 'hsltrn.id' value is empty but should have a value", "id", "Unique ID", flag);
+											HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, "Field 'hsltrn.id' value is empty but should have a value", "id", "Unique ID", firstError);
 										}
 										else
 										{
-											HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Field 'hsltrn.id' value is empty but should have a value", "id", "Unique ID", flag);
+											HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Field 'hsltrn.id' value is empty but should have a value", "id", "Unique ID", firstError);
 										}
-										flag = false;
+										firstError = false;
 										continue;
 									}
 									case "datecreated":
@@ -241,17 +241,17 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 										}
 										// A date equal to VariantBlankDate counts as empty, the
 										// same as null.
-										if (dataReader.IsDBNull(num3.Key) || dataReader.GetDateTime(num3.Key) == VariantBlankDate)
+										if (dataReader.IsDBNull(field.Key) || dataReader.GetDateTime(field.Key) == VariantBlankDate)
 										{
-											if (flag1)
+											if (isDeleted)
 											{
-												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, "Field 'hsltrn.datecreated' value is empty but should have a value", "id", "Unique ID", flag);
+												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, "Field 'hsltrn.datecreated' value is empty but should have a value", "id", "Unique ID", firstError);
 											}
 											else
 											{
-												HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Field 'hsltrn.datecreated' value is empty but should have a value", "id", "Unique ID", flag);
+												HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Field 'hsltrn.datecreated' value is empty but should have a value", "id", "Unique ID", firstError);
 											}
-											flag = false;
+											firstError = false;
 											continue;
 										}
 										else
@@ -265,17 +265,17 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 										{
 											continue;
 										}
-										if (dataReader.IsDBNull(num3.Key) || dataReader.GetDateTime(num3.Key) == VariantBlankDate)
+										if (dataReader.IsDBNull(field.Key) || dataReader.GetDateTime(field.Key) == VariantBlankDate)
 										{
-											if (flag1)
+											if (isDeleted)
 											{
-												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, "Field 'hsltrn.datemodified' value is empty but should have a value", "id", "Unique ID", flag);
+												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, "Field 'hsltrn.datemodified' value is empty but should have a value", "id", "Unique ID", firstError);
 											}
 											else
 											{
-												HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Field 'hsltrn.datemodified' value is empty but should have a value", "id", "Unique ID", flag);
+												HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Field 'hsltrn.datemodified' value is empty but should have a value", "id", "Unique ID", firstError);
 											}
-											flag = false;
+											firstError = false;
 											continue;
 										}
 										else
@@ -290,17 +290,17 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 											continue;
 										}
 										// A state of 0 counts as empty.
-										if (dataReader.IsDBNull(num3.Key) || dataReader.GetInt16Safe(num3.Key) == 0)
+										if (dataReader.IsDBNull(field.Key) || dataReader.GetInt16Safe(field.Key) == 0)
 										{
-											if (flag1)
+											if (isDeleted)
 											{
-												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, "Field 'hsltrn.state' value is empty but should have a value", "id", "Unique ID", flag);
+												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, "Field 'hsltrn.state' value is empty but should have a value", "id", "Unique ID", firstError);
 											}
 											else
 											{
-												HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Field 'hsltrn.state' value is empty but should have a value", "id", "Unique ID", flag);
+												HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Field 'hsltrn.state' value is empty but should have a value", "id", "Unique ID", firstError);
 											}
-											flag = false;
+											firstError = false;
 											continue;
 										}
 										else
@@ -315,17 +315,17 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 											continue;
 										}
 										// An empty string counts as empty, the same as null.
-										if (dataReader.IsDBNull(num3.Key) || dataReader.GetStringSafe(num3.Key) == "")
+										if (dataReader.IsDBNull(field.Key) || dataReader.GetStringSafe(field.Key) == "")
 										{
-											if (flag1)
+											if (isDeleted)
 											{
-												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, "Field 'hsltrn.hl_ref' value is empty but should have a value", "id", "Unique ID", flag);
+												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, "Field 'hsltrn.hl_ref' value is empty but should have a value", "id", "Unique ID", firstError);
 											}
 											else
 											{
-												HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Field 'hsltrn.hl_ref' value is empty but should have a value", "id", "Unique ID", flag);
+												HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Field 'hsltrn.hl_ref' value is empty but should have a value", "id", "Unique ID", firstError);
 											}
-											flag = false;
+											firstError = false;
 											continue;
 										}
 										else
@@ -337,18 +337,18 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 									{
 										if (DoCheckRule(HealthCheckerRuleTypes.MinDecimalValue))
 										{
-											if (!dataReader.IsDBNull(num3.Key))
+											if (!dataReader.IsDBNull(field.Key))
 											{
-												decimal decimalSafe = dataReader.GetDecimalSafe(num3.Key);
-												decimal num8 = new decimal(-999999999);
+												decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+												decimal minValue = new decimal(-999999999);
 												// Zero is never range-checked. Values below
 												// -999999999 give a warning only. This lower bound
 												// is not the negative of the upper bound of
 												// 9999999999.
-												if (decimalSafe != new decimal(0) && dataReader.FieldValueIsLess<decimal>(num3.Key, num8))
+												if (decimalSafe != new decimal(0) && dataReader.FieldValueIsLess(field.Key, minValue))
 												{
-													HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, string.Format("Field 'hsltrn.hl_oldsal' value '{0}' is less than the expected minimum value '-999999999' for this field", decimalSafe), "id", "Unique ID", flag);
-													flag = false;
+													HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, string.Format("Field 'hsltrn.hl_oldsal' value '{0}' is less than the expected minimum value '-999999999' for this field", decimalSafe), "id", "Unique ID", firstError);
+													firstError = false;
 												}
 											}
 										}
@@ -356,14 +356,14 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 										{
 											continue;
 										}
-										if (!dataReader.IsDBNull(num3.Key))
+										if (!dataReader.IsDBNull(field.Key))
 										{
-											decimal num9 = dataReader.GetDecimalSafe(num3.Key);
-											decimal num10 = new decimal(9999999999L);
-											if (num9 != new decimal(0) && dataReader.FieldValueIsGreater<decimal>(num3.Key, num10))
+											decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+											decimal maxValue = new decimal(9999999999L);
+											if (decimalSafe != new decimal(0) && dataReader.FieldValueIsGreater(field.Key, maxValue))
 											{
-												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, string.Format("Field 'hsltrn.hl_oldsal' value '{0}' is greater than the expected maximum value '9999999999' for this field", num9), "id", "Unique ID", flag);
-												flag = false;
+												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, string.Format("Field 'hsltrn.hl_oldsal' value '{0}' is greater than the expected maximum value '9999999999' for this field", decimalSafe), "id", "Unique ID", firstError);
+												firstError = false;
 												continue;
 											}
 											else
@@ -380,17 +380,17 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 									{
 										if (DoCheckRule(HealthCheckerRuleTypes.MinDecimalValue))
 										{
-											if (!dataReader.IsDBNull(num3.Key))
+											if (!dataReader.IsDBNull(field.Key))
 											{
-												decimal num4 = dataReader.GetDecimalSafe(num3.Key);
-												decimal num5 = new decimal(-999999999);
+												decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+												decimal minValue = new decimal(-999999999);
 												// Same bounds as 'hl_oldsal': zero is skipped, the
 												// minimum is -999999999 and the maximum is
 												// 9999999999, and a breach gives a warning only.
-												if (num4 != new decimal(0) && dataReader.FieldValueIsLess<decimal>(num3.Key, num5))
+												if (decimalSafe != new decimal(0) && dataReader.FieldValueIsLess(field.Key, minValue))
 												{
-													HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, string.Format("Field 'hsltrn.hl_salary' value '{0}' is less than the expected minimum value '-999999999' for this field", num4), "id", "Unique ID", flag);
-													flag = false;
+													HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, string.Format("Field 'hsltrn.hl_salary' value '{0}' is less than the expected minimum value '-999999999' for this field", decimalSafe), "id", "Unique ID", firstError);
+													firstError = false;
 												}
 											}
 										}
@@ -398,14 +398,14 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 										{
 											continue;
 										}
-										if (!dataReader.IsDBNull(num3.Key))
+										if (!dataReader.IsDBNull(field.Key))
 										{
-											decimal num6 = dataReader.GetDecimalSafe(num3.Key);
-											decimal num7 = new decimal(9999999999L);
-											if (num6 != new decimal(0) && dataReader.FieldValueIsGreater<decimal>(num3.Key, num7))
+											decimal decimalSafe = dataReader.GetDecimalSafe(field.Key);
+											decimal maxValue = new decimal(9999999999L);
+											if (decimalSafe != new decimal(0) && dataReader.FieldValueIsGreater(field.Key, maxValue))
 											{
-												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, string.Format("Field 'hsltrn.hl_salary' value '{0}' is greater than the expected maximum value '9999999999' for this field", num6), "id", "Unique ID", flag);
-												flag = false;
+												HealthCheckerFeedback.LogTableWarning("hsltrn", dataReader, string.Format("Field 'hsltrn.hl_salary' value '{0}' is greater than the expected maximum value '9999999999' for this field", decimalSafe), "id", "Unique ID", firstError);
+												firstError = false;
 												continue;
 											}
 											else
@@ -436,92 +436,92 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
 				{
 					HealthCheckerFeedback.LogStartTime("DHC.Table.hsltrn,Summary,Duplicates");
 					// Duplicates are not checked in a pre-migration check.
-					if (!HealthCheckerFeedback.Result.ProcessCancelled && !IsPreMigrationHealthCheck && str.Contains("id"))
+					if (!HealthCheckerFeedback.Result.ProcessCancelled && !IsPreMigrationHealthCheck && allFieldNames.Contains("id"))
 					{
 						HealthCheckerFeedback.LogPhaseMessage("Checking for duplicates");
 						// Each id that appears more than once is returned once, so each duplicate
 						// value is reported once, not once per row.
-						SqlDataReader sqlDataReader = Database.GetDataReader("SELECT [id], count(*) FROM [hsltrn] GROUP BY [id] HAVING count(*) > 1", "hsltrn", "");
-						if (sqlDataReader != null)
+						SqlDataReader dataReader = Database.GetDataReader("SELECT [id], count(*) FROM [hsltrn] GROUP BY [id] HAVING count(*) > 1", "hsltrn", "");
+						if (dataReader != null)
 						{
-							int num = 0;
-							while (sqlDataReader.Read())
+							int counter = 0;
+							while (dataReader.Read())
 							{
 								// The last argument is true for the first entry and again after
 								// every 100,000 entries, because the counter goes back to 0 at
 								// that point.
-								HealthCheckerFeedback.LogTableError("hsltrn", sqlDataReader, string.Concat("Duplicate values '", sqlDataReader.GetExpression("id"), "' found in 'id'. This should be unique."), "id", "Unique ID", num == 0);
-								num++;
-								if (num != 100000)
+								HealthCheckerFeedback.LogTableError("hsltrn", dataReader, string.Concat("Duplicate values '", dataReader.GetExpression("id"), "' found in 'id'. This should be unique."), "id", "Unique ID", counter == 0);
+								counter++;
+								if (counter != 100000)
 								{
 									continue;
 								}
-								num = 0;
+								counter = 0;
 							}
-							sqlDataReader.Close();
-							sqlDataReader = null;
+							dataReader.Close();
+							dataReader = null;
 						}
 					}
 					HealthCheckerFeedback.LogEndTime("DHC.Table.hsltrn,Summary,Duplicates");
 				}
 				if (DoCheckRule(HealthCheckerRuleTypes.OrphanedRecords))
 				{
-					if (!HealthCheckerFeedback.Result.ProcessCancelled && str.Contains("hl_group"))
+					if (!HealthCheckerFeedback.Result.ProcessCancelled && allFieldNames.Contains("hl_group"))
 					{
 						HealthCheckerFeedback.LogStartTime("DHC.Table.hsltrn,wparm,Orphans");
 						HealthCheckerFeedback.LogPhaseMessage("Checking for orphaned records");
-						string[] strArrays = Database.GetAllFieldNames("wparm", "hsltrn");
+						string[] parentFields = Database.GetAllFieldNames("wparm", "hsltrn");
 						// The orphan query runs only if the parent table has the matching key
 						// column. Otherwise this check is skipped without a report.
-						if (strArrays.Contains("wp_group"))
+						if (parentFields.Contains("wp_group"))
 						{
 							// Rows with a blank 'hl_group' are not reported, and neither are rows
 							// where it is NULL, because NULL <> '' is not true in SQL.
-							SqlDataReader dataReader1 = Database.GetDataReader("SELECT child.* FROM [hsltrn] child LEFT OUTER JOIN [wparm] parent on child.[hl_group] = parent.[wp_group] where parent.[wp_group] is null and (child.[hl_group] <> '') ", "hsltrn", "");
-							if (dataReader1 != null)
+							SqlDataReader dataReader = Database.GetDataReader("SELECT child.* FROM [hsltrn] child LEFT OUTER JOIN [wparm] parent on child.[hl_group] = parent.[wp_group] where parent.[wp_group] is null and (child.[hl_group] <> '') ", "hsltrn", "");
+							if (dataReader != null)
 							{
-								int num1 = 0;
-								while (dataReader1.Read())
+								int counter = 0;
+								while (dataReader.Read())
 								{
-									HealthCheckerFeedback.LogTableError("hsltrn", dataReader1, "Referential integrity issue. No matching record can be found in 'wparm' for foreign key '" + dataReader1["hl_group"].ToKeyDisplayText() + "'", "id", "Unique ID", num1 == 0);
-									num1++;
-									if (num1 != 100000)
+									HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Referential integrity issue. No matching record can be found in 'wparm' for foreign key '" + dataReader["hl_group"].ToKeyDisplayText() + "'", "id", "Unique ID", counter == 0);
+									counter++;
+									if (counter != 100000)
 									{
 										continue;
 									}
-									num1 = 0;
+									counter = 0;
 								}
-								dataReader1.Close();
-								dataReader1 = null;
+								dataReader.Close();
+								dataReader = null;
 							}
 						}
 						HealthCheckerFeedback.LogEndTime("DHC.Table.hsltrn,wparm,Orphans");
 					}
-					if (!HealthCheckerFeedback.Result.ProcessCancelled && str.Contains("hl_ref"))
+					if (!HealthCheckerFeedback.Result.ProcessCancelled && allFieldNames.Contains("hl_ref"))
 					{
 						HealthCheckerFeedback.LogStartTime("DHC.Table.hsltrn,wname,Orphans");
 						HealthCheckerFeedback.LogPhaseMessage("Checking for orphaned records");
-						string[] strArrays1 = Database.GetAllFieldNames("wname", "hsltrn");
-						if (strArrays1.Contains("wn_ref"))
+						string[] parentFields = Database.GetAllFieldNames("wname", "hsltrn");
+						if (parentFields.Contains("wn_ref"))
 						{
 							// As with 'hl_group', a blank or NULL 'hl_ref' is not reported as an
 							// orphan, because the empty check in the scan covers it.
-							SqlDataReader sqlDataReader1 = Database.GetDataReader("SELECT child.* FROM [hsltrn] child LEFT OUTER JOIN [wname] parent on child.[hl_ref] = parent.[wn_ref] where parent.[wn_ref] is null and (child.[hl_ref] <> '') ", "hsltrn", "");
-							if (sqlDataReader1 != null)
+							SqlDataReader dataReader = Database.GetDataReader("SELECT child.* FROM [hsltrn] child LEFT OUTER JOIN [wname] parent on child.[hl_ref] = parent.[wn_ref] where parent.[wn_ref] is null and (child.[hl_ref] <> '') ", "hsltrn", "");
+							if (dataReader != null)
 							{
-								int num2 = 0;
-								while (sqlDataReader1.Read())
+								int counter = 0;
+								while (dataReader.Read())
 								{
-									HealthCheckerFeedback.LogTableError("hsltrn", sqlDataReader1, "Referential integrity issue. No matching record can be found in 'wname' for foreign key '" + sqlDataReader1["hl_ref"].ToKeyDisplayText() + "'", "id", "Unique ID", num2 == 0);
-									num2++;
-									if (num2 != 100000)
+									HealthCheckerFeedback.LogTableError("hsltrn", dataReader, "Referential integrity issue. No matching record can be found in 'wname' for foreign key '" + dataReader["hl_ref"].ToKeyDisplayText() + "'", "id", "Unique ID", counter == 0);
+									counter++;
+									if (counter != 100000)
 									{
 										continue;
 									}
-									num2 = 0;
+									counter = 0;
 								}
-								sqlDataReader1.Close();
-								sqlDataReader1 = null;
+								dataReader.Close();
+								dataReader = null;
 							}
 						}
 						HealthCheckerFeedback.LogEndTime("DHC.Table.hsltrn,wname,Orphans");

@@ -290,27 +290,27 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                         if (DoCheckRule(InterfaceRuleTypes.ValidateFieldNegativeValues))
                                             if (!sqlDataReader.IsDBNull(keyValue.Key))
                                             {
-                                                decimal num = sqlDataReader.GetDecimalSafe(keyValue.Key);
-                                                decimal num2 = new decimal(-999999999);
+                                                decimal decimalSafe = sqlDataReader.GetDecimalSafe(keyValue.Key);
+                                                decimal minValue = new decimal(-999999999);
                                                 // The comparison is made on the reader's column
-                                                // value through FieldValueIsLess. num is used only
+                                                // value through FieldValueIsLess. decimalSafe is used only
                                                 // for the zero test and the message text.
-                                                if (num != 0m && sqlDataReader.FieldValueIsLess(keyValue.Key, num2))
+                                                if (decimalSafe != 0m && sqlDataReader.FieldValueIsLess(keyValue.Key, minValue))
                                                 {
-                                                    HealthCheckerFeedback.LogTableError("jpline", sqlDataReader, string.Format("Field 'jpline.jr_qty' value '{0}' is less than the allowed minimum value '{1}' that should be stored in the database field", num, num2), "id", "Id", isFirstMessage);
+                                                    HealthCheckerFeedback.LogTableError("jpline", sqlDataReader, string.Format("Field 'jpline.jr_qty' value '{0}' is less than the allowed minimum value '{1}' that should be stored in the database field", decimalSafe, minValue), "id", "Id", isFirstMessage);
                                                     isFirstMessage = false;
                                                 }
                                             }
                                         if (DoCheckRule(InterfaceRuleTypes.ValidateFieldPositiveValues))
                                             if (!sqlDataReader.IsDBNull(keyValue.Key))
                                             {
-                                                decimal num3 = sqlDataReader.GetDecimalSafe(keyValue.Key);
+                                                decimal decimalSafe = sqlDataReader.GetDecimalSafe(keyValue.Key);
                                                 // The upper bound is built from a long because
                                                 // 9999999999 does not fit in an int.
-                                                decimal num4 = new decimal(9999999999L);
-                                                if (num3 != 0m && sqlDataReader.FieldValueIsGreater(keyValue.Key, num4))
+                                                decimal maxValue = new decimal(9999999999L);
+                                                if (decimalSafe != 0m && sqlDataReader.FieldValueIsGreater(keyValue.Key, maxValue))
                                                 {
-                                                    HealthCheckerFeedback.LogTableError("jpline", sqlDataReader, string.Format("Field 'jpline.jr_qty' value '{0}' is greater than the allowed maximum value '{1}' that should be stored in the database field", num3, num4), "id", "Id", isFirstMessage);
+                                                    HealthCheckerFeedback.LogTableError("jpline", sqlDataReader, string.Format("Field 'jpline.jr_qty' value '{0}' is greater than the allowed maximum value '{1}' that should be stored in the database field", decimalSafe, maxValue), "id", "Id", isFirstMessage);
                                                     isFirstMessage = false;
                                                 }
                                             }
@@ -321,22 +321,22 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                         if (DoCheckRule(InterfaceRuleTypes.ValidateFieldNegativeValues))
                                             if (!sqlDataReader.IsDBNull(keyValue.Key))
                                             {
-                                                decimal num5 = sqlDataReader.GetDecimalSafe(keyValue.Key);
-                                                decimal num6 = new decimal(-99);
-                                                if (num5 != 0m && sqlDataReader.FieldValueIsLess(keyValue.Key, num6))
+                                                decimal decimalSafe = sqlDataReader.GetDecimalSafe(keyValue.Key);
+                                                decimal minValue = new decimal(-99);
+                                                if (decimalSafe != 0m && sqlDataReader.FieldValueIsLess(keyValue.Key, minValue))
                                                 {
-                                                    HealthCheckerFeedback.LogTableError("jpline", sqlDataReader, string.Format("Field 'jpline.jr_rate' value '{0}' is less than the allowed minimum value '{1}' that should be stored in the database field", num5, num6), "id", "Id", isFirstMessage);
+                                                    HealthCheckerFeedback.LogTableError("jpline", sqlDataReader, string.Format("Field 'jpline.jr_rate' value '{0}' is less than the allowed minimum value '{1}' that should be stored in the database field", decimalSafe, minValue), "id", "Id", isFirstMessage);
                                                     isFirstMessage = false;
                                                 }
                                             }
                                         if (DoCheckRule(InterfaceRuleTypes.ValidateFieldPositiveValues))
                                             if (!sqlDataReader.IsDBNull(keyValue.Key))
                                             {
-                                                decimal num7 = sqlDataReader.GetDecimalSafe(keyValue.Key);
-                                                decimal num8 = new decimal(999);
-                                                if (num7 != 0m && sqlDataReader.FieldValueIsGreater(keyValue.Key, num8))
+                                                decimal decimalSafe = sqlDataReader.GetDecimalSafe(keyValue.Key);
+                                                decimal maxValue = new decimal(999);
+                                                if (decimalSafe != 0m && sqlDataReader.FieldValueIsGreater(keyValue.Key, maxValue))
                                                 {
-                                                    HealthCheckerFeedback.LogTableError("jpline", sqlDataReader, string.Format("Field 'jpline.jr_rate' value '{0}' is greater than the allowed maximum value '{1}' that should be stored in the database field", num7, num8), "id", "Id", isFirstMessage);
+                                                    HealthCheckerFeedback.LogTableError("jpline", sqlDataReader, string.Format("Field 'jpline.jr_rate' value '{0}' is greater than the allowed maximum value '{1}' that should be stored in the database field", decimalSafe, maxValue), "id", "Id", isFirstMessage);
                                                     isFirstMessage = false;
                                                 }
                                             }

@@ -808,7 +808,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                                 {
                                                     // The cast to object selects the object overload of
                                                     // ToKeyDisplayText for a decimal value.
-                                                    HealthCheckerFeedback.LogTableWarning("panal", reader, $"Unrecognized code '{((object)fieldValue2).ToKeyDisplayText()}' in field 'panal.{column.Value}'. Recognized codes are '0, 1, 2'", "id", "Unique ID", passedVersionCheck);
+                                                    HealthCheckerFeedback.LogTableWarning("panal", reader, $"Unrecognized code '{fieldValue2.ToKeyDisplayText()}' in field 'panal.{column.Value}'. Recognized codes are '0, 1, 2'", "id", "Unique ID", passedVersionCheck);
                                                     passedVersionCheck = false;
                                                 }
                                             }

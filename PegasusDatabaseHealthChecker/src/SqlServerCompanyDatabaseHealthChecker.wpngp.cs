@@ -268,7 +268,7 @@ namespace Pegasus.Opera3SE.DatabaseHealthChecker.HealthCheckers
                                                     // below ignore 0.
                                                     if (valueText != 1 && valueText != 2 && valueText != 3)
                                                     {
-                                                        HealthCheckerFeedback.LogTableWarning("wpngp", reader, $"Unrecognized code '{((object)valueText).ToKeyDisplayText()}' in field 'wpngp.{fieldIndexPair.Value}'. Recognized codes are '1, 2, 3'", "wpg_code", "Pen. Group Code", isFirstError);
+                                                        HealthCheckerFeedback.LogTableWarning("wpngp", reader, $"Unrecognized code '{valueText.ToKeyDisplayText()}' in field 'wpngp.{fieldIndexPair.Value}'. Recognized codes are '1, 2, 3'", "wpg_code", "Pen. Group Code", isFirstError);
                                                         isFirstError = false;
                                                     }
                                                 }
