@@ -313,7 +313,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // on the context type takes part in the null check.
                 if ((object)ParentEntity.ParentContext != null)
                 {
-                    newCRMIndustryCategory = ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewCRMIndustryCategory(false, true);
+                    newCRMIndustryCategory = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCRMIndustryCategory(false, true);
                 }
                 else
                 {

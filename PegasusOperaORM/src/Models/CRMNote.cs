@@ -801,7 +801,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // The context is read from the source note, so the new note is created under the
                 // same database context as the note it copies.
                 var entity = (this.ParentEntity.ParentContext != null)
-                    ? ((CompanyDatabase)(object)this.ParentEntity.ParentContext).GetNewCRMNote(false, true)
+                    ? ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewCRMNote(false, true)
                     : new CRMNote();
 
                 // Into runs after construction, so copied values overwrite whatever the new note

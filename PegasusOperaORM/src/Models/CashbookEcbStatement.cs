@@ -431,7 +431,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             /// </summary>
             public CashbookEcbStatement AsCashbookEcbStatement()
             {
-                CashbookEcbStatement template = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewCashbookEcbStatement(false, true) : new CashbookEcbStatement();
+                CashbookEcbStatement template = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewCashbookEcbStatement(false, true) : new CashbookEcbStatement();
 
                 // Into runs after the id is set, and RecordId is never copied, so the template
                 // keeps its own new id.

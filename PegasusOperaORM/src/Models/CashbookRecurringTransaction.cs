@@ -265,7 +265,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // Without a context, a plain instance is used: it gets no defaults and no id, and
                 // its strings stay null unless copied.
                 if (this.ParentEntity.ParentContext != null)
-                    template = ((Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase)(object)this.ParentEntity.ParentContext).GetNewCashbookRecurringTransaction(false, true);
+                    template = ((Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase)this.ParentEntity.ParentContext).GetNewCashbookRecurringTransaction(false, true);
                 else
                     template = new CashbookRecurringTransaction();
 

@@ -182,7 +182,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // Without a context the plain constructor is used, so the result has neither
                 // defaults nor a new id.
                 if (ParentEntity.ParentContext != null)
-                    result = ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewEditionEdiPSheetDefault(false, true);
+                    result = ((CompanyDatabase)ParentEntity.ParentContext).GetNewEditionEdiPSheetDefault(false, true);
                 else
                     result = new EditionEdiPSheetDefault();
 

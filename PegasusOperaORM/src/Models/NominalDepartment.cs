@@ -139,7 +139,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 NominalDepartment copyRecord;
 
                 if ((object)ParentEntity.ParentContext != null)
-                    copyRecord = ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewNominalDepartment(initialiseValues: false, initialiseRecordId: true);
+                    copyRecord = ((CompanyDatabase)ParentEntity.ParentContext).GetNewNominalDepartment(initialiseValues: false, initialiseRecordId: true);
                 else
                     copyRecord = new NominalDepartment();
                 // Runs after creation so context setup cannot overwrite copied values.

@@ -142,7 +142,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 NominalJournalMemo copyRecord;
 
                 if ((object)ParentEntity.ParentContext != null)
-                    copyRecord = ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewNominalJournalMemo(initialiseValues: false, initialiseRecordId: true);
+                    copyRecord = ((CompanyDatabase)ParentEntity.ParentContext).GetNewNominalJournalMemo(initialiseValues: false, initialiseRecordId: true);
                 else
                     copyRecord = new NominalJournalMemo();
                 // Copying happens after the target is created, so values taken from the source are

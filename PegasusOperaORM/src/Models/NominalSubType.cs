@@ -196,7 +196,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // so later reads return null without another query.
                 if (!__FetchedNominalType && _VirtualForeignKeyForfkcompanynsubtntypenominaltypenttype == null && __NominalType == null)
                 {
-                    var relatedContext = (CompanyDatabase)(object)this.ParentContext;
+                    var relatedContext = (CompanyDatabase)this.ParentContext;
 
                     if (relatedContext == null)
                     {
@@ -332,7 +332,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // values, so fields that are not copied keep their unset values; without a context
                 // the copy has no id at all.
                 if (ParentEntity.ParentContext != null)
-                    returnValue = ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewNominalSubType(initialiseValues: false, initialiseRecordId: true);
+                    returnValue = ((CompanyDatabase)ParentEntity.ParentContext).GetNewNominalSubType(initialiseValues: false, initialiseRecordId: true);
                 else
                     returnValue = new NominalSubType();
 

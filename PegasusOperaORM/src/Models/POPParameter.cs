@@ -364,7 +364,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             /// </summary>
             public POPParameter AsPOPParameter()
             {
-                POPParameter template = ((object)this.ParentEntity.ParentContext != null) ? ((CompanyDatabase)(object)this.ParentEntity.ParentContext).GetNewPOPParameter(false, true) : new POPParameter();
+                POPParameter template = ((object)this.ParentEntity.ParentContext != null) ? ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewPOPParameter(false, true) : new POPParameter();
                 Into(template);
                 return template;
             }

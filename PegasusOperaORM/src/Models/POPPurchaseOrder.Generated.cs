@@ -293,7 +293,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // The double cast through object converts ParentContext to CompanyDatabase
                 // whatever its declared type is. If the context is some other type, the cast fails
                 // at run time with an InvalidCastException.
-                var entity = ParentEntity.ParentContext != null ? ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewPOPPurchaseOrder(false, true) : new POPPurchaseOrder();
+                var entity = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPOPPurchaseOrder(false, true) : new POPPurchaseOrder();
                 // Copying runs after the new record is created. Any value the context set on that
                 // record is overwritten wherever the field is selected.
                 this.Into(entity);

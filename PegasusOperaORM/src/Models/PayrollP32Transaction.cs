@@ -990,7 +990,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models {
                 // Calling WithFields again replaces the earlier list rather than adding to it, so
                 // a chained second call drops the fields named in the first. Duplicates are
                 // harmless because the copy only tests Contains.
-                this.IncludedFields = ((IEnumerable<Fields>) fields).ToList<Fields>();
+                this.IncludedFields = fields.ToList();
                 // The first argument is appended after the params array, so the list order differs
                 // from call order. Into only tests membership, so order has no effect.
                 this.IncludedFields.Add(field);
@@ -1002,7 +1002,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models {
             public PayrollP32TransactionCopyRecordRequest ExceptFields(Fields field, params Fields[] fields) {
                 // As with WithFields, a second call replaces the earlier exclusions instead of
                 // merging with them.
-                this.ExcludedFields = ((IEnumerable<Fields>) fields).ToList<Fields>();
+                this.ExcludedFields = fields.ToList();
                 this.ExcludedFields.Add(field);
     
                 return this;

@@ -1467,7 +1467,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // The context's own creation method is used here so that a copy made inside a
                 // context gets whatever set-up that context applies to new records.
                 if (this.ParentEntity.ParentContext != null) //Use factory settings
-                  templatePayrollPaterAdoptEmpDetl = ((CompanyDatabase)(object)this.ParentEntity.ParentContext).GetNewPayrollPaterAdoptEmpDetl(false, true);
+                  templatePayrollPaterAdoptEmpDetl = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewPayrollPaterAdoptEmpDetl(false, true);
                 else //Stand-alone
                   templatePayrollPaterAdoptEmpDetl = new PayrollPaterAdoptEmpDetl();
 

@@ -163,7 +163,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // With a context the new record is built through it with no defaults and a fresh
                 // id, so its dates and state come only from the copied fields. Without a context
                 // the parameterless constructor is used, and the new record gets no new id here.
-                var newEntity = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)(object)ParentEntity.ParentContext).GetNewPayrollSspTable(false, true) : new PayrollSspTable();
+                var newEntity = (ParentEntity.ParentContext != null) ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollSspTable(false, true) : new PayrollSspTable();
                 Into(newEntity);
                 return newEntity;
             }

@@ -446,9 +446,9 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
         public virtual NominalAccount IntendedNominalAccount {
             get
             {
-                if (!__FetchedIntendedNominalAccount && (object)ParentContext != null && (object)((CompanyDatabase)(object)ParentContext).PurchaseToNominalCompany != null && __IntendedNominalAccount == null)
+                if (!__FetchedIntendedNominalAccount && (object)ParentContext != null && (object)((CompanyDatabase)ParentContext).PurchaseToNominalCompany != null && __IntendedNominalAccount == null)
                 {
-                    var parentContext = (CompanyDatabase)(object)ParentContext;
+                    var parentContext = (CompanyDatabase)ParentContext;
 
                     if (parentContext == null)
                     {
@@ -488,9 +488,9 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 // Same lazy rule as IntendedNominalAccount, but this lookup uses only
                 // NominalDepartmentCode.
-                if (!__FetchedNominalDepartment && (object)ParentContext != null && (object)((CompanyDatabase)(object)ParentContext).PurchaseToNominalCompany != null && __NominalDepartment == null)
+                if (!__FetchedNominalDepartment && (object)ParentContext != null && (object)((CompanyDatabase)ParentContext).PurchaseToNominalCompany != null && __NominalDepartment == null)
                 {
-                    var parentContext = (CompanyDatabase)(object)ParentContext;
+                    var parentContext = (CompanyDatabase)ParentContext;
 
                     if (parentContext == null)
                     {
@@ -523,9 +523,9 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 // Same lazy rule as IntendedNominalAccount, but this lookup uses only
                 // NominalProjectCode.
-                if (!__FetchedNominalProject && (object)ParentContext != null && (object)((CompanyDatabase)(object)ParentContext).PurchaseToNominalCompany != null && __NominalProject == null)
+                if (!__FetchedNominalProject && (object)ParentContext != null && (object)((CompanyDatabase)ParentContext).PurchaseToNominalCompany != null && __NominalProject == null)
                 {
-                    var parentContext = (CompanyDatabase)(object)ParentContext;
+                    var parentContext = (CompanyDatabase)ParentContext;
 
                     if (parentContext == null)
                     {

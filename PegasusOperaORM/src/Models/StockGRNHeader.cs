@@ -143,7 +143,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models {
             /// through object because ParentContext is typed as the core context.
             /// </summary>
             public StockGRNHeader AsStockGRNHeader() {
-                var template = ParentEntity.ParentContext != null ? ((Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase)(object)ParentEntity.ParentContext).GetNewStockGRNHeader(false, true) : new StockGRNHeader();
+                var template = ParentEntity.ParentContext != null ? ((Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase)ParentEntity.ParentContext).GetNewStockGRNHeader(false, true) : new StockGRNHeader();
 		        Into(template);
 		        return template;
 	        }

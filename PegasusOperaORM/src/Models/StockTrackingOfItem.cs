@@ -512,7 +512,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // Otherwise the cached value is returned as is, which may be null.
                 if (!__FetchedStockBatchNumber && _VirtualForeignKeyForfkcompanyctrackcbatchstockbatchnumbercbcnref == null && _VirtualForeignKeyForfkcompanyctrackcbatchstockbatchnumbercbcubref == null && __StockBatchNumber == null)
                 {
-                    var pc = (Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase)(object)ParentContext;
+                    var pc = (Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase)ParentContext;
                     // A lookup needs the company database. A record built without a parent context
                     // throws here instead of returning null.
                     if (pc == null) { throw new global::System.Exception("Unable to obtain parent context"); }
@@ -560,7 +560,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // Same guard as the batch link, using the serial link's two virtual key columns.
                 if (!__FetchedStockSerialNumber && _VirtualForeignKeyForfkcompanyctrackcsernostockserialnumbercecnref == null && _VirtualForeignKeyForfkcompanyctrackcsernostockserialnumbercecusref == null && __StockSerialNumber == null)
                 {
-                    var pc = (Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase)(object)ParentContext;
+                    var pc = (Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase)ParentContext;
                     if (pc == null) { throw new global::System.Exception("Unable to obtain parent context"); }
 
                     // The serial is matched on StockReference plus SerialNumberValue, and only
@@ -604,7 +604,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // columns.
                 if (!__FetchedStockPerWarehouse && _VirtualForeignKeyForfkcompanyctrackcstwhstockperwarehousecsref == null && _VirtualForeignKeyForfkcompanyctrackcstwhstockperwarehousecswhar == null && __StockPerWarehouse == null)
                 {
-                    var pc = (Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase)(object)ParentContext;
+                    var pc = (Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase)ParentContext;
                     if (pc == null) { throw new global::System.Exception("Unable to obtain parent context"); }
 
                     // Only the first four characters of WarehouseReference are compared with the
@@ -963,7 +963,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 StockTrackingOfItem template;
                 // If the entity has a parent context, let it build the new record, else create the new entity manually
                 if (this.ParentEntity.ParentContext != null)
-                    template = ((Context.CompanyDatabase)(object)ParentEntity.ParentContext).GetNewStockTrackingOfItem(false, true);
+                    template = ((Context.CompanyDatabase)ParentEntity.ParentContext).GetNewStockTrackingOfItem(false, true);
                 else
                     template = new StockTrackingOfItem();
 

@@ -400,7 +400,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // (null strings, zero status, minimum dates). Without a context, a bare instance
                 // is made and gets no id either.
                 if (this.ParentEntity.ParentContext != null)
-                    template = ((CompanyDatabase)(object)this.ParentEntity.ParentContext).GetNewStockView(false, true);
+                    template = ((CompanyDatabase)this.ParentEntity.ParentContext).GetNewStockView(false, true);
                 else
                     template = new StockView();
                 // Runs after the id is assigned, and since Into never touches RecordId, the copy

@@ -258,7 +258,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             /// Duplicates are harmless because the list is only searched with Contains.
             /// </summary>
             public SystemAuditLogCopyRecordRequest WithFields(Fields field, params Fields[] fields) {
-                this.IncludedFields = ((IEnumerable<Fields>)fields).ToList();
+                this.IncludedFields = fields.ToList();
                 this.IncludedFields.Add(field);
                 return this;
             }
@@ -268,7 +268,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             /// inclusion, so a field named in both lists is not copied.
             /// </summary>
             public SystemAuditLogCopyRecordRequest ExceptFields(Fields field, params Fields[] fields) {
-                this.ExcludedFields = ((IEnumerable<Fields>)fields).ToList();
+                this.ExcludedFields = fields.ToList();
                 this.ExcludedFields.Add(field);
                 return this;
             }

@@ -145,7 +145,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
       /// </summary>
       public ZaltatoProjectPhaseCopyRecordRequest WithFields(Fields field, params Fields[] fields)
       {
-        IncludedFields = ((IEnumerable<Fields>)fields).ToList<Fields>();
+        IncludedFields = fields.ToList();
 
         IncludedFields.Add(field);
 
@@ -157,7 +157,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
       /// </summary>
       public ZaltatoProjectPhaseCopyRecordRequest ExceptFields(Fields field, params Fields[] fields)
       {
-        ExcludedFields = ((IEnumerable<Fields>)fields).ToList<Fields>();
+        ExcludedFields = fields.ToList();
 
         ExcludedFields.Add(field);
 

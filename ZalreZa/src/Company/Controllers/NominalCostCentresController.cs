@@ -175,13 +175,13 @@ namespace ZalreZa.OData.Company.Controllers
                             // AsEnumerable loads every cost centre, deleted ones included, into
                             // memory before matching. The code's string form must equal key
                             // exactly, with case and any padding counting.
-                            return Ok(__context.NominalCostCentres.IgnoreQueryFilters().AsEnumerable().FirstOrDefault(x => ((object)x.CostCentreCode).ToString() == key));
+                            return Ok(__context.NominalCostCentres.IgnoreQueryFilters().AsEnumerable().FirstOrDefault(x => x.CostCentreCode.ToString() == key));
                         }
                         else
                         {
                             // Only rows passing the query filters are loaded into memory and
                             // scanned.
-                            return Ok(__context.NominalCostCentres.AsEnumerable().FirstOrDefault(x => ((object)x.CostCentreCode).ToString() == key));
+                            return Ok(__context.NominalCostCentres.AsEnumerable().FirstOrDefault(x => x.CostCentreCode.ToString() == key));
                         }
 
                     }
@@ -250,7 +250,7 @@ namespace ZalreZa.OData.Company.Controllers
                         // match. The query filters always apply here, since this action never
                         // honours includeDeleted. When no code matches, ?. gives 200 with a null
                         // body.
-                        return Ok(__context.NominalCostCentres.Include("NominalAccounts").AsEnumerable().FirstOrDefault(x => ((object)x.CostCentreCode).ToString() == key)?.NominalAccounts);
+                        return Ok(__context.NominalCostCentres.Include("NominalAccounts").AsEnumerable().FirstOrDefault(x => x.CostCentreCode.ToString() == key)?.NominalAccounts);
                     }
                 }
 

@@ -127,8 +127,8 @@ namespace ZalreZa.OData.Company.Controllers
             // case-sensitive. When no code matches, FirstOrDefault returns null and Ok is called
             // with null.
             return includeDeleted.ToLowerInvariant() == "y" ?
-            base.Ok(__context.SalesAccounts.IgnoreQueryFilters().AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)) :
-                base.Ok(__context.SalesAccounts.AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key) );        }
+            base.Ok(__context.SalesAccounts.IgnoreQueryFilters().AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)) :
+                base.Ok(__context.SalesAccounts.AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key) );        }
 
         /// <summary>
         /// IgnoreApi hides this navigation action and the ones below from the API explorer, but
@@ -163,7 +163,7 @@ namespace ZalreZa.OData.Company.Controllers
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
         // Include by string name loads the related collection along with each account, so the
         // navigation property is filled when it is read after the match in memory.
-        return base.Ok(__context.SalesAccounts.Include("SalesHistories").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesHistories);
+        return base.Ok(__context.SalesAccounts.Include("SalesHistories").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.SalesHistories);
 
         }
 
@@ -191,7 +191,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesAllocations").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesAllocations);
+        return base.Ok(__context.SalesAccounts.Include("SalesAllocations").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.SalesAllocations);
 
         }
 
@@ -219,7 +219,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesAnalysisSet").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesAnalysisSet);
+        return base.Ok(__context.SalesAccounts.Include("SalesAnalysisSet").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.SalesAnalysisSet);
 
         }
 
@@ -247,7 +247,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("RectSalesfdAllocations").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.RectSalesfdAllocations);
+        return base.Ok(__context.SalesAccounts.Include("RectSalesfdAllocations").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.RectSalesfdAllocations);
 
         }
 
@@ -275,7 +275,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesDebtorsHistories").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesDebtorsHistories);
+        return base.Ok(__context.SalesAccounts.Include("SalesDebtorsHistories").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.SalesDebtorsHistories);
 
         }
 
@@ -303,7 +303,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesCorrespContents").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesCorrespContents);
+        return base.Ok(__context.SalesAccounts.Include("SalesCorrespContents").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.SalesCorrespContents);
 
         }
 
@@ -331,7 +331,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesCMDiaryActions").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesCMDiaryActions);
+        return base.Ok(__context.SalesAccounts.Include("SalesCMDiaryActions").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.SalesCMDiaryActions);
 
         }
 
@@ -359,7 +359,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesTransactions").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesTransactions);
+        return base.Ok(__context.SalesAccounts.Include("SalesTransactions").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.SalesTransactions);
 
         }
 
@@ -387,7 +387,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("CustomerCorrespondenceHistories").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.CustomerCorrespondenceHistories);
+        return base.Ok(__context.SalesAccounts.Include("CustomerCorrespondenceHistories").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.CustomerCorrespondenceHistories);
 
         }
 
@@ -415,7 +415,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("CustomerNotes").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.CustomerNotes);
+        return base.Ok(__context.SalesAccounts.Include("CustomerNotes").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.CustomerNotes);
 
         }
 
@@ -443,7 +443,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("CustomerContacts").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.CustomerContacts);
+        return base.Ok(__context.SalesAccounts.Include("CustomerContacts").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.CustomerContacts);
 
         }
 
@@ -471,7 +471,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SalesVatDataCollections").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SalesVatDataCollections);
+        return base.Ok(__context.SalesAccounts.Include("SalesVatDataCollections").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.SalesVatDataCollections);
 
         }
 
@@ -499,7 +499,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SOPAllocations").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SOPAllocations);
+        return base.Ok(__context.SalesAccounts.Include("SOPAllocations").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.SOPAllocations);
 
         }
 
@@ -527,7 +527,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("CostingJobHeaders").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.CostingJobHeaders);
+        return base.Ok(__context.SalesAccounts.Include("CostingJobHeaders").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.CostingJobHeaders);
 
         }
 
@@ -555,7 +555,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("CostingContracts").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.CostingContracts);
+        return base.Ok(__context.SalesAccounts.Include("CostingContracts").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.CostingContracts);
 
         }
 
@@ -583,7 +583,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("CostingEstimateHeaders").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.CostingEstimateHeaders);
+        return base.Ok(__context.SalesAccounts.Include("CostingEstimateHeaders").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.CostingEstimateHeaders);
 
         }
 
@@ -611,7 +611,7 @@ namespace ZalreZa.OData.Company.Controllers
                 return base.StatusCode(401); 
             }
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
-        return base.Ok(__context.SalesAccounts.Include("SOPHeaders").AsEnumerable().FirstOrDefault(x => ((object)x.SalesAccountCode).ToString() == key)?.SOPHeaders);
+        return base.Ok(__context.SalesAccounts.Include("SOPHeaders").AsEnumerable().FirstOrDefault(x => x.SalesAccountCode.ToString() == key)?.SOPHeaders);
 
         }
 

@@ -160,11 +160,11 @@ namespace ZalreZa.OData.Company.Controllers
                 // SQL. Matching is exact and case-sensitive, so any padding in the stored value
                 // has to appear in the key as well. With no match, Ok(null) is returned rather
                 // than 404.
-                return Ok(__context.StockPerWarehouses.IgnoreQueryFilters().AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference));
+                return Ok(__context.StockPerWarehouses.IgnoreQueryFilters().AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.WarehouseReference.ToString() == keyWarehouseReference));
             }
 			else
 			{
-                return Ok(__context.StockPerWarehouses.AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference));
+                return Ok(__context.StockPerWarehouses.AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.WarehouseReference.ToString() == keyWarehouseReference));
             }
         }
 		
@@ -208,7 +208,7 @@ namespace ZalreZa.OData.Company.Controllers
             // result, as for the single-record Get.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("StockHistoricalStocks").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.StockHistoricalStocks);
+            return Ok(__context.StockPerWarehouses.Include("StockHistoricalStocks").AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.WarehouseReference.ToString() == keyWarehouseReference)?.StockHistoricalStocks);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -248,7 +248,7 @@ namespace ZalreZa.OData.Company.Controllers
             // a missing parent gives a null result.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("StockGRNLines").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.StockGRNLines);
+            return Ok(__context.StockPerWarehouses.Include("StockGRNLines").AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.WarehouseReference.ToString() == keyWarehouseReference)?.StockGRNLines);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -286,7 +286,7 @@ namespace ZalreZa.OData.Company.Controllers
             // together with the included child rows before filtering.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("StockTransactions").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.StockTransactions);
+            return Ok(__context.StockPerWarehouses.Include("StockTransactions").AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.WarehouseReference.ToString() == keyWarehouseReference)?.StockTransactions);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -324,7 +324,7 @@ namespace ZalreZa.OData.Company.Controllers
             // row in the table, not only for the one that matches.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("StockTrackingOfItems").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.StockTrackingOfItems);
+            return Ok(__context.StockPerWarehouses.Include("StockTrackingOfItems").AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.WarehouseReference.ToString() == keyWarehouseReference)?.StockTrackingOfItems);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -362,7 +362,7 @@ namespace ZalreZa.OData.Company.Controllers
             // addition to the class-level policy.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("POPModelOrderLines").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.POPModelOrderLines);
+            return Ok(__context.StockPerWarehouses.Include("POPModelOrderLines").AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.WarehouseReference.ToString() == keyWarehouseReference)?.POPModelOrderLines);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -399,7 +399,7 @@ namespace ZalreZa.OData.Company.Controllers
             // A missing parent gives a null result here. includeDeleted is accepted but never read.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("POPOrderLines").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.POPOrderLines);
+            return Ok(__context.StockPerWarehouses.Include("POPOrderLines").AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.WarehouseReference.ToString() == keyWarehouseReference)?.POPOrderLines);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -436,7 +436,7 @@ namespace ZalreZa.OData.Company.Controllers
             // A missing parent gives a null result here. includeDeleted is accepted but never read.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("CostingBatchDetails").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.CostingBatchDetails);
+            return Ok(__context.StockPerWarehouses.Include("CostingBatchDetails").AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.WarehouseReference.ToString() == keyWarehouseReference)?.CostingBatchDetails);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -473,7 +473,7 @@ namespace ZalreZa.OData.Company.Controllers
             // A missing parent gives a null result here. includeDeleted is accepted but never read.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("CostingWorkInProgressItems").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.CostingWorkInProgressItems);
+            return Ok(__context.StockPerWarehouses.Include("CostingWorkInProgressItems").AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.WarehouseReference.ToString() == keyWarehouseReference)?.CostingWorkInProgressItems);
         }
 		
         [CustomEnableQuery(PageSize = 10000)]
@@ -510,7 +510,7 @@ namespace ZalreZa.OData.Company.Controllers
             // A missing parent gives a null result here. includeDeleted is accepted but never read.
             Response.Headers.Append("CustomPageSize", CustomPageSize.ToString());
             // add paging size in header for client
-            return Ok(__context.StockPerWarehouses.Include("BOMWorkOrders").AsEnumerable().FirstOrDefault(x => ((object)x.StockReference).ToString() == keyStockReference && ((object)x.WarehouseReference).ToString() == keyWarehouseReference)?.BOMWorkOrders);
+            return Ok(__context.StockPerWarehouses.Include("BOMWorkOrders").AsEnumerable().FirstOrDefault(x => x.StockReference.ToString() == keyStockReference && x.WarehouseReference.ToString() == keyWarehouseReference)?.BOMWorkOrders);
         }
     }
 }

@@ -199,7 +199,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
 				// With a context, the new record gets an id but no defaults. Without one, the
 				// plain constructor gives neither an id nor defaults, so only copied fields are
 				// set.
-				var newAddslook = ParentEntity.ParentContext != null ? ((SystemDatabase)(object)ParentEntity.ParentContext).GetNewAddslook(false, true) : new Addslook();
+				var newAddslook = ParentEntity.ParentContext != null ? ((SystemDatabase)ParentEntity.ParentContext).GetNewAddslook(false, true) : new Addslook();
 				Into(newAddslook);
 				return newAddslook;
 			}

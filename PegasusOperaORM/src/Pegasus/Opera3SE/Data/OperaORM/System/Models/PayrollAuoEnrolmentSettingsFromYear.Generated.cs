@@ -609,7 +609,7 @@ public class PayrollAuoEnrolmentSettingsFromYearCopyRecordRequest
 		// true mean no defaults are set but a new id is assigned. A record with no context gets a
 		// bare instance with no id and no defaults.
 		if(ParentEntity.ParentContext != null)
-			template = ((Context.SystemDatabase)(object)this.ParentEntity.ParentContext).GetNewPayrollAuoEnrolmentSettingsFromYear(false, true);
+			template = ((Context.SystemDatabase)this.ParentEntity.ParentContext).GetNewPayrollAuoEnrolmentSettingsFromYear(false, true);
 		else
 			template = new PayrollAuoEnrolmentSettingsFromYear();
 			

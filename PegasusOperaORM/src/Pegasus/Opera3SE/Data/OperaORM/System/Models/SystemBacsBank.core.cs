@@ -181,7 +181,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
 			{
 				// With a context the result has a new id but no defaults. Without a context it has
 				// neither, so uncopied fields keep type defaults such as null and 0.
-				var newSystemBacsBank = ParentEntity.ParentContext != null ? ((SystemDatabase)(object)ParentEntity.ParentContext).GetNewSystemBacsBank(false, true) : new SystemBacsBank();
+				var newSystemBacsBank = ParentEntity.ParentContext != null ? ((SystemDatabase)ParentEntity.ParentContext).GetNewSystemBacsBank(false, true) : new SystemBacsBank();
 				Into(newSystemBacsBank);
 				return newSystemBacsBank;
 			}

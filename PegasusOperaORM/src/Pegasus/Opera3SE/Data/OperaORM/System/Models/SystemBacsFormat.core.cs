@@ -199,7 +199,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
 			{
 				// With a context the copy gets a new id but no defaults. Without one it gets
 				// neither, so uncopied strings stay null.
-				var newSystemBacsFormat = ParentEntity.ParentContext != null ? ((SystemDatabase)(object)ParentEntity.ParentContext).GetNewSystemBacsFormat(false, true) : new SystemBacsFormat();
+				var newSystemBacsFormat = ParentEntity.ParentContext != null ? ((SystemDatabase)ParentEntity.ParentContext).GetNewSystemBacsFormat(false, true) : new SystemBacsFormat();
 				Into(newSystemBacsFormat);
 				return newSystemBacsFormat;
 			}

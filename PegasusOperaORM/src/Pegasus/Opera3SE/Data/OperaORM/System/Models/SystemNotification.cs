@@ -214,7 +214,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
                 // context. Otherwise it is created with the parameterless constructor, which sets
                 // no defaults and no record id. In both cases Into then overwrites only the
                 // selected fields.
-                var ret = (ParentEntity.ParentContext != null) ? ((Pegasus.Opera3SE.Data.OperaORM.System.Context.SystemDatabase)(object)ParentEntity.ParentContext).GetNewSystemNotification(false, true) : new SystemNotification();
+                var ret = (ParentEntity.ParentContext != null) ? ((Pegasus.Opera3SE.Data.OperaORM.System.Context.SystemDatabase)ParentEntity.ParentContext).GetNewSystemNotification(false, true) : new SystemNotification();
                 // Into reads ParentEntity after the new object is created, so values set on the
                 // new object by the context are kept only for fields that are not selected.
                 Into(ret);

@@ -394,7 +394,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
                 // false and setRecordNewId true, so it gets a fresh RecordId but no defaults;
                 // without a context it is a bare instance with no RecordId set. Into then
                 // overwrites the chosen fields either way.
-                var returnEntity = (object)ParentEntity.ParentContext == null ? new SystemNotificationGroup() : ((SystemContext.SystemDatabase)(object)ParentEntity.ParentContext).GetNewSystemNotificationGroup(false, true);
+                var returnEntity = (object)ParentEntity.ParentContext == null ? new SystemNotificationGroup() : ((SystemContext.SystemDatabase)ParentEntity.ParentContext).GetNewSystemNotificationGroup(false, true);
                 Into(returnEntity);
                 return returnEntity;
             }

@@ -179,7 +179,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
 				// With a context, the new record gets a fresh id but no defaults, so fields left
 				// out by the filters keep their type defaults (null strings, zero numbers).
 				// Without a context it also has no id.
-				var entity = (ParentEntity.ParentContext != null) ? ((SystemDatabase)(object)ParentEntity.ParentContext).GetNewSystemReportPrinterTable(false, true) : new SystemReportPrinterTable();
+				var entity = (ParentEntity.ParentContext != null) ? ((SystemDatabase)ParentEntity.ParentContext).GetNewSystemReportPrinterTable(false, true) : new SystemReportPrinterTable();
 
 				Into(entity);
 

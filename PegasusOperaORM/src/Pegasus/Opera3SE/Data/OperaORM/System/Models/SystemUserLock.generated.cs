@@ -311,7 +311,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.System.Models
                 // With a context, the copy gets a new RecordId from the factory but no defaults;
                 // with none, it is a bare instance without an id. Into then sets the chosen
                 // fields.
-                var returnEntity = (object)ParentEntity.ParentContext == null ? new SystemUserLock() : ((SystemContext.SystemDatabase)(object)ParentEntity.ParentContext).GetNewSystemUserLock(false, true);
+                var returnEntity = (object)ParentEntity.ParentContext == null ? new SystemUserLock() : ((SystemContext.SystemDatabase)ParentEntity.ParentContext).GetNewSystemUserLock(false, true);
                 Into(returnEntity);
                 return returnEntity;
             }
