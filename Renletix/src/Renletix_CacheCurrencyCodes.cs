@@ -25,7 +25,7 @@ namespace RENLETIX
         public override IEnumerable<CurrencyCodeDTO> GetCachedData()
         {
             // Currencies with RecordStatus 2 are skipped.
-            var entities = TargetCompanyContext.SystemExchangeRates.Where(s => s.RecordStatus != 2);
+            var entities = TargetCompanyContext.SystemExchangeRates.Where(s => s.RecordStatus != Constants.Opera.RecordStatus.Deleted);
 
             // Operator tells the client whether to multiply or divide by Rate. Rate is always the
             // purchase ledger rate. ToList runs the query once, so the Any check below does not

@@ -29,7 +29,7 @@ namespace RENLETIX
         public override IEnumerable<VatCodeDTO> GetCachedData()
         {
             // Records with RecordStatus 2 are left out. Every other department is returned.
-            var entities = TargetCompanyContext.NominalDepartments.Where(s => s.RecordStatus != 2);
+            var entities = TargetCompanyContext.NominalDepartments.Where(s => s.RecordStatus != Constants.Opera.RecordStatus.Deleted);
 
             // Description and code are trimmed inside the query, so the client receives them
             // without padding.

@@ -26,7 +26,7 @@ namespace RENLETIX
         {
             // Only jobs with RecordStatus other than 2 and no ActualCompletion date are sent, so
             // the list holds only jobs not yet completed.
-            var entities = TargetCompanyContext.CostingJobHeaders.Where(x => x.RecordStatus != 2).Where(x => !x.ActualCompletion.HasValue);
+            var entities = TargetCompanyContext.CostingJobHeaders.Where(x => x.RecordStatus != Constants.Opera.RecordStatus.Deleted).Where(x => !x.ActualCompletion.HasValue);
 
             // Trimming runs in the query. AsEnumerable then moves the concatenation into memory.
             return entities.Select(s => new

@@ -48,7 +48,7 @@ namespace RENLETIX
                                                                 costCode => costCode.CostCode,
                                                                 (costJobDetail, costCode) => new { costJobDetail, costCode })
                                                           .Where(h => costTypes.Contains(h.costCode.CostType) && string.IsNullOrEmpty(h.costJobDetail.StockReference)
-                                                           && (h.costCode.RecordStatus != 2 && h.costJobDetail.RecordStatus != 2))
+                                                           && (h.costCode.RecordStatus != Constants.Opera.RecordStatus.Deleted && h.costJobDetail.RecordStatus != Constants.Opera.RecordStatus.Deleted))
                                                            .Select(s => new
                                                            {
                                                                Name = s.costJobDetail.Description.Trim(),

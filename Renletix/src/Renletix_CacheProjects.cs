@@ -38,7 +38,7 @@ namespace RENLETIX
             // Filtering and trimming run in the database. The result stays deferred until it is
             // enumerated.
             return base.TargetCompanyContext.NominalProjects
-                   .Where(x => x.RecordStatus != 2).Select(s => new ProjectDTO
+                   .Where(x => x.RecordStatus != Constants.Opera.RecordStatus.Deleted).Select(s => new ProjectDTO
                    {
                        Name = s.Description.Trim(),
                        Code = s.NominalProjectCode.Trim()

@@ -32,7 +32,7 @@ namespace RENLETIX
                 .Where(x => transactionDate >= x.PeriodStartDate && transactionDate <= x.PeriodEndDate)
                 .Where(x => x.NominalLedgerPeriodStatus == 0)
                 .Where(x => x.PurchaseLedgerPeriodStatus == 0)
-                .Where(x => x.RecordStatus == 1)
+                .Where(x => x.RecordStatus == Constants.Opera.RecordStatus.Active)
                 .OrderBy(x => x.PeriodStartDate)
                 .Select(s => new OpenPeriodDTO
                 {

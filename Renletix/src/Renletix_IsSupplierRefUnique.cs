@@ -34,7 +34,7 @@ namespace RENLETIX
 
             // References are cut to 20 characters to match the stored length, so longer inputs are
             // compared by their first 20 characters.
-            reference = reference.Truncate(20);
+            reference = reference.Truncate(Constants.Opera.FieldLength.SupplierReference);
 
             // Uniqueness is per supplier: the same reference on another supplier's account does
             // not count as a clash.

@@ -327,9 +327,9 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 // ProviderLink is a decimal, so 2.0 matches Nest. Fractional values such as 2.5,
                 // which the Range check of -9 to 99 still allows, read as Unknown.
-                if (ProviderLink == 1) return PayrollPensionGroupProviderLinkEnums.None;
-                else if (ProviderLink == 2) return PayrollPensionGroupProviderLinkEnums.Nest;
-                else if (ProviderLink == 3) return PayrollPensionGroupProviderLinkEnums.Now;
+                if (ProviderLink == PayrollPensionGroupProviderLinkCodes.None) return PayrollPensionGroupProviderLinkEnums.None;
+                else if (ProviderLink == PayrollPensionGroupProviderLinkCodes.Nest) return PayrollPensionGroupProviderLinkEnums.Nest;
+                else if (ProviderLink == PayrollPensionGroupProviderLinkCodes.Now) return PayrollPensionGroupProviderLinkEnums.Now;
                 else return PayrollPensionGroupProviderLinkEnums.Unknown;
             }
 
@@ -339,11 +339,11 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 switch (value)
                 {
                     case PayrollPensionGroupProviderLinkEnums.None:
-                        ProviderLink = 1; break;
+                        ProviderLink = PayrollPensionGroupProviderLinkCodes.None; break;
                     case PayrollPensionGroupProviderLinkEnums.Nest:
-                        ProviderLink = 2; break;
+                        ProviderLink = PayrollPensionGroupProviderLinkCodes.Nest; break;
                     case PayrollPensionGroupProviderLinkEnums.Now:
-                        ProviderLink = 3; break;
+                        ProviderLink = PayrollPensionGroupProviderLinkCodes.Now; break;
                 }
             }
         }
@@ -359,9 +359,9 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             // made in both places. Unmatched values show as an empty string.
             get
             {
-                if (ProviderLink == 1) return "None";
-                else if (ProviderLink == 2) return "NEST";
-                else if (ProviderLink == 3) return "NOW";
+                if (ProviderLink == PayrollPensionGroupProviderLinkCodes.None) return "None";
+                else if (ProviderLink == PayrollPensionGroupProviderLinkCodes.Nest) return "NEST";
+                else if (ProviderLink == PayrollPensionGroupProviderLinkCodes.Now) return "NOW";
                 else return "";
             }
         }
@@ -380,7 +380,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             this.Memo = @"";
             // A new group defaults to provider code 2, which is Nest in
             // PayrollPensionGroupProviderLinkCodes, not None.
-            this.ProviderLink = 2;
+            this.ProviderLink = PayrollPensionGroupProviderLinkCodes.Nest;
             this.SchemeCode = @"";
             // Now() is evaluated separately for each date, so the two values can differ slightly.
             this.RecordCreationDate = this.Now();

@@ -704,15 +704,15 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 			{
 				// Unlike the other choices, None is code 1 here, not 0. A stored 0 therefore reads
 				// back as Unknown, not None.
-				if(this.PensionProviderLink == 1)
+				if(this.PensionProviderLink == PayrollOptionPensionProviderLinkCodes.None)
 				{
 					return PayrollOptionPensionProviderLinkEnums.None;
 				}
-				else if(this.PensionProviderLink == 2)
+				else if(this.PensionProviderLink == PayrollOptionPensionProviderLinkCodes.Nest)
 				{
 					return PayrollOptionPensionProviderLinkEnums.Nest;
 				}
-				else if(this.PensionProviderLink == 3)
+				else if(this.PensionProviderLink == PayrollOptionPensionProviderLinkCodes.Now)
 				{
 					return PayrollOptionPensionProviderLinkEnums.Now;
 				}
@@ -730,15 +730,15 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				{
                 case PayrollOptionPensionProviderLinkEnums.None:
 						// Writes the code that the getter reads back as None.
-						PensionProviderLink = 1;
+						PensionProviderLink = PayrollOptionPensionProviderLinkCodes.None;
 					break;
                 case PayrollOptionPensionProviderLinkEnums.Nest:
 						// Writes the code that the getter reads back as Nest.
-						PensionProviderLink = 2;
+						PensionProviderLink = PayrollOptionPensionProviderLinkCodes.Nest;
 					break;
                 case PayrollOptionPensionProviderLinkEnums.Now:
 						// Writes the code that the getter reads back as Now.
-						PensionProviderLink = 3;
+						PensionProviderLink = PayrollOptionPensionProviderLinkCodes.Now;
 					break;
 				}
 			}
@@ -757,15 +757,15 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 			{
 				// The codes are the same as in PensionProviderLinkEnum, so a stored 0 shows as an
 				// empty string, not as "None".
-				if(this.PensionProviderLink == 1)
+				if(this.PensionProviderLink == PayrollOptionPensionProviderLinkCodes.None)
 				{
 					return "None"; 
 				}
-				else if(this.PensionProviderLink == 2)
+				else if(this.PensionProviderLink == PayrollOptionPensionProviderLinkCodes.Nest)
 				{
 					return "NEST"; 
 				}
-				else if(this.PensionProviderLink == 3)
+				else if(this.PensionProviderLink == PayrollOptionPensionProviderLinkCodes.Now)
 				{
 					return "NOW"; 
 				}

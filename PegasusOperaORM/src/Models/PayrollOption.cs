@@ -126,7 +126,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             PensionPaymentSrc = "";
             PssP60HistoryYears = 4;
             // A pointer default of 1, not 0. It is set only through SetDefaultValues.
-            PensionProviderLink = 1;
+            PensionProviderLink = PayrollOptionPensionProviderLinkCodes.None;
             PensionPayCode = "";
             // The only bool set to true. Every other flag on a defaulted record starts false.
             IncludeEmployeeAddressInRti = true;

@@ -15,7 +15,7 @@ namespace RENLETIX.Extensions
 
             // Excludes records with status 2 and dormant codes; text fields are trimmed.
             return companyDatabase.SystemVatRates
-                .Where(s => s.RecordStatus != 2)
+                .Where(s => s.RecordStatus != Constants.Opera.RecordStatus.Deleted)
                 .Where(x => x.TaxCodeDormant == false)
                 .Where(x => transactionTypes.Contains(x.TransactionTypeCode))
                 .Select(s => new VatRateQuery

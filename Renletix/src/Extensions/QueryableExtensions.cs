@@ -8,7 +8,7 @@ namespace RENLETIX.Extensions
         {
             // Pages are 1-based with 100 rows by default: page 3 of size 100 skips 200. Page 0
             // gives a negative skip.
-            pageSize = pageSize ?? 100;
+            pageSize = pageSize ?? Constants.Opera.Parameters.Paging.DefaultPageSize;
 
             return query
                 .Skip(pageSize.Value * (pageNo - 1))

@@ -294,7 +294,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                     if (TargetCompanyContext.SalesTransactions
                                             .Where(t => t.Advanced == "N")
                                             .Select(x => x.RecordId)
-                                            .ToList().Count > 5000)
+                                            .ToList().Count > MaxDeleteCount)
                     {
                         bDeleteStranTransactionsInBatches = true;
                     }
@@ -315,7 +315,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                         // Above 5000 ids the delete is split into BulkBatchSize chunks. This keeps
                         // each generated IN list bounded, instead of sending one statement holding
                         // every id.
-                        if (deleteStran.Count > 5000)
+                        if (deleteStran.Count > MaxDeleteCount)
                         {
                             bDeleteStranTransactionsInBatches = true;
                         }

@@ -91,7 +91,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                             bool batchProcessDetail = false;
                             // Above 5000 detail lines the single set-based delete is skipped, and
                             // the ids are deleted in batches instead.
-                            if (recordIds.Count > 5000)
+                            if (recordIds.Count > MaxDeleteCount)
                             {
                                 batchProcessDetail = true;
                             }
@@ -165,7 +165,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                                 .ToList();
 
                             batchProcessDetail = false;
-                            if (recordIds.Count > 5000)
+                            if (recordIds.Count > MaxDeleteCount)
                             {
                                 batchProcessDetail = true;
                             }
@@ -228,7 +228,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                                 .ToList();
 
                             bool batchProcessDetail = false;
-                            if (recordIds.Count > 5000)
+                            if (recordIds.Count > MaxDeleteCount)
                             {
                                 batchProcessDetail = true;
                             }

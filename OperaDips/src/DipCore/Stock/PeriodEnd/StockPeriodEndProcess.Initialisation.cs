@@ -105,11 +105,11 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
 
             // Records whose RecordStatus is 2 are left out. Sorting by profile code keeps the list
             // in a stable order for later steps.
-            _listStockProfile = TargetCompanyContext.StockProfiles.Where(p => p.RecordStatus != 2)
+            _listStockProfile = TargetCompanyContext.StockProfiles.Where(p => p.RecordStatus != Deleted)
                                        .OrderBy(p => p.StockProfileCode).ToList();
 
             // Factor holds the item's stock profile code, not a numeric factor.
-            _listStockReferenceModel = TargetCompanyContext.StockItems.Where(s => s.RecordStatus != 2)
+            _listStockReferenceModel = TargetCompanyContext.StockItems.Where(s => s.RecordStatus != Deleted)
                  .Select(s => new StockReferenceModel
                  {
                      RecordId = s.RecordId,

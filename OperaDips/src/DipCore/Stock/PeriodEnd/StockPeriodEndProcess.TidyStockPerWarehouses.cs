@@ -45,7 +45,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
 						// Rows with RecordStatus 2 keep their prices. This runs only when the
 						// company does not use stock warehouses.
 						TargetCompanyContext.StockPerWarehouses
-							.Where(c => c.RecordStatus != 2).Update(
+							.Where(c => c.RecordStatus != Deleted).Update(
 								c => new StockPerWarehouse() { StockSellingPrice = 0, StockCostPrice = 0, LastCostPrice = 0, RecordLastModifiedDate = DateTime.Now });
 
 						tran.Complete();

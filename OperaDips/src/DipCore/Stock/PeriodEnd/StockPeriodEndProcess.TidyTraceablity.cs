@@ -65,7 +65,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                 // newest first by TransactionDate. The FirstOrDefault lookups below therefore
                 // return the latest movement date for an item, or null when it has no history.
                 var trackingList = TargetCompanyContext.StockTrackingOfItems
-                    .Where(c => c.RecordStatus != 2)
+                    .Where(c => c.RecordStatus != Deleted)
                     .OrderBy(c => c.StockReference)
                     .ThenBy(c => c.BatchNumber)
                     .ThenBy(c => c.SerialNumberValue)
@@ -83,7 +83,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                     .ToList();
 
                 var traceableList = TargetCompanyContext.StockTraceableItems
-                    .Where(c => c.RecordStatus != 2)
+                    .Where(c => c.RecordStatus != Deleted)
                     .Select(c => new StockTraceableItemsModel
                     {
                         RecordId = c.RecordId,

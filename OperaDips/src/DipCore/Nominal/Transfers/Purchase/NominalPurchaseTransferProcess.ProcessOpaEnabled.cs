@@ -281,7 +281,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase
                                 // once more on the final record.
                                 if (aPurchaseTransferRecords.Count > UpdateProgressMinCount)
                                 {
-                                    loop = 500;
+                                    loop = UpdateProgressAfter;
                                 }
                                 foreach (PurchaseNominalTransfer pnoml in aPurchaseTransferRecords)
                                 {
