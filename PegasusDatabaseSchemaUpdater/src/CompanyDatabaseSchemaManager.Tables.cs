@@ -395,16 +395,16 @@ namespace Pegasus.Opera3SE.Data.DatabaseSchemaUpdater.DatabaseSchemaModels
         private bool UpdateAllTables(SqlCommand command, bool partialUpdate, bool forceUpdates, KeyValuePair<string, string>[] scriptReplacements, SortedDictionary<string, string> allTableVersions, UpdateSchemaResult result)
         {
             bool executed = true;
-            string scripts = "Pegasus.Opera3SE.Data.DatabaseSchemaUpdater.DatabaseScripts.Company.SchemaUpdates.";
+            string scriptPrefix = "Pegasus.Opera3SE.Data.DatabaseSchemaUpdater.DatabaseScripts.Company.SchemaUpdates.";
 
             for (int i = 0; i < _companyTables.GetLength(0); i++)
             {
                 string tableName = _companyTables[i, 0];
                 executed = executed && UpdateTable(tableName, i, _companyTables[i, 1], partialUpdate, forceUpdates,
-                                                   scripts + tableName + "_Company_CreateSchema.sql",
-                                                   scripts + tableName + "_Company_UpdateSchema.sql",
-                                                   scripts + tableName + "_Company_UpdateIndexes.sql",
-                                                   scripts + tableName + "_Company_UpdatePermissions.sql",
+                                                   scriptPrefix + tableName + "_Company_CreateSchema.sql",
+                                                   scriptPrefix + tableName + "_Company_UpdateSchema.sql",
+                                                   scriptPrefix + tableName + "_Company_UpdateIndexes.sql",
+                                                   scriptPrefix + tableName + "_Company_UpdatePermissions.sql",
                                                    command, scriptReplacements, allTableVersions, result);
             }
 

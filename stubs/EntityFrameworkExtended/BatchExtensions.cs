@@ -79,7 +79,7 @@ namespace EntityFramework.Extensions
             object internalContext = source.Provider.GetType().GetProperty("InternalContext", flags)?.GetValue(source.Provider);
             if (internalContext?.GetType().GetProperty("ObjectContext", flags)?.GetValue(internalContext) is ObjectContext objectContext)
             {
-                return (ObjectQuery<TEntity>)((IQueryProvider)((IQueryable)objectContext.CreateObjectSet<TEntity>()).Provider).CreateQuery<TEntity>(source.Expression);
+                return (ObjectQuery<TEntity>)((IQueryable)objectContext.CreateObjectSet<TEntity>()).Provider.CreateQuery<TEntity>(source.Expression);
             }
 
             throw new InvalidOperationException("Delete() and Update() need an Entity Framework query.");

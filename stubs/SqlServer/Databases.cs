@@ -356,7 +356,7 @@ namespace SqlServerStandIn
                 switch (st.Name)
                 {
                     case "decimal": case "numeric": return (long)st.Precision;
-                    case "int": return (object)10L; case "bigint": return 19L; case "smallint": return 5L; case "tinyint": return 3L;
+                    case "int": return 10L; case "bigint": return 19L; case "smallint": return 5L; case "tinyint": return 3L;
                     case "float": return 53L; case "real": return 24L; case "money": return 19L;
                     default: return null;
                 }

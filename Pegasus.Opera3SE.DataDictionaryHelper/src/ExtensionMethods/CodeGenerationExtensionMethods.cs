@@ -31,9 +31,6 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
         #region Special values
 
         /// <summary>
-        /// With convertSpecialValues "&lt;&lt;Empty&gt;&gt;", "&lt;&lt;True&gt;&gt;" and "&lt;&lt;False&gt;&gt;" stand for their values.
-        /// </summary>
-        /// <summary>
         /// An element's value as it is written out: its special values turned into what they stand for.
         /// </summary>
         public static string ToElementOutputValue(this string text)
@@ -41,6 +38,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
             return ConvertSpecialValue(text, true);
         }
 
+        /// <summary>
+        /// With convertSpecialValues "&lt;&lt;Empty&gt;&gt;", "&lt;&lt;True&gt;&gt;" and "&lt;&lt;False&gt;&gt;" stand for their values.
+        /// </summary>
         private static string ConvertSpecialValue(string text, bool convertSpecialValues)
         {
             text = text.EmptyIfNull();

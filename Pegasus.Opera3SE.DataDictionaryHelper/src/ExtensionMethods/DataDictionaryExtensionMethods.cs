@@ -277,9 +277,9 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.ExtensionMethods
         {
             if (convertSpecialValues)
             {
-                if (text == "<<Empty>>") text = string.Empty;
-                else if (text == "<<True>>") text = "true";
-                else if (text == "<<False>>") text = "false";
+                if (text == ElementCommonValues.Empty) text = string.Empty;
+                else if (text == ElementCommonValues.LogicalTrue) text = "true";
+                else if (text == ElementCommonValues.LogicalFalse) text = "false";
             }
 
             if (string.IsNullOrEmpty(text))

@@ -128,12 +128,12 @@ namespace Pegasus.Opera3SE.InternalCommands
 
             // Session logs of the last day, each session's entries together
             report.SessionResults = new ServerInfoFullReportSessionResults { ServerInfoFullReportSessions = new List<ServerInfoFullReportSessionResults.ServerInfoFullReportSessionModel>() };
-            using (ServiceCoreContext Core = EFManager.GetServiceCoreContext())
+            using (ServiceCoreContext coreContext = EFManager.GetServiceCoreContext())
             {
-                if (Core != null)
+                if (coreContext != null)
                 {
                     DateTime fromDate = DateTime.Now.AddDays(-1);
-                    foreach (LogEntry logEntry in Core.LogEntries.Where(x => x.Datestamp >= fromDate).OrderBy(x => x.SId).ThenBy(x => x.Id))
+                    foreach (LogEntry logEntry in coreContext.LogEntries.Where(x => x.Datestamp >= fromDate).OrderBy(x => x.SId).ThenBy(x => x.Id))
                     {
                         report.SessionResults.ServerInfoFullReportSessions.Add(new ServerInfoFullReportSessionResults.ServerInfoFullReportSessionModel
                         {

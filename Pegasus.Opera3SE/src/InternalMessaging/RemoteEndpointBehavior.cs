@@ -29,7 +29,7 @@ namespace Pegasus.Opera3SE.InternalMessaging
             {
                 // Mono passes no channel here; the operation context has it, behind a proxy. The
                 // socket is a few "channel" fields down from there.
-                object current = (object)channel ?? OperationContext.Current?.Channel;
+                object current = channel ?? OperationContext.Current?.Channel;
                 if (current != null && RemotingServices.IsTransparentProxy(current))
                 {
                     current = RemotingServices.GetRealProxy(current);

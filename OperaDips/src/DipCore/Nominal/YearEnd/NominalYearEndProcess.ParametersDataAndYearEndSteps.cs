@@ -259,7 +259,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd
             LogDebug($"Starting {taskId}.");
             try
             {
-                var obj = new NominalRebuildHistoryProcess()
+                var rebuildHistoryProcess = new NominalRebuildHistoryProcess()
                 {
                     RequestHeader = RequestHeader,
                     CalledByProcessName = ProcessName,
@@ -273,7 +273,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd
                     SystemCompanyRecordSource = SystemCompanyRecordSource,
                     SystemCompanyRecordTarget = SystemCompanyRecordTarget,
                 };
-                obj.ExecuteProcess();
+                rebuildHistoryProcess.ExecuteProcess();
                 LogDebug($"Finished {taskId}.");
                 return true;
             }
@@ -357,8 +357,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd
 
             ((IObjectContextAdapter)TargetCompanyContext).ObjectContext.Refresh(System.Data.Entity.Core.Objects.RefreshMode.StoreWins, TargetCompanyContext.ChangeTracker.Entries().Select(c => c.Entity).ToList());
 
-            List<SystemCompanyControl> lstCompany = SystemContext.SystemCompanyControls.Where(s => s.RecordStatus == 1).OrderBy(a => a.CompanyName).ToList();
-            var obj = new NominalAllCompanyTransfers
+            List<SystemCompanyControl> companies = SystemContext.SystemCompanyControls.Where(s => s.RecordStatus == Enums.OperaRecordStatusEnum.Alive).OrderBy(a => a.CompanyName).ToList();
+            var allCompanyTransfers = new NominalAllCompanyTransfers
             {
                 CalledByProcessName = ProcessName,
                 CoreObjects = CoreObjects,
@@ -371,55 +371,55 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.YearEnd
                 NominalTransferCompanyModelList = new List<NominalTransferCompanyModel>()
             };
 
-            foreach (SystemCompanyControl com in lstCompany)
+            foreach (SystemCompanyControl company in companies)
             {
-                if (!(com.SalesLinkedNominalLedger || com.LinkStockNominal || com.PurchaseLinkedNominalLedger || com.PayrollLinkedNominalLedger || com.EnableCashbook))
+                if (!(company.SalesLinkedNominalLedger || company.LinkStockNominal || company.PurchaseLinkedNominalLedger || company.PayrollLinkedNominalLedger || company.EnableCashbook))
                 {
                     continue;
                 }
 
-                var cTran = new NominalTransferCompanyModel();
-                if (com.SalesLinkedNominalLedger && com.SalesNominalLink == TargetCompanyId)
+                var companyTransfer = new NominalTransferCompanyModel();
+                if (company.SalesLinkedNominalLedger && company.SalesNominalLink == TargetCompanyId)
                 {
-                    cTran.TargetCompanyId = TargetCompanyId;
-                    cTran.SourceCompanyId = com.CompanyId;
-                    cTran.RunSalesTransfer = true;
+                    companyTransfer.TargetCompanyId = TargetCompanyId;
+                    companyTransfer.SourceCompanyId = company.CompanyId;
+                    companyTransfer.RunSalesTransfer = true;
                 }
-                if (com.PurchaseLinkedNominalLedger && com.PurchNominalLink == TargetCompanyId)
+                if (company.PurchaseLinkedNominalLedger && company.PurchNominalLink == TargetCompanyId)
                 {
-                    cTran.TargetCompanyId = TargetCompanyId;
-                    cTran.SourceCompanyId = com.CompanyId;
-                    cTran.RunPurchaseTransfer = true;
+                    companyTransfer.TargetCompanyId = TargetCompanyId;
+                    companyTransfer.SourceCompanyId = company.CompanyId;
+                    companyTransfer.RunPurchaseTransfer = true;
                 }
-                if (com.EnableCashbook)
+                if (company.EnableCashbook)
                 {
-                    cTran.TargetCompanyId = TargetCompanyId;
-                    cTran.RunCashbookTransfer = true;
+                    companyTransfer.TargetCompanyId = TargetCompanyId;
+                    companyTransfer.RunCashbookTransfer = true;
                 }
-                if (com.LinkStockNominal && com.StockNominalLink == TargetCompanyId)
+                if (company.LinkStockNominal && company.StockNominalLink == TargetCompanyId)
                 {
-                    cTran.TargetCompanyId = TargetCompanyId;
-                    cTran.SourceCompanyId = com.CompanyId;
-                    cTran.RunStockTransfer = true;
+                    companyTransfer.TargetCompanyId = TargetCompanyId;
+                    companyTransfer.SourceCompanyId = company.CompanyId;
+                    companyTransfer.RunStockTransfer = true;
                 }
-                if (com.PayrollLinkedNominalLedger)
+                if (company.PayrollLinkedNominalLedger)
                 {
-                    SourcePayrollCompanyContext = DipUtil.GetCompanyContext(CoreObjects, TargetSystemId, com.CompanyId, RequestHeader.UserSessionId, RequestHeader.CorrelationId, ProcessName);
+                    SourcePayrollCompanyContext = DipUtil.GetCompanyContext(CoreObjects, TargetSystemId, company.CompanyId, RequestHeader.UserSessionId, RequestHeader.CorrelationId, ProcessName);
                     PayrollOption payrollOption = SourcePayrollCompanyContext.PayrollOptions.FirstOrDefault();
                     if (payrollOption != null && payrollOption.NominalLedgerCompanyCode == TargetCompanyId)
                     {
-                        cTran.TargetCompanyId = TargetCompanyId;
-                        cTran.SourceCompanyId = com.CompanyId;
-                        cTran.RunPayrollTransfer = true;
+                        companyTransfer.TargetCompanyId = TargetCompanyId;
+                        companyTransfer.SourceCompanyId = company.CompanyId;
+                        companyTransfer.RunPayrollTransfer = true;
                     }
                 }
-                obj.NominalTransferCompanyModelList.Add(cTran);
+                allCompanyTransfers.NominalTransferCompanyModelList.Add(companyTransfer);
             }
 
-            if (obj.NominalTransferCompanyModelList.Count > 0)
+            if (allCompanyTransfers.NominalTransferCompanyModelList.Count > 0)
             {
-                obj.TargetCompanyContext = TargetCompanyContext;
-                obj.RunNominalAllCompanyTransfers();
+                allCompanyTransfers.TargetCompanyContext = TargetCompanyContext;
+                allCompanyTransfers.RunNominalAllCompanyTransfers();
             }
 
             LogDebug($"Finished {taskId}.");

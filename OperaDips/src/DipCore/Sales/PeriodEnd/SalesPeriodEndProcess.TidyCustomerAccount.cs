@@ -27,7 +27,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                     .Select(g => new { Account = g.Key, Balance = g.Sum(t => t.Balance) })
                     .ToDictionary(b => b.Account, b => b.Balance);
 
-                var accounts = TargetCompanyContext.SalesAccounts.Where(s => s.RecordStatus != 2).Select(s => new { s.RecordId, s.SalesAccountCode }).ToList();
+                var accounts = TargetCompanyContext.SalesAccounts.Where(s => s.RecordStatus != Enums.OperaRecordStatusEnum.Deleted).Select(s => new { s.RecordId, s.SalesAccountCode }).ToList();
                 int rowsUpdated = 0;
                 foreach (var account in accounts)
                 {
