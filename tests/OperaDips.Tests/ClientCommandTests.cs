@@ -127,12 +127,14 @@ namespace OperaDips.Tests
 
         /// <summary>
         /// The server's own log of one command run (its correlation id), once the command has logged how it ended.
+        /// The ending row can come late under load (the stand-in's Core database takes one writer at a time, and
+        /// another connection's write can hold it up to its one-minute transaction timeout), so this waits three.
         /// </summary>
         public string Log(string correlationId)
         {
             var watch = Stopwatch.StartNew();
             string log = string.Empty;
-            while (!log.Contains("Error|") && !log.Contains("Fatal|") && watch.Elapsed < TimeSpan.FromSeconds(60))
+            while (!log.Contains("Error|") && !log.Contains("Fatal|") && watch.Elapsed < TimeSpan.FromMinutes(3))
             {
                 Thread.Sleep(500);
                 log = string.Empty;
