@@ -58,6 +58,23 @@ namespace DataDictionary.Tests
         }
 
         [Fact]
+        public void StateIdFlagMoneyAndMemoColumnsAreTypedAsTheSchemaHoldsThem()
+        {
+            IDataDictionaryAssistant assistant = LoadLikeTheServer();
+            Func<string, string, FieldDataTypes> type = (table, field) => assistant.CompanyDatabase.Tables(table).Fields.Single(f => f.FieldName == field).DataType;
+
+            foreach (string table in new[] { "cgline", "cview", "dmgroup", "dmnotes", "jview" })
+                Assert.Equal(FieldDataTypes.Integer, type(table, "state"));
+            Assert.Equal(FieldDataTypes.SmallInteger, type("crhead", "state"));
+            Assert.Equal(FieldDataTypes.Integer, type("wfund", "id"));
+            Assert.Equal(FieldDataTypes.Logical, type("njmemo", "nj_binrep"));
+            Assert.Equal(FieldDataTypes.Memo, type("dmspeccnd", "details"));
+            Assert.Equal(FieldDataTypes.Numeric, type("drhead", "dh_totval"));
+            Assert.Equal(FieldDataTypes.Numeric, type("sdealloch", "sf_snbal1"));
+            Assert.Equal(FieldDataTypes.Numeric, type("sdealloch", "sf_snbal2"));
+        }
+
+        [Fact]
         public void RoleReadsOnlyTheTablesOfItsModules()
         {
             IDataDictionaryAssistant assistant = LoadLikeTheServer();

@@ -330,11 +330,11 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 				, FieldDataTypes.Memo
 			));
 
-			// This column is declared with the Image type, not as text or a number.
+			// The state column is a whole number, as in cghead.
 			_fields.Add(new DataDictionaryAssistantField("state"
 				, "State"
 				, "State"
-				, FieldDataTypes.Image
+				, FieldDataTypes.Integer
 			));
 
 		}

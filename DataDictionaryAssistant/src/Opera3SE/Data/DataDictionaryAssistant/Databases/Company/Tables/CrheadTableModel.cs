@@ -104,8 +104,8 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
             _fields.Add(new DataDictionaryAssistantField("sq_crtime", "Time Created", "Time Created", FieldDataTypes.CharacterString));
             _fields.Add(new DataDictionaryAssistantField("sq_cruser", "User Created", "User Created", FieldDataTypes.CharacterString));
             _fields.Add(new DataDictionaryAssistantField("sq_memo", "Comments", "Comments", FieldDataTypes.LongCharacterString));
-            // The state column holds JSON rather than a plain string.
-            _fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.JsonString));
+            // The state column is a small integer, as in crline.
+            _fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.SmallInteger));
         }
     }
 }

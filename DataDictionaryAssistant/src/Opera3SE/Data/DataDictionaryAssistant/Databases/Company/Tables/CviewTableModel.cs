@@ -111,7 +111,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
             _fields.Add(new DataDictionaryAssistantField("datecreated", "Date created", "Date created", FieldDataTypes.DateTime)); //10
             _fields.Add(new DataDictionaryAssistantField("datemodified", "Date modified", "Date modified", FieldDataTypes.DateTime)); //11
             _fields.Add(new DataDictionaryAssistantField("id", "Id", "Id", FieldDataTypes.Integer)); //12
-            _fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Memo)); //13
+            _fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Integer)); //13
         }
     }
 }

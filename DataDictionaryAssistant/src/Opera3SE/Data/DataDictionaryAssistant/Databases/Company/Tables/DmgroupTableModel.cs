@@ -80,7 +80,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
                             _fields.Add(new DataDictionaryAssistantField("id", "Id", "Id", FieldDataTypes.Numeric));
                             _fields.Add(new DataDictionaryAssistantField("ownerid", "Owner ID", "Owner ID", FieldDataTypes.Numeric));
                             _fields.Add(new DataDictionaryAssistantField("parentid", "Parent Group ID", "Parent Group ID", FieldDataTypes.Numeric));
-                            _fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Currency));
+                            _fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Integer));
                         }
     }
 }

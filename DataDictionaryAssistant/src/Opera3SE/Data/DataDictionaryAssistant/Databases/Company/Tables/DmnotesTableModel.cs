@@ -142,7 +142,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
             _fields.Add(new Databases.Core.DataDictionaryAssistantField("servid", "Service Contract ID", "Service Contract ID", FieldDataTypes.Integer));
             _fields.Add(new Databases.Core.DataDictionaryAssistantField("servperiod", "Contract Period", "Contract Period", FieldDataTypes.Decimal));
             _fields.Add(new Databases.Core.DataDictionaryAssistantField("sprojid", "Sales Project ID", "Sales Project ID", FieldDataTypes.Integer));
-            _fields.Add(new Databases.Core.DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Boolean));
+            _fields.Add(new Databases.Core.DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Integer));
             _fields.Add(new Databases.Core.DataDictionaryAssistantField("stockref", "Stock Reference", "Stock Reference", FieldDataTypes.Text));
             _fields.Add(new Databases.Core.DataDictionaryAssistantField("subject", "Subject", "Subject", FieldDataTypes.Text));
         }

@@ -111,8 +111,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 				this._fields.Add(new DataDictionaryAssistantField ("datecreated", "Date created", "Date created", FieldDataTypes.Date));
 				this._fields.Add(new DataDictionaryAssistantField ("datemodified", "Date modified", "Date modified", FieldDataTypes.Date));
 				this._fields.Add(new DataDictionaryAssistantField ("descript", "Special Condition Description", "Special Condition Description", FieldDataTypes.Char));
-				// Declared as Decimal even though the caption reads Details.
-				this._fields.Add(new DataDictionaryAssistantField ("details", "Details", "Details", FieldDataTypes.Decimal));
+				this._fields.Add(new DataDictionaryAssistantField ("details", "Details", "Details", FieldDataTypes.Memo));
 				this._fields.Add(new DataDictionaryAssistantField ("id", "Id", "Id", FieldDataTypes.Guid));
 				this._fields.Add(new DataDictionaryAssistantField ("state", "State", "State", FieldDataTypes.CustomFile));
         }

@@ -169,8 +169,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 				_fields.Add(new DataDictionaryAssistantField("dh_sfied", "Satisfied", "Satisfied", FieldDataTypes.Byte));
 			
 
-				// The total value is typed as Integer, not as a decimal amount.
-				_fields.Add(new DataDictionaryAssistantField("dh_totval", "Total Value", "Total Value", FieldDataTypes.Integer));
+				_fields.Add(new DataDictionaryAssistantField("dh_totval", "Total Value", "Total Value", FieldDataTypes.Decimal));
 			
 
 				_fields.Add(new DataDictionaryAssistantField("id", "Id", "Id", FieldDataTypes.Guid));

@@ -117,7 +117,7 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
       _fields.Add(new dict.DataDictionaryAssistantField( "jv_lvl6", "Level 6 View", "Level 6 View", cor.FieldDataTypes.Text ));
       _fields.Add(new dict.DataDictionaryAssistantField( "jv_name", "View Name", "View Name", cor.FieldDataTypes.Text ));
       _fields.Add(new dict.DataDictionaryAssistantField( "jv_sysview", "System View", "System View", cor.FieldDataTypes.Boolean ));
-      _fields.Add(new dict.DataDictionaryAssistantField( "state", "State", "State", cor.FieldDataTypes.Note ));
+      _fields.Add(new dict.DataDictionaryAssistantField( "state", "State", "State", cor.FieldDataTypes.Integer ));
     }
 
     #endregion

@@ -71,9 +71,8 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
 			_fields.Add(new DataDictionaryAssistantField("datecreated", "Date created", "Date created", FieldDataTypes.Date));
 			_fields.Add(new DataDictionaryAssistantField("datemodified", "Date modified", "Date modified", FieldDataTypes.Date));
 			_fields.Add(new DataDictionaryAssistantField("id", "Id", "Id", FieldDataTypes.AutoIncrement));
-			// nj_binrep is typed Memo, while the other image and memo columns in this table are
-			// MemoBin.
-			_fields.Add(new DataDictionaryAssistantField("nj_binrep", "Binary Image", "Binary Image", FieldDataTypes.Memo));
+			// nj_binrep is a flag, as the other *_binrep columns are; the image and memo columns are MemoBin.
+			_fields.Add(new DataDictionaryAssistantField("nj_binrep", "Binary Image", "Binary Image", FieldDataTypes.Logical));
 			_fields.Add(new DataDictionaryAssistantField("nj_image", "Journal Report Image", "Journal Report Image", FieldDataTypes.MemoBin));
 			_fields.Add(new DataDictionaryAssistantField("nj_journal", "Journal Number", "Journal Number", FieldDataTypes.Number));
 			_fields.Add(new DataDictionaryAssistantField("nj_memo", "Journal Memo", "Journal Memo", FieldDataTypes.MemoBin));

@@ -93,10 +93,8 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.Company.Tables
             _fields.Add(new DataDictionaryAssistantField("sf_comment", "Comment", "Comment", FieldDataTypes.Text));
             _fields.Add(new DataDictionaryAssistantField("sf_payflag", "Allocation Payflag", "Allocation Payflag", FieldDataTypes.Boolean));
             _fields.Add(new DataDictionaryAssistantField("sf_remove", "Remove Transactions", "Remove Transactions", FieldDataTypes.LongInteger));
-            // Both balance fields are typed Boolean even though their captions describe balances,
-            // so generated code will treat them as flags.
-            _fields.Add(new DataDictionaryAssistantField("sf_snbal1", "Customer Balance (Before)", "Customer Balance (Before)", FieldDataTypes.Boolean));
-            _fields.Add(new DataDictionaryAssistantField("sf_snbal2", "Customer Balance (After)", "Customer Balance (After)", FieldDataTypes.Boolean));
+            _fields.Add(new DataDictionaryAssistantField("sf_snbal1", "Customer Balance (Before)", "Customer Balance (Before)", FieldDataTypes.Decimal));
+            _fields.Add(new DataDictionaryAssistantField("sf_snbal2", "Customer Balance (After)", "Customer Balance (After)", FieldDataTypes.Decimal));
             _fields.Add(new DataDictionaryAssistantField("sq_crdate", "Creation Date", "Creation Date", FieldDataTypes.Date));
             _fields.Add(new DataDictionaryAssistantField("sq_crtime", "Creation Time", "Creation Time", FieldDataTypes.Text));
             _fields.Add(new DataDictionaryAssistantField("sq_cruser", "Creation User", "Creation User", FieldDataTypes.Text));
