@@ -141,6 +141,31 @@ namespace ConfiguredServer.Tests
         }
 
         [Fact]
+        public void SimpleEmail_WithAnAttachmentOutsideTheTempFolder_FailsAndQueuesNoEmail()
+        {
+            Assert.True(_server.OperaSystemAndCompanyA.Value.Item1.Success);
+            Run("Config.SetSettings", Items("SMTP|DefaultFromEmailAddress", "from@localhost", "SMTP|DefaultFromEmailName", "From"));
+            string secret = Path.Combine(Path.GetTempPath(), "o3se-secret-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(secret, "secret");
+            try
+            {
+                var reply = (SimpleMessage)Run("Demo.SimpleEmail", Items("To", "outside@localhost", "Subject", "S", "Body", "B", "Attachment", secret));
+
+                Assert.False(reply.Success);
+                using (var connection = new SqlConnection(_server.CoreConnectionString))
+                using (var command = new SqlCommand("SELECT COUNT(*) FROM MessageItems WHERE RecipientsTo = 'outside@localhost'", connection))
+                {
+                    connection.Open();
+                    Assert.Equal(0, (int)command.ExecuteScalar());
+                }
+            }
+            finally
+            {
+                File.Delete(secret);
+            }
+        }
+
+        [Fact]
         public void GetServerInfo_GivesTheBuildsDate()
         {
             var reply = (SimpleMessage)Run("Config.GetServerInfo", Items());

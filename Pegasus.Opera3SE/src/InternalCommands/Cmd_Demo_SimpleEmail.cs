@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel.Composition;
 using System.IO;
 using Pegasus.Opera3SE.Commands;
@@ -36,10 +37,20 @@ namespace Pegasus.Opera3SE.InternalCommands
             }
             else
             {
-                byte[] attachmentData = File.ReadAllBytes(attach);
-                string filename       = Path.GetFileName(attach);
+                // The attachment must be a file in the Opera temp folder (a plain name is a file there).
+                string tempPath = Path.GetFullPath(coreObjects.Databases.GetOperaTempPath()).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                attach = Path.GetFullPath(Path.Combine(tempPath, attach));
+                if (!attach.StartsWith(tempPath, StringComparison.OrdinalIgnoreCase))
+                {
+                    result = new SimpleMessage() { Success = false, MessageText = "The attachment is not in the Opera temp folder" };
+                }
+                else
+                {
+                    byte[] attachmentData = File.ReadAllBytes(attach);
+                    string filename       = Path.GetFileName(attach);
 
-                result = coreObjects.ExternalMessaging.SendEmail(address, subject, body, attachmentData, filename);
+                    result = coreObjects.ExternalMessaging.SendEmail(address, subject, body, attachmentData, filename);
+                }
             }
 
             if (header.RunMode == "Async")
