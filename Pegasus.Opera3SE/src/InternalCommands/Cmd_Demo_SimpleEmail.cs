@@ -1,8 +1,8 @@
-using System;
 using System.ComponentModel.Composition;
 using System.IO;
 using Pegasus.Opera3SE.Commands;
 using Pegasus.Opera3SE.IMS.Messages;
+using Pegasus.Opera3SE.InternalCommands.ServerFiles;
 
 namespace Pegasus.Opera3SE.InternalCommands
 {
@@ -38,9 +38,9 @@ namespace Pegasus.Opera3SE.InternalCommands
             else
             {
                 // The attachment must be a file in the Opera temp folder (a plain name is a file there).
-                string tempPath = Path.GetFullPath(coreObjects.Databases.GetOperaTempPath()).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-                attach = Path.GetFullPath(Path.Combine(tempPath, attach));
-                if (!attach.StartsWith(tempPath, StringComparison.OrdinalIgnoreCase))
+                string tempPath = coreObjects.Databases.GetOperaTempPath();
+                attach = Path.Combine(tempPath, attach);
+                if (!ServerFileUtils.IsInsideFolder(tempPath, attach))
                 {
                     result = new SimpleMessage() { Success = false, MessageText = "The attachment is not in the Opera temp folder" };
                 }

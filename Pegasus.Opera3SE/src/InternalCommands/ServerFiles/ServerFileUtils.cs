@@ -126,7 +126,7 @@ namespace Pegasus.Opera3SE.InternalCommands.ServerFiles
             return true;
         }
 
-        private static bool IsInsideFolder(string basePath, string candidatePath)
+        internal static bool IsInsideFolder(string basePath, string candidatePath)
         {
             var separator = Path.DirectorySeparatorChar.ToString();
             var baseFull = Path.GetFullPath(string.IsNullOrEmpty(basePath) ? "." : basePath);
