@@ -226,6 +226,25 @@ namespace ComponentsGenerator.Tests
             Assert.True(demodata.Length == 1 && demodata[0].Contains("sname_"), string.Join(", ", names));
         }
 
+        /// <summary>
+        /// The reporting mapper is internal and its ZalreZa output is not built here, so it is called by reflection.
+        /// </summary>
+        [Theory]
+        [InlineData("Integer", "sn_count", "int")]
+        [InlineData("Date", "sn_lastinv", "DateTime?")]
+        [InlineData("Date", "datecreated", "DateTime")]
+        public void AReportingServiceFieldIsNullableOnlyWhenItsColumnIs(string type, string name, string dotNetType)
+        {
+            var field = new DDFieldModel();
+            field[FieldElement.FieldName].SetValue(name);
+            field[FieldElement.FieldType].SetValue(type);
+            var mapperType = typeof(ComponentGenerator).Assembly.GetType("Pegasus.Opera3SE.OperaComponentsGenerator.ModelMappers.ReportingService.ReportingServiceFieldModelMapper", true);
+
+            var models = (System.Collections.IList)mapperType.GetMethod("BuildModel", new[] { typeof(DDFieldModel) }).Invoke(Activator.CreateInstance(mapperType, true), new object[] { field });
+
+            Assert.Equal(dotNetType, models[0].GetType().GetProperty("DataType").GetValue(models[0]));
+        }
+
         [Fact]
         public void ACompileErrorInAGeneratedComponentIsReportedAndNoDllIsWritten()
         {

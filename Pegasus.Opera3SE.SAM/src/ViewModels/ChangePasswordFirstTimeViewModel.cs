@@ -104,7 +104,8 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
 
         /// <summary>
         /// The parameter must be the confirm PasswordBox; any other value makes the cast null and
-        /// the Password read throws. Only the confirm box's text is validated and saved.
+        /// the Password read throws. The confirm box must match Password (the new password box); its
+        /// text is then validated and saved.
         /// </summary>
         private bool DoSaveNewPassword(object parameter) {
             PasswordBox confirmPassword = parameter as PasswordBox;
@@ -171,14 +172,19 @@ namespace Pegasus.Opera3SE.SAM.ViewModels
         #region Validation
 
         /// <summary>
-        /// Runs the shared PasswordValidator rules. On failure, errorMessage carries the rule's
-        /// text; otherwise it stays empty.
+        /// Checks that the confirm box holds the new password, then runs the shared PasswordValidator
+        /// rules. On failure, errorMessage carries the reason; otherwise it stays empty.
         /// </summary>
         private bool ValidateForm(string password, out string errorMessage)
         {
             errorMessage = string.Empty;
 
             var success = true;
+
+            if (password != Password) {
+                success = false;
+                errorMessage = Constants.PasswordsMustBeIdentical;
+            }
 
             if (success) {
 

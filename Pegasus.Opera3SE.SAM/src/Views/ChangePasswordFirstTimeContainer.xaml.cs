@@ -20,5 +20,10 @@ namespace Pegasus.Opera3SE.SAM.Views
         {
             ((ChangePasswordFirstTimeViewModel)DataContext).FormLoadCompleteCommand.Execute(null);
         }
+
+        private void NewPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((ChangePasswordFirstTimeViewModel)DataContext).Password = NewPassword.Password;
+        }
     }
 }

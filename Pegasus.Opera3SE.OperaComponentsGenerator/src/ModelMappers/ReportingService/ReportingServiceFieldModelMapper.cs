@@ -56,15 +56,15 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ModelMappers.ReportingServic
             model.FieldType = ReportingServiceFieldModel.FieldTypes.DatabaseField;
             model.FieldName = field[FieldElement.Name].Value;
             model.PropertyName = field[FieldElement.VerboseName].Value;
-            // Only an exact case-insensitive "yes" counts as nullable; any other text, including
-            // empty, passes true to the type conversion.
-            if (field[FieldElement.NullAble].Value.ToLowerInvariant() == "yes")
+            // Nullable as the field's column is (dates other than datecreated/datemodified, and
+            // times), so a null column value can be held.
+            if (field.IsNullable())
             {
-                model.DataType = field[FieldElement.Type].Value.FromDataTypeToDotNetType(false);
+                model.DataType = field[FieldElement.Type].Value.FromDataTypeToDotNetType(true);
             }
             else
             {
-                model.DataType = field[FieldElement.Type].Value.FromDataTypeToDotNetType(true);
+                model.DataType = field[FieldElement.Type].Value.FromDataTypeToDotNetType(false);
             }
             model.Comments = field[FieldElement.Comments].Value.ToComment();
             model.Calculated = field[FieldElement.Calculated].Value;
