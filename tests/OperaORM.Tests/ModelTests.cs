@@ -2,7 +2,9 @@ using System.Data.Entity;
 using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity.SqlServer;
+using System.Data.SqlClient;
 using System.Linq;
+using System.Reflection;
 using System;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Context;
 using Pegasus.Opera3SE.Data.OperaORM.Company.Models;
@@ -86,6 +88,62 @@ namespace OperaORM.Tests
                 db.PersonnelAbsenceReasons.Add(new PersonnelAbsenceReason());
                 var error = Assert.Throws<Exception>(() => db.SaveChanges());
                 Assert.Contains("hsreas", error.Message);
+            }
+        }
+
+        /// <summary>
+        /// A company whose only procedures are the table lock and the record id, both granting.
+        /// </summary>
+        private static CompanyDatabase OpenLockingCompany(SqlServerStandIn server, params CompanyTables[] tables)
+        {
+            using (var connection = new SqlConnection(server.ConnectionString("master")))
+            {
+                connection.Open();
+                new SqlCommand("CREATE DATABASE C01A", connection).ExecuteNonQuery();
+                connection.ChangeDatabase("C01A");
+                new SqlCommand("CREATE PROCEDURE pgspUse @tnResult int OUTPUT, @tcTable varchar(30) AS SET @tnResult = 0", connection).ExecuteNonQuery();
+                new SqlCommand("CREATE PROCEDURE pgspTableIDGet @tnReturn int OUTPUT, @tnTablename char(30), @tnNumberToGet int, @tnRecordID int OUTPUT AS BEGIN SET @tnReturn = 0; SET @tnRecordID = 7 END", connection).ExecuteNonQuery();
+            }
+            var db = new CompanyDatabase(null);
+            Assert.True(db.OpenDatabaseWithConnectionString(1, "A", server.ConnectionString("C01A")), db.LastException?.Details);
+            Assert.True(db.LockTables(TableLockingMode.Shared, tables));
+            return db;
+        }
+
+        [Fact]
+        public void ACopyMadeThroughTheContextHasTheRecordDatesStateAndEmptyExcludedText()
+        {
+            using (var server = SqlServerStandIn.Start())
+            using (var db = OpenLockingCompany(server, CompanyTables.CostingEstimateDetails, CompanyTables.CostingFrameworks, CompanyTables.PayrollNiTables))
+            {
+                var line = db.GetNewCostingEstimateDetail().CopyRecord().ExceptFields(CostingEstimateDetail.Fields.Description, CostingEstimateDetail.Fields.RecordStatus).AsCostingEstimateDetail();
+                Assert.NotEqual(DateTime.MinValue, line.RecordCreationDate);
+                Assert.NotEqual(DateTime.MinValue, line.RecordLastModifiedDate);
+                Assert.Equal((short)1, line.RecordStatus);
+                Assert.Equal("", line.Description);
+
+                var framework = db.GetNewCostingFramework().CopyRecord().ExceptFields(CostingFramework.Fields.Memo, CostingFramework.Fields.RecordStatus).AsCostingFramework();
+                Assert.NotEqual(DateTime.MinValue, framework.RecordCreationDate);
+                Assert.Equal((short)1, framework.RecordStatus);
+                Assert.Equal("", framework.Memo);
+
+                var niTable = db.GetNewPayrollNiTable().CopyRecord().AsPayrollNiTable();
+                Assert.NotEqual(DateTime.MinValue, niTable.RecordCreationDate);
+                Assert.NotEqual(DateTime.MinValue, niTable.RecordLastModifiedDate);
+            }
+        }
+
+        [Fact]
+        public void SavingAnAccountGivesItsBudgetTheNewlyAssignedCostCentre()
+        {
+            using (var db = new CompanyDatabase(null))
+            {
+                var budget = new NominalBudget { NominalAccountCode = "12345678OLD1" };
+                var account = new NominalAccount { NominalAccountCode = "12345678", CostCentreCode = "OLD1", NominalBudget = budget, CostCentre = new NominalCostCentre { CostCentreCode = "NEW1" } };
+                db.NominalAccounts.Add(account);
+                typeof(CoreModelClass).GetMethod("PreSave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(account, new object[] { db });
+                Assert.Equal("NEW1", account.CostCentreCode);
+                Assert.Equal("12345678NEW1", budget.NominalAccountCode);
             }
         }
     }

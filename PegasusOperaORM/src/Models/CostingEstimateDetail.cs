@@ -41,8 +41,7 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 
 		/// <summary>
 		/// Defaults and the new id are independent steps. A caller can ask for an id without
-		/// defaults, as AsCostingEstimateDetail does, leaving strings null and RecordStatus 0 until
-		/// set.
+		/// defaults, leaving strings null and RecordStatus 0 until set.
 		/// </summary>
 		public CostingEstimateDetail(CompanyDatabase parentContext, bool setDefaultValues, bool setRecordNewId)
 		{
@@ -641,12 +640,12 @@ else if (RecordStatus == RecordStatusTransaction) return RecordStatusTypes.Trans
 				// A new destination is always created, so the source line is never changed by this
 				// method.
 				CostingEstimateDetail template;
-				// With a context, the copy gets a fresh RecordId but no defaults, so any field
+				// With a context, the copy gets a fresh RecordId and the defaults, so any field
 				// excluded from the copy keeps the factory's values. Without a context, the plain
 				// constructor leaves strings null, numbers 0, the record dates at
 				// DateTime.MinValue and no RecordId or context.
 				if (ParentEntity.ParentContext != null)
-					template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCostingEstimateDetail(initialiseValues: false, initialiseRecordId: true);
+					template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewCostingEstimateDetail(initialiseValues: true, initialiseRecordId: true);
 				else
 					template = new CostingEstimateDetail();
 

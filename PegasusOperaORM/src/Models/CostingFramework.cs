@@ -192,13 +192,13 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 			}
 
 			/// <summary>
-			/// With a context, the new entity gets a fresh RecordId but no defaults, because Into
-			/// overwrites the copied fields anyway. Without a context, the plain constructor is
+			/// With a context, the new entity gets a fresh RecordId and the defaults, which Into
+			/// then overwrites for the copied fields. Without a context, the plain constructor is
 			/// used and the result has no new RecordId.
 			/// </summary>
 			public CostingFramework AsCostingFramework()
 			{
-				var newSalesAccount = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewCostingFramework(initialiseValues: false, initialiseRecordId: true) : new CostingFramework();
+				var newSalesAccount = ParentEntity.ParentContext != null ? ((CompanyDatabase)ParentEntity.ParentContext).GetNewCostingFramework(initialiseValues: true, initialiseRecordId: true) : new CostingFramework();
 
 				Into(newSalesAccount);
 

@@ -92,20 +92,6 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 		internal override void PreSave(CoreContext context)
 		{
 			// Ensure string fields that comprise the foreign key to the parent entity are set correctly.
-			if (__FetchedNominalBudget)
-            {
-				if (__NominalBudget != null)
-				{
-					// The budget key holds the account code in its first 8 characters and the cost
-					// centre in the next 4. For example, account "12345678" with cost centre
-					// "AB01" gives "12345678AB01". This step uses CostCentreCode as it stands
-					// before the cost-centre step below runs.
-					__NominalBudget.NominalAccountCode = ___InsertText(NominalAccountCode, __NominalBudget.NominalAccountCode, 0, 8);
-					__NominalBudget.NominalAccountCode = ___InsertText(CostCentreCode, __NominalBudget.NominalAccountCode, 8, 4);
-				}
-            }
-
-			// Ensure string fields that comprise the foreign key to the parent entity are set correctly.
 			if (__FetchedCostCentre)
 			{
 				if (__CostCentre != null)
@@ -113,6 +99,20 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 					CostCentreCode = __CostCentre.CostCentreCode;
 				}
 			}
+
+			// Ensure string fields that comprise the foreign key to the parent entity are set correctly.
+			if (__FetchedNominalBudget)
+            {
+				if (__NominalBudget != null)
+				{
+					// The budget key holds the account code in its first 8 characters and the cost
+					// centre in the next 4. For example, account "12345678" with cost centre
+					// "AB01" gives "12345678AB01". This step uses CostCentreCode as set by the
+					// cost-centre step above.
+					__NominalBudget.NominalAccountCode = ___InsertText(NominalAccountCode, __NominalBudget.NominalAccountCode, 0, 8);
+					__NominalBudget.NominalAccountCode = ___InsertText(CostCentreCode, __NominalBudget.NominalAccountCode, 8, 4);
+				}
+            }
 
 			// Ensure string fields that comprise the foreign key to the parent entity are set correctly.
 			if (context.Entry(this).Collection(p => p.NominalPreJournals).IsLoaded)
@@ -354,16 +354,16 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 			}
 
 			/// <summary>
-			/// Builds a new record and copies into it. With a context the record gets a new id but
-			/// no defaults, so fields filtered out of the copy stay null or zero. Without a context
-			/// the record has no id, and its lazy links throw when read.
+			/// Builds a new record and copies into it. With a context the record gets a new id and
+			/// the defaults, which fields filtered out of the copy keep. Without a context the
+			/// record has no id, and its lazy links throw when read.
 			/// </summary>
 			public NominalAccount AsNominalAccount()
 			{
 				NominalAccount template;
 
                 if (ParentEntity.ParentContext != null)
-                    template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewNominalAccount(initialiseValues: false, initialiseRecordId: true);
+                    template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewNominalAccount(initialiseValues: true, initialiseRecordId: true);
                 else template = new NominalAccount();
 
                 Into(template);

@@ -361,11 +361,11 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
 				PayrollNiTable template;
 
 				// With a parent context, the new record comes from that context with a new
-				// RecordId but without the defaults, because the copied fields are meant to fill
-				// it. Without a context, the plain constructor runs, so the record has neither a
-				// new RecordId nor the creation and modified dates set.
+				// RecordId and the defaults, which the copied fields then overwrite. Without a
+				// context, the plain constructor runs, so the record has neither a new RecordId
+				// nor the creation and modified dates set.
 				if (ParentEntity.ParentContext != null)
-					template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollNiTable(initialiseValues: false, initialiseRecordId: true);
+					template = ((CompanyDatabase)ParentEntity.ParentContext).GetNewPayrollNiTable(initialiseValues: true, initialiseRecordId: true);
 				else
 					template = new PayrollNiTable();
 
