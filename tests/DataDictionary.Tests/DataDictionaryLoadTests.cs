@@ -72,6 +72,11 @@ namespace DataDictionary.Tests
             Assert.Equal(FieldDataTypes.Numeric, type("drhead", "dh_totval"));
             Assert.Equal(FieldDataTypes.Numeric, type("sdealloch", "sf_snbal1"));
             Assert.Equal(FieldDataTypes.Numeric, type("sdealloch", "sf_snbal2"));
+
+            IDataDictionaryTable reportEmails = assistant.SystemDatabase.Tables("adderpt");
+            Assert.Equal(FieldDataTypes.Memo, reportEmails.Fields.Single(f => f.FieldName == "er_body").DataType);
+            Assert.Equal(FieldDataTypes.Integer, reportEmails.Fields.Single(f => f.FieldName == "state").DataType);
+            Assert.Equal(FieldDataTypes.Integer, reportEmails.Fields.Single(f => f.FieldName == "id").DataType);
         }
 
         [Fact]

@@ -477,9 +477,8 @@ namespace Pegasus.Opera3SE.DataDictionaryHelper.Models
             bool result = true;
             result = result && (ignoreKeyMatches || ParentUpdateKeyMatches);
 
-            // A 'One to Zero/One' join passes this check without a matching child update key.
-            // Every other join type needs the child update key to match unless key matches are
-            // ignored.
+            // Only a 'One to Zero/One' join needs the child update key to match, unless key matches
+            // are ignored. A 'One to Many' child key is checked by the update-key test further down.
             result = result && (ignoreKeyMatches || this[TableJoinElement.JoinType].Value != "One to Zero/One" || ChildUpdateKeyMatches); //Allow exceptions for 'One to ZeroOne'
             result = result && this[TableJoinElement.JoinType].Value != "Zero/One to Zero/One"; //Exclude ZeroOne join types
             // Any field join whose side is not a plain field, on either the parent or the child,

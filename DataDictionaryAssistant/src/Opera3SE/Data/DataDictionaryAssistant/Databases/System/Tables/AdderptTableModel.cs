@@ -75,8 +75,8 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Table
 		IReadOnlyCollection<IDataDictionaryJoin> IDataDictionaryTable.ChildJoins => this._joins.Where(j => j.ParentTable == this).ToList().AsReadOnly();
 		
 		/// <summary>
-		/// Fields are in alphabetical order by column name. er_body is typed Character, while state
-		/// is Memo, and id is Double rather than Long.
+		/// Fields are in alphabetical order by column name. er_body holds the long email body, so it
+		/// is Memo; id and state are whole numbers.
 		/// </summary>
 		private void InitialiseFieldList()
 		{
@@ -85,17 +85,17 @@ namespace Pegasus.Opera3SE.Data.DataDictionaryAssistant.Databases.SystemDb.Table
 			this._fields.Add(new DataDictionaryAssistantField("datecreated", "Date created", "Date created", FieldDataTypes.Date));
 			this._fields.Add(new DataDictionaryAssistantField("datemodified", "Date modified", "Date modified", FieldDataTypes.Date));
 			this._fields.Add(new DataDictionaryAssistantField("er_attname", "Attachment Filename", "Attachment Filename", FieldDataTypes.Text));
-			this._fields.Add(new DataDictionaryAssistantField("er_body", "Body", "Body", FieldDataTypes.Character));
+			this._fields.Add(new DataDictionaryAssistantField("er_body", "Body", "Body", FieldDataTypes.Memo));
 			this._fields.Add(new DataDictionaryAssistantField("er_modules", "Modules", "Modules", FieldDataTypes.Text));
 			this._fields.Add(new DataDictionaryAssistantField("er_recpnt", "Recipient", "Recipient", FieldDataTypes.Text));
 			this._fields.Add(new DataDictionaryAssistantField("er_reptid", "Report", "Report", FieldDataTypes.Text));
 			this._fields.Add(new DataDictionaryAssistantField("er_reptnam", "Report name", "Report name", FieldDataTypes.Text));
 			this._fields.Add(new DataDictionaryAssistantField("er_subject", "Subject", "Subject", FieldDataTypes.Text));
 			this._fields.Add(new DataDictionaryAssistantField("er_verdgts", "Attachment file version digits", "Attachment file version digits", FieldDataTypes.Long));
-			this._fields.Add(new DataDictionaryAssistantField("id", "Id", "Id", FieldDataTypes.Double));
+			this._fields.Add(new DataDictionaryAssistantField("id", "Id", "Id", FieldDataTypes.Long));
 			this._fields.Add(new DataDictionaryAssistantField("maintag", "Main Tag", "Main Tag", FieldDataTypes.Text));
 			this._fields.Add(new DataDictionaryAssistantField("product", "Product", "Product", FieldDataTypes.Text));
-			this._fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Memo));
+			this._fields.Add(new DataDictionaryAssistantField("state", "State", "State", FieldDataTypes.Integer));
 			this._fields.Add(new DataDictionaryAssistantField("verno", "Version Number", "Version Number", FieldDataTypes.Text));
 		}
 	}
