@@ -12,6 +12,6 @@ namespace Pegasus.Opera3SE.EF
         public const string Ready = "R";
         public const string Passed = "P";
         public const string Failed = "F";
-        public const string Cancelled = "X";
+        public const string Cancelled = "C";
     }
 }

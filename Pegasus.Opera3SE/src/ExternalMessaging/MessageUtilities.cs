@@ -74,10 +74,12 @@ namespace Pegasus.Opera3SE.ExternalMessaging
                 string src = element.getAttribute("src");
 
                 // For src "cid:logo", the first file matching "Cid-logo.*" in the work folder is
-                // attached with Content-Id "logo". When no file matches, indexing [0] throws.
-                if (src.StartsWith("cid:"))
+                // attached with Content-Id "logo". With no work folder or no matching file, the
+                // image is not attached.
+                string[] found = src.StartsWith("cid:") && imageWorkingPath != null ? Directory.GetFiles(imageWorkingPath, "Cid-" + src.Substring(4) + ".*") : new string[0];
+                if (found.Length > 0)
                 {
-                    var inlineImage = new Attachment(Directory.GetFiles(imageWorkingPath, "Cid-" + src.Substring(4) + ".*")[0]);
+                    var inlineImage = new Attachment(found[0]);
                     inlineImage.ContentId = src.Substring(4);
                     message.Attachments.Add(inlineImage);
                 }

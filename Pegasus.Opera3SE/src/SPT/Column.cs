@@ -34,7 +34,7 @@ namespace Pegasus.Opera3SE.SPT
             // One null-flag bit is needed per nullable column, rounded up to whole bytes. For
             // example, 9 nullable columns need 2 bytes.
             this.Length = (byte)((nullCount - 1) / 8 + 1);
-            this.DistinctName = "_NullFlags";
+            this.ColumnName = "_NullFlags";
         }
 
         public Column(DataRow schemaRow)
