@@ -102,6 +102,44 @@ namespace OperaDips.Tests
         }
 
         [Fact]
+        public void SalesPeriodEnd_RemovesTheInvoiceImageOfAPaidTransactionOlderThanTheLedgersRetention()
+        {
+            Insert("sparm", new { sp_period = "Monthly", sp_retain = 12m, sp_retzoom = 3m });
+            // The profile keeps images as long as the ledger does; codes in their fixed widths, as the ledger keeps them.
+            Insert("sprfls", new { sc_code = "P1      ", sc_account = "        ", sc_name = "Standard", sc_open = true, sc_retzoom = 0m });
+            Insert("sname", new { sn_account = "C001", sn_name = "First", sn_cprfl = "P1      " });
+            Insert("stran", new { st_account = "C001", st_trdate = new DateTime(2026, 5, 10), st_trref = "INV1", st_trtype = "I", st_trvalue = 100m, st_trbal = 0m, st_paid = "P", st_advance = "N", st_memo = "INV1.PDF" });
+            Insert("stran", new { st_account = "C001", st_trdate = new DateTime(2026, 10, 10), st_trref = "INV2", st_trtype = "I", st_trvalue = 50m, st_trbal = 0m, st_paid = "P", st_advance = "N", st_memo = "INV2.PDF" });
+            string pdf = Path.Combine(Core.CompanyPath, "PDF");
+            File.WriteAllText(Path.Combine(pdf, "INV1.PDF"), "%PDF");
+            File.WriteAllText(Path.Combine(pdf, "INV2.PDF"), "%PDF");
+
+            var result = Run(new SalesPeriodEndProcess(), "MN", "OPAInUse=false", "SystemDate=2026-11-30", "PeriodEndDate=2026-11-30", "PeriodNoOfDays=30", "ZeroiseTurnOver=false",
+                "BlockSalesPostings=false", "RemoveCompleted=true", "RemoveLapsed=false");
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.False(File.Exists(Path.Combine(pdf, "INV1.PDF")));
+            Assert.True(File.Exists(Path.Combine(pdf, "INV2.PDF")));
+        }
+
+        [Fact]
+        public void SalesPeriodEnd_OfALedgerInPeriodsOfDays_RemovesAPaidTransactionOlderThanItsRetention()
+        {
+            Insert("sparm", new { sp_period = "28 Days", sp_retain = 2m });
+            Insert("sprfls", new { sc_code = "P1", sc_name = "Standard", sc_open = true });
+            Insert("sname", new { sn_account = "C001", sn_name = "First", sn_cprfl = "P1" });
+            // Paid four and one periods of 28 days before the period end: the ledger keeps two.
+            Insert("stran", new { st_account = "C001", st_trdate = new DateTime(2026, 8, 1), st_trref = "INV1", st_trtype = "I", st_trvalue = 100m, st_trbal = 0m, st_paid = "P", st_advance = "N" });
+            Insert("stran", new { st_account = "C001", st_trdate = new DateTime(2026, 11, 1), st_trref = "INV2", st_trtype = "I", st_trvalue = 50m, st_trbal = 0m, st_paid = "P", st_advance = "N" });
+
+            var result = Run(new SalesPeriodEndProcess(), "MN", "OPAInUse=false", "SystemDate=2026-11-30", "PeriodEndDate=2026-11-30", "PeriodNoOfDays=28", "ZeroiseTurnOver=false",
+                "BlockSalesPostings=false", "RemoveCompleted=true", "RemoveLapsed=false");
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal("INV2", Rows("SELECT st_trref FROM stran"));
+        }
+
+        [Fact]
         public void PurchasePeriodEnd_RemovesPaidTransactions_AndOnesOfNoSupplier_KeepsTheOutstanding()
         {
             Insert("pparm", new { pp_period = "Monthly", pp_retain = 0m });

@@ -3,6 +3,7 @@ using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Models;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Cashbook;
+using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Purchase;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Sales;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Stock;
@@ -100,6 +101,21 @@ namespace OperaDips.Tests
             Assert.Equal(70m, Posted("F100"));
             Assert.Equal(-70m, Posted("C110"));
             Assert.Equal(0, Company("SELECT COUNT(*) FROM anoml WHERE ax_done <> 'Y'"));
+        }
+
+        [Fact]
+        public void PayrollTransfer_RunOnItsOwn_PostsThePayroll()
+        {
+            NominalLedger("co_wg2nl", null);
+            Insert("wnoml", new { wx_nacnt = "K100", wx_type = "P", wx_date = Day, wx_value = 500m, wx_tref = "WEEK 50", wx_srcco = "W" });
+            Insert("wnoml", new { wx_nacnt = "C110", wx_type = "P", wx_date = Day, wx_value = -500m, wx_tref = "WEEK 50", wx_srcco = "W" });
+
+            var result = Run(new NominalPayrollTransferProcess(), "MN", "SourceCompanyId=A", "OpaInUse=false", "SystemDate=2026-12-13", "MultiCurrencyFeatureEnabled=false");
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal("Finished Nominal Ledger Payroll Transfer", FinalProgress.MessageText1);
+            Assert.Equal(500m, Posted("K100"));
+            Assert.Equal(0, Company("SELECT COUNT(*) FROM wnoml WHERE wx_done <> 'Y'"));
         }
 
         [Fact]

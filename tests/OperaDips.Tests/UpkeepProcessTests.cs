@@ -109,6 +109,29 @@ namespace OperaDips.Tests
         }
 
         [Fact]
+        public void SopReorganise_RecalculatingTheOrderBalances_PutsTwoLinesOfAnItemInANewWarehouseRecordInOne()
+        {
+            Insert("iparm", new { ip_docno = "DOC3" });
+            Insert("sparm", new { sp_period = "Monthly" });
+            Insert("seqsys", new { }, inSystem: true);
+            Insert("sname", new { sn_account = "C001", sn_name = "First" });
+            Insert("cfact", new { id = 1, cf_code = "STD", cf_name = "Standard", cf_stock = true });
+            Insert("cname", new { cn_ref = "W1", cn_desc = "Widget", cn_fact = "STD", _fk_company_cname_cfact_stockprofile_id = 1 });
+            // An open order of two lines of the item from a warehouse it has no record in yet.
+            Insert("ihead", new { ih_doc = "DOC2", ih_account = "C001", ih_date = new DateTime(2026, 11, 1), ih_sorder = "ORD2", ih_docstat = "O" });
+            Insert("itran", new { it_doc = "DOC2", it_recno = 1m, it_stock = "W1", it_cwcode = "MAIN", it_anal = "S100", it_quan = 2m });
+            Insert("itran", new { it_doc = "DOC2", it_recno = 2m, it_stock = "W1", it_cwcode = "MAIN", it_anal = "S100", it_quan = 3m });
+
+            var result = Run(new InvSOPReorganiseProcess(), "MN,MO,MI", "SystemDate=2026-12-13", "DeleteTransactionUptoDate=2026-12-13", "SequenceType=Document",
+                "SequenceFrom=0", "SequenceTo=ZZZZZZZZZZ", "CancelUnPostedPORequest=false", "ClearStockQuantities=false", "CompleteDescOnlyDocuments=false",
+                "RecalculateOrderBalances=true");
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal("MAIN 5", Rows("SELECT cs_whar + ' ' + CAST(CAST(cs_saleord AS int) AS varchar(9)) FROM cstwh WHERE cs_ref = 'W1'"));
+            Assert.Equal(5m, Company("SELECT cn_saleord FROM cname WHERE cn_ref = 'W1'"));
+        }
+
+        [Fact]
         public void PayrollUpdate_ClosesThePayPeriod_KeepsItsPayInTheHistory()
         {
             Insert("wparm", new { wp_group = "A", wp_payperd = "W", wp_tperiod = 36m, wp_lperiod = 35m, wp_year = 2627m, wp_newyear = "2627", wp_newweek = 1m });
@@ -131,6 +154,25 @@ namespace OperaDips.Tests
             // The period's pay goes to the transaction history; the permanent values stay for the next period.
             Assert.Equal(2, Company("SELECT COUNT(*) FROM whtran"));
             Assert.Equal(new object[] { 0m, 700m }, new[] { "wr_payval", "wr_permval" }.Select(c => Company($"SELECT SUM({c}) FROM wtran")));
+        }
+
+        [Fact]
+        public void PayrollUpdate_InTheYearsLastWeek_WritesTheWeeksOfHolidayPaidInAdvanceAsTheNextYearsFirst()
+        {
+            Insert("wparm", new { wp_group = "A", wp_payperd = "W", wp_tperiod = 52m, wp_lperiod = 51m, wp_year = 2627m, wp_newyear = "2627", wp_newweek = 1m, wp_summpp = 104m, wp_holpayw = 12m, wp_fullssp = true });
+            Insert("wgrup", new { wg_group = "A", wg_name = "Weekly" });
+            Insert("wctrl", new { wu_group = "A", wu_calc = false });
+            Insert("wconf", new { wco_userti = true });
+            Insert("wclndr", new { wd_group = "A", wd_payfrq = "W", wd_taxyear = "2627", wd_period = 52m, wd_startdt = new DateTime(2027, 3, 29), wd_enddt = new DateTime(2027, 4, 4), wd_paydt = new DateTime(2027, 4, 2) });
+            Insert("wpayd", new { wy_cde = "A01", wy_holable = "Y" });
+            // Two weeks of holiday paid in advance with this, the year's last week.
+            Insert("wname", new { wn_ref = "E001", wn_group = "A", wn_payfrq = "W", wn_holidtp = "2" });
+
+            var result = Run(new PayrollUpdateProcess(), "MN,MH", "SystemDate=2027-04-02", "SelectedPayrollGroup=A", "PayPeriod=52", "CurrentTaxYear=2627",
+                "PensionSchemeCodeList=", "CancelIfPayPeriodNotProcessed=false", "SunSystemsPayroll=false");
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal("01,02", Rows("SELECT wh_period FROM whist WHERE wh_ref = 'E001' AND wh_year LIKE '2728%' ORDER BY wh_period"));
         }
     }
 }

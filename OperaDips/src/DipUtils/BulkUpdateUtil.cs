@@ -67,12 +67,13 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
 
             //Specific to SqlBulkCopy
             DataTable dataTable = new DataTable();
+            SqlBulkCopy sqlBulkCopy = null;
 
             try
             {
                 // The SqlBulkCopy is bound to the caller's open connection and is disposed here,
                 // but the connection itself stays open and remains owned by the caller.
-                using (var sqlBulkCopy = new SqlBulkCopy(connection, keepIdentity ? SqlBulkCopyOptions.KeepIdentity : SqlBulkCopyOptions.Default, null))
+                using (sqlBulkCopy = new SqlBulkCopy(connection, keepIdentity ? SqlBulkCopyOptions.KeepIdentity : SqlBulkCopyOptions.Default, null))
                 {
                     // Each DataTable column name is mapped to a destination column of the same
                     // name below. The property names of T must therefore match the table's column
@@ -134,7 +135,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
                     var colIndex = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(ex.Message.ToString(), pattern2).Value.ToString()) - 1;
 
                     FieldInfo fi = typeof(SqlBulkCopy).GetField("_sortedColumnMappings", BindingFlags.NonPublic | BindingFlags.Instance);
-                    var sortedColumns = fi.GetValue(dataTable);
+                    var sortedColumns = fi.GetValue(sqlBulkCopy);
                     var items = (Object[])sortedColumns.GetType().GetField("_items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sortedColumns);
 
                     FieldInfo itemdata = items[colIndex].GetType().GetField("_metadata", BindingFlags.NonPublic | BindingFlags.Instance);

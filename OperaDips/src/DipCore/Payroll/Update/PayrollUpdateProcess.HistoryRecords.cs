@@ -166,8 +166,6 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                     {
                         for (var j = 1; j <= Convert.ToDecimal(emp.HolIndicator); j++)
                         {
-                            var currPeriodStr = Convert.ToString(currPeriod + UpdateProgressMinCount + j);
-
                             // When the next period passes the year's last period (53 if the group
                             // has week 53, otherwise 52), currPeriod is rebased and the year code
                             // moves on.
@@ -179,6 +177,8 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                                 // next tax year. For example, 2526 becomes 2627.
                                 histYear = histYear + 101;
                             }
+
+                            var currPeriodStr = Convert.ToString(currPeriod + UpdateProgressMinCount + j);
 
                             var ph = TargetCompanyContext.GetNewPayrollHistory(true, true);
 
@@ -222,14 +222,14 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Payroll.Update
                         // These rows carry no holiday pay or hours values.
                         for (var i = 1; i <= count; i++)
                         {
-                            var currPeriodStr = Convert.ToString(currPeriod + UpdateProgressMinCount + i);
-
                             if (payrollGroupHasWeek53 && currPeriod + i > 53 ||
                                 !payrollGroupHasWeek53 && currPeriod + i > 52)
                             {
                                 currPeriod = 1 - i;
                                 histYear = histYear + 101;
                             }
+
+                            var currPeriodStr = Convert.ToString(currPeriod + UpdateProgressMinCount + i);
 
                             var ph = TargetCompanyContext.GetNewPayrollHistory(true, true);
 

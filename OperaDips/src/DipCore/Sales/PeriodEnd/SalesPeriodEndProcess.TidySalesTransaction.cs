@@ -47,7 +47,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
                                           join p in zeroBalanceInvoiceListWithRetainZoom on primaryKeySelectorFunction(sn.n) equals secondaryKeySelectFunction(p)
                                           select new { Stran = sn.s, Sprfls = sn.n, RetainAndZoom = p })
                                           .Where(x => x.Stran.Balance == 0
-                                          && ((((referenceDate.Month - x.Stran.Date.Value.Month) + (referenceDate.Year - x.Stran.Date.Value.Year) * 12) > (x.RetainAndZoom.RetainZoom == 0 ? 24 : x.RetainAndZoom.RetainZoom))
+                                          && ((((referenceDate.Month - x.Stran.Date.Value.Month) + (referenceDate.Year - x.Stran.Date.Value.Year) * 12) > (x.RetainAndZoom.RetainZoom == 0 ? _salesOptions.RetainZoom : x.RetainAndZoom.RetainZoom))
                                            && x.Stran.Memo != null && x.Stran.Memo.TrimEnd().ToUpper().EndsWith(".PDF")
                                            && x.Stran.Memo.TrimStart().Length <= 259)).ToList();
 
@@ -91,7 +91,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
             else
             {
                 query = @"
-                (CAST((DATEDIFF(DAY, " + PeriodEndDateFormatted + ", [stran].[st_trdate]) / [sparm].[sp_perid]) AS SMALLINT)) > ";
+                (CAST((DATEDIFF(DAY, [stran].[st_trdate], " + PeriodEndDateFormatted + ") / @p0) AS SMALLINT)) > ";
             }
 
             var commandBuilder = new StringBuilder();
@@ -166,7 +166,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Sales.PeriodEnd
             );");
 
             // All statements are sent as one batch, so they run in the order they were appended.
-            TargetCompanyContext.Database.ExecuteSqlCommand(commandBuilder.ToString());
+            TargetCompanyContext.Database.ExecuteSqlCommand(commandBuilder.ToString(), SalesOptionPeriod);
         }
 
 

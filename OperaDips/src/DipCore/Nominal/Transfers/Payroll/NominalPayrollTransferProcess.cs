@@ -290,6 +290,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
 
             ProcessStartDateTime = DateTime.Now;
             CorrelationId = RequestHeader.CorrelationId;
+            ProcessProgressMessage = new ProgressMessage { MessageText2 = "Starting " + ProcessName, Ongoing = true };
             SetDipRunMode();
             SetParameters();
             LogAudit("Starting " + ProcessName + " for CompanyId " + TargetCompanyId + ".");
@@ -508,6 +509,12 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
                                     .Select(x => x.ItemValue)
                                     .FirstOrDefault();
             TargetCompanyId = targetCompanyId;
+
+            var sourceCompanyId = MessageDetails.NamedStrings
+                                    .Where(x => x.ItemName == "SourceCompanyId")
+                                    .Select(x => x.ItemValue)
+                                    .FirstOrDefault();
+            SourceCompanyId = sourceCompanyId;
 
             var targetSystemId = MessageDetails.NamedStrings
                                     .Where(x => x.ItemName == "TargetSystemId")

@@ -1382,6 +1382,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.SCM.SOP.Reorganise
                     newStockPerWarehouse.StockReference = model.StockReference;
                     newStockPerWarehouse.WarehouseReference = model.WarehouseReference;
                     newStockPerWarehouse.RecordLastModifiedDate = DateTime.Now;
+                    TargetCompanyContext.StockPerWarehouses.Add(newStockPerWarehouse);
                     DipUtil.SaveChanges(TargetCompanyContext);
                 }
                 _sopStockPerWarehouseInsertModel.Clear();
@@ -1466,13 +1467,13 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.SCM.SOP.Reorganise
                     {
                         //Product has no SOQ...
                         stockPerWarehouseModel = new SOPStockPerWarehouseModel();
-                        // Each line for a stock/warehouse pair missing from the lookup adds its
-                        // own insert entry, because the new entry is not added to the lookup list.
-                        // Two such lines produce two insert entries.
+                        // The new entry joins the lookup list too, so a later line for the same
+                        // stock/warehouse pair adds to it and one row is inserted with the total.
                         stockPerWarehouseModel.SalesOrderQuantity = qtyDelivrd;
                         stockPerWarehouseModel.StockReference = sopTransaction.StockReference;
                         stockPerWarehouseModel.WarehouseReference = sopTransaction.LineWarehouseReference;
                         _sopStockPerWarehouseInsertModel.Add(stockPerWarehouseModel);
+                        _sopStockPerWarehouseLookUpModel.Add(stockPerWarehouseModel);
                     }
 
                     // The stock item totals start from the values just reset to zero, so they hold
