@@ -58,14 +58,7 @@ namespace Pegasus.Opera3SE.OperaComponentsGenerator.ModelMappers.ReportingServic
             model.PropertyName = field[FieldElement.VerboseName].Value;
             // Nullable as the field's column is (dates other than datecreated/datemodified, and
             // times), so a null column value can be held.
-            if (field.IsNullable())
-            {
-                model.DataType = field[FieldElement.Type].Value.FromDataTypeToDotNetType(true);
-            }
-            else
-            {
-                model.DataType = field[FieldElement.Type].Value.FromDataTypeToDotNetType(false);
-            }
+            model.DataType = field.GetDotNetDataType();
             model.Comments = field[FieldElement.Comments].Value.ToComment();
             model.Calculated = field[FieldElement.Calculated].Value;
             // These three names are matched exactly and case-sensitively, so a differently cased
