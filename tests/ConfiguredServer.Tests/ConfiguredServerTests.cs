@@ -67,25 +67,10 @@ namespace ConfiguredServer.Tests
             JoinAsSam();
         }
 
-        /// <summary>
-        /// Joins the client as Core sam, as the fixture's start does. A fresh server's first session can take longer
-        /// to open than the client's open timeout (4 seconds), so a join that times out is tried again.
-        /// </summary>
+        /// <summary>Joins the client as Core sam, as the fixture's start does.</summary>
         public void JoinAsSam()
         {
-            for (int attempt = 0; ; attempt++)
-            {
-                try
-                {
-                    SimpleMessage join = Client.JoinServer("Core", "sam", "sam", true);
-                    Assert.True(join.Success, join.MessageText);
-                    return;
-                }
-                catch (InvalidOperationException) when (attempt < 5)
-                {
-                    Thread.Sleep(1000);
-                }
-            }
+            Server.Tests.FreshServerJoin.JoinAsSam(Client);
         }
 
         /// <summary>The details of a command: its names and values, in turn.</summary>

@@ -88,21 +88,7 @@ namespace OperaDips.Tests
                 Thread.Sleep(1000);
             }
 
-            // A fresh server's first session can take longer to open than the client's open timeout (4 seconds),
-            // so a join that times out is tried again.
-            for (int attempt = 0; ; attempt++)
-            {
-                try
-                {
-                    SimpleMessage sam = Client.JoinServer("Core", "sam", "sam", true);
-                    Assert.True(sam.Success, sam.MessageText);
-                    break;
-                }
-                catch (InvalidOperationException) when (attempt < 5)
-                {
-                    Thread.Sleep(1000);
-                }
-            }
+            Server.Tests.FreshServerJoin.JoinAsSam(Client);
             // The data folders Config.Initial sets and makes from its DataPath (this server was configured through its registry).
             foreach (string folder in new[] { "Backup/Sys_0", "Common/BackupTemp", "ReportDefinitions", "Repository", "Temp" })
             {

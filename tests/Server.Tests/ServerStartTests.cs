@@ -64,25 +64,10 @@ namespace Server.Tests
             Join();
         }
 
-        /// <summary>
-        /// Joins as sam. A fresh server's first session can take longer to open than the client's
-        /// open timeout (4 seconds), so a join that times out is tried again.
-        /// </summary>
+        /// <summary>Joins as sam, retrying while the fresh server's first session opens.</summary>
         public void Join()
         {
-            for (int attempt = 0; ; attempt++)
-            {
-                try
-                {
-                    SimpleMessage join = Client.JoinServer("Core", "sam", "sam", true);
-                    Assert.True(join.Success, join.MessageText);
-                    return;
-                }
-                catch (InvalidOperationException) when (attempt < 5)
-                {
-                    Thread.Sleep(1000);
-                }
-            }
+            FreshServerJoin.JoinAsSam(Client);
         }
 
         public void Dispose()
