@@ -114,7 +114,7 @@ namespace OperaORM.Tests
         public void ACopyMadeThroughTheContextHasTheRecordDatesStateAndEmptyExcludedText()
         {
             using (var server = SqlServerStandIn.Start())
-            using (var db = OpenLockingCompany(server, CompanyTables.CostingEstimateDetails, CompanyTables.CostingFrameworks, CompanyTables.PayrollNiTables))
+            using (var db = OpenLockingCompany(server, CompanyTables.CostingEstimateDetails, CompanyTables.CostingFrameworks, CompanyTables.PayrollNiTables, CompanyTables.SystemContacts))
             {
                 var line = db.GetNewCostingEstimateDetail().CopyRecord().ExceptFields(CostingEstimateDetail.Fields.Description, CostingEstimateDetail.Fields.RecordStatus).AsCostingEstimateDetail();
                 Assert.NotEqual(DateTime.MinValue, line.RecordCreationDate);
@@ -130,6 +130,10 @@ namespace OperaORM.Tests
                 var niTable = db.GetNewPayrollNiTable().CopyRecord().AsPayrollNiTable();
                 Assert.NotEqual(DateTime.MinValue, niTable.RecordCreationDate);
                 Assert.NotEqual(DateTime.MinValue, niTable.RecordLastModifiedDate);
+
+                var contact = db.GetNewSystemContact().CopyRecord().AsSystemContact();
+                Assert.NotEqual(DateTime.MinValue, contact.RecordCreationDate);
+                Assert.NotEqual(DateTime.MinValue, contact.RecordLastModifiedDate);
             }
         }
 
@@ -141,10 +145,52 @@ namespace OperaORM.Tests
                 var budget = new NominalBudget { NominalAccountCode = "12345678OLD1" };
                 var account = new NominalAccount { NominalAccountCode = "12345678", CostCentreCode = "OLD1", NominalBudget = budget, CostCentre = new NominalCostCentre { CostCentreCode = "NEW1" } };
                 db.NominalAccounts.Add(account);
-                typeof(CoreModelClass).GetMethod("PreSave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(account, new object[] { db });
+                PreSave.Invoke(account, new object[] { db });
                 Assert.Equal("NEW1", account.CostCentreCode);
                 Assert.Equal("12345678NEW1", budget.NominalAccountCode);
             }
         }
+
+        [Fact]
+        public void SavingALineSerialOrBatchNumberGivesItsLinkedRecordTheNewlyAssignedReference()
+        {
+            using (var db = new CompanyDatabase(null))
+            {
+                var transaction = new StockTransaction();
+                var line = new StockGRNLine { GrnReference = "OLD", LineNumber = 1, StockTransaction = transaction, Grn = new StockGRNHeader { GrnReference = "NEW" } };
+                PreSave.Invoke(line, new object[] { db });
+                Assert.Equal("NEW", transaction.GrnReference);
+
+                var traceable = new StockTraceableItem();
+                var serial = new StockSerialNumber { StockReference = "OLD", SerialNumberValue = "S1", StockTraceableItem = traceable, StockItem = new StockItem { StockReference = "NEW" } };
+                db.StockSerialNumbers.Add(serial);
+                PreSave.Invoke(serial, new object[] { db });
+                Assert.Equal("NEW", traceable.StockReference);
+
+                var batchTraceable = new StockTraceableItem();
+                var batch = new StockBatchNumber { StockReference = "OLD", BatchNumber = "B1", StockTraceableItem = batchTraceable, StockItem = new StockItem { StockReference = "NEW" } };
+                db.StockBatchNumbers.Add(batch);
+                PreSave.Invoke(batch, new object[] { db });
+                Assert.Equal("NEW", batchTraceable.StockReference);
+            }
+        }
+
+        [Fact]
+        public void AssigningANominalDepartmentOrProjectKeepsTheEditsOfATrackedRow()
+        {
+            using (var db = new CompanyDatabase(null))
+            {
+                var row = new SalesAnalysis(db, true, false);
+                db.SalesAnalysisSet.Attach(row);
+                row.Reference = "EDITED";
+                row.NominalDepartment = new NominalDepartment();
+                Assert.True(db.Entry(row).Property(p => p.Reference).IsModified);
+                row.AnalysisCode = "EDITED";
+                row.NominalProject = new NominalProject();
+                Assert.True(db.Entry(row).Property(p => p.AnalysisCode).IsModified);
+            }
+        }
+
+        private static readonly MethodInfo PreSave = typeof(CoreModelClass).GetMethod("PreSave", BindingFlags.Instance | BindingFlags.NonPublic);
     }
 }

@@ -961,12 +961,12 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
       }
       set
       {
-        // Assigning the department puts a Modified entry back to Unchanged, which drops any scalar
-        // edits Entity Framework has flagged so far until they are marked again. The fetched flag
-        // is set even for null, so the getter will not look the department up later.
-        if (this.ParentContext != null && this.ParentContext.Entry(this).State == EntityState.Modified)
+        // Assigning the department changes no mapped column, so an Unchanged entry is marked
+        // Modified for the code that PreSave writes back to be saved. The fetched flag is set even
+        // for null, so the getter will not look the department up later.
+        if (this.ParentContext != null && this.ParentContext.Entry(this).State == EntityState.Unchanged)
         {
-          this.ParentContext.Entry(this).State = EntityState.Unchanged;
+          this.ParentContext.Entry(this).State = EntityState.Modified;
         }
 
         __FetchedNominalDepartment = true;
@@ -1004,11 +1004,11 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
       }
       set
       {
-        // Like the department setter, this resets a Modified entry to Unchanged before storing the
+        // Like the department setter, this marks an Unchanged entry Modified before storing the
         // project, and it marks the project as fetched even when it is null.
-        if (this.ParentContext != null && this.ParentContext.Entry(this).State == EntityState.Modified)
+        if (this.ParentContext != null && this.ParentContext.Entry(this).State == EntityState.Unchanged)
         {
-          this.ParentContext.Entry(this).State = EntityState.Unchanged;
+          this.ParentContext.Entry(this).State = EntityState.Modified;
         }
 
         __FetchedNominalProject = true;

@@ -94,9 +94,16 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
         /// </summary>
         internal override void PreSave(CoreContext context)
         {
-            // This runs before the stock item step below, so the traceable item receives the
-            // StockReference this record holds before the stock item can overwrite it. Moving the
-            // steps changes which value it gets.
+            // The stock item wins over StockReference set directly. Whenever a loaded or assigned
+            // item exists, its reference replaces this record's value at save time.
+            if (__FetchedStockItem && __StockItem != null)
+            {
+                //forward link
+                StockReference = __StockItem.StockReference;
+            }
+
+            // This runs after the stock item step above, so the traceable item receives the
+            // StockReference taken from the stock item, if one is set.
             if (__FetchedStockTraceableItem && __StockTraceableItem != null)
             {
                 //reverse link
@@ -105,14 +112,6 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
                 // Writing an empty serial number keeps the traceable item matching the lookup
                 // condition used by the StockTraceableItem getter.
                 __StockTraceableItem.SerialNumberValue = "";
-            }
-
-            // The stock item wins over StockReference set directly. Whenever a loaded or assigned
-            // item exists, its reference replaces this record's value at save time.
-            if (__FetchedStockItem && __StockItem != null)
-            {
-                //forward link
-                StockReference = __StockItem.StockReference;
             }
 
             // IsLoaded is checked first so that saving does not trigger a load of the collection.

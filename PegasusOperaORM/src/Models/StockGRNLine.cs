@@ -92,6 +92,12 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
         /// </summary>
         internal override void PreSave(CoreContext context)
         {
+            // Takes GrnReference from the linked header. This runs before the transaction step, so
+            // the transaction receives the header's reference too.
+            if (__FetchedGrn && __Grn != null)
+            {
+                GrnReference = __Grn.GrnReference;
+            }
             // Pushes this line's current GrnReference and LineNumber onto the linked transaction,
             // so the transaction keeps matching the key that the StockTransaction getter searches
             // by.
@@ -99,13 +105,6 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             {
                 __StockTransaction.GrnReference = GrnReference;
                 __StockTransaction.LineNumber = LineNumber;
-            }
-            // Takes GrnReference from the linked header. This runs after the transaction step, so
-            // within this call the transaction receives the line's reference as it stood before
-            // the header value is copied in.
-            if (__FetchedGrn && __Grn != null)
-            {
-                GrnReference = __Grn.GrnReference;
             }
         }
 

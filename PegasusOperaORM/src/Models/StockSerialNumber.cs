@@ -434,28 +434,27 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
         {
             // Key values are pushed only into linked records that were actually fetched or
             // assigned. This avoids triggering a lazy database lookup during save.
-            if (__FetchedStockTraceableItem)
-            {
-                if (__StockTraceableItem != null)
-                {
-                    // This runs before the stock item step below. The traceable item therefore
-                    // gets StockReference as it stands before any value is copied in from the
-                    // stock item.
-                    __StockTraceableItem.StockReference = this.StockReference;
-                    __StockTraceableItem.SerialNumberValue = this.SerialNumberValue;
-                    // Keeps the traceable item on the same serial-number key shape the lazy getter
-                    // searches for: empty batch number.
-                    __StockTraceableItem.BatchNumber = "";
-                }
-            }
-
-            // This step goes the other way. The linked stock item's reference overwrites this
-            // record's StockReference, and the tracking items below then receive that value.
+            // The linked stock item's reference overwrites this record's StockReference first,
+            // and the traceable and tracking items below then receive that value.
             if (__FetchedStockItem)
             {
                 if (__StockItem != null)
                 {
                     this.StockReference = __StockItem.StockReference;
+                }
+            }
+
+            if (__FetchedStockTraceableItem)
+            {
+                if (__StockTraceableItem != null)
+                {
+                    // This runs after the stock item step above. The traceable item therefore
+                    // gets StockReference as copied in from the stock item.
+                    __StockTraceableItem.StockReference = this.StockReference;
+                    __StockTraceableItem.SerialNumberValue = this.SerialNumberValue;
+                    // Keeps the traceable item on the same serial-number key shape the lazy getter
+                    // searches for: empty batch number.
+                    __StockTraceableItem.BatchNumber = "";
                 }
             }
 

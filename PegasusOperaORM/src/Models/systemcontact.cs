@@ -389,12 +389,11 @@ namespace Pegasus.Opera3SE.Data.OperaORM.Company.Models
             public SystemContact AsSystemContact()
             {
                 // With a parent context the copy is created through it with a fresh record id and
-                // no default values. Fields left out of the copy therefore stay at their type
-                // defaults, not the database defaults. Without a context a plain instance is
-                // returned with no id set.
+                // the default values. Fields left out of the copy therefore keep the database
+                // defaults. Without a context a plain instance is returned with no id set.
                 var request = (ParentEntity.ParentContext != null) ? 
                     ((Pegasus.Opera3SE.Data.OperaORM.Company.Context.CompanyDatabase) ParentEntity.ParentContext)
-                        .GetNewSystemContact(initialiseValues: false, initialiseRecordId: true) : new SystemContact();
+                        .GetNewSystemContact(initialiseValues: true, initialiseRecordId: true) : new SystemContact();
                 // The copy rules are applied after creation, so excluded fields keep whatever
                 // value the new instance started with.
                 this.Into(request);
