@@ -200,6 +200,29 @@ namespace OperaDips.Tests
             Assert.Equal("GRN2,ISS2", Rows("SELECT ct_referen FROM ctran ORDER BY ct_referen"));
         }
 
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void StockPeriodEnd_RemovingPartMadeWorksOrders_SettlesTheAssemblyInTheOrdersOwnWarehouseOnly(bool removeCompleted)
+        {
+            Insert("cparm", new { cp_defware = "MAIN" });
+            Insert("cfact", new { cf_code = "STD", cf_name = "Standard" });
+            Insert("cname", new { cn_ref = "A1", cn_desc = "Assembly", cn_fact = "STD", cn_freest = 9m, cn_workord = 3m });
+            // The assembly is held in two warehouses; the order is made into MAIN.
+            Insert("cstwh", new { cs_ref = "A1", cs_whar = "EAST", cs_freest = 7m });
+            Insert("cstwh", new { cs_ref = "A1", cs_whar = "MAIN", cs_freest = 2m, cs_workord = 3m });
+            Insert("chead", new { cx_ref = "WO1", cx_assembl = "A1", cx_cwcode = "MAIN", cx_ordqty = 10m, cx_madeqty = 7m, cx_orddate = new DateTime(2026, 10, 1) });
+
+            var result = Run(new StockPeriodEndProcess(), "MN,MC,MB", "SystemDate=2026-11-30", "RemoveCompletedMovement=false", "RemoveMatchedGrns=false",
+                "RemoveTraceableGrns=false", "RemoveReturnedGrns=false", "RemoveRtvsPickedFromGrns=false", "UpdateIssuesHistory=false", "ZeroiseIssuesHistory=false",
+                "RemoveInactiveStockFromWarehouse=false", "RemoveCompletedWorksOrder=" + removeCompleted, "RemovePartCompletedWorksOrder=true",
+                "WorksOrderTransactionFrom=2026-01-01", "WorksOrderTransactionTo=2026-11-30");
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal(0, Company("SELECT COUNT(*) FROM chead"));
+            Assert.Equal("EAST 7 0,MAIN 2 0", Rows("SELECT cs_whar + ' ' + CAST(CAST(cs_freest AS int) AS varchar(9)) + ' ' + CAST(CAST(cs_workord AS int) AS varchar(9)) FROM cstwh ORDER BY cs_whar"));
+        }
+
         [Fact]
         public void NominalYearEnd_StartsTheNextYear_BringsTheBalancesForward_TransfersALateSalesRow()
         {

@@ -132,6 +132,27 @@ namespace OperaDips.Tests
         }
 
         [Fact]
+        public void SopReorganise_RecalculatingTheOrderBalances_ValuesALineOfAnItemPricedInWholeUnits()
+        {
+            Insert("iparm", new { ip_docno = "DOC3" });
+            Insert("sparm", new { sp_period = "Monthly" });
+            Insert("seqsys", new { }, inSystem: true);
+            Insert("sname", new { sn_account = "C001", sn_name = "First" });
+            // A profile of no price decimal places: the line's price is in whole units.
+            Insert("cfact", new { id = 1, cf_code = "STD", cf_name = "Standard", cf_stock = true, cf_factdp = "D", cf_selldps = 0m });
+            Insert("cname", new { cn_ref = "W1", cn_desc = "Widget", cn_fact = "STD", _fk_company_cname_cfact_stockprofile_id = 1 });
+            Insert("ihead", new { ih_doc = "DOC2", ih_account = "C001", ih_date = new DateTime(2026, 11, 1), ih_sorder = "ORD2", ih_docstat = "O" });
+            Insert("itran", new { it_doc = "DOC2", it_recno = 1m, it_stock = "W1", it_cwcode = "MAIN", it_anal = "S100", it_quan = 2m, it_price = 12m, it_vat = "1" });
+
+            var result = Run(new InvSOPReorganiseProcess(), "MN,MO,MI", "SystemDate=2026-12-13", "DeleteTransactionUptoDate=2026-12-13", "SequenceType=Document",
+                "SequenceFrom=0", "SequenceTo=ZZZZZZZZZZ", "CancelUnPostedPORequest=false", "ClearStockQuantities=false", "CompleteDescOnlyDocuments=false",
+                "RecalculateOrderBalances=true");
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal(24m, Company("SELECT sn_ordrbal FROM sname WHERE sn_account = 'C001'"));
+        }
+
+        [Fact]
         public void PayrollUpdate_ClosesThePayPeriod_KeepsItsPayInTheHistory()
         {
             Insert("wparm", new { wp_group = "A", wp_payperd = "W", wp_tperiod = 36m, wp_lperiod = 35m, wp_year = 2627m, wp_newyear = "2627", wp_newweek = 1m });

@@ -85,11 +85,10 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                                     .SingleOrDefault(si => si.StockReference == workOrder.AssemblyReference)
                                     .FreeStockQuantity;
 
-                                // This is matched on stock reference alone, not on
-                                // IntendedWarehouseReference, so an assembly held in more than one
-                                // warehouse row makes SingleOrDefault throw.
+                                // The assembly's record in the order's intended warehouse, where
+                                // its work in progress is counted as well.
                                 var freeStockQuanWh = TargetCompanyContext.StockPerWarehouses
-                                    .SingleOrDefault(sp => sp.StockReference == workOrder.AssemblyReference)
+                                    .SingleOrDefault(sp => sp.StockReference == workOrder.AssemblyReference && sp.WarehouseReference == workOrder.IntendedWarehouseReference)
                                     .FreeStock;
 
                                 var FilteredStockTran = TargetCompanyContext.StockTransactions
@@ -127,7 +126,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                                 });
 
                                 totalUpdated += TargetCompanyContext.StockPerWarehouses
-                                    .Where(sp => sp.StockReference == workOrder.AssemblyReference)
+                                    .Where(sp => sp.StockReference == workOrder.AssemblyReference && sp.WarehouseReference == workOrder.IntendedWarehouseReference)
                                     .Update(s => new StockPerWarehouse
                                     {
                                         WorksOrderQuantity = s.WorksOrderQuantity - (workOrder.QuantityOrdered - workOrder.QuantityMade),
@@ -238,7 +237,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                                     .FreeStockQuantity;
 
                                 var freeStockQuanWh = TargetCompanyContext.StockPerWarehouses
-                                    .SingleOrDefault(sp => sp.StockReference == workOrder.AssemblyReference)
+                                    .SingleOrDefault(sp => sp.StockReference == workOrder.AssemblyReference && sp.WarehouseReference == workOrder.IntendedWarehouseReference)
                                     .FreeStock;
 
                                 var FilterStockTran = TargetCompanyContext.StockTransactions
@@ -274,7 +273,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Stock.PeriodEnd
                                 });
 
                                 totalUpdated += TargetCompanyContext.StockPerWarehouses
-                                    .Where(sp => sp.StockReference == workOrder.AssemblyReference)
+                                    .Where(sp => sp.StockReference == workOrder.AssemblyReference && sp.WarehouseReference == workOrder.IntendedWarehouseReference)
                                     .Update(s => new StockPerWarehouse
                                     {
                                         WorksOrderQuantity = s.WorksOrderQuantity - (workOrder.QuantityOrdered - workOrder.QuantityMade),

@@ -1823,7 +1823,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.SCM.SOP.Reorganise
         /// </summary>
         private decimal DocumentLineItemPrice(string stockReference, decimal itemPrice, string stockProfileCode, string currencyCode, decimal foreignDecimalPlaces, bool isForeignUnitDecimal, decimal foreignUnitDecimal, out decimal decimalPlaces)
         {
-            decimal unitPrice = 0;
+            decimal unitPrice = itemPrice;
             decimalPlaces = 0.0M;
 
             // The precedence is: a per-line foreign unit decimal when the system preference is on
@@ -1870,7 +1870,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.SCM.SOP.Reorganise
             {
                 // ItemPrice is held as an integer count of the smallest unit, so dividing by
                 // 10^decimalPlaces gives the unit price, e.g. 1999 with 2 places gives 19.99. When
-                // decimalPlaces stays 0 the price comes back as 0 rather than the raw value.
+                // decimalPlaces stays 0 the price is already in whole units and comes back as it is.
                 unitPrice = itemPrice / (decimal)Math.Pow(10, (double)(int)decimalPlaces);
             }
 
