@@ -72,6 +72,12 @@ namespace DataDictionary.Tests
             Assert.Equal(FieldDataTypes.Numeric, type("drhead", "dh_totval"));
             Assert.Equal(FieldDataTypes.Numeric, type("sdealloch", "sf_snbal1"));
             Assert.Equal(FieldDataTypes.Numeric, type("sdealloch", "sf_snbal2"));
+            foreach (string field in new[] { "al_advind", "al_advtran", "al_preprd" })
+                Assert.Equal(FieldDataTypes.Logical, type("palloc", field));
+            foreach (string field in new[] { "al_bacsid", "al_fdec", "al_payflag" })
+                Assert.Equal(FieldDataTypes.Numeric, type("palloc", field));
+            Assert.Equal(FieldDataTypes.Text, type("palloc", "al_cnclchq"));
+            Assert.Equal(FieldDataTypes.Integer, type("palloc", "al_unique"));
 
             IDataDictionaryTable reportEmails = assistant.SystemDatabase.Tables("adderpt");
             Assert.Equal(FieldDataTypes.Memo, reportEmails.Fields.Single(f => f.FieldName == "er_body").DataType);

@@ -4,15 +4,19 @@ using Pegasus.Opera3SE.OperaMigrator.Feedback.CoreFeedback;
 using Pegasus.OperaClientDLL.Managed;
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Xunit;
+using OperaORM.Tests;
 
 namespace Migrator.Tests
 {
     /// <summary>
-    /// Migrations started through the migrator's public entry (Migrator.Migrate). Feedback is
-    /// process-wide (static), so these run in one class, one after the other.
+    /// Migrations started through the migrator's public entry (Migrator.Migrate), and steps of its
+    /// company database migrator. Feedback is process-wide (static), so these run in one class, one
+    /// after the other.
     /// </summary>
     public class MigrateTests : IDisposable
     {
@@ -87,6 +91,62 @@ namespace Migrator.Tests
             Assert.True(result.ProcessCancelled);
             Assert.Empty(result.Companies);
             Assert.Equal("Migration cancelled", feedback.Last().MessageText1);
+        }
+
+        [Fact]
+        public void A_company_database_whose_creation_failed_is_not_deleted_by_the_rollback()
+        {
+            var migrator = GetCompanyMigrator(out var server);
+            FeedbackHandler.LogMigrateStart(1);
+            object companyMigrator = Activator.CreateInstance(MigratorType("Migrators.CompanyDatabaseMigrator"), true);
+            var arguments = new object[] { Activator.CreateInstance(MigratorType("InputParameters.SourceCompanyDetails"), true), migrator.Parameters };
+
+            // The server double answers Opera.CreateCompany with a failure.
+            Assert.False((bool)Invoke(companyMigrator, "CreateDestinationCompanyDatabase", arguments));
+            Invoke(companyMigrator, "RollbackChanges", arguments);
+
+            Assert.Equal(new[] { "Opera.CreateCompany" }, server.Commands);
+        }
+
+        [Fact]
+        public void A_destination_table_with_rows_but_none_copied_gets_a_next_id_past_its_highest()
+        {
+            FeedbackHandler.LogMigrateStart(1);
+            using (var server = SqlServerStandIn.Start())
+            {
+                using (var connection = new SqlConnection(server.ConnectionString("master")))
+                {
+                    connection.Open();
+                    new SqlCommand("CREATE DATABASE Opera3SECompany00A", connection).ExecuteNonQuery();
+                    connection.ChangeDatabase("Opera3SECompany00A");
+                    new SqlCommand("CREATE TABLE nextid (id int PRIMARY KEY, tablename char(30), nextid int)", connection).ExecuteNonQuery();
+                    new SqlCommand("CREATE TABLE zcodat (id int PRIMARY KEY)", connection).ExecuteNonQuery();
+                    new SqlCommand("INSERT INTO zcodat (id) VALUES (1)", connection).ExecuteNonQuery();
+                    new SqlCommand("INSERT INTO zcodat (id) VALUES (7)", connection).ExecuteNonQuery();
+                }
+                object destination = Activator.CreateInstance(MigratorType("Helpers.SQLServerDatabaseHelper"), server.ConnectionString("Opera3SECompany00A"), "destination Company");
+                Invoke(destination, "Open");
+
+                object companyMigrator = Activator.CreateInstance(MigratorType("Migrators.CompanyDatabaseMigrator"), true);
+                Assert.True((bool)Invoke(companyMigrator, "PopulateNextIdTable", destination, new List<KeyValuePair<string, int>>()));
+                Invoke(destination, "Close");
+
+                using (var connection = new SqlConnection(server.ConnectionString("Opera3SECompany00A")))
+                {
+                    connection.Open();
+                    Assert.Equal(8, new SqlCommand("SELECT nextid FROM nextid WHERE tablename = 'zcodat'", connection).ExecuteScalar());
+                }
+            }
+        }
+
+        private static Type MigratorType(string name)
+        {
+            return typeof(Pegasus.Opera3SE.OperaMigrator.Migrator).Assembly.GetType("Pegasus.Opera3SE.OperaMigrator." + name);
+        }
+
+        private static object Invoke(object target, string method, params object[] arguments)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, arguments);
         }
 
         /// <summary>

@@ -115,8 +115,8 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
             value1OK = value1OK && OperaServiceHelper.CreateCompanyDatabase(sourceCompany.CompanyId, migratorParameters);
 
             // The flag is read by RollbackChanges to decide whether to delete the destination
-            // company database.
-            MigrationLog.CompanyDatabaseCreated = true;
+            // company database, so it is set only when this run created it.
+            MigrationLog.CompanyDatabaseCreated = value1OK;
                         
             FeedbackHandler.LogTaskEnd();
             return value1OK;
@@ -517,10 +517,10 @@ namespace Pegasus.Opera3SE.OperaMigrator.Migrators
                 int missingTableMaxId;
                 if (value1OK && int.TryParse(result.ToString(), out missingTableMaxId))
                 {
-                    // Here the stored value is the current maximum id, not one past it. Tables
-                    // that are empty or have no id column give a null or failed parse and are left
-                    // out.
-                    tableNextIds.Add(new KeyValuePair<string, int>(missingTableName, missingTableMaxId));
+                    // As for the copied tables, the stored value is one past the current maximum
+                    // id. Tables that are empty or have no id column give a null or failed parse
+                    // and are left out.
+                    tableNextIds.Add(new KeyValuePair<string, int>(missingTableName, missingTableMaxId + 1));
                 }
             }
 
