@@ -215,5 +215,31 @@ namespace ConfiguredServer.Tests
             Assert.Equal("0", main.SystemCode);
             Assert.Contains(main.CompanyDetails, c => c.CompositeKey == "C00A");
         }
+
+        [Fact]
+        public void GetDatabaseInfo_WhileTheSystemDatabaseIsUpdating_ListsItsState()
+        {
+            Assert.True(_server.OperaSystemAndCompanyA.Value.Item2.Success);
+            DatabaseInfoMessage info;
+            using (var connection = new SqlConnection(_server.CoreConnectionString))
+            using (var updating = new SqlCommand("UPDATE DataRepositories SET State = 'Updating', StateLockedBy = 'Service|Service' WHERE Keys = 'S'", connection))
+            using (var open = new SqlCommand("UPDATE DataRepositories SET State = 'Open', StateLockedBy = NULL WHERE Keys = 'S'", connection))
+            {
+                // As the server's start marks it while it checks the database's version.
+                connection.Open();
+                updating.ExecuteNonQuery();
+                try
+                {
+                    info = (DatabaseInfoMessage)_server.Client.DoServerCommand("Config.GetDatabaseInfo", "Sync", new EmptyMessage());
+                }
+                finally
+                {
+                    open.ExecuteNonQuery();
+                }
+            }
+
+            Assert.Contains(info.DatabaseInfoList, d => d.SystemCode == "S" && d.DatabaseState == "Updating");
+            Assert.Contains(info.DatabaseInfoList, d => d.CompanyCode == "A" && d.DatabaseState == "Open");
+        }
     }
 }

@@ -105,7 +105,10 @@ namespace Pegasus.Opera3SE.Configuration
             // contrast, int.Parse throws on such a key.
             if (setting.Group == SettingsGroupForSystems && int.TryParse(setting.Item, out id))
             {
-                if (_operaSystems.ContainsKey(id))
+                // A deleted setting comes with a null value and removes the system.
+                if (setting.Value == null)
+                    _operaSystems.Remove(id);
+                else if (_operaSystems.ContainsKey(id))
                     _operaSystems[id] = setting.Value;
                 else
                     _operaSystems.Add(id, setting.Value);

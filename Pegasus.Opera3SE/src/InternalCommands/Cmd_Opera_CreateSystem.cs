@@ -115,7 +115,7 @@ namespace Pegasus.Opera3SE.InternalCommands
                 }
 
                 // The system is added to settings before the tables are populated. If population
-                // fails, the setting is not removed here.
+                // fails, the setting is removed again, so a later attempt can start again.
                 _log.WriteAudit("Adding additional system to systems list");
 
                 // Add new database name to the system settings
@@ -130,6 +130,8 @@ namespace Pegasus.Opera3SE.InternalCommands
                 // Population runs as the Opera.PopulateAdditionalSystem helper on a copy of the
                 // header. The caller's header keeps its own command name.
                 results = CommandsManager.CallHelper(header2, details, coreObjects) as SimpleMessage;
+                if (!results.Success)
+                    ConfigurationManager.DeleteSetting("Opera.System", systemNumber.ToString());
 
                 _log.WriteAudit("Finished creating system");
 

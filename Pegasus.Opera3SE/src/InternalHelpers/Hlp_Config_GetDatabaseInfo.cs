@@ -38,8 +38,8 @@ namespace Pegasus.Opera3SE.InternalHelpers
 
                 var dataSet = SelectFromSystemDatabase("SELECT co_code, co_name, sysid FROM seqco ORDER BY sysid, co_code", coreObjects);
 
-                // If seqco cannot be read, the query helper has already logged it, and the result
-                // comes back with no rows.
+                // If seqco cannot be read, the query helper has already logged it, and the
+                // databases are still listed, without company names.
                 if (dataSet != null && dataSet.Tables != null && dataSet.Tables.Count > 0)
                 {
                     foreach (DataRow row in dataSet.Tables[0].Rows)
@@ -50,111 +50,111 @@ namespace Pegasus.Opera3SE.InternalHelpers
                         newModelItem.SystemCode = row.Field<string>("sysid");
                         seqCoCodesNames.Add(newModelItem);
                     }
+                }
 
-                    using (var coreContext = EFManager.GetServiceCoreContext())
+                using (var coreContext = EFManager.GetServiceCoreContext())
+                {
+                    // VersionName is the text of @@VERSION before the first " -". If there is
+                    // no '-', the length becomes negative and the query fails.
+                    const string fullQuery = "select SERVERPROPERTY('ServerName') AS [ServerInstanceName], SERVERPROPERTY('Edition') AS [Edition], SERVERPROPERTY('ProductVersion') AS [ProductVersion], Left(@@Version, Charindex('-', @@version) - 2) As VersionName;";
+
+                    var queryResult = coreContext.Database.SqlQuery<SqlQueryDbInfoModel>(fullQuery).FirstOrDefault();
+                    var currentServerName = queryResult.ServerInstanceName;
+                    // The first row describes the core context's own server and database, with
+                    // empty company and system fields.
+                    var currentCompanyDb = coreContext.Database.Connection.Database;
+                    var versionName = queryResult.VersionName;
+                    var productVersion = queryResult.ProductVersion;
+                    var edition = queryResult.Edition;
+
+                    result.AddItem(string.Empty, string.Empty, string.Empty, string.Empty, currentServerName, currentCompanyDb, versionName, productVersion, edition, "Open", string.Empty);
+
+                    foreach (var dataRepositoryItem in coreContext.DataRepositories)
                     {
-                        // VersionName is the text of @@VERSION before the first " -". If there is
-                        // no '-', the length becomes negative and the query fails.
-                        const string fullQuery = "select SERVERPROPERTY('ServerName') AS [ServerInstanceName], SERVERPROPERTY('Edition') AS [Edition], SERVERPROPERTY('ProductVersion') AS [ProductVersion], Left(@@Version, Charindex('-', @@version) - 2) As VersionName;";
-
-                        var queryResult = coreContext.Database.SqlQuery<SqlQueryDbInfoModel>(fullQuery).FirstOrDefault();
-                        var currentServerName = queryResult.ServerInstanceName;
-                        // The first row describes the core context's own server and database, with
-                        // empty company and system fields.
-                        var currentCompanyDb = coreContext.Database.Connection.Database;
-                        var versionName = queryResult.VersionName;
-                        var productVersion = queryResult.ProductVersion;
-                        var edition = queryResult.Edition;
-
-                        result.AddItem(string.Empty, string.Empty, string.Empty, string.Empty, currentServerName, currentCompanyDb, versionName, productVersion, edition, "Open", string.Empty);
-
-                        foreach (var dataRepositoryItem in coreContext.DataRepositories)
+                        try
                         {
-                            try
-                            {
-                            if (dataRepositoryItem.Keys == storedKeys)
-                            {
+                        if (dataRepositoryItem.Keys == storedKeys)
+                        {
 
-                                companyDb = dataRepositoryItem.SqlDatabaseName;
-                                // The system store takes its display name from setting "0" of
-                                // Opera.System.
-                                var systemName = systemSettings["0"];
+                            companyDb = dataRepositoryItem.SqlDatabaseName;
+                            // The system store takes its display name from setting "0" of
+                            // Opera.System.
+                            var systemName = systemSettings["0"];
 
-                                if (dataRepositoryItem.SqlServerName == currentServerName)
+                            if (dataRepositoryItem.SqlServerName == currentServerName)
+                            {
+                                result.AddItem(string.Empty, string.Empty, systemName, storedKeys, currentServerName, companyDb, versionName, productVersion, edition, dataRepositoryItem.State, string.Empty);
+                            }
+                            else
+                            {
+                                // The query runs directly on dataRepositoryItem.SqlServerName.
+                                using (var conn = new SqlConnection(SqlTools.MakeConnectionString(dataRepositoryItem.SqlServerName)))
                                 {
-                                    result.AddItem(string.Empty, string.Empty, systemName, storedKeys, currentServerName, companyDb, versionName, productVersion, edition, dataRepositoryItem.State, string.Empty);
-                                }
-                                else
-                                {
-                                    // The query runs directly on dataRepositoryItem.SqlServerName.
-                                    using (var conn = new SqlConnection(SqlTools.MakeConnectionString(dataRepositoryItem.SqlServerName)))
+                                    conn.Open();
+                                    var command = new SqlCommand(fullQuery, conn) { CommandTimeout = 3600 };
+
+                                    using (IDataReader reader = command.ExecuteReader())
                                     {
-                                        conn.Open();
-                                        var command = new SqlCommand(fullQuery, conn) { CommandTimeout = 3600 };
-
-                                        using (IDataReader reader = command.ExecuteReader())
+                                        if (reader.Read())
                                         {
-                                            if (reader.Read())
-                                            {
-                                                result.AddItem(string.Empty, string.Empty, systemName, storedKeys, reader.GetString(reader.GetOrdinal("ServerInstanceName")), companyDb, reader.GetString(reader.GetOrdinal("VersionName")), reader.GetString(reader.GetOrdinal("ProductVersion")), reader.GetString(reader.GetOrdinal("Edition")), dataRepositoryItem.State, string.Empty);
-                                            }
+                                            result.AddItem(string.Empty, string.Empty, systemName, storedKeys, reader.GetString(reader.GetOrdinal("ServerInstanceName")), companyDb, reader.GetString(reader.GetOrdinal("VersionName")), reader.GetString(reader.GetOrdinal("ProductVersion")), reader.GetString(reader.GetOrdinal("Edition")), dataRepositoryItem.State, string.Empty);
                                         }
                                     }
                                 }
+                            }
+                        }
+                        else
+                        {
+
+                            // The code is taken as the last character only, and the system as
+                            // characters 1 to 2. For example, "C03A" gives company "A" and
+                            // system "03".
+                            var companyCode = dataRepositoryItem.Keys.Substring(dataRepositoryItem.Keys.Length - 1);
+                            var systemCode = dataRepositoryItem.Keys.Substring(1, 2);
+                            var systemInt = int.Parse(systemCode);
+                            // Rebuilt to match the space-padded seqco.sysid, for example 3
+                            // becomes " 3".
+                            var systemCodeForSeqLookUp = systemInt < 10 ? $" {systemInt}" : systemInt.ToString();
+
+                            var companyName = seqCoCodesNames.Where(x => x.CompanyCode == companyCode && x.SystemCode == systemCodeForSeqLookUp).Select(x => x.CompanyName).FirstOrDefault();
+                            // Indexing throws for a system number with no setting; that
+                            // repository is then logged and skipped.
+                            var systemName = systemSettings[systemInt.ToString()];
+
+                            if (dataRepositoryItem.SqlServerName == currentServerName)
+                            {
+                                result.AddItem(companyCode, companyName, systemName, systemCode, currentServerName, dataRepositoryItem.SqlDatabaseName, versionName, productVersion, edition, dataRepositoryItem.State, dataRepositoryItem.StateDescription);
                             }
                             else
                             {
 
-                                // The code is taken as the last character only, and the system as
-                                // characters 1 to 2. For example, "C03A" gives company "A" and
-                                // system "03".
-                                var companyCode = dataRepositoryItem.Keys.Substring(dataRepositoryItem.Keys.Length - 1);
-                                var systemCode = dataRepositoryItem.Keys.Substring(1, 2);
-                                var systemInt = int.Parse(systemCode);
-                                // Rebuilt to match the space-padded seqco.sysid, for example 3
-                                // becomes " 3".
-                                var systemCodeForSeqLookUp = systemInt < 10 ? $" {systemInt}" : systemInt.ToString();
-
-                                var companyName = seqCoCodesNames.Where(x => x.CompanyCode == companyCode && x.SystemCode == systemCodeForSeqLookUp).Select(x => x.CompanyName).FirstOrDefault();
-                                // Indexing throws for a system number with no setting; that
-                                // repository is then logged and skipped.
-                                var systemName = systemSettings[systemInt.ToString()];
-
-                                if (dataRepositoryItem.SqlServerName == currentServerName)
+                                // A repository on another server is queried directly on that
+                                // server. The connection is opened inside the loop, one per
+                                // such repository.
+                                using (var conn = new SqlConnection(SqlTools.MakeConnectionString(dataRepositoryItem.SqlServerName)))
                                 {
-                                    result.AddItem(companyCode, companyName, systemName, systemCode, currentServerName, dataRepositoryItem.SqlDatabaseName, versionName, productVersion, edition, dataRepositoryItem.State, dataRepositoryItem.StateDescription);
-                                }
-                                else
-                                {
+                                    conn.Open();
+                                    var command = new SqlCommand(fullQuery, conn) { CommandTimeout = 3600 };
 
-                                    // A repository on another server is queried directly on that
-                                    // server. The connection is opened inside the loop, one per
-                                    // such repository.
-                                    using (var conn = new SqlConnection(SqlTools.MakeConnectionString(dataRepositoryItem.SqlServerName)))
+                                    using (IDataReader reader = command.ExecuteReader())
                                     {
-                                        conn.Open();
-                                        var command = new SqlCommand(fullQuery, conn) { CommandTimeout = 3600 };
-
-                                        using (IDataReader reader = command.ExecuteReader())
+                                        if (reader.Read())
                                         {
-                                            if (reader.Read())
-                                            {
-                                                string serverInstanceName = reader.GetString(reader.GetOrdinal("ServerInstanceName"));
-                                                string db_edition = reader.GetString(reader.GetOrdinal("Edition"));
-                                                string productVer = reader.GetString(reader.GetOrdinal("ProductVersion"));
-                                                string db_version = reader.GetString(reader.GetOrdinal("VersionName"));
+                                            string serverInstanceName = reader.GetString(reader.GetOrdinal("ServerInstanceName"));
+                                            string db_edition = reader.GetString(reader.GetOrdinal("Edition"));
+                                            string productVer = reader.GetString(reader.GetOrdinal("ProductVersion"));
+                                            string db_version = reader.GetString(reader.GetOrdinal("VersionName"));
 
-                                                result.AddItem(companyCode, companyName, systemName, systemCode, serverInstanceName, dataRepositoryItem.SqlDatabaseName, db_version, productVer, db_edition, dataRepositoryItem.State, dataRepositoryItem.StateDescription);
-                                            }
+                                            result.AddItem(companyCode, companyName, systemName, systemCode, serverInstanceName, dataRepositoryItem.SqlDatabaseName, db_version, productVer, db_edition, dataRepositoryItem.State, dataRepositoryItem.StateDescription);
                                         }
                                     }
                                 }
                             }
-                            }
-                            catch (Exception ex)
-                            {
-                                coreObjects.Logging.WriteError(ex.Message);
-                            }
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            coreObjects.Logging.WriteError(ex.Message);
                         }
                     }
                 }

@@ -433,9 +433,9 @@ namespace Pegasus.Opera3SE.Sessions
             // require a live session.
             result = userSession.SqlPassThrough.SQLStringConnect(connectionString, outputFolder);
 
-            // Only a non-zero connect result is tracked; that result is passed to TrackSpt as the
-            // handle.
-            if (result.Result != 0)
+            // Only a successful connect (a positive result) is tracked; that result is passed to
+            // TrackSpt as the handle.
+            if (result.Result > 0)
             {
                 _dataTracking.TrackSpt(keys, userSession.UserType + "|" + userSession.UserName, sessionId, result.Result, null);
             }
