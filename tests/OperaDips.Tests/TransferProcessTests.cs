@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Pegasus.Opera3SE.IMS.Messages;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal;
 using Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Models;
@@ -116,6 +117,42 @@ namespace OperaDips.Tests
             Assert.Equal("Finished Nominal Ledger Payroll Transfer", FinalProgress.MessageText1);
             Assert.Equal(500m, Posted("K100"));
             Assert.Equal(0, Company("SELECT COUNT(*) FROM wnoml WHERE wx_done <> 'Y'"));
+        }
+
+        [Fact]
+        public void PayrollTransfer_ALineThatCannotBeMarkedTransferred_FailsTheRun()
+        {
+            NominalLedger("co_wg2nl", null);
+            Insert("wnoml", new { wx_nacnt = "C110", wx_type = "P", wx_date = Day, wx_value = -500m, wx_tref = "WEEK 50", wx_srcco = "W", wx_jrnl = 1m });
+            Insert("wnoml", new { wx_nacnt = "K100", wx_type = "P", wx_date = Day, wx_value = 500m, wx_tref = "WEEK 50", wx_srcco = "W", wx_jrnl = 2m });
+            // The database refuses the last line's journal number, which the first line already holds.
+            Company("CREATE UNIQUE INDEX wnoml_jrnl ON wnoml (wx_jrnl)");
+
+            var result = Run(new NominalPayrollTransferProcess(), "MN", "SourceCompanyId=A", "OpaInUse=false", "SystemDate=2026-12-13", "MultiCurrencyFeatureEnabled=false");
+
+            Assert.False(result.Success, Log);
+        }
+
+        [Fact]
+        public void PayrollTransfer_OfACompanyPostingToAnother_WritesASummaryAccountsDetailInTheNominalCompany()
+        {
+            NominalLedger("co_wg2nl", null);
+            Company("UPDATE nacnt SET na_post = 1 WHERE na_acnt = 'K100'");
+            // Company B, a copy of A, whose payroll posts to the nominal ledger of A.
+            string copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bak");
+            Company("BACKUP DATABASE O3COMPC00A TO DISK = @file", copy);
+            Company("RESTORE DATABASE O3COMPC00B FROM DISK = @file", copy);
+            File.Delete(copy);
+            SystemSql("SELECT * INTO #b FROM seqco WHERE co_code = 'A'; UPDATE #b SET co_code = 'B', id = id + 1000; INSERT INTO seqco SELECT * FROM #b");
+            string b = CompanyConnection.Replace("C00A", "C00B");
+            OperaCompany.Execute(b, "INSERT INTO wparm (id, wp_nlcoid, datecreated, datemodified, state) VALUES (1, 'A', @p0, @p0, 1)", Day);
+            OperaCompany.Execute(b, "INSERT INTO wnoml (id, wx_nacnt, wx_type, wx_date, wx_value, wx_tref, wx_srcco, datecreated, datemodified, state) VALUES (1, 'K100', 'P', @p0, 500, 'WEEK 50', 'W', @p0, @p0, 1)", Day);
+
+            var result = Run(new NominalPayrollTransferProcess(), "MN", "SourceCompanyId=B", "OpaInUse=false", "SystemDate=2026-12-13", "MultiCurrencyFeatureEnabled=false");
+
+            Assert.True(result.Success, result.MessageText + Log);
+            Assert.Equal(500m, Posted("K100"));
+            Assert.Equal("500.00", Rows("SELECT nt_value FROM ndetail WHERE nt_acnt = 'K100'"));
         }
 
         [Fact]

@@ -261,7 +261,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
             }
             catch (Exception)
             {
-                return 0;
+                throw;
             }
         }
 
@@ -451,7 +451,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipUtils
 
             List<int> updateRecords;
 
-            // Unlike the delete overload, selection is used without a null check and any exception
+            // Unlike the delete overload, selection is used without a null check. Any exception
             // propagates to the caller.
             updateRecords = context.Set<T>().Where(predicate).Select(selection).ToList();
 

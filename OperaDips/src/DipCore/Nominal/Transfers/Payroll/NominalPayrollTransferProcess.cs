@@ -1628,7 +1628,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
         /// <summary>
         /// Marks one payroll line as transferred ("Y") with its journal number. The update goes
         /// straight to the database as a bulk update, outside the context's change tracking. Errors
-        /// are logged and not rethrown, so the posting loop carries on.
+        /// are logged and rethrown, so the run stops and fails.
         /// </summary>
         private void UpdateNominalDone(int recordId, int journalId, string taskName)
         {
@@ -1642,13 +1642,14 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
             catch (Exception ex)
             {
                 LogError("Error occured while processing " + taskName + " : " + ex.Message);
+                throw;
             }
         }
 
         /// <summary>
         /// Writes the transaction detail lines behind a summary posting, one per payroll line. For
         /// redistributed accounts, each line is further split by percentage with the same last-line
-        /// remainder rule. Errors are logged, not rethrown.
+        /// remainder rule. Errors are logged and rethrown.
         /// </summary>
         private void HandleSummaryAccounts(NominalSummaryAccountModel summaryAccount, bool isRedistributeAccount, List<NominalAccountModel> redisAccount, List<AccountCostCentrePostingModel> lstAccountingPosting,
             string account, string nominalDept, string nominalProject, DateTime transferDate, string accountSubType, string accountType, string sourceCompany, decimal period, decimal year, int journalId, int periodPost, string postingId)
@@ -1741,7 +1742,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
                                     }
                                 }
 
-                                CreateNominalTransactionDetail(TargetCompanyContext, period, year, periodPost, journalId, counter, account, nominalDistAccount.CostCentreCode, nominalDetail.PostType, transferValue, transactionReference, nominalDetail.Comment,
+                                CreateNominalTransactionDetail(TargetCompanyContext.PayrollToNominalCompany, period, year, periodPost, journalId, counter, account, nominalDistAccount.CostCentreCode, nominalDetail.PostType, transferValue, transactionReference, nominalDetail.Comment,
                                     nominalDetail.CurrencyCode, transferForeignForTransactionDetail, transferForeignValue, multiply, (int)decimalPlaces, sourceCompany, nominalProject, nominalDept, postingId, transferDate,
                                     accountSubType, accountType, string.Empty, "W", InputBy, false, false, false, 0, 0, false, string.Empty, false, false);
                             }
@@ -1756,7 +1757,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
 
                     foreach (var nominalDetail in summaryAccount.NominalDetailModels)
                     {
-                        CreateNominalTransactionDetail(TargetCompanyContext, period, year, periodPost, journalId, counter, account, nominalDetail.CostCentreCode, nominalDetail.PostType, nominalDetail.TransferValue,
+                        CreateNominalTransactionDetail(TargetCompanyContext.PayrollToNominalCompany, period, year, periodPost, journalId, counter, account, nominalDetail.CostCentreCode, nominalDetail.PostType, nominalDetail.TransferValue,
                             nominalDetail.TransactionReference, nominalDetail.Comment, nominalDetail.CurrencyCode, nominalDetail.ForeignValue, nominalDetail.ExchangeRate, nominalDetail.FcMultiply, (int)nominalDetail.FcDecimalPlaces,
                             sourceCompany, nominalProject, nominalDept, postingId, transferDate, accountSubType, accountType, string.Empty, "W", InputBy, false, false, false, 0, 0, false, string.Empty, false, false);
                         counter++;
@@ -1766,6 +1767,7 @@ namespace Pegasus.Opera3SE.OperaDips.DipCore.Nominal.Transfers.Payroll
             catch (Exception ex)
             {
                 LogError("Error occured while processing " + taskName + " : " + ex.Message);
+                throw;
             }
             LogDebug("Finished " + taskName + ".");
         }
